@@ -1,0 +1,64 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Creates `count` copies of one configured actor for the share team. The actor ID is used
+/// directly, with no race lookup.
+/// </summary>
+public class CreateShareDealer : EffectDealer
+{
+	public CreateShareDealer()
+	{
+	}
+
+	public override EWCGEffectType effectType
+	{
+		get
+		{
+			return EWCGEffectType.CREATE_SHARE;
+		}
+	}
+
+	public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target, WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
+	{
+		if (effectTarget.BelongTeam.campInfo == null)
+		{
+			return;
+		}
+		WCGBattleTeam shareTeam = effectTarget.BelongTeam.campInfo.ShareTeam;
+		if (shareTeam == null)
+		{
+			return;
+		}
+		WCGEffectCreateShare wcgeffectCreateShare = _effectInfo as WCGEffectCreateShare;
+		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.PosZ, _variableInfo, _timeline)));
+		int num = wcgeffectCreateShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.LevelVariable, _variableInfo, _timeline);
+		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(wcgeffectCreateShare.ActorID);
+		if (@ref == null)
+		{
+			Debug.LogError("配置角色不存在 id: " + wcgeffectCreateShare.ActorID);
+			return;
+		}
+		// When count is zero or negative, nothing is created.
+		for (int i = 0; i < wcgeffectCreateShare.count; i++)
+		{
+			// Buildings and units that ignore collision are all stacked on the same position.
+			if (@ref.actor_type == EWCGActorType.BUILDING || @ref.ignore_collide)
+			{
+				shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+			}
+			else
+			{
+				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(shareTeam.BattleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
+				if (object.ReferenceEquals(null, dlmapPos))
+				{
+					Debug.LogError("Get Empty Point Err! pos: " + pos.ToString());
+					// The loop stops at the first failure, so any later copies are skipped, while
+					// copies already created stay.
+					break;
+				}
+				shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+			}
+		}
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// GUEST is 1 and NONE is 0.
+/// </summary>
+public enum EWCGAppLoginPlatformType { NONE, GUEST, VK, FACEBOOK, GOOGLE, GAMECENTER, WECHAT, QQ }

@@ -1,0 +1,8 @@
+/// <summary>
+/// ADD is the default 0.
+/// </summary>
+public enum EWCGAudioChgType
+{
+    ADD,
+    REDUCE,
+}

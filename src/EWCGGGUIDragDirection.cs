@@ -1,0 +1,11 @@
+/// <summary>
+/// NONE is 0.
+/// </summary>
+public enum EWCGGGUIDragDirection
+{
+    NONE,
+    UP,
+    DOWN,
+    LEFT,
+    RIGHT,
+}

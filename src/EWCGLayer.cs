@@ -1,0 +1,40 @@
+/// <summary>
+/// Each member's value is the Unity layer index 0 to 31. DEFAULT, TRANSPARENT_FX, IGNORE_RAYCAST,
+/// WATER and UI sit on Unity's built-in layer numbers. Rename placeholders such as LAYER_3 in
+/// place; never insert or remove members, or every later layer index will shift.
+/// </summary>
+public enum EWCGLayer
+{
+    DEFAULT,
+    TRANSPARENT_FX,
+    IGNORE_RAYCAST,
+    LAYER_3,
+    WATER,
+    UI,
+    LAYER_6,
+    LAYER_7,
+    LAYER_8,
+    LAYER_9,
+    GO_TRIGGER,
+    GAME_UNIT,
+    GAME_UNIT_SHADOW,
+    GAME_ACTOR,
+    GAME_SCENE,
+    LAYER_15,
+    LAYER_16,
+    LAYER_17,
+    LAYER_18,
+    LAYER_19,
+    GAME_IGNORE_LAYER,
+    LAYER_21,
+    LAYER_22,
+    LAYER_23,
+    LAYER_24,
+    LAYER_25,
+    LAYER_26,
+    LAYER_27,
+    LAYER_28,
+    LAYER_29,
+    GAME_FIELD_OF_VIEW,
+    LAYER_31,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// DEFAULT is 0.
+/// </summary>
+public enum EWCGMainSceneViewType
+{
+    DEFAULT,
+    MATCH
+}

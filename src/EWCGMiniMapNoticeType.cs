@@ -1,0 +1,20 @@
+/// <summary>
+/// BUILDINGDONE takes 0, so there is no NONE member here.
+/// </summary>
+public enum EWCGMiniMapNoticeType
+{
+    BUILDINGDONE,
+    MONSTERSHOW,
+    POINTGET,
+    BUILDINGUPGRADE,
+    MINERGET,
+    MINERDONE,
+    FAMERDONE,
+    HEROBUILDINGDONE,
+    HERODEATH_ALLY,
+    HERODEATH_ENEMY,
+    MONSTERSHOW_MINI,
+    MONSTERSHOW_MID,
+    MONSTERSHOW_BIG,
+    HEROBIRTH
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Startup steps in the order they happen, each with a BEGIN and a SUC pair.
+/// </summary>
+public enum EWCGMivitoPHPEventIndex
+{
+    NONE,
+    LAUNCH,
+    PERMESSIONS_SUC,
+    DOWNLOAD_PHPCONFIG_BEGIN,
+    DOWNLOAD_PHPCONFIG_SUC,
+    LOGIN_BEGIN,
+    LOGIN_SUC,
+    UPDATE_GAMERES_BEGIN,
+    UPDATE_GAMERES_SUC,
+    DECOMPRESSION_GAMERES_BEGIN,
+    DECOMPRESSION_GAMERES_SUC
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// NORMAL is 0.
+/// </summary>
+public enum EWCGResourceTipType
+{
+    NORMAL,
+    ADD,
+    REDUCE
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// PRO is 0.
+/// </summary>
+public enum EWCGRewardDropType
+{
+    PRO,
+    WEI
+}

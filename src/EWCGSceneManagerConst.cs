@@ -1,0 +1,15 @@
+public enum EWCGSceneQualifyingViewType
+{
+    NONE,
+    MATCHING
+}
+
+/// <summary>
+/// NONE is 0.
+/// </summary>
+public enum EWCGSceneType
+{
+    NONE,
+    UI_SCENE,
+    TD_SCENE
+}

@@ -1,0 +1,103 @@
+namespace GarvaFen {
+    using UnityEngine;
+
+    /// <summary>
+    /// Wraps one window component. Show and hide callbacks fire only when the active state really
+    /// changes.
+    /// </summary>
+    public abstract class _ATALBasicUISubWnd<T> : _IALBasicUIWndInterface where T : _AALBasicUIWndMono {
+
+        #region Fields
+        protected T _m_monoWnd;
+        #endregion
+
+        #region Abstract Methods
+        protected abstract void _onShowWnd();
+        protected abstract void _onHideWnd();
+        protected abstract void _onReset();
+        protected abstract void _onDiscard();
+        protected abstract void _onWndInitDone();
+        #endregion
+
+
+        #region Constructors 
+        /// <summary>
+        /// This runs before a derived constructor's body, so _onWndInitDone and _onShowWnd see
+        /// derived fields not yet assigned.
+        /// </summary>
+        protected _ATALBasicUISubWnd(T _wnd) {
+            _m_monoWnd = _wnd;
+            _onWndInitDone();
+            // An object that starts active gets _onShowWnd here, because showWnd would skip it as
+            // already active.
+            if (_wnd.gameObject.activeSelf) {
+                _onShowWnd();
+            }
+        }
+        #endregion
+
+        #region Public Variables
+        public bool isShow {
+            get {
+                return null == getGameObj() ? false : getGameObj().activeSelf;
+            }
+        }
+
+        public T wnd {
+            get { return _m_monoWnd; }
+        }
+
+        public GameObject go {
+            get { return null == _m_monoWnd ? null : _m_monoWnd.gameObject; }
+        }
+        #endregion
+
+        #region Public Methods
+        public GameObject getGameObj () {
+            return null == _m_monoWnd ? null : _m_monoWnd.gameObject;
+        }
+
+        public virtual void showWnd() {
+            if (null == getGameObj()) {
+                return;
+            }
+
+            // Already active: return so _onShowWnd never fires twice for one show.
+            if(getGameObj().activeSelf) {
+                return;
+            }
+            getGameObj().SetActive(true);
+            _onShowWnd();
+        }
+
+        public virtual void hideWnd() {
+            if (null == getGameObj()) {
+                return;
+            }
+            
+            if (!getGameObj().activeSelf) {
+                return;
+            }
+            getGameObj().SetActive(false);
+            _onHideWnd();
+        }
+
+        public virtual void resetWnd() {
+            hideWnd();
+            _onReset();
+        }
+        
+        public virtual void discard() {
+            // Hiding first lets _onHideWnd run before _onDiscard. Afterwards there is no game
+            // object, so later show and hide calls do nothing.
+            hideWnd();
+            _onDiscard();
+
+            if (null != _m_monoWnd) {
+                ALCommon.releaseGameObj(_m_monoWnd);
+            }
+            _m_monoWnd = null;
+        }
+        #endregion
+    }
+}

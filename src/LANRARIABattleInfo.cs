@@ -1,0 +1,80 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// 战斗信息
+/// </summary>
+public class LANRARIABattleInfo
+{
+    /// <summary>
+    /// 玩家列表
+    /// </summary>
+    public List<_AWCGOpponent> opponentList = new List<_AWCGOpponent>();
+
+    #region 方法-实例化
+    public LANRARIABattleInfo()
+    {
+    }
+    #endregion
+
+    public _AWCGOpponent GetPlayer(LANRARIAMapGroupObj _group)
+    {
+        for ( int i = 0; i < opponentList.Count; ++i )
+        {
+            if (opponentList[i].groupObj == _group)
+                return opponentList[i];
+        }
+
+        return null;
+    }
+
+    public _AWCGOpponent GetPlayer(int _groupId)
+    {
+        for (int i = 0; i < opponentList.Count; ++i)
+        {
+            // This assumes every registered opponent has a non-null groupObj.
+            if (opponentList[i].groupObj.id == _groupId)
+                return opponentList[i];
+        }
+
+        return null;
+    }
+
+    public void RegPlayer(_AWCGOpponent _player)
+    {
+        // Duplicates are not checked, so the lookups return the first match.
+        this.opponentList.Add(_player);
+    }
+
+    public LANRARIAMapGroupObj GetMapGroupObj( long _uid )
+    {
+        if (opponentList == null || opponentList.Count == 0)
+            return null;
+
+        for ( int i = 0; i < this.opponentList.Count;++i)
+        {
+            if (this.opponentList[i].uid == _uid )
+                return this.opponentList[i].groupObj;
+        }
+
+        // If no opponent has a matching uid, the first opponent's group is returned rather than
+        // null. Null is returned only when the list is empty.
+        return this.opponentList[0].groupObj;
+    }
+
+    public LANRARIAMapGroupObj GetMapGroupObj()
+    {
+        if (opponentList == null || opponentList.Count == 0)
+            return null;
+
+        for (int i = 0; i < this.opponentList.Count; ++i)
+        {
+            if (opponentList[i].isCurPlayer)
+                return opponentList[i].groupObj;
+        }
+
+        // If no opponent is flagged as the current player, this falls back to the first opponent's
+        // group.
+        return opponentList[0].groupObj;
+    }
+}

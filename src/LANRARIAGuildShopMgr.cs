@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using Common;
+/// <summary>
+/// 工会商店管理器
+/// </summary>
+public class LANRARIAGuildShopMgr : LANRARIASingleton<LANRARIAGuildShopMgr> {
+    public Action onShopInfoChg;
+    public Action onShopGoodsListChg;
+    public Action<LANRARIAShopGoodsInfo> onShopGoodsInfoChg;
+
+    private List<LANRARIAShopGoodsInfo> _m_lShopGoodsList;
+    private long _m_lCountdownTime;
+    private bool _m_bIsHaveFlashIcon;
+
+    public LANRARIAGuildShopMgr() {
+        _m_lShopGoodsList = new List<LANRARIAShopGoodsInfo>();
+    }
+
+    public List<LANRARIAShopGoodsInfo> shopGoodsList { get { return _m_lShopGoodsList; } }
+    public long CountdownTime { get { return _m_lCountdownTime; } }
+    public bool IsHaveFlashIcon { get { return _m_bIsHaveFlashIcon; } }
+
+    public void clearAll() {
+        if (_m_lShopGoodsList != null) {
+            _m_lShopGoodsList.Clear();
+        }
+        _m_lCountdownTime = 0;
+        _m_bIsHaveFlashIcon = false;
+    }
+
+    /// <summary>
+    /// The countdown is stored as a deadline: the given seconds plus the current seconds since
+    /// startup.
+    /// </summary>
+    public void refreshShopInfo(long _countdownTime, bool _isHaveFlashIcon) {
+        _m_lCountdownTime = _countdownTime + (long)(UnityEngine.Time.realtimeSinceStartup);
+        _m_bIsHaveFlashIcon = _isHaveFlashIcon;
+        if (onShopInfoChg != null) {
+            onShopInfoChg();
+        }
+    }
+    public void refreshShopInfo(bool _isHaveFlashIcon) {
+        _m_bIsHaveFlashIcon = _isHaveFlashIcon;
+        if (onShopInfoChg != null) {
+            onShopInfoChg();
+        }
+    }
+
+    /// <summary>
+    /// clearAll also resets the countdown and flash icon. A null list throws.
+    /// </summary>
+    public void refreshShopGoodsList(List<ZALSALIO_PlayerGoodsInfo> _goodsList) {
+        clearAll();
+        LANRARIAShopGoodsInfo tempGoodInfo = null;
+        ZALSALIO_PlayerGoodsInfo tempPlayGoodInfo = null;
+        for (int i = 0; i < _goodsList.Count; i++) {
+            tempPlayGoodInfo = _goodsList[i];
+            if (tempPlayGoodInfo == null) {
+                continue;
+            }
+
+            tempGoodInfo = new LANRARIAShopGoodsInfo(tempPlayGoodInfo);
+            _m_lShopGoodsList.Add(tempGoodInfo);
+        }
+
+        if (onShopGoodsListChg != null) {
+            onShopGoodsListChg();
+        }
+    }
+
+    /// <summary>
+    /// Updates goods in place by sid. Unknown sids are ignored and no event fires.
+    /// </summary>
+    public void refreshShopGoodsByGoodsInfo(ZALSALIO_PlayerGoodsInfo _goodsInfo) {
+        LANRARIAShopGoodsInfo shopGoodsInfo = getShopGoosInfoBySid(_goodsInfo.getSId());
+        if (shopGoodsInfo == null) {
+            return;
+        }
+        shopGoodsInfo.refreshData(_goodsInfo);
+        if (onShopGoodsInfoChg != null) {
+            onShopGoodsInfoChg(shopGoodsInfo);
+        }
+    }
+
+    public LANRARIAShopGoodsInfo getShopGoosInfoBySid(long _sid) {
+        return _m_lShopGoodsList.Find(info => info.sId == _sid);
+    }
+
+    public LANRARIAShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
+        return _m_lShopGoodsList.Find(info => info.goodsRefObj != null && info.goodsRefObj.id == _goodsId);
+    }
+}

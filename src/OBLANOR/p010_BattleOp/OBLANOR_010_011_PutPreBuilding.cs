@@ -1,0 +1,134 @@
+// Auto Generated Code By Tool, don't modify it
+namespace OBLANOR.p010_BattleOp
+{
+	/// <summary>
+	/// Places a building, identified by order bytes 10/11. It has the same layout as PutActor but
+	/// with no count field.
+	/// </summary>
+	public class OBLANOR_010_011_PutPreBuilding : ALBasicProtocolPack._IALProtocolStructure
+	{
+		private long clientOpSerialize;
+		private long actorId;
+		private int putX;
+		private int putY;
+		public OBLANOR_010_011_PutPreBuilding()
+		{
+			clientOpSerialize = 0;
+			actorId = 0;
+			putX = 0;
+			putY = 0;
+		}
+		public byte getMainOrder()
+		{
+			return 10;
+		}
+		public byte getSubOrder()
+		{
+			return 11;
+		}
+		public long  getClientOpSerialize()
+		{
+			return clientOpSerialize;
+		}
+		public void  setClientOpSerialize(long _clientOpSerialize)
+		{
+			clientOpSerialize = _clientOpSerialize;
+		}
+		public long  getActorId()
+		{
+			return actorId;
+		}
+		public void  setActorId(long _actorId)
+		{
+			actorId = _actorId;
+		}
+		public int  getPutX()
+		{
+			return putX;
+		}
+		public void  setPutX(int _putX)
+		{
+			putX = _putX;
+		}
+		public int  getPutY()
+		{
+			return putY;
+		}
+		public void  setPutY(int _putY)
+		{
+			putY = _putY;
+		}
+		
+		public int GetBufSize()
+		{
+			// The body size is two longs and two ints: 8 + 8 + 4 + 4 = 24.
+			int bufSize = 24;
+			return bufSize;
+		}
+		public int GetFullPackBufSize()
+		{
+			// Full size is 24 + 2 = 26.
+			int bufSize= 26;
+			return bufSize;
+		}
+		/// <summary>
+		/// The read order must mirror PutUnzipBuf: clientOpSerialize, actorId, putX, putY.
+		/// </summary>
+		public void ReadUnzipBuf(ALBasicProtocolPack.ALProtocolBuf _buf)
+		{
+			clientOpSerialize = _buf.getLong();
+			actorId = _buf.getLong();
+			putX = _buf.getInt();
+			putY = _buf.getInt();
+		}
+		public void PutUnzipBuf(ALBasicProtocolPack.ALProtocolBuf _buf)
+		{
+			_buf.putLong(clientOpSerialize);
+			_buf.putLong(actorId);
+			_buf.putInt(putX);
+			_buf.putInt(putY);
+		}
+		public byte[] makeFullPackage()
+		{
+			int allSize = GetBufSize() + 2;
+			ALBasicProtocolPack.ALProtocolBuf subBuf= ALBasicProtocolPack.ALProtocolBuf.allocate(allSize);
+			subBuf.put(10);
+			subBuf.put(11);
+			PutUnzipBuf(subBuf);
+			return subBuf.getBuf();
+		}
+		//similar to upper,but as a member func
+		public void makeFullPackage(ALBasicProtocolPack.ALProtocolBuf _recBuf)
+		{
+			// A null buffer returns quietly and nothing is written.
+			if(_recBuf==null)
+			{
+				return;
+			}
+			_recBuf.put(10);
+			_recBuf.put(11);
+			PutUnzipBuf(_recBuf);
+		}
+		
+		//make a package does not include 2bytes main/sub order
+		public byte[] makePackage()
+		{
+			int allSize = GetBufSize();
+			ALBasicProtocolPack.ALProtocolBuf _temBuf=ALBasicProtocolPack.ALProtocolBuf.allocate(allSize);
+			PutUnzipBuf(_temBuf);
+			return _temBuf.getBuf();
+		}
+		//read data  from buf
+		public void readPackage(byte[] _buf)
+		{
+			ALBasicProtocolPack.ALProtocolBuf subBuf= new ALBasicProtocolPack.ALProtocolBuf(_buf);
+			ReadUnzipBuf(subBuf);
+		}
+		
+		//read data  from buf
+		public void readPackage(ALBasicProtocolPack.ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+	}
+}

@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+
+/// <summary>
+/// Knocks eligible units within range away from the target position, farthest first.
+/// </summary>
+public class PosEffectRoundMoveDealer : WCGPosEffectDealer
+{
+	public PosEffectRoundMoveDealer()
+	{
+	}
+
+	public override EWCGPosEffectType effectType
+	{
+		get
+		{
+			return EWCGPosEffectType.ROUND_MOVE;
+		}
+	}
+
+	public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
+	{
+		WCGPosEffectRoundMove wcgposEffectRoundMove = _effectInfo as WCGPosEffectRoundMove;
+		List<WCGPointInfo> list = _battleMgr.popNewPointList();
+		List<WCGActorLogic> list2 = _battleMgr.popNewActorList();
+		List<WCGActorLogic> list3 = _battleMgr.popNewActorList();
+		try
+		{
+			// The range is divided by 100 before the search; for example, 550 searches within 5.
+			_AWCGGStageBattle.instance.BattleMgr.areaMgr.getActorList(_targetPos, wcgposEffectRoundMove.searchTargetRange / 100, list2);
+			WCGActorLogic wcgactorLogic = null;
+			for (int i = 0; i < list2.Count; i++)
+			{
+				wcgactorLogic = list2[i];
+				if (wcgactorLogic != null)
+				{
+					if (!wcgactorLogic.CannotSelect())
+					{
+						if (wcgactorLogic.ActorRef.actor_type != EWCGActorType.BUILDING)
+						{
+							// A weight of 0 or less is never moved, and neither is a weight above
+							// moveWeight.
+							if (wcgactorLogic.weight > 0 && wcgactorLogic.weight <= wcgposEffectRoundMove.moveWeight)
+							{
+								if (WCGBattleCommon.IsRelationship(_caster, wcgactorLogic, wcgposEffectRoundMove.relationValue))
+								{
+									if (wcgposEffectRoundMove.WCGBothConditionGroupObj == null || WCGSingleton<WCGBothConditionDealerMgr>.instance.IsEnable(_caster, wcgactorLogic, wcgposEffectRoundMove.WCGBothConditionGroupObj, _timeline))
+									{
+										list3.Add(wcgactorLogic);
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			// Farthest units are pushed first, so they clear space for the nearer ones.
+			WCGCommon.sortAscList<WCGActorLogic>(list3, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison(EWCGSortCondition.DIS_FAR, _targetPos), 10);
+			float disFromCenter = 0f;
+			for (int j = 0; j < list3.Count; j++)
+			{
+				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter(_AWCGGStageBattle.instance.BattleMgr.Map, _targetPos, list3[j], wcgposEffectRoundMove.moveWeight, wcgposEffectRoundMove.moveDistance / 100f, wcgposEffectRoundMove.maxMovDis, list, out disFromCenter);
+				if (!object.ReferenceEquals(null, dlmapPos))
+				{
+					// The knock time is the distance moved times 100000 divided by moveSpeed; for
+					// example, 2.0 at speed 500 gives 400.
+					list3[j].KnockTo(dlmapPos, list, (int)(disFromCenter * 100000f / wcgposEffectRoundMove.moveSpeed), _timeline);
+				}
+			}
+		}
+		finally
+		{
+			_battleMgr.pushBackPointList(list);
+			_battleMgr.pushBackActorList(list2);
+			_battleMgr.pushBackActorList(list3);
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+
+/// <summary>
+/// Moves the effect target to a point beyond the chosen target, on the line from the effect target
+/// through it.
+/// </summary>
+public class TeleportDealer : EffectDealer
+{
+	public TeleportDealer()
+	{
+	}
+
+	public override EWCGEffectType effectType
+	{
+		get
+		{
+			return EWCGEffectType.TELEPORT;
+		}
+	}
+
+	public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target, WCGActorLogic _effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
+	{
+		if (_effectTarget == null)
+		{
+			return;
+		}
+		WCGEffectTeleport wcgeffectTeleport = _effectInfo as WCGEffectTeleport;
+		WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, wcgeffectTeleport.teleportTargetType);
+		if (_effectTarget == null || target == null)
+		{
+			return;
+		}
+		DLMapPos centerPos = _effectTarget.CenterPos;
+		DLMapPos centerPos2 = target.CenterPos;
+		// The offsets use the direction from the effect target to the chosen target.
+		int num = centerPos2.x - centerPos.x;
+		int num2 = centerPos2.z - centerPos.z;
+		DLMapPos dlmapPos = new DLMapPos();
+		// When the two centres coincide, the direction is undefined, so the destination is the
+		// effect target's own centre.
+		if (num == 0 && num2 == 0)
+		{
+			dlmapPos.set(centerPos);
+		}
+		else
+		{
+			// moveDis is split across axes by the share of Manhattan distance, then divided by 100
+			// with ±30 added so the sign sets the rounding direction. For example, dx=3, dz=1,
+			// moveDis=400 gives 300, so x moves by (300+30)/100 = 3.
+			int num3 = num * wcgeffectTeleport.moveDis / (Math.Abs(num) + Math.Abs(num2));
+			if (num3 > 0)
+			{
+				dlmapPos.x = centerPos2.x + (num3 + 30) / 100;
+			}
+			else
+			{
+				dlmapPos.x = centerPos2.x + (num3 - 30) / 100;
+			}
+			num3 = num2 * wcgeffectTeleport.moveDis / (Math.Abs(num) + Math.Abs(num2));
+			if (num3 > 0)
+			{
+				dlmapPos.z = centerPos2.z + (num3 + 30) / 100;
+			}
+			else
+			{
+				dlmapPos.z = centerPos2.z + (num3 - 30) / 100;
+			}
+		}
+		// The pooled list is always returned in finally, even if pushing or teleporting throws.
+		List<WCGPointInfo> list = _battleMgr.popNewPointList();
+		try
+		{
+			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _effectTarget, wcgeffectTeleport.moveWeight, dlmapPos, DLMapPos.zero, list))
+			{
+				// When the push fails, the path is discarded and the target is not moved.
+				list.Clear();
+			}
+			else
+			{
+				_effectTarget.TeleportTo(dlmapPos, list, wcgeffectTeleport.knockMoveTimeMS, _timeline);
+			}
+		}
+		finally
+		{
+			_battleMgr.pushBackPointList(list);
+		}
+	}
+}

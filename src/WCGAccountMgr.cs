@@ -1,0 +1,188 @@
+public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
+{
+	private const string LocalKey_MJUser = "MJUser";
+
+	private System.Collections.Generic.List<WCGAccountInfo> _m_lAccountList = new System.Collections.Generic.List<WCGAccountInfo>();
+
+	private bool _m_bIsInited;
+
+	public string User
+	{
+		get;
+		set;
+	}
+
+	public long UID
+	{
+		get;
+		set;
+	}
+
+	private string RecordAccount
+	{
+		get
+		{
+			if (UnityEngine.PlayerPrefs.HasKey("RecordAccount")) {
+				return UnityEngine.PlayerPrefs.GetString("RecordAccount");
+			}
+			return string.Empty;
+		}
+		set
+		{
+			UnityEngine.PlayerPrefs.SetString("RecordAccount", value);
+		}
+	}
+
+	private string RecordPsw
+	{
+		get
+		{
+			if (UnityEngine.PlayerPrefs.HasKey("RecordPsw")) {
+				return UnityEngine.PlayerPrefs.GetString("RecordPsw");
+			}
+			return string.Empty;
+		}
+		set
+		{
+			UnityEngine.PlayerPrefs.SetString("RecordPsw", value);
+		}
+	}
+
+	private string RecordCustomMsg
+	{
+		get
+		{
+			if (UnityEngine.PlayerPrefs.HasKey("RecordCustomMsg")) {
+				return UnityEngine.PlayerPrefs.GetString("RecordCustomMsg");
+			}
+			return string.Empty;
+		}
+		set
+		{
+			UnityEngine.PlayerPrefs.SetString("RecordCustomMsg", value);
+		}
+	}
+
+	public System.Collections.Generic.List<WCGAccountInfo> cloneList()
+	{
+		System.Collections.Generic.List<WCGAccountInfo> list = new System.Collections.Generic.List<WCGAccountInfo>();
+		list.AddRange(_m_lAccountList);
+		return list;
+	}
+
+	public void LoadUsers()
+	{
+		if (_m_bIsInited) {
+			return;
+		}
+		_m_bIsInited = true;
+		_m_lAccountList.Clear();
+		System.IO.StringReader stringReader = new System.IO.StringReader(RecordAccount);
+		System.IO.StringReader stringReader2 = new System.IO.StringReader(RecordPsw);
+		System.IO.StringReader stringReader3 = new System.IO.StringReader(RecordCustomMsg);
+		while (stringReader.Peek() > 0 && stringReader2.Peek() > 0) {
+			_addUser(stringReader.ReadLine(), stringReader2.ReadLine(), stringReader3.ReadLine());
+		}
+		if (UnityEngine.PlayerPrefs.HasKey("MJUser")) {
+			User = UnityEngine.PlayerPrefs.GetString("MJUser");
+		}
+	}
+
+	public void RecordUser(string _user, string _psw, string _customMsg)
+	{
+		UnityEngine.Debug.Log("RecordUser......user: " + User);
+		WCGAccountInfo accountInfo = this.getAccountInfo(_user);
+		if (accountInfo == null) {
+			_addUser(_user, _psw, _customMsg);
+		}
+		else {
+			accountInfo.password = _psw;
+		}
+		_saveData();
+	}
+
+	public void setCurUseUser(string _user)
+	{
+		User = _user;
+		UnityEngine.PlayerPrefs.SetString("MJUser", _user);
+	}
+
+	public void DeleteUser(string _user)
+	{
+		LoadUsers();
+		if (!_removeUser(_user)) {
+			return;
+		}
+		_saveData();
+	}
+
+	public void ClearRecord()
+	{
+		_m_lAccountList.Clear();
+		RecordAccount = string.Empty;
+		RecordPsw = string.Empty;
+		RecordCustomMsg = string.Empty;
+	}
+
+	public WCGAccountInfo getAccountInfo(string _userName)
+	{
+		if (_userName == null) {
+			return null;
+		}
+		WCGAccountInfo wCGAccountInfo = null;
+		for (int i = 0; i < _m_lAccountList.Count; i++) {
+			wCGAccountInfo = _m_lAccountList[i];
+			if (wCGAccountInfo == null) {
+				continue;
+			}
+			if (wCGAccountInfo.userName.Equals(_userName)) {
+				return wCGAccountInfo;
+			}
+		}
+		return null;
+	}
+
+	protected void _addUser(string _username, string _password, string _customMsg)
+	{
+		WCGAccountInfo item = new WCGAccountInfo(_username, _password, _customMsg);
+		if (!string.IsNullOrEmpty(item.userName) && !string.IsNullOrEmpty(item.password)) {
+			_m_lAccountList.Add(item);
+		}
+	}
+
+	protected bool _removeUser(string _username)
+	{
+		WCGAccountInfo wCGAccountInfo = null;
+		for (int i = 0; i < _m_lAccountList.Count; i++) {
+			wCGAccountInfo = _m_lAccountList[i];
+			if (wCGAccountInfo == null) {
+				continue;
+			}
+			if (wCGAccountInfo.userName.Equals(_username)) {
+				_m_lAccountList.RemoveAt(i);
+				return true;
+			}
+		}
+		return false;
+	}
+
+	protected void _saveData()
+	{
+		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+		System.Text.StringBuilder stringBuilder2 = new System.Text.StringBuilder();
+		System.Text.StringBuilder stringBuilder3 = new System.Text.StringBuilder();
+		WCGAccountInfo wCGAccountInfo = null;
+		for (int i = 0; i < _m_lAccountList.Count; i++) {
+			wCGAccountInfo = _m_lAccountList[i];
+			if (wCGAccountInfo == null) {
+				continue;
+			}
+			stringBuilder.AppendLine(wCGAccountInfo.userName);
+			stringBuilder2.AppendLine(wCGAccountInfo.password);
+			stringBuilder3.AppendLine(wCGAccountInfo.customMsg);
+		}
+		RecordAccount = stringBuilder.ToString();
+		RecordPsw = stringBuilder2.ToString();
+		RecordCustomMsg = stringBuilder3.ToString();
+	}
+}

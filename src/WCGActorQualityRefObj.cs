@@ -1,0 +1,29 @@
+using System;
+using GarvaFen;
+using UnityEngine;
+
+/// <summary>
+/// 品质参考对象
+/// </summary>
+[Serializable]
+public class WCGActorQualityRefObj : _IALBasicRefObj
+{
+    /// <summary>
+    /// Keyed by the quality enum value, so each quality may appear only once.
+    /// </summary>
+    public long _refId { get { return (int)(quality); } }
+    public EWCGQuality quality;
+    public int sell_chip_coin;
+    public int buy_chip_factor;
+    public WCGGSpriteIndex icon;
+    public WCGGSpriteIndex icon_hero;
+}
+
+/// <summary>
+/// Quality table, stored as "actor_quality" in game_refdata.
+/// </summary>
+public class WCGSOActorQualityRefSet : _TALSOBasicRefSet<WCGActorQualityRefObj> {
+    public static string assetPath { get { return "refdata/game_refdata"; } }
+    public static string objName { get { return "actor_quality"; } }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// NONE is 0.
+/// </summary>
+public enum WCGEmailState
+{
+    NONE,
+    UNREAD,
+    READ
+}

@@ -1,0 +1,52 @@
+using System;
+
+public class WCGGC2SDK_001_007_ReqReadyStreammingAssetFile
+{
+	private string _m_sSrcFilePath;
+	public string srcFilePath
+	{
+		get
+		{
+			return this._m_sSrcFilePath;
+		}
+	}
+	
+	private string _m_sTargetFilePath;
+	public string targetFilePath
+	{
+		get
+		{
+			return this._m_sTargetFilePath;
+		}
+	}
+	
+	private int _m_iCallbackId;
+	public int callbackId
+	{
+		get
+		{
+			return this._m_iCallbackId;
+		}
+	}
+
+	/// <summary>
+	/// _srcFilePath must not be null, because StartsWith is called on it.
+	/// </summary>
+	public static WCGGC2SDK_001_007_ReqReadyStreammingAssetFile makeData(string _srcFilePath, string _targetFilePath, int _callbackId)
+	{
+		WCGGC2SDK_001_007_ReqReadyStreammingAssetFile data = new WCGGC2SDK_001_007_ReqReadyStreammingAssetFile ();
+		// 检测
+		if(_srcFilePath.StartsWith("/"))
+		{
+			_srcFilePath = _srcFilePath.Substring(1);
+		}
+
+		// 参数
+		data._m_sSrcFilePath = _srcFilePath;
+		data._m_sTargetFilePath = _targetFilePath;
+		data._m_iCallbackId = _callbackId;
+
+		// 返回
+		return data;
+	}
+}

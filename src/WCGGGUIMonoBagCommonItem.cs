@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GarvaFen;
+
+public class WCGGGUIMonoBagCommonItem : _AALBasicUIWndMono {
+	public WCGGGUIMonoCommonItem item;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using GarvaFen;
+using GarvaFen._AALExecuteChecker_;
+using UnityEngine.UI;
+
+/// <summary>
+/// Group prefab window that exposes only the player name text.
+/// </summary>
+public class WCGGGUIMonoBattlePlayerDetailGroupPrefab : _AALBasicUIWndMono 
+{
+    public Text playerNameText;
+}

@@ -1,0 +1,13 @@
+using GarvaFen;
+using WCGData;
+using UnityEngine.UI;
+using UnityEngine;
+using WCGBase;
+
+/// <summary>
+/// Container for the quick message notice items.
+/// </summary>
+public class WCGGGUIMonoBattleQuickMessageNoticeGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoBattleQuickMessageNoticeItem>
+{
+
+};

@@ -1,0 +1,15 @@
+using UnityEngine;
+using GarvaFen;
+using LitJson;
+using GarvaFen._AALExecuteChecker_;
+using UnityEngine.UI;
+
+public class WCGGGUIMonoBattleSettlementGuildGroup : _AALBasicUIWndMono 
+{
+    /// <summary>
+    /// Settlement group with count text, guild bonus text and a weekly-cap tip object.
+    /// </summary>
+    public Text txtCount;
+    public Text txtGuildPlus;
+    public GameObject goWeekMaxTouchTip;
+}

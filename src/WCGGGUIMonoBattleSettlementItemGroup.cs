@@ -1,0 +1,12 @@
+using UnityEngine;
+using GarvaFen;
+using LitJson;
+using GarvaFen._AALExecuteChecker_;
+
+public class WCGGGUIMonoBattleSettlementItemGroup : _AALBasicUIWndMono 
+{
+    /// <summary>
+    /// Reward items are shown through a common item grid.
+    /// </summary>
+    public WCGGGUIMonoCommonItemGrid monoRewardItemGrid;
+}

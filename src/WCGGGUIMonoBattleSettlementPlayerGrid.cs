@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using GarvaFen;
+using GarvaFen._ALDataPackage_;
+using ObjectSystemData.nsBase;
+using WCGDataPackage._WCGGameDataPackage_;
+
+/// <summary>
+/// CamType defaults to the player side; set it to the enemy side for the opposing grid.
+/// </summary>
+public class WCGGGUIMonoBattleSettlementPlayerGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoPlayerData>
+{
+    public EWCGCamType CamType = EWCGCamType.Player;
+
+    public Text ScoreText = null;
+
+}

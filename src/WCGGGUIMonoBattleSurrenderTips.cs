@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using GarvaFen;
+using LitJson;
+using GarvaFen._AALExecuteChecker_;
+
+public class WCGGGUIMonoBattleSurrenderTips : _AALBasicUIWndMono
+{
+    /// <summary>
+    /// Bundle and prefab name used to load the surrender tip.
+    /// </summary>
+    static public new string assetPath
+    {
+        get { return "gui/battle.unity3d"; }
+    }
+    static public new string objName
+    {
+        get { return "battle_surrender_tip"; }
+    }
+
+    public Text txtSurrenderTip;
+}

@@ -1,0 +1,8 @@
+using GarvaFen;
+
+/// <summary>
+/// Reward grid; itemShowWaitTime sets the delay between items appearing.
+/// </summary>
+public class WCGGGUIMonoBoxRewardItemGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoCommonItem> {
+    public float itemShowWaitTime;
+}

@@ -1,0 +1,13 @@
+using GarvaFen;
+using DG.Tweening;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WCGGGUIMonoBoxShopGoodsItem : _TALUGUIMonoGridItem
+{
+    /// <summary>
+    /// One grid cell shows several box entries.
+    /// </summary>
+    public List<WCGGGUIMonoBoxItem> boxList;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using GarvaFen;
+
+/// <summary>
+/// 战斗建筑建造表格窗口
+/// </summary>
+public class WCGGGUIMonoBuildingGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoBattleGridBuildingItem> { }

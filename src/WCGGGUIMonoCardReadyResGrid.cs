@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+using WCG;
+
+/// <summary>
+/// Grid of resource rows, each row holding an icon and a count text.
+/// </summary>
+public class WCGGGUIMonoCardDetailResGrid : GarvaFen._TALUGUIMonoContainerWnd<WCGGGUIMonoCardDetailResItem>
+{
+
+}
+
+
+public class WCGGGUIMonoCardDetailResItem : GarvaFen._TALUGUIMonoGridItem
+{
+    public Text ResNumText;
+    public Image ResIcon;
+}

@@ -1,0 +1,10 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Container of talent items.
+/// </summary>
+public class WCGGGUIMonoCardTalentGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoCardTalentItem>
+{
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 一对一显示的阵营信息
+/// </summary>
+
+public class WCGGGUIMonoCustomBattleOneToOneOpponens : GarvaFen._TALUGUIMonoGridItem
+{
+    /// <summary>
+    /// 自己阵营
+    /// </summary>
+    public List<WCGGGUIMonoCustomBattleOpponent> monoSelfCampList;
+
+    /// <summary>
+    /// 敌对阵营
+    /// </summary>
+    public List<WCGGGUIMonoCustomBattleOpponent> monoEnemyCampList;
+
+}

@@ -1,0 +1,14 @@
+using GarvaFen;
+using WCGData;
+using UnityEngine.UI;
+using UnityEngine;
+using WCGBase;
+
+/// <summary>
+/// Grid of failure markers, one item per entry.
+/// </summary>
+public class WCGGGUIMonoEquitableArenaFailGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoEquitableArenaFailItem>
+{
+   public Animation        anim;               //动画
+
+};

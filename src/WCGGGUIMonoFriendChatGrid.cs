@@ -1,0 +1,13 @@
+using GarvaFen;
+using WCGData;
+using UnityEngine.UI;
+using UnityEngine;
+using WCGBase;
+
+/// <summary>
+/// Friend chat list. The scrollbar is kept so the view can be moved to the newest message.
+/// </summary>
+public class WCGGGUIMonoFriendChatGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoFriendChatItem>
+{
+    public Scrollbar chatGridScrollBar;              // 聊天的滚动条
+};

@@ -1,0 +1,14 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+using WCGBase;
+using WCGData;
+
+/// <summary>
+/// One log line with its time.
+/// </summary>
+public class WCGGGUIMonoGuildDonateLogItem : _TALUGUIMonoGridItem
+{
+    public Text txtContent;             // 内容;
+    public Text txtTime;                // 时间;
+};

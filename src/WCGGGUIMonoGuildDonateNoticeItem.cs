@@ -1,0 +1,13 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+using WCGBase;
+using WCGData;
+
+/// <summary>
+/// One line of a donation notice.
+/// </summary>
+public class WCGGGUIMonoGuildDonateNoticeItem : _TALUGUIMonoGridItem
+{
+    public Text txtContent;             // 通知的内容
+};

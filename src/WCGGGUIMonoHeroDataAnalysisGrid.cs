@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+using GarvaFen;
+using GarvaFen._ALDataPackage_;
+using ObjectSystemData.nsBase;
+using WCGDataPackage._WCGGameDataPackage_;
+
+/// <summary>
+/// Colours for the hero analysis rows.
+/// </summary>
+public class WCGGGUIMonoHeroDataAnalysisGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoCommonHeroAnalysisItem>
+{
+    public List<Color> _m_cColorList;
+}

@@ -1,0 +1,7 @@
+using GarvaFen;
+
+/// <summary>
+/// Grid of quick chat items.
+/// </summary>
+public class WCGGGUIMonoQuickChatGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoCommonQuickChatItem> {
+}

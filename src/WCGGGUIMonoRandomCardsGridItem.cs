@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GarvaFen;
+
+
+public class WCGGGUIMonoRandomCardsGridItem : WCGGGUIMonoCommonItem
+{
+    /// <summary>
+    /// Common item view with an extra button object.
+    /// </summary>
+    public GameObject btn;
+}

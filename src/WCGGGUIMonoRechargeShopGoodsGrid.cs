@@ -1,0 +1,7 @@
+using GarvaFen;
+
+/// <summary>
+/// Grid of recharge goods.
+/// </summary>
+public class WCGGGUIMonoRechargeShopGoodsGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoRechargeShopGoodsItem> {
+}

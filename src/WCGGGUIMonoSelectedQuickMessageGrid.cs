@@ -1,0 +1,12 @@
+using UnityEngine;
+using CsProtoBuf;
+using UnityEngine.UI;
+using GarvaFen;
+
+/// <summary>
+/// Container typed to selected-message items; all of its behaviour is inherited.
+/// </summary>
+public class WCGGGUIMonoSelectedQuickMessageGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoSelectedQuickMessageItem>
+{
+
+}

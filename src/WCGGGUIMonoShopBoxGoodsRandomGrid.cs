@@ -1,0 +1,4 @@
+using GarvaFen;
+
+public class WCGGGUIMonoShopBoxGoodsRandomGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoShopBoxGoodsRandomGridItem> {
+}

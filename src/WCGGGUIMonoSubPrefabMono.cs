@@ -1,0 +1,12 @@
+using UnityEngine;
+using GarvaFen;
+using CsProtoBuf;
+using UnityEngine.UI;
+
+/// <summary>
+/// No members; only the inherited window base behaviour applies.
+/// </summary>
+public class WCGGGUIMonoSubPrefabMono : _AALBasicUIWndMono
+{
+
+}

@@ -1,0 +1,7 @@
+using GarvaFen;
+
+/// <summary>
+/// Grid of summon shop goods.
+/// </summary>
+public class WCGGGUIMonoSummonShopGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoSummonShopGoodsItem> {
+}

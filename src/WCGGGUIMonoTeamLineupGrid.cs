@@ -1,0 +1,8 @@
+using GarvaFen;
+
+/// <summary>
+/// Container of team lineup icons.
+/// </summary>
+public class WCGGGUIMonoTeamLineupGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoTeamLineupGridItem>
+{
+}

@@ -1,0 +1,76 @@
+using System;
+using GarvaFen;
+
+/// <summary>
+/// Silver reward line: shows the gain, any guild-team bonus and a weekly cap tip.
+/// </summary>
+public class WCGGGUIWndBattleSettlementRewardSilverGroup : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattleSettlementSilverGroup>
+{
+	public WCGGGUIWndBattleSettlementRewardSilverGroup(WCGGGUIMonoBattleSettlementSilverGroup _wnd) : base(_wnd)
+	{
+	}
+
+	//--------------------------------------原生接口------------------------------------
+	protected override void _onShowWnd()
+	{
+		
+	}
+
+	protected override void _onHideWnd()
+	{
+		
+	}
+
+	protected override void _onReset()
+	{
+		
+	}
+
+	protected override void _onDiscard()
+	{
+		
+	}
+
+	protected override void _onWndInitDone()
+	{
+		
+	}
+
+	/// <summary>
+	/// A zero guild bonus clears its label rather than showing "+0".
+	/// </summary>
+	public void ShowSilver(long _addCount, long _guildPlus, Action _showDone)
+	{
+		ALUGUICommon.setLabelTxt(wnd.txtCount, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*+Num", _addCount));
+		if (_guildPlus != 0)
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtGuildPlus, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*guild_team_plus", _guildPlus));
+		}
+		else
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtGuildPlus, string.Empty);
+		}
+		_RefreshTouchWeekMax(_addCount);
+		base.showWnd(_showDone);
+	}
+
+	private void _RefreshTouchWeekMax(long _addCount)
+	{
+		if(wnd.goWeekMaxTouchTip == null)
+		{
+			return;
+		}
+
+		WCGGeneralRefObj _generalRefObj = WCGSingleton<WCGRefCoreMgr>.instance.generalMap.getRef(1000);
+        if (_generalRefObj == null)
+        {
+            return;
+        }
+
+        long _lWeekMax = _generalRefObj.week_silver_upper_limit;
+		long _lCurWeekExp = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.WEEK_SILVER];
+		// Shown when this week's silver plus this gain reaches or passes the limit in config row
+		// 1000.
+		ALUGUICommon.setGameObjEnable(wnd.goWeekMaxTouchTip, _lCurWeekExp + _addCount >= _lWeekMax);
+	}
+}

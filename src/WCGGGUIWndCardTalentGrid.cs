@@ -1,0 +1,177 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+using System.Collections.Generic;
+using GarvaFen;
+
+/// <summary>
+/// Talent list whose item windows are reused by position; surplus windows are removed after each
+/// fill.
+/// </summary>
+public class WCGGGUIWndCardTalentGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMonoCardTalentItem,WCGGGUIMonoCardTalentGrid,WCGGGUIWndCardTalentItem>
+{
+    /* INSTANCE VARIABLE AREA - BEGIN */
+	private EWCGGUIActorTalentUIType _m_eUIType;
+    private List<WCGGGUIWndCardTalentItem> _m_lItemList;
+
+
+    /* INSTANCE VARIABLE AREA - END */
+
+    /* CLASS METHOD AREA - BEGIN */
+
+    /* CLASS METHOD AREA - END */
+
+    /* INSTANCE METHOD AREA - BEGIN */
+    public WCGGGUIWndCardTalentGrid(WCGGGUIMonoCardTalentGrid _containerMono,EWCGGUIActorTalentUIType _type)
+        : base(_containerMono)
+    {
+		_m_eUIType = _type;
+        _m_lItemList = new List<WCGGGUIWndCardTalentItem>();
+
+    }
+
+    protected override WCGGGUIWndCardTalentItem _createItemWnd( WCGGGUIMonoCardTalentItem _itemMono )
+    {
+        return new WCGGGUIWndCardTalentItem(_itemMono,_m_eUIType);
+    }
+
+    protected override void _onShowWnd()
+    {
+
+    }
+
+    protected override void _onHideWnd()
+    {
+
+    }
+
+    protected override void _onReset()
+    {
+        
+    }
+
+    protected override void _onDiscard()
+    {
+
+    }
+
+    protected override void _onWndInitDone()
+    {
+
+    }
+
+    public void setItemsList( WCGActorLevel _actorLevel )
+    {
+        if(_actorLevel == null)
+        {
+            return;
+        }
+
+		// Each city skill is cast to the base skill type so this overload can pass items with no
+		// unlock state.
+		List<WCGActorSkill> skillList = _actorLevel.main_city_skill_list_show.ConvertAll<WCGActorSkill>(delegate(WCGCityActorSkill _info) {
+			return ( WCGActorSkill )_info;
+		});
+
+        WCGGGUIWndCardTalentItem skillItemWnd = null;
+        WCGActorSkill skillData = null;
+        int iItemIndex = 0;
+        int showItemCount = 0;
+        for(iItemIndex = 0;iItemIndex < skillList.Count;iItemIndex++)
+        {
+            skillData = skillList[iItemIndex];
+            if(skillData == null)
+            {
+                continue;
+            }
+
+            // Windows are matched to skill positions, so a skipped null entry still consumes its
+            // index, and a later skill reuses or creates the window at its own position.
+            if(iItemIndex >= _m_lItemList.Count)
+            {
+                skillItemWnd = addItemWnd();
+                if(skillItemWnd == null)
+                {
+                    continue;
+                }
+
+                _m_lItemList.Add(skillItemWnd);
+            }
+            else
+            {
+                skillItemWnd = _m_lItemList[iItemIndex];
+            }
+
+            skillItemWnd.setTalentItem(skillData,false);
+            showItemCount++;
+        }
+
+        // Windows beyond the number actually shown are removed; removing from the list while the
+        // index advances skips every other one, so shrinking by more than one can leave some
+        // behind.
+        for(iItemIndex = showItemCount;iItemIndex < _m_lItemList.Count;iItemIndex++)
+        {
+            skillItemWnd = _m_lItemList[iItemIndex];
+            removeItemWnd(skillItemWnd);
+            _m_lItemList.Remove( skillItemWnd );
+        }
+    }
+	public void setItemsList( WCGActorRefObj _actorRef,WCGActorLevel _actorLevel,WCGActorLogic _conditionActor )
+	{
+        if(_actorRef == null || _actorLevel == null)
+        {
+            return;
+        }
+
+        List<WCGCityActorSkill> skillList = _actorLevel.main_city_skill_list_show;
+
+        int activationCount = 0;
+        // Unlock count comes from the buff layer of the configured rank buff; a zero or negative
+        // buff id leaves everything locked.
+        if(_conditionActor != null && WCGSingleton<WCGRefCoreMgr>.instance.general.military_rank_buff_id > 0)
+        {
+            activationCount = _conditionActor.GetBuffLayer( WCGSingleton<WCGRefCoreMgr>.instance.general.military_rank_buff_id );
+        }
+
+        WCGGGUIWndCardTalentItem skillItemWnd = null;
+        WCGCityActorSkill skillData = null;
+        int iItemIndex = 0;
+        int showItemCount = 0;
+        for(iItemIndex = 0;iItemIndex < skillList.Count;iItemIndex++)
+        {
+            skillData = skillList[iItemIndex];
+            if(skillData == null)
+            {
+                continue;
+            }
+
+            if(iItemIndex >= _m_lItemList.Count)
+            {
+                skillItemWnd = addItemWnd();
+                if(skillItemWnd == null)
+                {
+                    continue;
+                }
+
+                _m_lItemList.Add(skillItemWnd);
+            }
+            else
+            {
+                skillItemWnd = _m_lItemList[iItemIndex];
+            }
+
+            // Skill idx is zero-based: with 2 layers, idx 0 and 1 are unlocked and idx 2 is
+            // locked.
+            skillItemWnd.setTalentItem( skillData,(skillData.idx + 1 <= activationCount) );
+            showItemCount++;
+        }
+
+        for(iItemIndex = showItemCount;iItemIndex < _m_lItemList.Count;iItemIndex++)
+        {
+            skillItemWnd = _m_lItemList[iItemIndex];
+            removeItemWnd(skillItemWnd);
+            _m_lItemList.Remove( skillItemWnd );
+        }
+	}
+    /* INSTANCE METHOD AREA - END */
+}

@@ -1,0 +1,121 @@
+using UnityEngine;
+using GarvaFen;
+using System.Collections.Generic;
+
+/// <summary>
+/// One season rank row: icon, translated name, own-rank marker, and the season reward items taken
+/// from reward_id.
+/// </summary>
+public class WCGGGUIWndSeasonGradeRewardItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoSeasonGradeRewardItem>
+{
+    //-----------------------------------------------------
+    // @ 构造函数
+    public WCGGGUIWndSeasonGradeRewardItem(WCGGGUIMonoSeasonGradeRewardItem _wnd)
+        : base(_wnd)
+    {
+
+    }
+    //-----------------------------------------------------
+    // @ 私有
+    private long _m_lGradeId;
+    private WCGGuiWndTexture _m_wIconWnd;
+    private WCGGGUIWndTaskRewardGrid _m_wItemGridWnd;
+    //-----------------------------------------------------
+    // @ 方法
+    // @ 我的方法 -> 重写
+    protected override UnityEngine.Texture _defaultReplaceTexture
+    {
+        get
+        {
+            return null;
+        }
+    }
+    protected override _AALUITextureCacheMgr _textureCacheMgr
+    {
+        get
+        {
+            return null;
+        }
+    }
+
+    protected override void _onShowWnd()
+    {
+
+    }
+
+    protected override void _onHideWnd()
+    {
+
+    }
+
+    protected override void _onReset()
+    {
+        if (null != _m_wItemGridWnd)
+            _m_wItemGridWnd.resetWnd();
+    }
+
+    protected override void _onDiscard()
+    {
+        if (_m_wIconWnd != null)
+            _m_wIconWnd.discard();
+        _m_wIconWnd = null;
+
+        if (null != _m_wItemGridWnd)
+            _m_wItemGridWnd.discard();
+        _m_wItemGridWnd = null;
+    }
+
+    protected override void _onWndInitDone()
+    {
+        // @ 保证wnd有效
+        if (null == wnd)
+            return;
+
+        if (null != wnd.iconGrade)
+            _m_wIconWnd = new WCGGuiWndTexture(wnd.iconGrade);
+        if (null != wnd.monoItemGrid)
+            _m_wItemGridWnd = new WCGGGUIWndTaskRewardGrid(wnd.monoItemGrid);
+
+        // -1 marks "no grade yet", so the first valid setGrade is never skipped.
+        _m_lGradeId = -1;
+    }
+
+    //////////////////////////////////////////////////////////////////////////
+    // @ item 操作
+    public void setGrade( long _gradeId, bool _isMyGrade )
+    {
+        if (_gradeId < 0)
+            return;
+
+        //------------------
+        // @ 相同grade,忽略本次刷新
+        if (_gradeId == _m_lGradeId)
+            return;
+        _m_lGradeId = _gradeId;
+
+        //------------------
+        // @ 更新图标
+        WCGGradesRefObj gradeRef = WCGSingleton<WCGRefCoreMgr>.instance.gradesMap.getRef(_m_lGradeId);
+        if (null == gradeRef)
+        {
+            if (_m_wIconWnd != null)
+                _m_wIconWnd.hideWnd();
+            return;
+        }
+
+        if (null != _m_wIconWnd)
+            _m_wIconWnd.setTexture(gradeRef.icon.mainId, gradeRef.icon.subId);
+
+        // The name key is built from the id, e.g. grade 12 gives "*grades_12".
+        ALUGUICommon.setLabelTxt(wnd.txtGradeName, WCGSingleton<WCGTextTranslate>.instance.getLanguage(string.Format("*grades_{0}", _m_lGradeId)));
+        ALUGUICommon.setGameObjEnable(wnd.goMyGradeFlag, _isMyGrade);
+
+
+        if (null != _m_wItemGridWnd)
+        {
+            List<ItemShowData> arrItem = new List<ItemShowData>();
+            ItemShowData.findItemList(gradeRef.reward_id, arrItem);
+            _m_wItemGridWnd.setItemList(false, arrItem.ToArray());
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using WCG;
+using WCG.DataStruct;
+using WCG.GameConf;
+using WCG.GUI;
+using ZALSALIO.p000_Common;
+using ZALSALIO.p014_GuildOp;
+
+/// <summary>
+/// 协议处理类
+/// </summary>
+public class WCGGSSubDealer_014_012_RetChangeMemberPost : WCGSubDealer<ZALSALIO_014_012_RetChangeMemberPost>
+{
+    /// <summary>
+    /// Handles the change-post reply; on failure it shows a translated tip, and on success no
+    /// client state changes here.
+    /// </summary>
+    protected override void _dealProtocolByLog(ALBasicProtocolPack._IALProtocolDealer _dealer, ZALSALIO_014_012_RetChangeMemberPost _msg)
+    {
+        if (_msg == null) return;
+
+        // Any nonzero code means failure and is looked up under "#*guild_op_error_{code}".
+        if (_msg.getErrCode() != 0)
+        {
+            // 变更职位失败
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage(string.Format("#*guild_op_error_{0}", _msg.getErrCode())));
+            return;
+        }
+    }
+}

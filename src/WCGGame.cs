@@ -1,0 +1,113 @@
+using UnityEngine;
+
+/// <summary>
+/// Game-wide singleton: holds the server time zone, sets up the frame rate and graphics quality at
+/// start, and handles the language change relogin.
+/// </summary>
+public class WCGGame : WCGSingleton<WCGGame> {
+    public WCGMainCameraMono mainCamera;
+    private int _m_iServerTimeZone;
+
+    public WCGGame() {
+    }
+
+    public int ServerTimeZone {
+        get {
+            return _m_iServerTimeZone;
+        }
+        set {
+            _m_iServerTimeZone = value;
+        }
+    }
+
+    /// <summary>
+    /// Init always applies the Android quality profile, whatever the platform; the editor and iOS
+    /// profiles take effect only when called directly.
+    /// </summary>
+    public void Init() {
+        // Caps rendering at 30 frames per second. With vSync turned off in every profile below,
+        // this cap is the only frame limit.
+        Application.targetFrameRate = 30;
+
+        setAndroidQuality();
+        // Keeps the game loop running while the app is in the background, so battle heartbeats and
+        // network handling keep going.
+        Application.runInBackground = true;
+
+        // Becomes null if the main mono object is not a WCGMainCameraMono.
+        mainCamera = GarvaFen._AALMonoMain.instance as WCGMainCameraMono;
+
+        WCGGameSetting.instance.init();
+    }
+
+    public void setEditorQuality() {
+
+        QualitySettings.antiAliasing = 2;
+        QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
+        QualitySettings.shadowResolution = ShadowResolution.Medium;
+        QualitySettings.shadowProjection = ShadowProjection.CloseFit;
+        QualitySettings.shadows = ShadowQuality.HardOnly;
+        QualitySettings.shadowCascades = 2;
+        QualitySettings.shadowDistance = 30f;
+        QualitySettings.blendWeights = BlendWeights.TwoBones;
+        QualitySettings.vSyncCount = 0;
+        QualitySettings.maximumLODLevel = 400;
+    }
+
+    /// <summary>
+    /// The same as the other profiles except for no anti-aliasing and a maximum LOD level of 200
+    /// instead of 400.
+    /// </summary>
+    public void setAndroidQuality() {
+        QualitySettings.antiAliasing = 0;
+        QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
+        QualitySettings.shadowResolution = ShadowResolution.Medium;
+        QualitySettings.shadowProjection = ShadowProjection.CloseFit;
+        QualitySettings.shadows = ShadowQuality.HardOnly;
+        QualitySettings.shadowCascades = 2;
+        QualitySettings.shadowDistance = 30f;
+        QualitySettings.blendWeights = BlendWeights.TwoBones;
+        QualitySettings.vSyncCount = 0;
+        QualitySettings.maximumLODLevel = 200;
+    }
+
+    public void setIosQuality() {
+        QualitySettings.antiAliasing = 2;
+        QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
+        QualitySettings.shadowResolution = ShadowResolution.Medium;
+        QualitySettings.shadowProjection = ShadowProjection.CloseFit;
+        QualitySettings.shadows = ShadowQuality.HardOnly;
+        QualitySettings.shadowCascades = 2;
+        QualitySettings.shadowDistance = 30f;
+        QualitySettings.blendWeights = BlendWeights.TwoBones;
+        QualitySettings.vSyncCount = 0;
+        QualitySettings.maximumLODLevel = 400;
+    }
+
+    /// <summary>
+    /// The cached language text is cleared first, so screens built after the relogin load strings
+    /// in the new language.
+    /// </summary>
+    public void onLanguageChanged() {
+        WCGLanguageSqlite.instance.clearLanguageMap();
+        WCGPGUILanguageSqlite.instance.clearLanguageMap();
+
+        relogin();
+    }
+
+    /// <summary>
+    /// Logs out first when a client listener exists, then switches to the empty scene and closes
+    /// every addition scene before entering the login stage, so nothing from the old session stays
+    /// open over the login screen.
+    /// </summary>
+    public void relogin() {
+        if (WCGGSClientListener.instance != null) {
+            WCGGSClientListener.instance.logout();
+        }
+
+        _ATWCGBasicUIScene<WCGGUISceneEmpty>.instance.enterScene();
+        _AWCGBasicAdditionUIScene.quitAllWCGAddtionScene();
+        WCGPStageLogin.instance.enterStage();
+    }
+
+}

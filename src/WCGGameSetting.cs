@@ -1,0 +1,134 @@
+using System;
+using System.Text;
+using GarvaFen;
+
+public class WCGGameSetting : _AALBasicSettingInfo
+{
+    static WCGGameSetting _g_instance;
+
+    static string _m_sPath = "cachesetting_070927";
+
+    bool _m_bDisableFaceReceived;
+    EWCGLanguage _m_eLang;
+
+    long _m_lEmailBindingCDTime;
+
+    public WCGGameSetting(string _savePath)
+        : base(_savePath)
+    {
+
+    }
+
+    public bool disableFaceReceived
+    {
+        get
+        {
+            return _m_bDisableFaceReceived;
+        }
+        set
+        {
+            _m_bDisableFaceReceived = value;
+        }
+    }
+
+    public static WCGGameSetting instance
+    {
+        get
+        {
+            if (_g_instance == null)
+            {
+                _g_instance = new WCGGameSetting(_m_sPath);
+            }
+            return _g_instance;
+        }
+    }
+
+    public long EmailBindingCDTime
+    {
+        get
+        {
+            return _m_lEmailBindingCDTime;
+        }
+        set
+        {
+            _m_lEmailBindingCDTime = value;
+        }
+    }
+
+    /// <summary>
+    /// NONE falls back to EN_US for callers. The stored value stays NONE.
+    /// </summary>
+    public EWCGLanguage getCurrentLanguage()
+    {
+        if (_m_eLang == EWCGLanguage.NONE)
+        {
+            return EWCGLanguage.EN_US;
+        }
+        return _m_eLang;
+    }
+
+    public const char settingLocalSaveSplit = '|';
+    /// <summary>
+    /// Only the face flag and the language are saved, for example "1|EN_US". The
+    /// disableFaceReceived and EmailBindingCDTime setters do not save.
+    /// </summary>
+    protected override String _makeSettingStr()
+    {
+        StringBuilder strBuilder = new StringBuilder();
+        strBuilder.Append(_m_bDisableFaceReceived ? "1" : "0");
+        strBuilder.Append(settingLocalSaveSplit);
+        strBuilder.Append(_m_eLang.ToString());
+        return strBuilder.ToString();
+    }
+
+    protected override void _initSettingStr(String _infoStr)
+    {
+        if (String.IsNullOrEmpty(_infoStr))
+        {
+            return;
+        }
+        string[] strArr = _infoStr.Split(settingLocalSaveSplit);
+        if (strArr.Length > 0)
+        {
+            int retTmp = 0;
+            // A non-numeric first field leaves the flag unchanged. Any non-zero number means true.
+            if (int.TryParse(strArr[0], out retTmp))
+            {
+                _m_bDisableFaceReceived = retTmp == 0 ? false : true;
+            }
+        }
+        if (strArr.Length > 1)
+        {
+            // Matching ignores case. A name that is not an EWCGLanguage member throws.
+            _m_eLang = (EWCGLanguage)Enum.Parse(typeof(EWCGLanguage), strArr[1], true);
+        }
+    }
+    /// <summary>
+    /// The device language is applied only when none is set, and it is not saved, so a saved choice
+    /// always wins.
+    /// </summary>
+    public void setDeviceLanguage(EWCGLanguage _languageType)
+    {
+        if (_m_eLang != EWCGLanguage.NONE)
+        {
+            return;
+        }
+        _m_eLang = _languageType;
+    }
+    /// <summary>
+    /// Saves only when the language actually changes.
+    /// </summary>
+    public void setCurrentLanguage(EWCGLanguage _lang)
+    {
+        if (_m_eLang == _lang)
+        {
+            return;
+        }
+
+        UnityEngine.Debug.Log("Language changed from\"" + _m_eLang.ToString() + "\"to\"" + _lang.ToString() + "\"");
+
+        _m_eLang = _lang;
+
+        saveSetting();
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+
+[Serializable]
+public class WCGItemRefObj : GarvaFen._IALBasicRefObj
+{
+    public long id;
+
+    public long _refId {
+        get {
+            return id;
+        }
+    }
+
+    public string name;   //道具名字
+    public string des;   //道具描述
+    public EWCGItemUseType useType;   //使用方式
+    public List<long> rewardList;   //使用奖励
+}
+
+
+
+
+/// <summary>
+/// All reference tables share the "refdata/game_refdata" bundle. "item" picks this table's object
+/// within it.
+/// </summary>
+public class WCGSOItemRefSet : GarvaFen._TALSOBasicRefSet<WCGItemRefObj>{
+    public static string assetPath {
+        get {
+            return "refdata/game_refdata";
+        }
+    }
+
+    public static string objName {
+        get {
+            return "item";
+        }
+    }
+}

@@ -1,0 +1,3 @@
+public class WCGLSWriter_000_BasicOp
+{
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Same members and order as WCGPVEChaperState.
+/// </summary>
+public enum WCGPVEFightLevelState
+{
+    NONE,
+    CLEARANCE,
+    CHALLENGE,
+    UNLOCK
+}

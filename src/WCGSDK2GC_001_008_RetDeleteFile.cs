@@ -1,0 +1,32 @@
+using LitJson;
+
+public class WCGSDKReturn_DeleteFile
+{
+	public int callbackId;
+	public string filePath;
+}
+
+/// <summary>
+/// Delete reply. Failure never parses the body, so it always reports id 0. An empty success body is
+/// reported as a failure.
+/// </summary>
+public class WCGSDK2GC_001_008_RetDeleteFile : _IWCGSDKCallbackDealer
+{
+	public void onFail(int _errCode, string _res)
+	{
+		WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
+	}
+
+	public void onSuc(string _res)
+	{
+		WCGSDKReturn_DeleteFile res = JsonMapper.ToObject<WCGSDKReturn_DeleteFile>(_res);
+		if(null != res)
+		{
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(true, res.filePath, res.callbackId);
+		}
+		else
+		{
+			WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.retDeleteFile(false, null, 0);
+		}
+	}
+}

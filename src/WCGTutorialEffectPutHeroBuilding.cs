@@ -1,0 +1,48 @@
+/// <summary>
+/// 用于放置小屋和箭楼
+/// </summary>
+public class WCGTutorialEffectPutHeroBuilding : _AWCGTutorialEffectInfo
+{
+    // 小屋建筑物ID = 1，箭楼 = 3
+    // 地图坐标 -6000 - 6000；注意现在地图数据是整型
+
+    private int _m_iActorId;
+    public int ActorID { get { return _m_iActorId; } }
+
+    private DLMapPos _m_pMapPos;
+    public DLMapPos MapPos { get { return _m_pMapPos; } }
+
+    protected WCGTutorialEffectPutHeroBuilding()
+    {
+    }
+
+    public override EWCGTutorialEffectType effectType
+    {
+        get { return EWCGTutorialEffectType.PUT_HERO_BUILDING; }
+    }
+
+    public static WCGTutorialEffectPutHeroBuilding readVariable(string _str)
+    {
+        WCGTutorialEffectPutHeroBuilding info = new WCGTutorialEffectPutHeroBuilding();
+        string[] aIds = _str.Split(new char[] { ':' });
+        // At least ActorID:x:z is required. Fields after the third are ignored.
+        if (aIds.Length < 3)
+        {
+            UnityEngine.Debug.LogError("效果配置错误 - TutorialEffectPutHeroBuilding example: enum:BuildingActorID:pos.x:pos.z Error Str: " + _str);
+            return null;
+        }
+        // A parse error is logged, but the info is returned anyway. Fields from the failing one
+        // onward stay unassigned.
+        try
+        {
+            info._m_iActorId = int.Parse(aIds[0]);
+            info._m_pMapPos = new DLMapPos(int.Parse(aIds[1]), int.Parse(aIds[2]));
+        }
+        catch (System.Exception)
+        {
+            UnityEngine.Debug.LogError("效果配置错误 - TutorialEffectPutHeroBuilding example: enum:BuildingActorID:pos.x:pos.z Error Str: " + _str);
+        }
+
+        return info;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Receives native messages by method name, so this script's GameObject and method name must match
+/// what the native layer targets.
+/// </summary>
+public class WCGUnitySDKAccess : MonoBehaviour
+{
+    // SDK处理回调的接口，处理Android或IOS中向Unity服务端发起的调用
+    public void connectSDKToUnity(string _jsonStr)
+    {
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectSDKToUnity(_jsonStr);
+    }
+}

@@ -1,0 +1,102 @@
+///////////////
+/// 
+/// -002_013_RetLeaveMatchTeam
+/// 
+/// @involve-
+/// ZALSALIO_002_013_RetLeaveMatchTeam{AlaModel}
+///
+namespace ZALSALIO.p002_MatchOp{
+		/// <summary>
+		/// Leave team reply, command 2/13. The body is a single 4-byte error code.
+		/// </summary>
+		public class ZALSALIO_002_013_RetLeaveMatchTeam : ALBasicProtocolPack._IALProtocolStructure{
+
+
+				private int errorCode;
+
+
+				public ZALSALIO_002_013_RetLeaveMatchTeam(){
+						errorCode = 0;
+				}
+
+
+				public byte getMainOrder(){
+						return (byte)2;
+				}
+				public byte getSubOrder(){
+						return (byte)13;
+				}
+
+
+				public int getErrorCode(){
+						return this.errorCode;
+				}
+				public void setErrorCode(int _errorCode){
+						this.errorCode = _errorCode;
+				}
+
+
+				public int GetBufSize(){
+						int bufSize = 0;
+						bufSize += 4;
+						return bufSize;
+				}
+				/// <summary>
+				/// The 4-byte error code plus 2 command bytes gives 6.
+				/// </summary>
+				public int GetFullPackBufSize(){
+						int bufSize = 6;
+						return bufSize;
+				}
+
+
+
+				public void ReadUnzipBuf(ALBasicProtocolPack.ALProtocolBuf _buf){
+
+						this.errorCode = _buf.getInt();
+				}
+
+				public void PutUnzipBuf(ALBasicProtocolPack.ALProtocolBuf _buf){
+
+						_buf.putInt(this.errorCode);
+				}
+
+
+
+				public byte[] makeFullPackage(){
+						int bufSize = GetBufSize();
+						bufSize += 2;
+						ALBasicProtocolPack.ALProtocolBuf mBuf = ALBasicProtocolPack.ALProtocolBuf.allocate(bufSize);
+						mBuf.put((byte)2);
+						mBuf.put((byte)13);
+						this.PutUnzipBuf(mBuf);
+						return mBuf.getBuf();
+				}
+				/// <summary>
+				/// A null buffer is ignored. Otherwise the command bytes 2 and 13 are written
+				/// before the error code.
+				/// </summary>
+				public void makeFullPackage(ALBasicProtocolPack.ALProtocolBuf _recBuf){
+						if (_recBuf == null) {
+								return;
+						}
+						_recBuf.put((byte)2);
+						_recBuf.put((byte)13);
+						this.PutUnzipBuf(_recBuf);
+				}
+				public byte[] makePackage(){
+						int bufSize = GetBufSize();
+						ALBasicProtocolPack.ALProtocolBuf mBuf = ALBasicProtocolPack.ALProtocolBuf.allocate(bufSize);
+						this.PutUnzipBuf(mBuf);
+						return mBuf.getBuf();
+				}
+				public void readPackage(byte[] _buf){
+						ALBasicProtocolPack.ALProtocolBuf ProtocolBuf = new ALBasicProtocolPack.ALProtocolBuf(_buf);
+						this.ReadUnzipBuf(ProtocolBuf);
+				}
+				public void readPackage(ALBasicProtocolPack.ALProtocolBuf _buf){
+						this.ReadUnzipBuf(_buf);
+				}
+
+		}
+}

@@ -1,0 +1,152 @@
+using System;
+using ALBasicProtocolPack;
+using Common;
+
+namespace ZALSALIO.p007_FriendOp
+{
+    /// <summary>
+    /// Result of rejecting a friend request, sent as main order 7, sub order 6. It carries only an
+    /// error code.
+    /// </summary>
+    public class ZALSALIO_007_006_RetRejectFriendApp : _IALProtocolStructure
+    {
+        private Int32 errCode;
+
+        public ZALSALIO_007_006_RetRejectFriendApp()
+        {
+            errCode = 0;
+        }
+
+        public byte getMainOrder()
+        {
+            return 7;
+        }
+
+        public byte getSubOrder()
+        {
+            return 6;
+        }
+
+
+        public System.Int32 getErrCode()
+        {
+            return errCode;
+        }
+
+        public void setErrCode(System.Int32 _errCode)
+        {
+            errCode = _errCode;
+        }
+
+
+        //-----------------------------------
+        // 获取协议组装后的字节数组大小
+        //-----------------------------------
+        public int GetBufSize()
+        {
+            // A fixed 4-byte body. A full packet is 6 bytes.
+            int bufSize = 0;
+
+            bufSize += 4;
+
+            return bufSize;
+
+        }
+
+        public int GetFullPackBufSize()
+        {
+            // Adds 2 for the main and sub order bytes.
+            int bufSize = 2;
+
+            bufSize += 4;
+
+            return bufSize;
+
+        }
+
+        //--------------------------------------------------
+        // 从协议缓冲中读取“字段数据”（解压缩状态下）
+        //--------------------------------------------------
+        public void ReadUnzipBuf(ALProtocolBuf _buf)
+        {
+            // Reads exactly 4 bytes, so any bytes after them are left unread.
+            errCode = _buf.getInt();
+
+        }
+
+        //--------------------------------------------------
+        // 从协议缓冲中写入“字段数据”（解压缩状态下）
+        //--------------------------------------------------
+        public void PutUnzipBuf(ALProtocolBuf _buf)
+        {
+            _buf.putInt(errCode);
+
+        }
+
+        //------------------------------------------------------------------
+        // 创建完整的二进制数据包（包括：主协议号、副协议号、AL头信息、协议主体）
+        //------------------------------------------------------------------
+        public byte[] makeFullPackage()
+        {
+            // The 2 extra bytes are the order pair 7, 6, giving a 6-byte packet.
+            int bufSize = GetBufSize() + 2;
+            ALProtocolBuf buf = ALProtocolBuf.allocate(bufSize);
+
+            buf.put(this.getMainOrder());
+            buf.put(this.getSubOrder());
+
+            PutUnzipBuf(buf);
+
+            return buf.getBuf();
+        }
+
+        //------------------------------
+        // 创建完整的二进制数据包
+        //------------------------------
+        public void makeFullPackage(ALProtocolBuf _recBuf)
+        {
+            // A null buffer is ignored and nothing is written.
+            if (_recBuf == null)
+            {
+                return;
+            }
+
+            _recBuf.put(this.getMainOrder());
+            _recBuf.put(this.getSubOrder());
+
+            PutUnzipBuf(_recBuf);
+        }
+
+        //--------------------------------------------
+        // 创建二进制数据包（只包括协议主体的数据包，调试用）
+        //--------------------------------------------
+        public byte[] makePackage()
+        {
+            // Body only, always 4 bytes.
+            int bufSize = GetBufSize();
+            ALProtocolBuf buf = ALProtocolBuf.allocate(bufSize);
+
+            PutUnzipBuf(buf);
+
+            return buf.getBuf();
+
+        }
+
+
+        //--------------
+        // 解析数据包
+        //--------------
+        public void readPackage(byte[] _buf)
+        {
+            // Expects the 4-byte body only.
+            ALProtocolBuf buf = new ALProtocolBuf(_buf);
+            ReadUnzipBuf(buf);
+        }
+
+        public void readPackage(ALProtocolBuf _buf)
+        {
+            ReadUnzipBuf(_buf);
+        }
+
+    }
+}

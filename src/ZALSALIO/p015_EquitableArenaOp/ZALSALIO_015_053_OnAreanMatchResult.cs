@@ -1,0 +1,112 @@
+using UnityEngine;
+using ALBasicProtocolPack;
+using Common;
+
+namespace ZALSALIO.p015_EquitableArenaOp
+{
+	/// <summary>
+	/// [确认竞技场匹配结果(15_53)]
+	/// </summary>
+	public class ZALSALIO_015_053_OnAreanMatchResult : ALBasicProtocolPack._IALProtocolStructure
+	{
+		/// <summary>
+		/// errCode starts at 0, meaning success.
+		/// </summary>
+		public  ZALSALIO_015_053_OnAreanMatchResult()
+		{
+			errCode = 0;
+		}
+
+		public byte getMainOrder()
+		{
+			return 15;
+		}
+
+		public byte getSubOrder()
+		{
+			return 53;
+		}
+
+
+		public int getErrCode()
+		{ 
+			return errCode;
+		}
+
+		public void setErrCode(int _errCode)
+		{ 
+			errCode = _errCode;
+		}
+
+		public int GetBufSize() 
+		{
+			// A single int errCode, 4 bytes.
+			int buf_size = 4;
+			return buf_size;
+		}
+
+		public int GetFullPackBufSize()
+		{
+			// 4 payload bytes plus 2 order bytes.
+			int buf_size = 6;
+			return buf_size;
+		}
+
+		public void ReadUnzipBuf(ALProtocolBuf _buf)
+		{
+			errCode  = _buf.getInt();
+		}
+
+		public void PutUnzipBuf(ALProtocolBuf _buf)
+		{
+			_buf.putInt(errCode);
+		}
+
+		public byte[] makeFullPackage()
+		{
+			// The header bytes are main order 15 and sub order 53.
+			int buf_size = GetBufSize() + 2;
+			ALProtocolBuf rec_buf = ALProtocolBuf.allocate(buf_size);
+			rec_buf.put(getMainOrder());	//写入主协议
+			rec_buf.put(getSubOrder());	//写入子协议
+
+			PutUnzipBuf(rec_buf);
+			return rec_buf.getBuf();
+		}
+
+		public void makeFullPackage(ALProtocolBuf _recBuf)
+		{
+			// A null target buffer means nothing is written.
+			if(_recBuf == null)
+			{
+				return;
+			}
+			_recBuf.put(getMainOrder());	//写入主协议
+			_recBuf.put(getSubOrder());		//写入子协议
+			PutUnzipBuf(_recBuf);
+		}
+
+		public byte[] makePackage()
+		{
+			int buf_size = GetBufSize();
+			ALProtocolBuf rec_buf = ALProtocolBuf.allocate(buf_size);
+			PutUnzipBuf(rec_buf);
+			return rec_buf.getBuf();
+		}
+
+		public void readPackage(byte[] _buf)
+		{
+			ALProtocolBuf rec_buf = new ALProtocolBuf(_buf);
+			ReadUnzipBuf(rec_buf);
+		}
+
+		public void readPackage(ALProtocolBuf _buf)
+		{
+			ReadUnzipBuf(_buf);
+		}
+
+		private int	errCode;	//错误码，0表示成功，!=0 表示错误码
+
+	}
+
+}

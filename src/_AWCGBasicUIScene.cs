@@ -1,0 +1,141 @@
+using System;
+
+/// <summary>
+/// 场景类
+/// </summary>
+public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
+{
+    public abstract EWCGUISceneType sceneType { get; }
+
+    /// <summary>
+    /// 是否需要检查教程
+    /// </summary>
+    public abstract bool needCheckTutorial { get; }
+
+    /// <summary>
+    /// 是否需要扫描一次道具信息
+    /// </summary>
+    public abstract bool canShowGetItemNotice { get; }
+
+    protected _AWCGBasicUIScene()
+        : base(EWCGSceneType.UI)
+    {
+        ;
+    }
+
+    public static void quitCurUIScene()
+    {
+        GarvaFen.ALSceneCore.instance.quitCurScene(EWCGSceneType.UI);
+    }
+
+
+
+    /// <summary>
+    /// 当前用户界面场景
+    /// </summary>
+    public static _AWCGBasicUIScene curWCGUIScene
+    {
+        // Returns null when the current UI scene is not one of these scenes, including when there
+        // is none.
+        get
+        {
+            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) is _AWCGBasicUIScene))
+            {
+                return null;
+            }
+
+            return GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) as _AWCGBasicUIScene;
+        }
+    }
+
+    /// <summary>
+    /// 当前用户界面类型
+    /// </summary>
+    public static EWCGUISceneType curWCGUISceneType
+    {
+        // Gives NONE rather than throwing when no scene of this kind is current.
+        get
+        {
+            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) is _AWCGBasicUIScene))
+            {
+                return EWCGUISceneType.NONE;
+            }
+
+            return (GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) as _AWCGBasicUIScene).sceneType;
+        }
+    }
+
+    protected abstract void _onSceneCheckDone();
+
+    /// <summary>
+    /// The item notice is shown only when both the scene and the current game stage allow it.
+    /// Either way, _onNoticeCheckDone runs, either after the notice or at once.
+    /// </summary>
+    public override void setSceneInited()
+    {
+        base.setSceneInited();
+
+        //只有场景与当前的GameStage都允许显示获得道具提示时才显示
+        if (canShowGetItemNotice && GarvaFen.ALGameStageCore.instance.curGameStage is _ATWCGBasicGameStage && (GarvaFen.ALGameStageCore.instance.curGameStage as _ATWCGBasicGameStage).canShowGetItemNotice)
+        {
+            WCGSingleton<WCGPlayerMgr>.instance.getItemNoticeMgr.showNotice(_onNoticeCheckDone);
+        }
+        else
+        {
+            _onNoticeCheckDone();
+        }
+
+    }
+
+    protected void _onNoticeCheckDone()
+    {
+        _onSceneCheckDone();
+        // The tutorial message needs both the scene and the current game stage to allow it.
+        if (needCheckTutorial && GarvaFen.ALGameStageCore.instance.curGameStage is _ATWCGBasicGameStage && (GarvaFen.ALGameStageCore.instance.curGameStage as _ATWCGBasicGameStage).needCheckTutorial)
+        {
+            WinMsg.SendMsg(WinMsgType.TRIGGER_TUTORIAL);
+        }
+    }
+
+    private System.Action _m_dOnBackAction;
+
+    public System.Action onBackDelegate
+    {
+        get
+        {
+            return _m_dOnBackAction;
+        }
+    }
+
+    /// <summary>
+    /// A registered back action takes priority; without one, back goes to the main scene's default
+    /// view.
+    /// </summary>
+    public void executeBackAction()
+    {
+        if (_m_dOnBackAction != null)
+        {
+            _m_dOnBackAction();
+            return;
+        }
+
+        WCGGUISceneMain.instance.enterScene();
+        WCGGUISceneMain.instance.regEnterDelegate(WCGGUISceneMain.instance.enterDefaultView);
+    }
+
+    public void regBackAction(System.Action _action)
+    {
+        if (null == _action)
+        {
+            return;
+        }
+        // Registered actions are chained with +=, so registering twice runs both; only
+        // unRegBackAction clears them.
+        _m_dOnBackAction += _action;
+    }
+
+    public void unRegBackAction()
+    {
+        _m_dOnBackAction = null;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// An item that can show its message.
+/// </summary>
+public interface _IWCGMesItem
+{
+    void showMes();
+}
