@@ -1,0 +1,352 @@
+// Stand-in for the Unity engine: assets (Resources, AssetBundle, TextAsset, ScriptableObject, WWW).
+// There is no art here. An asset that is not found is a blank placeholder of the asked name and
+// type (a GameObject, Texture2D, Sprite, AudioClip, ...), never null; the same name and type give
+// the same object again, as Unity's loads do.
+//
+// Files that are read, under the folders that the start sets in Application:
+// - Resources.Load<TextAsset>("a/b"): <dataPath>/Resources/a/b.* (any extension).
+// - AssetBundle.LoadFromFile("x/y.unity3d") then LoadAsset<TextAsset>("n"): x/y/n.* (a folder with
+//   the bundle's name beside it holds its text assets).
+// - A ScriptableObject (the game's reference tables): one JSON file, <dataPath>/ScriptableObjects.json,
+//   an object whose keys are asset names (the name given to LoadAsset, or the Resources path) and
+//   whose values are objects of the asset's fields by name. Unity's field rules apply: public or
+//   [SerializeField] fields, not static, readonly or [NonSerialized]; lists and arrays are JSON
+//   arrays, [Serializable] classes and structs are objects, enums are names or numbers, a field of
+//   an engine object type (Sprite, Texture, ...) is a string naming that asset.
+//
+// The prefab placeholder: a GameObject prefab that is not here loads as a blank GameObject asset of
+// that name (with a RectTransform), marked as a placeholder. Asking such an object, or a copy that
+// Instantiate made of it, for a component that it lacks (GetComponent, GetComponentInChildren,
+// Resources.Load<TMono>, LoadAsset<TMono>) adds that component, as the prefab would have held it.
+// A script of the game that is added to a placeholder gets, before its Awake, every serialized field
+// (public or [SerializeField]) that is still null filled: a GameObject, Transform or component
+// field with a blank child named like the field that holds that component (a game script there is
+// filled the same way, a few levels deep), another engine object field with a blank object of its
+// type, a list or array with an empty one.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+        public static ScriptableObject CreateInstance(string className)
+        {
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = a.GetType(className, false);
+                if (t != null) return CreateInstance(t);
+            }
+            return null;
+        }
+        public static ScriptableObject CreateInstance(Type type)
+        {
+            var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            PlayerLoop.CallAwake(so);
+            return so;
+        }
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+    }
+
+    public class TextAsset : Object
+    {
+        byte[] m_bytes;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text ?? ""); }
+        internal TextAsset(byte[] bytes, string name) { m_bytes = bytes; this.name = name; }
+        public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
+        public byte[] bytes { get { return m_bytes; } }
+        public override string ToString() { return text; }
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; } = true;
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public int priority { get; set; }
+        public bool allowSceneActivation { get; set; } = true;
+    }
+    public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
+    public class AssetBundleRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+        public Object[] allAssets { get { return new[] { asset }; } }
+    }
+    public class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle { get; internal set; } }
+
+    public static class Resources
+    {
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            return Assets.Load(path, systemTypeInstance, Path.Combine(Application.dataPath, "Resources"));
+        }
+        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+        public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest { asset = Load(path, type) }; }
+        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+    }
+
+    public class AssetBundle : Object
+    {
+        static readonly List<AssetBundle> s_loaded = new List<AssetBundle>();
+        string m_folder;
+
+        public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0, 0); }
+        public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path, crc, 0); }
+        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
+        {
+            var ab = new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null) };
+            s_loaded.Add(ab);
+            return ab;
+        }
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromFile(""); }
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) }; }
+        public static AssetBundle[] GetAllLoadedAssetBundles() { return s_loaded.ToArray(); }
+        public static void UnloadAllAssetBundles(bool unloadAllObjects) { foreach (AssetBundle ab in s_loaded.ToArray()) ab.Unload(unloadAllObjects); }
+
+        public Object mainAsset { get { return LoadAsset(Path.GetFileNameWithoutExtension(name), typeof(GameObject)); } }
+        public bool isStreamedSceneAssetBundle { get { return false; } }
+        public bool Contains(string name) { return true; }
+        public string[] GetAllAssetNames() { return new string[0]; }
+        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
+        public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
+        public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder); }
+        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
+        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { return LoadAssetAsync(name, typeof(T)); }
+        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest { asset = LoadAsset(name, type) }; }
+        public Object[] LoadAllAssets() { return new Object[0]; }
+        public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
+        public void Unload(bool unloadAllLoadedObjects) { s_loaded.Remove(this); m_destroyed = true; }
+    }
+
+    public sealed class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
+        public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+        public byte[] data { get { return new FormUrlEncodedContent(m_fields).ReadAsByteArrayAsync().Result; } }
+    }
+
+    // Fetches http(s) URLs for real and reads file:// URLs and plain paths; a picture is a blank texture.
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        static readonly HttpClient s_http = new HttpClient();
+        readonly Task<byte[]> m_task;
+        Texture2D m_texture;
+
+        public WWW(string url) : this(url, (byte[])null) { }
+        public WWW(string url, WWWForm form) : this(url, form.data) { }
+        public WWW(string url, byte[] postData)
+        {
+            this.url = url;
+            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                m_task = postData == null ? s_http.GetByteArrayAsync(url) : Post(url, postData);
+            else
+            {
+                string path = url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url;
+                m_task = Task.FromResult(File.ReadAllBytes(path));
+            }
+        }
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData) { }
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+        static async Task<byte[]> Post(string url, byte[] data)
+        {
+            HttpResponseMessage r = await s_http.PostAsync(url, new ByteArrayContent(data));
+            r.EnsureSuccessStatusCode();
+            return await r.Content.ReadAsByteArrayAsync();
+        }
+
+        public string url { get; }
+        public bool isDone { get { return m_task.IsCompleted; } }
+        public override bool keepWaiting { get { return !m_task.IsCompleted; } }
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public string error { get { return m_task.IsFaulted ? m_task.Exception.GetBaseException().Message : null; } }
+        public byte[] bytes { get { return m_task.IsCompletedSuccessfully ? m_task.Result : new byte[0]; } }
+        public int bytesDownloaded { get { return bytes.Length; } }
+        public string text { get { return Encoding.UTF8.GetString(bytes); } }
+        public Texture2D texture { get { return m_texture ?? (m_texture = new Texture2D(2, 2) { name = Path.GetFileName(url) }); } }
+        public AssetBundle assetBundle { get { return AssetBundle.LoadFromFile(url); } }
+        public void Dispose() { }
+    }
+
+    static class Assets
+    {
+        static readonly Dictionary<(string, Type), Object> s_cache = new Dictionary<(string, Type), Object>();
+        static string s_soFile;
+        static JsonElement s_soData;
+
+        internal static Object Load(string path, Type type, string folder)
+        {
+            if (type == typeof(Object)) type = FileFor(folder, path) != null ? typeof(TextAsset) : typeof(GameObject);
+            if (s_cache.TryGetValue((path, type), out Object hit) && hit) return hit;
+            Object asset;
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                var prefab = (GameObject)Load(path, typeof(GameObject), folder);
+                asset = prefab.GetComponent(type, true);
+            }
+            else if (type == typeof(GameObject)) asset = Placeholder.Prefab(Path.GetFileName(path));
+            else if (type == typeof(TextAsset))
+            {
+                string file = FileFor(folder, path);
+                asset = new TextAsset(file != null ? File.ReadAllBytes(file) : new byte[0], Path.GetFileName(path));
+            }
+            else if (typeof(ScriptableObject).IsAssignableFrom(type)) asset = ReadScriptableObject(path, type);
+            else asset = Placeholder.Blank(type, Path.GetFileName(path));
+            if (asset != null) s_cache[(path, type)] = asset;
+            return asset;
+        }
+
+        static string FileFor(string folder, string path)
+        {
+            if (string.IsNullOrEmpty(folder) || string.IsNullOrEmpty(path)) return null;
+            string full = Path.Combine(folder, path);
+            string dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir)) return null;
+            foreach (string f in Directory.GetFiles(dir, Path.GetFileName(full) + ".*")) return f;
+            return null;
+        }
+
+        static ScriptableObject ReadScriptableObject(string path, Type type)
+        {
+            var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            so.name = Path.GetFileName(path);
+            string file = Path.Combine(Application.dataPath, "ScriptableObjects.json");
+            if (file != s_soFile)
+            {
+                s_soFile = file;
+                s_soData = File.Exists(file) ? JsonDocument.Parse(File.ReadAllText(file)).RootElement.Clone() : default;
+            }
+            if (s_soData.ValueKind == JsonValueKind.Object
+                && (s_soData.TryGetProperty(path, out JsonElement data) || s_soData.TryGetProperty(so.name, out data)))
+                Populate(so, data);
+            PlayerLoop.CallAwake(so);
+            return so;
+        }
+
+        static void Populate(object target, JsonElement data)
+        {
+            foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
+                if (data.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, f.FieldType));
+        }
+
+        static object Read(JsonElement v, Type type)
+        {
+            if (v.ValueKind == JsonValueKind.Null) return type.IsValueType ? Activator.CreateInstance(type) : null;
+            if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
+            if (type == typeof(bool)) return v.ValueKind == JsonValueKind.True || (v.ValueKind == JsonValueKind.Number && v.GetDouble() != 0);
+            if (type.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(type, v.GetString(), true) : Enum.ToObject(type, v.GetInt64());
+            if (type.IsPrimitive || type == typeof(decimal))
+                return Convert.ChangeType(v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText(), type, System.Globalization.CultureInfo.InvariantCulture);
+            if (typeof(Object).IsAssignableFrom(type)) return v.ValueKind == JsonValueKind.String ? Load(v.GetString(), type, null) : null;
+            if (type.IsArray)
+            {
+                var items = new List<object>();
+                foreach (JsonElement e in v.EnumerateArray()) items.Add(Read(e, type.GetElementType()));
+                Array a = Array.CreateInstance(type.GetElementType(), items.Count);
+                for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i);
+                return a;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var list = (IList)Activator.CreateInstance(type);
+                foreach (JsonElement e in v.EnumerateArray()) list.Add(Read(e, type.GetGenericArguments()[0]));
+                return list;
+            }
+            object obj = Activator.CreateInstance(type, true);
+            Populate(obj, v);
+            return obj;
+        }
+    }
+
+    static class Placeholder
+    {
+        const int MaxDepth = 4;
+        static int s_depth;
+        static readonly Assembly s_engine = typeof(Object).Assembly;
+
+        internal static GameObject Prefab(string name)
+        {
+            return new GameObject(name, true, false) { m_isAsset = true, m_placeholder = true };
+        }
+
+        internal static bool CanMake(Type t)
+        {
+            return typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && !typeof(Transform).IsAssignableFrom(t);
+        }
+
+        // A blank engine object of the given type (a texture, sprite, clip, material, ...).
+        internal static Object Blank(Type type, string name)
+        {
+            if (typeof(ScriptableObject).IsAssignableFrom(type)) { ScriptableObject so = ScriptableObject.CreateInstance(type); so.name = name; return so; }
+            if (type == typeof(Object) || type.IsAbstract) type = typeof(Texture2D);
+            if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+            var o = (Object)Activator.CreateInstance(type, true);
+            o.name = name;
+            return o;
+        }
+
+        // The concrete component to add for a field of an abstract component type (Graphic -> the
+        // nearest concrete subclass in the same assembly).
+        static Type Concrete(Type t)
+        {
+            if (!t.IsAbstract) return t;
+            Type best = null; int bestDepth = int.MaxValue;
+            foreach (Type c in t.Assembly.GetTypes())
+            {
+                if (c.IsAbstract || c.ContainsGenericParameters || !t.IsAssignableFrom(c)) continue;
+                int d = 0;
+                for (Type b = c; b != t; b = b.BaseType) d++;
+                if (d < bestDepth || (d == bestDepth && string.CompareOrdinal(c.Name, best.Name) < 0)) { best = c; bestDepth = d; }
+            }
+            return best;
+        }
+
+        internal static void FillFields(Component c, int unused)
+        {
+            if (c.GetType().Assembly == s_engine || s_depth >= MaxDepth) return;
+            s_depth++;
+            try
+            {
+                foreach (FieldInfo f in SerializedCopy.SerializedFields(c.GetType()))
+                {
+                    Type ft = f.FieldType;
+                    if (ft.IsValueType || f.GetValue(c) != null) continue;
+                    object value = null;
+                    if (ft == typeof(GameObject)) value = Child(c, f.Name);
+                    else if (typeof(Transform).IsAssignableFrom(ft)) value = Child(c, f.Name).transform;
+                    else if (typeof(Component).IsAssignableFrom(ft))
+                    {
+                        Type concrete = Concrete(ft);
+                        if (concrete != null) value = Child(c, f.Name).AddComponent(concrete);
+                    }
+                    else if (typeof(Object).IsAssignableFrom(ft)) value = Blank(ft, f.Name);
+                    else if (ft.IsArray) value = Array.CreateInstance(ft.GetElementType(), 0);
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) value = Activator.CreateInstance(ft);
+                    if (value != null) f.SetValue(c, value);
+                }
+            }
+            finally { s_depth--; }
+        }
+
+        static GameObject Child(Component owner, string name)
+        {
+            var go = new GameObject(name, true, false) { m_placeholder = true, m_activeSelf = false };
+            go.transform.SetParent(owner.transform, false);
+            go.m_activeSelf = true;
+            return go;
+        }
+    }
+}
