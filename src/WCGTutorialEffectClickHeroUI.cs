@@ -1,4 +1,3 @@
-using UnityEngine.Assertions;
 
 /// <summary>
 /// 点击 指定 INDEX 的英雄

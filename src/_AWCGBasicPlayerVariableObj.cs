@@ -1,4 +1,3 @@
-using UnityEngine.Assertions;
 
 
 public abstract class _AWCGBasicPlayerVariableObj
