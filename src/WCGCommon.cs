@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DlHotFix;
 using Protocol;
-using Spine.Unity;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using DG.Tweening;
 using GarvaFen;
 
 public class WCGGGUIMonoActivityItemDetailWnd : _AALBasicUIWndMono

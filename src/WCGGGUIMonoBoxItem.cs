@@ -1,7 +1,6 @@
 using System;
 using UnityEngine.UI;
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Serializable so the type and text pair can be set in the Unity inspector.

@@ -1,5 +1,4 @@
 using GarvaFen;
-using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.ootii.Messages;
 using GarvaFen;
 
 /// <summary>

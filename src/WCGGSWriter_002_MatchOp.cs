@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GFPackingTools;
-using ExitGames.Client.Photon;
 using UnityEngine;
 using WCGMobileAIProtocol;
 using WCGMobileOpProtocol;

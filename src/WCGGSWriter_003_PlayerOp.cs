@@ -1,5 +1,4 @@
 using GFPackingTools;
-using ExitGames.Client.Photon;
 using UnityEngine;
 using WCGMobileAIProtocol;
 using WCGMobileOpProtocol;

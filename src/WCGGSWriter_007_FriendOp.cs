@@ -1,4 +1,3 @@
-using ExitGames.Client.Photon;
 using UnityEngine;
 using WCGMobileAIProtocol;
 using WCGMobileOpProtocol;

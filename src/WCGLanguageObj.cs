@@ -1,4 +1,5 @@
 using SQLite4Unity3d;	
+using SQLite;
 
 //语言信息
 public class WCGLanguageObj

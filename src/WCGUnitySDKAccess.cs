@@ -11,4 +11,15 @@ public class WCGUnitySDKAccess : MonoBehaviour
     {
         WCGSingleton<WCGSDKAccessMgr>.instance.connectSDKToUnity(_jsonStr);
     }
+
+    // The voice SDK's events come to this object too
+    void Awake()
+    {
+        WCGSingleton<WCGYouMeSDKMgr>.instance.SetCallback(gameObject.name);
+    }
+
+    public void OnEvent(string _strParam)
+    {
+        WCGSingleton<WCGYouMeSDKCallBackMgr>.instance.OnEvent(_strParam);
+    }
 }
