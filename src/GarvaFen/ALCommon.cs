@@ -1,0 +1,65 @@
+using System;
+using UnityEngine;
+
+namespace GarvaFen
+{
+    /// <summary>
+    /// Small shared helpers of the framework.
+    /// </summary>
+    public static class ALCommon
+    {
+        private static readonly DateTime _g_dtEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        /// <summary>
+        /// Milliseconds since 1970-01-01 UTC, the unit of the server's time tags.
+        /// </summary>
+        public static long getNowTimeMill()
+        {
+            return (long)(DateTime.UtcNow - _g_dtEpoch).TotalMilliseconds;
+        }
+
+        /// <summary>
+        /// The local date and time of a time tag in milliseconds since 1970-01-01 UTC.
+        /// </summary>
+        public static DateTime getDateTimeByTimeTag(long _timeTag)
+        {
+            return _g_dtEpoch.AddMilliseconds(_timeTag).ToLocalTime();
+        }
+
+        /// <summary>
+        /// One key of two ints: _high in the upper 32 bits and _low in the lower 32.
+        /// </summary>
+        public static long mergeInt(int _high, int _low)
+        {
+            return ((long)_high << 32) | (uint)_low;
+        }
+
+        public static int getEnumCount(Type _enumType)
+        {
+            return Enum.GetValues(_enumType).Length;
+        }
+
+        public static int byte2int(byte _value)
+        {
+            return _value & 0xFF;
+        }
+
+        public static void releaseGameObj(GameObject _go)
+        {
+            if (null == _go)
+            {
+                return;
+            }
+            GameObject.Destroy(_go);
+        }
+
+        public static void releaseGameObj(MonoBehaviour _mono)
+        {
+            if (null == _mono)
+            {
+                return;
+            }
+            GameObject.Destroy(_mono.gameObject);
+        }
+    }
+}
