@@ -5,13 +5,13 @@
 public abstract class _AWCGBasicAdditionUIScene : GarvaFen._AALBasicAdditionScene
 {
     protected _AWCGBasicAdditionUIScene()
-        : base(EWCGSceneType.UI)
+        : base(EWCGSceneType.UI_SCENE)
     {
         ;
     }
 
     public static void quitAllWCGAddtionScene()
     {
-        GarvaFen.ALSceneCore.instance.quitAllAdditionScene(EWCGSceneType.UI);
+        GarvaFen.ALSceneCore.instance.quitAllAdditionScene(EWCGSceneType.UI_SCENE);
     }
 }

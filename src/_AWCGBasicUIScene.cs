@@ -18,14 +18,14 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
     public abstract bool canShowGetItemNotice { get; }
 
     protected _AWCGBasicUIScene()
-        : base(EWCGSceneType.UI)
+        : base(EWCGSceneType.UI_SCENE)
     {
         ;
     }
 
     public static void quitCurUIScene()
     {
-        GarvaFen.ALSceneCore.instance.quitCurScene(EWCGSceneType.UI);
+        GarvaFen.ALSceneCore.instance.quitCurScene(EWCGSceneType.UI_SCENE);
     }
 
 
@@ -39,12 +39,12 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
         // is none.
         get
         {
-            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) is _AWCGBasicUIScene))
+            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) is _AWCGBasicUIScene))
             {
                 return null;
             }
 
-            return GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) as _AWCGBasicUIScene;
+            return GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) as _AWCGBasicUIScene;
         }
     }
 
@@ -56,12 +56,12 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
         // Gives NONE rather than throwing when no scene of this kind is current.
         get
         {
-            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) is _AWCGBasicUIScene))
+            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) is _AWCGBasicUIScene))
             {
                 return EWCGUISceneType.NONE;
             }
 
-            return (GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) as _AWCGBasicUIScene).sceneType;
+            return (GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) as _AWCGBasicUIScene).sceneType;
         }
     }
 
