@@ -1,3 +1,5 @@
+using GarvaFen;
+
 /// <summary>
 /// Subclasses keep the resource objects passed through _addReObj and _removeResObj.
 /// </summary>
