@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 using ObjectSystemData.nsBase;
 using WCGDataPackage._WCGGameDataPackage_;
 

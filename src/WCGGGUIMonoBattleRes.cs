@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 using ObjectSystemData.nsBase;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using GarvaFen;
 using LitJson;
-using GarvaFen._AALExecuteChecker_;
-
 public class WCGGGUIMonoBattleSettlementItemGroup : _AALBasicUIWndMono 
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 using ObjectSystemData._ALManager_;
 
 /// <summary>

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using GarvaFen;
 using WCGBase;
-using GarvaFen.Routine;
-
 public class WCGGGUIWndBattleBar : _ATALBasicUIWnd<WCGGGUIMonoBattleBar>
 {
     public enum EWCGGGUIWndBattleBarViewType

@@ -1,5 +1,4 @@
-using Assets.Scripts.Framework.AL;
-using Assets.Scripts.Framework.AL.Package;
+using GarvaFen;
 using UnityEngine;
 using System.Collections.Generic;
 

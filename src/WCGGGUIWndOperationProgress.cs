@@ -1,4 +1,4 @@
-using Assets.Scripts.Framework.AL.Package;
+using GarvaFen;
 using UnityEngine;
 
 public class WCGGGUIWndOperationProgress : _ATALBasicUISubWnd<WCGGGUIMonoOperationProgress>

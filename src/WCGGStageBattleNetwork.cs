@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GarvaFen;
-using GarvaFen.ALBase.TableData;
 using UnityEngine;
 using WCG;
 using ZALSALIO;

@@ -1,5 +1,4 @@
 using GarvaFen;
-
 /// <summary>
 /// Subclasses keep the resource objects passed through _addReObj and _removeResObj.
 /// </summary>

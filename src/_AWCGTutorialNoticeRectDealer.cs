@@ -1,7 +1,5 @@
 using System;
 
-using GarvaFenCli;
-
 using UnityEngine;
 
 /// <summary>
