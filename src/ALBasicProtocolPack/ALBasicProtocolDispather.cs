@@ -1,0 +1,34 @@
+using UnityEngine;
+namespace ALBasicProtocolPack
+{
+	/// <summary>
+	/// Routes a received package by its first byte, the main order, to the registered main-order
+	/// dealer, which routes it on by the second byte, the sub order.
+	/// </summary>
+	public class ALBasicProtocolDispather
+	{
+		private ALBasicProtocolMainOrderDealer[] dealArray = new ALBasicProtocolMainOrderDealer[256];
+		//-------------------------------------------------
+		public void RegProtocol(ALBasicProtocolMainOrderDealer _dealer)
+		{
+			dealArray[_dealer.getMainOrder()] = _dealer;
+		}
+		//-------------------------------------------------
+		public bool DealProtocol(_IALProtocolDealer _dealer, byte[] _msg)
+		{
+			if (_msg == null || _msg.Length < 2)
+			{
+				return false;
+			}
+			ALProtocolBuf buf = new ALProtocolBuf(_msg);
+			byte mainOrder = buf.get();
+			ALBasicProtocolMainOrderDealer mainDealer = dealArray[mainOrder];
+			if (mainDealer == null || !mainDealer.dispathProtocol(_dealer, buf))
+			{
+				Debug.LogError("No dealer for protocol " + mainOrder + "-" + _msg[1] + "!");
+				return false;
+			}
+			return true;
+		}
+	}//endclass
+}//endnamespace
