@@ -1,16 +1,8 @@
 using UnityEngine;
 using gc_001 = ZALSALIO.p001_BasicOp;
 using cg_001 = OBLANOR.p001_BasicOp;
-using gc_002 = ZALSALIO.p002_PVEOp;
-using cg_002 = OBLANOR.p002_PVEOp;
 using gc_003 = ZALSALIO.p003_NormalOp;
 using cg_003 = OBLANOR.p003_NormalOp;
-using gc_004 = ZALSALIO.p004_ForeignOp;
-using cg_004 = OBLANOR.p004_ForeignOp;
-using gc_005 = ZALSALIO.p005_RankListOp;
-using cg_005 = OBLANOR.p005_RankListOp;
-using gc_006 = ZALSALIO.p006_TeamOp;
-using cg_006 = OBLANOR.p006_TeamOp;
 using GarvaFen;
 
 /// <summary>

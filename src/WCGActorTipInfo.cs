@@ -1,6 +1,5 @@
 using WCG.GS2BAProtocol;
 using ZALSALIO;
-using ZALSALIO.b007_BattleObj;
 using ZALSALIO.p010_BattleOp;
 
 /// <summary>

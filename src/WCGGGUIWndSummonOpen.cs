@@ -132,15 +132,15 @@ public class WCGGGUIWndSummonOpen : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoSummonOp
         // check left over from an earlier opening is ignored.
         _m_iSerializeId = WCGSingleton<SummonOpenMgr>.instance.GetSerializeId();
 
-        List<Common.ZALSALIO_UniformItemChg> itemInfos = _msg.getItemList();
-        Common.ZALSALIO_UniformItemChg uniformItemChg = null;
+        List<Common.ZALSALIO_UniformItem> itemInfos = _msg.getItemList();
+        Common.ZALSALIO_UniformItem uniformItemChg = null;
         ItemData itemData = null;
 
         _m_itemInfos = new List<ItemData>();
         for (int i = 0; i < itemInfos.Count; ++i)
         {
             uniformItemChg = itemInfos[i];
-            itemData = new ItemData(uniformItemChg.getUniformId(), uniformItemChg.getCount(),uniformItemChg.getSrcCount());
+            itemData = new ItemData(uniformItemChg.getUniformId(), uniformItemChg.getCount());
             _m_itemInfos.Add(itemData);
         }
 

@@ -2,7 +2,6 @@ using WCG;
 using WCG.DataStruct;
 using WCG.GameConf;
 using WCG.GUI;
-using ZALSALIO.p000_Common;
 using ZALSALIO.p014_GuildOp;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using WCG;
 using WCG.DataStruct;
 using WCG.GameConf;
-using ZALSALIO.p000_Common;
 using ZALSALIO.p015_EquitableArenaOp;
 
 /// <summary>

@@ -5,7 +5,6 @@ using GarvaFen.ALBase.TableData;
 using UnityEngine;
 using WCG;
 using ZALSALIO;
-using ZALSALIO.p000_SC;
 
 /**
  *@brief 回放对战类

@@ -778,13 +778,13 @@ namespace OBLANOR.p015_EquitableArenaOp
 		/// A nested structure written with a 4-byte length prefix. It must not be null, because
 		/// GetBufSize and PutUnzipBuf dereference it.
 		/// </summary>
-		private OBLANOR.Common.Common_Lineup lineupInfo;
+		private Common.Common_Lineup lineupInfo;
 
 		public OBLANOR_015_006_ReqSetEquitableArenaTeamLineup ()
 		{
 			teamConfigID = (long)0;
 			// Starts as a fresh instance, so the size methods work before setLineupInfo is called.
-			lineupInfo = new OBLANOR.Common.Common_Lineup();
+			lineupInfo = new Common.Common_Lineup();
 		}
 
 		public byte getMainOrder ()
@@ -806,7 +806,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 			teamConfigID = _teamConfigID;
 		}
 	
-		public OBLANOR.Common.Common_Lineup getLineupInfo ()
+		public Common.Common_Lineup getLineupInfo ()
 		{
 			return lineupInfo;
 		}
@@ -814,7 +814,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		/// Stores the reference, not a copy. Later changes to the same object alter what is sent,
 		/// and its size is read again each time GetBufSize runs.
 		/// </summary>
-		public void setLineupInfo (OBLANOR.Common.Common_Lineup _lineupInfo)
+		public void setLineupInfo (Common.Common_Lineup _lineupInfo)
 		{
 			lineupInfo = _lineupInfo;
 		}

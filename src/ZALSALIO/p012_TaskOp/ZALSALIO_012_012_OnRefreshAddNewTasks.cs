@@ -1,7 +1,6 @@
 using ALBasicProtocolPack;
 using System;
 using System.Collections.Generic;
-using ZALSALIO.Common;
 namespace ZALSALIO.p012_TaskOp
 {
 	/// <summary>

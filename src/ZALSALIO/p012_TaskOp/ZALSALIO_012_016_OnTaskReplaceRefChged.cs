@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using System;
-using ZALSALIO.Common;
 namespace ZALSALIO.p012_TaskOp
 {
 	/// <summary>
