@@ -16,5 +16,7 @@ public class WCGGSMainDealer_001_BasicOp : ALBasicProtocolMainOrderDealer
         // The order of registration does not follow the numbering; each dealer carries its own sub
         // order.
         regDealer(new WCGGSSubDealer_001_010_RetSystemNotice());
+        regDealer(new WCGGSSubDealer_001_005_RetUserState());
+        regDealer(new WCGGSSubDealer_001_006_ReqLookUpOtherPlayerInfo());
     }
 }

@@ -43,5 +43,15 @@ public class WCGGSMainDealer_002_MatchOp : ALBasicProtocolMainOrderDealer
         regDealer(new WCGGSSubDealer_002_040_OnPlayerStateChanged());
         regDealer(new WCGGSSubDealer_002_041_OnMatchMemberLineUpdated());
         regDealer(new WCGGSSubDealer_002_042_OnPartnerEditChangedOnConfirming());
+        regDealer(new WCGGSSubDealer_002_005_RetTeamState());
+        regDealer(new WCGGSSubDealer_002_043_OnVocieSettingChgedTeaming());
+        regDealer(new WCGGSSubDealer_002_044_OnVocieSettingChgedConfirming());
+        regDealer(new WCGGSSubDealer_002_045_OnVocieSettingChgedBattling());
+        regDealer(new WCGGSSubDealer_002_046_OnMatchMemberCardAdded());
+        regDealer(new WCGGSSubDealer_002_047_OnPlayerCheckReady());
+        regDealer(new WCGGSSubDealer_002_048_OnCheckReadyFailed());
+        regDealer(new WCGGSSubDealer_002_080_ReqSearchStateInfo());
+        regDealer(new WCGGSSubDealer_002_081_ReqQueryCheckReadyState());
+        regDealer(new WCGGSSubDealer_002_082_ReqCheckReadyConfirm());
     }
 }

@@ -33,5 +33,21 @@ public class WCGGSMainDealer_003_PlayerOp : ALBasicProtocolMainOrderDealer
         regDealer(new WCGGSSubDealer_003_053_OnGradesInfoUpdate());
         regDealer(new WCGGSSubDealer_003_054_OnPlayerGainIcon());
         regDealer(new WCGGSSubDealer_003_056_OnPlayerParamUpdated());
+        regDealer(new WCGGSSubDealer_003_009_RetPickUpSeasonBalanceReward());
+        regDealer(new WCGGSSubDealer_003_018_ReqNewestPlayerBattleRecord());
+        regDealer(new WCGGSSubDealer_003_019_RetSetVoiceSetting());
+        regDealer(new WCGGSSubDealer_003_020_RetSaveLineup());
+        regDealer(new WCGGSSubDealer_003_021_RetQueryConfirmType());
+        regDealer(new WCGGSSubDealer_003_022_RetGetGiftByCode());
+        regDealer(new WCGGSSubDealer_003_023_RetDailyLadderGradeReward());
+        regDealer(new WCGGSSubDealer_003_024_RetFetchDailyLadderGradeReward());
+        regDealer(new WCGGSSubDealer_003_025_RetDailyMatchFirstWinLvlReward());
+        regDealer(new WCGGSSubDealer_003_026_RetFetchDailyMatchFirstWinLvlReward());
+        regDealer(new WCGGSSubDealer_003_027_ReqBattleStatList());
+        regDealer(new WCGGSSubDealer_003_028_RetSeasonRankList());
+        regDealer(new WCGGSSubDealer_003_057_OnUpdateSeasonBalance());
+        regDealer(new WCGGSSubDealer_003_058_OnUpdateJoinGuildRemainSec());
+        regDealer(new WCGGSSubDealer_003_059_OnSeasonRankUpdated());
+        regDealer(new WCGGSSubDealer_003_060_OnBattleStatUpdated());
     }
 }

@@ -11,5 +11,7 @@ public class WCGGSMainDealer_005_ShopOp : ALBasicProtocolMainOrderDealer
         regDealer(new WCGGSSubDealer_005_001_RetShopInfo());
         regDealer(new WCGGSSubDealer_005_002_RetBuyGoods());
         regDealer(new WCGGSSubDealer_005_020_OnUpdateGoodsInfo());
+        regDealer(new WCGGSSubDealer_005_003_RetBuyServerGoods());
+        regDealer(new WCGGSSubDealer_005_021_OnShopRefreshIconChged());
     }
 }

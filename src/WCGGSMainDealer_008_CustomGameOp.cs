@@ -42,5 +42,15 @@ public class WCGGSMainDealer_008_CustomGameOp : ALBasicProtocolMainOrderDealer
         regDealer(new WCGGSSubDealer_008_040_OnExchangeSessionEnd());
         regDealer(new WCGGSSubDealer_008_041_OnRobotSettingChanged());
         regDealer(new WCGGSSubDealer_008_042_OnMemberOnlineStateChanged());
+        regDealer(new WCGGSSubDealer_008_017_RetExitOb());
+        regDealer(new WCGGSSubDealer_008_018_RetCustomRoomList());
+        regDealer(new WCGGSSubDealer_008_019_RetConfigCustomRoom());
+        regDealer(new WCGGSSubDealer_008_020_RetSearchCustomRoom());
+        regDealer(new WCGGSSubDealer_008_021_ReqQuickJoinCustomRoom());
+        regDealer(new WCGGSSubDealer_008_022_RetJoinCustomRoom());
+        regDealer(new WCGGSSubDealer_008_043_OnOtherRejectJoinTeam());
+        regDealer(new WCGGSSubDealer_008_044_OnVoiceSettingChgedCustoming());
+        regDealer(new WCGGSSubDealer_008_045_OnCustomRoomSettingUpdated());
+        regDealer(new WCGGSSubDealer_008_046_OnOtherCustomMemberEditStateChged());
     }
 }

@@ -11,7 +11,8 @@ public class WCGGSMainDealer_009_LevelOp : ALBasicProtocolMainOrderDealer
         regDealer(new WCGGSSubDealer_009_001_RetPVELevelList());
         regDealer(new WCGGSSubDealer_009_002_RetEnterPVELevel());
         regDealer(new WCGGSSubDealer_009_003_RetCommitPVEBattle());
-        // Numbers 004 to 009 have no dealer here.
+        // Numbers 005 to 009 have no dealer here.
         regDealer(new WCGGSSubDealer_009_010_OnUpdatePVELevel());
+        regDealer(new WCGGSSubDealer_009_004_RetLeavePVELevel());
     }
 }

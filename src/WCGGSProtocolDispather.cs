@@ -33,5 +33,16 @@ public class WCGGSProtocolDispather : ALBasicProtocolDispather
         RegProtocol(new WCGGSMainDealer_010_BattleOp());
 
         RegProtocol(new WCGSGMainDealer_011_ClientDataOp());
+        RegProtocol(new WCGSGMainDealer_012_TaskOp());
+        RegProtocol(new WCGSGMainDealer_013_ChatOp());
+        RegProtocol(new WCGSGMainDealer_014_GuildOp());
+        RegProtocol(new WCGSGMainDealer_015_EquitableArenaOp());
+        RegProtocol(new WCGSGMainDealer_016_ActivityOp());
+        RegProtocol(new WCGSGMainDealer_017_CasualOp());
+        RegProtocol(new WCGSGMainDealer_018_SummonOp());
+        RegProtocol(new WCGGSMainDealer_019BagOp());
+        RegProtocol(new WCGSGMainDealer_020_GrowUpOp());
+        RegProtocol(new WCGSGMainDealer_021_RechargeOp());
+        RegProtocol(new WCGSGMainDealer_022_PlayerBuffOp());
     }
 }

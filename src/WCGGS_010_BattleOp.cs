@@ -28,7 +28,7 @@ public class WCGGSMainDealer_010_BattleOp : ALBasicProtocolMainOrderDealer
     public WCGGSMainDealer_010_BattleOp()
         : base(10, 50)
     {
-        // Registration order follows the sub ids. Gaps such as 008, 009, 024 and 027 have no
+        // Registration order follows the sub ids. Gaps such as 009, 024 and 027 have no
         // handler here.
         this.regDealer(new WCGGSSubDealer_010_001_BattleInitInfo());
         this.regDealer(new WCGGSSubDealer_010_002_CurBattleInfo());
@@ -62,6 +62,10 @@ public class WCGGSMainDealer_010_BattleOp : ALBasicProtocolMainOrderDealer
         this.regDealer(new WCGGSSubDealer_010_034_CancelShareActorOperation());
         this.regDealer(new WCGGSSubDealer_010_035_SendBattleFace());
         this.regDealer(new WCGGSSubDealer_010_036_OnBattleResult());
+        this.regDealer(new WCGGSSubDealer_010_008_BattleTickDieCheck());
+        this.regDealer(new WCGGSSubDealer_010_038_OnRetSyncView());
+        this.regDealer(new WCGGSSubDealer_010_039_OnBattleQuickMessage());
+        this.regDealer(new WCGGSSubDealer_010_050_CheckActor());
     }
 }
 

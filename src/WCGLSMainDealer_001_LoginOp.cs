@@ -8,5 +8,8 @@ public class WCGLSMainDealer_001_LoginOp : ALBasicProtocolPack.ALBasicProtocolMa
 		regDealer(new WCGLSSubDealer_001_003_CancelQueueRes());
 		regDealer(new WCGLSSubDealer_001_004_EnterQueue());
 		regDealer(new WCGLSSubDealer_001_005_RetQueueHeadIdx());
+		regDealer(new WCGLSSubDealer_001_006_RetEnterSNCode());
+		regDealer(new WCGLSSubDealer_001_050_OnNotifyNeedCheckSN());
+		regDealer(new WCGLSSubDealer_001_051_OnNotifyNewLoginToken());
 	}
 }

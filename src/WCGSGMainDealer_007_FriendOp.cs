@@ -45,5 +45,9 @@ public class WCGSGMainDealer_007_FriendOp : ALBasicProtocolMainOrderDealer
         this.regDealer(new WCGGSSubDealer_007_037_OnFriendPlayerStateChanged());
         this.regDealer(new WCGGSSubDealer_007_038_OnFriendNameChanged());
         this.regDealer(new WCGGSSubDealer_007_039_OnFriendIconChanged());
+        this.regDealer(new WCGGSSubDealer_007_010_ReqLoadFriendChatList());
+        this.regDealer(new WCGGSSubDealer_007_011_ReqSendFriendChat());
+        this.regDealer(new WCGGSSubDealer_007_012_ReqSetCurrentChatFriend());
+        this.regDealer(new WCGGSSubDealer_007_040_OnFriendChatNotify());
     }
 }

@@ -18,5 +18,6 @@ public class WCGSGMainDealer_012_TaskOp : ALBasicProtocolPack.ALBasicProtocolMai
 		regDealer(new WCGGSSubDealer_012_014_OnTaskRemoved());
 		regDealer(new WCGGSSubDealer_012_015_OnTaskCounterChged());
 		regDealer(new WCGGSSubDealer_012_016_OnTaskReplaceRefChged());
+		regDealer(new WCGGSSubDealer_012_011_OnUpdateTaskActiveScore());
 	}
 }

@@ -1,5 +1,6 @@
 using ALBasicProtocolPack;
 using System;
+using Common;
 namespace ZALSALIO.p012_TaskOp
 {
 	/// <summary>
