@@ -50,4 +50,26 @@ public static class WCGGSWriter_001_BasicOp
         OBLANOR_001_011_Req2v2OpenState _res = new OBLANOR_001_011_Req2v2OpenState();
         return _res;
     }
+
+    /// <summary>
+    /// 生成查询各类比赛开启状态协议
+    /// </summary>
+    public static OBLANOR_001_011_ReqQualifyingOpenState macke_011_ReqMatchOpenState()
+    {
+        OBLANOR_001_011_ReqQualifyingOpenState _res = new OBLANOR_001_011_ReqQualifyingOpenState();
+        return _res;
+    }
+    public static OBLANOR_001_006_ReqLookUpOtherPlayerInfo make_006_ReqLookUpOtherPlayerInfo(long _uid)
+    {
+        OBLANOR_001_006_ReqLookUpOtherPlayerInfo _res = new OBLANOR_001_006_ReqLookUpOtherPlayerInfo();
+        _res.setTUid(_uid);
+        return _res;
+    }
+    public static OBLANOR_001_007_ReqDealRemoteEffect make_007_ReqDealRemoteEffecto(long _clientSerialize, long _effectId)
+    {
+        OBLANOR_001_007_ReqDealRemoteEffect _res = new OBLANOR_001_007_ReqDealRemoteEffect();
+        _res.setClientSerialize(_clientSerialize);
+        _res.setEffectId(_effectId);
+        return _res;
+    }
 }

@@ -292,4 +292,33 @@ public static class WCGGSWriter_002_MatchOp
 
         return _ret;
     }
+
+	public static OBLANOR.p002_MatchOp.OBLANOR_002_002_ReqStartCasualMatch make_002_ReqStartCasualMatch(long _casualMatchId)
+	{
+		OBLANOR.p002_MatchOp.OBLANOR_002_002_ReqStartCasualMatch _res = new OBLANOR.p002_MatchOp.OBLANOR_002_002_ReqStartCasualMatch();
+		_res.setCasualMatch(_casualMatchId);
+		return _res;
+	}
+
+	public static OBLANOR.p002_MatchOp.OBLANOR_002_005_ReqSetupCasualMatchTeam make_005_ReqSetupCasualMatchTeam(long _casualMatchId)
+	{
+		OBLANOR.p002_MatchOp.OBLANOR_002_005_ReqSetupCasualMatchTeam _res = new OBLANOR.p002_MatchOp.OBLANOR_002_005_ReqSetupCasualMatchTeam();
+		_res.setCasualMatchingId(_casualMatchId);
+		return _res;
+	}
+
+	public static OBLANOR.p002_MatchOp.OBLANOR_002_080_ReqSearchStateInfo make_002_080_ReqSearchStateInfo()
+	{
+		return new OBLANOR.p002_MatchOp.OBLANOR_002_080_ReqSearchStateInfo();
+	}
+
+	public static OBLANOR.p002_MatchOp.OBLANOR_002_081_ReqQueryCheckReadyState make_002_081_ReqQueryCheckReadyState()
+	{
+		return new OBLANOR.p002_MatchOp.OBLANOR_002_081_ReqQueryCheckReadyState();
+	}
+
+	public static OBLANOR.p002_MatchOp.OBLANOR_002_082_ReqCheckReadyConfirm make_002_082_ReqCheckReadyConfirm()
+	{
+		return new OBLANOR.p002_MatchOp.OBLANOR_002_082_ReqCheckReadyConfirm();
+	}
 }

@@ -153,4 +153,37 @@ public static class WCGGSWriter_003_PlayerOp
 
         return _req;
     }
+
+    public static OBLANOR.p003_NormalOp.OBLANOR_003_019_ReqSetVoiceSetting make_019_ReqSetVoiceSetting(bool _isMicroOn, bool _isSpeakerOn)
+    {
+        OBLANOR.p003_NormalOp.OBLANOR_003_019_ReqSetVoiceSetting _res = new OBLANOR.p003_NormalOp.OBLANOR_003_019_ReqSetVoiceSetting();
+        Common.Common_VoiceSetting _setting = new Common.Common_VoiceSetting();
+        _setting.setIsMicroOn(_isMicroOn);
+        _setting.setIsSpeakerOn(_isSpeakerOn);
+        _res.setVoiceSetting(_setting);
+        return _res;
+    }
+
+    public static OBLANOR.p003_NormalOp.OBLANOR_003_021_ReqQueryConfirmType make_021_ReqQueryConfirmType()
+    {
+        return new OBLANOR.p003_NormalOp.OBLANOR_003_021_ReqQueryConfirmType();
+    }
+
+    /// <summary>
+    /// The callers set the gift code on the returned message.
+    /// </summary>
+    public static OBLANOR.p003_NormalOp.OBLANOR_003_022_ReqGetGiftByCode make_022_ReqGetGiftByCode()
+    {
+        return new OBLANOR.p003_NormalOp.OBLANOR_003_022_ReqGetGiftByCode();
+    }
+
+    public static OBLANOR.p003_NormalOp.OBLANOR_003_027_ReqBattleStatList make_027_ReqBattleStatList()
+    {
+        return new OBLANOR.p003_NormalOp.OBLANOR_003_027_ReqBattleStatList();
+    }
+
+    public static OBLANOR.p003_NormalOp.OBLANOR_003_028_ReqSeasonRankList make_028_ReqSeasonRankList()
+    {
+        return new OBLANOR.p003_NormalOp.OBLANOR_003_028_ReqSeasonRankList();
+    }
 }

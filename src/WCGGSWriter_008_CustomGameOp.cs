@@ -198,4 +198,52 @@ public static class WCGGSWriter_008_CustomGameOp {
 
         return req;
     }
+
+    public static OBLANOR.p008_CustomGameOpt.OBLANOR_008_017_ReqExitOb make_008_017_ReqExitOb() {
+        return new OBLANOR.p008_CustomGameOpt.OBLANOR_008_017_ReqExitOb();
+    }
+
+    /// <summary>
+    /// The match type travels as its integer value.
+    /// </summary>
+    public static OBLANOR.p008_CustomGameOpt.OBLANOR_008_018_ReqCustomRoomList make_008_018_ReqCustomRoomList(EWCGCustomMatchType _matchType, int _page) {
+        OBLANOR.p008_CustomGameOpt.OBLANOR_008_018_ReqCustomRoomList req = new OBLANOR.p008_CustomGameOpt.OBLANOR_008_018_ReqCustomRoomList();
+
+        req.setType((int)_matchType);
+        req.setPage(_page);
+
+        return req;
+    }
+
+    public static OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom make_008_019_ReqConfigCustomRoom(long _dungeonId, int _minGrade, string _password, bool _isCanOb) {
+        OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom req = new OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom();
+
+        req.setDungeonId(_dungeonId);
+        req.setMinGrade(_minGrade);
+        req.setPassword(_password);
+        req.setIsCanOb(_isCanOb);
+
+        return req;
+    }
+
+    public static OBLANOR.p008_CustomGameOpt.OBLANOR_008_020_ReqSearchCustomRoom make_008_020_ReqSearchCustomRoom(long _roomId) {
+        OBLANOR.p008_CustomGameOpt.OBLANOR_008_020_ReqSearchCustomRoom req = new OBLANOR.p008_CustomGameOpt.OBLANOR_008_020_ReqSearchCustomRoom();
+
+        req.setRoomid(_roomId);
+
+        return req;
+    }
+
+    public static OBLANOR.p008_CustomGameOpt.OBLANOR_008_021_ReqQuickJoinCustomRoom make_008_021_ReqQuickJoinCustomRoom() {
+        return new OBLANOR.p008_CustomGameOpt.OBLANOR_008_021_ReqQuickJoinCustomRoom();
+    }
+
+    public static OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom make_008_022_ReqJoinCustomRoom(long _roomId, string _password) {
+        OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom req = new OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom();
+
+        req.setRoomId(_roomId);
+        req.setPassword(_password);
+
+        return req;
+    }
 }

@@ -291,4 +291,33 @@ public static class WCGGSWriter_010_BattleOp {
 		writer.setFaceId(_faceId);
 		return writer;
 	}
+
+	public static OBLANOR.p010_BattleOp.OBLANOR_010_021_ReliveHeroNow  make_021_ReliveHeroNow (long _opSid, long _heroActorId) {
+		OBLANOR.p010_BattleOp.OBLANOR_010_021_ReliveHeroNow write_object = new OBLANOR.p010_BattleOp.OBLANOR_010_021_ReliveHeroNow();
+
+		write_object.setClientOpSerialize (_opSid);
+		write_object.setHeroActorId (_heroActorId);
+
+		return write_object;
+	}
+
+	public static OBLANOR.p010_BattleOp.OBLANOR_010_038_ReqSyncView  make_010_038_ReqSyncView (int _groupId, int _centerX, int _centerZ, float _scale) {
+		OBLANOR.p010_BattleOp.OBLANOR_010_038_ReqSyncView write_object = new OBLANOR.p010_BattleOp.OBLANOR_010_038_ReqSyncView();
+
+		write_object.setGroupid (_groupId);
+		write_object.setCenterX (_centerX);
+		write_object.setCenterZ (_centerZ);
+		write_object.setScale (_scale);
+
+		return write_object;
+	}
+
+	public static OBLANOR.p010_BattleOp.OBLANOR_010_039_SendBattleQuickMessage  make_010_039_SendBattleQuickMessage (long _opSid, long _messageId) {
+		OBLANOR.p010_BattleOp.OBLANOR_010_039_SendBattleQuickMessage write_object = new OBLANOR.p010_BattleOp.OBLANOR_010_039_SendBattleQuickMessage();
+
+		write_object.setClientOpSerialize (_opSid);
+		write_object.setMessageId (_messageId);
+
+		return write_object;
+	}
 }

@@ -1,0 +1,17 @@
+using WCGGC2LS.p001_BasicOp;
+
+/// <summary>
+/// Builds the messages the client sends to the login server.
+/// </summary>
+public static class WCGLSWriter_001_LoginOp
+{
+    public static WCGGC2LS_001_001_ReqBasicInfo make_001_001_ReqBasicInfo()
+    {
+        return new WCGGC2LS_001_001_ReqBasicInfo();
+    }
+
+    public static WCGGC2LS_001_002_EnterGame make_001_002_EnterGame()
+    {
+        return new WCGGC2LS_001_002_EnterGame();
+    }
+}
