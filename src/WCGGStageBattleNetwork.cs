@@ -4,7 +4,6 @@ using GarvaFen;
 using UnityEngine;
 using WCG;
 using ZALSALIO;
-using ZALSALIO.p000_SC;
 
 /**
  *@brief 回放对战类
