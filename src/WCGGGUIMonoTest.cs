@@ -3,15 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using GarvaFen;
 
-public enum EWCGTestBattleToggle
-{
-    EBT_Rank,
-    EBT_ReplayKit,
-    EBT_Tooltip,
-    EBT_SelectedCard,
-    EBT_AutoVerify,
-}
-
 /// <summary>
 /// Compares toggles by value. The hash is the enum's underlying number, so distinct members get
 /// distinct hashes.

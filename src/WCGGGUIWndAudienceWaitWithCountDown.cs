@@ -73,7 +73,7 @@ public class WCGGGUIWndAudienceWaitWithCountDown : _AWCGGGUIBasicWnd<WCGGGUIMono
         if (_m_ctCommonTask != null) {
             _m_ctCommonTask.setDisable();
         }
-        _m_ctCommonTask = new WCGFrameCommonTask(_update);
+        _m_ctCommonTask = WCGFrameCommonTask.startTask(_update);
     }
 
     private void _update() {

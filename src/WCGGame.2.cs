@@ -333,25 +333,6 @@ public enum EWCGCardPhaseLevel
 	MAX,
 }
 
-//日常任务 - 战场内任务
-
-public enum EWCGBattleTaskType
-{
-	LastKill,
-	LastAssistKill,
-	FightDuriation,
-	ReceiveLoop,
-	NeutralCoinIncome,
-	TowerKill,
-	HeroKill,
-	LongTimeNoNormalKill,
-
-	/// <summary>
-	/// Max is 8, one past LongTimeNoNormalKill, and equals the number of task kinds.
-	/// </summary>
-	Max,
-}
-
 public enum EWCGPVEContinueState {
 	CAN_ENTER_NEXT_LEVEL = 0, //可打下一关
 	CAN_ENTER_NEXT_CHAPTER, //可进下一章
