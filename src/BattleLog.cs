@@ -122,3 +122,91 @@ public class StringLog : BattleLog
         return _m_sLog;
     }
 }
+
+/// <summary>
+/// One entry of the battle log (WCGBattleLogMgr): the battle time it happened at and its text.
+/// </summary>
+public abstract class BattleLog
+{
+    private long _m_lTimeline;
+
+    public long Timeline { get { return _m_lTimeline; } }
+
+    protected BattleLog(long _timeline)
+    {
+        _m_lTimeline = _timeline;
+    }
+
+    public abstract string GetLog();
+}
+
+public class ActorInfoLog : BattleLog
+{
+    public enum LogType
+    {
+        INFO,
+        DODGE,
+        CRIT,
+        PARRY,
+        SHIELD,
+    }
+
+    WCGActorLogic _m_sActor;
+    WCGActorLogic _m_sCaster;
+    LogType _m_eType;
+
+    public ActorInfoLog(long _timeline, WCGActorLogic _actor, WCGActorLogic _caster, LogType _type) : base(_timeline)
+    {
+        _m_sActor = _actor;
+        _m_sCaster = _caster;
+        _m_eType = _type;
+    }
+
+    public static void AddLog(long _timeline, WCGActorLogic _actor, LogType _type)
+    {
+        AddLog(_timeline, _actor, null, _type);
+    }
+
+    public static void AddLog(long _timeline, WCGActorLogic _actor, WCGActorLogic _caster, LogType _type)
+    {
+        if (!WCGSingleton<WCGGame>.instance.mainCamera.wcgGameSetting.showDebug)
+        {
+            return;
+        }
+        WCGSingleton<WCGBattleLogMgr>.instance.AddLog(new ActorInfoLog(_timeline, _actor, _caster, _type));
+    }
+
+    public override string GetLog()
+    {
+        if (_m_sCaster == null)
+        {
+            return string.Format("单位id:{0},sid:{1} {2} 当前血量:{3:F2}", _m_sActor.ActorRef.id, _m_sActor.Sid, _m_eType, _m_sActor.valueMgr.HP);
+        }
+        return string.Format("单位id:{0},sid:{1} 受 单位id:{2},sid:{3} {4} 当前血量:{5:F2}",
+            _m_sActor.ActorRef.id, _m_sActor.Sid, _m_sCaster.ActorRef.id, _m_sCaster.Sid, _m_eType, _m_sActor.valueMgr.HP);
+    }
+}
+
+public class CommandLog : BattleLog
+{
+    _ABasicCommand _m_cCommand;
+
+    public CommandLog(_ABasicCommand _command) : base(_command.Timeline)
+    {
+        _m_cCommand = _command;
+    }
+
+    public static void AddLog(_ABasicCommand _command)
+    {
+        if (!WCGSingleton<WCGGame>.instance.mainCamera.wcgGameSetting.showDebug)
+        {
+            return;
+        }
+        WCGSingleton<WCGBattleLogMgr>.instance.AddLog(new CommandLog(_command));
+    }
+
+    public override string GetLog()
+    {
+        return "执行命令:" + _m_cCommand.CommandType;
+    }
+}
