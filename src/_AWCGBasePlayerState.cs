@@ -1,0 +1,22 @@
+/// <summary>
+/// A state of the player on the client (idle, matching, confirming, in battle...), with the state
+/// the server knows the player in and the moment it began.
+/// </summary>
+public abstract class _AWCGBasePlayerState
+{
+    private long _m_lStartTime;
+
+    protected _AWCGBasePlayerState(long _startTime)
+    {
+        _m_lStartTime = _startTime;
+    }
+
+    public long startTime { get { return _m_lStartTime; } }
+
+    public abstract EWCGUserState serverState { get; }
+    public abstract EWCGUserClientState state { get; }
+
+    public abstract void onEnterState();
+    public abstract void onLeaveState(_AWCGBasePlayerState _newState);
+    public abstract bool canChgToState(_AWCGBasePlayerState _state);
+}
