@@ -143,11 +143,19 @@ public class DLMapPos
 		return (_srcX - _destX) * (_srcX - _destX) + (_srcZ - _destZ) * (_srcZ - _destZ);
 	}
 
-	//插值运算, 结果取整到格子
-	public static DLMapPos Percent(DLMapPos _begin, DLMapPos _end, float _percent)
+	//地面上到视图位置的距离
+	public static float Distance(DLMapPos _begin, Vector3 _end)
+	{
+		return Mathf.Sqrt((_begin.x - _end.x) * (_begin.x - _end.x) + (_begin.z - _end.z) * (_begin.z - _end.z));
+	}
+
+	//视图位置插值, 高度取地图上的高度
+	public static Vector3 Percent(Vector3 _begin, DLMapPos _end, float _percent, _IDLBasicMapData _map)
 	{
 		_percent = Mathf.Clamp01(_percent);
-		return new DLMapPos(DLCommon.toInt(_begin.x + (_end.x - _begin.x) * _percent), DLCommon.toInt(_begin.z + (_end.z - _begin.z) * _percent));
+		float x = _begin.x + (_end.x - _begin.x) * _percent;
+		float z = _begin.z + (_end.z - _begin.z) * _percent;
+		return new Vector3(x, _map.getPosHeight(x, z, _end.x, _end.z), z);
 	}
 
 	public WCGVector ToVector()

@@ -335,9 +335,9 @@ public class CampPropertyVariableDealer : VariableDealer
     public override float VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
         WCGVariableCampValue pObj = _obj as WCGVariableCampValue;
-        // ByCampId looks the camp up by the configured CampID regardless of caster or target;
+        // A configured CampID (target type NONE) looks the camp up regardless of caster or target;
         // every other target type uses the camp of the resolved actor's team.
-        if (pObj.TargetType == EWCGTargetType.ByCampId)
+        if (pObj.TargetType == EWCGEffectTargetType.NONE)
         {
             //null check
             WCGBattleCampInfo _camp = _caster.BelongTeam.BattleMgr.getCampById(pObj.CampID);

@@ -70,8 +70,8 @@ public class WCGCreateBuilding : WCGSingleton<WCGCreateBuilding> {
 
 	private DLMapPos calcInitScreenPos(Vector2 _screenPos, int _searchDis) {
 		Vector3 worldPosition = GetPos(_screenPos);
-		int buildingX = QuateTia.toInt(worldPosition.x);
-		int buildingZ = QuateTia.toInt(worldPosition.z);
+		int buildingX = DLCommon.toInt(worldPosition.x);
+		int buildingZ = DLCommon.toInt(worldPosition.z);
 
 		// Returning null when the same cell is hit again skips the search and the refresh while
 		// the drag stays inside one cell.

@@ -159,7 +159,7 @@ public class WCGSingleConditionDealerMgr : WCGSingleton<WCGSingleConditionDealer
             return true;
         }
 
-        if (_condition.conditionObj.conditionType != SingleConditionType.SG_GRP)
+        if (_condition.conditionObj.conditionType != EWCGSingleConditionType.NONE)
         {
             return IsEnable(_condition.conditionObj.condition, _actor, _variableInfo, _timeline);
         }

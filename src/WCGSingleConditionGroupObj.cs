@@ -43,7 +43,7 @@ public class WCGSingleConditionGroupObj
     /// </summary>
     public bool hasCondition()
     {
-        return ( conditionObj != null && conditionObj.conditionType != EWCGSingleConditionType.None ) || childConditionList != null && childConditionList.Count > 0;
+        return ( conditionObj != null && conditionObj.conditionType != EWCGSingleConditionType.NONE ) || childConditionList != null && childConditionList.Count > 0;
     }
     
     /// <summary>
@@ -330,7 +330,7 @@ public class WCGSingleConditionObj
 
         string strInfo = _str.Substring(colonIdx + 1);
 
-        if (type == EWCGSingleConditionType.None)
+        if (type == EWCGSingleConditionType.NONE)
         {
             Debug.LogWarning( "错误的条件类型:" + _str);
             return null;

@@ -43,7 +43,7 @@ public class WCGTeamConditionGroupObj
     /// </summary>
     public bool hasCondition()
     {
-        return ( conditionObj != null && conditionObj.conditionType != EWCGTeamConditionType.None ) || childConditionList != null && childConditionList.Count > 0;
+        return ( conditionObj != null && conditionObj.conditionType != EWCGTeamConditionType.NONE ) || childConditionList != null && childConditionList.Count > 0;
     }
     
     /// <summary>
@@ -328,7 +328,7 @@ public class WCGTeamConditionObj
 
         string strInfo = _str.Substring(colonIdx + 1);
 
-        if (type == EWCGTeamConditionType.None)
+        if (type == EWCGTeamConditionType.NONE)
         {
             Debug.LogWarning( "错误的条件类型:" + _str);
             return null;

@@ -231,7 +231,7 @@ public class _CampPropertyVariableDealer : _TeamVariableDealer
     {
         WCGTeamVariableCampValue _num = _obj as WCGTeamVariableCampValue;
 
-        if (_num.TargetType == EWCGVariableTarget.ASSIGNED)
+        if (_num.TargetType == EWCGEffectTargetType.NONE)
         {
             WCGBattleCampInfo _camp = _team.BattleMgr.getCampById(_num.CampID);
             if (_camp != null)
