@@ -411,7 +411,7 @@ public class WCGActorLogic
 
         RefreshGroupType();
 
-        if (_m_sActorLevel.model_type != EWCGMOType.NONE)
+        if (_m_sActorLevel.model_type != EWCGModelType.NONE)
         {
             // View creation is queued to the main-thread task rather than run here. Logic callers
             // must not assume ActorView is set on return.

@@ -430,7 +430,7 @@ public class WCGActorView {
         // reduce clutter.
         if (_m_sLogic == null || _m_sLogic.ActorRef.always_hide_blood || _m_sLogic.BuffMgr.hideBloodBar != 0){
             HideBloodBar();
-        }else if ((_m_eGroupType == EWCGRelationType.FRIEND || _m_eGroupType == EWCGRelationType.ALLY) && (_m_sLogic.ActorRef.actor_type == EWCGActorType.BUILDING || _m_sLogic.AI.opState == EWCGAIOPState.NONE)
+        }else if ((_m_eGroupType == EWCGRelationType.FRIEND || _m_eGroupType == EWCGRelationType.ALLY) && (_m_sLogic.ActorRef.actor_type == EWCGActorType.BUILDING || _m_sLogic.AI.opState == EWCGActorOpState.DEFENCE)
             && _m_sLogic.BuffMgr.TotalShield == 0
             && _m_sLogic.valueMgr.HP >= _m_sLogic.valueMgr.MaxHP && _m_sLogic.valueMgr.SP >= _m_sLogic.valueMgr.MaxSP){
 
