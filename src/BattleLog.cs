@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using WCG;
 
 public class EffectLog : BattleLog
 {

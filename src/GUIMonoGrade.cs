@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 
 /// <summary>
 /// Grade change animation timings, all in milliseconds.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataCfg;
 
 /**
   *<summary> 创建建筑 </sumary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataCfg;
 
 /**
   *<summary> 创建工事 </sumary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataCfg;
 
 /**
   *<summary> 派遣英雄到指定的位置 </sumary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataCfg;
 
 /**
   *<summary> 放置士兵 </sumary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataCfg;
 
 /**
   *<summary> 派遣士兵到最远的点 </sumary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataCfg;
 
 /**
   *<summary> 派遣士兵到指定的点 </sumary>

@@ -1,9 +1,6 @@
-using FentanoLibrary;
 using ALBasicProtocolPack;
 using UnityEngine;
 using ZALSALIO.p010_BattleOp;
-using FentanoResource;
-using ALExtensionMethod;
 
 // 查询到的目标
 public class WCGAITarAllInfoInstance : _AWCGAIBasicTarInfo

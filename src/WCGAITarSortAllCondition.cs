@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using FentanoLibrary;
-using ALExtensionMethod;
 
 /// <summary>
 /// Picks the best living unit in range by a sort rule, checked against two-actor conditions, and

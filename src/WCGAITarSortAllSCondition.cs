@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using FentanoLibrary;
-using ALExtensionMethod;
 
 /// <summary>
 /// This is the same as the sort-all rule, except that its conditions look only at the candidate.

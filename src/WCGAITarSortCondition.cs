@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using FentanoLibrary;
-using ALExtensionMethod;
 
 /// <summary>
 /// Picks the best unit by a sort rule, skips units that cannot be selected, and wraps the result as

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using FentanoLibrary;
-using ALExtensionMethod;
 
 /// <summary>
 /// Picks the best selectable unit by a sort rule, with single-actor conditions on the candidate,

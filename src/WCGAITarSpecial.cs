@@ -1,5 +1,4 @@
 using System;
-using FentanoLibrary;
 
 /// <summary>
 /// A fixed target that needs no search: itself, its owner, its own position, its spawn point or the

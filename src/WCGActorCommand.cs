@@ -1,10 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ALTask;
-using ALMap;
-using SLOT;
-using ALResourceMgr;
 /// <summary>
 /// Base for timeline commands. Timeline is the battle time in ms when the command runs. New is
 /// called when it is queued and Delete after it runs in TickCommand.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ALMap;
 
 using ZALSALIO.p010_BattleOp;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using DLEnum;
 using ZALSALIO;
 using ZALSALIO.p010_BattleOp;
 using UnityEngine;

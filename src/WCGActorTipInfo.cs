@@ -1,4 +1,3 @@
-using WCG.GS2BAProtocol;
 using ZALSALIO;
 using ZALSALIO.b007_BattleObj;
 using ZALSALIO.p010_BattleOp;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using DataLogic;
 
 /// <summary>
 /// 用于处理地图上扩散操作，被扩散者不用保存扩散数组，所有方法均是复用内部保存的数组

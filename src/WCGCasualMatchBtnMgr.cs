@@ -1,5 +1,4 @@
 using System;
-using SolvoRia.Console;
 using GarvaFen;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DlHotFix;
-using Protocol;
 using Spine.Unity;
 using Debug = UnityEngine.Debug;
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using GarvaFen;
-using WCGPackage;
 using ZALSALIO;
 
 /// <summary>

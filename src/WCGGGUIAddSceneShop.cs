@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using GarvaFen;
 using ZALSALIO;
-using WCGPackage;
 
 /// <summary>
 /// Shop overlay made of a frame window and a currency bar plus one bar per shop type: daily, gem,

@@ -1,6 +1,5 @@
 using System;
 
-using WCGPackage;
 
 using GarvaFen;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using WCGGS;
-using GEMPackage;
 using GarvaFen;
 
 public class WCGGGUIWndCenterTipItem : _ATALBasicUISubWnd<WCGGGUIMonoCenterTipsTxtInfo>

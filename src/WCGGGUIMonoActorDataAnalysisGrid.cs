@@ -3,9 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using ObjectSystemData.nsBase;
-using WCGDataPackage._WCGGameDataPackage_;
 
 /// <summary>
 /// Colours for the unit analysis rows.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using GarvaFen.Table;
 
 public class WCGGGUIMonoAutoAudioPlay : WCGSingleton<WCGGGUIMonoAutoAudioPlay>
 {

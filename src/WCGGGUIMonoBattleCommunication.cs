@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// Serializable so the inspector can pair a communication type with its tab toggle.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 
 /// <summary>
 /// 单一战役 单一阵营 数据分析   ----- TabItem 栏  

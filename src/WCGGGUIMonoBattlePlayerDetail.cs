@@ -1,7 +1,6 @@
 using UnityEngine;
 using GarvaFen;
 using LitJson;
-using GarvaFen._AALExecuteChecker_;
 using System.Collections.Generic;
 
 public class WCGGGUIMonoBattlePlayerDetail :_AALBasicUIWndMono

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using GarvaFen._AALExecuteChecker_;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
 using System;
-using WCGBase;
-using WCGBattle;
 
 /// <summary>
 /// Serializable group-to-objects mapping for face colours. It has the same shape as the quick

@@ -1,8 +1,6 @@
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// Container for the quick message notice items.

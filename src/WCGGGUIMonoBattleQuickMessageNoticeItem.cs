@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
 using System;
-using WCGBase;
 
 /// <summary>
 /// Maps a group ID, inherited from the base class, to the objects coloured for that side.

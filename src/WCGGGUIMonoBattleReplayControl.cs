@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 
 /// <summary>
 /// 战斗回放控制栏   

@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using ObjectSystemData.nsBase;
 
 /// <summary>
 /// 战斗左上角 资源UI栏

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 
 /// <summary>
 /// 战斗结果界面   

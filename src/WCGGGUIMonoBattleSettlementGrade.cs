@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._AALExecuteChecker_;
 
 public class WCGGGUIMonoBattleSettlementGrade: _AALBasicUIWndMono
 {

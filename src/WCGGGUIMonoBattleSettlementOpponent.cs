@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using ObjectSystemData._ALManager_;
 
 /// <summary>
 /// 战斗结算展示界面   

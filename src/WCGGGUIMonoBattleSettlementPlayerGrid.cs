@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using ObjectSystemData.nsBase;
-using WCGDataPackage._WCGGameDataPackage_;
 
 /// <summary>
 /// CamType defaults to the player side; set it to the enemy side for the opposing grid.

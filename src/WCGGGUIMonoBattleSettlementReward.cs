@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using WCGDataPackage._WCGGameDataPackage_;
 
 /// <summary>
 /// 战斗结算 奖励界面   

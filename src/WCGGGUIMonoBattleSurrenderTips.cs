@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using GarvaFen;
 using LitJson;
-using GarvaFen._AALExecuteChecker_;
 
 public class WCGGGUIMonoBattleSurrenderTips : _AALBasicUIWndMono
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using GarvaFen;
-using GarvaFen._AALExecuteChecker_;
 using UnityEngine.UI;
 using LitJson;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using GarvaFen;
 using LitJson;
-using GarvaFen._AALExecuteChecker_;
 using UnityEngine.UI;
 
 public class WCGGGUIMonoBattleVoiceBar : _AALBasicUIWndMono

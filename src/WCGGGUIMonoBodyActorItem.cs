@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using GarvaFen;
 using LitJson;
-using GarvaFen._AALExecuteChecker_;
 using UnityEngine;
 
 public class WCGGGUIMonoBodyActorItem : _TALUGUIMonoGridItem

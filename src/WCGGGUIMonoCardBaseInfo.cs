@@ -1,7 +1,6 @@
 using GarvaFen;
 using LitJson;
 
-using GarvaFen._AALExecuteChecker_;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using WCG;
 
 /// <summary>
 /// Grid of resource rows, each row holding an icon and a count text.

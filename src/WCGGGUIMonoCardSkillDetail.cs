@@ -1,5 +1,4 @@
 using GarvaFen;
-using GarvaFen._AALExecuteChecker_;
 using LitJson;
 using System.Collections.Generic;
 using UnityEngine;

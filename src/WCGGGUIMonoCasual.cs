@@ -1,6 +1,4 @@
 using GarvaFen;
-using WCG;
-using SolvoRia.Console;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using CsProtoBuf;
 using System;
 using UnityEngine.UI;
 

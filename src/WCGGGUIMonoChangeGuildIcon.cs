@@ -1,8 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Sub-panel for changing the guild icon. btnChanged stands in for confirm when the icon is already

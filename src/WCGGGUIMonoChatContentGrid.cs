@@ -1,6 +1,4 @@
 using GarvaFen;
-using WCGBase;
-using WCGData;
 using UnityEngine;
 using UnityEngine.UI;
 

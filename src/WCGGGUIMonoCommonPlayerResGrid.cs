@@ -1,7 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCG;
 
 /// <summary>
 /// Uses the battle resource item as its row type.

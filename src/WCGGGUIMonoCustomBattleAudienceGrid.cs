@@ -1,5 +1,4 @@
 using GarvaFen;
-using SolvoRia.Console;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GarvaFen;
-using SolvoRia.Console;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using SolvoRia.Console;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SolvoRia.Console;
 using UnityEngine;
 using UnityEngine.UI;
 

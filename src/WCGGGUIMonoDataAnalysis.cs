@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using ObjectSystemData._ALManager_;
-using ObjectSystemData.nsBase;
-using _ALGameDataPackage_;
 
 /// <summary>
 /// 单一战役 单一阵营 数据分析

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Race-tabbed card picker. monoRaceTabList and raceCardGridList are separate lists, presumably

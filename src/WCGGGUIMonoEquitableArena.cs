@@ -1,5 +1,4 @@
 using UnityEngine;
-using CsProtoBuf;
 using System.Collections.Generic;
 using UnityEngine.UI;
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// Confirmation window shown before an arena fight. It has separate widget lists for free and paid

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// Detail window for an arena challenge in progress: win count, rewards, failure record and

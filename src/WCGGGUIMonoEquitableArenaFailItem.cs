@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// A single failure marker. Each state has its own list of objects, so every visual must sit in

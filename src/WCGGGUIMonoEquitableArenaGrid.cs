@@ -1,8 +1,6 @@
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// Grid that holds the arena entry items.

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// One arena entry in the list. It reuses the reward, countdown and free or paid widgets of the

@@ -1,8 +1,6 @@
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// Notice that matchmaking is banned, with a countdown to when it lifts.

@@ -1,9 +1,7 @@
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
 using System;
-using WCGBase;
 
 /// <summary>
 /// Serializable helper that resizes a rect to fit its text.

@@ -1,8 +1,6 @@
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// Friend chat list. The scrollbar is kept so the view can be moved to the newest message.

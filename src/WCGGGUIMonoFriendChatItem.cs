@@ -1,8 +1,6 @@
 using GarvaFen;
-using WCGData;
 using UnityEngine.UI;
 using UnityEngine;
-using WCGBase;
 
 /// <summary>
 /// A friend chat row. Only one of the self or other rects is meant to be visible, depending on the

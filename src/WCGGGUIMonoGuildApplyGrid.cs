@@ -1,8 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 public class WCGGGUIMonoGuildApplyGrid : _TALUGUIMonoGridWnd<WCGGGUIMonoGuildApplyItem>
 {

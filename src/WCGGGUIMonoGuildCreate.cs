@@ -1,8 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Guild creation window with name, icon, national icon and cost.

@@ -1,7 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
 
 /// <summary>
 /// Icon picker used during creation. Close and quit are separate buttons.

@@ -1,7 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
 
 /// <summary>
 /// National icon picker with the same layout as the icon picker.

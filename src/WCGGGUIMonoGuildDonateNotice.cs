@@ -1,8 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Notice about a donation, showing the card involved.

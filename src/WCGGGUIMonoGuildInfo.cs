@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Serializable pairing of a guild info tab with its toggle.

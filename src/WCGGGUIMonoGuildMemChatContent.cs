@@ -1,8 +1,6 @@
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Guild chat bubble. It adds grade and guild position to the friend chat layout.

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Member profile inside the guild. Which actions appear depends on whether the viewer is the

@@ -2,8 +2,6 @@ using System;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Serializable pairing of a user state with its display colour.

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Guild settings. The master sees edit controls and members see a read-only view.

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGBase;
-using WCGData;
 
 /// <summary>
 /// Guild shop with a refresh countdown and the spendable resources.

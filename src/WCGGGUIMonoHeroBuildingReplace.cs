@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using LitJson;
 using GarvaFen;
-using GarvaFen._AALExecuteChecker_;
 
 public class WCGGGUIMonoHeroBuildingReplace : _AALBasicUIWndMono
 {

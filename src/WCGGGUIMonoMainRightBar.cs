@@ -1,4 +1,3 @@
-using Assets.Game.Service.AssetBundle;
 using UnityEngine;
 using System.Collections.Generic;
 using System;

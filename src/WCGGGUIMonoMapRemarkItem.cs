@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
 
 /// <summary>
 /// 小地图地图标记选择item

@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using WCGDataPackage._WCGGameDataPackage_;
-using ObjectSystemData.nsBase;
-using ObjectSystemData._ALManager_;
 
 /// <summary>
 /// Per-player set of the three analysis grids.

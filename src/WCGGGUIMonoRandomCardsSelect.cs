@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GarvaFen;
-using GarvaFen._AALExecuteChecker_;
 using LitJson;
 
 public class WCGGGUIMonoRandomCardsSelect : _AALBasicUIWndMono

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using GarvaFen._AALExecuteChecker_;
 using LitJson;
 using UnityEngine.UI;
 

@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using GarvaFen._ALDataPackage_;
-using _ALGameDataPackage_;
 
 /// <summary>
 /// 战斗回放顶部栏   

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CsProtoBuf;
 using UnityEngine.UI;
 using GarvaFen;
 

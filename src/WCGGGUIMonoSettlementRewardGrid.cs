@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using _ALGameDataPackage_;
 
 /// <summary>
 /// 战斗结算奖励界面   

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using GarvaFen;
-using WCGPackage;
 
 //! 战斗结算场景。
 public class WCGGGUISceneBattleSettlement : _ATWCGBasicUIScene<WCGGGUISceneBattleSettlement>

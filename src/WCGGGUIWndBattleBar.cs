@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using GarvaFen;
-using WCGBase;
-using GarvaFen.Routine;
 
 public class WCGGGUIWndBattleBar : _ATALBasicUIWnd<WCGGGUIMonoBattleBar>
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GarvaFen;
-using WCGGGDefine;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using GarvaFen;
-using WCGGGDefine;
 
 /// <summary>
 /// Tab toggle that reports its click to the owner through clickSelectDelegate rather than changing

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using WCGMatch;
 
 /*
  * 结构和MVC思想，View负责显示，从Model获取数据，但不控制</br>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCGMatch;
 
 /*
  * 结构和MVC思想，View负责显示，从Model获取数据，但不控制</br>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGMatch;
 
 /// <summary>
 /// 战斗位置栏Item的信息

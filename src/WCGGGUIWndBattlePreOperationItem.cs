@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGMatch;
 
 /// <summary>
 /// 预操作条中的网格项(多个组成WCGGGUIWndBattlePreOperationGrid)

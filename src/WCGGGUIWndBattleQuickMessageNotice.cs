@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-using WCGGGDefine;
 
 /// <summary>
 /// Singleton overlay showing other players' quick messages; notice items come from a cache that

@@ -1,6 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using WCGGGDefine;
 using System.Collections.Generic;
 
 /// <summary>

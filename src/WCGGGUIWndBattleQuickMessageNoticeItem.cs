@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using GarvaFen;
-using WCGGGDefine;
-using GarvaFenExt;
 
 /// <summary>
 /// One popped-up quick message with the sender's portrait, shown for a fixed time and then handed

@@ -1,6 +1,5 @@
 using System;
 using GarvaFen;
-using ALTable;
 using UnityEngine;
 
 /// <summary>

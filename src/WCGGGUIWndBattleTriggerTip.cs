@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WCGMatch;
 
 /// <summary>
 /// 美术技术能触发文本

@@ -1,5 +1,3 @@
-using Assets.Scripts.Framework.AL;
-using Assets.Scripts.Framework.AL.Package;
 using UnityEngine;
 using System.Collections.Generic;
 

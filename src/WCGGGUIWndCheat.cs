@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using WCGGS;
 using GarvaFen;
 public class WCGGGUIWndCheat : _ATALBasicUIWnd<WCGGGUIMonoCheat>
 {

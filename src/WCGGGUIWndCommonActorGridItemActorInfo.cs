@@ -1,9 +1,7 @@
 using System;
 using GarvaFen;
-using GEMPackage;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGGS;
 
 /// <summary>
 /// 卡片 GUI 用信息类

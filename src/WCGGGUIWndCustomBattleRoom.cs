@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WCGGCore;
 using GarvaFen;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WCGGCore;
 using GarvaFen;
-using CSProtocol;
 
 /// <summary>
 /// 房间设置界面

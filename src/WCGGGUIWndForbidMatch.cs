@@ -1,4 +1,3 @@
-using WCGGGDefine;
 using GarvaFen;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using GarvaFen;
-using WCGGGDefine;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using GarvaFenDefine;
 
 using ZALSALIO;
 using ZALSALIO.p003_NormalOp;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using GarvaFen;
-using mono.game;
-using mono.proto;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using GarvaFen;
-using mono.game;
 
 /// <summary>
 /// One chat bubble (own or other) with player icon, grade icon, text, time and guild post.

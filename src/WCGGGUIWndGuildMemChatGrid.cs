@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GarvaFen;
-using mono.game;
 
 /// <summary>
 /// Chat list that reuses item windows: item i shows chatList[i] and surplus items are hidden, not

@@ -1,5 +1,4 @@
 using GarvaFen;
-using mono.game;
 
 /// <summary>
 /// Chat row holding both an own and an other bubble; exactly one is shown per message, chosen by

@@ -1,5 +1,4 @@
 using System;
-using ClientProtocol;
 using Object = UnityEngine.Object;
 
 /// <summary>

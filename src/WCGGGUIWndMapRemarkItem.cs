@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using WCGMatch;
 
 /// <summary>
 /// Selectable map marker entry. A click is passed to whoever set clickDelegate.

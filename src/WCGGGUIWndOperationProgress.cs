@@ -1,4 +1,3 @@
-using Assets.Scripts.Framework.AL.Package;
 using UnityEngine;
 
 public class WCGGGUIWndOperationProgress : _ATALBasicUISubWnd<WCGGGUIMonoOperationProgress>

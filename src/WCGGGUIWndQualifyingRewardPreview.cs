@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using ALProtoTypeDef;
 
 //------------------------------------------------------------------------
 // 文件作用：

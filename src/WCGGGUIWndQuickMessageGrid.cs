@@ -1,6 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using WCGGGDefine;
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using GarvaFen;
-using GarvaFenExt;
 using System;
-using WCGGGDefine;
 
 /// <summary>
 /// Button for one quick message; the click is passed to the grid through clickSelectDelegate.

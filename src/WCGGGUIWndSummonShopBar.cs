@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ALProtoTypeDef;
 using GarvaFen;
 
 //------------------------------------------------------------------------

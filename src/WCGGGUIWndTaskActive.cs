@@ -1,5 +1,3 @@
-using PNProtocol;
-using PNTypeDefine;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using PNTypeDefine;
 using System.Collections.Generic;
 using UnityEngine;
 

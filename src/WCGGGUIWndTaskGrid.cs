@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PNTypeDefine;
 
 /// <summary>
 /// Keeps its own ordered list of task items; the order of this list sets the sibling order on

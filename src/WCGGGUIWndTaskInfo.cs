@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PNTypeDefine;
 
 /// <summary>
 /// One task entry showing its icon, translated name, description and reward items.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PNTypeDefine;
 
 /// <summary>
 /// Reuses item windows by index, adds more when needed and hides the surplus; items are never

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GarvaFen;
-using ClientProtocol;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

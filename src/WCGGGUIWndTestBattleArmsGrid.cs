@@ -1,6 +1,5 @@
 using System;
 using GarvaFen;
-using ClientProtocol;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using ZALSALIO.p001_BasicOp;
-using GGS2WCGGC.p007_FriendOp;
 
 public class WCGGSSubDealer_001_001_ReqBasicInfo : WCGSubDealer<ZALSALIO_001_001_RetBasicInfo>
 {

@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using ZALSALIO.p001_BasicOp;
-using GGS2WCGGC.p007_FriendOp;
 
 /// <summary>
 /// Stores the relogin key sent by the server in the client listener.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ALBasicProtocolPack;
 using ZALSALIO.p001_BasicOp;
-using GGS2WCGGC.p007_FriendOp;
 
 public class WCGGSSubDealer_001_010_RetSystemNotice : WCGSubDealer<ZALSALIO_001_010_RetSystemNotice>
 {

@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using ZALSALIO.p001_NormalOp;
-using GGS2WCGGC.p007_FriendOp;
 
 public class WCGGSSubDealer_001_011_Ret2v2OpenState : WCGSubDealer<ZALSALIO_001_011_Ret2v2OpenState>
 {

@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using ZALSALIO.p002_MatchOp;
-using GGS2WCGGC.p002_MatchOp;
 public class WCGGSSubDealer_002_001_ReqStartNormalMatchResult : WCGSubDealer<ZALSALIO_002_001_ReqStartNormalMatchResult>
 {
 	public WCGGSSubDealer_002_001_ReqStartNormalMatchResult()

@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using ZALSALIO.p002_MatchOp;
-using GGS2WCGGC.p002_MatchOp;
 
 class WCGGSSubDealer_002_002_NormalMatchingResult : WCGSubDealer<ZALSALIO_002_002_NormalMatchingResult>
 {

@@ -1,7 +1,6 @@
 using GarvaFen;
 using ALBasicProtocolPack;
 using ZALSALIO.p002_MatchOp;
-using GGS2WCGGC.p002_MatchOp;
 
 
 public class WCGGSSubDealer_002_004_RetBattleState : WCGSubDealer<ZALSALIO_002_004_RetBattleState>

@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using ZALSALIO.p002_MatchOp;
-using GGS2WCGGC.p002_MatchOp;
 
 public class WCGGSSubDealer_002_019_RetTeamKickMember : WCGSubDealer<ZALSALIO_002_019_RetTeamKickMember>
 {

@@ -1,7 +1,6 @@
 using System;
 using ALBasicProtocolPack;
 using ZALSALIO.p002_MatchOp;
-using GGS2WCGGC.p002_MatchOp;
 
 public class WCGGSSubDealer_002_020_OnMatchConfirmInfoUpdate : WCGSubDealer<ZALSALIO_002_020_OnMatchConfirmInfoUpdate>
 {

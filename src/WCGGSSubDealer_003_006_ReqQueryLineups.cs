@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using renvarel_protocal;
 using ALBasicProtocolPack;
 using ZALSALIO.p003_NormalOp;
 

@@ -1,4 +1,3 @@
-using renvarel_protocal;
 using ALBasicProtocolPack;
 using ZALSALIO.p004_AtlasOp;
 

@@ -1,5 +1,4 @@
 using ALBasicProtocolPack;
-using StageSystem;
 
 /// <summary>
 /// Handles the reply to joining a custom room; on success nothing is done here.

@@ -1,4 +1,3 @@
-using GarvaFenDefine;
 
 using ZALSALIO;
 using ZALSALIO.p012_TaskOp;

@@ -1,7 +1,3 @@
-using WCG;
-using WCG.DataStruct;
-using WCG.GameConf;
-using WCG.GUI;
 using ZALSALIO.p000_Common;
 using ZALSALIO.p014_GuildOp;
 

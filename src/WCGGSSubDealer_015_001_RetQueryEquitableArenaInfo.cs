@@ -1,6 +1,3 @@
-using WCG;
-using WCG.DataStruct;
-using WCG.GameConf;
 using ZALSALIO.p000_Common;
 using ZALSALIO.p015_EquitableArenaOp;
 

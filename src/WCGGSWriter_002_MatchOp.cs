@@ -1,14 +1,7 @@
 using System.Collections.Generic;
-using GFPackingTools;
 using ExitGames.Client.Photon;
 using UnityEngine;
-using WCGMobileAIProtocol;
-using WCGMobileOpProtocol;
 using Common;
-using WCGDataDic;
-using WCGCommonData;
-using WCGDBBindData;
-using WCGGameMain;
 
 /// <summary>
 /// Static factories for the match requests sent to the game server. Each call builds a fresh

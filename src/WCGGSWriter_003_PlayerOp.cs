@@ -1,13 +1,6 @@
-using GFPackingTools;
 using ExitGames.Client.Photon;
 using UnityEngine;
-using WCGMobileAIProtocol;
-using WCGMobileOpProtocol;
 using Common;
-using WCGDataDic;
-using WCGCommonData;
-using WCGDBBindData;
-using WCGGameMain;
 
 /// <summary>
 /// Static factories for player requests: records, profile, seasons, icons and account binding.

@@ -1,12 +1,6 @@
 using ExitGames.Client.Photon; 
 using UnityEngine; 
-using WCGMobileAIProtocol;
-using WCGMobileOpProtocol;  
 using Common;
-using WCGDataDic;
-using WCGCommonData;
-using WCGDBBindData;
-using WCGGameMain;
  
 /// <summary>
 /// Static factories for card atlas requests. Each takes at most a card id and returns an unsent

@@ -1,12 +1,6 @@
 using ExitGames.Client.Photon; 
 using UnityEngine; 
-using WCGMobileAIProtocol;
-using WCGMobileOpProtocol;  
 using Common;
-using WCGDataDic;
-using WCGCommonData;
-using WCGDBBindData;
-using WCGGameMain;
  
 /// <summary>
 /// Static factories for shop requests. The shop type enum is sent as its integer value.

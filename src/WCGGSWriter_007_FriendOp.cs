@@ -1,12 +1,6 @@
 using ExitGames.Client.Photon;
 using UnityEngine;
-using WCGMobileAIProtocol;
-using WCGMobileOpProtocol;
 using Common;
-using WCGDataDic;
-using WCGCommonData;
-using WCGDBBindData;
-using WCGGameMain;
 
 /// <summary>
 /// Static factories for friend requests. Most take only the target player's uid, and none check it

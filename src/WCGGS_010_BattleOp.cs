@@ -10,7 +10,6 @@ using UnityEngine;
 using LitJson;
 
 using ZALSALIO.p010_BattleOp;
-using GGS2WCGGC.p010_BattleOp;
 
 using ALBasicProtocolPack;
 

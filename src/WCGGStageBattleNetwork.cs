@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GarvaFen;
-using GarvaFen.ALBase.TableData;
 using UnityEngine;
-using WCG;
 using ZALSALIO;
 using ZALSALIO.p000_SC;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GarvaFen;
-using WCG;
 using Common;
 /**
  *@brief 单机对战类

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using WCGPackage;
 using GarvaFen;
 
 //! 观赛场景。

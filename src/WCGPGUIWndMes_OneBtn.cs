@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using dnGUI;
 
 using GarvaFen;
 

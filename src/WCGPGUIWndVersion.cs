@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using dnGUI;
 
 using GarvaFen;
 

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System;
-using NewResourceSolution;
 using GarvaFen;
-using ALProtocol;
-using ALProtocol.Battle;
-using ALProtocol.Definitions;
 using System.Collections.Generic;
 using System.IO;
 

@@ -10,7 +10,6 @@ using UnityEngine;
 using LitJson;
 
 using ZALSALIO.p006_MailOp;
-using GGS2WCGGC.p006_MailOp;
 
 using ALBasicProtocolPack;
 

@@ -10,7 +10,6 @@ using UnityEngine;
 using LitJson;
 
 using ZALSALIO.p007_FriendOp;
-using GGS2WCGGC.p007_FriendOp;
 
 using ALBasicProtocolPack;
 

@@ -10,7 +10,6 @@ using UnityEngine;
 using LitJson;
 
 using ZALSALIO.p011_ClientDataOp;
-using GGS2WCGGC.p011_ClientDataOp;
 
 using ALBasicProtocolPack;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 #if CRYSTAL_NET
-using WCGGS;
 using Common;
 #endif
 

@@ -1,7 +1,5 @@
 using System;
 using ALBasicProtocolPack;
-using FentanoLibrary;
-using FentanoResource;
 using UnityEngine;
 using OBLANOR.p010_BattleOp;
 using ZALSALIO.p010_BattleOp;

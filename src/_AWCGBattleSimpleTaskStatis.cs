@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WCG.AutoBattle;
-using WCG.GS2BAProtocol;
 using ZALSALIO;
 using ZALSALIO.p010_BattleOp;
 

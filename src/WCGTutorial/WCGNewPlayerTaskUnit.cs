@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using WCGCommon;
-using WCGCounterCommon;
-using WCGCounterCommon.Task;
-using WCGTLVTransfer;
-using WCGTutorial.Action;
 
 namespace WCGTutorial
 {

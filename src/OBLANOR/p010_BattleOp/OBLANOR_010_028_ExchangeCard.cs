@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Net.Sockets;
 
 
-using PalmInstance.Events;
-using PalmInstance;
 
 
 namespace OBLANOR.p010_BattleOp{

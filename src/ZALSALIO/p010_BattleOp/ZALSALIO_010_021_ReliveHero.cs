@@ -1,5 +1,4 @@
 using ALBasicProtocolPack;
-using ALExSocketProtocol;
 
 namespace ZALSALIO.p010_BattleOp{//namespace_start
 
