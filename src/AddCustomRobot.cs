@@ -20,8 +20,8 @@ public class AddCustomRobot : WCGTutorialEffectDealer
         }
 
         // Finds the first group other than the player's own and adds a robot to its first slot.
-        WCGCustomBattleGroupInfo groupInfo = null;
-        WCGCustomBattleGroupInfo _groupInfo = null;
+        LANRARIACustomBattleGroupInfo groupInfo = null;
+        LANRARIACustomBattleGroupInfo _groupInfo = null;
         for (int _i = 0; _i < WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.GroupInfoList.Count; ++_i)
         {
             groupInfo = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.GroupInfoList[_i];

@@ -11,7 +11,7 @@ public class BuffTypeMaxDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionBuffTypeStack condstack = _condition as WCGConditionBuffTypeStack;
+        LANRARIAConditionBuffTypeStack condstack = _condition as LANRARIAConditionBuffTypeStack;
         BuffObj buffObj = _actor.GetBuffByGroup(condstack.TypeID);
         return buffObj != null && buffObj.IsMax;
     }

@@ -12,7 +12,7 @@ public class BuffTypeStackDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionBuffTypeStack condstack = _condition as WCGConditionBuffTypeStack;
+        LANRARIAConditionBuffTypeStack condstack = _condition as LANRARIAConditionBuffTypeStack;
         int stacks = _actor.GetBuffGroupStacks(condstack.TypeID);
         return condstack.RangeStack.inRange(stacks);
     }

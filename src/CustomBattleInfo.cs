@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCGCommon;
 
 /// <summary>
 /// 自定义对局相关信息

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class LANRARIAActorResourceMgr
+public class WCGActorResourceMgr
 {
     /// <summary>
     /// This sizes both lists, so every enum value must cast to an index from 0 up to count minus 1.
@@ -12,7 +12,7 @@ public class LANRARIAActorResourceMgr
     /// <summary>
     /// 队伍对象
     /// </summary>
-    LANRARIABattleTeam _m_btTeam;
+    WCGBattleTeam _m_btTeam;
 
     /// <summary>
     /// 队伍资源数量数组
@@ -43,7 +43,7 @@ public class LANRARIAActorResourceMgr
     /// </summary>
     List<EWCGResouceType> _m_tempResType = new List<EWCGResouceType>();
 
-    public LANRARIAActorResourceMgr(LANRARIABattleTeam _team)
+    public WCGActorResourceMgr(WCGBattleTeam _team)
     {
         _m_btTeam = _team;
 
@@ -88,9 +88,9 @@ public class LANRARIAActorResourceMgr
     /// 扣除资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void RemoveResources(List<LANRARIAActorCost> _costList, long _timeline)
+    public void RemoveResources(List<WCGActorCost> _costList, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -103,9 +103,9 @@ public class LANRARIAActorResourceMgr
     /// 扣除资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void RemoveResources(List<LANRARIAActorCost> _costList, int _num, long _timeline)
+    public void RemoveResources(List<WCGActorCost> _costList, int _num, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -125,16 +125,16 @@ public class LANRARIAActorResourceMgr
 
         // The event reports the updated view value, which includes provisional amounts, together
         // with the positive size of the change.
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE,this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE,this.GetViewValue(_type), _value);
     }
 
     /// <summary>
     /// 扣除资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void RemoveResources(List<LANRARIAActorCost> _costList, DLMapPos _pos, LANRARIAActorRefObj _actorRef, long _timeline)
+    public void RemoveResources(List<WCGActorCost> _costList, DLMapPos _pos, WCGActorRefObj _actorRef, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -143,7 +143,7 @@ public class LANRARIAActorResourceMgr
         }
     }
 
-    public void RemoveResources(EWCGResouceType _type, float _value, DLMapPos _pos, LANRARIAActorRefObj _actorRef, long _timeline)
+    public void RemoveResources(EWCGResouceType _type, float _value, DLMapPos _pos, WCGActorRefObj _actorRef, long _timeline)
     {
         if (_value == 0)
             return;
@@ -157,19 +157,19 @@ public class LANRARIAActorResourceMgr
             // This tip uses the ADD tip type with a negated amount, while the Vector3 overload
             // uses REDUCE. The height comes from the actor's head_height rather than the map
             // position.
-            LANRARIAStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.ADD, _type, -(int)_value, _pos.x, _actorRef.head_height, _pos.z, _timeline);
+            WCGStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.ADD, _type, -(int)_value, _pos.x, _actorRef.head_height, _pos.z, _timeline);
         }
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
     }
 
     /// <summary>
     /// 扣除资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void RemoveResources(List<LANRARIAActorCost> _costList, Vector3 _pos, long _timeline)
+    public void RemoveResources(List<WCGActorCost> _costList, Vector3 _pos, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -189,19 +189,19 @@ public class LANRARIAActorResourceMgr
         {
             // The float is cast to int before negating, so fractional costs show truncated. For
             // example, a cost of 2.9 shows as -2.
-            LANRARIAStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.REDUCE, _type, -(int)_value, _pos.x, _pos.y, _pos.z, _timeline);
+            WCGStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.REDUCE, _type, -(int)_value, _pos.x, _pos.y, _pos.z, _timeline);
         }
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
     }
 
     /// <summary>
     /// 扣除资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void RemoveResources(List<LANRARIAActorCost> _costList, LANRARIAActorView _target, long _timeline)
+    public void RemoveResources(List<WCGActorCost> _costList, WCGActorView _target, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -210,7 +210,7 @@ public class LANRARIAActorResourceMgr
         }
     }
 
-    public void RemoveResources(EWCGResouceType _type, float _value, LANRARIAActorView _target, long _timeline)
+    public void RemoveResources(EWCGResouceType _type, float _value, WCGActorView _target, long _timeline)
     {
         if (_value == 0)
             return;
@@ -222,7 +222,7 @@ public class LANRARIAActorResourceMgr
             _target.showResourceInfo(EWCGResourceTipType.REDUCE, _type, -(int)_value, _timeline);
         }
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
     }
     #endregion
 
@@ -231,9 +231,9 @@ public class LANRARIAActorResourceMgr
     /// 增加资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void AddResources(List<LANRARIAActorCost> _costList, long _timeline)
+    public void AddResources(List<WCGActorCost> _costList, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -246,9 +246,9 @@ public class LANRARIAActorResourceMgr
     /// 增加资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void AddResources(List<LANRARIAActorCost> _costList, int _num, long _timeline)
+    public void AddResources(List<WCGActorCost> _costList, int _num, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -264,16 +264,16 @@ public class LANRARIAActorResourceMgr
 
         this.addValue(_type, _value, _timeline );
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
     }
 
     /// <summary>
     /// 增加资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void AddResources(List<LANRARIAActorCost> _costList, DLMapPos _pos, LANRARIAActorRefObj _actorRef, long _timeline)
+    public void AddResources(List<WCGActorCost> _costList, DLMapPos _pos, WCGActorRefObj _actorRef, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -290,14 +290,14 @@ public class LANRARIAActorResourceMgr
 
         // The debug log is built only when showDebug is on, so no string formatting cost is paid
         // otherwise. The log is keyed by the action's timeline.
-        if (LANRARIASingleton<LANRARIAGame>.instance.mainCamera.lanrariaGameSetting.showDebug)
+        if (WCGSingleton<WCGGame>.instance.mainCamera.lanrariaGameSetting.showDebug)
         {
             string log = string.Format("队伍资源变化 ,队伍ID:{0},资源类型:{1},变化值:{2:F2},最终值:{3:F2}", _m_btTeam.GroupObj.id, _type.ToString(), _value, GetValue(_type));
             StringLog.AddLog(_timeline, log);
         }
     }
 
-    public void AddResources(EWCGResouceType _type, float _value, DLMapPos _pos, LANRARIAActorRefObj _actorRef, long _timeline)
+    public void AddResources(EWCGResouceType _type, float _value, DLMapPos _pos, WCGActorRefObj _actorRef, long _timeline)
     {
         if (_value == 0)
             return;
@@ -306,19 +306,19 @@ public class LANRARIAActorResourceMgr
 
         if ( this._m_btTeam == this._m_btTeam.BattleMgr.SelfTeam )
         {
-            LANRARIAStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.ADD, _type, (int)_value, _pos.x, _actorRef.head_height, _pos.z, _timeline);
+            WCGStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.ADD, _type, (int)_value, _pos.x, _actorRef.head_height, _pos.z, _timeline);
         }
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
     }
 
     /// <summary>
     /// 增加资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void AddResources(List<LANRARIAActorCost> _costList, Vector3 _pos, long _timeline)
+    public void AddResources(List<WCGActorCost> _costList, Vector3 _pos, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -336,19 +336,19 @@ public class LANRARIAActorResourceMgr
 
         if (this._m_btTeam == this._m_btTeam.BattleMgr.SelfTeam)
         {
-            LANRARIAStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.ADD, _type, (int)_value, _pos.x, _pos.y, _pos.z, _timeline);
+            WCGStageShowResourceInfoMonoTask.dealAction(EWCGResourceTipType.ADD, _type, (int)_value, _pos.x, _pos.y, _pos.z, _timeline);
         }
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
     }
 
     /// <summary>
     /// 增加资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void AddResources(List<LANRARIAActorCost> _costList, LANRARIAActorView _target, long _timeline)
+    public void AddResources(List<WCGActorCost> _costList, WCGActorView _target, long _timeline)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -374,11 +374,11 @@ public class LANRARIAActorResourceMgr
     /// </summary>
     /// <param name="_costList"></param>
     /// <returns></returns>
-    public bool Enough(List<LANRARIAActorCost> _costList)
+    public bool Enough(List<WCGActorCost> _costList)
     {
         for (int i = 0; i < _costList.Count; ++i)
         {
-            LANRARIAActorCost cost = _costList[i];
+            WCGActorCost cost = _costList[i];
 
             // This check compares only the committed amounts and ignores provisional holds. Use
             // OperationEnough when pending actions should reduce what is available.
@@ -396,11 +396,11 @@ public class LANRARIAActorResourceMgr
     /// </summary>
     /// <param name="_costList"></param>
     /// <returns></returns>
-    public bool Enough(List<LANRARIAActorCost> _costList, int _count)
+    public bool Enough(List<WCGActorCost> _costList, int _count)
     {
         for (int i = 0; i < _costList.Count; ++i)
         {
-            LANRARIAActorCost cost = _costList[i];
+            WCGActorCost cost = _costList[i];
 
             if (this.GetValue(cost.cost_resource_type) < cost.produce_cost * _count)
             {
@@ -429,9 +429,9 @@ public class LANRARIAActorResourceMgr
     /// 扣除资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void RemoveOperationResources(List<LANRARIAActorCost> _costList)
+    public void RemoveOperationResources(List<WCGActorCost> _costList)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -444,9 +444,9 @@ public class LANRARIAActorResourceMgr
     /// 扣除资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void RemoveOperationResources(List<LANRARIAActorCost> _costList, int _num)
+    public void RemoveOperationResources(List<WCGActorCost> _costList, int _num)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -469,7 +469,7 @@ public class LANRARIAActorResourceMgr
         // onLackGold call is made here.
         this._m_lOperationResourceCountList[(int)_type] -= _value;
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.REDUCE, this.GetViewValue(_type), _value);
     }
     #endregion
 
@@ -478,9 +478,9 @@ public class LANRARIAActorResourceMgr
     /// 增加资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void AddOperationResources(List<LANRARIAActorCost> _costList)
+    public void AddOperationResources(List<WCGActorCost> _costList)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -493,9 +493,9 @@ public class LANRARIAActorResourceMgr
     /// 增加资源
     /// </summary>
     /// <param name="_costList"></param>
-    public void AddOperationResources(List<LANRARIAActorCost> _costList, int _num)
+    public void AddOperationResources(List<WCGActorCost> _costList, int _num)
     {
-        LANRARIAActorCost cost = null;
+        WCGActorCost cost = null;
         for (int i = 0, iMax = _costList.Count; i < iMax; ++i)
         {
             cost = _costList[i];
@@ -511,7 +511,7 @@ public class LANRARIAActorResourceMgr
 
         this._m_lOperationResourceCountList[(int)_type] += _value;
 
-        LANRARIAResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
+        WCGResourceCountChgMonoTask.dealAction(this, _type, EWCGResourceTipType.ADD, this.GetViewValue(_type), _value);
     }
     #endregion
 
@@ -530,12 +530,12 @@ public class LANRARIAActorResourceMgr
         }
     }
 
-    public List<EWCGResouceType> notEnoughResouceType(List<LANRARIAActorCost> _costList)
+    public List<EWCGResouceType> notEnoughResouceType(List<WCGActorCost> _costList)
     {
         _m_tempResType.Clear();
         for (int i = 0; i < _costList.Count; ++i)
         {
-            LANRARIAActorCost cost = _costList[i];
+            WCGActorCost cost = _costList[i];
 
             // This check uses the displayed total, not the committed total, so costs already held
             // by pending actions count as spent. Each resource type in the cost list that falls
@@ -557,11 +557,11 @@ public class LANRARIAActorResourceMgr
     /// </summary>
     /// <param name="_costList"></param>
     /// <returns></returns>
-    public bool OperationEnough(List<LANRARIAActorCost> _costList)
+    public bool OperationEnough(List<WCGActorCost> _costList)
     {
         for (int i = 0; i < _costList.Count; ++i)
         {
-            LANRARIAActorCost cost = _costList[i];
+            WCGActorCost cost = _costList[i];
 
             if (this.GetViewValue(cost.cost_resource_type) < cost.produce_cost)
             {
@@ -577,11 +577,11 @@ public class LANRARIAActorResourceMgr
     /// </summary>
     /// <param name="_costList"></param>
     /// <returns></returns>
-    public bool OperationEnough(List<LANRARIAActorCost> _costList, int _count)
+    public bool OperationEnough(List<WCGActorCost> _costList, int _count)
     {
         for (int i = 0; i < _costList.Count; ++i)
         {
-            LANRARIAActorCost cost = _costList[i];
+            WCGActorCost cost = _costList[i];
 
             // The cost is scaled by _count before comparing. For example, a produce_cost of 30
             // with _count 4 needs a displayed value of at least 120.

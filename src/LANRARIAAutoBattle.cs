@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class LANRARIAAutoBattle 
+public class WCGAutoBattle 
 {
-    private LANRARIABattleTeam _m_battleTeam;
+    private WCGBattleTeam _m_battleTeam;
     private LANRARIAAutoBattleRef _m_autoBattleRef;
 
     /// <summary>
@@ -20,7 +20,7 @@ public class LANRARIAAutoBattle
         set { _m_bPause = value;}
     }
 
-    public LANRARIABattleTeam Team
+    public WCGBattleTeam Team
     {
         get
         {
@@ -46,7 +46,7 @@ public class LANRARIAAutoBattle
     }
 
     //通过AutoBattleref 初始化一个WCGAutoBattle对象.....
-    public bool init(LANRARIABattleTeam _team, LANRARIAAutoBattleRef _abRef)
+    public bool init(WCGBattleTeam _team, LANRARIAAutoBattleRef _abRef)
     {
         if (null == _team || null == _abRef)
         {

@@ -71,7 +71,7 @@ public class LANRARIAAutoBattleNodeRef
         return null;
     }
 
-	public bool dealAutoBattle(LANRARIAAutoBattle _ab)
+	public bool dealAutoBattle(WCGAutoBattle _ab)
 	{
 		if (null == _ab)
 		{
@@ -80,9 +80,9 @@ public class LANRARIAAutoBattleNodeRef
 
         // Pre triggers fire before the condition check, so they run on every visit even when the
         // node is then rejected.
-        LANRARIASingleton<WCGABTriggerDealerMgr>.instance.dealTrigger(_m_lActionPreTriggerList, _ab);
+        WCGSingleton<WCGABTriggerDealerMgr>.instance.dealTrigger(_m_lActionPreTriggerList, _ab);
 
-        if (false == LANRARIASingleton<WCGABConditionDealerMgr>.instance.IsEnable(_m_lAIConditionGroupList, _ab))
+        if (false == WCGSingleton<WCGABConditionDealerMgr>.instance.IsEnable(_m_lAIConditionGroupList, _ab))
 		{
 			return false;
 		}
@@ -124,7 +124,7 @@ public class LANRARIAAutoBattleNodeRef
             // still in progress under DEAL_SUC.
             case EWCGABActionRes.DONE_SUC:
                 {
-                    LANRARIASingleton<WCGABTriggerDealerMgr>.instance.dealTrigger(_m_lActionDoneTriggerList, _ab);
+                    WCGSingleton<WCGABTriggerDealerMgr>.instance.dealTrigger(_m_lActionDoneTriggerList, _ab);
                     return  true;
 
                 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Xml;
 /// <summary>
-/// Parsed auto-battle config shared by teams; per-team state lives in LANRARIAAutoBattle.
+/// Parsed auto-battle config shared by teams; per-team state lives in WCGAutoBattle.
 /// </summary>
 public class LANRARIAAutoBattleRef
 {
@@ -54,7 +54,7 @@ public class LANRARIAAutoBattleRef
 	/// <summary>
 	/// Runs every top-level init trigger group against the team; a config with none does nothing.
 	/// </summary>
-	public void initAB(LANRARIAAutoBattle _ab)
+	public void initAB(WCGAutoBattle _ab)
 	{
 		WCGABTriggerInfo.dealTrigger(_m_lABInitTriggerList, _ab);
 	}
@@ -89,7 +89,7 @@ public class LANRARIAAutoBattleRef
         return null;
     }
 
-    public bool dealAutoBattle(LANRARIAAutoBattle _ab)
+    public bool dealAutoBattle(WCGAutoBattle _ab)
     {
         if (null == _m_lAutoBattleNodeList)
         {
@@ -117,7 +117,7 @@ public class LANRARIAAutoBattleRef
         return false;
     }
 
-    public bool triggerTimer(LANRARIAAutoBattle _ab, long _timerId)
+    public bool triggerTimer(WCGAutoBattle _ab, long _timerId)
     {
         if (null == _m_lABTimerList)
         {

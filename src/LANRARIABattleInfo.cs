@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// 战斗信息
 /// </summary>
-public class LANRARIABattleInfo
+public class WCGBattleInfo
 {
     /// <summary>
     /// 玩家列表
@@ -12,12 +12,12 @@ public class LANRARIABattleInfo
     public List<_AWCGOpponent> opponentList = new List<_AWCGOpponent>();
 
     #region 方法-实例化
-    public LANRARIABattleInfo()
+    public WCGBattleInfo()
     {
     }
     #endregion
 
-    public _AWCGOpponent GetPlayer(LANRARIAMapGroupObj _group)
+    public _AWCGOpponent GetPlayer(WCGMapGroupObj _group)
     {
         for ( int i = 0; i < opponentList.Count; ++i )
         {
@@ -46,7 +46,7 @@ public class LANRARIABattleInfo
         this.opponentList.Add(_player);
     }
 
-    public LANRARIAMapGroupObj GetMapGroupObj( long _uid )
+    public WCGMapGroupObj GetMapGroupObj( long _uid )
     {
         if (opponentList == null || opponentList.Count == 0)
             return null;
@@ -62,7 +62,7 @@ public class LANRARIABattleInfo
         return this.opponentList[0].groupObj;
     }
 
-    public LANRARIAMapGroupObj GetMapGroupObj()
+    public WCGMapGroupObj GetMapGroupObj()
     {
         if (opponentList == null || opponentList.Count == 0)
             return null;

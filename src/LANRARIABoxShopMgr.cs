@@ -5,21 +5,21 @@ using Common;
 /// <summary>
 /// 宝箱商店管理器
 /// </summary>
-public class LANRARIABoxShopMgr : LANRARIASingleton<LANRARIABoxShopMgr> {
+public class WCGBoxShopMgr : WCGSingleton<WCGBoxShopMgr> {
     public Action onShopInfoChg;
     public Action onShopGoodsListChg;
-    public Action<LANRARIAShopGoodsInfo> onShopGoodsInfoChg;
+    public Action<WCGShopGoodsInfo> onShopGoodsInfoChg;
 
-    private List<LANRARIAShopGoodsInfo> _m_lShopGoodsList;
+    private List<WCGShopGoodsInfo> _m_lShopGoodsList;
     private long _m_lCountdownTime;
     private bool _m_bIsHaveFlashIcon;
     private bool _m_bIsRefreshShop = false;
 
-    public LANRARIABoxShopMgr() {
-        _m_lShopGoodsList = new List<LANRARIAShopGoodsInfo>();
+    public WCGBoxShopMgr() {
+        _m_lShopGoodsList = new List<WCGShopGoodsInfo>();
     }
 
-    public List<LANRARIAShopGoodsInfo> shopGoodsList { get { return _m_lShopGoodsList; } }
+    public List<WCGShopGoodsInfo> shopGoodsList { get { return _m_lShopGoodsList; } }
     public long CountdownTime { get { return _m_lCountdownTime; } }
     public bool IsHaveFlashIcon { get { return _m_bIsHaveFlashIcon; } }
     public bool IsRefreshShop { get { return _m_bIsRefreshShop; } }
@@ -63,7 +63,7 @@ public class LANRARIABoxShopMgr : LANRARIASingleton<LANRARIABoxShopMgr> {
     /// </summary>
     public void refreshShopGoodsList(List<ZALSALIO_PlayerGoodsInfo> _goodsList) {
         clearAll();
-        LANRARIAShopGoodsInfo tempGoodInfo = null;
+        WCGShopGoodsInfo tempGoodInfo = null;
         ZALSALIO_PlayerGoodsInfo tempPlayGoodInfo = null;
         for (int i = 0; i < _goodsList.Count; i++) {
             tempPlayGoodInfo = _goodsList[i];
@@ -71,7 +71,7 @@ public class LANRARIABoxShopMgr : LANRARIASingleton<LANRARIABoxShopMgr> {
                 continue;
             }
 
-            tempGoodInfo = new LANRARIAShopGoodsInfo(tempPlayGoodInfo);
+            tempGoodInfo = new WCGShopGoodsInfo(tempPlayGoodInfo);
             _m_lShopGoodsList.Add(tempGoodInfo);
         }
 
@@ -84,7 +84,7 @@ public class LANRARIABoxShopMgr : LANRARIASingleton<LANRARIABoxShopMgr> {
     /// Goods not in the current list are ignored, and in that case no event fires.
     /// </summary>
     public void refreshShopGoodsByGoodsInfo(ZALSALIO_PlayerGoodsInfo _goodsInfo) {
-        LANRARIAShopGoodsInfo shopGoodsInfo = getShopGoosInfoBySid(_goodsInfo.getSId());
+        WCGShopGoodsInfo shopGoodsInfo = getShopGoosInfoBySid(_goodsInfo.getSId());
         if (shopGoodsInfo == null) {
             return;
         }
@@ -98,11 +98,11 @@ public class LANRARIABoxShopMgr : LANRARIASingleton<LANRARIABoxShopMgr> {
     /// Returns the first match or null. Any null entry in the list would throw inside the
     /// predicate.
     /// </summary>
-    public LANRARIAShopGoodsInfo getShopGoosInfoBySid(long _sid) {
+    public WCGShopGoodsInfo getShopGoosInfoBySid(long _sid) {
         return _m_lShopGoodsList.Find(info => info.sId == _sid);
     }
 
-    public LANRARIAShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
+    public WCGShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
         return _m_lShopGoodsList.Find(info => info.goodsRefObj!=null && info.goodsRefObj.id == _goodsId);
     }
 }

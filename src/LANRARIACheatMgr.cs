@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// 作弊命令管理
 /// </summary>
-public class LANRARIACheatMgr : LANRARIASingleton<LANRARIACheatMgr>
+public class WCGCheatMgr : WCGSingleton<WCGCheatMgr>
 {
     /// <summary>
     /// 客户端作弊

@@ -7,18 +7,18 @@ using Common;
 /// </summary>
 public class LANRARIACommonShopMgr {
     public Action onShopInfoChg;
-    public Action<List<LANRARIAShopGoodsInfo>> onShopGoodsListChg;
-    public Action<LANRARIAShopGoodsInfo> onShopGoodsInfoChg;
+    public Action<List<WCGShopGoodsInfo>> onShopGoodsListChg;
+    public Action<WCGShopGoodsInfo> onShopGoodsInfoChg;
 
-    private List<LANRARIAShopGoodsInfo> _m_lShopGoodsList;
+    private List<WCGShopGoodsInfo> _m_lShopGoodsList;
     private long _m_lCountdownTime;
     private bool _m_bIsHaveFlashIcon;
 
     public LANRARIACommonShopMgr(EWCGShopType _shopType) {
-        _m_lShopGoodsList = new List<LANRARIAShopGoodsInfo>();
+        _m_lShopGoodsList = new List<WCGShopGoodsInfo>();
     }
 
-    public List<LANRARIAShopGoodsInfo> shopGoodsList { get { return _m_lShopGoodsList; } }
+    public List<WCGShopGoodsInfo> shopGoodsList { get { return _m_lShopGoodsList; } }
     public long CountdownTime { get { return _m_lCountdownTime; } }
     public bool IsHaveFlashIcon { get { return _m_bIsHaveFlashIcon; } }
 
@@ -56,7 +56,7 @@ public class LANRARIACommonShopMgr {
         if (_m_lShopGoodsList != null) {
             _m_lShopGoodsList.Clear();
         }
-        LANRARIAShopGoodsInfo tempGoodInfo = null;
+        WCGShopGoodsInfo tempGoodInfo = null;
         ZALSALIO_PlayerGoodsInfo tempPlayGoodInfo = null;
         for (int i = 0; i < _goodsList.Count; i++) {
             tempPlayGoodInfo = _goodsList[i];
@@ -64,7 +64,7 @@ public class LANRARIACommonShopMgr {
                 continue;
             }
 
-            tempGoodInfo = new LANRARIAShopGoodsInfo(tempPlayGoodInfo);
+            tempGoodInfo = new WCGShopGoodsInfo(tempPlayGoodInfo);
             _m_lShopGoodsList.Add(tempGoodInfo);
         }
 
@@ -74,7 +74,7 @@ public class LANRARIACommonShopMgr {
     }
 
     public void refreshShopGoodsByGoodsInfo(ZALSALIO_PlayerGoodsInfo _goodsInfo) {
-        LANRARIAShopGoodsInfo shopGoodsInfo = getShopGoosInfoBySid(_goodsInfo.getSId());
+        WCGShopGoodsInfo shopGoodsInfo = getShopGoosInfoBySid(_goodsInfo.getSId());
         if (shopGoodsInfo == null) {
             return;
         }
@@ -84,15 +84,15 @@ public class LANRARIACommonShopMgr {
         }
     }
 
-    public LANRARIAShopGoodsInfo getShopGoosInfoBySid(long _sid) {
+    public WCGShopGoodsInfo getShopGoosInfoBySid(long _sid) {
         return _m_lShopGoodsList.Find(info => info.sId == _sid);
     }
 
     /// <summary>
     /// Matches only card-chip goods by sub_id. A null uniformRefObj would throw.
     /// </summary>
-    public LANRARIAShopGoodsInfo getShopGoodsInfoByCardId(long _cardId) {
-        LANRARIAShopGoodsInfo shopGoodInfo = null;
+    public WCGShopGoodsInfo getShopGoodsInfoByCardId(long _cardId) {
+        WCGShopGoodsInfo shopGoodInfo = null;
         for (int i = 0; i < _m_lShopGoodsList.Count; i++) {
             shopGoodInfo = _m_lShopGoodsList[i];
             if (shopGoodInfo == null) {
@@ -105,7 +105,7 @@ public class LANRARIACommonShopMgr {
         return null;
     }
 
-    public LANRARIAShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
+    public WCGShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
         return _m_lShopGoodsList.Find(info => info.goodsRefObj != null && info.goodsRefObj.id == _goodsId);
     }
 }

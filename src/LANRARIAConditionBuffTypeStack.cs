@@ -19,8 +19,8 @@ public class LANRARIAConditionBuffTypeStack : _AWCGBasicSingleCondition
 	/// <summary>
 	/// Buff层数要求
 	/// </summary> 
-	private LANRARIAIntRange 	_m_iRangeStack;
-	public LANRARIAIntRange RangeStack 						{ get { return _m_iRangeStack; } }
+	private WCGIntRange 	_m_iRangeStack;
+	public WCGIntRange RangeStack 						{ get { return _m_iRangeStack; } }
 	///
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -57,7 +57,7 @@ public class LANRARIAConditionBuffTypeStack : _AWCGBasicSingleCondition
 			// "12:1:3" gives type id 12 with a stack range built from "1" and "3". long.Parse
 			// throws on non-numeric or overflowing text.
 			Result._m_lTypeID = long.Parse (StrInfoArray [0]);
-			Result._m_iRangeStack = new LANRARIAIntRange (StrInfoArray [1], StrInfoArray [2]);
+			Result._m_iRangeStack = new WCGIntRange (StrInfoArray [1], StrInfoArray [2]);
 			return Result;
 		} catch (Exception e) {
 			Debug.LogError ("条件配置错误 - buf_t_stk example: enum:typeid:min:max... Error Str: " + _str);

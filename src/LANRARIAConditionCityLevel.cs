@@ -13,8 +13,8 @@ public class LANRARIAConditionCityLevel : _AWCGBasicSingleCondition
 	/// <summary>
 	/// Object's level range
 	/// </summary> 
-	private LANRARIAIntRange 	_m_iRangeLevel;
-	public LANRARIAIntRange RangeLevel 								{ get { return _m_iRangeLevel; } }
+	private WCGIntRange 	_m_iRangeLevel;
+	public WCGIntRange RangeLevel 								{ get { return _m_iRangeLevel; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -44,7 +44,7 @@ public class LANRARIAConditionCityLevel : _AWCGBasicSingleCondition
 		try {
 			// For example, "2:5" builds a level range from "2" and "5". A bad bound throws, the
 			// error is logged, and the method returns null.
-			Result._m_iRangeLevel = new LANRARIAIntRange (StrInfoArray [0], StrInfoArray [1]);
+			Result._m_iRangeLevel = new WCGIntRange (StrInfoArray [0], StrInfoArray [1]);
 			return Result;
 		} catch (Exception e) {
 			Debug.LogError ("条件配置错误 - MAIN_CITY_LV example: enum:min:max Error Str: " + _str);

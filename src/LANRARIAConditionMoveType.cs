@@ -39,7 +39,7 @@ public class LANRARIAConditionMoveType : _AWCGBasicSingleCondition
 		// starting at index 0.
 		string[] StrInfoArray = _str.Split (new char[] { ':' });
 		try {
-			Result._m_iMoveType = LANRARIAResCommon.readMoveTypeBitValue(StrInfoArray, 0);
+			Result._m_iMoveType = WCGResCommon.readMoveTypeBitValue(StrInfoArray, 0);
 			return Result;
 		} catch(Exception e) {
 			Debug.LogException (e);

@@ -12,8 +12,8 @@ public class LANRARIAConditionOwnerCond : _AWCGBasicSingleCondition
 	/// <summary>
 	/// <para>拥有者条件条件参数</para>
 	/// </summary> 
-	private LANRARIASingleConditionGroupObj				_m_aConidtionGroupObj;
-	public LANRARIASingleConditionGroupObj conditionGroupObj		{ get { return _m_aConidtionGroupObj; } }
+	private WCGSingleConditionGroupObj				_m_aConidtionGroupObj;
+	public WCGSingleConditionGroupObj conditionGroupObj		{ get { return _m_aConidtionGroupObj; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -36,7 +36,7 @@ public class LANRARIAConditionOwnerCond : _AWCGBasicSingleCondition
 		// This method itself never returns null. An empty hint goes to readConditionGroupList, and
 		// whatever that returns is stored as given.
 		return new LANRARIAConditionOwnerCond{
-			_m_aConidtionGroupObj = LANRARIASingleConditionGroupObj.readConditionGroupList(_str, string.Empty)
+			_m_aConidtionGroupObj = WCGSingleConditionGroupObj.readConditionGroupList(_str, string.Empty)
 		};
 	}
 }

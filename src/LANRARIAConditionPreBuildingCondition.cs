@@ -15,14 +15,14 @@ public class LANRARIAConditionPreBuildingCondition : _AWCGBasicSingleCondition
 	/// <summary>
 	/// <para>要求前置建筑的数量范围</para>
 	/// </summary> 
-	private LANRARIAIntRange			_m_rCountRange;
-	public LANRARIAIntRange CountRange								{ get { return _m_rCountRange; } }
+	private WCGIntRange			_m_rCountRange;
+	public WCGIntRange CountRange								{ get { return _m_rCountRange; } }
 
 	/// <summary>
 	/// <para>前置建筑需要可通过的条件</para>
 	/// </summary> 
-	private LANRARIASingleConditionGroupObj			_m_lConditionList;
-	public LANRARIASingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGSingleConditionGroupObj			_m_lConditionList;
+	public WCGSingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -54,12 +54,12 @@ public class LANRARIAConditionPreBuildingCondition : _AWCGBasicSingleCondition
 		try {
 			// With fewer than two fields, the index access throws, the catch logs it, and the
 			// result is null.
-			Result._m_rCountRange = new LANRARIAIntRange(StrInfoArray [0], StrInfoArray [1]);
+			Result._m_rCountRange = new WCGIntRange(StrInfoArray [0], StrInfoArray [1]);
 			// The nested condition list is optional. Without a third field, ConditionList stays
 			// null.
 			if (StrInfoArray.Length > 2) {
 				string _conditionListHint = "PRE_BUILD_CND 内置条件配置错误: " + StrInfoArray[2];
-				Result._m_lConditionList = LANRARIASingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
+				Result._m_lConditionList = WCGSingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
 			}
 
 			return Result;

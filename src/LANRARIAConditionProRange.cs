@@ -18,8 +18,8 @@ public class LANRARIAConditionProRange : _AWCGBasicSingleCondition
 	/// <summary>
 	/// 属性要求范围
 	/// </summary> 
-	private LANRARIAFloatRange 	_m_rPropertyRange;
-	public LANRARIAFloatRange PropertyRange 							{ get { return _m_rPropertyRange; } }
+	private WCGFloatRange 	_m_rPropertyRange;
+	public WCGFloatRange PropertyRange 							{ get { return _m_rPropertyRange; } }
 	///
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -58,7 +58,7 @@ public class LANRARIAConditionProRange : _AWCGBasicSingleCondition
 			Result._m_ePropertyType 	= (EWCGPropertyType)Enum.Parse (typeof(EWCGPropertyType), StrInfoArray [0], true);
 			// The bounds are read as a float range, unlike the integer ranges used by the other
 			// conditions.
-			Result._m_rPropertyRange = new LANRARIAFloatRange (StrInfoArray [1], StrInfoArray [2]);
+			Result._m_rPropertyRange = new WCGFloatRange (StrInfoArray [1], StrInfoArray [2]);
 			return Result;
 		} catch (Exception e) {
 			Debug.LogError ("条件配置错误 - Pro_Range example: enum:property:min:max Error Str: " + _str);

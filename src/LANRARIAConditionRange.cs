@@ -64,10 +64,10 @@ public class LANRARIAConditionRange : _AWCGBasicSingleCondition
 			// Field 0 is the range as an int. Non-numeric or overflowing text throws and ends in a
 			// null return.
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			// The full array and start index 2 are passed, so the move-type reader decides how
 			// many of the later fields it uses.
-			Result._m_iMoveType = LANRARIAResCommon.readMoveTypeBitValue(StrInfoArray, 2);
+			Result._m_iMoveType = WCGResCommon.readMoveTypeBitValue(StrInfoArray, 2);
 			return Result;
 		} catch (Exception e) {
 			Debug.LogError ("条件配置错误 - Range_Enemy example: enum:range:enemy_type Error Str: " + _infoStr);

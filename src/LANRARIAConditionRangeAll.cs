@@ -63,8 +63,8 @@ public class LANRARIAConditionRangeAll : _AWCGBasicSingleCondition
 			// The field layout matches the plain range condition: range, then relation, then move
 			// type starting at index 2.
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
-			Result._m_iMoveType = LANRARIAResCommon.readMoveTypeBitValue(StrInfoArray, 2);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_iMoveType = WCGResCommon.readMoveTypeBitValue(StrInfoArray, 2);
 			return Result;
 		} catch (Exception e) {
 			Debug.LogError ("条件配置错误 - range example: enum:range:enemy_type Error Str: " + _infoStr);

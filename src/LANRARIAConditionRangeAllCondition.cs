@@ -25,8 +25,8 @@ public class LANRARIAConditionRangeAllCondition : _AWCGBasicSingleCondition
 	/// <summary>
 	/// <para>条件条件参数</para>
 	/// </summary> 
-	private LANRARIABothConditionGroupObj				_m_lConditionList;
-	public LANRARIABothConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGBothConditionGroupObj				_m_lConditionList;
+	public WCGBothConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -51,10 +51,10 @@ public class LANRARIAConditionRangeAllCondition : _AWCGBasicSingleCondition
 		string[] StrInfoArray = _infoStr.Split (new char[] { ':' }, 3);
 		try {
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			// The condition group is optional. Without field 2, ConditionList stays null.
 			if (StrInfoArray.Length > 2) {
-				Result._m_lConditionList = LANRARIABothConditionGroupObj.readConditionGroupList (StrInfoArray [2]);
+				Result._m_lConditionList = WCGBothConditionGroupObj.readConditionGroupList (StrInfoArray [2]);
 			}
 			return Result;
 		} catch (Exception e) {

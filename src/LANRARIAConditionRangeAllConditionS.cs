@@ -27,8 +27,8 @@ internal class LANRARIAConditionRangeAllConditionS : _AWCGBasicSingleCondition
 	/// <summary>
 	/// <para>条件条件参数</para>
 	/// </summary> 
-	private LANRARIASingleConditionGroupObj				_m_lConditionList;
-	public LANRARIASingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGSingleConditionGroupObj				_m_lConditionList;
+	public WCGSingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -53,12 +53,12 @@ internal class LANRARIAConditionRangeAllConditionS : _AWCGBasicSingleCondition
 		string[] StrInfoArray = _infoStr.Split (new char[] { ':' }, 3);
 		try {
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			if (StrInfoArray.Length > 2) {
 				// The hint carries the raw nested text, so errors reported by the group reader can
 				// be traced to this config.
 				string _conditionListHint = "RNG_S_COND 内置条件配置错误: " + StrInfoArray[2];
-				Result._m_lConditionList = LANRARIASingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
+				Result._m_lConditionList = WCGSingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
 			}
 			return Result;
 		} catch (Exception e) {

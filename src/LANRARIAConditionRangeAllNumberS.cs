@@ -28,14 +28,14 @@ public class LANRARIAConditionRangeAllNumberS : _AWCGBasicSingleCondition
 	/// <summary>
 	/// Double check condition, occurance number survice
 	/// </summary> 
-	private LANRARIAIntRange			_m_rCountRange;
-	public LANRARIAIntRange CountRange								{ get { return _m_rCountRange; } }
+	private WCGIntRange			_m_rCountRange;
+	public WCGIntRange CountRange								{ get { return _m_rCountRange; } }
 	
 	/// <summary>
 	/// Double check condition
 	/// </summary> 
-	private LANRARIASingleConditionGroupObj				_m_lConditionList;
-	public LANRARIASingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGSingleConditionGroupObj				_m_lConditionList;
+	public WCGSingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -60,15 +60,15 @@ public class LANRARIAConditionRangeAllNumberS : _AWCGBasicSingleCondition
 		string[] StrInfoArray = _infoStr.Split (new char[] { ':' }, 5);
 		try {
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			// Input with fewer than four fields throws at this line. The catch logs it without a
 			// stack trace and returns null.
-			Result._m_rCountRange = new LANRARIAIntRange(StrInfoArray[2],StrInfoArray[3]);
+			Result._m_rCountRange = new WCGIntRange(StrInfoArray[2],StrInfoArray[3]);
 			if (StrInfoArray.Length > 4) {
 				// The hint includes the raw nested text so group-reader errors point back to this
 				// config.
 				string _conditionListHint = "RNG_NUM_S_COND 内置条件配置错误: " + StrInfoArray[4];
-				Result._m_lConditionList = LANRARIASingleConditionGroupObj.readConditionGroupList (StrInfoArray [4], _conditionListHint);
+				Result._m_lConditionList = WCGSingleConditionGroupObj.readConditionGroupList (StrInfoArray [4], _conditionListHint);
 			}
 			return Result;
 		} catch (Exception e) {

@@ -26,8 +26,8 @@ public class LANRARIAConditionRangeCondition : _AWCGBasicSingleCondition
 	/// <summary>
 	/// Double check condition
 	/// </summary> 
-	private LANRARIABothConditionGroupObj				_m_lConditionList;
-	public LANRARIABothConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGBothConditionGroupObj				_m_lConditionList;
+	public WCGBothConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -52,10 +52,10 @@ public class LANRARIAConditionRangeCondition : _AWCGBasicSingleCondition
 		try {
 			// At least two fields are required. Input with fewer throws and returns null.
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			// Without field 2, ConditionList stays null.
 			if (StrInfoArray.Length > 2) {
-				Result._m_lConditionList = LANRARIABothConditionGroupObj.readConditionGroupList (StrInfoArray [2]);
+				Result._m_lConditionList = WCGBothConditionGroupObj.readConditionGroupList (StrInfoArray [2]);
 			}
 			return Result;
 		} catch (Exception e) {

@@ -28,8 +28,8 @@ internal class LANRARIAConditionRangeConditionS : _AWCGBasicSingleCondition
 	/// <summary>
 	/// Double check condition
 	/// </summary> 
-	private LANRARIASingleConditionGroupObj				_m_lConditionList;
-	public LANRARIASingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGSingleConditionGroupObj				_m_lConditionList;
+	public WCGSingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -54,11 +54,11 @@ internal class LANRARIAConditionRangeConditionS : _AWCGBasicSingleCondition
 		string[] StrInfoArray = _infoStr.Split (new char[] { ':' }, 3);
 		try {
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			if (StrInfoArray.Length > 2) {
 				// The hint passes the raw nested text to the group reader for its error messages.
 				string _conditionListHint = "RNG_S_COND 内置条件配置错误: " + StrInfoArray[2];
-				Result._m_lConditionList = LANRARIASingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
+				Result._m_lConditionList = WCGSingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
 			}
 			return Result;
 		} catch (Exception e) {

@@ -28,8 +28,8 @@ internal class LANRARIAConditionRangeConditionSOwner : _AWCGBasicSingleCondition
 	/// <summary>
 	/// Double check condition
 	/// </summary> 
-	private LANRARIASingleConditionGroupObj				_m_lConditionList;
-	public LANRARIASingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGSingleConditionGroupObj				_m_lConditionList;
+	public WCGSingleConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -56,11 +56,11 @@ internal class LANRARIAConditionRangeConditionSOwner : _AWCGBasicSingleCondition
 			// Input with fewer than two fields throws here. The stack trace and config text are
 			// logged, and the method returns null.
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			if (StrInfoArray.Length > 2) {
 				// The hint carries the raw nested text for error messages from the group reader.
 				string _conditionListHint = "RNG_S_O_COND 内置条件配置错误: " + StrInfoArray[2];
-				Result._m_lConditionList = LANRARIASingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
+				Result._m_lConditionList = WCGSingleConditionGroupObj.readConditionGroupList (StrInfoArray [2], _conditionListHint);
 			}
 			return Result;
 		} catch (Exception e) {

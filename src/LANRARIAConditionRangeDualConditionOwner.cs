@@ -28,8 +28,8 @@ public class LANRARIAConditionRangeDualConditionOwner : _AWCGBasicSingleConditio
 	/// <summary>
 	/// Double check condition
 	/// </summary> 
-	private LANRARIABothConditionGroupObj				_m_lConditionList;
-	public LANRARIABothConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
+	private WCGBothConditionGroupObj				_m_lConditionList;
+	public WCGBothConditionGroupObj ConditionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -55,9 +55,9 @@ public class LANRARIAConditionRangeDualConditionOwner : _AWCGBasicSingleConditio
 		try {
 			// Short or non-numeric input throws, and the method returns null.
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			if (StrInfoArray.Length > 2) {
-				Result._m_lConditionList = LANRARIABothConditionGroupObj.readConditionGroupList (StrInfoArray [2]);
+				Result._m_lConditionList = WCGBothConditionGroupObj.readConditionGroupList (StrInfoArray [2]);
 			}
 			return Result;
 		} catch (Exception e) {

@@ -27,14 +27,14 @@ public class LANRARIAConditionRangeDualNumberOwner : _AWCGBasicSingleCondition
 	/// <summary>
 	/// Double check condition, occurance number survice
 	/// </summary> 
-	private LANRARIAIntRange			_m_rCountRange;
-	public LANRARIAIntRange CountRange								{ get { return _m_rCountRange; } }
+	private WCGIntRange			_m_rCountRange;
+	public WCGIntRange CountRange								{ get { return _m_rCountRange; } }
 	
 	/// <summary>
 	/// Double check condition
 	/// </summary> 
-	private LANRARIABothConditionGroupObj				_m_lConditionList;
-	public LANRARIABothConditionGroupObj CondtionList				{ get { return _m_lConditionList; } }
+	private WCGBothConditionGroupObj				_m_lConditionList;
+	public WCGBothConditionGroupObj CondtionList				{ get { return _m_lConditionList; } }
 	////
 	///	定义内容 - Ends
 	////////////////////////////////
@@ -59,13 +59,13 @@ public class LANRARIAConditionRangeDualNumberOwner : _AWCGBasicSingleCondition
 		string[] StrInfoArray = _infoStr.Split (new char[] { ':' }, 5);
 		try {
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			// Fewer than four fields throws here. The stack trace is logged, and the method
 			// returns null.
-			Result._m_rCountRange = new LANRARIAIntRange(StrInfoArray[2],StrInfoArray[3]);
+			Result._m_rCountRange = new WCGIntRange(StrInfoArray[2],StrInfoArray[3]);
 			// Without field 4, CondtionList stays null.
 			if (StrInfoArray.Length > 4) {
-				Result._m_lConditionList = LANRARIABothConditionGroupObj.readConditionGroupList (StrInfoArray [4]);
+				Result._m_lConditionList = WCGBothConditionGroupObj.readConditionGroupList (StrInfoArray [4]);
 			}
 			return Result;
 		} catch (Exception e) {

@@ -63,10 +63,10 @@ public class LANRARIAConditionRange_Owner : _AWCGBasicSingleCondition
 		try {
 			// Parsing matches the plain range condition. Only the condition type differs.
 			Result._m_iRange = int.Parse(StrInfoArray[0]);
-			Result._m_eRelationType = LANRARIAResCommon.readRelationBitValue(StrInfoArray[1]);
+			Result._m_eRelationType = WCGResCommon.readRelationBitValue(StrInfoArray[1]);
 			// The full array goes to the move-type reader from index 2, so it decides how many
 			// later fields it uses.
-			Result._m_iMoveType = LANRARIAResCommon.readMoveTypeBitValue(StrInfoArray, 2);
+			Result._m_iMoveType = WCGResCommon.readMoveTypeBitValue(StrInfoArray, 2);
 			return Result;
 		} catch (Exception e) {
 			Debug.LogError ("条件配置错误 - Range_O example: enum:range:enemy_type Error Str: " + _infoStr);

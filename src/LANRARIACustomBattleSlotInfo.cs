@@ -10,7 +10,7 @@ public class LANRARIACustomBattleSlotInfo
     //队伍组ID
     private int _m_iGroupId;
     //队伍中玩家信息
-    private LANRARIATeamMemberInfo _m_wTeamMemberInfo;
+    private WCGTeamMemberInfo _m_wTeamMemberInfo;
 
     public LANRARIACustomBattleSlotInfo(int _groupId, ZALSALIO_CustomRoomSlot _customSlot)
     {
@@ -25,7 +25,7 @@ public class LANRARIACustomBattleSlotInfo
         _m_bHasPlayer = _customSlot.getHasPlayer();
         // Member info is created even when the slot has no player, so test IsHasPlayer rather than
         // relying on a null member.
-        _m_wTeamMemberInfo = new LANRARIATeamMemberInfo(_customSlot.getPlayer());
+        _m_wTeamMemberInfo = new WCGTeamMemberInfo(_customSlot.getPlayer());
     }
 
     public int SlotId
@@ -49,7 +49,7 @@ public class LANRARIACustomBattleSlotInfo
             return _m_bHasPlayer;
         }
     }
-    public LANRARIATeamMemberInfo TeamMemberInfo
+    public WCGTeamMemberInfo TeamMemberInfo
     {
         get
         {
@@ -69,13 +69,13 @@ public class LANRARIACustomBattleSlotInfo
         }
         _m_iSlotId = _customSlot.getSlotId();
         _m_bHasPlayer = _customSlot.getHasPlayer();
-        _m_wTeamMemberInfo = new LANRARIATeamMemberInfo(_customSlot.getPlayer());
+        _m_wTeamMemberInfo = new WCGTeamMemberInfo(_customSlot.getPlayer());
     }
     /// <summary>
     /// Stores the given reference as it is. Swaps use this, so two slots trade the same member
     /// objects.
     /// </summary>
-    public void refreshTeamMemberInfo(bool _isHasPlayer, LANRARIATeamMemberInfo _teamMemberInfo)
+    public void refreshTeamMemberInfo(bool _isHasPlayer, WCGTeamMemberInfo _teamMemberInfo)
     {
         _m_bHasPlayer = _isHasPlayer;
         _m_wTeamMemberInfo = _teamMemberInfo;

@@ -8,7 +8,7 @@ using Common;
 /// Client copy of the custom room state. Every update method changes the state first and then fires
 /// its callback, so listeners always read the new values.
 /// </summary>
-public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACustomBattleTeamMemberMgr>
+public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemberMgr>
 {
 
     /// <summary>
@@ -19,7 +19,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
     public Action onMemberLeaveRoom = null;
     public Action onMemberAddRoom = null;
     public Action onMemberLineupChg = null;
-    public Action<LANRARIATeamMemberInfo> onMemberReadyStateChg = null;
+    public Action<WCGTeamMemberInfo> onMemberReadyStateChg = null;
     public Action onMemberLeaderStateChg = null;
     public Action onRoomDisbanded = null;
     public Action onExchangeSlot = null;
@@ -27,7 +27,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
     public Action onTeamMembetOnlineStateChg = null;
     public Action<long> onStartBattleCountdownTimeChg = null;
     //更新阵容显示信息
-    public Action<List<LANRARIATeamMemberInfo>> onTeamMemberLineupInfoChg = null;
+    public Action<List<WCGTeamMemberInfo>> onTeamMemberLineupInfoChg = null;
     //房主ID
     private long _m_lHostID = 0;
     //队伍组数
@@ -51,7 +51,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
     //玩家自己身份验证信息
     private LANRARIACustomBattleSlotInfo _m_wSelfSlotInfo = null;
 
-    public LANRARIACustomBattleTeamMemberMgr()
+    public WCGCustomBattleTeamMemberMgr()
     {
         _m_lGroupList = new List<LANRARIACustomBattleGroupInfo>();
         _m_lReadySlotIdList = new List<int>();
@@ -202,7 +202,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
                         _m_lReadySlotIdList.Add(slotInfo.SlotId);
                     }
 
-                    if (slotInfo.TeamMemberInfo.UID == LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID)
+                    if (slotInfo.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
                     {
                         _m_wSelfSlotInfo = slotInfo;
                     }
@@ -253,7 +253,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
         }
 
         // If the local player left, the whole room is cleared and onMemberLeaveRoom is not fired.
-        if (slotInfo != null && slotInfo.TeamMemberInfo != null && slotInfo.TeamMemberInfo.UID == LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID)
+        if (slotInfo != null && slotInfo.TeamMemberInfo != null && slotInfo.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
         {
             roomDisbanded();
         }
@@ -304,7 +304,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
         }
 
         // SelfSlotInfo is set when the server places the local player.
-        if (slotInfo != null && slotInfo.TeamMemberInfo != null && slotInfo.TeamMemberInfo.UID == LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID)
+        if (slotInfo != null && slotInfo.TeamMemberInfo != null && slotInfo.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
         {
             _m_wSelfSlotInfo = slotInfo;
         }
@@ -318,7 +318,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
 
         bool iSOtherHasPlayer = false;
         // Lineup listeners are told only when someone else joins the local player's group.
-        if (slotInfo !=null && slotInfo.IsHasPlayer && slotInfo.TeamMemberInfo !=null && slotInfo.TeamMemberInfo.UID != LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID && _m_wSelfSlotInfo !=null && slotInfo.GroupId == _m_wSelfSlotInfo.GroupId)
+        if (slotInfo !=null && slotInfo.IsHasPlayer && slotInfo.TeamMemberInfo !=null && slotInfo.TeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID && _m_wSelfSlotInfo !=null && slotInfo.GroupId == _m_wSelfSlotInfo.GroupId)
         {
             iSOtherHasPlayer = true;
         }
@@ -341,7 +341,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
 
         // For the local player SelfSlotInfo is reassigned, and it becomes null if no slot holds
         // that UID.
-        if (LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID == _uid)
+        if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == _uid)
         {
             _m_wSelfSlotInfo = slotInfo;
         }
@@ -351,7 +351,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
         }
 
         bool isOtherHasPlayer = false;
-        if (slotInfo != null && slotInfo.IsHasPlayer && slotInfo.TeamMemberInfo != null && slotInfo.TeamMemberInfo.UID != LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID && _m_wSelfSlotInfo != null 
+        if (slotInfo != null && slotInfo.IsHasPlayer && slotInfo.TeamMemberInfo != null && slotInfo.TeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID && _m_wSelfSlotInfo != null 
             && slotInfo.GroupId == _m_wSelfSlotInfo.GroupId)
         {
             isOtherHasPlayer = true;
@@ -389,7 +389,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
             _m_lReadySlotIdList.Remove(slotInfo.SlotId);
         }
         _m_iReadyAmount = _m_lReadySlotIdList.Count;
-        if (LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID == _uid)
+        if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == _uid)
         {
             _m_wSelfSlotInfo = slotInfo;
         }
@@ -424,7 +424,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
             LANRARIACustomBattleSlotInfo.TeamMemberInfo.refreshTeamLeaderState(true);
         }
 
-        if (LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID == _uid)
+        if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == _uid)
         {
             _m_wSelfSlotInfo = LANRARIACustomBattleSlotInfo;
         }
@@ -434,7 +434,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
         }
 
         bool iSOtherHasPlayer = false;
-        if (LANRARIACustomBattleSlotInfo != null && LANRARIACustomBattleSlotInfo.IsHasPlayer && LANRARIACustomBattleSlotInfo.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo.TeamMemberInfo.UID != LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID
+        if (LANRARIACustomBattleSlotInfo != null && LANRARIACustomBattleSlotInfo.IsHasPlayer && LANRARIACustomBattleSlotInfo.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo.TeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID
             && _m_wSelfSlotInfo != null && LANRARIACustomBattleSlotInfo.GroupId == _m_wSelfSlotInfo.GroupId)
         {
             iSOtherHasPlayer = true;
@@ -482,15 +482,15 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
         // Slot 1's values are saved before they are overwritten. Only the occupants are swapped,
         // and slot ids and group ids stay with the slots.
         bool o_HasPlayer = LANRARIACustomBattleSlotInfo1.IsHasPlayer;
-        LANRARIATeamMemberInfo o_MemberInfo = LANRARIACustomBattleSlotInfo1.TeamMemberInfo;
+        WCGTeamMemberInfo o_MemberInfo = LANRARIACustomBattleSlotInfo1.TeamMemberInfo;
         LANRARIACustomBattleSlotInfo1.refreshTeamMemberInfo(LANRARIACustomBattleSlotInfo2.IsHasPlayer, LANRARIACustomBattleSlotInfo2.TeamMemberInfo);
         LANRARIACustomBattleSlotInfo2.refreshTeamMemberInfo(o_HasPlayer, o_MemberInfo);
 
-        if (LANRARIACustomBattleSlotInfo1 != null && LANRARIACustomBattleSlotInfo1.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo1.TeamMemberInfo.UID == LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID)
+        if (LANRARIACustomBattleSlotInfo1 != null && LANRARIACustomBattleSlotInfo1.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo1.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
         {
             _m_wSelfSlotInfo = LANRARIACustomBattleSlotInfo1;
         }
-        else if (LANRARIACustomBattleSlotInfo2 != null && LANRARIACustomBattleSlotInfo2.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo2.TeamMemberInfo.UID == LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID)
+        else if (LANRARIACustomBattleSlotInfo2 != null && LANRARIACustomBattleSlotInfo2.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo2.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
         {
             _m_wSelfSlotInfo = LANRARIACustomBattleSlotInfo2;
         }
@@ -632,7 +632,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
         return slotInfo;
     }
     //自己并队伍，并在和平，放置界面需要显示玩家的阵容信息
-    public List<LANRARIATeamMemberInfo> getTeamMemberLineupInfoList()
+    public List<WCGTeamMemberInfo> getTeamMemberLineupInfoList()
     {
         // GroupId is used as a list index, which is valid because groups are added in index order.
         if (_m_wSelfSlotInfo == null || _m_lGroupList.Count <= _m_wSelfSlotInfo.GroupId)
@@ -644,8 +644,8 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
         {
             return null;
         }
-        List<LANRARIATeamMemberInfo> list = new List<LANRARIATeamMemberInfo>();
-        LANRARIATeamMemberInfo memberInfo = null;
+        List<WCGTeamMemberInfo> list = new List<WCGTeamMemberInfo>();
+        WCGTeamMemberInfo memberInfo = null;
 
         for (int i = 0; i < slotInfolist.Count; i++)
         {
@@ -654,7 +654,7 @@ public class LANRARIACustomBattleTeamMemberMgr : LANRARIASingleton<LANRARIACusto
                 continue;
             }
             memberInfo = slotInfolist[i].TeamMemberInfo;
-            if (memberInfo == null || memberInfo.UID == LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.UID || memberInfo.IsAI || memberInfo.LineUpInfo == null
+            if (memberInfo == null || memberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID || memberInfo.IsAI || memberInfo.LineUpInfo == null
                 || (memberInfo.LineUpInfo.ActorList.Count == 0 && memberInfo.LineUpInfo.HeroList.Count == 0))
             {
                 continue;

@@ -4,20 +4,20 @@ using Common;
 /// <summary>
 /// 工会商店管理器
 /// </summary>
-public class LANRARIAGuildShopMgr : LANRARIASingleton<LANRARIAGuildShopMgr> {
+public class WCGGuildShopMgr : WCGSingleton<WCGGuildShopMgr> {
     public Action onShopInfoChg;
     public Action onShopGoodsListChg;
-    public Action<LANRARIAShopGoodsInfo> onShopGoodsInfoChg;
+    public Action<WCGShopGoodsInfo> onShopGoodsInfoChg;
 
-    private List<LANRARIAShopGoodsInfo> _m_lShopGoodsList;
+    private List<WCGShopGoodsInfo> _m_lShopGoodsList;
     private long _m_lCountdownTime;
     private bool _m_bIsHaveFlashIcon;
 
-    public LANRARIAGuildShopMgr() {
-        _m_lShopGoodsList = new List<LANRARIAShopGoodsInfo>();
+    public WCGGuildShopMgr() {
+        _m_lShopGoodsList = new List<WCGShopGoodsInfo>();
     }
 
-    public List<LANRARIAShopGoodsInfo> shopGoodsList { get { return _m_lShopGoodsList; } }
+    public List<WCGShopGoodsInfo> shopGoodsList { get { return _m_lShopGoodsList; } }
     public long CountdownTime { get { return _m_lCountdownTime; } }
     public bool IsHaveFlashIcon { get { return _m_bIsHaveFlashIcon; } }
 
@@ -52,7 +52,7 @@ public class LANRARIAGuildShopMgr : LANRARIASingleton<LANRARIAGuildShopMgr> {
     /// </summary>
     public void refreshShopGoodsList(List<ZALSALIO_PlayerGoodsInfo> _goodsList) {
         clearAll();
-        LANRARIAShopGoodsInfo tempGoodInfo = null;
+        WCGShopGoodsInfo tempGoodInfo = null;
         ZALSALIO_PlayerGoodsInfo tempPlayGoodInfo = null;
         for (int i = 0; i < _goodsList.Count; i++) {
             tempPlayGoodInfo = _goodsList[i];
@@ -60,7 +60,7 @@ public class LANRARIAGuildShopMgr : LANRARIASingleton<LANRARIAGuildShopMgr> {
                 continue;
             }
 
-            tempGoodInfo = new LANRARIAShopGoodsInfo(tempPlayGoodInfo);
+            tempGoodInfo = new WCGShopGoodsInfo(tempPlayGoodInfo);
             _m_lShopGoodsList.Add(tempGoodInfo);
         }
 
@@ -73,7 +73,7 @@ public class LANRARIAGuildShopMgr : LANRARIASingleton<LANRARIAGuildShopMgr> {
     /// Updates goods in place by sid. Unknown sids are ignored and no event fires.
     /// </summary>
     public void refreshShopGoodsByGoodsInfo(ZALSALIO_PlayerGoodsInfo _goodsInfo) {
-        LANRARIAShopGoodsInfo shopGoodsInfo = getShopGoosInfoBySid(_goodsInfo.getSId());
+        WCGShopGoodsInfo shopGoodsInfo = getShopGoosInfoBySid(_goodsInfo.getSId());
         if (shopGoodsInfo == null) {
             return;
         }
@@ -83,11 +83,11 @@ public class LANRARIAGuildShopMgr : LANRARIASingleton<LANRARIAGuildShopMgr> {
         }
     }
 
-    public LANRARIAShopGoodsInfo getShopGoosInfoBySid(long _sid) {
+    public WCGShopGoodsInfo getShopGoosInfoBySid(long _sid) {
         return _m_lShopGoodsList.Find(info => info.sId == _sid);
     }
 
-    public LANRARIAShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
+    public WCGShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
         return _m_lShopGoodsList.Find(info => info.goodsRefObj != null && info.goodsRefObj.id == _goodsId);
     }
 }

@@ -93,7 +93,7 @@ public class LANRARIARechargeGoodsInfo : IComparer<LANRARIARechargeGoodsInfo> {
             _m_bIsStopResetRemainTime = true;
             resetBuyTime();
 
-            LANRARIASingleton<LANRARIARechargeShopMgr>.instance.reqRechargeShopGoodsLimit();
+            WCGSingleton<WCGRechargeShopMgr>.instance.reqRechargeShopGoodsLimit();
             return;
         }
 

@@ -5,13 +5,13 @@ using Common;
 /// <summary>
 /// 充值商店管理器
 /// </summary>
-public class LANRARIARechargeShopMgr : LANRARIASingleton<LANRARIARechargeShopMgr> {
+public class WCGRechargeShopMgr : WCGSingleton<WCGRechargeShopMgr> {
     public Action<LANRARIARechargeGoodsInfo> onGoodsInfoUpdate;
 
     private List<LANRARIARechargeGoodsInfo> _m_lRechargeGoodsList;
     private bool _m_bIsInit;
 
-    public LANRARIARechargeShopMgr() {
+    public WCGRechargeShopMgr() {
         _m_lRechargeGoodsList = new List<LANRARIARechargeGoodsInfo>();
         _m_bIsInit = false;
         onGoodsInfoUpdate = null;
@@ -35,11 +35,11 @@ public class LANRARIARechargeShopMgr : LANRARIASingleton<LANRARIARechargeShopMgr
     /// because the list is not cleared first.
     /// </summary>
     public void init() {
-        if (!_m_bIsInit && !LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.isDownloadSuc) {
+        if (!_m_bIsInit && !WCGSingleton<WCGPHPGoodsConfigMgr>.instance.isDownloadSuc) {
         }
 
         _m_bIsInit = true;
-        List<WCGPHPGameGoodsInfoConfig> infoCfgList = LANRARIASingleton<WCGPHPGoodsConfigMgr>.instance.goodsInfoCfgList;
+        List<WCGPHPGameGoodsInfoConfig> infoCfgList = WCGSingleton<WCGPHPGoodsConfigMgr>.instance.goodsInfoCfgList;
         WCGPHPGameGoodsInfoConfig infoCfg = null;
         for (int i = 0; i < infoCfgList.Count; i++) {
             infoCfg = infoCfgList[i];

@@ -5,36 +5,36 @@ using Common;
 /// Holds the battle team lineups that share one team config ID. There are two ways to build it:
 /// default per-race teams, or lineups taken from the server list.
 /// </summary>
-public class LANRARIATeamInfoDataWithConfigID {
-    private List<LANRARIABattleTeamInfo> _m_lBattleTeamInfoList = null;
+public class WCGTeamInfoDataWithConfigID {
+    private List<WCGBattleTeamInfo> _m_lBattleTeamInfoList = null;
     private long _m_lTeamConfigID;
     
     // 默认的阵容信息，包含已经解锁武将的阵容信息
-    public LANRARIATeamInfoDataWithConfigID(long _teamConfigID) {
+    public WCGTeamInfoDataWithConfigID(long _teamConfigID) {
         _m_lTeamConfigID = _teamConfigID;
-        LANRARIABattleTeamInfo defaultTeamInfo = null;
-        LANRARIARaceRefObj tempRaceRefObj = null;
-        _m_lBattleTeamInfoList = new List<LANRARIABattleTeamInfo>();
-        for (int i = 0; i < LANRARIASingleton<LANRARIARefCoreMgr>.instance.raceList.Count; ++i) {
-            tempRaceRefObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.raceList[i];
+        WCGBattleTeamInfo defaultTeamInfo = null;
+        WCGRaceRefObj tempRaceRefObj = null;
+        _m_lBattleTeamInfoList = new List<WCGBattleTeamInfo>();
+        for (int i = 0; i < WCGSingleton<WCGRefCoreMgr>.instance.raceList.Count; ++i) {
+            tempRaceRefObj = WCGSingleton<WCGRefCoreMgr>.instance.raceList[i];
             if (tempRaceRefObj == null || !tempRaceRefObj.can_be_random_select) {
                 continue;
             }
-            defaultTeamInfo = new LANRARIABattleTeamInfo();
+            defaultTeamInfo = new WCGBattleTeamInfo();
             defaultTeamInfo.setRaceId(tempRaceRefObj.raceId);
             defaultTeamInfo.setTeamConfigID(_m_lTeamConfigID);
             _m_lBattleTeamInfoList.Add(defaultTeamInfo);
         }
     }
 
-    public LANRARIATeamInfoDataWithConfigID(long _teamConfigId, List<ZALSALIO_PlayerCommonLineup> _lineupList) {
+    public WCGTeamInfoDataWithConfigID(long _teamConfigId, List<ZALSALIO_PlayerCommonLineup> _lineupList) {
         // 参数不合法无法使用
         if (_lineupList == null) {
             return;
         }
 
         _m_lTeamConfigID = _teamConfigId;
-        _m_lBattleTeamInfoList = new List<LANRARIABattleTeamInfo>();
+        _m_lBattleTeamInfoList = new List<WCGBattleTeamInfo>();
 
         ZALSALIO_PlayerCommonLineup tempLineup = null;
         for (int i = 0; i < _lineupList.Count; ++i) {
@@ -44,7 +44,7 @@ public class LANRARIATeamInfoDataWithConfigID {
             }
             // 只处理与传入的配置ID相同的阵容信息
             if (tempLineup.getTeamConfigID() == _m_lTeamConfigID) {
-                LANRARIABattleTeamInfo creatTeamInfo = new LANRARIABattleTeamInfo(tempLineup.getLineUp());
+                WCGBattleTeamInfo creatTeamInfo = new WCGBattleTeamInfo(tempLineup.getLineUp());
                 _m_lBattleTeamInfoList.Add(creatTeamInfo);
             }
         }
@@ -54,7 +54,7 @@ public class LANRARIATeamInfoDataWithConfigID {
         get { return _m_lTeamConfigID; }
     }
 
-    public LANRARIABattleTeamInfo FirstTeamInfo {
+    public WCGBattleTeamInfo FirstTeamInfo {
 		get { return _m_lBattleTeamInfoList != null && _m_lBattleTeamInfoList.Count != 0 ? _m_lBattleTeamInfoList[0]:null; }
     }
 
@@ -68,8 +68,8 @@ public class LANRARIATeamInfoDataWithConfigID {
             return false;
         }
 
-        List<LANRARIASimpleActorInfo> tempActorIdList = null;
-        List<LANRARIASimpleActorInfo> tempSupportActorIdList = null;
+        List<WCGSimpleActorInfo> tempActorIdList = null;
+        List<WCGSimpleActorInfo> tempSupportActorIdList = null;
         for (int i = 0; i < _m_lBattleTeamInfoList.Count; ++i) {
             tempActorIdList = _m_lBattleTeamInfoList[i].ActorIds;
             tempSupportActorIdList = _m_lBattleTeamInfoList[i].HeroIds;
@@ -94,7 +94,7 @@ public class LANRARIATeamInfoDataWithConfigID {
         return false;
     }
     
-    public LANRARIABattleTeamInfo getTeamInfoWithIndex(int _index) {
+    public WCGBattleTeamInfo getTeamInfoWithIndex(int _index) {
         // There is no range check, so an out-of-range index throws whenever the list exists.
         return _m_lBattleTeamInfoList == null ? null : _m_lBattleTeamInfoList[_index];
     }
@@ -102,12 +102,12 @@ public class LANRARIATeamInfoDataWithConfigID {
     /// <summary>
     /// Returns the first team whose race matches, or null if none matches.
     /// </summary>
-    public LANRARIABattleTeamInfo getBattleInfo(long _raceID) {
+    public WCGBattleTeamInfo getBattleInfo(long _raceID) {
         if (_m_lBattleTeamInfoList == null) {
             return null;
         }
 
-        LANRARIABattleTeamInfo battleTeamInfo = null;
+        WCGBattleTeamInfo battleTeamInfo = null;
         for (int i = 0; i < _m_lBattleTeamInfoList.Count; ++i) {
             battleTeamInfo = _m_lBattleTeamInfoList[i];
             if (battleTeamInfo == null) {

@@ -12,7 +12,7 @@ public class OwnerCondDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionOwnerCond cond = _condition as WCGConditionOwnerCond;
+        LANRARIAConditionOwnerCond cond = _condition as LANRARIAConditionOwnerCond;
         if (_actor.Owner == null)
             return false;
         return WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(cond.conditionGroupObj, _actor.Owner,

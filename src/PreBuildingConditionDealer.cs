@@ -12,7 +12,7 @@ public class PreBuildingConditionDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionPreBuildingCondition condition = _condition as WCGConditionPreBuildingCondition;
+        LANRARIAConditionPreBuildingCondition condition = _condition as LANRARIAConditionPreBuildingCondition;
         // The pooled list must be returned in finally, or each nested condition that throws would
         // leak a list from the pool.
         var actorList = _actor.BelongTeam.BattleMgr.popNewActorList();

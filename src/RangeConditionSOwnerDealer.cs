@@ -14,7 +14,7 @@ public class RangeConditionSOwnerDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeConditionSOwner cond = _condition as WCGConditionRangeConditionSOwner;
+        LANRARIAConditionRangeConditionSOwner cond = _condition as LANRARIAConditionRangeConditionSOwner;
         WCGActorLogic owner = _actor.Owner;
         if (owner == null)
         {

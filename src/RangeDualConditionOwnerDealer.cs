@@ -12,7 +12,7 @@ public class RangeDualConditionOwnerDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeDualConditionOwner cond = _condtion as WCGConditionRangeDualConditionOwner;
+        LANRARIAConditionRangeDualConditionOwner cond = _condtion as LANRARIAConditionRangeDualConditionOwner;
         WCGActorLogic owner = _actor.Owner;
         if (owner == null)
         {

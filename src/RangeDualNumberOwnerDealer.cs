@@ -13,7 +13,7 @@ public class RangeDualNumberOwnerDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeDualNumberOwner cond = _condtion as WCGConditionRangeDualNumberOwner;
+        LANRARIAConditionRangeDualNumberOwner cond = _condtion as LANRARIAConditionRangeDualNumberOwner;
         WCGActorLogic owner = _actor.Owner;
         if (owner == null)
         {

@@ -15,7 +15,7 @@ public class RangeEnemyTeamDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeFighting heroTeam = _condition as WCGConditionRangeFighting;
+        LANRARIAConditionRangeFighting heroTeam = _condition as LANRARIAConditionRangeFighting;
         List<WCGBattleTeam> teams = new List<WCGBattleTeam>();
         // Range and LOCK_RANGE are in hundredths of a map unit; e.g. 450 + 100 gives 5 after
         // integer division.

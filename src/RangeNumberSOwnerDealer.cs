@@ -14,7 +14,7 @@ public class RangeNumberSOwnerDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeNumberSOwner cond = _condition as WCGConditionRangeNumberSOwner;
+        LANRARIAConditionRangeNumberSOwner cond = _condition as LANRARIAConditionRangeNumberSOwner;
         WCGActorLogic owner = _actor.Owner;
         if (owner == null)
         {

@@ -14,7 +14,7 @@ public class RangeOwnerDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRange_Owner condition = _condtion as WCGConditionRange_Owner;
+        LANRARIAConditionRange_Owner condition = _condtion as LANRARIAConditionRange_Owner;
         WCGActorLogic owner = _actor.Owner;
         if (owner == null)
         {

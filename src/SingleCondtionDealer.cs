@@ -51,7 +51,7 @@ public class RangeDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRange condition = _condtion as WCGConditionRange;
+        LANRARIAConditionRange condition = _condtion as LANRARIAConditionRange;
         // Range and LOCK_RANGE are summed, then divided by 100 with integer division. For example,
         // 450 plus 80 gives 5, and any sum under 100 gives a radius of 0.
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
@@ -102,7 +102,7 @@ public class RangeConditionSDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeConditionS condition = _condition as WCGConditionRangeConditionS;
+        LANRARIAConditionRangeConditionS condition = _condition as LANRARIAConditionRangeConditionS;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
         // The pooled list must always be handed back, so the scan runs inside try/finally, which
@@ -159,7 +159,7 @@ public class RangeConditionDealer : SingleCondtionDealer
 
 	public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGConditionRangeCondition condition = _condtion as WCGConditionRangeCondition;
+		LANRARIAConditionRangeCondition condition = _condtion as LANRARIAConditionRangeCondition;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
 		List<WCGActorLogic> targetActorList = _actor.BelongTeam.BattleMgr.areaMgr.popActorList(_actor.CenterPos, _range);
@@ -212,7 +212,7 @@ public class RangeNumberSDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeNumberS condition = _condition as WCGConditionRangeNumberS;
+        LANRARIAConditionRangeNumberS condition = _condition as LANRARIAConditionRangeNumberS;
         int targetCondCount = 0;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
@@ -270,7 +270,7 @@ public class RangeNumberDealer : SingleCondtionDealer
 
 	public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGConditionRangeNumber condition = _condtion as WCGConditionRangeNumber;
+		LANRARIAConditionRangeNumber condition = _condtion as LANRARIAConditionRangeNumber;
 		int targetCondCount = 0;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
@@ -318,7 +318,7 @@ public class RangeAllDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeAll condition = _condtion as WCGConditionRangeAll;
+        LANRARIAConditionRangeAll condition = _condtion as LANRARIAConditionRangeAll;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
         List<WCGActorLogic> targetActorList = _actor.BelongTeam.BattleMgr.areaMgr.getActorList(_actor.CenterPos, _range);
         int _targetActorCount = targetActorList.Count;
@@ -356,7 +356,7 @@ public class RangeAllConditionSDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeAllConditionS condition = _condition as WCGConditionRangeAllConditionS;
+        LANRARIAConditionRangeAllConditionS condition = _condition as LANRARIAConditionRangeAllConditionS;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
         List<WCGActorLogic> targetActorList = _actor.BelongTeam.BattleMgr.areaMgr.popActorList(_actor.CenterPos, _range);
@@ -401,7 +401,7 @@ public class RangeAllConditionDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeAllCondition condition = _condtion as WCGConditionRangeAllCondition;
+        LANRARIAConditionRangeAllCondition condition = _condtion as LANRARIAConditionRangeAllCondition;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
         List<WCGActorLogic> targetActorList = _actor.BelongTeam.BattleMgr.areaMgr.popActorList(_actor.CenterPos, _range);
@@ -450,7 +450,7 @@ public class RangeAllNumberSDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeAllNumberS condition = _condition as WCGConditionRangeAllNumberS;
+        LANRARIAConditionRangeAllNumberS condition = _condition as LANRARIAConditionRangeAllNumberS;
         int targetCondCount = 0;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
@@ -500,7 +500,7 @@ public class RangeAllNumberDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRangeAllNumber condition = _condtion as WCGConditionRangeAllNumber;
+        LANRARIAConditionRangeAllNumber condition = _condtion as LANRARIAConditionRangeAllNumber;
         int targetCondCount = 0;
         int _range = (condition.Range + DLCommon.toInt(_actor.GetProperty(EWCGPropertyType.LOCK_RANGE))) / 100;
 
@@ -647,7 +647,7 @@ public class ProRangeDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionProRange condition = _condition as WCGConditionProRange;
+        LANRARIAConditionProRange condition = _condition as LANRARIAConditionProRange;
         float value = _actor.GetProperty(condition.PropertyType);
         return condition.PropertyRange.inRange(value);
     }
@@ -785,7 +785,7 @@ public class RaceIDDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionRaceID condition = _condition as WCGConditionRaceID;
+        LANRARIAConditionRaceID condition = _condition as LANRARIAConditionRaceID;
         // Exact match on a single race id, not a bit set.
         return condition.RaceID == _actor.ActorRef.raceId;
     }
@@ -803,7 +803,7 @@ public class CityLevelDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionCityLevel condition = _condition as WCGConditionCityLevel;
+        LANRARIAConditionCityLevel condition = _condition as LANRARIAConditionCityLevel;
         // Compares against the main city level of the actor's own team, not any property of the
         // actor itself.
         return condition.RangeLevel.inRange(_actor.BelongTeam.mainCityLvl);
@@ -822,7 +822,7 @@ public class MoveTypeDealer : SingleCondtionDealer
 
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionMoveType condition = _condition as WCGConditionMoveType;
+        LANRARIAConditionMoveType condition = _condition as LANRARIAConditionMoveType;
         // Same one-bit encoding as the movement filter in RangeDealer.
         int moveType = 1 << ((int)_actor.ActorRef.move_type);
         return (condition.MoveType & moveType) != 0;

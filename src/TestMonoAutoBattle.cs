@@ -81,7 +81,7 @@ public class TestMonoAutoBattle : MonoBehaviour
     {
         try
         {
-            initAutoBattle(WCGAutoBattleRef.read(text, abId));
+            initAutoBattle(LANRARIAAutoBattleRef.read(text, abId));
             return true;
         }
         catch (Exception e)
@@ -94,7 +94,7 @@ public class TestMonoAutoBattle : MonoBehaviour
     }
 
     #region private function
-    private void initAutoBattle(WCGAutoBattleRef abRef)
+    private void initAutoBattle(LANRARIAAutoBattleRef abRef)
     {
         if (null == _AWCGGStageBattle.instance ||
             null == _AWCGGStageBattle.instance.BattleMgr ||

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class TestMonoChgSpeed : MonoBehaviour {
 
-	private LANRARIAActorLogic actor = null;
+	private WCGActorLogic actor = null;
 
 	void OnEnable(){
 		// The list comes from the battle manager's pool and must be handed back with

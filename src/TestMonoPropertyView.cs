@@ -9,7 +9,7 @@ using UnityEngine;
 public class TestMonoPropertyView : MonoBehaviour {
 
 
-	private LANRARIAActorLogic actor = null;
+	private WCGActorLogic actor = null;
 
 	void OnEnable(){
 		var actorList = _AWCGGStageBattle.instance.BattleMgr.popNewActorList();
@@ -88,9 +88,9 @@ public class TestMonoPropertyView : MonoBehaviour {
 		GUILayout.Label ("<color=black>效果字符串:</color>");
 		effectStr = GUILayout.TextField(effectStr,new GUILayoutOption[]{GUILayout.Width(200)});
 		if (GUILayout.Button ("使用效果")) {
-			var effectInfo = LANRARIAEffectSerializeInfo.readEffectList (effectStr);
+			var effectInfo = WCGEffectSerializeInfo.readEffectList (effectStr);
 			// The effect is dealt by the actor onto itself, stamped with the next logic tick time.
-			LANRARIASingleton<LANRARIAEffectDealerMgr>.instance.DealEffect(actor, actor, effectInfo, false, false, true, null, _AWCGGStageBattle.instance.BattleMgr._nextLogicTimeMS);
+			WCGSingleton<WCGEffectDealerMgr>.instance.DealEffect(actor, actor, effectInfo, false, false, true, null, _AWCGGStageBattle.instance.BattleMgr._nextLogicTimeMS);
 		}
 
 		GUILayout.Space (20f);
@@ -106,10 +106,10 @@ public class TestMonoPropertyView : MonoBehaviour {
 		posY = GUILayout.TextField (posY, new GUILayoutOption[]{ GUILayout.Width (100) });
 		GUILayout.EndHorizontal ();
 		if (GUILayout.Button ("使用位置效果")) {
-			var effectInfo = LANRARIAPosEffectSerializeInfo.readEffectList (posEffectStr);
+			var effectInfo = WCGPosEffectSerializeInfo.readEffectList (posEffectStr);
 			// posX and posY must be integers in map cell coordinates, and int.Parse throws on
 			// empty input.
-			LANRARIASingleton<LANRARIAPosEffectDealerMgr>.instance.DealPosEffect (_AWCGGStageBattle.instance.BattleMgr, actor, new DLMapPos (int.Parse (posX), int.Parse (posY)), effectInfo, false, null, _AWCGGStageBattle.instance.BattleMgr._nextLogicTimeMS);
+			WCGSingleton<WCGPosEffectDealerMgr>.instance.DealPosEffect (_AWCGGStageBattle.instance.BattleMgr, actor, new DLMapPos (int.Parse (posX), int.Parse (posY)), effectInfo, false, null, _AWCGGStageBattle.instance.BattleMgr._nextLogicTimeMS);
 		}
 
 		GUILayout.Space (20f);
@@ -161,7 +161,7 @@ public class TestMonoPropertyView : MonoBehaviour {
 			var arr = effectList.Split (new char[]{ ';', ':' });
 			for (int i = 0; i < arr.Length; i++) {
 				var effectid = long.Parse (arr [i]);
-				var effectRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.effectMap.getRef(effectid);
+				var effectRef = WCGSingleton<WCGRefCoreMgr>.instance.effectMap.getRef(effectid);
 				if (effectRef == null) {
 					Debug.LogError("对应的效果没有找到id:" + effectid);
 					continue;
@@ -169,9 +169,9 @@ public class TestMonoPropertyView : MonoBehaviour {
 				for (int m = 0; m < effectRef.sfx_id.Count; m++) {
 					// Plays each effect's sfx at the actor, so the effect range is visible
 					// alongside the logged list.
-					LANRARIAPlayTimerSfxMonoTask.dealAction(actor.ViewPos, effectRef.sfx_id[m]);
+					WCGPlayTimerSfxMonoTask.dealAction(actor.ViewPos, effectRef.sfx_id[m]);
 				}
-				var actList = new List<LANRARIAActorLogic> ();
+				var actList = new List<WCGActorLogic> ();
 				actor.BelongTeam.BattleMgr.GetRangeActorList (actor, actor, effectRef, actor.CenterPos, actor.Forward, actList);
 				if (actList == null || actList.Count <= 0) {
 					continue;
@@ -179,8 +179,8 @@ public class TestMonoPropertyView : MonoBehaviour {
 
 				// Sorting comes before validation so the target count limit keeps the nearest or
 				// best-ranked actors, as the effect's sort_condition defines.
-				LANRARIACommon.sortAscList (actList, LANRARIASingleton<LANRARIASortConditionDealMgr>.instance.GetComparison (effectRef.sort_condition, actor.CenterPos));
-				LANRARIASingleton<LANRARIABothConditionDealerMgr>.instance.ValidActorList (actor, actList, effectRef.condition_info_list, effectRef.effect_target_count, effectRef.select_all, 0);
+				WCGCommon.sortAscList (actList, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison (effectRef.sort_condition, actor.CenterPos));
+				WCGSingleton<WCGBothConditionDealerMgr>.instance.ValidActorList (actor, actList, effectRef.condition_info_list, effectRef.effect_target_count, effectRef.select_all, 0);
 
 
 				var strList = new List<string> ();
@@ -194,9 +194,9 @@ public class TestMonoPropertyView : MonoBehaviour {
 		GUILayout.Label ("<color=black>高级计算公式:</color>");
 		variableStr = GUILayout.TextField(variableStr,new GUILayoutOption[]{GUILayout.Width(200)});
 		if (GUILayout.Button ("输出结果")) {
-			var value = LANRARIAVariableGroupObj.readVariableGroup (variableStr,string.Empty);
+			var value = WCGVariableGroupObj.readVariableGroup (variableStr,string.Empty);
 			// Evaluated 100 ms before the next logic tick.
-			var result = LANRARIASingleton<LANRARIAVariableDeal>.instance.CalculateVariableResult (this.actor, this.actor, value, null, _AWCGGStageBattle.instance.BattleMgr._nextLogicTimeMS - 100);
+			var result = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult (this.actor, this.actor, value, null, _AWCGGStageBattle.instance.BattleMgr._nextLogicTimeMS - 100);
 			Debug.LogError("计算结果:" + result);
 		}
 
@@ -204,8 +204,8 @@ public class TestMonoPropertyView : MonoBehaviour {
 		GUILayout.Label ("<color=black>单向条件比对:</color>");
 		contrast = GUILayout.TextField(contrast,new GUILayoutOption[]{GUILayout.Width(200)});
 		if (GUILayout.Button ("单向比对")) {
-			var groupObj = LANRARIASingleConditionGroupObj.readConditionGroupList (contrast, string.Empty);
-			var result = LANRARIASingleton<LANRARIASingleConditionDealerMgr>.instance.IsEnable (groupObj, this.actor, null, 0);
+			var groupObj = WCGSingleConditionGroupObj.readConditionGroupList (contrast, string.Empty);
+			var result = WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable (groupObj, this.actor, null, 0);
 			Debug.LogError ("比对结果:" + result);
 		}
 
@@ -213,7 +213,7 @@ public class TestMonoPropertyView : MonoBehaviour {
 		GUILayout.Label ("<color=black>ai字符串:</color>");
 		aiString = GUILayout.TextField(aiString,new GUILayoutOption[]{GUILayout.Height(100),GUILayout.Width(400)});
 		if (GUILayout.Button ("使用ai")) {
-			var ai = LANRARIAMainAIRef.read (aiString, 0);
+			var ai = WCGMainAIRef.read (aiString, 0);
 			actor.AI.SetAI (ai);
 		}
 
@@ -233,7 +233,7 @@ public class TestMonoPropertyView : MonoBehaviour {
             {
                 // The first play for an index creates its handle list. Later plays append, so
                 // overlapping plays all stay stoppable.
-                this._m_eAudioDic.Add(Int64.Parse(this.AudioString), new List<long>{LANRARIASingleton<LANRARIAPlayAudioMgr>.instance.playOneShotClip(Int64.Parse(this.AudioString), null, Vector3.zero)});
+                this._m_eAudioDic.Add(Int64.Parse(this.AudioString), new List<long>{WCGSingleton<WCGPlayAudioMgr>.instance.playOneShotClip(Int64.Parse(this.AudioString), null, Vector3.zero)});
             }
             else //有相同key
             {
@@ -241,7 +241,7 @@ public class TestMonoPropertyView : MonoBehaviour {
                 _m_eAudioDic.TryGetValue(Int64.Parse(this.AudioString), out tempList);
                 if (tempList != null) //首先得有这个key
                 {
-                    tempList.Add(LANRARIASingleton<LANRARIAPlayAudioMgr>.instance.playOneShotClip(Int64.Parse(this.AudioString), null, Vector3.zero));
+                    tempList.Add(WCGSingleton<WCGPlayAudioMgr>.instance.playOneShotClip(Int64.Parse(this.AudioString), null, Vector3.zero));
                 }
             }
         }
@@ -255,7 +255,7 @@ public class TestMonoPropertyView : MonoBehaviour {
             {
                 for (int i = 0; i < tempList.Count; i++)
                 {
-                    LANRARIASingleton<LANRARIAPlayAudioMgr>.instance.stopClip(tempList[i]);
+                    WCGSingleton<WCGPlayAudioMgr>.instance.stopClip(tempList[i]);
                 }
             }
         }

@@ -40,9 +40,9 @@ public class TestMonoReplay : MonoBehaviour {
 		reconnectName = GUILayout.TextField (reconnectName, new GUILayoutOption[]{has_normal_width,has_normal_height});
 		GUILayout.Space (ver_space);
 		if (GUILayout.Button ("定点重放 - 100",new GUILayoutOption[]{has_normal_width,has_normal_height})) {
-			// Reads a saved log under persistentDataPath/LANRARIABattleLog. A missing file throws
+			// Reads a saved log under persistentDataPath/WCGBattleLog. A missing file throws
 			// and nothing is sent.
-			string reconnectPath = Application.persistentDataPath + "/LANRARIABattleLog/" + this.reconnectName;
+			string reconnectPath = Application.persistentDataPath + "/WCGBattleLog/" + this.reconnectName;
 			WCGGSSubDealer_003_002_RetNormalBattleRecordDetail.g_ReconnectDatas = File.ReadAllBytes (reconnectPath);
 			WCGGSClientListener.instance.sendMesByLog( WCGGSWriter_003_PlayerOp.make_002_ReqNormalBattleRecordDetail(long.Parse( battleId )) );
 		}

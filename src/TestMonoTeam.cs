@@ -46,10 +46,10 @@ public class TestMonoTeam : MonoBehaviour {
 			// Alternates zooming out by delta and back by -delta so the orthographic size returns
 			// to where it started. Changing delta between clicks breaks that pairing.
 			if (!chg) {
-				LANRARIACameraController.instance.chgCameraOrthogrphicSizeTransMoveTo (delta, totalTime, accTime);
+				WCGCameraController.instance.chgCameraOrthogrphicSizeTransMoveTo (delta, totalTime, accTime);
 				chg = true;
 			} else {
-				LANRARIACameraController.instance.chgCameraOrthogrphicSizeTransMoveTo (-delta, totalTime, accTime);
+				WCGCameraController.instance.chgCameraOrthogrphicSizeTransMoveTo (-delta, totalTime, accTime);
 				chg = false;
 			}
 		}

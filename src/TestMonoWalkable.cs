@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class TestMonoWalkable : MonoBehaviour {
 
-	private LANRARIAActorLogic actor;
+	private WCGActorLogic actor;
 
 	void OnEnable(){
 		actor = _getActorLogic();
@@ -33,21 +33,21 @@ public class TestMonoWalkable : MonoBehaviour {
 		if (GUILayout.Button ("展示路径可选点",new GUILayoutOption[]{has_normal_width,has_normal_height})) {
 			// Throws when actor is null, because unlike the per-frame update below, this call has
 			// no null check.
-			LANRARIABuildingAreaTipMgr.instance.InitAreaTips (int.Parse(length), int.Parse(wight), actor.ActorView);	
+			WCGBuildingAreaTipMgr.instance.InitAreaTips (int.Parse(length), int.Parse(wight), actor.ActorView);	
 		}
 		if (GUILayout.Button ("清除展示",new GUILayoutOption[]{has_normal_width,has_normal_height})) {
-			LANRARIABuildingAreaTipMgr.instance.clearAllAreaTips ();
+			WCGBuildingAreaTipMgr.instance.clearAllAreaTips ();
 		}
 		if (actor != null) {
 			// Runs on every OnGUI event, so the tips track the actor's current cell and height
 			// (height / 100).
-			LANRARIABuildingAreaTipMgr.instance.changeAreaTips (actor.ActorRef, actor.CenterPos, _AWCGGStageBattle.instance.BattleMgr.Map.getPointHeight(actor.CenterPos)/100f);
+			WCGBuildingAreaTipMgr.instance.changeAreaTips (actor.ActorRef, actor.CenterPos, _AWCGGStageBattle.instance.BattleMgr.Map.getPointHeight(actor.CenterPos)/100f);
 		}
 		GUILayout.EndVertical ();
 		GUILayout.EndArea ();
 	}
 
-	protected LANRARIAActorLogic _getActorLogic(){
+	protected WCGActorLogic _getActorLogic(){
 		var actorId = _getActorSid ();
 		return _AWCGGStageBattle.instance.BattleMgr.GetActor (actorId);
 	}

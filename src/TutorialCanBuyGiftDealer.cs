@@ -10,7 +10,7 @@ public class TutorialCanBuyGiftDealer : _AWCGBasicTutorialConditionDealer
     public override bool isEnable(_AWCGBasicTutorialCondition _condition, WCGPlayerVariableVarInfo _varVariableInfo)
     {
         WCGTutorialConditionCanBuyGift condition = _condition as WCGTutorialConditionCanBuyGift;
-        WCGRechargeGoodsInfo rechargeGoodsInfo = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(condition.GiftID);
+        LANRARIARechargeGoodsInfo rechargeGoodsInfo = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(condition.GiftID);
         if (rechargeGoodsInfo == null)
         {
             return false;

@@ -18,7 +18,7 @@ public class TutorialEffClientBuyGift : WCGTutorialEffectDealer
     {
         WCGTutorialEffectClientBuyGift effectInfo = _effectInfo as WCGTutorialEffectClientBuyGift;
 
-        WCGRechargeGoodsInfo info = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(effectInfo.GiftID);
+        LANRARIARechargeGoodsInfo info = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(effectInfo.GiftID);
         // An unknown gift ID ends the effect before any payment call.
         if (null == info)
         {

@@ -19,7 +19,7 @@ public class WCGABActionCreateBuilding : _AWCGBasicABAction
         get { return EWCGABActionType.CREATE_BUILDING; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         switch (_m_buildingType)
         {
@@ -71,9 +71,9 @@ public class WCGABActionCreateBuilding : _AWCGBasicABAction
     }
     #endregion
     #region *********************私有方法************************
-    private EWCGABActionRes createNormalBuilding(LANRARIABattleTeam _team)
+    private EWCGABActionRes createNormalBuilding(WCGBattleTeam _team)
     {
-        LANRARIAActorCardMgr.CardProduce cardProduce;
+        WCGActorCardMgr.CardProduce cardProduce;
         // INVALID here means "go ahead and build"; any other result is passed straight back
         // without building.
         EWCGABActionRes temp_res = getCardProduce(_team, out cardProduce);
@@ -81,23 +81,23 @@ public class WCGABActionCreateBuilding : _AWCGBasicABAction
         {
             return temp_res;
         }
-        LANRARIASingleton<LANRARIABattleInteract>.instance.CreateBuilding(this.getDlMapPos(_team, cardProduce.ActorData), cardProduce.ActorData, cardProduce.ActorLevel, _team);
+        WCGSingleton<WCGBattleInteract>.instance.CreateBuilding(this.getDlMapPos(_team, cardProduce.ActorData), cardProduce.ActorData, cardProduce.ActorLevel, _team);
         return EWCGABActionRes.DEAL_SUC;
     }
-    private EWCGABActionRes createSoldierBuilding(LANRARIABattleTeam _team)
+    private EWCGABActionRes createSoldierBuilding(WCGBattleTeam _team)
     {
-        LANRARIAActorCardMgr.CardProduce cardProduce;
+        WCGActorCardMgr.CardProduce cardProduce;
         EWCGABActionRes temp_res = getCardProduce(_team, out cardProduce);
         if (temp_res != EWCGABActionRes.INVALID)
         {
             return temp_res;
         }
-        LANRARIASingleton<LANRARIABattleInteract>.instance.CreateActorBuilding(this.getDlMapPos(_team, cardProduce.conditionPrimeBuildingRef), cardProduce.ActorLevel, cardProduce.conditionPrimeBuildingRef, cardProduce.conditionPrimeBuildingLevel, _team);
+        WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(this.getDlMapPos(_team, cardProduce.conditionPrimeBuildingRef), cardProduce.ActorLevel, cardProduce.conditionPrimeBuildingRef, cardProduce.conditionPrimeBuildingLevel, _team);
         return EWCGABActionRes.DEAL_SUC;
     }
-    private EWCGABActionRes createHeroBuilding(LANRARIABattleTeam _team)
+    private EWCGABActionRes createHeroBuilding(WCGBattleTeam _team)
     {
-        LANRARIAActorCardMgr.CardProduce cardProduce;
+        WCGActorCardMgr.CardProduce cardProduce;
         EWCGABActionRes temp_res = getCardProduce(_team, out cardProduce);
         if (temp_res != EWCGABActionRes.INVALID)
         {
@@ -105,7 +105,7 @@ public class WCGABActionCreateBuilding : _AWCGBasicABAction
         }
         // The hero info is looked up by the configured actor id, while placement and cost use the
         // card's prime building data.
-        LANRARIASingleton<LANRARIABattleInteract>.instance.CreateHeroBuilding(this.getDlMapPos(_team, cardProduce.conditionPrimeBuildingRef), _team.heroMgr.getActorHeroInfo(_m_actorId), cardProduce.conditionPrimeBuildingRef, cardProduce.conditionPrimeBuildingLevel, _team);
+        WCGSingleton<WCGBattleInteract>.instance.CreateHeroBuilding(this.getDlMapPos(_team, cardProduce.conditionPrimeBuildingRef), _team.heroMgr.getActorHeroInfo(_m_actorId), cardProduce.conditionPrimeBuildingRef, cardProduce.conditionPrimeBuildingLevel, _team);
         return EWCGABActionRes.DEAL_SUC;
     }
     /// <summary>
@@ -114,7 +114,7 @@ public class WCGABActionCreateBuilding : _AWCGBasicABAction
     /// <param name="_team"></param>
     /// <param name="_produce">返回的生产信息</param>
     /// <returns></returns>
-    private EWCGABActionRes getCardProduce(LANRARIABattleTeam _team, out LANRARIAActorCardMgr.CardProduce _produce)
+    private EWCGABActionRes getCardProduce(WCGBattleTeam _team, out WCGActorCardMgr.CardProduce _produce)
     {
         // FAIL when the team has no card for this actor id.
         _produce = _team.CardMgr.GetProduce(_m_actorId);
@@ -142,7 +142,7 @@ public class WCGABActionCreateBuilding : _AWCGBasicABAction
     /// <param name="_team"></param>
     /// <param name="_refObj"></param>
     /// <returns></returns>
-    private DLMapPos getDlMapPos(LANRARIABattleTeam _team, LANRARIAActorRefObj _refObj)
+    private DLMapPos getDlMapPos(WCGBattleTeam _team, WCGActorRefObj _refObj)
     {
         // The configured point is only a starting place; BuildAble overwrites pos with a buildable
         // spot within the search distance.

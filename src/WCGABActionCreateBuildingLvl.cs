@@ -17,14 +17,14 @@ public class WCGABActionCreateBuildingLvl : _AWCGBasicABAction
         get { return EWCGABActionType.CREATE_BUILDING_LVL; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         // Heroes and cards are drawn from different pools, each using a borrowed list that the
         // finally block returns even on an early return or throw.
         if (_m_actorType == EWCGActorType.HERO)
         {
             //英雄建筑
-            List<LANRARIAActorHeroMgr.LANRARIAActorHeroInfo> m_tmpHeroInfoList = LANRARIASingleton<LANRARIAHeroInfoListCache>.instance.popItem();
+            List<WCGActorHeroMgr.WCGActorHeroInfo> m_tmpHeroInfoList = WCGSingleton<WCGHeroInfoListCache>.instance.popItem();
             try
             {
                 findNotBuildedHero(_ab, m_tmpHeroInfoList);
@@ -32,13 +32,13 @@ public class WCGABActionCreateBuildingLvl : _AWCGBasicABAction
             }
             finally
             {
-                LANRARIASingleton<LANRARIAHeroInfoListCache>.instance.pushBackCacheItem(m_tmpHeroInfoList);
+                WCGSingleton<WCGHeroInfoListCache>.instance.pushBackCacheItem(m_tmpHeroInfoList);
             }
             
         }
         else
         {
-            List<LANRARIAActorCardMgr.CardProduce> m_tmpCardProduceList = LANRARIASingleton<LANRARIACardProduceCache>.instance.popItem();
+            List<WCGActorCardMgr.CardProduce> m_tmpCardProduceList = WCGSingleton<WCGCardProduceCache>.instance.popItem();
             try
             {
                 findNotBuildedCard(_ab, m_tmpCardProduceList);
@@ -46,7 +46,7 @@ public class WCGABActionCreateBuildingLvl : _AWCGBasicABAction
             }
             finally
             {
-                LANRARIASingleton<LANRARIACardProduceCache>.instance.pushBackCacheItem(m_tmpCardProduceList);
+                WCGSingleton<WCGCardProduceCache>.instance.pushBackCacheItem(m_tmpCardProduceList);
             }
         }
     }
@@ -75,14 +75,14 @@ public class WCGABActionCreateBuildingLvl : _AWCGBasicABAction
     }
     #endregion
     #region ******************** 私有方法 *****************
-    private void findNotBuildedHero(LANRARIAAutoBattle _ab, List<LANRARIAActorHeroMgr.LANRARIAActorHeroInfo> _m_tmpHeroInfoList)
+    private void findNotBuildedHero(WCGAutoBattle _ab, List<WCGActorHeroMgr.WCGActorHeroInfo> _m_tmpHeroInfoList)
     {
         // The borrowed list may still hold items from an earlier user, so it is cleared before
         // filling.
         _m_tmpHeroInfoList.Clear();
         for (int i = 0; i < _ab.Team.heroMgr.Count; ++i)
         {
-            LANRARIAActorHeroMgr.LANRARIAActorHeroInfo heroInfo = _ab.Team.heroMgr[i];
+            WCGActorHeroMgr.WCGActorHeroInfo heroInfo = _ab.Team.heroMgr[i];
             // Skips heroes that already have a condition or premise set, and those whose prime
             // building cost the team cannot yet pay.
             if (heroInfo == null || heroInfo.condition != null)
@@ -100,26 +100,26 @@ public class WCGABActionCreateBuildingLvl : _AWCGBasicABAction
             _m_tmpHeroInfoList.Add(heroInfo);
         }
     }
-    private EWCGABActionRes buildHeroBuilding(LANRARIAAutoBattle _ab, List<LANRARIAActorHeroMgr.LANRARIAActorHeroInfo> _m_tmpHeroInfoList)
+    private EWCGABActionRes buildHeroBuilding(WCGAutoBattle _ab, List<WCGActorHeroMgr.WCGActorHeroInfo> _m_tmpHeroInfoList)
     {
         if (_m_tmpHeroInfoList.Count > 0)
         {
             // Random.Range with int bounds excludes the maximum, so index stays within 0..Count-1.
             int index = UnityEngine.Random.Range(0, _m_tmpHeroInfoList.Count);
-            LANRARIAActorHeroMgr.LANRARIAActorHeroInfo heroInfo = _m_tmpHeroInfoList[index];
-            LANRARIASingleton<LANRARIABattleInteract>.instance.CreateHeroBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, heroInfo.conditionPrimeBuildingRef),
+            WCGActorHeroMgr.WCGActorHeroInfo heroInfo = _m_tmpHeroInfoList[index];
+            WCGSingleton<WCGBattleInteract>.instance.CreateHeroBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, heroInfo.conditionPrimeBuildingRef),
                 heroInfo, heroInfo.conditionPrimeBuildingRef, heroInfo.conditionPrimeBuildingLevel, _ab.Team);
             return EWCGABActionRes.DONE_SUC;
         }
         return EWCGABActionRes.FAIL;
     }
 
-    private void findNotBuildedCard(LANRARIAAutoBattle _ab, List<LANRARIAActorCardMgr.CardProduce> _m_tmpCardProduceList)
+    private void findNotBuildedCard(WCGAutoBattle _ab, List<WCGActorCardMgr.CardProduce> _m_tmpCardProduceList)
     {
         _m_tmpCardProduceList.Clear();
         for (int i = 0; i < _ab.Team.CardMgr.Count; ++i)
         {
-            LANRARIAActorRefObj actorData = _ab.Team.CardMgr[i].ActorData;
+            WCGActorRefObj actorData = _ab.Team.CardMgr[i].ActorData;
             // A card qualifies only if neither its own level actor nor its prime building is on
             // the field yet, so repeated runs do not rebuild the same thing.
             if (actorData.actor_type == _m_actorType 
@@ -133,12 +133,12 @@ public class WCGABActionCreateBuildingLvl : _AWCGBasicABAction
         }
     }
      
-    private EWCGABActionRes buildCardBuilding(LANRARIAAutoBattle _ab, List<LANRARIAActorCardMgr.CardProduce> _m_tmpCardProduceList)
+    private EWCGABActionRes buildCardBuilding(WCGAutoBattle _ab, List<WCGActorCardMgr.CardProduce> _m_tmpCardProduceList)
     {
         if (_m_tmpCardProduceList.Count > 0)
         {
             int index = UnityEngine.Random.Range(0, _m_tmpCardProduceList.Count);
-            LANRARIAActorCardMgr.CardProduce cardProduce = _m_tmpCardProduceList[index];
+            WCGActorCardMgr.CardProduce cardProduce = _m_tmpCardProduceList[index];
 
             // For non-building types, a card whose condition actor or prime actor is already set
             // is treated as done without building.
@@ -156,11 +156,11 @@ public class WCGABActionCreateBuildingLvl : _AWCGBasicABAction
                 case EWCGActorType.NONE:
                     return EWCGABActionRes.FAIL;
                 case EWCGActorType.NORMAL:
-                    LANRARIASingleton<LANRARIABattleInteract>.instance.CreateActorBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, cardProduce.conditionPrimeBuildingRef),
+                    WCGSingleton<WCGBattleInteract>.instance.CreateActorBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, cardProduce.conditionPrimeBuildingRef),
                         cardProduce.ActorLevel, cardProduce.conditionPrimeBuildingRef, cardProduce.conditionPrimeBuildingLevel, _ab.Team);
                     return EWCGABActionRes.DONE_SUC;
                 case EWCGActorType.BUILDING:
-                    LANRARIASingleton<LANRARIABattleInteract>.instance.CreateBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, cardProduce.ActorData),
+                    WCGSingleton<WCGBattleInteract>.instance.CreateBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, cardProduce.ActorData),
                         cardProduce.ActorData, cardProduce.ActorLevel, _ab.Team);
                     return EWCGABActionRes.DONE_SUC;
                 // HERO never reaches here in practice, since dealAction sends heroes to the hero

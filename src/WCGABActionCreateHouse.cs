@@ -16,16 +16,16 @@ public class WCGABActionCreateHouse : _AWCGBasicABAction
         get { return EWCGABActionType.CREATE_HOUSE; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         // The list is borrowed from a shared cache and returned in finally, on the FAIL path as
         // well.
-        List<LANRARIAActorCardMgr.CardProduce> houseProduceList = LANRARIASingleton<LANRARIACardProduceCache>.instance.popItem();
+        List<WCGActorCardMgr.CardProduce> houseProduceList = WCGSingleton<WCGCardProduceCache>.instance.popItem();
         try
         {
             for (int j = 0; j < _ab.Team.CardMgr.Count; ++j)
             {
-                LANRARIAActorCardMgr.CardProduce cardProduce = _ab.Team.CardMgr[j];
+                WCGActorCardMgr.CardProduce cardProduce = _ab.Team.CardMgr[j];
                 if (cardProduce.ActorData.actor_type == EWCGActorType.BUILDING
                     && cardProduce.ActorData.actor_unit_type == EWCGActorUnitType.HOUSE)
                 {
@@ -38,13 +38,13 @@ public class WCGABActionCreateHouse : _AWCGBasicABAction
             }
             // One house card is chosen at random and all copies use it; a different call may pick
             // another type.
-            LANRARIAActorCardMgr.CardProduce cardProduceHouse = houseProduceList[UnityEngine.Random.Range(0, houseProduceList.Count)];
+            WCGActorCardMgr.CardProduce cardProduceHouse = houseProduceList[UnityEngine.Random.Range(0, houseProduceList.Count)];
 
             // Each copy searches for its own spot around the city; a num of zero or less builds
             // nothing yet still reports DONE_SUC.
             for (int i = 0; i < _m_num; ++i) //每次生成一个
             {
-                LANRARIASingleton<LANRARIABattleInteract>.instance.CreateBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, cardProduceHouse.ActorData),
+                WCGSingleton<WCGBattleInteract>.instance.CreateBuilding(getBuildAbleDLMapPosAroundCity(_ab.Team, cardProduceHouse.ActorData),
                     cardProduceHouse.ActorData, cardProduceHouse.ActorLevel, _ab.Team);
             }
 
@@ -52,7 +52,7 @@ public class WCGABActionCreateHouse : _AWCGBasicABAction
         }
         finally
         {
-            LANRARIASingleton<LANRARIACardProduceCache>.instance.pushBackCacheItem(houseProduceList);
+            WCGSingleton<WCGCardProduceCache>.instance.pushBackCacheItem(houseProduceList);
         }
     }
     /// <summary>

@@ -17,10 +17,10 @@ public class WCGABActionDeployHero : _AWCGBasicABAction
         get { return EWCGABActionType.DEPLOY_HERO; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         // Deploys to the exact configured point with no search; success depends only on PutHero.
-        if (LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(new DLMapPos(_m_mapPosX, _m_mapPosZ), _m_actorId, _ab.Team))
+        if (WCGSingleton<WCGBattleInteract>.instance.PutHero(new DLMapPos(_m_mapPosX, _m_mapPosZ), _m_actorId, _ab.Team))
         {
             return EWCGABActionRes.DONE_SUC;
         }

@@ -15,7 +15,7 @@ public class WCGABActionDeployHeroFarthest : _AWCGBasicABAction
         get { return EWCGABActionType.DEPLOY_HERO_FARTHEST; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         if (_ab.Team.heroMgr.Count <= 0)
         {
@@ -31,7 +31,7 @@ public class WCGABActionDeployHeroFarthest : _AWCGBasicABAction
         if (_m_bRandom)
         {
             int index = UnityEngine.Random.Range(0, _ab.Team.heroMgr.Count);
-            if (LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[index].actorRef.id, _ab.Team))
+            if (WCGSingleton<WCGBattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[index].actorRef.id, _ab.Team))
             {
                 return EWCGABActionRes.DONE_SUC;
             }
@@ -45,7 +45,7 @@ public class WCGABActionDeployHeroFarthest : _AWCGBasicABAction
         {
             // Stops at the first failed placement, so heroes placed before it stay deployed while
             // FAIL is returned.
-            if (!LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
+            if (!WCGSingleton<WCGBattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
             {
                 return EWCGABActionRes.FAIL;
             }

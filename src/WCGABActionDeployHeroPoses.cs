@@ -17,7 +17,7 @@ public class WCGABActionDeployHeroPoses : _AWCGBasicABAction
         get { return EWCGABActionType.DEPLOY_HERO_POSES; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         if (_m_poses.Count <= 0 || _ab.Team.heroMgr.Count <= 0)
         {
@@ -28,7 +28,7 @@ public class WCGABActionDeployHeroPoses : _AWCGBasicABAction
         if (_m_bRandomHero)
         {
             int index = UnityEngine.Random.Range(0, _ab.Team.heroMgr.Count);
-            if (LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(_m_poses[indexTarget], _ab.Team.heroMgr[index].actorRef.id, _ab.Team))
+            if (WCGSingleton<WCGBattleInteract>.instance.PutHero(_m_poses[indexTarget], _ab.Team.heroMgr[index].actorRef.id, _ab.Team))
             {
                 return EWCGABActionRes.DONE_SUC;
             }
@@ -40,7 +40,7 @@ public class WCGABActionDeployHeroPoses : _AWCGBasicABAction
         //每种派出一个
         for (int i = 0; i < _ab.Team.heroMgr.Count; ++i)
         {
-            if (!LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(_m_poses[indexTarget], _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
+            if (!WCGSingleton<WCGBattleInteract>.instance.PutHero(_m_poses[indexTarget], _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
             {
                 return EWCGABActionRes.FAIL;
             }

@@ -19,22 +19,22 @@ public class WCGABActionDeploySoldier : _AWCGBasicABAction
         get { return EWCGABActionType.DEPLOY_SOLDIER; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         // The soldier type and level come from global ref data, not the team's cards, so a wrong
         // id or level gives FAIL rather than an exception.
-        LANRARIAActorRefObj refObj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef(_m_actorId);
+        WCGActorRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_actorId);
         if (refObj == null)
         {
             return EWCGABActionRes.FAIL;
         }
-        LANRARIAActorLevel level = refObj.GetLevelInfo(_m_level);
+        WCGActorLevel level = refObj.GetLevelInfo(_m_level);
         if (level == null)
         {
             return EWCGABActionRes.FAIL;
         }
         // All _m_num units go to the fixed point in one PutActor call.
-        if (LANRARIASingleton<LANRARIABattleInteract>.instance.PutActor(new DLMapPos(_m_mapPosX, _m_mapPosZ), refObj, level, _ab.Team, _m_num))
+        if (WCGSingleton<WCGBattleInteract>.instance.PutActor(new DLMapPos(_m_mapPosX, _m_mapPosZ), refObj, level, _ab.Team, _m_num))
         {
             return EWCGABActionRes.DONE_SUC;
         }

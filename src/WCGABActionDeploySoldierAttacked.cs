@@ -15,12 +15,12 @@ public class WCGABActionDeploySoldierAttacked : _AWCGBasicABAction
         get { return EWCGABActionType.DEPLOY_SOLDIER_ATTACKED; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         // Sums the held count of every NORMAL card; below the configured threshold nothing is
         // sent.
         int actorCount = 0;
-        LANRARIAActorCardMgr.CardProduce cardProduce;
+        WCGActorCardMgr.CardProduce cardProduce;
         for (int j = 0; j < _ab.Team.CardMgr.Count; ++j)
         {
             cardProduce = _ab.Team.CardMgr[j];
@@ -47,7 +47,7 @@ public class WCGABActionDeploySoldierAttacked : _AWCGBasicABAction
             {
                 continue;
             }
-            if (!LANRARIASingleton<LANRARIABattleInteract>.instance.PutActor(pos, cardProduce.ActorData, cardProduce.ActorLevel, _ab.Team, cardProduce.RealHaveCount))
+            if (!WCGSingleton<WCGBattleInteract>.instance.PutActor(pos, cardProduce.ActorData, cardProduce.ActorLevel, _ab.Team, cardProduce.RealHaveCount))
             {
                 return EWCGABActionRes.FAIL;
             }
@@ -60,7 +60,7 @@ public class WCGABActionDeploySoldierAttacked : _AWCGBasicABAction
         }
         for (int i = 0; i < _ab.Team.heroMgr.Count; ++i)
         {
-            if (!LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
+            if (!WCGSingleton<WCGBattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
             {
                 return EWCGABActionRes.FAIL;
             }

@@ -15,7 +15,7 @@ public class WCGABActionDeploySoldierFarthest : _AWCGBasicABAction
         get { return EWCGABActionType.DEPLOY_SOLDIER_FARTHEST; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         DLMapPos pos = GetFarthestMapPos(_ab.Team);
         if (pos == null)
@@ -29,7 +29,7 @@ public class WCGABActionDeploySoldierFarthest : _AWCGBasicABAction
             if(_ab.Team.CardMgr[i].ActorData.actor_type == EWCGActorType.NORMAL ||
                 _ab.Team.CardMgr[i].ActorData.actor_type == EWCGActorType.HERO)
             {
-                if (!LANRARIASingleton<LANRARIABattleInteract>.instance.PutActor(pos, _ab.Team.CardMgr[i].ActorData, 
+                if (!WCGSingleton<WCGBattleInteract>.instance.PutActor(pos, _ab.Team.CardMgr[i].ActorData, 
                     _ab.Team.CardMgr[i].ActorLevel, _ab.Team, _ab.Team.CardMgr[i].RealHaveCount))
                 {
                     return EWCGABActionRes.FAIL;
@@ -46,7 +46,7 @@ public class WCGABActionDeploySoldierFarthest : _AWCGBasicABAction
             //每种派出一个
             for (int i = 0; i < _ab.Team.heroMgr.Count; ++i)
             {
-                if (!LANRARIASingleton<LANRARIABattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
+                if (!WCGSingleton<WCGBattleInteract>.instance.PutHero(pos, _ab.Team.heroMgr[i].actorRef.id, _ab.Team))
                 {
                     return EWCGABActionRes.FAIL;
                 }

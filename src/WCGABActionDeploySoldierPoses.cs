@@ -13,7 +13,7 @@ public class WCGABActionDeploySoldierPoses : _AWCGBasicABAction
     /// </summary>
     struct SoldierCount
     {
-        public LANRARIAActorCardMgr.CardProduce cardProduce;
+        public WCGActorCardMgr.CardProduce cardProduce;
         public int count;
     }
     private bool _m_bRandomNum;
@@ -28,7 +28,7 @@ public class WCGABActionDeploySoldierPoses : _AWCGBasicABAction
         get { return EWCGABActionType.DEPLOY_SOLDIER_POSES; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         calcSoldierInfo(_ab.Team);
         // calcSoldierInfo runs first because the empty-list check relies on its result.
@@ -54,7 +54,7 @@ public class WCGABActionDeploySoldierPoses : _AWCGBasicABAction
             {
                 continue;
             }
-            if (!LANRARIASingleton<LANRARIABattleInteract>.instance.PutActor(pos, _m_soldierInfos[i].cardProduce.ActorData, _m_soldierInfos[i].cardProduce.ActorLevel, _ab.Team, c))
+            if (!WCGSingleton<WCGBattleInteract>.instance.PutActor(pos, _m_soldierInfos[i].cardProduce.ActorData, _m_soldierInfos[i].cardProduce.ActorLevel, _ab.Team, c))
             {
                 return EWCGABActionRes.FAIL;
             }
@@ -63,7 +63,7 @@ public class WCGABActionDeploySoldierPoses : _AWCGBasicABAction
         return EWCGABActionRes.DONE_SUC;
     }
 
-    private void calcSoldierInfo(LANRARIABattleTeam _team)
+    private void calcSoldierInfo(WCGBattleTeam _team)
     {
         _m_soldierInfos.Clear();
         for (int j = 0; j < _team.CardMgr.Count; ++j)

@@ -16,21 +16,21 @@ public class WCGABActionExecOperation : _AWCGBasicABAction
         get { return EWCGABActionType.EXEC_OPERATION; }
     }
 
-    public override EWCGABActionRes dealAction(LANRARIAAutoBattle _ab)
+    public override EWCGABActionRes dealAction(WCGAutoBattle _ab)
     {
         // Only the first actor with this id is used, even when the team has several.
-        LANRARIAActorLogic actor = _ab.Team.ActorMgr.getFirstActor(_m_actorId);
+        WCGActorLogic actor = _ab.Team.ActorMgr.getFirstActor(_m_actorId);
         if (actor == null || actor.ActorLevel == null)
         {
             return EWCGABActionRes.FAIL;
         }
-        LANRARIAActorOperation opearation = actor.ActorLevel.GetOperation(_m_operationId);
+        WCGActorOperation opearation = actor.ActorLevel.GetOperation(_m_operationId);
         if (opearation == null)
         {
             return EWCGABActionRes.FAIL;
         }
         // DONE_SUC means the operation was handed on, not that it took effect.
-        LANRARIASingleton<LANRARIABattleInteract>.instance.ConfimActorOperation(actor, opearation);
+        WCGSingleton<WCGBattleInteract>.instance.ConfimActorOperation(actor, opearation);
         return EWCGABActionRes.DONE_SUC;
     }
      /// <summary>

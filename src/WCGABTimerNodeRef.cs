@@ -31,7 +31,7 @@ public class WCGABTimerNodeRef
     /// <summary>
     /// Reads "cond" and "trigger" attributes; trigger values are appended, so several add up.
     /// </summary>
-    public static WCGABTimerNodeRef read(XmlNode _rootNode, WCGAutoBattleRef _abObj)
+    public static WCGABTimerNodeRef read(XmlNode _rootNode, LANRARIAAutoBattleRef _abObj)
     {
         WCGABTimerNodeRef timerObj = new WCGABTimerNodeRef();
         XMLCommonFunc.readXML(_rootNode, timerObj, null, 

@@ -35,7 +35,7 @@ public class WCGABTimerRef
     /// <summary>
     /// Reads "ab_n" children as nodes and the "timer_id" attribute; null nodes are skipped.
     /// </summary>
-    public static WCGABTimerRef read(XmlNode _rootNode, WCGAutoBattleRef _abObj)
+    public static WCGABTimerRef read(XmlNode _rootNode, LANRARIAAutoBattleRef _abObj)
     {
         WCGABTimerRef timerObj = new WCGABTimerRef();
         XMLCommonFunc.readXML(_rootNode, timerObj, (_obj, _node, _name) =>

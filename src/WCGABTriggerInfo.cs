@@ -13,7 +13,7 @@ public class WCGABTriggerInfo
 
     private List<WCGABTriggerInfo> _m_lChildTriggerList;
 
-    public static void dealTrigger(List<WCGABTriggerInfo > _triggerList, LANRARIAAutoBattle _ab)
+    public static void dealTrigger(List<WCGABTriggerInfo > _triggerList, WCGAutoBattle _ab)
     {
         if (null == _triggerList)
         {
@@ -28,18 +28,18 @@ public class WCGABTriggerInfo
 
     }
 
-    private void dealTrigger(LANRARIAAutoBattle _ab)
+    private void dealTrigger(WCGAutoBattle _ab)
     {
         // A failing condition also skips every child group, so children only run under a passing
         // parent.
-        if (false == LANRARIASingleton<WCGABConditionDealerMgr>.instance.IsEnable(_m_lABConditionGroupList, _ab))
+        if (false == WCGSingleton<WCGABConditionDealerMgr>.instance.IsEnable(_m_lABConditionGroupList, _ab))
         {
             return;
         }
 
 
         //开始执行触发器效果
-        LANRARIASingleton<WCGABTriggerDealerMgr>.instance.dealTrigger (_m_lTriggerList, _ab);
+        WCGSingleton<WCGABTriggerDealerMgr>.instance.dealTrigger (_m_lTriggerList, _ab);
     
         // Children are handled after this group's triggers, so they see any values those triggers
         // set.

@@ -6,7 +6,7 @@ public class WCGAITriggerAddCard : _AWCGBasicAITrigger
     private long _m_lActorId;
     private int _m_iCount;
 
-    private LANRARIAVariableGroupObj _m_sValueVariable;
+    private WCGVariableGroupObj _m_sValueVariable;
 
     public WCGAITriggerAddCard()
     {}
@@ -22,7 +22,7 @@ public class WCGAITriggerAddCard : _AWCGBasicAITrigger
             return _m_iCount;
         }
     }
-    public LANRARIAVariableGroupObj ValueVariable
+    public WCGVariableGroupObj ValueVariable
     {
         get{
             return _m_sValueVariable;
@@ -55,7 +55,7 @@ public class WCGAITriggerAddCard : _AWCGBasicAITrigger
             // The formula is read only when present, so ValueVariable stays null for two-field
             // entries.
             if (_tempInfoList.Length > 2) {
-                _tempResult._m_sValueVariable = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[2], "AI Trigger　Chg　Index高级公式错误：　");
+                _tempResult._m_sValueVariable = WCGVariableGroupObj.readVariableGroup(_tempInfoList[2], "AI Trigger　Chg　Index高级公式错误：　");
             }
 
             return _tempResult;

@@ -5,7 +5,7 @@ public class WCGAITriggerAddProduceCard : _AWCGBasicAITrigger
 {
     private int _m_iCount;
 
-    private LANRARIAVariableGroupObj _m_sValueVariable;
+    private WCGVariableGroupObj _m_sValueVariable;
 
     public WCGAITriggerAddProduceCard()
     {}
@@ -15,7 +15,7 @@ public class WCGAITriggerAddProduceCard : _AWCGBasicAITrigger
             return _m_iCount;
         }
     }
-    public LANRARIAVariableGroupObj ValueVariable
+    public WCGVariableGroupObj ValueVariable
     {
         get{
             return _m_sValueVariable;
@@ -47,7 +47,7 @@ public class WCGAITriggerAddProduceCard : _AWCGBasicAITrigger
             _tempResult._m_iCount = int.Parse(_tempInfoList[0]);
             // A formula in the second field is optional. Without it ValueVariable stays null.
             if (_tempInfoList.Length > 1) {
-                _tempResult._m_sValueVariable = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[1], "AI Trigger　Chg　Index高级公式错误：　");
+                _tempResult._m_sValueVariable = WCGVariableGroupObj.readVariableGroup(_tempInfoList[1], "AI Trigger　Chg　Index高级公式错误：　");
             }
 
             return _tempResult;

@@ -6,7 +6,7 @@ public class WCGAITriggerChgIndexValue : _AWCGBasicAITrigger
     private int _m_iIndex;
     private int _m_iValue;
 
-    private LANRARIAVariableGroupObj _m_sValueVariable;
+    private WCGVariableGroupObj _m_sValueVariable;
 
     public WCGAITriggerChgIndexValue()
     {}
@@ -24,7 +24,7 @@ public class WCGAITriggerChgIndexValue : _AWCGBasicAITrigger
             return _m_iValue;
         }
     }
-    public LANRARIAVariableGroupObj ValueVariable
+    public WCGVariableGroupObj ValueVariable
     {
         get{
             return _m_sValueVariable;
@@ -59,7 +59,7 @@ public class WCGAITriggerChgIndexValue : _AWCGBasicAITrigger
             // Without a third field ValueVariable stays null, and only the fixed value is
             // available.
             if (_tempInfoList.Length > 2) {
-                _tempResult._m_sValueVariable = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[2], "AI Trigger　Chg　Index高级公式错误：　");
+                _tempResult._m_sValueVariable = WCGVariableGroupObj.readVariableGroup(_tempInfoList[2], "AI Trigger　Chg　Index高级公式错误：　");
             }
 
             return _tempResult;

@@ -3,12 +3,12 @@ using UnityEngine;
 
 public class WCGAITriggerSelfEffect : _AWCGBasicAITrigger
 {
-	private LANRARIAEffectSerializeInfo _m_sEffectInfo;
+	private WCGEffectSerializeInfo _m_sEffectInfo;
 
 	public WCGAITriggerSelfEffect()
     {}
 
-    public LANRARIAEffectSerializeInfo EffectInfo {
+    public WCGEffectSerializeInfo EffectInfo {
         get{
             return _m_sEffectInfo;
         }
@@ -34,7 +34,7 @@ public class WCGAITriggerSelfEffect : _AWCGBasicAITrigger
             return null;
         }
 
-        LANRARIAEffectSerializeInfo _tempEffectInfo = new LANRARIAEffectSerializeInfo();
+        WCGEffectSerializeInfo _tempEffectInfo = new WCGEffectSerializeInfo();
 
         _tempResult._m_sEffectInfo = _tempEffectInfo;
 

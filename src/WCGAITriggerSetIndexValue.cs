@@ -6,7 +6,7 @@ public class WCGAITriggerSetIndexValue : _AWCGBasicAITrigger
     private int _m_iIndex;
     private int _m_iValue;
 
-    private LANRARIAVariableGroupObj _m_sValueVariable;
+    private WCGVariableGroupObj _m_sValueVariable;
 
     public WCGAITriggerSetIndexValue()
     {}
@@ -25,7 +25,7 @@ public class WCGAITriggerSetIndexValue : _AWCGBasicAITrigger
         }
     }
 
-    public LANRARIAVariableGroupObj ValueVariable
+    public WCGVariableGroupObj ValueVariable
     {
         get{
             return _m_sValueVariable;
@@ -58,7 +58,7 @@ public class WCGAITriggerSetIndexValue : _AWCGBasicAITrigger
             _tempResult._m_iIndex = int.Parse(_tempInfoList[0]);
             _tempResult._m_iValue = int.Parse(_tempInfoList[1]);
             if (_tempInfoList.Length > 2) {
-                _tempResult._m_sValueVariable = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[2], "AI Trigger　Chg　Index高级公式错误：　");
+                _tempResult._m_sValueVariable = WCGVariableGroupObj.readVariableGroup(_tempInfoList[2], "AI Trigger　Chg　Index高级公式错误：　");
             }
 
             return _tempResult;

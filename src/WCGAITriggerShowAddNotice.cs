@@ -4,7 +4,7 @@ using UnityEngine;
 public class WCGAITriggerShowAddNotice : _AWCGBasicAITrigger
 {
 	private int _m_eRelationType;
-	private LANRARIABattleSpecialNoticeInfo _m_lShowNoticeInfo;
+	private WCGBattleSpecialNoticeInfo _m_lShowNoticeInfo;
 
 	public WCGAITriggerShowAddNotice()
     {}
@@ -15,7 +15,7 @@ public class WCGAITriggerShowAddNotice : _AWCGBasicAITrigger
         }
     }
 
-    public LANRARIABattleSpecialNoticeInfo NoticeInfo {
+    public WCGBattleSpecialNoticeInfo NoticeInfo {
         get{
             return _m_lShowNoticeInfo;
         }
@@ -35,8 +35,8 @@ public class WCGAITriggerShowAddNotice : _AWCGBasicAITrigger
     {
         WCGAITriggerShowAddNotice _tempResult = new WCGAITriggerShowAddNotice();
         // The string is split twice with the same limit, and the two results match.
-        _tempResult._m_eRelationType = LANRARIAResCommon.readRelationBitValue(_infoStr.Split(new char[]{':'}, 2)[0]);
-        _tempResult._m_lShowNoticeInfo = new LANRARIABattleSpecialNoticeInfo();
+        _tempResult._m_eRelationType = WCGResCommon.readRelationBitValue(_infoStr.Split(new char[]{':'}, 2)[0]);
+        _tempResult._m_lShowNoticeInfo = new WCGBattleSpecialNoticeInfo();
         // An input with no ":" gives a one-element array, so [1] throws out of read.
         _tempResult._m_lShowNoticeInfo.readIndex(_infoStr.Split(new char[]{':'}, 2)[1], string.Empty);
         return _tempResult;

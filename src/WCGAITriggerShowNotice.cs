@@ -4,7 +4,7 @@ using UnityEngine;
 public class WCGAITriggerShowNotice : _AWCGBasicAITrigger
 {
 	private int _m_eRelationType;
-	private LANRARIABattleSpecialNoticeInfo _m_lShowNoticeInfo;
+	private WCGBattleSpecialNoticeInfo _m_lShowNoticeInfo;
 
 	public WCGAITriggerShowNotice()
     {}
@@ -15,7 +15,7 @@ public class WCGAITriggerShowNotice : _AWCGBasicAITrigger
         }
     }
 
-    public LANRARIABattleSpecialNoticeInfo NoticeInfo {
+    public WCGBattleSpecialNoticeInfo NoticeInfo {
         get{
             return _m_lShowNoticeInfo;
         }
@@ -33,9 +33,9 @@ public class WCGAITriggerShowNotice : _AWCGBasicAITrigger
     public static WCGAITriggerShowNotice read(string _infoStr)
     {
         WCGAITriggerShowNotice _tempResult = new WCGAITriggerShowNotice();
-        // The relation part is read as a bit value by LANRARIAResCommon.
-        _tempResult._m_eRelationType = LANRARIAResCommon.readRelationBitValue(_infoStr.Split(new char[]{':'}, 2)[0]);
-        _tempResult._m_lShowNoticeInfo = new LANRARIABattleSpecialNoticeInfo();
+        // The relation part is read as a bit value by WCGResCommon.
+        _tempResult._m_eRelationType = WCGResCommon.readRelationBitValue(_infoStr.Split(new char[]{':'}, 2)[0]);
+        _tempResult._m_lShowNoticeInfo = new WCGBattleSpecialNoticeInfo();
         // Without a ":" the index [1] is out of range, and the exception reaches the caller.
         _tempResult._m_lShowNoticeInfo.readIndex(_infoStr.Split(new char[]{':'}, 2)[1], string.Empty);
         return _tempResult;

@@ -4,7 +4,7 @@ using UnityEngine;
 public class WCGAITriggerShowSingleNotice : _AWCGBasicAITrigger
 {
 	private int _m_eRelationType;
-	private LANRARIABattleSpecialNoticeInfo _m_lShowNoticeInfo;
+	private WCGBattleSpecialNoticeInfo _m_lShowNoticeInfo;
 
 	public WCGAITriggerShowSingleNotice()
     {}
@@ -15,7 +15,7 @@ public class WCGAITriggerShowSingleNotice : _AWCGBasicAITrigger
         }
     }
 
-    public LANRARIABattleSpecialNoticeInfo NoticeInfo {
+    public WCGBattleSpecialNoticeInfo NoticeInfo {
         get{
             return _m_lShowNoticeInfo;
         }
@@ -36,8 +36,8 @@ public class WCGAITriggerShowSingleNotice : _AWCGBasicAITrigger
         WCGAITriggerShowSingleNotice _tempResult = new WCGAITriggerShowSingleNotice();
         // Both lines split with the same limit, so parts [0] and [1] always come from one
         // consistent split.
-        _tempResult._m_eRelationType = LANRARIAResCommon.readRelationBitValue(_infoStr.Split(new char[]{':'}, 2)[0]);
-        _tempResult._m_lShowNoticeInfo = new LANRARIABattleSpecialNoticeInfo();
+        _tempResult._m_eRelationType = WCGResCommon.readRelationBitValue(_infoStr.Split(new char[]{':'}, 2)[0]);
+        _tempResult._m_lShowNoticeInfo = new WCGBattleSpecialNoticeInfo();
         // A missing ":" makes [1] throw, and nothing here catches it.
         _tempResult._m_lShowNoticeInfo.readIndex(_infoStr.Split(new char[]{':'}, 2)[1], string.Empty);
         return _tempResult;

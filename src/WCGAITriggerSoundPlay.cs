@@ -38,7 +38,7 @@ public class WCGAITriggerSoundPlay : _AWCGBasicAITrigger
                 _tempResult._m_lAudioIDList.Add(long.Parse(_tempInfoList[i]));
             } catch (Exception e){
                 // The whole input is logged once for each bad field.
-                Debug.LogError("Error Format for LANRARIAEffectSoundPlayer -  example: enum:groupId:groupId.... Error Str: " + _infoStr);
+                Debug.LogError("Error Format for WCGEffectSoundPlayer -  example: enum:groupId:groupId.... Error Str: " + _infoStr);
             }
         }
 

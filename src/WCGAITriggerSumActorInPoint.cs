@@ -9,8 +9,8 @@ public class WCGAITriggerSumActorInPoint : _AWCGBasicAITrigger
 	private int _m_iLevel;
 	private int _m_iPointId;
 	private EWCGActorOpState _m_eInitState;
-    private LANRARIAVariableGroupObj _m_sPosX;
-    private LANRARIAVariableGroupObj _m_sPosZ;
+    private WCGVariableGroupObj _m_sPosX;
+    private WCGVariableGroupObj _m_sPosZ;
 
 	public WCGAITriggerSumActorInPoint()
     {}
@@ -51,13 +51,13 @@ public class WCGAITriggerSumActorInPoint : _AWCGBasicAITrigger
         }
     }
 
-    public LANRARIAVariableGroupObj PosX{
+    public WCGVariableGroupObj PosX{
         get{
             return _m_sPosX;
         }
     }
 
-    public LANRARIAVariableGroupObj PosZ{
+    public WCGVariableGroupObj PosZ{
         get{
             return _m_sPosZ;
         }
@@ -98,12 +98,12 @@ public class WCGAITriggerSumActorInPoint : _AWCGBasicAITrigger
 
             // PosX and PosZ are formulas, not fixed numbers. They stay null when omitted.
             if (_tempInfoList.Length > 6) {
-                _tempResult._m_sPosX = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[6], "summon 坐标X高级公式错误： ");
+                _tempResult._m_sPosX = WCGVariableGroupObj.readVariableGroup(_tempInfoList[6], "summon 坐标X高级公式错误： ");
             }
 
             // PosZ is at index 7, so it can only be given after initState and PosX.
             if (_tempInfoList.Length > 7) {
-                _tempResult._m_sPosZ = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[7], "summon 坐标Z高级公式错误： ");
+                _tempResult._m_sPosZ = WCGVariableGroupObj.readVariableGroup(_tempInfoList[7], "summon 坐标Z高级公式错误： ");
             }
 
             return _tempResult;

@@ -10,8 +10,8 @@ public class WCGAITriggerSumActorInPos : _AWCGBasicAITrigger
 	private int _m_sPosX;
 	private int _m_sPosZ;
 	private EWCGActorOpState _m_eInitState;
-    private LANRARIAVariableGroupObj _m_sPosXV;
-    private LANRARIAVariableGroupObj _m_sPosZV;
+    private WCGVariableGroupObj _m_sPosXV;
+    private WCGVariableGroupObj _m_sPosZV;
 
 	public WCGAITriggerSumActorInPos()
     {}
@@ -58,13 +58,13 @@ public class WCGAITriggerSumActorInPos : _AWCGBasicAITrigger
         }
     }
 
-    public LANRARIAVariableGroupObj PosXV{
+    public WCGVariableGroupObj PosXV{
         get{
             return _m_sPosXV;
         }
     }
 
-    public LANRARIAVariableGroupObj PosZV{
+    public WCGVariableGroupObj PosZV{
         get{
             return _m_sPosZV;
         }
@@ -108,10 +108,10 @@ public class WCGAITriggerSumActorInPos : _AWCGBasicAITrigger
             // PosXV and PosZV are read only after initState, so a formula always needs the fields
             // before it to be filled in.
             if (_tempInfoList.Length > 7) {
-                _tempResult._m_sPosXV = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[7], "summon 坐标X高级公式错误： ");
+                _tempResult._m_sPosXV = WCGVariableGroupObj.readVariableGroup(_tempInfoList[7], "summon 坐标X高级公式错误： ");
             }
             if (_tempInfoList.Length > 8) {
-                _tempResult._m_sPosZV = LANRARIAVariableGroupObj.readVariableGroup(_tempInfoList[8], "summon 坐标Z高级公式错误： ");
+                _tempResult._m_sPosZV = WCGVariableGroupObj.readVariableGroup(_tempInfoList[8], "summon 坐标Z高级公式错误： ");
             }
             return _tempResult;
         } catch (Exception e){

@@ -3,12 +3,12 @@ using UnityEngine;
 
 public class WCGAITriggerTeamTrigger : _AWCGBasicAITrigger
 {
-    private List <LANRARIATeamTriggerObj> _m_ttTeamTriggerInfo;
+    private List <WCGTeamTriggerObj> _m_ttTeamTriggerInfo;
 
     public WCGAITriggerTeamTrigger()
     {}
 
-    public List <LANRARIATeamTriggerObj> teamTrigger{
+    public List <WCGTeamTriggerObj> teamTrigger{
         get{
             return _m_ttTeamTriggerInfo;
         }
@@ -21,13 +21,13 @@ public class WCGAITriggerTeamTrigger : _AWCGBasicAITrigger
     }
 
     /// <summary>
-    /// Parsing is delegated entirely to LANRARIATeamTriggerObj.readTriggerList. The list may be
+    /// Parsing is delegated entirely to WCGTeamTriggerObj.readTriggerList. The list may be
     /// whatever that returns, including null. No error is logged here.
     /// </summary>
     public static WCGAITriggerTeamTrigger read(string _infoStr)
     {
         WCGAITriggerTeamTrigger _tempResult = new WCGAITriggerTeamTrigger();
-        _tempResult._m_ttTeamTriggerInfo = LANRARIATeamTriggerObj.readTriggerList(_infoStr);
+        _tempResult._m_ttTeamTriggerInfo = WCGTeamTriggerObj.readTriggerList(_infoStr);
         return _tempResult;
     }
 }

@@ -5,13 +5,13 @@ using Common;
 /// <summary>
 /// Holds one lineup per race from the server, plus the lineup of the selected race.
 /// </summary>
-public class WCGBattleTeamSetting : WCGSingleton<WCGBattleTeamSetting>
+public class LANRARIABattleTeamSetting : WCGSingleton<LANRARIABattleTeamSetting>
 {
     private WCGBattleTeamInfo _m_btLastTeam;
     //所有种族的队伍
     private List<WCGBattleTeamInfo> _m_lRaceTeamList = new List<WCGBattleTeamInfo>();
 
-    public WCGBattleTeamSetting()
+    public LANRARIABattleTeamSetting()
     {
         _m_lRaceTeamList = new List<WCGBattleTeamInfo>();
         _m_btLastTeam = null;

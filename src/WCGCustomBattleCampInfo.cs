@@ -5,14 +5,14 @@ public class WCGCustomBattleCampInfo
 {
     public WCGCustomBattleCampInfo(int _campId){
         _m_iCampId = _campId;
-        _m_lSlotList = new List<WCGCustomBattleSlotInfo>();
+        _m_lSlotList = new List<LANRARIACustomBattleSlotInfo>();
     }
 
     public int campId { get { return _m_iCampId; } }
     private int _m_iCampId;
     
-    public List<WCGCustomBattleSlotInfo> SlotList { get {return _m_lSlotList;} }
-    private List<WCGCustomBattleSlotInfo> _m_lSlotList;
+    public List<LANRARIACustomBattleSlotInfo> SlotList { get {return _m_lSlotList;} }
+    private List<LANRARIACustomBattleSlotInfo> _m_lSlotList;
 
     /// <summary>
     /// Counts every slot added, including null entries.
@@ -22,7 +22,7 @@ public class WCGCustomBattleCampInfo
     /// <summary>
     /// Slots whose camp differs from this camp are silently ignored.
     /// </summary>
-    public void addSlotInfo(WCGCustomBattleSlotInfo _slot){
+    public void addSlotInfo(LANRARIACustomBattleSlotInfo _slot){
         if(_m_iCampId != _slot.CampId){
             return;
         }
@@ -30,8 +30,8 @@ public class WCGCustomBattleCampInfo
         _m_lSlotList.Add(_slot);
     }
 
-    public WCGCustomBattleSlotInfo getSlotInfo(int _slotId){
-        WCGCustomBattleSlotInfo slot = null;
+    public LANRARIACustomBattleSlotInfo getSlotInfo(int _slotId){
+        LANRARIACustomBattleSlotInfo slot = null;
         for(int i = 0; i < _m_lSlotList.Count; i++){
             slot = _m_lSlotList[i];
             if(slot == null){
@@ -48,7 +48,7 @@ public class WCGCustomBattleCampInfo
     /// Indexes by list position, not by slot id; an out-of-range index throws. Use getSlotInfo to
     /// look up by id.
     /// </summary>
-    public WCGCustomBattleSlotInfo this[int index]
+    public LANRARIACustomBattleSlotInfo this[int index]
     {
         get
         {

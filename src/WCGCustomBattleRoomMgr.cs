@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using WCGCommon;
 using ZALSALIO.p008_CustomGameOpt;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WCGCommon;
 
 
 // 基础玩家信息类

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WCGCommon;
 
 
 //	好友聊天信息

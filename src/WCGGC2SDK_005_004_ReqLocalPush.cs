@@ -89,7 +89,7 @@ public class WCGGC2SDK_005_004_ReqLocalPush
 	/// Returns null for a null object. Bools become 1 or 0, for example isRepeat true sends 1.
 	/// repeatTime is sent as its ToString text.
 	/// </summary>
-	public static WCGGC2SDK_005_004_ReqLocalPush makeDate(WCGLocalPushObj _obj)
+	public static WCGGC2SDK_005_004_ReqLocalPush makeDate(LANRARIALocalPushObj _obj)
 	{
 		if(null == _obj)
 		{

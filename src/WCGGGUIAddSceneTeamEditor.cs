@@ -144,9 +144,9 @@ public class WCGGGUIAddSceneTeamEditor
             {
                 // The last race team is reused only when it has at least one card selected;
                 // otherwise these save types leave preTeamInfo null.
-                if (WCGSingleton<WCGBattleTeamSetting>.instance.LastRaceTeam.hasSelectCard)
+                if (WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.hasSelectCard)
                 {
-                    _m_btiPreTeamInfo = WCGSingleton<WCGBattleTeamSetting>.instance.LastRaceTeam;
+                    _m_btiPreTeamInfo = WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam;
                 }
             }
             // A CONFIG_ONLY save type always gets a new team built from the scene data's race,

@@ -78,7 +78,7 @@ public class WCGGGUISceneRandomCardsTeam : _ATWCGBasicUIScene<WCGGGUISceneRandom
             // A team with one player or fewer gets member-only chat; a larger team gets chat for
             // all users.
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.EnterScene(false, null, null, delegate {
-                WCGGGUIWndQuickChat.instance.chgQuickChatViewType(LANRARIASingleton<LANRARIAMatchMgr>.instance.selfCamp.playerList.Count <= 1 ? EWCGRoomChatType.ROOM_MEMBER_ONLY : EWCGRoomChatType.ALL_USER);
+                WCGGGUIWndQuickChat.instance.chgQuickChatViewType(WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count <= 1 ? EWCGRoomChatType.ROOM_MEMBER_ONLY : EWCGRoomChatType.ALL_USER);
             });
             _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.regInitDelegate(delegate {
                 WCGGGUIWndQuickChat.instance.setChatUIView(EWCGChatUIView.QUALIFYING_CHAT);

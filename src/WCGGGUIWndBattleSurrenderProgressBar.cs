@@ -30,7 +30,7 @@ public class WCGGGUIWndBattleSurrenderGrid : GarvaFen._ATALUGUISubWndBasicContai
     /// Adds at most one item per team. A team that already has an item keeps its first vote state,
     /// even if a later call passes a different value.
     /// </summary>
-    public void setIsSurrender(LANRARIABattleTeam _team, bool _isSurrender) {
+    public void setIsSurrender(WCGBattleTeam _team, bool _isSurrender) {
         if (_m_lSurrenderGridItemList == null) {
             return;
         }
@@ -56,7 +56,7 @@ public class WCGGGUIWndBattleSurrenderGrid : GarvaFen._ATALUGUISubWndBasicContai
     /// <summary>
     /// A null team is never reported as present, so each null team passed in gets its own new item.
     /// </summary>
-    private bool _checkSurrender(LANRARIABattleTeam _team) {
+    private bool _checkSurrender(WCGBattleTeam _team) {
         if (_m_lSurrenderGridItemList == null || _team == null) {
             return false;
         }
@@ -79,12 +79,12 @@ public class WCGGGUIWndBattleSurrenderGrid : GarvaFen._ATALUGUISubWndBasicContai
 /// to surrender.
 /// </summary>
 public class WCGGGUIWndBattleSurrenderGridItem : GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoBattleSurrenderGridItem> {
-    private LANRARIAGuiWndSprite _m_wSurrenderStateImage;
-    private LANRARIAGuiWndSprite _m_wUnsurrenderStateImage;
-    private LANRARIABattleTeam _m_battleTeam;
+    private WCGGuiWndSprite _m_wSurrenderStateImage;
+    private WCGGuiWndSprite _m_wUnsurrenderStateImage;
+    private WCGBattleTeam _m_battleTeam;
     public WCGGGUIWndBattleSurrenderGridItem(WCGGGUIMonoBattleSurrenderGridItem _wnd) : base(_wnd) {
     }
-    public LANRARIABattleTeam Team {
+    public WCGBattleTeam Team {
         get {
             return _m_battleTeam;
         }
@@ -118,10 +118,10 @@ public class WCGGGUIWndBattleSurrenderGridItem : GarvaFen._ATALBasicUISubWnd<WCG
         if (null == wnd) {
             return;
         }
-        _m_wSurrenderStateImage = new LANRARIAGuiWndSprite(wnd.surrenderStateImage);
-        _m_wUnsurrenderStateImage = new LANRARIAGuiWndSprite(wnd.unsurrenderStateImage);
+        _m_wSurrenderStateImage = new WCGGuiWndSprite(wnd.surrenderStateImage);
+        _m_wUnsurrenderStateImage = new WCGGuiWndSprite(wnd.unsurrenderStateImage);
     }
-    public void setSurrenderState(LANRARIABattleTeam _team, bool _isSurrender) {
+    public void setSurrenderState(WCGBattleTeam _team, bool _isSurrender) {
         if (null == wnd) {
             return;
         }
@@ -162,7 +162,7 @@ public class WCGGGUIWndBattleSurrenderProgressBar : GarvaFen._ATALBasicUIWnd<WCG
     }
     protected override GarvaFen.ALResourceCore _resourceCore {
         get {
-            return LANRARIAGameResCore.instance;
+            return WCGGameResCore.instance;
         }
     }
     protected override void _onDiscard() {
@@ -192,7 +192,7 @@ public class WCGGGUIWndBattleSurrenderProgressBar : GarvaFen._ATALBasicUIWnd<WCG
         }
         _m_wSurrenderProgressGrid = new WCGGGUIWndBattleSurrenderGrid(wnd.progressGrid);
     }
-    public void setIsSurrender(bool _isSurrender, LANRARIABattleTeam _team) {
+    public void setIsSurrender(bool _isSurrender, WCGBattleTeam _team) {
         if (_m_wSurrenderProgressGrid != null) {
             _m_wSurrenderProgressGrid.setIsSurrender(_team, _isSurrender);
         }
@@ -257,7 +257,7 @@ public class WCGGGUIWndBattleSurrenderTipBar : GarvaFen._ATALBasicUIWnd<WCGGGUIM
     }
     protected override GarvaFen.ALResourceCore _resourceCore {
         get {
-            return LANRARIAGameResCore.instance;
+            return WCGGameResCore.instance;
         }
     }
     protected override void _onDiscard() {
@@ -293,16 +293,16 @@ public class WCGGGUIWndBattleSurrenderTipBar : GarvaFen._ATALBasicUIWnd<WCGGGUIM
         _m_eSurrenderState = LANRARIASurrenderState.NONE;
     }
     private void _onClickSurrenderBtn(UnityEngine.GameObject _go) {
-        LANRARIASingleton<LANRARIAPlayerOperationMgr>.instance.AddOperation(new AcceptSurrenderPlayerOp(true));
+        WCGSingleton<WCGPlayerOperationMgr>.instance.AddOperation(new AcceptSurrenderPlayerOp(true));
     }
     private void _onClickCancelBtn(UnityEngine.GameObject _go) {
-        LANRARIASingleton<LANRARIAPlayerOperationMgr>.instance.AddOperation(new AcceptSurrenderPlayerOp(false));
+        WCGSingleton<WCGPlayerOperationMgr>.instance.AddOperation(new AcceptSurrenderPlayerOp(false));
     }
     /// <summary>
     /// The display is switched only when the state changes. A null team updates the state without
     /// adding a grid item.
     /// </summary>
-    public void setIsSurrender(bool _isSurrender, LANRARIABattleTeam _team, LANRARIASurrenderState _state) {
+    public void setIsSurrender(bool _isSurrender, WCGBattleTeam _team, LANRARIASurrenderState _state) {
         if (_m_eSurrenderState != _state) {
             _m_eSurrenderState = _state;
             _chgSurrenderStateShow(_m_eSurrenderState);

@@ -78,7 +78,7 @@ public class WCGGGUIWndCommonTeamMemberItem : GarvaFen._ATALBasicUISubWnd<WCGGGU
             return;
         }
 
-        WCGCustomBattleSlotInfo _slotInfo = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.getSlotInfoByUID(_uid);
+        LANRARIACustomBattleSlotInfo _slotInfo = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.getSlotInfoByUID(_uid);
         if(_slotInfo == null)
         {
             return;

@@ -141,7 +141,7 @@ public class WCGGGUIWndCustomBattleAudienceGird : _AWCGGGUIBasicSubWndContainer<
         WCGCustomBattleCampInfo audienceGroup = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.AudienceGroup;
         if (null != audienceGroup)
         {
-            List<WCGCustomBattleSlotInfo> audienceSlotlist = audienceGroup.SlotList;
+            List<LANRARIACustomBattleSlotInfo> audienceSlotlist = audienceGroup.SlotList;
             if (null != audienceSlotlist)
             {
                 for (int i = 0; i < audienceSlotlist.Count; i++)
@@ -153,7 +153,7 @@ public class WCGGGUIWndCustomBattleAudienceGird : _AWCGGGUIBasicSubWndContainer<
                         break;
                     }
 
-                    WCGCustomBattleSlotInfo customBattleCampInfoVariable = audienceSlotlist[i];
+                    LANRARIACustomBattleSlotInfo customBattleCampInfoVariable = audienceSlotlist[i];
                     if (null == customBattleCampInfoVariable)
                     {
                         continue;

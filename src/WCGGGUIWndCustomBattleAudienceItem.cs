@@ -9,7 +9,7 @@ public class WCGGGUIWndCustomBattleAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
     /// <summary>
     /// Set by initItem. Until then, every button and refresh on this row does nothing.
     /// </summary>
-    private WCGCustomBattleSlotInfo _m_dAudienceSlotInfo;
+    private LANRARIACustomBattleSlotInfo _m_dAudienceSlotInfo;
     private WCGGuiWndTexture _m_wIconSubWnd = null;
 
     public WCGGGUIWndCustomBattleAudienceItem(WCGGGUIMonoCustomBattleAudienceItem _wnd)
@@ -139,7 +139,7 @@ public class WCGGGUIWndCustomBattleAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
     /// 初始化Item数据
     /// </summary>
     /// <param name="_audienceSlotInfo"></param>
-    public void initItem(WCGCustomBattleSlotInfo _audienceSlotInfo)
+    public void initItem(LANRARIACustomBattleSlotInfo _audienceSlotInfo)
     {
         if (null == _audienceSlotInfo)
         {

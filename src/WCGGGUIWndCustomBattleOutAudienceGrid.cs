@@ -97,10 +97,10 @@ public class WCGGGUIWndCustomBattleOutAudienceGrid : _AWCGGGUIBasicSubWndContain
 
         if (tempAudienceGroup != null)
         {
-            List<WCGCustomBattleSlotInfo> tempSlotCampList = tempAudienceGroup.SlotList;
+            List<LANRARIACustomBattleSlotInfo> tempSlotCampList = tempAudienceGroup.SlotList;
             if (tempSlotCampList != null)
             {
-                WCGCustomBattleSlotInfo tempSlotInfo;
+                LANRARIACustomBattleSlotInfo tempSlotInfo;
                 for (int j = 0; j < tempSlotCampList.Count; j++)
                 {
                     // With a limit of 4, index 4 is the fifth slot, so the loop stops there and at

@@ -8,7 +8,7 @@ using GarvaFen;
 /// </summary>
 public class WCGGGUIWndCustomBattleOutAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCustomBattleOutAudienceItem>
 {
-    WCGCustomBattleSlotInfo _m_dAudienceSlotInfo;
+    LANRARIACustomBattleSlotInfo _m_dAudienceSlotInfo;
 	WCGGuiWndTexture _m_wIconSubWnd;
     public WCGGGUIWndCustomBattleOutAudienceItem(WCGGGUIMonoCustomBattleOutAudienceItem _wnd) : base(_wnd)
     {
@@ -84,7 +84,7 @@ public class WCGGGUIWndCustomBattleOutAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGG
         }
     }
     
-    public void initItem(WCGCustomBattleSlotInfo _audienceSlotInfo)
+    public void initItem(LANRARIACustomBattleSlotInfo _audienceSlotInfo)
     {
         // A null slot is ignored, and the item keeps whatever slot info it already had.
         if (null == _audienceSlotInfo)

@@ -53,11 +53,11 @@ public class WCGGGUIwndCustomBattleTeamGrid : _ATALUGUISubWndBasicContainer<
     /// 刷新界面
     /// </summary>
     /// <param name="_groupInfo"></param>
-    public void refreshCustomBattleTeam( WCGCustomBattleGroupInfo _groupInfo)
+    public void refreshCustomBattleTeam( LANRARIACustomBattleGroupInfo _groupInfo)
     {   
 
         // _groupInfo itself is not checked for null; only a null slot list is tolerated.
-        List<WCGCustomBattleSlotInfo> _slotList = _groupInfo.SlotList;
+        List<LANRARIACustomBattleSlotInfo> _slotList = _groupInfo.SlotList;
 
         if (null == _slotList)
         {
@@ -69,7 +69,7 @@ public class WCGGGUIwndCustomBattleTeamGrid : _ATALUGUISubWndBasicContainer<
         // 首先把slotList里的内容都放到窗体上 直到slotList没有内容或者wnd已经满了
         for (_iSlotCount = 0; _iSlotCount < _slotList.Count; ++_iSlotCount)
         {
-            WCGCustomBattleSlotInfo _slotInfo = _slotList[_iSlotCount];
+            LANRARIACustomBattleSlotInfo _slotInfo = _slotList[_iSlotCount];
 
             WCGGGUIWndCustomBattleTeamGridItem _item;
 

@@ -9,7 +9,7 @@ using LitJson;
 public class WCGGGUIWndCustomBattleTeamGridItem : _ATALBasicUISubWnd<WCGGGUIMonoCustomBattleTeamGridItem>
 {
     private WCGGGUIWndTeamMemberItem _m_wTeamMember;
-    private WCGCustomBattleSlotInfo _m_wSlotInfo;
+    private LANRARIACustomBattleSlotInfo _m_wSlotInfo;
 
     public WCGGGUIWndCustomBattleTeamGridItem(WCGGGUIMonoCustomBattleTeamGridItem _wnd) : base(_wnd)
     {
@@ -157,7 +157,7 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _ATALBasicUISubWnd<WCGGGUIMono
 
         WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendChangeRobotSetting(_m_wSlotInfo.SlotId, _raceID, _difficulty);
     }
-    public void refreshTeamMemberInfo(WCGCustomBattleSlotInfo _info, int _maxTeamMemberNum)
+    public void refreshTeamMemberInfo(LANRARIACustomBattleSlotInfo _info, int _maxTeamMemberNum)
     {
         if (_m_wTeamMember != null)
         {

@@ -17,8 +17,8 @@ public class WCGGGUIWndHeadIconGrid : _AALUGUIBasicGridSubWnd<
 	private WCGGGUIWndCommonHeadIconItem _m_wCurSelectHeadIconItem;
 	private long _m_lCurUseItem = 0;
 
-	private List<LANRARIAPlayerIconRefObj> _m_lHeadIconList
-		= new List<LANRARIAPlayerIconRefObj>();
+	private List<WCGPlayerIconRefObj> _m_lHeadIconList
+		= new List<WCGPlayerIconRefObj>();
 
 	public WCGGGUIWndHeadIconGrid(WCGGGUIMonoHeadIconGrid _containerMono)
 		: base(_containerMono)
@@ -60,8 +60,8 @@ public class WCGGGUIWndHeadIconGrid : _AALUGUIBasicGridSubWnd<
     {
 		// The in-use icon ID is read before the list is set, because the refresh inside
 		// _setItemsList compares each item against it.
-		_m_lCurUseItem = LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON];
-        _setItemsList(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.getAllPlayerIcon());
+		_m_lCurUseItem = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.ICON];
+        _setItemsList(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.getAllPlayerIcon());
 	}
 
 	protected override void _onHideWnd()
@@ -93,7 +93,7 @@ public class WCGGGUIWndHeadIconGrid : _AALUGUIBasicGridSubWnd<
 		}
 	}
 
-	private void _setItemsList(List<LANRARIAPlayerIconRefObj> _iconList)
+	private void _setItemsList(List<WCGPlayerIconRefObj> _iconList)
 	{
 		if (_iconList == null)
 		{
@@ -165,7 +165,7 @@ public class WCGGGUIWndHeadIconGrid : _AALUGUIBasicGridSubWnd<
 
 		if (_m_lCurUseItem != _m_wCurSelectHeadIconItem.IconID)
 		{
-			LANRARIASingleton<LANRARIAPlayerMgr>.instance.RequestChangeIcon(_m_wCurSelectHeadIconItem.IconID);
+			WCGSingleton<WCGPlayerMgr>.instance.RequestChangeIcon(_m_wCurSelectHeadIconItem.IconID);
 		}
 		else
 		{

@@ -14,7 +14,7 @@ public class WCGGGUIWndPlayerDetailInfo
 {
 	private static WCGGGUIWndPlayerDetailInfo _g_instance = new WCGGGUIWndPlayerDetailInfo();
 
-	private LANRARIAGuiWndTexture _m_wtIconWnd;
+	private WCGGuiWndTexture _m_wtIconWnd;
 
 	//某Tab下种族self有关部分
 	private WCGGGUIWndPlayerRaceSettingGrid _m_wPlayerRaceSettingGrid;
@@ -75,7 +75,7 @@ public class WCGGGUIWndPlayerDetailInfo
 	{
 		get
 		{
-			return LANRARIAGameResCore.instance;
+			return WCGGameResCore.instance;
 		}
 	}
 
@@ -199,7 +199,7 @@ public class WCGGGUIWndPlayerDetailInfo
 		}
 		if (null != wnd.imgIcon)
 		{
-			_m_wtIconWnd = new LANRARIAGuiWndTexture(wnd.imgIcon);
+			_m_wtIconWnd = new WCGGuiWndTexture(wnd.imgIcon);
 		}
 
 		if (_m_lPlayerRaceTabItemList== null)
@@ -283,7 +283,7 @@ public class WCGGGUIWndPlayerDetailInfo
 	/// Does nothing on null input. Most labels are set only when the mono exists, but grades,
 	/// lineup and tab selection run even without it.
 	/// </summary>
-	public void initPlayerDetailInfo(LANRARIAPlayerInfo _playerInfo)
+	public void initPlayerDetailInfo(WCGPlayerInfo _playerInfo)
 	{
 		if(_playerInfo == null)
         {
@@ -328,14 +328,14 @@ public class WCGGGUIWndPlayerDetailInfo
 			// The experience cap stays 0 when the level has no reference row; the text then reads
 			// "exp/0" and the slider is left unchanged.
 			long _expMax = 0;
-			if (LANRARIASingleton<LANRARIARefCoreMgr>.instance.expLevelMap.getRef(_playerInfo[EWCGPlayerParam.LEVEL]) != null)
+			if (WCGSingleton<WCGRefCoreMgr>.instance.expLevelMap.getRef(_playerInfo[EWCGPlayerParam.LEVEL]) != null)
             {
-				_expMax = LANRARIASingleton<LANRARIARefCoreMgr>.instance.expLevelMap.getRef(_playerInfo[EWCGPlayerParam.LEVEL]).levle_exp;
+				_expMax = WCGSingleton<WCGRefCoreMgr>.instance.expLevelMap.getRef(_playerInfo[EWCGPlayerParam.LEVEL]).levle_exp;
 			}
 			ALUGUICommon.setLabelTxt(
 				wnd.expText,
 				string.Format("{0}/{1}", 
-				LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.getValue(EWCGCurrency.P_EXP),
+				WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.P_EXP),
 				_expMax));
 
 			ALUGUICommon.setLabelTxt(
@@ -347,14 +347,14 @@ public class WCGGGUIWndPlayerDetailInfo
 				// Clamped to 0..1, e.g. 150 exp with a cap of 100 fills the bar to 1 instead of
 				// 1.5.
 				ALUGUICommon.setSliderScale(wnd.expSlider,
-					Mathf.Clamp01(1f * LANRARIASingleton<LANRARIAPlayerResourceMgr>.instance.getValue(EWCGCurrency.P_EXP) / _expMax));
+					Mathf.Clamp01(1f * WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.P_EXP) / _expMax));
 			}
 
-			if (LANRARIASingleton<LANRARIARefCoreMgr>.instance.raceMap.getRef(_playerInfo[EWCGPlayerParam.LATEST_SELECTED_RACE])!= null)
+			if (WCGSingleton<WCGRefCoreMgr>.instance.raceMap.getRef(_playerInfo[EWCGPlayerParam.LATEST_SELECTED_RACE])!= null)
             {
 				ALUGUICommon.setLabelTxt(
 				wnd.usuallyRaceText,
-				LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(LANRARIASingleton<LANRARIARefCoreMgr>.instance.raceMap.getRef(_playerInfo[EWCGPlayerParam.LATEST_SELECTED_RACE]).race_name)
+				WCGSingleton<WCGTextTranslate>.instance.getLanguage(WCGSingleton<WCGRefCoreMgr>.instance.raceMap.getRef(_playerInfo[EWCGPlayerParam.LATEST_SELECTED_RACE]).race_name)
 				);
 			}
             else
@@ -390,7 +390,7 @@ public class WCGGGUIWndPlayerDetailInfo
 		//战斗英雄信息初始化
 		if(_m_wPlayerRaceSettingGrid != null)
         {
-			_m_wPlayerRaceSettingGrid.init(LANRARIASingleton<LANRARIABattleTeamSetting>.instance);
+			_m_wPlayerRaceSettingGrid.init(WCGSingleton<LANRARIABattleTeamSetting>.instance);
 		}
 
 		//激活指定RaceTab
@@ -439,7 +439,7 @@ public class WCGGGUIWndPlayerDetailInfo
 
 	private void _onChangeHeadIconBtnClick(GameObject _go)
 	{
-		if(LANRARIASingleton<LANRARIAPlayerMgr>.instance.playerInfo.getAllPlayerIcon() == null)
+		if(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.getAllPlayerIcon() == null)
         {
 			return;
         }
@@ -453,7 +453,7 @@ public class WCGGGUIWndPlayerDetailInfo
 	/// </summary>
 	private void _onPlayerInfoChg(params object[] _objs)
 	{
-		LANRARIAPlayerInfo playerInfo = _objs[0] as LANRARIAPlayerInfo;
+		WCGPlayerInfo playerInfo = _objs[0] as WCGPlayerInfo;
 
 		_m_wtIconWnd.setTexture(playerInfo.CurIcon);
 		ALUGUICommon.setLabelTxt(wnd.nameText, playerInfo.PlayerName);

@@ -18,7 +18,7 @@ public class WCGGGUIWndPlayerRaceSettingGrid
 	private List<WCGGGUIWndRaceSettingItem> _m_wRaceSettingItemList;
 
 	private LANRARIABattleTeamSetting _m_dBattleTeamSetting;
-	private LANRARIABattleTeamInfo _m_dTempTeamInfo;
+	private WCGBattleTeamInfo _m_dTempTeamInfo;
 	private WCGGGUIWndRaceSettingItem _m_wRaceSettingTempItem;
 	
 	public WCGGGUIWndPlayerRaceSettingGrid(WCGGGUIMonoPlayerRaceSettingGrid _containerMono)
@@ -108,7 +108,7 @@ public class WCGGGUIWndPlayerRaceSettingGrid
         }
 	}
 
-	private void _showRaceSetting(LANRARIABattleTeamInfo _teamInfo)
+	private void _showRaceSetting(WCGBattleTeamInfo _teamInfo)
 	{
 		// Existing slots are discarded before new ones are added, so lineups never pile up.
 		_clearAllActor();

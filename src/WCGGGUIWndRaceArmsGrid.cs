@@ -8,8 +8,8 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
     private long _m_lSelectRaceId;
     private System.Collections.Generic.List<WCGGGUIWndCommonActorGridItemActorInfo> tempActorInfoList;
     private System.Collections.Generic.List<WCGGGUIWndCommonActorGridItemActorInfo> _m_lJoinLineupActorInfoList;
-    public System.Action<LANRARIACardInfo, bool> onSetActorSelect;
-    public System.Action<LANRARIACardInfo> onSetCacheActorSelect;
+    public System.Action<WCGCardInfo, bool> onSetActorSelect;
+    public System.Action<WCGCardInfo> onSetCacheActorSelect;
     /// <summary>
     /// Cards already in the lineup are never greyed, so the lineup stays readable while everything
     /// else is disabled.
@@ -91,7 +91,7 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
     /// Returns true when a card should be excluded: it is null, has no actor, belongs to another
     /// race, or is of another actor type.
     /// </summary>
-    private bool _basePredicate(LANRARIACardInfo _cardInfo) {
+    private bool _basePredicate(WCGCardInfo _cardInfo) {
         if (_cardInfo == null || _cardInfo.actorRef == null) {
             return true;
         }
@@ -100,7 +100,7 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
     /// <summary>
     /// Non-hero cards must also have recommend_condition equal to the level given in setItemsList.
     /// </summary>
-    private bool _armsPredicate(LANRARIACardInfo _cardInfo) {
+    private bool _armsPredicate(WCGCardInfo _cardInfo) {
         if (_cardInfo == null || _cardInfo.actorRef == null) {
             return true;
         }
@@ -121,11 +121,11 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
         // If the race card is missing, the grid is still cleared and keeps the new race id, so
         // retrying the same race returns early.
         _clearAllActor();
-        LANRARIARaceCardInfo raceCard = LANRARIASingleton<LANRARIACardInfoMgr>.instance.getRaceCard(_raceId);
+        WCGRaceCardInfo raceCard = WCGSingleton<WCGCardInfoMgr>.instance.getRaceCard(_raceId);
         if (raceCard == null) {
             return;
         }
-        LANRARIACardInfo cardInfo = null;
+        WCGCardInfo cardInfo = null;
         for (int i = 0; i < raceCard.cardListCount; i++) {
             cardInfo = raceCard.getCardInfoByIdx(i);
             if (cardInfo == null) {
@@ -144,7 +144,7 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
         _m_lActorInfoList.Sort();
         _refreshAllItem();
     }
-    public void setCacheTeam(LANRARIABattleTeamInfo _raceTeamInfo) {
+    public void setCacheTeam(WCGBattleTeamInfo _raceTeamInfo) {
         // A cached team for a different race is ignored, because its cards would not match any
         // entry in this grid.
         if (_raceTeamInfo == (Common.TeamInfoSettingRaceInfo)null || _raceTeamInfo.RaceId != _m_lSelectRaceId) {
@@ -167,7 +167,7 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
     /// Returns false when the actor is not in this grid or is already in the lineup. In either case
     /// the grid is not redrawn.
     /// </summary>
-    public bool joinLineupActor(LANRARIAActorRefObj _actorRef) {
+    public bool joinLineupActor(WCGActorRefObj _actorRef) {
         if (_m_lActorInfoList == null || _m_lActorInfoList.Count == 0 || _actorRef == null) {
             return false;
         }
@@ -192,7 +192,7 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
     /// Returns false when the actor is not in this grid or is not in the lineup, and then the list
     /// does not change.
     /// </summary>
-    public bool LeaveLineupActor(LANRARIAActorRefObj _actorRef) {
+    public bool LeaveLineupActor(WCGActorRefObj _actorRef) {
         if (_m_lActorInfoList == null || _m_lActorInfoList.Count == 0 || _actorRef == null) {
             return false;
         }
@@ -213,7 +213,7 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
         }
         return false;
     }
-    public bool isJoinLineup(LANRARIAActorRefObj _actorRef) {
+    public bool isJoinLineup(WCGActorRefObj _actorRef) {
         if (_m_lActorInfoList == null || _m_lActorInfoList.Count == 0 || _actorRef == null) {
             return false;
         }

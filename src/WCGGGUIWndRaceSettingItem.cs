@@ -10,10 +10,10 @@ public class WCGGGUIWndRaceSettingItem
 		<WCGGGUIMonoRaceSettingItem>
 {
 	//卡牌信息
-	private LANRARIACardInfo _m_dCardInfo;
+	private WCGCardInfo _m_dCardInfo;
 
 	//显示英雄信息图
-	private LANRARIAGuiWndTexture _m_wtTexArmsWnd;
+	private WCGGuiWndTexture _m_wtTexArmsWnd;
 	public WCGGGUIWndRaceSettingItem(WCGGGUIMonoRaceSettingItem _wnd)
 		:base(_wnd)
 	{
@@ -55,7 +55,7 @@ public class WCGGGUIWndRaceSettingItem
 
 		if (null != wnd.imgArms)
 		{
-			_m_wtTexArmsWnd = new LANRARIAGuiWndTexture(wnd.imgArms);
+			_m_wtTexArmsWnd = new WCGGuiWndTexture(wnd.imgArms);
 		}
 
 		ALUGUICommon.combineBtnClick(
@@ -67,7 +67,7 @@ public class WCGGGUIWndRaceSettingItem
 	{
 		// Unknown IDs leave the card info null and the icon unset, and clicking then opens the
 		// detail scene with null.
-		_m_dCardInfo = LANRARIASingleton<LANRARIACardInfoMgr>.instance.getCardInfo(_actorID);
+		_m_dCardInfo = WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(_actorID);
 		if (_m_dCardInfo == null)
 		{
 			return;

@@ -67,7 +67,7 @@ public class WCGGGUIWndRechargeShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoRechargeSh
             _m_wShopGoodsGrid = new WCGGGUIWndRechargeShopGoodsGrid(wnd.monoShopGoodsGrid);
     }
 
-    private void _onGoodsInfoUpdate(WCGRechargeGoodsInfo _goodsInfo)
+    private void _onGoodsInfoUpdate(LANRARIARechargeGoodsInfo _goodsInfo)
     {
         // Single-item updates that arrive before init or after the grid is gone are dropped.
         if (wnd == null || _goodsInfo == null || _m_wShopGoodsGrid == null)

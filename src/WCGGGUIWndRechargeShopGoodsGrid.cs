@@ -58,9 +58,9 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
     private void _refreshWidnow()
     {
         if (wnd == null) { return; }
-        List<WCGRechargeGoodsInfo> _goodsInfoList = WCGSingleton<WCGRechargeShopMgr>.instance.getGoodsListBuyChannel(EWCGRechargeGoodsChannelType.RECHARGE);
+        List<LANRARIARechargeGoodsInfo> _goodsInfoList = WCGSingleton<WCGRechargeShopMgr>.instance.getGoodsListBuyChannel(EWCGRechargeGoodsChannelType.RECHARGE);
         WCGGGUIWndRechargeShopGoodsItem _goodsItemWnd = null;
-        WCGRechargeGoodsInfo _goodsInfo = null;
+        LANRARIARechargeGoodsInfo _goodsInfo = null;
         int _needRefreshCount = 0;
         for (int i = 0; i < _goodsInfoList.Count; i++)
         {
@@ -95,14 +95,14 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
     /// 单个商品刷新
     /// </summary>
     /// <param name="_goodInfo"></param>
-    public void refreshWidnow(WCGRechargeGoodsInfo _goodInfo)
+    public void refreshWidnow(LANRARIARechargeGoodsInfo _goodInfo)
     {
         if (_goodInfo == null) { return; }
         WCGGGUIWndRechargeShopGoodsItem _goodsItemWnd = _getGoodsItemWnd(_goodInfo);
         if (_goodsItemWnd != null) { _goodsItemWnd.setGoodsInfo(_goodInfo); }
     }
 
-    private WCGGGUIWndRechargeShopGoodsItem _getGoodsItemWnd(WCGRechargeGoodsInfo _goodInfo)
+    private WCGGGUIWndRechargeShopGoodsItem _getGoodsItemWnd(LANRARIARechargeGoodsInfo _goodInfo)
     {
         WCGGGUIWndRechargeShopGoodsItem _goodsItemWnd = null;
         for (int i = 0; i < _m_lGoodsItemWndList.Count; i++)
@@ -119,7 +119,7 @@ public class WCGGGUIWndRechargeShopGoodsGrid : _AWCGGGUIBasicSubWndContainer<WCG
         return null;
     }
 
-    private void _onClickGoodsItem(WCGRechargeGoodsInfo _goodsInfo)
+    private void _onClickGoodsItem(LANRARIARechargeGoodsInfo _goodsInfo)
     {
         // Sold-out goods never reach the payment SDK; the SDK result goes to
         // WCGRechargeShopMgr.onBuyCallBack.

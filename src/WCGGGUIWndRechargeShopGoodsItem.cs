@@ -8,11 +8,11 @@ public class WCGGGUIWndRechargeShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
     /// <summary>
     /// Set by the owning grid; cleared in _onWndInitDone before any grid subscribes.
     /// </summary>
-    public Action<WCGRechargeGoodsInfo> onClickGoodsItem;
+    public Action<LANRARIARechargeGoodsInfo> onClickGoodsItem;
     private WCGGuiWndTexture _m_wGoodsIconWnd;
     private WCGGuiWndSprite _m_wResIconSubWnd;
     private WCGGGUIGoodsStateSubPrefab _m_wGoodsStateSubPrefab;
-    private WCGRechargeGoodsInfo _m_giGoodsInfo;
+    private LANRARIARechargeGoodsInfo _m_giGoodsInfo;
 
     public WCGGGUIWndRechargeShopGoodsItem(WCGGGUIMonoRechargeShopGoodsItem _wnd) : base(_wnd)
     {
@@ -80,7 +80,7 @@ public class WCGGGUIWndRechargeShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         ALUGUICommon.combineBtnClick(wnd.btnBuy, _onClickBuyButton);
     }
 
-    public void setGoodsInfo(WCGRechargeGoodsInfo _goodsInfo)
+    public void setGoodsInfo(LANRARIARechargeGoodsInfo _goodsInfo)
     {
         // Saved before the null check, so a null argument also clears the goods the buy button
         // uses.

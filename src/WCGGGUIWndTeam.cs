@@ -33,7 +33,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
     protected override GarvaFen.ALResourceCore _resourceCore
     {
-        get { return LANRARIAGameResCore.instance; }
+        get { return WCGGameResCore.instance; }
     }
 
     private List<WCGGGUIWndCommonRaceTabItem> _m_lRaceTabList;
@@ -45,8 +45,8 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     private WCGGGUIWndTeamUnitGrid _m_wTeamArmsSubWnd;
     private WCGGGUIWndTeamUnitGrid _m_wTeamHeroSubWnd;
 
-    private LANRARIABattleTeamInfo _m_raceCacheTeamInfo;
-    private LANRARIABattleTeamInfo _m_btCurrentTeamInfo;
+    private WCGBattleTeamInfo _m_raceCacheTeamInfo;
+    private WCGBattleTeamInfo _m_btCurrentTeamInfo;
 
     /// <summary>
     /// The instance is created eagerly here, so the lazy check in the getter only matters if this
@@ -56,7 +56,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     protected WCGGGUIWndTeam() : base(GarvaFen.EALUIWndLayer.NORMAL)
     {
         _m_raceCacheTeamInfo = null;
-        _m_btCurrentTeamInfo = new LANRARIABattleTeamInfo();
+        _m_btCurrentTeamInfo = new WCGBattleTeamInfo();
     }
 
     /// <summary>
@@ -97,10 +97,10 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 		// Reopening the screen restores the race of the last saved lineup. A missing lineup or a
 		// race id of 0 or below falls back to race 2000. This runs after the sub-windows are
 		// shown, so the lists it fills are visible.
-		if(LANRARIASingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam!=null
-			&& LANRARIASingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.RaceId>0 )
+		if(WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam!=null
+			&& WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.RaceId>0 )
 		{
-			setSelectRace(LANRARIASingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.RaceId);   
+			setSelectRace(WCGSingleton<LANRARIABattleTeamSetting>.instance.LastRaceTeam.RaceId);   
 		}
         else
         {
@@ -326,7 +326,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
                 });
         }
 
-        GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*recommendConditionLev1"));
+        GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*recommendConditionLev1"));
     }
 
     private void setCacheTeam()
@@ -339,7 +339,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
         // The saved lineup for this race, if any, is replayed onto the grids. With no saved
         // lineup, the defaults from setSelectRace stay in place.
-        _m_raceCacheTeamInfo = LANRARIASingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(_m_wSelectRaceItem.wnd.raceId);
+        _m_raceCacheTeamInfo = WCGSingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(_m_wSelectRaceItem.wnd.raceId);
         if (_m_raceCacheTeamInfo == null)
         {
             _updateSelectTips();
@@ -364,12 +364,12 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         {
             // House and bow tower from the cache are set here without checking can_use_house or
             // can_use_bow.
-            _m_wHouseSubWnd.setCardInfo(new LANRARIACardInfo(LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef(_m_raceCacheTeamInfo.HouseActorId), 1));
+            _m_wHouseSubWnd.setCardInfo(new WCGCardInfo(WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_raceCacheTeamInfo.HouseActorId), 1));
         }
 
         if (_m_wBowTowerSubWnd != null)
         {
-            _m_wBowTowerSubWnd.setCardInfo(new LANRARIACardInfo(LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef(_m_raceCacheTeamInfo.BowTowerActorId), 1));
+            _m_wBowTowerSubWnd.setCardInfo(new WCGCardInfo(WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_raceCacheTeamInfo.BowTowerActorId), 1));
         }
 
         _updateSelectTips();
@@ -383,7 +383,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         }
     }
 
-    public bool isArmsSelected(LANRARIAActorRefObj _actorRef)
+    public bool isArmsSelected(WCGActorRefObj _actorRef)
     {
         if(_actorRef == null)
         {
@@ -485,19 +485,19 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
             // the dungeon allows them. The cached lineup applied next may replace these defaults.
             if (_m_wHouseSubWnd != null && _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.dungeonRef.can_use_house)
             {
-                List<LANRARIAActorRefObj> _raceActorList = LANRARIASingleton<LANRARIARefCoreMgr>.instance.getBattleRaceActors(_m_wSelectRaceItem.wnd.raceId, EWCGActorUnitType.HOUSE);
+                List<WCGActorRefObj> _raceActorList = WCGSingleton<WCGRefCoreMgr>.instance.getBattleRaceActors(_m_wSelectRaceItem.wnd.raceId, EWCGActorUnitType.HOUSE);
                 if (_raceActorList.Count > 0)
                 {
-                    _m_wHouseSubWnd.setCardInfo(new LANRARIACardInfo(_raceActorList[0], 1));
+                    _m_wHouseSubWnd.setCardInfo(new WCGCardInfo(_raceActorList[0], 1));
                 }
             }
 
             if (_m_wBowTowerSubWnd != null && _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.dungeonRef.can_use_bow)
             {
-                List<LANRARIAActorRefObj> _raceActorList = LANRARIASingleton<LANRARIARefCoreMgr>.instance.getBattleRaceActors(_m_wSelectRaceItem.wnd.raceId, EWCGActorUnitType.BOW_TOWER);
+                List<WCGActorRefObj> _raceActorList = WCGSingleton<WCGRefCoreMgr>.instance.getBattleRaceActors(_m_wSelectRaceItem.wnd.raceId, EWCGActorUnitType.BOW_TOWER);
                 if (_raceActorList.Count > 0)
                 {
-                    _m_wBowTowerSubWnd.setCardInfo(new LANRARIACardInfo(_raceActorList[0], 1));
+                    _m_wBowTowerSubWnd.setCardInfo(new WCGCardInfo(_raceActorList[0], 1));
                 }
             }
 
@@ -515,11 +515,11 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
             return;
         }
 
-        LANRARIARaceCardInfo _raceCard = LANRARIASingleton<LANRARIACardInfoMgr>.instance.getRaceCard(_m_wSelectRaceItem.wnd.raceId);
+        WCGRaceCardInfo _raceCard = WCGSingleton<WCGCardInfoMgr>.instance.getRaceCard(_m_wSelectRaceItem.wnd.raceId);
         // A race with no card record shows 0 of 0 unlocked.
         int _unlockCardNum = _raceCard != null ? _raceCard.unlockCardCount : 0;
         int _allCardNum = _raceCard != null ? _raceCard.cardListCount : 0;
-        GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtUnlockCardNum, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*unlock_card_num", _unlockCardNum, _allCardNum));
+        GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtUnlockCardNum, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*unlock_card_num", _unlockCardNum, _allCardNum));
     }
 
     /// <summary>
@@ -527,7 +527,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     /// card-usability and tier-order checks and shows no tips. The caller, setCacheTeam, refreshes
     /// the tips once at the end.
     /// </summary>
-    public void setCacheActorSelect(LANRARIACardInfo _cardInfo)
+    public void setCacheActorSelect(WCGCardInfo _cardInfo)
     {
         if (_cardInfo == null)
             return;
@@ -593,13 +593,13 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
         if(getSelectArmsCount(1) == 0)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*recommendConditionLev1"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*recommendConditionLev1"));
             return false;
         }
 
         if(_armsLev == 3 && getSelectArmsCount(2) == 0)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*recommendConditionLev2"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*recommendConditionLev2"));
             return false;
         }
 
@@ -610,7 +610,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     /// This is the interactive path for picking a card. Deselecting goes through resumeActorSelect.
     /// Selecting checks, in order: usable card, tier order, free slot, and then grid acceptance.
     /// </summary>
-    public void setActorSelect(LANRARIACardInfo _cardInfo, bool _isSelect)
+    public void setActorSelect(WCGCardInfo _cardInfo, bool _isSelect)
     {
         if (_cardInfo == null || _cardInfo.actorRef == null || _cardInfo.actorLevel == null)
         {
@@ -629,9 +629,9 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         }
 
         // A card with no use count left is refused before any slot is taken.
-        if(LANRARIASingleton<LANRARIACardInfoMgr>.instance.isCardCanUse(_cardInfo.cardId)==false)
+        if(WCGSingleton<WCGCardInfoMgr>.instance.isCardCanUse(_cardInfo.cardId)==false)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*card_has_no_use_num"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*card_has_no_use_num"));
             return;
         }
 
@@ -665,7 +665,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         _isFull = _selectedNum == _maxCount;
         if (_isFull)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ActorSelectIsFull"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ActorSelectIsFull"));
             return;
         }
 
@@ -720,7 +720,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
         // The screen point is converted with the full-screen canvas camera, so _pos must be in
         // screen coordinates.
-        return RectTransformUtility.RectangleContainsScreenPoint(_raceArmsLev1SubWnd.wnd.GetComponent<RectTransform>(), _Vec, LANRARIASingleton<LANRARIAGame>.instance.mainCamera.fullCanvas.worldCamera);
+        return RectTransformUtility.RectangleContainsScreenPoint(_raceArmsLev1SubWnd.wnd.GetComponent<RectTransform>(), _Vec, WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera);
     }
 
     /// <summary>
@@ -728,7 +728,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     /// the actor belongs to the currently selected race. The team list changes only if the grid
     /// removal succeeded. If the team removal fails, the tips are left unrefreshed.
     /// </summary>
-    public void resumeActorSelect(LANRARIAActorRefObj _actorRef, int _lvl)
+    public void resumeActorSelect(WCGActorRefObj _actorRef, int _lvl)
     {
         if (_actorRef == null)
         {
@@ -779,7 +779,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     {
         if (getSelectArmsCount(1) == 0)
         {
-            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*recommendConditionLev1"));
+            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*recommendConditionLev1"));
             if(_m_lRaceArmsGridList != null && _m_lRaceArmsGridList.Count > 3)
             {
                 _m_lRaceArmsGridList[1].setGridItemDisable(true);
@@ -789,7 +789,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         }
         else if (getSelectArmsCount(2) == 0)
         {
-            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*recommendConditionLev2"));
+            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*recommendConditionLev2"));
             if (_m_lRaceArmsGridList != null && _m_lRaceArmsGridList.Count > 3)
             {
                 _m_lRaceArmsGridList[1].setGridItemDisable(false);
@@ -798,7 +798,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         }
         else if (getSelectArmsCount(3) == 0)
         {
-            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*recommendConditionLev3"));
+            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*recommendConditionLev3"));
             if (_m_lRaceArmsGridList != null && _m_lRaceArmsGridList.Count > 3)
             {
                 _m_lRaceArmsGridList[1].setGridItemDisable(false);
@@ -835,7 +835,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
         if(_m_btCurrentTeamInfo == null)
         {
-            _m_btCurrentTeamInfo = new LANRARIABattleTeamInfo();
+            _m_btCurrentTeamInfo = new WCGBattleTeamInfo();
         }
 
         _m_btCurrentTeamInfo.setRaceId(_m_wSelectRaceItem.wnd.raceId);
@@ -901,13 +901,13 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 		// higher tiers without it.
 		if(getSelectArmsCount(3)>0&&getSelectArmsCount(2)==0)
 		{
-			WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*selectarmsraceunitlev2"));
+			WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*selectarmsraceunitlev2"));
 			return;
 		}
 
 		if(getSelectArmsCount(2)>0&&getSelectArmsCount(1)==0)
 		{
-			WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*selectarmsraceunitlev1"));
+			WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*selectarmsraceunitlev1"));
 			return;
 		}
 			
@@ -917,20 +917,20 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
         if (_m_btCurrentTeamInfo.IsHasInvalidCard())
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*has_invalid_card"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*has_invalid_card"));
             return;
         }
 
         if (_m_btCurrentTeamInfo.ActorIds.Count == 0)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*selectarmsraceunit"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*selectarmsraceunit"));
             return;
         }
 
         // Heroes are required only when the dungeon allows at least one.
         if (_m_btCurrentTeamInfo.HeroIds.Count == 0 && _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.dungeonRef.max_hero_count > 0)
         {
-            WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*selectherounit"));
+            WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*selectherounit"));
             return;
         }
 
@@ -939,9 +939,9 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         if (_m_btCurrentTeamInfo.ActorIds.Count < _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.dungeonRef.max_army_count
             || _m_btCurrentTeamInfo.HeroIds.Count < _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.dungeonRef.max_hero_count)
         {
-            WCGPMesMgr.instance.showTwoBtnMes(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*currentlineupisnotfullintobattle"),
-            LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*cancel"), null,
-            LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*ok"), () =>
+            WCGPMesMgr.instance.showTwoBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*currentlineupisnotfullintobattle"),
+            WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*cancel"), null,
+            WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"), () =>
             {
                 // The lineup is saved before onDoneAction, so the next visit restores it even if
                 // the scene changes.
@@ -958,7 +958,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
     private void _onClickLockRaceTipBtn(GameObject _go)
     {
-        WCGGGUIWndCenterTips.instance.showTextInfo(LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage("#*Coming_soon"));
+        WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Coming_soon"));
     }
 
     private void _cacheBattleTeam()
@@ -969,7 +969,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
             return;
         }
 
-        LANRARIASingleton<LANRARIABattleTeamSetting>.instance.saveBattleTeam(_m_btCurrentTeamInfo);
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.saveBattleTeam(_m_btCurrentTeamInfo);
     }
 
     private void clearSelectedActor()
@@ -1019,7 +1019,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         });
     }
 
-    private void _onCardUpdate(LANRARIAActorRefObj refObj)
+    private void _onCardUpdate(WCGActorRefObj refObj)
     {
         if(refObj == null)
         {
@@ -1040,7 +1040,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     {
         // The chip-change message carries the actor id at index 2; the unlock message carries it
         // at index 0.
-        LANRARIAActorRefObj _actorRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef((long)objs[2]);
+        WCGActorRefObj _actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef((long)objs[2]);
         if (_actorRef == null)
         {
             return;
@@ -1051,7 +1051,7 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
 
     private void _onCardUnlock(params object[] objs)
     {
-        LANRARIAActorRefObj _actorRef = LANRARIASingleton<LANRARIARefCoreMgr>.instance.actorMap.getRef((long)objs[0]);
+        WCGActorRefObj _actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef((long)objs[0]);
         if (_actorRef == null)
         {
             return;

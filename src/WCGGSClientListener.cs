@@ -325,7 +325,7 @@ public class WCGGSClientListener : _AALBasicClient
         WCGSingleton<WCGFriendMgr>.instance.reqAppList();
         WCGSingleton<WCGFriendMgr>.instance.reqRecommandList();
         WCGSingleton<WCGEmailMgr>.instance.getAllMail();
-        WCGSingleton<WCGBattleTeamSetting>.instance.reqQueryLineups();
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.reqQueryLineups();
         WCGSingleton<WCGPVEInfoMgr>.instance.reqPVELevelList();
         // The client-data load reports its step through the callback given here.
         WCGSingleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, instance.reqBeforePlayerInfoStepCounter.addDoneStepCount);

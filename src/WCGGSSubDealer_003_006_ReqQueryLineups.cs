@@ -19,7 +19,7 @@ public class WCGGSSubDealer_003_006_ReqQueryLineups : WCGSubDealer<ZALSALIO_003_
             return;
         }
 
-        WCGSingleton<WCGBattleTeamSetting>.instance.onGetRaceTeamList(_msg);
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.onGetRaceTeamList(_msg);
 
         WCGGSClientListener.instance.reqBeforePlayerInfoStepCounter.addDoneStepCount();
     }

@@ -28,7 +28,7 @@ public class WCGGSSubDealer_005_003_RetBuyServerGoods : WCGSubDealer<ZALSALIO_00
             // Unknown goods ids end the purchase silently.
             return;
         }
-        WCGRechargeGoodsInfo _info = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(serverGoods.game_goods_id);
+        LANRARIARechargeGoodsInfo _info = WCGSingleton<WCGRechargeShopMgr>.instance.getRechargeGoodsInfo(serverGoods.game_goods_id);
         if (_info == null)
         {
             return;

@@ -33,7 +33,7 @@ public class WCGGSSubDealer_013_011_OnTeamChatNotify : WCGSubDealer<ZALSALIO_013
         }
         else if (location == EWCGChatUIView.CUSTOM_BATTLE_CHAT)
         {
-            WCGCustomBattleSlotInfo slotInfoByAllUID = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.getSlotInfoByAllUID(_msg.getUid());
+            LANRARIACustomBattleSlotInfo slotInfoByAllUID = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.getSlotInfoByAllUID(_msg.getUid());
             // Custom battle slots may exist with no member info, so both levels are checked before
             // reading Name.
             if ((slotInfoByAllUID == null ? false : slotInfoByAllUID.TeamMemberInfo != null))

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCGCommon;
 
 public class WCGLoginLogPointMgr
 {

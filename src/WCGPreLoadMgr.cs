@@ -97,7 +97,7 @@ public class WCGPreLoadMgr {
     /// Map of AIRef
     /// </summary>
     private Dictionary<int, WCGMainAIRef> _m_dAIRefMap = new Dictionary<int, WCGMainAIRef>();
-    private Dictionary<int, WCGAutoBattleRef> _m_dABRefMap = new Dictionary<int, WCGAutoBattleRef>();
+    private Dictionary<int, LANRARIAAutoBattleRef> _m_dABRefMap = new Dictionary<int, LANRARIAAutoBattleRef>();
 
     /// <summary>
     /// Map of Sfx Mono Objects
@@ -454,7 +454,7 @@ public class WCGPreLoadMgr {
 
         try
         {
-            WCGAutoBattleRef newABRef = WCGAutoBattleRef.read(_aiTxt, _abRefIdx);
+            LANRARIAAutoBattleRef newABRef = LANRARIAAutoBattleRef.read(_aiTxt, _abRefIdx);
             _m_dABRefMap[_abRefIdx] = newABRef;
         }
         catch (Exception e)
@@ -989,9 +989,9 @@ public class WCGPreLoadMgr {
     /// <summary>
     /// 获取指定的自动战斗Ref
     /// </summary>
-    public WCGAutoBattleRef GetABRef(int _refIdx)
+    public LANRARIAAutoBattleRef GetABRef(int _refIdx)
     {
-        WCGAutoBattleRef abRef = null;
+        LANRARIAAutoBattleRef abRef = null;
         _m_dABRefMap.TryGetValue(_refIdx, out abRef);
         return abRef;
     }

@@ -16,7 +16,7 @@ public class WCGSDK2GC_003_004_RetIsHaveSDKShowPrice : _IWCGSDKCallbackDealer
     /// </summary>
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(false, false);
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(false, false);
     }
 
     public void onSuc(string _res)
@@ -25,12 +25,12 @@ public class WCGSDK2GC_003_004_RetIsHaveSDKShowPrice : _IWCGSDKCallbackDealer
         WCGSDKReturn_IsHaveSDKShowPrice _obj = LitJson.JsonMapper.ToObject<WCGSDKReturn_IsHaveSDKShowPrice>(_res);
         if (_obj !=  null)
         {
-            LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true, _obj.isHaveSDKShowPrice == 1);
+            WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true, _obj.isHaveSDKShowPrice == 1);
         }
         else
         {
             // The call succeeded but gave no payload, so the capability is reported as absent.
-            LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true, false);
+            WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsHaveSDKShowPrice(true, false);
         }
     }
 }

@@ -11,7 +11,7 @@ public class WCGSDK2GC_003_005_RetSDKShowPrice : _IWCGSDKCallbackDealer
     public void onFail(int _errCode, string _res)
     {
         // On failure no price string is passed on; the receiver gets null.
-        LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(false, null);
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(false, null);
     }
 
     public void onSuc(string _res)
@@ -21,11 +21,11 @@ public class WCGSDK2GC_003_005_RetSDKShowPrice : _IWCGSDKCallbackDealer
         {
             // sdkShowPrice is passed through as received and may still be null if the JSON omits
             // it.
-            LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true, _obj.sdkShowPrice);
+            WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true, _obj.sdkShowPrice);
         }
         else
         {
-            LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true, null);
+            WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKShowPrice(true, null);
         }
     }
 }

@@ -10,11 +10,11 @@ public class WCGSDK2GC_003_006_RetSDKCheckPay : _IWCGSDKCallbackDealer
 {
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(false);
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(false);
     }
 
     public void onSuc(string _res)
     {
-        LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(true);
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retSDKCheckPay(true);
     }
 }

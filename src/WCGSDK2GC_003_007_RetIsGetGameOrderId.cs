@@ -3,7 +3,7 @@ public class WCGSDK2GC_003_007_RetIsGetGameOrderId : _IWCGSDKCallbackDealer
     public void onFail(int _errCode, string _res)
     {
         // Failure reports both the call result and order id support as false.
-        LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(false, false);
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(false, false);
     }
 
     public void onSuc(string _res)
@@ -12,11 +12,11 @@ public class WCGSDK2GC_003_007_RetIsGetGameOrderId : _IWCGSDKCallbackDealer
         if (_obj != null)
         {
             // Only the value 1 counts as support; 0 or any other number reads as false.
-            LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true, _obj.IsGetGameOrderId == 1);
+            WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true, _obj.IsGetGameOrderId == 1);
         }
         else
         {
-            LANRARIASingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true, false);
+            WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsGetGameOrderId(true, false);
         }
     }
 }

@@ -4,10 +4,10 @@
 public class WCGSDK2GC_004_005_RetADGameEvent : _IWCGSDKCallbackDealer
 {
     public void onFail(int _errCode, string _res) {
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(false);
     }
 
     public void onSuc(string _res) {
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(true);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADGameEvent(true);
     }
 }

@@ -3,10 +3,10 @@
 /// </summary>
 public class WCGSDK2GC_004_006_RetADMivitoSDK : _IWCGSDKCallbackDealer {
     public void onFail(int _errCode, string _res) {
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(false);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(false);
     }
 
     public void onSuc(string _res) {
-        LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(true);
+        WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.retADMivitoSDK(true);
     }
 }

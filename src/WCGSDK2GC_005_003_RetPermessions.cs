@@ -14,12 +14,12 @@ public class WCGSDK2GC_005_003_RetPermessions : _IWCGSDKCallbackDealer {
         WCGSDKReturn_Permessions _obj = LitJson.JsonMapper.ToObject<WCGSDKReturn_Permessions>(_res);
         if (_obj != null)
         {
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false, _obj.callbackId);
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false, _obj.callbackId);
         }
         else
         {
             // 0 is used when no payload could be read; it is also the default of callbackId.
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false, 0);
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(false, 0);
         }
     }
 
@@ -27,11 +27,11 @@ public class WCGSDK2GC_005_003_RetPermessions : _IWCGSDKCallbackDealer {
         WCGSDKReturn_Permessions _obj = LitJson.JsonMapper.ToObject<WCGSDKReturn_Permessions>(_res);
         if (_obj != null)
         {
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true, _obj.callbackId);
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true, _obj.callbackId);
         }
         else
         {
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true, 0);
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retPermessions(true, 0);
         }
 
     }

@@ -3,10 +3,10 @@
 /// </summary>
 public class WCGSDK2GC_005_004_RetLocalPush : _IWCGSDKCallbackDealer {
     public void onFail(int _errCode, string _res) {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(false);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(false);
     }
 
     public void onSuc(string _res) {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(true);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retLocalPush(true);
     }
 }

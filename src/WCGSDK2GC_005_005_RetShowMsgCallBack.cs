@@ -3,10 +3,10 @@
 /// </summary>
 public class WCGSDK2GC_005_005_RetShowMsgCallBack : _IWCGSDKCallbackDealer {
     public void onFail(int _errCode, string _res) {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(false);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(false);
     }
 
     public void onSuc(string _res) {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(true);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retShowMsgCallBack(true);
     }
 }

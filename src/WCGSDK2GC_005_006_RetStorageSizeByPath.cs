@@ -11,7 +11,7 @@ public class WCGSDKReturn_StorageSizeByPath {
 public class WCGSDK2GC_005_006_RetStorageSizeByPath : _IWCGSDKCallbackDealer {
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false, 0L);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false, 0L);
     }
 
     public void onSuc(string _res)
@@ -21,13 +21,13 @@ public class WCGSDK2GC_005_006_RetStorageSizeByPath : _IWCGSDKCallbackDealer {
         {
             // size must be a decimal integer string within long range; long.Parse throws
             // otherwise.
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(true, long.Parse(_obj.size));
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(true, long.Parse(_obj.size));
         }
         else
         {
             // A missing payload is reported as failure with size 0, unlike other handlers that
             // report success.
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false, 0L);
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSizeByPath(false, 0L);
         }
     }
 }

@@ -11,7 +11,7 @@ public class WCGSDKReturn_StorageSize {
 public class WCGSDK2GC_005_007_RetStorageSize : _IWCGSDKCallbackDealer {
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false, 0L);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false, 0L);
     }
 
     public void onSuc(string _res)
@@ -20,11 +20,11 @@ public class WCGSDK2GC_005_007_RetStorageSize : _IWCGSDKCallbackDealer {
         if (_obj != null)
         {
             // size must hold a decimal integer within long range, or long.Parse throws.
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(true, long.Parse(_obj.size));
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(true, long.Parse(_obj.size));
         }
         else
         {
-            LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false, 0L);
+            WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retStorageSize(false, 0L);
         }
     }
 }

@@ -4,11 +4,11 @@
 public class WCGSDK2GC_005_008_RetClearAllLocalPush : _IWCGSDKCallbackDealer {
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(false);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(false);
     }
 
     public void onSuc(string _res)
     {
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(true);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.retClearAllLocalPush(true);
     }
 }

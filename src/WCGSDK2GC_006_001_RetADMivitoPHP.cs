@@ -31,7 +31,7 @@ public class WCGSDK2GC_006_001_RetADMivitoPHP : _IWCGSDKToUnityCallbackDealer
         {
             // The int eventId is cast straight to the enum; values outside the enum pass through
             // unchecked.
-            LANRARIASingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, (EWCGMivitoPHPEventIndex)_obj.eventId, _obj.Info, true, false);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, (EWCGMivitoPHPEventIndex)_obj.eventId, _obj.Info, true, false);
         }
     }
 }

@@ -13,6 +13,6 @@ public class WCGSDKReturn_Logout {
 /// </summary>
 public class WCGSDK2GC_006_002_RetLogout : _IWCGSDKToUnityCallbackDealer {
     public void sdkToUnity(string _jsonStr) {
-        LANRARIASingleton<WCGSDKDataMgr>.instance.logout();
+        WCGSingleton<WCGSDKDataMgr>.instance.logout();
     }
 }

@@ -18,10 +18,10 @@ public class WCGSDK2GC_006_003_ReqResetLogin : _IWCGSDKToUnityCallbackDealer
         WCGSDKReturn_ResetLogin _loginTypeObj = LitJson.JsonMapper.ToObject<WCGSDKReturn_ResetLogin>(_jsonStr);
 
         // The re-login flag and type are set before logout so that logout processing can see them.
-        LANRARIASingleton<WCGSDKDataMgr>.instance.isReAutoLogin = true;
+        WCGSingleton<WCGSDKDataMgr>.instance.isReAutoLogin = true;
         // Enum.ToObject accepts any int, so a login type that matches no enum member is stored as
         // is.
-        LANRARIASingleton<WCGSDKDataMgr>.instance.reAutoLoginType = (EWCGAppLoginPlatformType)System.Enum.ToObject(typeof(EWCGAppLoginPlatformType), _loginTypeObj.loginType);
-        LANRARIASingleton<WCGSDKDataMgr>.instance.logout();
+        WCGSingleton<WCGSDKDataMgr>.instance.reAutoLoginType = (EWCGAppLoginPlatformType)System.Enum.ToObject(typeof(EWCGAppLoginPlatformType), _loginTypeObj.loginType);
+        WCGSingleton<WCGSDKDataMgr>.instance.logout();
     }
 }

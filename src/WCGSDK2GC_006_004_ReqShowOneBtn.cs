@@ -42,12 +42,12 @@ public class WCGSDK2GC_006_004_ReqShowOneBtn : _IWCGSDKToUnityCallbackDealer {
         {
             //显示对话框，并回调
             WCGPMesMgr.instance.showOneBtnMes(
-                    LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_obj.content),
-                    LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_obj.btnText),
+                    WCGSingleton<WCGTextTranslate>.instance.getLanguage(_obj.content),
+                    WCGSingleton<WCGTextTranslate>.instance.getLanguage(_obj.btnText),
                     () => {
                         // The lambda captures _obj, so the event id is read when the button is
                         // pressed.
-                        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_obj.btnEventId);
+                        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_obj.btnEventId);
                     }
                 );
         }

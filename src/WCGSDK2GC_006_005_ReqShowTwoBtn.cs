@@ -58,16 +58,16 @@ public class WCGSDK2GC_006_005_ReqShowTwoBtn : _IWCGSDKToUnityCallbackDealer {
         {
             //显示对话框，并回调
             WCGPMesMgr.instance.showTwoBtnMes(
-                    LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_obj.content),
-                    LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_obj.btnOneText),
+                    WCGSingleton<WCGTextTranslate>.instance.getLanguage(_obj.content),
+                    WCGSingleton<WCGTextTranslate>.instance.getLanguage(_obj.btnOneText),
                     () => {
                         // The left button reports btnOneEventId.
-                        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_obj.btnOneEventId);
+                        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_obj.btnOneEventId);
                     },
-                    LANRARIASingleton<LANRARIATextTranslate>.instance.getLanguage(_obj.btnTwoText),
+                    WCGSingleton<WCGTextTranslate>.instance.getLanguage(_obj.btnTwoText),
                     () => {
                         // The right button reports btnTwoEventId.
-                        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_obj.btnTwoEventId);
+                        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqShowMsgCallBack(_obj.btnTwoEventId);
                     }
                 );
         }

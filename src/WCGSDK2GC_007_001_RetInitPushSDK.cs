@@ -6,10 +6,10 @@ public class WCGSDK2GC_007_001_RetInitPushSDK : _IWCGSDKCallbackDealer {
     /// Only the outcome of push initialisation is forwarded.
     /// </summary>
     public void onFail(int _errCode, string _res) {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(false);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(false);
     }
 
     public void onSuc(string _res) {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(true);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retInitPushSDK(true);
     }
 }

@@ -9,7 +9,7 @@ public class WCGSDK2GC_007_003_RetGetPushStop : _IWCGSDKCallbackDealer {
     public void onFail(int _errCode, string _res)
     {
         // On failure push is reported as stopped.
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(false, true);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(false, true);
     }
 
     public void onSuc(string _res)
@@ -18,12 +18,12 @@ public class WCGSDK2GC_007_003_RetGetPushStop : _IWCGSDKCallbackDealer {
         if (_obj != null)
         {
             // Only 1 means stopped; any other value means push is on.
-            LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true, _obj.isStopPush == 1);
+            WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true, _obj.isStopPush == 1);
         }
         else
         {
             // A success without payload is treated as stopped.
-            LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true, true);
+            WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retGetPushStop(true, true);
         }
     }
 }

@@ -8,11 +8,11 @@ public class WCGSDK2GC_007_004_RetSetAlias : _IWCGSDKCallbackDealer {
     /// </summary>
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(false);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(false);
     }
 
     public void onSuc(string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(true);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetAlias(true);
     }
 }

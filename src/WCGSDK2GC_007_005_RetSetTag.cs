@@ -8,11 +8,11 @@ public class WCGSDK2GC_007_005_RetSetTag : _IWCGSDKCallbackDealer {
     /// </summary>
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(false);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(false);
     }
 
     public void onSuc(string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(true);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retSetTag(true);
     }
 }

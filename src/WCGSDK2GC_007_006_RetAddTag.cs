@@ -8,11 +8,11 @@ public class WCGSDK2GC_007_006_RetAddTag : _IWCGSDKCallbackDealer {
     /// </summary>
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(false);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(false);
     }
 
     public void onSuc(string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(true);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retAddTag(true);
     }
 }

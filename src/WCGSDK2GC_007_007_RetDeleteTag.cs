@@ -8,11 +8,11 @@ public class WCGSDK2GC_007_007_RetDeleteTag : _IWCGSDKCallbackDealer {
     /// </summary>
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(false);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(false);
     }
 
     public void onSuc(string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(true);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retDeleteTag(true);
     }
 }

@@ -8,11 +8,11 @@ public class WCGSDK2GC_007_008_RetClearAllTag : _IWCGSDKCallbackDealer {
     /// </summary>
     public void onFail(int _errCode, string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(false);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(false);
     }
 
     public void onSuc(string _res)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(true);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.retClearAllTag(true);
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Keeps the remote push init state and the last known on or off state.
 /// </summary>
-public class WCGSDKAPIJPushMgr : LANRARIASingleton<WCGSDKAPIJPushMgr>
+public class WCGSDKAPIJPushMgr : WCGSingleton<WCGSDKAPIJPushMgr>
 {
     private bool _m_bIsInit = false;                    // 是否已初始化
 
@@ -33,7 +33,7 @@ public class WCGSDKAPIJPushMgr : LANRARIASingleton<WCGSDKAPIJPushMgr>
     /// </summary>
     public void initSDK()
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqInitPushSDK(_onInitSDKSucCallBack);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqInitPushSDK(_onInitSDKSucCallBack);
     }
 
     /// <summary>
@@ -47,32 +47,32 @@ public class WCGSDKAPIJPushMgr : LANRARIASingleton<WCGSDKAPIJPushMgr>
     public void setIsPushStop(bool _isStop)
     {
         //成功后回调设置_m_bIsOpenJPush
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqSetPushStop(_isStop, _setIsPushStop);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqSetPushStop(_isStop, _setIsPushStop);
     }
 
     public void setAlias(string _alias)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqSetAlias(_alias);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqSetAlias(_alias);
     }
 
     public void setTag(string _tag)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqSetTag(_tag);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqSetTag(_tag);
     }
 
     public void addTag(string _tag)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqAddTag(_tag);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqAddTag(_tag);
     }
 
     public void deleteTag(string _tag)
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqDeleteTag(_tag);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqDeleteTag(_tag);
     }
 
     public void clearAllTag()
     {
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqClearAllTag();
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqClearAllTag();
     }
 
 
@@ -85,7 +85,7 @@ public class WCGSDKAPIJPushMgr : LANRARIASingleton<WCGSDKAPIJPushMgr>
         _m_bIsInit = true;
 
         //初始化成功后，获取是否接受推送消息
-        LANRARIASingleton<WCGSDKMainId007ProtocolMgr>.instance.reqGetPushStop(_setIsPushStop);
+        WCGSingleton<WCGSDKMainId007ProtocolMgr>.instance.reqGetPushStop(_setIsPushStop);
     }
 
 

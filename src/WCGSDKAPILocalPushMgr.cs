@@ -53,7 +53,7 @@ public class LANRARIALocalPushObj {
 /// <summary>
 /// Keeps local push entries and a master switch that is on by default.
 /// </summary>
-public class WCGSDKAPILocalPushMgr : LANRARIASingleton<WCGSDKAPILocalPushMgr> {
+public class WCGSDKAPILocalPushMgr : WCGSingleton<WCGSDKAPILocalPushMgr> {
     /// <summary>
     /// 本地推送消息列表
     /// </summary>
@@ -92,9 +92,9 @@ public class WCGSDKAPILocalPushMgr : LANRARIASingleton<WCGSDKAPILocalPushMgr> {
     /// 读取WCG本地推送配置表
     /// </summary>
     public void loadLANRARIALocalPushRef() {
-        LANRARIALocalPushRefObj _obj = null;
-        for (int i = 0; i < LANRARIASingleton<LANRARIARefCoreMgr>.instance.localPushMap.refList.Count; i++) {
-            _obj = LANRARIASingleton<LANRARIARefCoreMgr>.instance.localPushMap.refList[i];
+        WCGLocalPushRefObj _obj = null;
+        for (int i = 0; i < WCGSingleton<WCGRefCoreMgr>.instance.localPushMap.refList.Count; i++) {
+            _obj = WCGSingleton<WCGRefCoreMgr>.instance.localPushMap.refList[i];
             if (_obj == null) {
                 continue;
             }
@@ -133,7 +133,7 @@ public class WCGSDKAPILocalPushMgr : LANRARIASingleton<WCGSDKAPILocalPushMgr> {
         _m_bLocalPushEnable = false;
 
         //其他平台处理
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqClearAllLocalPush();
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqClearAllLocalPush();
     }
 
     /// <summary>
@@ -182,7 +182,7 @@ public class WCGSDKAPILocalPushMgr : LANRARIASingleton<WCGSDKAPILocalPushMgr> {
         if (_obj == null) {
             return;
         }
-        LANRARIASingleton<WCGSDKMainId005ProtocolMgr>.instance.reqLocalPush(_obj);
+        WCGSingleton<WCGSDKMainId005ProtocolMgr>.instance.reqLocalPush(_obj);
     }
 
     //刷新缓存在推送列表中的消息是否失效（已经过了推送时间的话，则会被清除掉）

@@ -81,7 +81,7 @@ public class WCGSDKMainId005ProtocolMgr : WCGSingleton<WCGSDKMainId005ProtocolMg
     /// 请求打开消息推送
     /// </summary>
     /// <param name="_obj"></param>
-    public void reqLocalPush(WCGLocalPushObj _obj)
+    public void reqLocalPush(LANRARIALocalPushObj _obj)
     {
         if (null == _obj)
         {

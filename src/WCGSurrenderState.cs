@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// NONE is 0.
 /// </summary>
-public enum WCGSurrenderState
+public enum LANRARIASurrenderState
 {
     NONE,
     SURRENDERING,

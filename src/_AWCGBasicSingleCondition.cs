@@ -26,7 +26,7 @@ public abstract class _AWCGBasicSingleCondition
 
         if ( _conditionType == EWCGSingleConditionType.RANGE )
         {
-            return WCGConditionRange.read(_infoStr);
+            return LANRARIAConditionRange.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.SK_OK)
         {
@@ -38,15 +38,15 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_S_COND)
         {
-            return WCGConditionRangeConditionS.read(_infoStr);
+            return LANRARIAConditionRangeConditionS.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_NUM_S_COND)
         {
-            return WCGConditionRangeNumberS.read(_infoStr);
+            return LANRARIAConditionRangeNumberS.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_D_COND)
         {
-            return WCGConditionRangeCondition.read(_infoStr);
+            return LANRARIAConditionRangeCondition.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_NUM_D_COND )
         {
@@ -54,23 +54,23 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.RALL)
         {
-            return WCGConditionRangeAll.read(_infoStr);
+            return LANRARIAConditionRangeAll.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RALL_S_COND)
         {
-            return WCGConditionRangeAllConditionS.read(_infoStr);
+            return LANRARIAConditionRangeAllConditionS.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RALL_NUM_S_COND)
         {
-            return WCGConditionRangeAllNumberS.read(_infoStr);
+            return LANRARIAConditionRangeAllNumberS.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RALL_D_COND)
         {
-            return WCGConditionRangeAllCondition.read(_infoStr);
+            return LANRARIAConditionRangeAllCondition.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RALL_NUM_D_COND)
         {
-            return WCGConditionRangeAllNumber.read(_infoStr);
+            return LANRARIAConditionRangeAllNumber.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.V_RNG)
         {
@@ -82,7 +82,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.P_RNG)
         {
-            return WCGConditionProRange.readCond( _infoStr );
+            return LANRARIAConditionProRange.readCond( _infoStr );
         }
         else if (_conditionType == EWCGSingleConditionType.BUF_STK)
         {
@@ -90,7 +90,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.BUF_T_STK)
         {
-            return WCGConditionBuffTypeStack.readCond(_infoStr);
+            return LANRARIAConditionBuffTypeStack.readCond(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.SPECIAL)
         {
@@ -106,7 +106,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.RACE_ID)
         {
-            return WCGConditionRaceID.readCond( _infoStr );
+            return LANRARIAConditionRaceID.readCond( _infoStr );
         }
         else if (_conditionType == EWCGSingleConditionType.ACT_TYPE)
         {
@@ -118,11 +118,11 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.CITY_LV )
         {
-            return WCGConditionCityLevel.readCond(_infoStr);
+            return LANRARIAConditionCityLevel.readCond(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.MOVE_TYPE)
         {
-            return WCGConditionMoveType.readCond( _infoStr );
+            return LANRARIAConditionMoveType.readCond( _infoStr );
         }
         else if (_conditionType == EWCGSingleConditionType.TEAM_P_R)
         {
@@ -134,7 +134,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.PRE_BUILD_CND)
         {
-            return WCGConditionPreBuildingCondition.read(_infoStr);
+            return LANRARIAConditionPreBuildingCondition.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.SELF_CNT)
         {
@@ -142,7 +142,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_FT)
         {
-            return WCGConditionRangeFighting.readCond( _infoStr );
+            return LANRARIAConditionRangeFighting.readCond( _infoStr );
         }
         else if (_conditionType == EWCGSingleConditionType.UNIT_TYP_T)
         {
@@ -182,7 +182,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.OWNER_S_COND)
         {
-            return WCGConditionOwnerCond.readCond(_infoStr);
+            return LANRARIAConditionOwnerCond.readCond(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.ACT_SID)
         {
@@ -194,23 +194,23 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.RANGE_O)
         {
-            return WCGConditionRange_Owner.read(_infoStr);
+            return LANRARIAConditionRange_Owner.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_S_O_COND)
         {
-            return WCGConditionRangeConditionSOwner.read(_infoStr);
+            return LANRARIAConditionRangeConditionSOwner.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_NUM_S_O_COND)
         {
-            return WCGConditionRangeNumberSOwner.read(_infoStr);
+            return LANRARIAConditionRangeNumberSOwner.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_D_O_COND)
         {
-            return WCGConditionRangeDualConditionOwner.read(_infoStr);
+            return LANRARIAConditionRangeDualConditionOwner.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_NUM_D_O_COND)
         {
-            return WCGConditionRangeDualNumberOwner.read(_infoStr);
+            return LANRARIAConditionRangeDualNumberOwner.read(_infoStr);
         }
 
         return null;
