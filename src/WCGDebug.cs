@@ -1,12 +1,6 @@
 using System;
 using UnityEngine;
 
-public interface IDebug
-{
-	string debugName { get; }
-	void OnGUI();
-}
-
 /// <summary>
 /// Collects warnings and errors from Unity's log for the on-screen panel; plain logs are ignored.
 /// </summary>

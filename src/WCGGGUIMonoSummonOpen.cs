@@ -3,16 +3,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Pairs a card count with the position used for that many cards.
-/// </summary>
-[Serializable]
-public class WCGGGUISummonCardNumToPosInfo
-{
-    public int num;
-    public Vector3 cardPos;
-};
-
 public class WCGGGUIMonoSummonOpen : GarvaFen._AALBasicUIWndMono
 {
     public RectTransform parentBook;

@@ -2,16 +2,6 @@ using UnityEngine;
 using GarvaFen;
 
 /// <summary>
-/// MAX is not a real tab; selecting it hides both child pages.
-/// </summary>
-public enum EWCGGUIFriendTabType
-{
-    FRIEND,
-    APP,
-    MAX,
-}
-
-/// <summary>
 /// Friends screen with tabs, friend count and a red badge for pending requests. The tabs switch
 /// between the friend list and the add-friend page.
 /// </summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Security.Cryptography;
 using LitJson;
-using LuaFramework;
 
 /// <summary>
 /// Every value is explicit and runs from 0 to 38 with no gaps, so a new view takes the next free
@@ -359,7 +358,7 @@ public enum EWCGPVEContinueState {
 	NO_NEXT, //没有下一关
 }
 
-public class WCGGame
+public partial class WCGGame
 {
     public enum WonderfulGameType
    {

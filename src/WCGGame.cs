@@ -4,7 +4,7 @@ using UnityEngine;
 /// Game-wide singleton: holds the server time zone, sets up the frame rate and graphics quality at
 /// start, and handles the language change relogin.
 /// </summary>
-public class WCGGame : WCGSingleton<WCGGame> {
+public partial class WCGGame : WCGSingleton<WCGGame> {
     public WCGMainCameraMono mainCamera;
     private int _m_iServerTimeZone;
 

@@ -5,21 +5,6 @@ using UnityEngine.UI;
 
 
 namespace GarvaFen {
-	/// <summary>
-	/// Names give the horizontal anchor first, then the vertical one.
-	/// </summary>
-	public enum ALGUIWndPositionSetting {
-		LEFT_TOP = 0,
-		LEFT_MID,
-		LEFT_BOTTOM,
-		MID_TOP,
-		MID_MID,
-		MID_BOTTOM,
-		RIGHT_TOP,
-		RIGHT_MID,
-		RIGHT_BOTTOM
-	}
-
 
 	/// <summary>
 	/// Places a box inside a parent area. The anchor picks the base offset, then x and y are added
