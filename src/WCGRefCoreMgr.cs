@@ -163,6 +163,48 @@ public class WCGRefCoreMgr : WCGSingleton<WCGRefCoreMgr>
 																															WCGSOQualifyingRobotRefSet.assetPath,
 																															WCGSOQualifyingRobotRefSet.objName );
 
+	public	WCGBaseMapRefCore<WCGAchieveRefObj> achieveMap = new WCGBaseMapRefCore<WCGAchieveRefObj>( WCGGameResCore.instance, WCGSOAchieveRefSet.assetPath, WCGSOAchieveRefSet.objName );
+	public	WCGBaseMapRefCore<WCGActivityRefObj> activityMap = new WCGBaseMapRefCore<WCGActivityRefObj>( WCGGameResCore.instance, WCGSOActivityRefSet.assetPath, WCGSOActivityRefSet.objName );
+	public	WCGBaseMapRefCore<WCGBattleHonorRefObj> battleHonorInfoMap = new WCGBaseMapRefCore<WCGBattleHonorRefObj>( WCGGameResCore.instance, WCGSOBattleHonorRefSet.assetPath, WCGSOBattleHonorRefSet.objName );
+	public	WCGBaseMapRefCore<WCGBattleTaskRefObj> battleTaskMap = new WCGBaseMapRefCore<WCGBattleTaskRefObj>( WCGGameResCore.instance, WCGSOBattleTaskRefSet.assetPath, WCGSOBattleTaskRefSet.objName );
+	public	WCGBaseMapRefCore<WCGCasualRef> casualRefMap = new WCGBaseMapRefCore<WCGCasualRef>( WCGGameResCore.instance, WCGSOCasualRefSet.assetPath, WCGSOCasualRefSet.objName );
+	public	WCGBaseMapRefCore<WCGCustomBattleRefObj> customBattleMap = new WCGBaseMapRefCore<WCGCustomBattleRefObj>( WCGGameResCore.instance, WCGSOCustomBattleRefSet.assetPath, WCGSOCustomBattleRefSet.objName );
+	public	WCGBaseMapRefCore<WCGDrawCardRefObj> drawCardMap = new WCGBaseMapRefCore<WCGDrawCardRefObj>( WCGGameResCore.instance, WCGSODrawCardRefSet.assetPath, WCGSODrawCardRefSet.objName );
+	public	WCGBaseMapRefCore<WCGDungeonDetailRefObj> dungeonDetailMap = new WCGBaseMapRefCore<WCGDungeonDetailRefObj>( WCGGameResCore.instance, WCGSODungeonDetailRefSet.assetPath, WCGSODungeonDetailRefSet.objName );
+	public	WCGBaseMapRefCore<WCGEquitableArenaRefObj> equitableArenaMap = new WCGBaseMapRefCore<WCGEquitableArenaRefObj>( WCGGameResCore.instance, WCGSOEquitableArenaRefSet.assetPath, WCGSOEquitableArenaRefSet.objName );
+	public	WCGBaseMapRefCore<WCGUnlockFuncRefObj> functionUnlockMap = new WCGBaseMapRefCore<WCGUnlockFuncRefObj>( WCGGameResCore.instance, WCGSOUnlockFuncRefSet.assetPath, WCGSOUnlockFuncRefSet.objName );
+	public	WCGBaseMapRefCore<WCGGrowUpProgressRefObj> growUpProgressMap = new WCGBaseMapRefCore<WCGGrowUpProgressRefObj>( WCGGameResCore.instance, WCGSOGrowUpProgressRefSet.assetPath, WCGSOGrowUpProgressRefSet.objName );
+	public	WCGBaseMapRefCore<WCGGuildIconRefObj> guildIconMap = new WCGBaseMapRefCore<WCGGuildIconRefObj>( WCGGameResCore.instance, WCGSOGuildIconRefSet.assetPath, WCGSOGuildIconRefSet.objName );
+	public	WCGBaseMapRefCore<WCGGuildLevelRefObj> guildLevelMap = new WCGBaseMapRefCore<WCGGuildLevelRefObj>( WCGGameResCore.instance, WCGSOGuildLevelRefSet.assetPath, WCGSOGuildLevelRefSet.objName );
+	public	WCGBaseMapRefCore<WCGLoadingTipRefObj> loadingTipMap = new WCGBaseMapRefCore<WCGLoadingTipRefObj>( WCGGameResCore.instance, WCGSOLoadingTipRefSet.assetPath, WCGSOLoadingTipRefSet.objName );
+	public	WCGBaseMapRefCore<WCGLocalPushRefObj> localPushMap = new WCGBaseMapRefCore<WCGLocalPushRefObj>( WCGGameResCore.instance, WCGSOLocalPushRefSet.assetPath, WCGSOLocalPushRefSet.objName );
+	public	WCGBaseMapRefCore<WCGMatchOpenInfoRefObj> matchBaseInfoMap = new WCGBaseMapRefCore<WCGMatchOpenInfoRefObj>( WCGGameResCore.instance, WCGSOMatchOpenInfoRefSet.assetPath, WCGSOMatchOpenInfoRefSet.objName );
+	public	WCGBaseMapRefCore<WCGNationalIconRefObj> nationalIconMap = new WCGBaseMapRefCore<WCGNationalIconRefObj>( WCGGameResCore.instance, WCGSONationalIconRefSet.assetPath, WCGSONationalIconRefSet.objName );
+	public	WCGBaseMapRefCore<WCGQuickMessageRefObj> quickMessageMap = new WCGBaseMapRefCore<WCGQuickMessageRefObj>( WCGGameResCore.instance, WCGSOQuickMessageRefSet.assetPath, WCGSOQuickMessageRefSet.objName );
+	public	WCGBaseMapRefCore<WCGRemoteEffectRefObj> remoteEffectMap = new WCGBaseMapRefCore<WCGRemoteEffectRefObj>( WCGGameResCore.instance, WCGSORemoteEffectRefSet.assetPath, WCGSORemoteEffectRefSet.objName );
+	public	WCGBaseMapRefCore<WCGServerGoodsRefObj> serverGoodsMap = new WCGBaseMapRefCore<WCGServerGoodsRefObj>( WCGGameResCore.instance, WCGSOServerGoodsRefSet.assetPath, WCGSOServerGoodsRefSet.objName );
+	public	WCGBaseMapRefCore<WCGShopGridRefObj> shopGridMap = new WCGBaseMapRefCore<WCGShopGridRefObj>( WCGGameResCore.instance, WCGSOShopGridRefSet.assetPath, WCGSOShopGridRefSet.objName );
+	public	WCGBaseMapRefCore<WCGSPTypeRefObj> spTypeMap = new WCGBaseMapRefCore<WCGSPTypeRefObj>( WCGGameResCore.instance, WCGSOSPTypeRefSet.assetPath, WCGSOSPTypeRefSet.objName );
+	public	WCGBaseMapRefCore<WCGStartUpAdRefObj> startUpAdMap = new WCGBaseMapRefCore<WCGStartUpAdRefObj>( WCGGameResCore.instance, WCGSOStartUpAdRefSet.assetPath, WCGSOStartUpAdRefSet.objName );
+	public	WCGBaseMapRefCore<WCGSummonRefObj> summonInfoMap = new WCGBaseMapRefCore<WCGSummonRefObj>( WCGGameResCore.instance, WCGSOSummonRefSet.assetPath, WCGSOSummonRefSet.objName );
+	public	WCGBaseMapRefCore<WCGTaskRefObj> taskMap = new WCGBaseMapRefCore<WCGTaskRefObj>( WCGGameResCore.instance, WCGSOTaskRefSet.assetPath, WCGSOTaskRefSet.objName );
+	public	WCGBaseMapRefCore<WCGTaskActiveBoxRefObj> activityBoxMap = new WCGBaseMapRefCore<WCGTaskActiveBoxRefObj>( WCGGameResCore.instance, WCGSOTaskActiveBoxRefSet.assetPath, WCGSOTaskActiveBoxRefSet.objName );
+	public	WCGBaseMapRefCore<WCGTeamConfigRefObj> teamConfigMap = new WCGBaseMapRefCore<WCGTeamConfigRefObj>( WCGGameResCore.instance, WCGSOTeamConfigRefSet.assetPath, WCGSOTeamConfigRefSet.objName );
+
+	// Whole tables in load order, for users that walk every row.
+	public	List<WCGLoadingTipRefObj> loadingTipRefList { get { return loadingTipMap.refList; } }
+	public	List<WCGGradesRefObj> gradesRefList { get { return gradesMap.refList; } }
+	public	List<WCGTaskActiveBoxRefObj> activityBoxRefList { get { return activityBoxMap.refList; } }
+	public	List<WCGNationalIconRefObj> nationalIconList { get { return nationalIconMap.refList; } }
+	public	List<WCGGuildIconRefObj> guildIconList { get { return guildIconMap.refList; } }
+	public	List<WCGTeamConfigRefObj> teamConfigList { get { return teamConfigMap.refList; } }
+	public	List<WCGGrowUpProgressRefObj> groupUpProgressList { get { return growUpProgressMap.refList; } }
+	public	List<WCGQuickMessageRefObj> allMessageList { get { return quickMessageMap.refList; } }
+	public	List<WCGRaceRefObj> raceList { get { return raceMap.refList; } }
+	public	List<WCGCustomBattleRefObj> customBattleList { get { return customBattleMap.refList; } }
+	public	List<WCGDungeonRefObj> dungeonRefList { get { return dungeonMap.refList; } }
+
+
 	/// <summary>
 	/// Maps InitAllRefCore initialises. A new table must be added here in the constructor, or its
 	/// map is never initialised by this class.
@@ -212,6 +254,33 @@ public class WCGRefCoreMgr : WCGSingleton<WCGRefCoreMgr>
 		_m_lLoadList.Add( playerNameMap );
 		_m_lLoadList.Add( detectorCharacterMap );
 		_m_lLoadList.Add( cardUpTableMap );
+		_m_lLoadList.Add( achieveMap );
+		_m_lLoadList.Add( activityMap );
+		_m_lLoadList.Add( battleHonorInfoMap );
+		_m_lLoadList.Add( battleTaskMap );
+		_m_lLoadList.Add( casualRefMap );
+		_m_lLoadList.Add( customBattleMap );
+		_m_lLoadList.Add( drawCardMap );
+		_m_lLoadList.Add( dungeonDetailMap );
+		_m_lLoadList.Add( equitableArenaMap );
+		_m_lLoadList.Add( functionUnlockMap );
+		_m_lLoadList.Add( growUpProgressMap );
+		_m_lLoadList.Add( guildIconMap );
+		_m_lLoadList.Add( guildLevelMap );
+		_m_lLoadList.Add( loadingTipMap );
+		_m_lLoadList.Add( localPushMap );
+		_m_lLoadList.Add( matchBaseInfoMap );
+		_m_lLoadList.Add( nationalIconMap );
+		_m_lLoadList.Add( quickMessageMap );
+		_m_lLoadList.Add( remoteEffectMap );
+		_m_lLoadList.Add( serverGoodsMap );
+		_m_lLoadList.Add( shopGridMap );
+		_m_lLoadList.Add( spTypeMap );
+		_m_lLoadList.Add( startUpAdMap );
+		_m_lLoadList.Add( summonInfoMap );
+		_m_lLoadList.Add( taskMap );
+		_m_lLoadList.Add( activityBoxMap );
+		_m_lLoadList.Add( teamConfigMap );
 	}
 
 	/// <summary>
