@@ -71,6 +71,7 @@ public class ItemData :  _IItemData
   /// </summary>
   private long _m_iCount;
   private WCGSOUniformRefObj unifromRef;
+  private long _m_lSrcCount;   // count before any bonus
 
   //! MEMBER METHOD ---------------------------------------------------
   public ItemData()
@@ -96,6 +97,12 @@ public class ItemData :  _IItemData
           Debug.LogError("在全局表查询不到uniformid： " + _uniformId + "的静态数据.");
       }
       this.setData(unifromRef, _count);
+  }
+
+  public ItemData(long _uniformId, long _count, long _srcCount)
+      : this(_uniformId, _count)
+  {
+      _m_lSrcCount = _srcCount;
   }
 
   public ItemData(EWCGItemType _type, int _subId, long _count)
@@ -129,6 +136,11 @@ public class ItemData :  _IItemData
       return _m_iCount;
   }
  
+  public long getSrcCount()
+  {
+      return _m_lSrcCount;
+  }
+
   public string getItemName()
   {
       return unifromRef != null ? unifromRef.getName() : string.Empty;
