@@ -52,6 +52,22 @@ public class WCGPlayerInfo
     }     //玩家参数(EWCGPlayerParam)
 
     /// <summary>
+    /// A player value that a formula reads (WCGPlayerVariablePlayerValue). Values the client does
+    /// not keep, such as the amount recharged, read as 0.
+    /// </summary>
+    public long getValue(EWCGPlayerValueType _type)
+    {
+        switch (_type)
+        {
+            case EWCGPlayerValueType.LVL: return this[EWCGPlayerParam.LEVEL];
+            case EWCGPlayerValueType.GEM_NUM: return WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+            case EWCGPlayerValueType.GRADE: return this[EWCGPlayerParam.GRADES];
+            case EWCGPlayerValueType.MAXGRADES: return this[EWCGPlayerParam.MAXGRADES];
+        }
+        return 0;
+    }
+
+    /// <summary>
     /// 更新玩家参数
     /// </summary>
     /// <param name="_index"></param>
