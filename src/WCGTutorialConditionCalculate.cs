@@ -20,6 +20,24 @@ public class WCGTutorialConditionDeal : WCGSingleton<WCGTutorialConditionDeal>
         RegDealer(new TutorialPlayerLevelDealer());
         RegDealer(new TutorialDoneIdDealer());
         RegDealer(new TutorialStageSceneDealer());
+        RegDealer(new TutorialAchieveCounterDealer());
+        RegDealer(new TutorialActivityCounterDealer());
+        RegDealer(new TutorialAssignDayOfWeekDealer());
+        RegDealer(new TutorialBufLayerDealer());
+        RegDealer(new TutorialBufTimeDealer());
+        RegDealer(new TutorialCanBuyGiftDealer());
+        RegDealer(new TutorialCanGetActRewDealer());
+        RegDealer(new TutorialCanUseRemoteEffDealer());
+        RegDealer(new TutorialCardCanUpgradeDealer());
+        RegDealer(new TutorialChangeName());
+        RegDealer(new TutorialCollectCardCountDealer());
+        RegDealer(new TutorialEquitableArenaFreeDealer());
+        RegDealer(new TutorialHasNewCardUnlockDealer());
+        RegDealer(new TutorialPVRngDealer());
+        RegDealer(new TutorialPlayerParamDealer());
+        RegDealer(new TutorialPlayerWinTimesDealer());
+        RegDealer(new TutorialSpecialDealer());
+        RegDealer(new TutorialUnlockFunc());
     }
 
     #endregion
@@ -51,7 +69,24 @@ public class WCGTutorialConditionDeal : WCGSingleton<WCGTutorialConditionDeal>
             return false;
         }
 
-        return _dealer.isEnable(_condition);
+        return _dealer.isEnable(_condition, _m_vCurVarInfo);
+    }
+
+    // The variables of the IsEnable(group, variables) call under way, for the dealers that read them.
+    private WCGPlayerVariableVarInfo _m_vCurVarInfo;
+
+    public bool IsEnable(WCGTutorialConditionGroupObj _condition, WCGPlayerVariableVarInfo _varVariableInfo)
+    {
+        WCGPlayerVariableVarInfo outer = _m_vCurVarInfo;
+        _m_vCurVarInfo = _varVariableInfo;
+        try
+        {
+            return IsEnable(_condition);
+        }
+        finally
+        {
+            _m_vCurVarInfo = outer;
+        }
     }
 
     /// <summary>
@@ -64,7 +99,7 @@ public class WCGTutorialConditionDeal : WCGSingleton<WCGTutorialConditionDeal>
             return true;
         }
         //目前是有单体条件和复合条件
-        if (_condition.conditionObj.conditionType != EWCGTutorialConditionType.NULL)
+        if (_condition.conditionObj.conditionType != EWCGTutorialConditionType.NONE)
         {
             return IsEnable(_condition.conditionObj.condition);
         }
@@ -142,7 +177,13 @@ public abstract class _AWCGBasicTutorialConditionDealer
 
     #region 方法
 
-    public abstract bool isEnable(_AWCGBasicTutorialCondition _condition);
+    public virtual bool isEnable(_AWCGBasicTutorialCondition _condition) { return false; }
+
+    // Dealers that read the caller's variables override this one; the others take the plain form.
+    public virtual bool isEnable(_AWCGBasicTutorialCondition _condition, WCGPlayerVariableVarInfo _varVariableInfo)
+    {
+        return isEnable(_condition);
+    }
 
     #endregion
 }

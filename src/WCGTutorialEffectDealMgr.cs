@@ -103,6 +103,38 @@ public class WCGTutorialEffectDealMgr
         _regDealer(new PerformShareOperation());
 
         _regDealer(new SetTriggerWithActor());
+
+        _regDealer(new BattleDoneAndEnterPve());
+        _regDealer(new BeginDragScreen());
+        _regDealer(new ClickArmsUI());
+        _regDealer(new ClickBuildingUI());
+        _regDealer(new ClickHeroUI());
+        _regDealer(new DragScreen());
+        _regDealer(new DragScreenEnd());
+        _regDealer(new SetScaleCamera());
+        _regDealer(new TutorialEffBeginFightEquitable());
+        _regDealer(new TutorialEffClientBuyGift());
+        _regDealer(new TutorialEffClientCustomBattleRoomSelectDungeonDeal());
+        _regDealer(new TutorialEffClientDailyTaskGoToDeal());
+        _regDealer(new TutorialEffClientDailyTaskReceiveRewardDeal());
+        _regDealer(new TutorialEffClientGetActRewardEffect());
+        _regDealer(new TutorialEffClientOpenCardInfoDeal());
+        _regDealer(new TutorialEffClientOpenCardSkillTipDeal());
+        _regDealer(new TutorialEffClientOpenRestrainAttackDeal());
+        _regDealer(new TutorialEffClientOpenSummonBookDeal());
+        _regDealer(new TutorialEffClientReceiveSummonBookRewardDeal());
+        _regDealer(new TutorialEffClientStartSummonBookDeal());
+        _regDealer(new TutorialEffClientSwitchShopTabDeal());
+        _regDealer(new TutorialEffClientUseRemoteEffect());
+        _regDealer(new TutorialEffConfirmBuyGoods());
+        _regDealer(new TutorialEffEnterDungeon());
+        _regDealer(new TutorialEffOpenCasualMatchSucceedWnd());
+        _regDealer(new TutorialEffOpenEquitableTypeDetail());
+        _regDealer(new TutorialEffOpenMatchingWnd());
+        _regDealer(new TutorialEffOpenSummonGoodsBuyWnd());
+        _regDealer(new TutorialEffOpenTeamMember());
+        _regDealer(new TutorialEffReliveHero());
+        _regDealer(new chgWndViewShowWithType());
     }
     //
     private void _regDealer(WCGTutorialEffectDealer _dealer)

@@ -5,8 +5,14 @@ public abstract class WCGTutorialEffectDealer
 {
     public abstract EWCGTutorialEffectType effectType { get; }
 
-    public abstract void DealTutorialEffect(
+    public virtual void DealTutorialEffect(
         _AWCGTutorialEffectInfo _effectInfo,
         long _timeline
-    );
+    )
+    {
+        DealTutorialEffect(_effectInfo, null, _timeline);
+    }
+
+    // Dealers of out-of-combat steps read the step's variables (null when the caller has none).
+    public virtual void DealTutorialEffect(_AWCGTutorialEffectInfo _effectInfo, WCGPlayerVariableVarInfo _varVariableInfo, long _timeline) { }
 }

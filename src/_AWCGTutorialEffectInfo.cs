@@ -153,6 +153,130 @@ public abstract class _AWCGTutorialEffectInfo
         {
             return WCGTutorialEffectTutorialTeamAddCard.readVariable(_infoStr);
         }
+        else if (EWCGTutorialEffectType.BATTLE_DONE_ENTER == _effectType)
+        {
+            return WCGTutorialEffectBattleDoneAndEnterPve.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.ENTER_DUNGEON == _effectType)
+        {
+            return WCGTutorialEffectEnterDungeon.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.BEGIN_DRAG_SCREEN == _effectType)
+        {
+            return WCGTutorialEffectBeginDragScreen.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.BEGIN_FIGHT_EQUIT_ARENA == _effectType)
+        {
+            return WCGTutorialEffectTutorialBeginFightEquitArena.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.CHG_UI_EXPLICIT == _effectType)
+        {
+            return WCGTutorialEffectChgWndViewWithType.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.CLICK_ARMS_UI == _effectType)
+        {
+            return WCGTutorialEffectClickArmsUI.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.CLICK_BUILDING_UI == _effectType)
+        {
+            return WCGTutorialEffectClickBuildingUI.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.CLICK_HERO_UI == _effectType)
+        {
+            return WCGTutorialEffectClickHeroUI.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.CONFIRM_BUY_GOODS == _effectType)
+        {
+            return WCGTutorialEffectTutorialConfirmBuyGoods.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_BUY_GIFT == _effectType)
+        {
+            return WCGTutorialEffectClientBuyGift.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_CUSTOM_ROOM_SELECT_DUNGEON == _effectType)
+        {
+            return WCGTutorialEffectTutorialCustomBattleRoomSelectDungeon.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_D_TASK_GO == _effectType)
+        {
+            return WCGTutorialEffectTaskGoTo.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_D_TASK_RECEIVE == _effectType)
+        {
+            return WCGTutorialEffectDailyTaskReceive.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_GET_ACT_REW == _effectType)
+        {
+            return WCGTutorialEffectClientGetActRewardEffect.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_OPEN_CARD_INFO == _effectType)
+        {
+            return WCGTutorialEffectOpenCardInfo.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_OPEN_CARD_SKILL_TIP == _effectType)
+        {
+            return WCGTutorialEffectOpenCardSkillTip.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_OPEN_RESTRAIN_ATTACK == _effectType)
+        {
+            return WCGTutorialEffectOpenRestrainAttack.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_OPEN_SUMMON_BOOK == _effectType)
+        {
+            return WCGTutorialEffectOpenSummonBook.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_RECEIVE_SUMMON_REWARD == _effectType)
+        {
+            return WCGTutorialEffectReceiveSummonBookReward.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_START_SUMMON_BOOK == _effectType)
+        {
+            return WCGTutorialEffectStartSummonBook.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.C_USE_R_EFF == _effectType)
+        {
+            return WCGTutorialEffectClientUseRemoteEffect.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.DEAG_SCREEN_END == _effectType)
+        {
+            return WCGTutorialEffectDragScreenEnd.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.DRAG_SCREEN == _effectType)
+        {
+            return WCGTutorialEffectDragScreen.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.OPEN_EQUIT_TYPE_DETAIL == _effectType)
+        {
+            return WCGTutorialEffectTutorialOpenEquitArenaTypeDetail.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.OPEN_MATCHING == _effectType)
+        {
+            return WCGTutorialEffectTutorialOpenMatching.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.OPEN_MATCH_SUCCEED_CASUAL == _effectType)
+        {
+            return WCGTutorialEffectTutorialOpenMatchSucceedCasual.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.OPEN_SUMMON_GOODS_BUY == _effectType)
+        {
+            return WCGTutorialEffectTutorialOpenSummonGoodsBuy.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.OPEN_TEAM_MEMBER == _effectType)
+        {
+            return WCGTutorialEffectTutorialOpenTeamMember.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.RELIVE_HERO == _effectType)
+        {
+            return WCGTutorialEffectReliveHero.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.SCALE_CAMERA == _effectType)
+        {
+            return WCGTutorialEffectSetScaleCamera.readVariable(_infoStr);
+        }
+        else if (EWCGTutorialEffectType.SWITCH_SHOP_TAB == _effectType)
+        {
+            return WCGTutorialEffectTutorialSwitchShopTab.readVariable(_infoStr);
+        }
 
         // Types with no branch end up here; the effectInfo getter turns this null into an
         // exception carrying the type and the info string.
