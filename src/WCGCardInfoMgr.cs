@@ -274,6 +274,60 @@ public class WCGCardInfoMgr : WCGSingleton<WCGCardInfoMgr> {
 		return _num;
 	}
 
+	/// <summary>
+	/// Whether some card (of race _raceID; 0 is any race) has the chips to be unlocked.
+	/// </summary>
+	public bool checkHasNewCardUnlock( long _raceID = 0 ) {
+		for( int i = 0; i < _m_lCardInfoList.Count; ++i ) {
+			tempCardInfo = _m_lCardInfoList[i];
+			if( tempCardInfo != null && ( _raceID == 0 || tempCardInfo.raceId == _raceID ) && tempCardInfo.isCanCombine ) {
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Whether some unlocked card (of race _raceID; 0 is any race) can be upgraded.
+	/// </summary>
+	public bool checkHasCardCanUpdate( long _raceID = 0 ) {
+		for( int i = 0; i < _m_lCardInfoList.Count; ++i ) {
+			tempCardInfo = _m_lCardInfoList[i];
+			if( tempCardInfo != null && ( _raceID == 0 || tempCardInfo.raceId == _raceID ) && tempCardInfo.isCanCardUp ) {
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Counts the unlocked cards with a quality in _qualityBits (bit 1&lt;&lt;quality; 0 is any), of actor
+	/// type _actorType (0 is any), a level in _levelRange (null is any) and race _raceId (0 is any).
+	/// </summary>
+	public int getQualityCardCount( int _qualityBits, int _actorType, WCGIntRange _levelRange, long _raceId ) {
+		int count = 0;
+		for( int i = 0; i < _m_lCardInfoList.Count; ++i ) {
+			tempCardInfo = _m_lCardInfoList[i];
+			if( tempCardInfo == null || !tempCardInfo.isUnlocked || tempCardInfo.actorRef == null ) {
+				continue;
+			}
+			if( _qualityBits != 0 && ( _qualityBits & ( 1 << (int)tempCardInfo.actorRef.quality ) ) == 0 ) {
+				continue;
+			}
+			if( _actorType != 0 && (int)tempCardInfo.actorRef.actor_type != _actorType ) {
+				continue;
+			}
+			if( _levelRange != null && !_levelRange.inRange( tempCardInfo.cardLevel ) ) {
+				continue;
+			}
+			if( _raceId != 0 && tempCardInfo.raceId != _raceId ) {
+				continue;
+			}
+			count++;
+		}
+		return count;
+	}
+
 	//获取正在升级卡牌的总数
 	public int getAllOnCardUpStateCardCount() {
 		if( _m_lCardInfoList == null ) {

@@ -305,4 +305,47 @@ public static class WCGCommon
             }
         }
     }
+
+    /// <summary>
+    /// Whether _day is in the day-of-week bit mask (bit 1&lt;&lt;day, see WCGResCommon).
+    /// </summary>
+    public static bool IsDayOfWeek(DayOfWeek _day, int _dayOfWeekBits)
+    {
+        return (_dayOfWeekBits & (1 << (int)_day)) != 0;
+    }
+
+    public static bool IsNum(string _str, out int _num)
+    {
+        return int.TryParse(_str, out _num);
+    }
+
+    /// <summary>
+    /// Only ASCII letters and digits; an empty text is not.
+    /// </summary>
+    public static bool IsNumOrLetter(string _str)
+    {
+        if (string.IsNullOrEmpty(_str))
+        {
+            return false;
+        }
+        for (int i = 0; i < _str.Length; i++)
+        {
+            char c = _str[i];
+            if (!((c >= '0' && c <= '9') || (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z')))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Squared distance on the ground plane (x and z); height is ignored.
+    /// </summary>
+    public static float SqrPlaneDistance(Vector3 _a, Vector3 _b)
+    {
+        float dx = _a.x - _b.x;
+        float dz = _a.z - _b.z;
+        return dx * dx + dz * dz;
+    }
 }

@@ -114,4 +114,55 @@ public class WCGResCommon
 		}
         return _g_iRValue;
     }
+
+    /// <summary>
+    /// Quality names separated by '$', each setting bit 1&lt;&lt;quality.
+    /// </summary>
+    public static int readQualityBitValue(string _value)
+    {
+        return _readBitValue<EWCGQuality>(_value);
+    }
+
+    /// <summary>
+    /// Day-of-week names (Sunday...Saturday) separated by '$', each setting bit 1&lt;&lt;day.
+    /// </summary>
+    public static int readDayOfWeekBitValue(string _value)
+    {
+        return _readBitValue<DayOfWeek>(_value);
+    }
+
+    /// <summary>
+    /// Unit type names separated by '$', each setting bit 1&lt;&lt;type; empty gives 0, any type.
+    /// </summary>
+    public static int readActorUnitTypeValue(string _value)
+    {
+        return _readBitValue<EWCGActorUnitType>(_value);
+    }
+
+    /// <summary>
+    /// One actor type name; its enum value (empty gives 0, NONE).
+    /// </summary>
+    public static int readActorTypeValue(string _value)
+    {
+        if (string.IsNullOrEmpty(_value))
+        {
+            return 0;
+        }
+        return (int)(EWCGActorType)Enum.Parse(typeof(EWCGActorType), _value, true);
+    }
+
+    private static int _readBitValue<T>(string _value)
+    {
+        int result = 0;
+        if (string.IsNullOrEmpty(_value))
+        {
+            return result;
+        }
+        string[] strArr = _value.Split(new char[] { '$' }, StringSplitOptions.RemoveEmptyEntries);
+        for (int i = 0; i < strArr.Length; ++i)
+        {
+            result |= (1 << Convert.ToInt32(Enum.Parse(typeof(T), strArr[i], true)));
+        }
+        return result;
+    }
 }
