@@ -13,6 +13,10 @@ public class WCGGameSetting : _AALBasicSettingInfo
 
     long _m_lEmailBindingCDTime;
 
+    bool _m_bUsingAudio = true;
+    bool _m_bUsingHighFrame;
+    bool _m_bUsingLowActorClarity;
+
     public WCGGameSetting(string _savePath)
         : base(_savePath)
     {
@@ -69,8 +73,8 @@ public class WCGGameSetting : _AALBasicSettingInfo
 
     public const char settingLocalSaveSplit = '|';
     /// <summary>
-    /// Only the face flag and the language are saved, for example "1|EN_US". The
-    /// disableFaceReceived and EmailBindingCDTime setters do not save.
+    /// The face flag, the language, then the audio, frame and actor clarity switches are saved, for
+    /// example "1|EN_US|1|0|0". The disableFaceReceived and EmailBindingCDTime setters do not save.
     /// </summary>
     protected override String _makeSettingStr()
     {
@@ -78,6 +82,9 @@ public class WCGGameSetting : _AALBasicSettingInfo
         strBuilder.Append(_m_bDisableFaceReceived ? "1" : "0");
         strBuilder.Append(settingLocalSaveSplit);
         strBuilder.Append(_m_eLang.ToString());
+        strBuilder.Append(settingLocalSaveSplit).Append(_m_bUsingAudio ? "1" : "0");
+        strBuilder.Append(settingLocalSaveSplit).Append(_m_bUsingHighFrame ? "1" : "0");
+        strBuilder.Append(settingLocalSaveSplit).Append(_m_bUsingLowActorClarity ? "1" : "0");
         return strBuilder.ToString();
     }
 
@@ -101,6 +108,13 @@ public class WCGGameSetting : _AALBasicSettingInfo
         {
             // Matching ignores case. A name that is not an EWCGLanguage member throws.
             _m_eLang = (EWCGLanguage)Enum.Parse(typeof(EWCGLanguage), strArr[1], true);
+        }
+        // Settings saved before the switches existed keep the defaults.
+        if (strArr.Length > 4)
+        {
+            _m_bUsingAudio = strArr[2] != "0";
+            _m_bUsingHighFrame = strArr[3] == "1";
+            _m_bUsingLowActorClarity = strArr[4] == "1";
         }
     }
     /// <summary>
@@ -129,6 +143,51 @@ public class WCGGameSetting : _AALBasicSettingInfo
 
         _m_eLang = _lang;
 
+        saveSetting();
+    }
+
+    public bool usingAudio { get { return _m_bUsingAudio; } }
+
+    public bool UsingHighFrame { get { return _m_bUsingHighFrame; } }
+
+    public bool usingLowActorClarity { get { return _m_bUsingLowActorClarity; } }
+
+    /// <summary>
+    /// Applies the game sound switch to the listener volume (voice chat may have forced it to 0)
+    /// and saves it.
+    /// </summary>
+    public void setUsingAudio(bool _use)
+    {
+        UnityEngine.AudioListener.volume = _use ? 1f : 0f;
+        if (_m_bUsingAudio == _use)
+        {
+            return;
+        }
+        _m_bUsingAudio = _use;
+        saveSetting();
+    }
+
+    /// <summary>
+    /// 60 frames per second when high, else the 30 that WCGGame.Init sets; saved.
+    /// </summary>
+    public void setHighFrame(bool _high)
+    {
+        UnityEngine.Application.targetFrameRate = _high ? 60 : 30;
+        if (_m_bUsingHighFrame == _high)
+        {
+            return;
+        }
+        _m_bUsingHighFrame = _high;
+        saveSetting();
+    }
+
+    public void setActorClarity(bool _low)
+    {
+        if (_m_bUsingLowActorClarity == _low)
+        {
+            return;
+        }
+        _m_bUsingLowActorClarity = _low;
         saveSetting();
     }
 }
