@@ -85,6 +85,33 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
     }
 
     /// <summary>
+    /// True once the main stage has been built after login; before that a state change from the
+    /// server is only stored.
+    /// </summary>
+    public bool isInited {
+        get {
+            return WCGGStageMain.instance.isInited;
+        }
+    }
+
+    /// <summary>
+    /// True while an out-of-combat tutorial runs.
+    /// </summary>
+    public bool isInTutorial {
+        get {
+            return WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial != null;
+        }
+    }
+
+    /// <summary>
+    /// Rebuilds the screens from the player's current client and team state: the root queue node
+    /// picks the stage and view for that state.
+    /// </summary>
+    public void enterGameByState() {
+        WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainNode.instance);
+    }
+
+    /// <summary>
     /// The cached language text is cleared first, so screens built after the relogin load strings
     /// in the new language.
     /// </summary>
