@@ -303,6 +303,25 @@ public class ItemData :  _IItemData
         return rewardItems;
     }
 
+    /// <summary>
+    /// Appends the items of a server item list to _list, skipping null entries.
+    /// </summary>
+    public static void transformItemList(List<Common.ZALSALIO_UniformItem> _items, List<ItemData> _list)
+    {
+        if (_items == null || _list == null)
+        {
+            return;
+        }
+        for (int i = 0; i < _items.Count; i++)
+        {
+            if (_items[i] == null)
+            {
+                continue;
+            }
+            _list.Add(new ItemData(_items[i].getUniformId(), _items[i].getCount()));
+        }
+    }
+
   public static bool operator !=(ItemData a, ItemData b)
   {
       return !(a == b);

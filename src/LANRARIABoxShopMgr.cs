@@ -102,6 +102,13 @@ public class WCGBoxShopMgr : WCGSingleton<WCGBoxShopMgr> {
         return _m_lShopGoodsList.Find(info => info.sId == _sid);
     }
 
+    /// <summary>
+    /// The goods on the box shop tab slot of that box type (tab id = box type value).
+    /// </summary>
+    public WCGShopGoodsInfo getGoodsByBoxType(EWCGBoxType _boxType) {
+        return _m_lShopGoodsList.Find(info => info.tabId == (int)_boxType);
+    }
+
     public WCGShopGoodsInfo getShopGoodsInfoByGoodsId(long _goodsId) {
         return _m_lShopGoodsList.Find(info => info.goodsRefObj!=null && info.goodsRefObj.id == _goodsId);
     }

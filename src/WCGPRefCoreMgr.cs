@@ -13,6 +13,11 @@ public class WCGPRefCoreMgr : WCGSingleton<WCGPRefCoreMgr>
     public WCGBaseMapRefCore<WCGAppLoginPlatformRefObj> appLoginPlatformMap = new WCGBaseMapRefCore<WCGAppLoginPlatformRefObj>(
         WCGPlatResCore.instance, WCGSOAppLoginPlatformRefSet.assetPath, WCGSOAppLoginPlatformRefSet.objName);
     /// <summary>
+    /// 应用支付平台资源管理
+    /// </summary>
+    public WCGBaseMapRefCore<WCGAppPayPlatformRefObj> appPayPlatformMap = new WCGBaseMapRefCore<WCGAppPayPlatformRefObj>(
+        WCGPlatResCore.instance, WCGSOAppPayPlatformRefSet.assetPath, WCGSOAppPayPlatformRefSet.objName);
+    /// <summary>
     /// 待加载列表
     /// </summary>
     private List<_IWCGInitRefObj> _m_lLoadList = new List<_IWCGInitRefObj>();
@@ -24,6 +29,7 @@ public class WCGPRefCoreMgr : WCGSingleton<WCGPRefCoreMgr>
         // Every ref set that has to be ready at start-up must be added here, or InitAllRefCore
         // will neither count nor load it.
         _m_lLoadList.Add(appLoginPlatformMap);
+        _m_lLoadList.Add(appPayPlatformMap);
     }
     /// <summary>
     /// 初始化所有引用资源

@@ -48,6 +48,14 @@ public class WCGShopProtocolMgr : WCGSingleton<WCGShopProtocolMgr> {
 		WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_005_ShopOp.make_005_002_ReqBuyGoods(_shopType, _sid, _buyNum));
 	}
 	
+	/// 请求购买服务器商品 (goods that the server itself delivers, such as recharge items)
+	public void reqBuyServerGoods (EWCGShopType _shopType, long _sid) {
+		OBLANOR.p005_ShopOp.OBLANOR_005_003_ReqBuyServerGoods _req = new OBLANOR.p005_ShopOp.OBLANOR_005_003_ReqBuyServerGoods();
+		_req.setShopType((int)_shopType);
+		_req.setSId(_sid);
+		WCGGSClientListener.instance.sendMesByLog(_req);
+	}
+
 	/// 接收购买商品的结果
 	public void receiveBuyGoods (int _errorCode, long _goodsId, EWCGShopType _shopType, int _buyNum) {
 		if (_errorCode == WCGCodeDefine.RET_OK) {
