@@ -227,6 +227,14 @@ public class WCGFriendMgr:WCGSingleton<WCGFriendMgr>
 
 	////////////////////////////////////////////////////////////////////////
 	#region public functions
+
+	/// <summary>
+	/// The friend red tip counts the pending friend applications.
+	/// </summary>
+	public int getFriendRedTipCount()
+	{
+		return _m_lAppList.Count;
+	}
 	////////////////////////////////////////////////////////////////////////
 
 

@@ -33,6 +33,7 @@ public class WCGGSClientListener : _AALBasicClient
     private static ALStepCounter _g_scLoginStepCounter = new ALStepCounter();
 
     private ALStepCounter _m_scReqPlayerInfoStepCounter = new ALStepCounter();
+    private ALStepCounter _m_scPlayerInfoStepCounter = new ALStepCounter();
 
     private long uid;
     private string token;
@@ -114,6 +115,17 @@ public class WCGGSClientListener : _AALBasicClient
         get
         {
             return _g_scLoginStepCounter;
+        }
+    }
+
+    /// <summary>
+    /// Counts the replies that complete the player info (user state, tasks, guild...).
+    /// </summary>
+    public ALStepCounter reqPlayerInfoStepCounter
+    {
+        get
+        {
+            return _m_scPlayerInfoStepCounter;
         }
     }
 

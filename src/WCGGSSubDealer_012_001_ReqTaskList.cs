@@ -22,7 +22,7 @@ public class WCGGSSubDealer_012_001_ReqTaskList : WCGSubDealer<ZALSALIO_012_001_
         }
         //  执 行 ---
 
-        WCGSingleton<WCGTaskMgr>.instance.onReqTaskListCallBack(_msg);
+        WCGSingleton<WCGTaskMgr>.instance.onRetTaskList(_msg);
         // Counts the task list as one finished step of the player-info request sequence; this runs
         // only for a non-null reply, so a null reply never advances the counter.
         WCGGSClientListener.instance.reqPlayerInfoStepCounter.addDoneStepCount();

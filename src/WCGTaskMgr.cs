@@ -208,6 +208,32 @@ public class WCGTaskMgr : WCGSingleton<WCGTaskMgr>
         WinMsg.SendMsg(WinMsgType.ON_RET_TASK_INFO_LIST);
     }
 
+    /// <summary>
+    /// A task the server changed: its counter is updated, or it is added when the list lacks it.
+    /// </summary>
+    public void onUpdateTask(ZALSALIO_TaskInfo _taskInfo)
+    {
+        if (_taskInfo == null)
+        {
+            return;
+        }
+        if (getTaskByInstanceId(_taskInfo.getInstanceId()) == null)
+        {
+            onNewTaskAdd(_taskInfo);
+            return;
+        }
+        onTaskCounterChged(_taskInfo.getInstanceId(), _taskInfo.getCurCounter());
+    }
+
+    /// <summary>
+    /// The day's activity is the ACTIVE_SCORE currency, the week's a player param.
+    /// </summary>
+    public void onRetUpdateTaskActiveScore(long _dayActive, long _weekActive)
+    {
+        WCGSingleton<WCGPlayerMgr>.instance.updatePlayerparam((int)EWCGPlayerParam.TASK_WEEK_ACTIVE_SCORE, _weekActive);
+        WCGSingleton<WCGPlayerResourceMgr>.instance.setValue(EWCGCurrency.ACTIVE_SCORE, _dayActive);
+    }
+
     public void onNewTaskAdd(ZALSALIO_TaskInfo _taskInfos)
     {
         WCGTaskRefObj tempTaskRef = WCGSingleton<WCGRefCoreMgr>.instance.taskMap.getRef(_taskInfos.getTaskRefId());
