@@ -236,4 +236,27 @@ public class WCGPlayerInfo
 
     private long _m_lResult;
     private Dictionary<int, long> _m_dPlayerParam;      //常规参数
+
+    // Voice chat switches as the server last confirmed them.
+    public bool IsSpeakerOn { get; set; }
+    public bool IsMicroOn { get; set; }
+
+    /// <summary>
+    /// Matching is forbidden until this realtime second (see WCGPlayerMgr.forbidTime).
+    /// </summary>
+    public long ForbidEndTime { get; set; }
+
+    public bool IsBeForbid { get { return ForbidEndTime > (long)UnityEngine.Time.realtimeSinceStartup; } }
+
+    private long _m_lJoinGuildCDDoneTime;   // realtime second from which a guild may be joined
+
+    public void setJoinGuildCDDoneTime(long _remainSec)
+    {
+        _m_lJoinGuildCDDoneTime = (long)UnityEngine.Time.realtimeSinceStartup + _remainSec;
+    }
+
+    public bool isJoinGuildCDDone()
+    {
+        return (long)UnityEngine.Time.realtimeSinceStartup >= _m_lJoinGuildCDDoneTime;
+    }
 }

@@ -165,6 +165,59 @@ public class WCGPlayerMgr : WCGSingleton<WCGPlayerMgr>
 		}
 	}
 
+	public void setPlayerSpeakerState(bool _isOn)
+	{
+		if (null != playerInfo && playerInfo.IsSpeakerOn != _isOn)
+		{
+			playerInfo.IsSpeakerOn = _isOn;
+			WinMsg.SendMsg(WinMsgType.ON_PLAYER_SPEAKER_CHANGE, playerInfo);
+		}
+	}
+
+	public void setPlayerMaicroState(bool _isOn)
+	{
+		if (null != playerInfo && playerInfo.IsMicroOn != _isOn)
+		{
+			playerInfo.IsMicroOn = _isOn;
+			WinMsg.SendMsg(WinMsgType.ON_PLAYER_MICRO_CHANGE, playerInfo);
+		}
+	}
+
+	/// <summary>
+	/// Seconds left before matching is allowed again (0 when it is).
+	/// </summary>
+	public long forbidTime()
+	{
+		if (null == playerInfo)
+		{
+			return 0;
+		}
+		return System.Math.Max(0L, playerInfo.ForbidEndTime - (long)UnityEngine.Time.realtimeSinceStartup);
+	}
+
+	/// <summary>
+	/// A match may start only while idle and not forbidden; otherwise the reason is shown.
+	/// </summary>
+	public bool checkEnableMatch()
+	{
+		if (null == playerInfo)
+		{
+			return false;
+		}
+		if (playerInfo.UserState != EWCGUserState.IDLE)
+		{
+			WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*in_the_state",
+				WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*" + playerInfo.UserState)));
+			return false;
+		}
+		if (playerInfo.IsBeForbid)
+		{
+			WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueForbidMatchNode());
+			return false;
+		}
+		return true;
+	}
+
 	/// <summary>
 	/// 请求玩家信息
 	/// </summary>
