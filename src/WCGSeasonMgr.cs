@@ -47,6 +47,41 @@ public class WCGSeasonMgr : WCGSingleton<WCGSeasonMgr>
         }
     }
 
+    // The season, rank and grades being settled, kept from the balance notice until its reward
+    // arrives.
+    int _m_iBalanceSeasonId;
+    int _m_iBalanceRanking;
+    long _m_lBalanceGrades;
+
+    /// <summary>
+    /// The last season was settled: the player's season, rank and grades are kept before the new
+    /// season resets them, and the settlement reward is picked up.
+    /// </summary>
+    public void onUpdateSeasonBalance(ZALSALIO.p003_NormalOp.ZALSALIO_003_057_OnUpdateSeasonBalance _msg)
+    {
+        WCGPlayerInfo player = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
+        _m_iBalanceSeasonId = (int)player[EWCGPlayerParam.SEASON];
+        _m_lBalanceGrades = player[EWCGPlayerParam.GRADES];
+        WCGRankInfo selfRank = _m_lRankList.Find(delegate(WCGRankInfo _r) { return _r != null && _r.UID == player.UID; });
+        _m_iBalanceRanking = selfRank == null ? 0 : selfRank.Rank;
+
+        WCGGSClientListener.instance.sendMesByLog(new OBLANOR.p003_NormalOp.OBLANOR_003_009_ReqPickUpSeasonBalanceReward());
+    }
+
+    /// <summary>
+    /// The settlement reward arrived: the settlement screen shows it with the kept season result.
+    /// </summary>
+    public void onRetPickUpSeasonSettlementReward(ZALSALIO.p003_NormalOp.ZALSALIO_003_009_RetPickUpSeasonBalanceReward _msg)
+    {
+        if (_msg.getErrCode() != 0)
+        {
+            Debug.LogError("season settlement reward error: " + _msg.getErrCode());
+            return;
+        }
+        WCGGGUIAddSceneQualifyingSeasonSettlement.instance.EnterSeasonSettlement(
+            new WCGSeasonResult(_m_iBalanceSeasonId, _m_iBalanceRanking, _m_lBalanceGrades, _msg));
+    }
+
     public void onGetSeasionInfo(ZALSALIO.p003_NormalOp.ZALSALIO_003_007_RetSeasonInfo _data)
     {
         _m_iSeasonId = _data.getSeasonId();
