@@ -191,6 +191,19 @@ public class WCGPVEChaperInfo : IComparable<WCGPVEChaperInfo>
     /// </summary>
     /// <param name="_levelID"> 关卡ID </param>
     /// <returns></returns>
+    /// <summary>
+    /// The player level that unlocks the chapter: that of its first level's dungeon (0 when none).
+    /// </summary>
+    public long GetUnlockLevel()
+    {
+        if (_m_lLevelInfoList.Count == 0)
+        {
+            return 0;
+        }
+        WCGDungeonRefObj dungeon = WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.getRef(_m_lLevelInfoList[0].DungeonId);
+        return null == dungeon ? 0 : dungeon.dungeon_unlock_level;
+    }
+
     public bool contansLevel(long _levelID)
     {
         for (int i = 0;i < Count;i ++)

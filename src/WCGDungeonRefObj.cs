@@ -17,6 +17,11 @@ public class WCGDungeonRefObj: GarvaFen._IALBasicRefObj{
     }
 
     public long mapId;
+    public string dungeon_name;
+    public WCGGTextureIndex dungeon_icon;
+    public long dungeon_unlock_level;       // player level that unlocks the dungeon
+    public long team_config_id;
+    public EWCGBattleTeamSaveType team_save_type;
     public long select_race;
     public bool check;
 

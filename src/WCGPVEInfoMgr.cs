@@ -615,4 +615,146 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr>
     }
 
    
+
+    /// <summary>
+    /// Whether level _levelID has been cleared.
+    /// </summary>
+    public bool isPass(long _levelID)
+    {
+        WCGPVELevelInfo level = _getLevelInfo(_levelID);
+        return null != level && level.FightLevelState == WCGPVEFightLevelState.CLEARANCE;
+    }
+
+    /// <summary>
+    /// Whether every level of every chapter has been cleared.
+    /// </summary>
+    public bool isALLPass()
+    {
+        for (int i = 0; i < _m_lChaperInfoList.Count; i++)
+        {
+            _m_cChaperTemp = _m_lChaperInfoList[i];
+            if (null == _m_cChaperTemp)
+            {
+                continue;
+            }
+            for (int j = 0; j < _m_cChaperTemp.Count; j++)
+            {
+                if (_m_cChaperTemp[j].FightLevelState != WCGPVEFightLevelState.CLEARANCE)
+                {
+                    return false;
+                }
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Shows chapter _chaperID (an unknown id shows the recommended one).
+    /// </summary>
+    public void ChgToChaper(long _chaperID)
+    {
+        chgChaperIndex(_getChaperInfo(_chaperID));
+    }
+
+    /// <summary>
+    /// Asks to enter the level that plays dungeon _dungeonId.
+    /// </summary>
+    public void directEnterDungeon(long _dungeonId)
+    {
+        for (int i = 0; i < _m_lChaperInfoList.Count; i++)
+        {
+            _m_cChaperTemp = _m_lChaperInfoList[i];
+            if (null == _m_cChaperTemp)
+            {
+                continue;
+            }
+            for (int j = 0; j < _m_cChaperTemp.Count; j++)
+            {
+                if (_m_cChaperTemp[j].DungeonId == _dungeonId)
+                {
+                    sendLevelReq(_m_cChaperTemp[j].LevelID);
+                    return;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The chapter after the one of the level last played (null when there is none).
+    /// </summary>
+    public WCGPVEChaperInfo NextNewestChaperInfo
+    {
+        get
+        {
+            WCGPVEChaperInfo cur = _getChaperOfLevel(_m_CurLevelInfo);
+            return null == cur ? null : _getChaperInfo(cur.ChaperID + 1);
+        }
+    }
+
+    /// <summary>
+    /// What may follow the level last played: its chapter's next level, else the next chapter
+    /// (locked while the player's level is below the chapter's unlock level), else nothing.
+    /// </summary>
+    public EWCGPVEContinueState GetContinueState()
+    {
+        if (null != _getNextLevelInChaper())
+        {
+            return EWCGPVEContinueState.CAN_ENTER_NEXT_LEVEL;
+        }
+        WCGPVEChaperInfo next = NextNewestChaperInfo;
+        if (null == next || next.Count == 0)
+        {
+            return EWCGPVEContinueState.NO_NEXT;
+        }
+        if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL] < next.GetUnlockLevel())
+        {
+            return EWCGPVEContinueState.NEXT_CHAPTER_LOCK;
+        }
+        return EWCGPVEContinueState.CAN_ENTER_NEXT_CHAPTER;
+    }
+
+    public void PlayAgain()
+    {
+        if (null != _m_CurLevelInfo)
+        {
+            sendLevelReq(_m_CurLevelInfo.LevelID);
+        }
+    }
+
+    /// <summary>
+    /// Asks to enter the next level of the chapter, or the next chapter's first level.
+    /// </summary>
+    public void PlayNextLevel()
+    {
+        WCGPVELevelInfo next = _getNextLevelInChaper();
+        if (null == next)
+        {
+            WCGPVEChaperInfo nextChaper = NextNewestChaperInfo;
+            next = null == nextChaper || nextChaper.Count == 0 ? null : nextChaper[0];
+        }
+        if (null != next)
+        {
+            sendLevelReq(next.LevelID);
+        }
+    }
+
+    private WCGPVEChaperInfo _getChaperOfLevel(WCGPVELevelInfo _level)
+    {
+        if (null == _level)
+        {
+            return null;
+        }
+        return _m_lChaperInfoList.Find(delegate(WCGPVEChaperInfo info) { return null != info && info.contansLevel(_level.LevelID); });
+    }
+
+    private WCGPVELevelInfo _getNextLevelInChaper()
+    {
+        WCGPVEChaperInfo cur = _getChaperOfLevel(_m_CurLevelInfo);
+        if (null == cur)
+        {
+            return null;
+        }
+        int index = cur.LevelInfoList.IndexOf(_m_CurLevelInfo);
+        return index >= 0 && index + 1 < cur.Count ? cur[index + 1] : null;
+    }
 }
