@@ -187,11 +187,6 @@ public class WCGPVEChaperInfo : IComparable<WCGPVEChaperInfo>
     }
 
     /// <summary>
-    /// 是否包含该关卡
-    /// </summary>
-    /// <param name="_levelID"> 关卡ID </param>
-    /// <returns></returns>
-    /// <summary>
     /// The player level that unlocks the chapter: that of its first level's dungeon (0 when none).
     /// </summary>
     public long GetUnlockLevel()
@@ -204,6 +199,11 @@ public class WCGPVEChaperInfo : IComparable<WCGPVEChaperInfo>
         return null == dungeon ? 0 : dungeon.dungeon_unlock_level;
     }
 
+    /// <summary>
+    /// 是否包含该关卡
+    /// </summary>
+    /// <param name="_levelID"> 关卡ID </param>
+    /// <returns></returns>
     public bool contansLevel(long _levelID)
     {
         for (int i = 0;i < Count;i ++)
