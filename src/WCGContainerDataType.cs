@@ -187,6 +187,19 @@ public class WCGPVEChaperInfo : IComparable<WCGPVEChaperInfo>
     }
 
     /// <summary>
+    /// The player level that unlocks the chapter: that of its first level's dungeon (0 when none).
+    /// </summary>
+    public long GetUnlockLevel()
+    {
+        if (_m_lLevelInfoList.Count == 0)
+        {
+            return 0;
+        }
+        WCGDungeonRefObj dungeon = WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.getRef(_m_lLevelInfoList[0].DungeonId);
+        return null == dungeon ? 0 : dungeon.dungeon_unlock_level;
+    }
+
+    /// <summary>
     /// 是否包含该关卡
     /// </summary>
     /// <param name="_levelID"> 关卡ID </param>

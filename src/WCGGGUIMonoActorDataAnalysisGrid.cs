@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using ObjectSystemData.nsBase;
-using WCGDataPackage._WCGGameDataPackage_;
 
 /// <summary>
 /// Colours for the unit analysis rows.
