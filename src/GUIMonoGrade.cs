@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-
 /// <summary>
 /// Grade change animation timings, all in milliseconds.
 /// </summary>

@@ -1,5 +1,4 @@
 using ZALSALIO;
-using ZALSALIO.b007_BattleObj;
 using ZALSALIO.p010_BattleOp;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Spine.Unity;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

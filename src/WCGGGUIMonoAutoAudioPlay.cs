@@ -1,6 +1,5 @@
 using UnityEngine;
 using GarvaFen;
-
 public class WCGGGUIMonoAutoAudioPlay : WCGSingleton<WCGGGUIMonoAutoAudioPlay>
 {
     /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-
 /// <summary>
 /// 战斗结果界面   
 /// </summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-
 public class WCGGGUIMonoBattleSettlementGrade: _AALBasicUIWndMono
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using GarvaFen;
 using LitJson;
-
 public class WCGGGUIMonoBattleSettlementItemGroup : _AALBasicUIWndMono 
 {
     /// <summary>

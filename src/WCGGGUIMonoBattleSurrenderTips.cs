@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using GarvaFen;
 using LitJson;
-
 public class WCGGGUIMonoBattleSurrenderTips : _AALBasicUIWndMono
 {
     /// <summary>

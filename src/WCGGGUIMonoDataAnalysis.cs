@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-
 /// <summary>
 /// 单一战役 单一阵营 数据分析
 /// </summary>

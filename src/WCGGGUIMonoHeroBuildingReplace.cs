@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using LitJson;
 using GarvaFen;
-
 public class WCGGGUIMonoHeroBuildingReplace : _AALBasicUIWndMono
 {
     /// <summary>

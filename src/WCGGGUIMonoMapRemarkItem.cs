@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-
 /// <summary>
 /// 小地图地图标记选择item
 /// </summary>

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 
 using GarvaFen;
-
 /// <summary>
 /// 战斗回放队伍栏   
 /// </summary>

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-
 /// <summary>
 /// 战斗回放顶部栏   
 /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using GarvaFen;
-
 public class WCGGGUIWndBattleBar : _ATALBasicUIWnd<WCGGGUIMonoBattleBar>
 {
     public enum EWCGGGUIWndBattleBarViewType

@@ -1,4 +1,3 @@
-
 using ZALSALIO;
 using ZALSALIO.p012_TaskOp;
 

@@ -1,4 +1,3 @@
-using ZALSALIO.p000_Common;
 using ZALSALIO.p014_GuildOp;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using ZALSALIO.p000_Common;
 using ZALSALIO.p015_EquitableArenaOp;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using ZALSALIO;
-using ZALSALIO.p000_SC;
 
 /**
  *@brief 回放对战类
