@@ -6,7 +6,7 @@ using GarvaFen;
 /// </summary>
 public class WCGAGUIWndAutoLoadTexture : _ATALBasicUISubWnd<WCGAGUIMonoAutoLoadTexture>
 {
-    private WCGAreaGuiWndTexture _m_tTextureWnd;
+    private WCGGuiWndTexture _m_tTextureWnd;
     public WCGAGUIWndAutoLoadTexture(WCGAGUIMonoAutoLoadTexture _wnd) : base(_wnd)
     {
     }
@@ -62,7 +62,7 @@ public class WCGAGUIWndAutoLoadTexture : _ATALBasicUISubWnd<WCGAGUIMonoAutoLoadT
         // it.
         if (null != this.wnd.textureImageWnd)
         {
-            this._m_tTextureWnd = new WCGAreaGuiWndTexture(this.wnd.textureImageWnd);
+            this._m_tTextureWnd = new WCGGuiWndTexture(this.wnd.textureImageWnd);
             this._m_tTextureWnd.setTexture(this.wnd.mainId, this.wnd.subId);
         }
     }

@@ -18,6 +18,7 @@ public class WCGGGUIAddSceneSDK : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSDK>
     {
         WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.quitScene();
         WCGGGUIWndSDKBind.instance.discard();
+        WCGGGUIWndSDKUserCenter.instance.discard();
     }
     protected override void _onSceneInited()
     {
@@ -36,6 +37,17 @@ public class WCGGGUIAddSceneSDK : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSDK>
         regEnterDelegate(() =>
         {
             WCGGGUIWndSDKBind.instance.showWnd();
+        });
+    }
+
+    public void EnterSceneForSDKUserCenter()
+    {
+        if(isEntered)
+            return;
+        enterScene();
+        regEnterDelegate(() =>
+        {
+            WCGGGUIWndSDKUserCenter.instance.load(WCGGGUIWndSDKUserCenter.instance.showWnd);
         });
     }
 }

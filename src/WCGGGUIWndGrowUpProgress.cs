@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using GarvaFen;
+using WCGTutorial;
 
 /// <summary>
 /// Growth progress window: the level reward, the task list and the node strip, and at most one

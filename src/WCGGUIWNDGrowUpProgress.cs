@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using GarvaFen;
+using WCGTutorial;
 
 /// <summary>
 /// 成长 - 前往面板的item
