@@ -5,5 +5,10 @@ public enum EWCGShopType
 {
     DAILY,
     GEM,
-    RUNE
+    RUNE,
+    SUMMON,
+    RECHARGE,
+    GUIDE,
+    GUILD,
+    BOX
 }

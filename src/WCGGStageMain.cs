@@ -90,6 +90,38 @@ public class WCGGStageMain : _ATWCGBasicGameStage {
 		}
 	}
 
+	/// <summary>
+	/// Whether the main view may open: a view behind a locked function (one whose unlock entry has
+	/// a condition group that does not hold) shows the unlock tip and stays closed; views with no
+	/// function, or functions with no unlock entry, always open.
+	/// </summary>
+	public bool judgeViewEnterEnable(EWCGUIViewType _viewType) {
+		EWCGFunctionType funcType;
+		switch (_viewType) {
+			case EWCGUIViewType.QUALIFYING: funcType = EWCGFunctionType.QUALIFYING; break;
+			case EWCGUIViewType.CUSTON_BATTLE_VIEWTYPE_READY:
+			case EWCGUIViewType.CUSTON_BATTLE_VIEWTYPE_SELECT:
+			case EWCGUIViewType.CUSTON_BATTLE_VIEWTYPE_ROOM_LIST: funcType = EWCGFunctionType.CUSSTOM_BATTLE; break;
+			case EWCGUIViewType.PVE_BATTLE: funcType = EWCGFunctionType.PVE_BATTLE; break;
+			case EWCGUIViewType.FRIEND: funcType = EWCGFunctionType.FRIEND; break;
+			case EWCGUIViewType.SHOP_DAILY:
+			case EWCGUIViewType.SHOP_SUMMON:
+			case EWCGUIViewType.SHOP_GEM:
+			case EWCGUIViewType.SHOP_GIFT:
+			case EWCGUIViewType.SHOP_RECHARGE:
+			case EWCGUIViewType.SHOP_GUIDE: funcType = EWCGFunctionType.SHOP; break;
+			case EWCGUIViewType.CARD_ATLAS: funcType = EWCGFunctionType.CARD_ATLAS; break;
+			default: return true;
+		}
+
+		WCGFunctionUnlockRefObj lockRef = WCGSingleton<WCGRefCoreMgr>.instance.unlockMap.getRef((int)funcType);
+		if (lockRef == null || WCGSingleton<WCGTutorialConditionDeal>.instance.IsEnable(lockRef.condition_group_obj)) {
+			return true;
+		}
+		WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage(lockRef.unlock_tip));
+		return false;
+	}
+
 	public void RequestBattleState() {
 		WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_002_MatchOp.make_004_ReqBattleState());
 	}

@@ -65,6 +65,30 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
         }
     }
 
+    /// <summary>
+    /// UI场景上的摄像机显示层次类型: the view the scene shows now, set by enterView.
+    /// </summary>
+    public virtual EWCGUIViewType viewType
+    {
+        get { return _m_eViewType; }
+    }
+
+    /// <summary>
+    /// Switches the scene to one of its views; the scene shows that view in _onEnterView.
+    /// </summary>
+    public void enterView(EWCGUIViewType _viewType)
+    {
+        _m_eViewType = _viewType;
+        _onEnterView(_viewType);
+    }
+
+    //! 摄像机层级切换之后的处理。
+    protected virtual void _onEnterView(EWCGUIViewType _viewType)
+    {
+    }
+
+    private EWCGUIViewType _m_eViewType = EWCGUIViewType.DEFAULT;
+
     protected abstract void _onSceneCheckDone();
 
     /// <summary>
