@@ -22,6 +22,7 @@ public class WCGPUIAddSceneLoading : _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLo
 	protected override void _onQuitScene()
 	{
 		WCGPGUIWndLoadingBk.instance.discard();
+		WCGPGUIWndActivationCodeVerification.instance.discard();
 	}
 	
 	// 继承自 _AWCGBasicAdditionUIScene
@@ -41,6 +42,22 @@ public class WCGPUIAddSceneLoading : _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLo
 	public void setProcess(float _process, string _txt)
 	{
 		WCGPGUIWndLoadingBk.instance.setProcess(_process, _txt);
+	}
+	
+	/// <summary>
+	/// Shows or hides the activation code entry over the loading background; it loads on first show
+	/// and goes when the scene quits.
+	/// </summary>
+	public void chgActivationCodeVerificationShow(bool _isShow)
+	{
+		if (_isShow)
+		{
+			WCGPGUIWndActivationCodeVerification.instance.load(WCGPGUIWndActivationCodeVerification.instance.showWnd);
+		}
+		else
+		{
+			WCGPGUIWndActivationCodeVerification.instance.hideWnd();
+		}
 	}
 	
 	public void setLoadingTxt(string _txt)
