@@ -28,6 +28,11 @@ public class WCGGGUIWndBloodNoOp : _ATALBasicUIWnd<WCGGGUIMonoBloodNoOp>
     private Dictionary<EWCGBloodBarType, WCGBloodUICache> bloodUICacheMap;
     private float _m_fWndScale = 1.0f;
 
+    /// <summary>
+    /// The view the window shows; the audience scene sets BLOOD.
+    /// </summary>
+    public EWCGBloodNoOpView bloodNoOpView { get; set; }
+
     private List<WCGRescourseUICahceData> _m_ucResTipCacheList = new List<WCGRescourseUICahceData>();
     private List<WCGSpecialHurtUICahceData> _m_ucSpecialHurtTipCacheList = new List<WCGSpecialHurtUICahceData>();
 

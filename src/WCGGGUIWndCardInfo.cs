@@ -743,7 +743,7 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
         {
             _m_wTalentSubWnd.hideWnd();
             _m_wPropertySubWnd.showWnd();
-            _m_wPropertySubWnd.setPropertyList(_m_ciCardInfo, EWCGCardPropertyUIMode.CARD_INFO);
+            _m_wPropertySubWnd.setPropertyList(_m_ciCardInfo, (int)EWCGCardPropertyUIMode.CARD_INFO);
         }
         else if (_type == UEWCGUICardDetailTabEnum.SKILL)
         {

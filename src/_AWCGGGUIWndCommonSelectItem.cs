@@ -160,7 +160,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _ATALBasicUISubWnd<WCGGGUIM
         // The index is shifted past the leading extra cells, and the rate is the item's position
         // over the full content size.
         Vector2 itemPos = _m_gridWnd.getItemPos( _itemIdx + (int)wnd.elseSelectItemCount );
-        if( EWCGSelectItemLayoutStyle.HORIZONTAL == _m_gridWnd.wnd.layoutStyle ) {
+        if( EUIGridWndLayoutStyle.LEFT_TO_RIGHT == _m_gridWnd.wnd.layoutStyle ) {
             _m_gridWnd.moveToHorizontalRate( itemPos.x / _m_gridWnd.allWidth );
         }
         else {
@@ -191,7 +191,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _ATALBasicUISubWnd<WCGGGUIM
         // Needs _m_gridWnd, and is reached only through the monitor task, which is queued only
         // when the grid exists.
         int selectIdx = 0;
-        if( EWCGSelectItemLayoutStyle.HORIZONTAL == _m_gridWnd.wnd.layoutStyle ) {
+        if( EUIGridWndLayoutStyle.LEFT_TO_RIGHT == _m_gridWnd.wnd.layoutStyle ) {
             // Scrolled distance is (1 - normalizedPosition) * scrollBarWidth, divided by the item
             // pitch (width + spacing) and truncated. For example, bar 1000, position 0.7, width
             // 100 and spacing 20 give 300 / 120, so index 2 with remainder 60.
@@ -224,7 +224,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _ATALBasicUISubWnd<WCGGGUIM
         ++_m_iDragSerialize;
 
         Vector2 itemPos = _m_gridWnd.getItemPos( selectIdx );
-        if( EWCGSelectItemLayoutStyle.HORIZONTAL == _m_gridWnd.wnd.layoutStyle ) {
+        if( EUIGridWndLayoutStyle.LEFT_TO_RIGHT == _m_gridWnd.wnd.layoutStyle ) {
             // The release speed carries into the snap, so it continues from the drag's velocity
             // rather than starting at rest.
             ALMonoTaskMgr.instance.addMonoTask( new WCGGGUIWndCommonSelectItemMoveToSelect( this, _normalizeSpeed, itemPos.x / _m_gridWnd.scrollBarWidth, 0.0f ) );
@@ -295,7 +295,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _ATALBasicUISubWnd<WCGGGUIM
                 return;
             }
 
-            if( EWCGSelectItemLayoutStyle.HORIZONTAL == _m_siSelectItem.wnd.selectItemGrid.layoutStyle ) {
+            if( EUIGridWndLayoutStyle.LEFT_TO_RIGHT == _m_siSelectItem.wnd.selectItemGrid.layoutStyle ) {
                 if( System.Math.Abs( _m_fDragRateX - _m_siSelectItem.wnd.selectItemGrid.specialScrollRect.horizontalNormalizedPosition ) < _m_fMinSpeed ) {
                     // Passes the last frame's speed, old minus new normalized position over
                     // deltaTime, as the snap's starting speed.
@@ -355,7 +355,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _ATALBasicUISubWnd<WCGGGUIM
             _m_fcYController = null;
             // Only the axis matching the layout gets a controller. The other stays null and is
             // skipped in deal.
-            if( EWCGSelectItemLayoutStyle.HORIZONTAL == _m_siSelectItem.wnd.selectItemGrid.layoutStyle ) {
+            if( EUIGridWndLayoutStyle.LEFT_TO_RIGHT == _m_siSelectItem.wnd.selectItemGrid.layoutStyle ) {
                 // Starts from 1 - normalizedPosition, the same measure _onStopMovement uses to
                 // find its index.
                 _m_fcXController = new ALFloatFadeController( 1 - _m_siSelectItem.wnd.selectItemGrid.specialScrollRect.horizontalNormalizedPosition, _m_fTargetX, _srcSpeed, 0.5f, 0.2f );
