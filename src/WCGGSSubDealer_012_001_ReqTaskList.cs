@@ -1,5 +1,3 @@
-using GarvaFenDefine;
-
 using ZALSALIO;
 using ZALSALIO.p012_TaskOp;
 
@@ -23,7 +21,7 @@ public class WCGGSSubDealer_012_001_ReqTaskList : WCGSubDealer<ZALSALIO_012_001_
         }
         //  执 行 ---
 
-        WCGSingleton<WCGTaskMgr>.instance.onReqTaskListCallBack(_msg);
+        WCGSingleton<WCGTaskMgr>.instance.onRetTaskList(_msg);
         // Counts the task list as one finished step of the player-info request sequence; this runs
         // only for a non-null reply, so a null reply never advances the counter.
         WCGGSClientListener.instance.reqPlayerInfoStepCounter.addDoneStepCount();

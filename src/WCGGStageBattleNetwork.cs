@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using GarvaFen;
-using GarvaFen.ALBase.TableData;
 using UnityEngine;
-using WCG;
 using ZALSALIO;
-using ZALSALIO.p000_SC;
 
 /**
  *@brief 回放对战类

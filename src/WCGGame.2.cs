@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Security.Cryptography;
 using LitJson;
-using LuaFramework;
 
 /// <summary>
 /// Every value is explicit and runs from 0 to 38 with no gaps, so a new view takes the next free
@@ -333,25 +332,6 @@ public enum EWCGCardPhaseLevel
 	MAX,
 }
 
-//日常任务 - 战场内任务
-
-public enum EWCGBattleTaskType
-{
-	LastKill,
-	LastAssistKill,
-	FightDuriation,
-	ReceiveLoop,
-	NeutralCoinIncome,
-	TowerKill,
-	HeroKill,
-	LongTimeNoNormalKill,
-
-	/// <summary>
-	/// Max is 8, one past LongTimeNoNormalKill, and equals the number of task kinds.
-	/// </summary>
-	Max,
-}
-
 public enum EWCGPVEContinueState {
 	CAN_ENTER_NEXT_LEVEL = 0, //可打下一关
 	CAN_ENTER_NEXT_CHAPTER, //可进下一章
@@ -359,7 +339,7 @@ public enum EWCGPVEContinueState {
 	NO_NEXT, //没有下一关
 }
 
-public class WCGGame
+public partial class WCGGame
 {
     public enum WonderfulGameType
    {

@@ -10,7 +10,6 @@ using UnityEngine;
 using LitJson;
 
 using ZALSALIO.p007_FriendOp;
-using GGS2WCGGC.p007_FriendOp;
 
 using ALBasicProtocolPack;
 
@@ -45,5 +44,9 @@ public class WCGSGMainDealer_007_FriendOp : ALBasicProtocolMainOrderDealer
         this.regDealer(new WCGGSSubDealer_007_037_OnFriendPlayerStateChanged());
         this.regDealer(new WCGGSSubDealer_007_038_OnFriendNameChanged());
         this.regDealer(new WCGGSSubDealer_007_039_OnFriendIconChanged());
+        this.regDealer(new WCGGSSubDealer_007_010_ReqLoadFriendChatList());
+        this.regDealer(new WCGGSSubDealer_007_011_ReqSendFriendChat());
+        this.regDealer(new WCGGSSubDealer_007_012_ReqSetCurrentChatFriend());
+        this.regDealer(new WCGGSSubDealer_007_040_OnFriendChatNotify());
     }
 }

@@ -18,14 +18,14 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
     public abstract bool canShowGetItemNotice { get; }
 
     protected _AWCGBasicUIScene()
-        : base(EWCGSceneType.UI)
+        : base(EWCGSceneType.UI_SCENE)
     {
         ;
     }
 
     public static void quitCurUIScene()
     {
-        GarvaFen.ALSceneCore.instance.quitCurScene(EWCGSceneType.UI);
+        GarvaFen.ALSceneCore.instance.quitCurScene(EWCGSceneType.UI_SCENE);
     }
 
 
@@ -39,12 +39,12 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
         // is none.
         get
         {
-            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) is _AWCGBasicUIScene))
+            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) is _AWCGBasicUIScene))
             {
                 return null;
             }
 
-            return GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) as _AWCGBasicUIScene;
+            return GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) as _AWCGBasicUIScene;
         }
     }
 
@@ -56,14 +56,38 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
         // Gives NONE rather than throwing when no scene of this kind is current.
         get
         {
-            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) is _AWCGBasicUIScene))
+            if (!(GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) is _AWCGBasicUIScene))
             {
                 return EWCGUISceneType.NONE;
             }
 
-            return (GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI) as _AWCGBasicUIScene).sceneType;
+            return (GarvaFen.ALSceneCore.instance.getCurScene(EWCGSceneType.UI_SCENE) as _AWCGBasicUIScene).sceneType;
         }
     }
+
+    /// <summary>
+    /// UI场景上的摄像机显示层次类型: the view the scene shows now, set by enterView.
+    /// </summary>
+    public virtual EWCGUIViewType viewType
+    {
+        get { return _m_eViewType; }
+    }
+
+    /// <summary>
+    /// Switches the scene to one of its views; the scene shows that view in _onEnterView.
+    /// </summary>
+    public void enterView(EWCGUIViewType _viewType)
+    {
+        _m_eViewType = _viewType;
+        _onEnterView(_viewType);
+    }
+
+    //! 摄像机层级切换之后的处理。
+    protected virtual void _onEnterView(EWCGUIViewType _viewType)
+    {
+    }
+
+    private EWCGUIViewType _m_eViewType = EWCGUIViewType.DEFAULT;
 
     protected abstract void _onSceneCheckDone();
 

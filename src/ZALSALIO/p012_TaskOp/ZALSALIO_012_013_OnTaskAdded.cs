@@ -1,6 +1,6 @@
 using ALBasicProtocolPack;
 using System;
-using ZALSALIO.Common;
+using Common;
 namespace ZALSALIO.p012_TaskOp
 {
 	/// <summary>
