@@ -265,7 +265,9 @@ namespace UnityEngine
         public GUIStyle(GUIStyle other) { fontSize = other.fontSize; }
         public int fontSize { get; set; }
         public bool wordWrap { get; set; }
+        public GUIStyleState normal { get; set; } = new GUIStyleState();
     }
+    public class GUIStyleState { public Color textColor { get; set; } }
     public class GUIContent
     {
         public string text;
@@ -308,6 +310,7 @@ namespace UnityEngine
         public static void BeginArea(Rect screenRect) { }
         public static void EndArea() { }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
     }
 }
