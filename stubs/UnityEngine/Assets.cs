@@ -17,7 +17,10 @@
 // The prefab placeholder: a GameObject prefab that is not here loads as a blank GameObject asset of
 // that name (with a RectTransform), marked as a placeholder. Asking such an object, or a copy that
 // Instantiate made of it, for a component that it lacks (GetComponent, GetComponentInChildren,
-// Resources.Load<TMono>, LoadAsset<TMono>) adds that component, as the prefab would have held it.
+// Resources.Load<TMono>, LoadAsset<TMono>) adds that component, as the prefab would have held it;
+// asked for an abstract class or an interface, it adds the one concrete script of that kind, or
+// else the script that names the prefab in one of its own static strings (e.g. a window script
+// whose static objName is "win_shop" is the script of the prefab "win_shop").
 // A script of the game that is added to a placeholder gets, before its Awake, every serialized field
 // (public or [SerializeField]) that is still null filled: a GameObject, Transform or component
 // field with a blank child named like the field that holds that component (a game script there is
@@ -156,7 +159,7 @@ namespace UnityEngine
             else
             {
                 string path = url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url;
-                m_task = Task.FromResult(File.ReadAllBytes(path));
+                m_task = File.Exists(path) ? Task.FromResult(File.ReadAllBytes(path)) : Task.FromException<byte[]>(new FileNotFoundException("Couldn't open file " + path));
             }
         }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData) { }
@@ -279,12 +282,47 @@ namespace UnityEngine
 
         internal static GameObject Prefab(string name)
         {
-            return new GameObject(name, true, false) { m_isAsset = true, m_placeholder = true };
+            return new GameObject(name, true, false) { m_isAsset = true, m_placeholder = true, m_prefabName = name };
         }
 
-        internal static bool CanMake(Type t)
+        static bool CanMake(Type t)
         {
-            return typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && !typeof(Transform).IsAssignableFrom(t);
+            return typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface && !t.ContainsGenericParameters && !typeof(Transform).IsAssignableFrom(t);
+        }
+
+        static readonly Dictionary<(Type, string), Type> s_resolved = new Dictionary<(Type, string), Type>();
+
+        // The component that a placeholder holds when asked for the given type: that type itself,
+        // or, for an abstract class or an interface, its one concrete script, or else the concrete
+        // script that names the prefab in one of its own static strings (its prefab name).
+        internal static Type Resolve(GameObject go, Type type)
+        {
+            if (CanMake(type)) return type;
+            string prefab = go.m_prefabName ?? go.name;
+            if (s_resolved.TryGetValue((type, prefab), out Type hit)) return hit;
+            var candidates = new List<Type>();
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (a.IsDynamic || a.GetName().Name.StartsWith("System")) continue;
+                Type[] types;
+                try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, t => t != null); }
+                foreach (Type t in types) if (type.IsAssignableFrom(t) && CanMake(t)) candidates.Add(t);
+            }
+            Type found = candidates.Count == 1 ? candidates[0] : candidates.Find(t => NamesPrefab(t, prefab));
+            return s_resolved[(type, prefab)] = found;
+        }
+
+        static bool NamesPrefab(Type t, string prefab)
+        {
+            const BindingFlags Static = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            try
+            {
+                foreach (FieldInfo f in t.GetFields(Static)) if (f.FieldType == typeof(string) && (string)f.GetValue(null) == prefab) return true;
+                foreach (PropertyInfo p in t.GetProperties(Static))
+                    if (p.PropertyType == typeof(string) && p.GetIndexParameters().Length == 0 && p.GetMethod != null && (string)p.GetValue(null) == prefab) return true;
+            }
+            catch (Exception) { }
+            return false;
         }
 
         // A blank engine object of the given type (a texture, sprite, clip, material, ...).
@@ -329,8 +367,9 @@ namespace UnityEngine
                     else if (typeof(Transform).IsAssignableFrom(ft)) value = Child(c, f.Name).transform;
                     else if (typeof(Component).IsAssignableFrom(ft))
                     {
-                        Type concrete = Concrete(ft);
-                        if (concrete != null) value = Child(c, f.Name).AddComponent(concrete);
+                        GameObject child = Child(c, f.Name);
+                        Type concrete = Resolve(child, ft) ?? Concrete(ft);
+                        if (concrete != null) value = child.AddComponent(concrete);
                     }
                     else if (typeof(Object).IsAssignableFrom(ft)) value = Blank(ft, f.Name);
                     else if (ft.IsArray) value = Array.CreateInstance(ft.GetElementType(), 0);
@@ -343,7 +382,7 @@ namespace UnityEngine
 
         static GameObject Child(Component owner, string name)
         {
-            var go = new GameObject(name, true, false) { m_placeholder = true, m_activeSelf = false };
+            var go = new GameObject(name, true, false) { m_placeholder = true, m_prefabName = name, m_activeSelf = false };
             go.transform.SetParent(owner.transform, false);
             go.m_activeSelf = true;
             return go;

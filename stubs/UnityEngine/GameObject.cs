@@ -16,6 +16,7 @@ namespace UnityEngine
         internal bool m_activeSelf = true;
         internal bool m_isAsset;      // a loaded prefab: not in the scene
         internal bool m_placeholder;  // a blank stand-in for a prefab that is not here (Assets.cs)
+        internal string m_prefabName; // the name of that prefab
 
         public string tag = "Untagged";
         public int layer;
@@ -104,7 +105,8 @@ namespace UnityEngine
         internal Component GetComponent(Type type, bool orMake)
         {
             foreach (Component c in m_components) if (type.IsInstanceOfType(c) && !c.m_destroyed) return c;
-            return orMake && Placeholder.CanMake(type) ? AddComponent(type) : null;
+            Type make = orMake ? Placeholder.Resolve(this, type) : null;
+            return make != null ? AddComponent(make) : null;
         }
         public bool TryGetComponent<T>(out T component) { component = (T)(object)GetComponent(typeof(T), false); return component != null; }
         public T[] GetComponents<T>() { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c); }

@@ -99,6 +99,7 @@ namespace UnityEngine
             go.tag = src.tag;
             go.layer = src.layer;
             go.m_placeholder = src.m_placeholder;
+            go.m_prefabName = src.m_prefabName;
             map[src] = go;
             go.transform.CopyFrom(src.transform);
             map[src.transform] = go.transform;
