@@ -142,6 +142,7 @@ namespace UnityEngine
         public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static string graphicsDeviceName { get { return "None"; } }
         public static bool supportsGyroscope { get { return false; } }
+        public static float batteryLevel { get { return -1f; } }
     }
 
     public enum ShadowQuality { Disable, HardOnly, All }
