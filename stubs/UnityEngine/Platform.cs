@@ -36,7 +36,7 @@ namespace UnityEngine
         {
             string text = message?.ToString() ?? "Null";
             to.WriteLine(type == LogType.Log ? text : type + ": " + text);
-            Application.Raise(text, type == LogType.Exception ? message.ToString() : Environment.StackTrace, type);
+            Application.Raise(text, type, message as Exception);
         }
     }
 
@@ -91,8 +91,10 @@ namespace UnityEngine
         public static void Quit(int exitCode) { Quit(); }
         public static void OpenURL(string url) { openedURL = url; Debug.Log("OpenURL: " + url); }
 
-        internal static void Raise(string condition, string stackTrace, LogType type)
+        internal static void Raise(string condition, LogType type, Exception exception)
         {
+            if (logMessageReceived == null && logMessageReceivedThreaded == null) return;
+            string stackTrace = exception != null ? exception.StackTrace ?? "" : Environment.StackTrace;
             logMessageReceived?.Invoke(condition, stackTrace, type);
             logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
         }
