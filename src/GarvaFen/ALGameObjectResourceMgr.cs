@@ -1,0 +1,12 @@
+namespace GarvaFen
+{
+    /// <summary>
+    /// The game object part of ALResourceDataCore.
+    /// </summary>
+    public class ALGameObjectResourceMgr
+    {
+        public ALGameObjectResourceMgr()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GarvaFen
+{
+    /// <summary>
+    /// The texture part of ALResourceDataCore.
+    /// </summary>
+    public class ALTexture2DResourceMgr
+    {
+        public ALTexture2DResourceMgr()
+        {
+        }
+    }
+}
