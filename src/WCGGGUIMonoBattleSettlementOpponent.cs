@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 
 using GarvaFen;
-using ObjectSystemData._ALManager_;
 
 /// <summary>
 /// 战斗结算展示界面   

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using ObjectSystemData._ALManager_;
-using ObjectSystemData.nsBase;
 /// <summary>
 /// 单一战役 单一阵营 数据分析
 /// </summary>

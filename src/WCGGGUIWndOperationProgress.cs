@@ -1,4 +1,3 @@
-using GarvaFen;
 using UnityEngine;
 
 public class WCGGGUIWndOperationProgress : _ATALBasicUISubWnd<WCGGGUIMonoOperationProgress>

@@ -33,6 +33,7 @@ public class WCGGSClientListener : _AALBasicClient
     private static ALStepCounter _g_scLoginStepCounter = new ALStepCounter();
 
     private ALStepCounter _m_scReqPlayerInfoStepCounter = new ALStepCounter();
+    private ALStepCounter _m_scPlayerInfoStepCounter = new ALStepCounter();
 
     private long uid;
     private string token;
@@ -114,6 +115,17 @@ public class WCGGSClientListener : _AALBasicClient
         get
         {
             return _g_scLoginStepCounter;
+        }
+    }
+
+    /// <summary>
+    /// Counts the replies that complete the player info (user state, tasks, guild...).
+    /// </summary>
+    public ALStepCounter reqPlayerInfoStepCounter
+    {
+        get
+        {
+            return _m_scPlayerInfoStepCounter;
         }
     }
 
@@ -325,7 +337,7 @@ public class WCGGSClientListener : _AALBasicClient
         WCGSingleton<WCGFriendMgr>.instance.reqAppList();
         WCGSingleton<WCGFriendMgr>.instance.reqRecommandList();
         WCGSingleton<WCGEmailMgr>.instance.getAllMail();
-        WCGSingleton<WCGBattleTeamSetting>.instance.reqQueryLineups();
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.reqQueryLineups();
         WCGSingleton<WCGPVEInfoMgr>.instance.reqPVELevelList();
         // The client-data load reports its step through the callback given here.
         WCGSingleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, instance.reqBeforePlayerInfoStepCounter.addDoneStepCount);

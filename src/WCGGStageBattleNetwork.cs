@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
-using WCG;
 using ZALSALIO;
 
 /**
