@@ -11,6 +11,6 @@ public class WCGGSSubDealer_005_021_OnShopRefreshIconChged : WCGSubDealer<ZALSAL
     {
         // The shop id is cast to the shop type enum, and the flag shows or hides that shop's
         // refresh icon.
-        WCGSingleton<WCGShopProtocolMgr>.instance.receiveShopInfo((EWCGShopType)_msg.getShopId(),_msg.getIsShow());
+        WCGSingleton<WCGShopProtocolMgr>.instance.receiveShopInfo((EWCGShopType)_msg.getShopId(), _msg.getRemainsec(), _msg.getIsShow());
     }
 }

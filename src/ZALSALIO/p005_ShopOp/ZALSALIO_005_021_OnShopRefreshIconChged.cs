@@ -3,14 +3,16 @@ using Common;
 
 namespace ZALSALIO.p005_ShopOp {
 	/// <summary>
-	/// Server notice 5/21 that a shop's refresh icon is shown or hidden.
+	/// Server notice 5/21 that a shop's refresh icon is shown or hidden, with the seconds until its refresh.
 	/// </summary>
 	public class ZALSALIO_005_021_OnShopRefreshIconChged : _IALProtocolStructure {
 		private int shopId;
+		private long remainsec;
 		private bool isShow;
 
 		public ZALSALIO_005_021_OnShopRefreshIconChged() {
 			shopId = 0;
+			remainsec = 0;
 			isShow = false;
 		}
 
@@ -18,12 +20,15 @@ namespace ZALSALIO.p005_ShopOp {
 		public byte getSubOrder() { return 21; }
 		public int getShopId() { return shopId; }
 		public void setShopId(int _shopId) { shopId = _shopId; }
+		public long getRemainsec() { return remainsec; }
+		public void setRemainsec(long _remainsec) { remainsec = _remainsec; }
 		public bool getIsShow() { return isShow; }
 		public void setIsShow(bool _isShow) { isShow = _isShow; }
 
 		public int GetBufSize() {
 			int len = 0;
 			len += 4;
+			len += 8;
 			len += 1;
 			return len;
 		}
@@ -31,17 +36,20 @@ namespace ZALSALIO.p005_ShopOp {
 		public int GetFullPackBufSize() {
 			int len = 2;	// cmd
 			len += 4;
+			len += 8;
 			len += 1;
 			return len;
 		}
 
 		public void ReadUnzipBuf(ALProtocolBuf _buf) {
 			shopId = _buf.getInt();
+			remainsec = _buf.getLong();
 			isShow = _buf.get() != 0;
 		}
 
 		public void PutUnzipBuf(ALProtocolBuf _buf) {
 			_buf.putInt(shopId);
+			_buf.putLong(remainsec);
 			_buf.put(isShow ? (byte)1 : (byte)0);
 		}
 
