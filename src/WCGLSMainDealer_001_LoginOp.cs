@@ -1,7 +1,7 @@
 public class WCGLSMainDealer_001_LoginOp : ALBasicProtocolPack.ALBasicProtocolMainOrderDealer
 {
 	public WCGLSMainDealer_001_LoginOp()
-		: base(1, 10)
+		: base(1, 60)
 	{
 		regDealer(new WCGLSSubDealer_001_001_RetBasicInfo());
 		regDealer(new WCGLSSubDealer_001_002_EnterGameRes());
