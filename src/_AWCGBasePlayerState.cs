@@ -13,6 +13,9 @@ public abstract class _AWCGBasePlayerState
 
     public long startTime { get { return _m_lStartTime; } }
 
+    // 在此状态中经过的秒数 (server time)
+    public float statProcessTime { get { return (WCGFpsAndPingMgr.instance.serverTimeTag - _m_lStartTime) / 1000f; } }
+
     public abstract EWCGUserState serverState { get; }
     public abstract EWCGUserClientState state { get; }
 
