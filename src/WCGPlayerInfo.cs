@@ -237,6 +237,9 @@ public class WCGPlayerInfo
     private long _m_lResult;
     private Dictionary<int, long> _m_dPlayerParam;      //常规参数
 
+    public WCGPlayerStateMachine playerStateMachine = new WCGPlayerStateMachine();
+    public WCGPlayerTeamStateMachine playerTeamStateMachine = new WCGPlayerTeamStateMachine();
+
     // Voice chat switches as the server last confirmed them.
     public bool IsSpeakerOn { get; set; }
     public bool IsMicroOn { get; set; }

@@ -159,10 +159,31 @@ public class WCGPlayerMgr : WCGSingleton<WCGPlayerMgr>
 	/// <param name="_userState">_user state.</param>
 	public void setPlayerState(EWCGUserState _userState)
 	{
-		if (null != playerInfo && playerInfo.setUserState (_userState)) 
+		if (null != playerInfo) setPlayerState(_userState, playerInfo.playerStateMachine.curState.startTime);
+	}
+
+	/// <summary>
+	/// The state the server reports and when it began; an older report than the current state is
+	/// ignored.
+	/// </summary>
+	public void setPlayerState(EWCGUserState _userState, long _stateTime)
+	{
+		if (null == playerInfo || !playerInfo.playerStateMachine.chgState(new WCGPlayerServerState(_userState, _stateTime)))
+		{
+			return;
+		}
+		if (playerInfo.setUserState (_userState)) 
 		{
 			WinMsg.SendMsg(WinMsgType.ON_PLAYER_STATE_CHANGE,playerInfo);
 		}
+	}
+
+	/// <summary>
+	/// False when the team state is not newer than the current one, or unchanged.
+	/// </summary>
+	public bool setPlayerTeamState(EWCGUserTeamState _teamState, long _stateTime)
+	{
+		return null != playerInfo && playerInfo.playerTeamStateMachine.chgState(_teamState, _stateTime);
 	}
 
 	public void setPlayerSpeakerState(bool _isOn)
