@@ -303,7 +303,28 @@ public class WCGGSClientListener : _AALBasicClient
                 WCGCommon.NetSend(string.Format("<color=red>C -> S: {0} ; </color> {1}", _mes.GetType().Name, WCGCommon.GetInfoPropertys(_mes, null)));
             }
         }
+        // Kept until the server confirms it, so a reconnect can send it again.
+        WCGGSMsgDealer.instance.addSendBackMsg(_mes);
         sendMes(_mes);
+    }
+
+    public static void sendMsgByLog(_IALProtocolStructure _mes)
+    {
+        if (null != instance)
+        {
+            instance.sendMesByLog(_mes);
+        }
+    }
+
+    /// <summary>
+    /// Sends a message that is already kept for resending, without keeping it twice.
+    /// </summary>
+    public static void directSendMsg(_IALProtocolStructure _mes)
+    {
+        if (null != instance)
+        {
+            instance.sendMes(_mes);
+        }
     }
 
     protected override bool _onInitConnection()
