@@ -34,6 +34,12 @@ public class WCGSDKAccessMgr : WCGSingleton<WCGSDKAccessMgr>
 		}
 	}
 
+	// The same call by module and request id.
+	public void connectUnityToSDK(SDKInterface _interface, int _subId, _IWCGSDKCallbackDealer _callback, object _obj = null)
+	{
+		connectUnityToSDK((byte)_interface, (byte)_subId, _callback, _obj);
+	}
+
 	// SDK处理回调的接口，处理Android或IOS中向Unity服务端发起的调用
 	public void connectSDKToUnity(string _jsonStr)
 	{
