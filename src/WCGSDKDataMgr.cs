@@ -207,6 +207,17 @@ public class WCGSDKDataMgr : WCGSingleton<WCGSDKDataMgr>
 			}
 		}
 		
+		_m_lSDKPayPlatformList.Clear();
+		List<WCGAppPayPlatformRefObj> payRefList = WCGSingleton<WCGPRefCoreMgr>.instance.appPayPlatformMap.getAllRefList();
+		for (int i = 0; payRefList != null && i < payRefList.Count; i++)
+		{
+			WCGSDKPayPlatformInfo payPlatformInfo = new WCGSDKPayPlatformInfo();
+			if (payRefList[i] != null && payPlatformInfo.initPayPlatformInfo(payRefList[i].type))
+			{
+				_m_lSDKPayPlatformList.Add(payPlatformInfo);
+			}
+		}
+
 		// The callback always receives true. This method does not set isLoadSDKRefDataSuc itself.
 		if( _onLoadSDKRefData != null )
 		{
@@ -281,6 +292,39 @@ public class WCGSDKDataMgr : WCGSingleton<WCGSDKDataMgr>
 		return null;
 	}
 	
+	// Whether the SDK has its own exit box, and whether it shows one while in game.
+	public bool isHaveSDKExitTipBox { get; set; }
+	public bool isShowExitTipBoxForInGame { get; set; }
+
+	// Set when the SDK asks to log in again automatically with that platform.
+	public bool isReAutoLogin { get; set; }
+	public EWCGAppLoginPlatformType reAutoLoginType { get; set; }
+
+	// Whether this login created the account; the login replies do not say so, so it stays false.
+	public bool isNewAccount { get; set; }
+
+	/// <summary>
+	/// The platform the player logged in with.
+	/// </summary>
+	public EWCGAppLoginPlatformType nowLoginType
+	{
+		get { return _m_eLastLoginType; }
+	}
+
+	// The pay platforms of the pay platform table (built with the login platforms).
+	private List<WCGSDKPayPlatformInfo> _m_lSDKPayPlatformList = new List<WCGSDKPayPlatformInfo>();
+	public List<WCGSDKPayPlatformInfo> sdkPayPlatformList
+	{
+		get { return _m_lSDKPayPlatformList; }
+	}
+
+	// The entries of the SDK user centre, as the SDK lists them.
+	private List<string> _m_lSDKUserCenterMsgList = new List<string>();
+	public List<string> sdkUserCenterMsgList
+	{
+		get { return _m_lSDKUserCenterMsgList; }
+	}
+
 	public bool isSDKLogin()
 	{
 		bool isSDKLoginInit = WCGSingleton<WCGGame>.instance.mainCamera.isUseSDKLogin;

@@ -154,4 +154,40 @@ public class WCGSDKMainId001ProtocolMgr : WCGSingleton<WCGSDKMainId001ProtocolMg
 
 
 
+
+    /// <summary>
+    /// Asks the SDK to close the game (with its own exit box when it has one).
+    /// </summary>
+    public void reqExitGame() {
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(SDKInterface.SDK,
+            (int)ESDK2GCProtocol.SDK_REQ_EXIT_GAME,
+            null, new WCGGC2SDK_001_010_ReqExitGame());
+    }
+
+    public void retSDKIsHaveExitGameTipBox(bool _isSuc, bool _isHave) {
+        WCGSingleton<WCGSDKDataMgr>.instance.isHaveSDKExitTipBox = _isSuc && _isHave;
+    }
+
+    public void retSDKIsShowExitTipBoxForInGame(bool _isSuc, bool _isShow) {
+        WCGSingleton<WCGSDKDataMgr>.instance.isShowExitTipBoxForInGame = _isSuc && _isShow;
+    }
+
+    // The native file copies and deletes report back here; a failure is logged.
+    public void retReadyStreammingAssetFile(bool _isSuc, string _srcFilePath, string _targetFilePath, int _callbackId) {
+        if (!_isSuc) {
+            UnityEngine.Debug.LogError("Ready streaming asset file failed: " + _srcFilePath + " -> " + _targetFilePath);
+        }
+    }
+
+    public void retReadyOBBFile(bool _isSuc, string _srcFilePath, string _targetFilePath, int _callbackId) {
+        if (!_isSuc) {
+            UnityEngine.Debug.LogError("Ready OBB file failed: " + _srcFilePath + " -> " + _targetFilePath);
+        }
+    }
+
+    public void retDeleteFile(bool _isSuc, string _filePath, int _callbackId) {
+        if (!_isSuc) {
+            UnityEngine.Debug.LogError("Delete file failed: " + _filePath);
+        }
+    }
 }

@@ -187,4 +187,14 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
         WCGAccountInfo accountInfo = new WCGAccountInfo(_loginData.id.ToString(), _loginData.token, _loginData.player_info);
         WCGPStageLogin.instance.loginLS(accountInfo);
     }
+
+    /// <summary>
+    /// Opens entry _index of the SDK user centre.
+    /// </summary>
+    public void reqProcessUserCenterByIndex(int _index) {
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(SDKInterface.Login,
+            (int)ESDK2GCProtocol.LOGIN_REQ_PROCESS_USER_CENTER_BY_INDEX,
+            new WCGSDK2GC_002_008_RetProcessUserCenterByIndex(),
+            WCGGC2SDK_002_008_ReqProcessUserCenterByIndex.makeData(_index));
+    }
 }
