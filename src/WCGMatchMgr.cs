@@ -128,6 +128,16 @@ public class WCGMatchMgr : WCGSingleton<WCGMatchMgr>
     /// </summary>
     public Action<WCGTeamMemberInfo> onLineupChg;
 
+    /// <summary>
+    /// A player's voice switches changed.
+    /// </summary>
+    public Action<WCGTeamMemberInfo> onVoiceChg;
+
+    /// <summary>
+    /// A teammate took a card in the random cards mode (the uid).
+    /// </summary>
+    public Action<long> onMemberCardsChange;
+
     #endregion
 
     #region Properties
@@ -172,6 +182,95 @@ public class WCGMatchMgr : WCGSingleton<WCGMatchMgr>
         }
     }
     #endregion
+
+    /// <summary>
+    /// The dungeon being matched for (the one the player's team chose).
+    /// </summary>
+    public WCGDungeonRefObj dungeonRefObj
+    {
+        get { return WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.getRef(WCGSingleton<WCGTeamMemberMgr>.instance.DungeonID); }
+    }
+
+    public WCGMapRefObj mapRefObj
+    {
+        get
+        {
+            WCGDungeonRefObj dungeon = dungeonRefObj;
+            return dungeon == null ? null : WCGSingleton<WCGRefCoreMgr>.instance.mapMap.getRef(dungeon.mapId);
+        }
+    }
+
+    /// <summary>
+    /// The voice room of the player's side: the team's id, or the player's own uid alone.
+    /// </summary>
+    public string groupId
+    {
+        get
+        {
+            long teamId = WCGSingleton<WCGTeamMemberMgr>.instance.TeamID;
+            return (teamId != 0 ? teamId : WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID).ToString();
+        }
+    }
+
+    /// <summary>
+    /// The name of a matched player of either side (empty when unknown).
+    /// </summary>
+    public string getPlayerName(long _uid)
+    {
+        WCGTeamMemberInfo player = _getPlayer(_uid);
+        return player == null ? string.Empty : player.Name;
+    }
+
+    private WCGTeamMemberInfo _getPlayer(long _uid)
+    {
+        WCGTeamMemberInfo player = _m_dSelfCamp == null ? null : _m_dSelfCamp.getPlayer(_uid);
+        if (player == null && _m_dEnemyCamp != null)
+        {
+            player = _m_dEnemyCamp.getPlayer(_uid);
+        }
+        return player;
+    }
+
+    internal void OnPlayerVoiceChg(long _uid, Common.Common_VoiceSetting _voiceSetting)
+    {
+        WCGTeamMemberInfo player = _getPlayer(_uid);
+        if (player == null)
+        {
+            return;
+        }
+        if (_uid == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID && _voiceSetting != null)
+        {
+            WCGSingleton<WCGPlayerMgr>.instance.setPlayerSpeakerState(_voiceSetting.getIsSpeakerOn());
+            WCGSingleton<WCGPlayerMgr>.instance.setPlayerMaicroState(_voiceSetting.getIsMicroOn());
+        }
+        if (onVoiceChg != null)
+        {
+            onVoiceChg(player);
+        }
+    }
+
+    /// <summary>
+    /// A teammate took a card in the random cards mode: it joins that member's lineup.
+    /// </summary>
+    internal void AddMemberCardByRandomCardsSelect(long _uid, Common.Common_ActorInfo _actorInfo)
+    {
+        WCGTeamMemberInfo player = _m_dSelfCamp == null ? null : _m_dSelfCamp.getPlayer(_uid);
+        if (player == null || player.LineUpInfo == null || _actorInfo == null)
+        {
+            return;
+        }
+        WCGTeamMemberLineUpActorInfo actor = new WCGTeamMemberLineUpActorInfo(_actorInfo);
+        List<WCGTeamMemberLineUpActorInfo> list = actor.ActorRefObj != null && actor.ActorRefObj.actor_type == EWCGActorType.HERO
+            ? player.LineUpInfo.HeroList : player.LineUpInfo.ActorList;
+        if (list != null)
+        {
+            list.Add(actor);
+        }
+        if (onMemberCardsChange != null)
+        {
+            onMemberCardsChange(_uid);
+        }
+    }
 
     #region IsLineUp
     /// <summary>
