@@ -153,6 +153,8 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         _m_lTeamId = 0;
         _m_iPlayerAmount = 0;
         _m_wSelfSlotInfo = null;
+        _m_lCampList.Clear();
+        _m_cAudienceGroup = new WCGCustomBattleCampInfo(-1);
     }
     /// <summary>
     /// 刷新当前队伍所有队员的信息
@@ -208,6 +210,16 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
                     }
                 }
             }
+        }
+        // Each group plays as one camp.
+        for (int i = 0; i < _m_lGroupList.Count; i++)
+        {
+            WCGCustomBattleCampInfo camp = new WCGCustomBattleCampInfo(_m_lGroupList[i].groupId);
+            for (int j = 0; _m_lGroupList[i].SlotList != null && j < _m_lGroupList[i].SlotList.Count; j++)
+            {
+                camp.addSlotInfo(_m_lGroupList[i].SlotList[j]);
+            }
+            _m_lCampList.Add(camp);
         }
         //刷新Dimension
         _m_iGroupAmount = _m_lGroupList.Count;
@@ -663,5 +675,95 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         }
 
         return list;
+    }
+
+    // The playing camps of the room, and its audience (the room messages carry no audience slot,
+    // so it stays empty).
+    private List<WCGCustomBattleCampInfo> _m_lCampList = new List<WCGCustomBattleCampInfo>();
+    private WCGCustomBattleCampInfo _m_cAudienceGroup = new WCGCustomBattleCampInfo(-1);
+
+    public Action onAudienceAddRoom = null;
+    public Action onAudienceLeaveRoom = null;
+
+    public List<WCGCustomBattleCampInfo> campList { get { return _m_lCampList; } }
+    public WCGCustomBattleCampInfo AudienceGroup { get { return _m_cAudienceGroup; } }
+
+    /// <summary>
+    /// Whether the room lets players watch (its settings).
+    /// </summary>
+    public bool isCanOB { get; private set; }
+
+    public int AudiencerNum()
+    {
+        int num = 0;
+        for (int i = 0; i < _m_cAudienceGroup.SlotList.Count; i++)
+        {
+            if (_m_cAudienceGroup.SlotList[i] != null && _m_cAudienceGroup.SlotList[i].IsHasPlayer)
+            {
+                num++;
+            }
+        }
+        return num;
+    }
+
+    public int getAudienceNum()
+    {
+        return AudiencerNum();
+    }
+
+    public bool IsSelfAudience
+    {
+        get { return _findSlot(_m_cAudienceGroup.SlotList, WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID) != null; }
+    }
+
+    /// <summary>
+    /// The slot of a player of the room, playing or watching.
+    /// </summary>
+    public LANRARIACustomBattleSlotInfo getSlotInfoByAllUID(long _uid)
+    {
+        LANRARIACustomBattleSlotInfo slot = getSlotInfoByUID(_uid);
+        return slot != null ? slot : _findSlot(_m_cAudienceGroup.SlotList, _uid);
+    }
+
+    private static LANRARIACustomBattleSlotInfo _findSlot(List<LANRARIACustomBattleSlotInfo> _slots, long _uid)
+    {
+        for (int i = 0; _slots != null && i < _slots.Count; i++)
+        {
+            if (_slots[i] != null && _slots[i].IsHasPlayer && _slots[i].TeamMemberInfo != null && _slots[i].TeamMemberInfo.UID == _uid)
+            {
+                return _slots[i];
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The host changed the room's settings.
+    /// </summary>
+    public void refreshRoomSetting(long _dungeonId, bool _isCanOB)
+    {
+        _m_lDungeonId = _dungeonId;
+        isCanOB = _isCanOB;
+        if (onCustomRoomInfoChg != null)
+        {
+            onCustomRoomInfoChg();
+        }
+    }
+
+    /// <summary>
+    /// A member starts or stops editing the lineup.
+    /// </summary>
+    public void refreshTeamMemberEditState(long _uid, bool _isEditing)
+    {
+        LANRARIACustomBattleSlotInfo slot = getSlotInfoByUID(_uid);
+        if (slot == null || slot.TeamMemberInfo == null)
+        {
+            return;
+        }
+        slot.TeamMemberInfo.refreshEditorLineupInfoState(_isEditing);
+        if (onMemberLineupChg != null)
+        {
+            onMemberLineupChg();
+        }
     }
 }

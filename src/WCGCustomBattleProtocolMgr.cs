@@ -448,4 +448,36 @@ public class WCGCustomBattleProtocolMgr : WCGSingleton<WCGCustomBattleProtocolMg
         WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMemberOnlineState(_uid,_isOnline);
     }
 
+
+    /// <summary>
+    /// The invited player declined (or could not join).
+    /// </summary>
+    public void receiveRejectJoinTeamMsg(long _uid, string _name, bool _isAuto)
+    {
+        WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*rejectjointeam"));
+        WCGGGUIWndWaitingAgree.instance.hideWnd();
+    }
+
+    /// <summary>
+    /// The server confirms the player's own voice switches in the room.
+    /// </summary>
+    public void onCustomTeamMemberVoiceChg(long _uid, Common.Common_VoiceSetting _voiceSetting)
+    {
+        if (_voiceSetting == null || _uid != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
+        {
+            return;
+        }
+        WCGSingleton<WCGPlayerMgr>.instance.setPlayerSpeakerState(_voiceSetting.getIsSpeakerOn());
+        WCGSingleton<WCGPlayerMgr>.instance.setPlayerMaicroState(_voiceSetting.getIsMicroOn());
+    }
+
+    public void onCustomRoomSettingUpdated(ZALSALIO.p008_CustomGameOpt.ZALSALIO_008_045_OnCustomRoomSettingUpdated _msg)
+    {
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshRoomSetting(_msg.getDungeonId(), _msg.getIsCanOb());
+    }
+
+    public void onOtherCustomBattleEditingLineUp(long _uid, bool _isEditing)
+    {
+        WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshTeamMemberEditState(_uid, _isEditing);
+    }
 }
