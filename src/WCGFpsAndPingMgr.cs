@@ -159,6 +159,9 @@ public class WCGFpsAndPingMgr
         set { _m_dPingChgDelegate = value; }
     }
 
+    /** 网络断开回调 (the game server connection was lost) */
+    public System.Action NetStateChgDelegate;
+
     /** 房间ping变化回调 */
     public System.Action<EWCGPingState, long, long> roomPingChgDelegate
     {
