@@ -249,6 +249,10 @@ public class WCGGSClientListener : _AALBasicClient
 
         _g_instance = null;
         _m_bIsEnable = false;
+        if (WCGFpsAndPingMgr.instance.NetStateChgDelegate != null)
+        {
+            WCGFpsAndPingMgr.instance.NetStateChgDelegate();
+        }
         //自动请求重连
         UnityEngine.Debug.LogError("尝试断线重连...");
         // The reconnecting scene is shown only when this instance had logged in; the relogin is
