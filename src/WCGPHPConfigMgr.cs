@@ -245,6 +245,28 @@ public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
   }
 
   /// <summary>
+  /// Whether ads are on for this client version. The config names no version without ads, so
+  /// every version follows the global switch.
+  /// </summary>
+  public bool getIsOpenPHPADByVersion()
+  {
+    return true;
+  }
+
+  /// <summary>
+  /// The PHP login config address, or null when none is set or the config is not downloaded.
+  /// </summary>
+  public string getPHPURLForLogin()
+  {
+    string url = WCGSingleton<WCGGame>.instance.mainCamera.platInfo.phpUrlForLogin;
+    if (!_m_bIsDownloadSuc || string.IsNullOrEmpty(url))
+    {
+      return null;
+    }
+    return url;
+  }
+
+  /// <summary>
   /// 解析PHP地址配置文件
   /// </summary>
   /// <param name="_phpUrlForLoginConfig"></param>
