@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using GarvaFen;
 
-public class WCGGGUIWndCardAtlasItem : _ALUGUIBasicGridItemWnd<WCGGGUIMonoCardAtlasItem>
+public class WCGGGUIWndCardAtlasItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoCardAtlasItem>
 {
     #region field
 
