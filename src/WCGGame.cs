@@ -4,7 +4,7 @@ using UnityEngine;
 /// Game-wide singleton: holds the server time zone, sets up the frame rate and graphics quality at
 /// start, and handles the language change relogin.
 /// </summary>
-public class WCGGame : WCGSingleton<WCGGame> {
+public partial class WCGGame : WCGSingleton<WCGGame> {
     public WCGMainCameraMono mainCamera;
     private int _m_iServerTimeZone;
 
@@ -82,6 +82,33 @@ public class WCGGame : WCGSingleton<WCGGame> {
         QualitySettings.blendWeights = BlendWeights.TwoBones;
         QualitySettings.vSyncCount = 0;
         QualitySettings.maximumLODLevel = 400;
+    }
+
+    /// <summary>
+    /// True once the main stage has been built after login; before that a state change from the
+    /// server is only stored.
+    /// </summary>
+    public bool isInited {
+        get {
+            return WCGGStageMain.instance.isInited;
+        }
+    }
+
+    /// <summary>
+    /// True while an out-of-combat tutorial runs.
+    /// </summary>
+    public bool isInTutorial {
+        get {
+            return WCGSingleton<WCGOutCombatTutorialMgr>.instance.curTutorial != null;
+        }
+    }
+
+    /// <summary>
+    /// Rebuilds the screens from the player's current client and team state: the root queue node
+    /// picks the stage and view for that state.
+    /// </summary>
+    public void enterGameByState() {
+        WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(WCGGUIWndQueueMainNode.instance);
     }
 
     /// <summary>
