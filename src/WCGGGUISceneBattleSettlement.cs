@@ -16,9 +16,9 @@ public class WCGGGUISceneBattleSettlement : _ATWCGBasicUIScene<WCGGGUISceneBattl
     //! 进入场景。
     protected override void _onEnterScene()
     {
-        // A fresh window manager is made on each entry and dropped on quit, so no window state
-        // carries over between results.
-        _m_wndMgr = new WCGGGUIBattleSettlementWndMgr();
+        // The window manager loads its windows on each entry and discards them on quit, so no
+        // window state carries over between results.
+        _m_wndMgr = WCGGGUIBattleSettlementWndMgr.instance;
         // The scene counts as initialised only after every results window has loaded.
         _m_wndMgr.loadAllObj(setSceneInited);
     }
