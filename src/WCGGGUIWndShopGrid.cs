@@ -67,7 +67,7 @@ public class WCGGGUIWndShopGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoShopG
 			WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*shopgoodsissold"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"), null);
 			return;
 		}
-        WCGShopGoodsPriceInfo _priceInfo = _goodsInfo.getGoodsPriceInfo(EWCGShopMoneyType.GEM);
+        WCGShopGoodsPriceInfo _priceInfo = _goodsInfo.getGoodsPriceInfo(1);
         // A gem price of exactly 0 buys one unit at once with no confirmation, except for server
         // goods, which always go through the buy queue.
         if (_goodsInfo.uniformRefObj.type != EWCGItemType.SERVER_GOODS && _priceInfo != null && _priceInfo.num == 0)//在此排除一下服务器物品
