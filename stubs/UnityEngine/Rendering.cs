@@ -10,6 +10,7 @@ namespace UnityEngine
     public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, ETC_RGB4 = 34 }
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Default = 7 }
+    public enum RenderTextureReadWrite { Default, Linear, sRGB }
 
     public class Texture : Object
     {
@@ -66,7 +67,9 @@ namespace UnityEngine
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public static RenderTexture active { get; set; }
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0, RenderTextureFormat format = RenderTextureFormat.Default) { return new RenderTexture(width, height, depthBuffer, format); }
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0, RenderTextureFormat format = RenderTextureFormat.Default,
+            RenderTextureReadWrite readWrite = RenderTextureReadWrite.Default, int antiAliasing = 1) { return new RenderTexture(width, height, depthBuffer, format) { antiAliasing = antiAliasing }; }
+        public int antiAliasing { get; set; } = 1;
         public static void ReleaseTemporary(RenderTexture temp) { }
         public bool Create() { return true; }
         public void Release() { }
