@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: the player loop, coroutines, Invoke, SendMessage and Time.
 //
 // THE FRAME CALL: UnityEngine.Application.RunFrame() runs one frame (real time since the last
-// frame); Application.RunFrame(float deltaTime) runs one frame of the given length in seconds.
+// frame); Application.RunFrame(float deltaTime) runs one frame of the given length in seconds
+// (Time.realtimeSinceStartup then moves on by at least that much too).
 // The start program and tests drive the game with it; Application.Quit() sends OnApplicationQuit.
 //
 // Messages are found by name on the script's class and its bases, any visibility, as Unity does:
@@ -35,8 +36,10 @@ namespace UnityEngine
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
-        public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
-        public static double realtimeSinceStartupAsDouble { get { return s_clock.Elapsed.TotalSeconds; } }
+        // Real time, moved on by a frame of a given length that is longer than the real time it took.
+        internal static double s_offset;
+        public static float realtimeSinceStartup { get { return (float)realtimeSinceStartupAsDouble; } }
+        public static double realtimeSinceStartupAsDouble { get { return s_clock.Elapsed.TotalSeconds + s_offset; } }
     }
 
     public class YieldInstruction { }
@@ -102,7 +105,9 @@ namespace UnityEngine
         // ---------------- the frame ----------------
         internal static void RunFrame(float dt)
         {
-            float unscaled = dt >= 0 ? dt : s_lastFrame < 0 ? 0f : (float)(Time.realtimeSinceStartupAsDouble - s_lastFrame);
+            double elapsed = s_lastFrame < 0 ? 0 : Time.realtimeSinceStartupAsDouble - s_lastFrame;
+            if (dt > elapsed) Time.s_offset += dt - elapsed;
+            float unscaled = dt >= 0 ? dt : (float)elapsed;
             s_lastFrame = Time.realtimeSinceStartupAsDouble;
             Time.frameCount++;
             Time.unscaledDeltaTime = unscaled;
