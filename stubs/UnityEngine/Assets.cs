@@ -186,14 +186,14 @@ namespace UnityEngine
 
     static class Assets
     {
-        static readonly Dictionary<(string, Type), Object> s_cache = new Dictionary<(string, Type), Object>();
+        static readonly Dictionary<(string, string, Type), Object> s_cache = new Dictionary<(string, string, Type), Object>();
         static string s_soFile;
         static JsonElement s_soData;
 
         internal static Object Load(string path, Type type, string folder)
         {
             if (type == typeof(Object)) type = FileFor(folder, path) != null ? typeof(TextAsset) : typeof(GameObject);
-            if (s_cache.TryGetValue((path, type), out Object hit) && hit) return hit;
+            if (s_cache.TryGetValue((folder, path, type), out Object hit) && hit) return hit;
             Object asset;
             if (typeof(Component).IsAssignableFrom(type))
             {
@@ -208,7 +208,7 @@ namespace UnityEngine
             }
             else if (typeof(ScriptableObject).IsAssignableFrom(type)) asset = ReadScriptableObject(path, type);
             else asset = Placeholder.Blank(type, Path.GetFileName(path));
-            if (asset != null) s_cache[(path, type)] = asset;
+            if (asset != null) s_cache[(folder, path, type)] = asset;
             return asset;
         }
 
@@ -282,7 +282,7 @@ namespace UnityEngine
 
         internal static GameObject Prefab(string name)
         {
-            return new GameObject(name, true, false) { m_isAsset = true, m_placeholder = true, m_prefabName = name };
+            return new GameObject(name, true) { m_isAsset = true, m_placeholder = true, m_prefabName = name };
         }
 
         static bool CanMake(Type t)
@@ -352,7 +352,7 @@ namespace UnityEngine
             return best;
         }
 
-        internal static void FillFields(Component c, int unused)
+        internal static void FillFields(Component c)
         {
             if (c.GetType().Assembly == s_engine || s_depth >= MaxDepth) return;
             s_depth++;
@@ -361,7 +361,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in SerializedCopy.SerializedFields(c.GetType()))
                 {
                     Type ft = f.FieldType;
-                    if (ft.IsValueType || f.GetValue(c) != null) continue;
+                    if (f.DeclaringType.Assembly == s_engine || ft.IsValueType || f.GetValue(c) != null) continue;
                     object value = null;
                     if (ft == typeof(GameObject)) value = Child(c, f.Name);
                     else if (typeof(Transform).IsAssignableFrom(ft)) value = Child(c, f.Name).transform;
@@ -382,7 +382,7 @@ namespace UnityEngine
 
         static GameObject Child(Component owner, string name)
         {
-            var go = new GameObject(name, true, false) { m_placeholder = true, m_prefabName = name, m_activeSelf = false };
+            var go = new GameObject(name, true) { m_placeholder = true, m_prefabName = name, m_activeSelf = false };
             go.transform.SetParent(owner.transform, false);
             go.m_activeSelf = true;
             return go;

@@ -22,12 +22,12 @@ namespace UnityEngine
         public int layer;
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, false, true) { }
-        public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0, true)
+        public GameObject(string name) : this(name, false) { }
+        public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0)
         {
             foreach (Type t in components) if (t != typeof(RectTransform) && t != typeof(Transform)) AddComponent(t);
         }
-        internal GameObject(string name, bool rect, bool inScene)
+        internal GameObject(string name, bool rect)
         {
             this.name = name;
             Transform t = rect ? new RectTransform() : new Transform();
@@ -89,7 +89,7 @@ namespace UnityEngine
             var c2 = (Component)Activator.CreateInstance(componentType, true);
             c2.m_gameObject = this;
             m_components.Add(c2);
-            if (m_placeholder) Placeholder.FillFields(c2, 0);
+            if (m_placeholder) Placeholder.FillFields(c2);
             PlayerLoop.ComponentAdded(c2);
             return c2;
         }

@@ -94,7 +94,7 @@ namespace UnityEngine
 
         static GameObject CloneHierarchy(GameObject src, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
         {
-            var go = new GameObject(src.m_name, src.transform is RectTransform, false);
+            var go = new GameObject(src.m_name, src.transform is RectTransform);
             go.m_activeSelf = src.m_activeSelf;
             go.tag = src.tag;
             go.layer = src.layer;
