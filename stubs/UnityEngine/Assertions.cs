@@ -5,8 +5,6 @@ namespace UnityEngine.Assertions
 {
     public static class Assert
     {
-        public static void IsTrue(bool condition) { if (!condition) throw new AssertionException("Assertion failed. Value was False"); }
-        public static void IsTrue(bool condition, string message) { if (!condition) throw new AssertionException(message); }
     }
     public class AssertionException : Exception { public AssertionException(string message) : base(message) { } }
 }

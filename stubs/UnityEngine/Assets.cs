@@ -61,8 +61,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         byte[] m_bytes;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes, string name) { m_bytes = bytes; this.name = name; }
         public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
         public byte[] bytes { get { return m_bytes; } }
@@ -73,14 +71,11 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; } = true;
         public float progress { get { return isDone ? 1f : 0f; } }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
     }
     public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
     public class AssetBundleRequest : AsyncOperation
     {
-        public Object asset { get; internal set; }
-        public Object[] allAssets { get { return new[] { asset }; } }
     }
     public class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle { get; internal set; } }
 
@@ -92,12 +87,6 @@ namespace UnityEngine
         {
             return Assets.Load(path, systemTypeInstance, Path.Combine(Application.dataPath, "Resources"));
         }
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest { asset = Load(path, type) }; }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 
     public class AssetBundle : Object
@@ -113,23 +102,11 @@ namespace UnityEngine
             s_loaded.Add(ab);
             return ab;
         }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromFile(""); }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) }; }
-        public static AssetBundle[] GetAllLoadedAssetBundles() { return s_loaded.ToArray(); }
-        public static void UnloadAllAssetBundles(bool unloadAllObjects) { foreach (AssetBundle ab in s_loaded.ToArray()) ab.Unload(unloadAllObjects); }
 
-        public Object mainAsset { get { return LoadAsset(Path.GetFileNameWithoutExtension(name), typeof(GameObject)); } }
-        public bool isStreamedSceneAssetBundle { get { return false; } }
         public bool Contains(string name) { return true; }
-        public string[] GetAllAssetNames() { return new string[0]; }
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder); }
-        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { return LoadAssetAsync(name, typeof(T)); }
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest { asset = LoadAsset(name, type) }; }
-        public Object[] LoadAllAssets() { return new Object[0]; }
         public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
         public void Unload(bool unloadAllLoadedObjects) { s_loaded.Remove(this); m_destroyed = true; }
     }
@@ -137,9 +114,6 @@ namespace UnityEngine
     public sealed class WWWForm
     {
         internal readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
-        public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-        public byte[] data { get { return new FormUrlEncodedContent(m_fields).ReadAsByteArrayAsync().Result; } }
     }
 
     // Fetches http(s) URLs for real and reads file:// URLs and plain paths; a picture is a blank texture.
@@ -150,7 +124,6 @@ namespace UnityEngine
         Texture2D m_texture;
 
         public WWW(string url) : this(url, (byte[])null) { }
-        public WWW(string url, WWWForm form) : this(url, form.data) { }
         public WWW(string url, byte[] postData)
         {
             this.url = url;
@@ -163,7 +136,6 @@ namespace UnityEngine
             }
         }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData) { }
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
         static async Task<byte[]> Post(string url, byte[] data)
         {
             HttpResponseMessage r = await s_http.PostAsync(url, new ByteArrayContent(data));
@@ -177,10 +149,8 @@ namespace UnityEngine
         public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { return m_task.IsFaulted ? m_task.Exception.GetBaseException().Message : null; } }
         public byte[] bytes { get { return m_task.IsCompletedSuccessfully ? m_task.Result : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
         public Texture2D texture { get { return m_texture ?? (m_texture = new Texture2D(2, 2) { name = Path.GetFileName(url) }); } }
-        public AssetBundle assetBundle { get { return AssetBundle.LoadFromFile(url); } }
         public void Dispose() { }
     }
 

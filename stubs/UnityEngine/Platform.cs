@@ -13,24 +13,14 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
         public static void Log(object message) { Write(LogType.Log, message, Console.Out); }
         public static void Log(object message, Object context) { Log(message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Write(LogType.Warning, message, Console.Out); }
         public static void LogWarning(object message, Object context) { LogWarning(message); }
-        public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
         public static void LogError(object message) { Write(LogType.Error, message, Console.Error); }
         public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception, Console.Error); }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
-        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", Console.Error); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message, Console.Error); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f) { }
-        public static void Break() { }
 
         static void Write(LogType type, object message, TextWriter to)
         {
@@ -58,14 +48,10 @@ namespace UnityEngine
         public static string temporaryCachePath { get; set; } = Path.Combine(Path.GetTempPath(), "UnityCache");
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isFocused { get { return true; } }
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
         public static string version { get; set; } = "1.0";
-        public static string unityVersion { get { return "5.6.0f3"; } }
         public static string identifier { get; set; } = "";
         public static string productName { get; set; } = "";
         public static string companyName { get; set; } = "";
@@ -113,37 +99,21 @@ namespace UnityEngine
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
         public static float dpi { get; set; } = 160f;
-        public static bool fullScreen { get; set; }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-        public static Resolution[] resolutions { get { return new[] { currentResolution }; } }
-        public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; fullScreen = fullscreen; }
-        public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) { SetResolution(width, height, fullscreen); }
     }
 
     public class Display
     {
         public static Display main { get; } = new Display();
         public static Display[] displays { get; } = { main };
-        public int renderingWidth { get { return Screen.width; } }
-        public int renderingHeight { get { return Screen.height; } }
-        public int systemWidth { get { return Screen.width; } }
-        public int systemHeight { get { return Screen.height; } }
-        public void SetRenderingResolution(int w, int h) { Screen.width = w; Screen.height = h; }
     }
 
     public static class SystemInfo
     {
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20); } }
-        public static int graphicsMemorySize { get { return 1024; } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
         public static string deviceUniqueIdentifier { get; set; } = Environment.MachineName;
-        public static string deviceModel { get { return "PC"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
-        public static string graphicsDeviceName { get { return "None"; } }
-        public static bool supportsGyroscope { get { return false; } }
         public static float batteryLevel { get { return -1f; } }
     }
 
@@ -165,9 +135,6 @@ namespace UnityEngine
         public static ShadowProjection shadowProjection { get; set; }
         public static AnisotropicFiltering anisotropicFiltering { get; set; }
         public static BlendWeights blendWeights { get; set; } = BlendWeights.TwoBones;
-        public static int GetQualityLevel() { return s_level; }
-        public static void SetQualityLevel(int index) { s_level = index; }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_level = index; }
         static int s_level;
     }
 
@@ -222,11 +189,7 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     // Fed by the start program or a test: PressKey/ReleaseKey, SetMouseButton, mousePosition, SetTouches.
@@ -265,54 +228,38 @@ namespace UnityEngine
     public class GUIStyle
     {
         public GUIStyle() { }
-        public GUIStyle(GUIStyle other) { fontSize = other.fontSize; }
         public int fontSize { get; set; }
-        public bool wordWrap { get; set; }
         public GUIStyleState normal { get; set; } = new GUIStyleState();
     }
     public class GUIStyleState { public Color textColor { get; set; } }
     public class GUIContent
     {
         public string text;
-        public GUIContent() { }
-        public GUIContent(string text) { this.text = text; }
     }
     public static class GUI
     {
         public static Color color { get; set; } = Color.white;
         public static bool enabled { get; set; } = true;
         public static bool Button(Rect position, string text) { return false; }
-        public static bool Button(Rect position, string text, GUIStyle style) { return false; }
         public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
-        public static string TextField(Rect position, string text) { return text; }
-        public static void Box(Rect position, string text) { }
     }
     public static class GUILayout
     {
         public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
         public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
-        public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption(); }
         public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return false; }
         public static void Label(string text, params GUILayoutOption[] options) { }
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static string TextField(string text, params GUILayoutOption[] options) { return text; }
-        public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return text; }
         public static string TextArea(string text, params GUILayoutOption[] options) { return text; }
         public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) { return value; }
-        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return value; }
         public static void Space(float pixels) { }
-        public static void FlexibleSpace() { }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
         public static void EndVertical() { }
         public static void BeginArea(Rect screenRect) { }
         public static void EndArea() { }
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
     }

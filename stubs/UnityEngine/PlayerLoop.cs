@@ -57,26 +57,6 @@ namespace UnityEngine
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
     }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float m_end;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; m_end = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_end; } }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_predicate;
-        public WaitUntil(Func<bool> predicate) { m_predicate = predicate; }
-        public override bool keepWaiting { get { return !m_predicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_predicate;
-        public WaitWhile(Func<bool> predicate) { m_predicate = predicate; }
-        public override bool keepWaiting { get { return m_predicate(); } }
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour m_owner;

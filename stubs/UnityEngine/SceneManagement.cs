@@ -13,9 +13,6 @@ namespace UnityEngine.SceneManagement
         public string name { get { return SceneManager.s_scenes.TryGetValue(m_handle, out string n) ? n : null; } }
         public bool isLoaded { get { return SceneManager.s_scenes.ContainsKey(m_handle); } }
         public bool IsValid() { return m_handle != 0; }
-        public int buildIndex { get { return -1; } }
-        public string path { get { return name; } }
-        public int handle { get { return m_handle; } }
         public static bool operator ==(Scene a, Scene b) { return a.m_handle == b.m_handle; }
         public static bool operator !=(Scene a, Scene b) { return a.m_handle != b.m_handle; }
         public override bool Equals(object o) { return o is Scene s && s.m_handle == m_handle; }
@@ -27,15 +24,11 @@ namespace UnityEngine.SceneManagement
         internal static readonly Dictionary<int, string> s_scenes = new Dictionary<int, string> { { 1, "Main" } };
         static int s_next = 1, s_active = 1;
 
-        public static int sceneCount { get { return s_scenes.Count; } }
-        public static Scene GetActiveScene() { return new Scene { m_handle = s_active }; }
-        public static bool SetActiveScene(Scene scene) { if (!scene.isLoaded) return false; s_active = scene.m_handle; return true; }
         public static Scene GetSceneByName(string name)
         {
             foreach (var s in s_scenes) if (s.Value == name) return new Scene { m_handle = s.Key };
             return new Scene();
         }
-        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             if (mode == LoadSceneMode.Single)
@@ -47,9 +40,7 @@ namespace UnityEngine.SceneManagement
             s_scenes[++s_next] = sceneName;
             if (mode == LoadSceneMode.Single) s_active = s_next;
         }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { LoadScene(sceneName, mode); return new AsyncOperation(); }
         public static AsyncOperation UnloadSceneAsync(Scene scene) { s_scenes.Remove(scene.m_handle); return new AsyncOperation(); }
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
     }
 }

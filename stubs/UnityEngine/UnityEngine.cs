@@ -24,7 +24,6 @@ namespace UnityEngine
         internal bool m_destroyed;
         internal bool m_dontDestroy;
 
-        public HideFlags hideFlags { get; set; }
 
         public string name
         {
@@ -36,7 +35,6 @@ namespace UnityEngine
             }
         }
 
-        public int GetInstanceID() { return m_id; }
         public override int GetHashCode() { return m_id; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && !IsAlive(this); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
@@ -147,7 +145,6 @@ namespace UnityEngine
         }
 
         // ---------------- Find ----------------
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
         public static Object FindObjectOfType(Type type)
         {
             Object[] all = FindObjectsOfType(type);
