@@ -88,8 +88,13 @@ namespace UnityEngine
         }
 
         public void Call(string methodName, params object[] args) { Invoke(methodName, args, false); }
+        public T Call<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args, false)); }
+        public void CallStatic(string methodName, params object[] args) { Invoke(methodName, args, true); }
+        public T CallStatic<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args, true)); }
+        public T Get<T>(string fieldName) { return Wrap<T>(Field(fieldName, false)); }
         public void Set<T>(string fieldName, T val) { SetField(fieldName, val, false); }
         public T GetStatic<T>(string fieldName) { return Wrap<T>(Field(fieldName, true)); }
+        public void SetStatic<T>(string fieldName, T val) { SetField(fieldName, val, true); }
         public void Dispose() { }
     }
 

@@ -40,15 +40,6 @@ namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static ScriptableObject CreateInstance(string className)
-        {
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type t = a.GetType(className, false);
-                if (t != null) return CreateInstance(t);
-            }
-            return null;
-        }
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
@@ -71,14 +62,7 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; } = true;
         public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
-    public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
-    public class AssetBundleRequest : AsyncOperation
-    {
-    }
-    public class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle { get; internal set; } }
-
     public static class Resources
     {
         public static Object Load(string path) { return Load(path, typeof(Object)); }
@@ -94,26 +78,18 @@ namespace UnityEngine
         static readonly List<AssetBundle> s_loaded = new List<AssetBundle>();
         string m_folder;
 
-        public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path, crc, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
+        public static AssetBundle LoadFromFile(string path)
         {
             var ab = new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null) };
             s_loaded.Add(ab);
             return ab;
         }
 
-        public bool Contains(string name) { return true; }
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder); }
         public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
         public void Unload(bool unloadAllLoadedObjects) { s_loaded.Remove(this); m_destroyed = true; }
-    }
-
-    public sealed class WWWForm
-    {
-        internal readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
     }
 
     // Fetches http(s) URLs for real and reads file:// URLs and plain paths; a picture is a blank texture.
@@ -123,26 +99,17 @@ namespace UnityEngine
         readonly Task<byte[]> m_task;
         Texture2D m_texture;
 
-        public WWW(string url) : this(url, (byte[])null) { }
-        public WWW(string url, byte[] postData)
+        public WWW(string url)
         {
             this.url = url;
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-                m_task = postData == null ? s_http.GetByteArrayAsync(url) : Post(url, postData);
+                m_task = s_http.GetByteArrayAsync(url);
             else
             {
                 string path = url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url;
                 m_task = File.Exists(path) ? Task.FromResult(File.ReadAllBytes(path)) : Task.FromException<byte[]>(new FileNotFoundException("Couldn't open file " + path));
             }
         }
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData) { }
-        static async Task<byte[]> Post(string url, byte[] data)
-        {
-            HttpResponseMessage r = await s_http.PostAsync(url, new ByteArrayContent(data));
-            r.EnsureSuccessStatusCode();
-            return await r.Content.ReadAsByteArrayAsync();
-        }
-
         public string url { get; }
         public bool isDone { get { return m_task.IsCompleted; } }
         public override bool keepWaiting { get { return !m_task.IsCompleted; } }

@@ -30,36 +30,22 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
+    public enum RuntimePlatform { WindowsPlayer = 2, Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
-        public static event LogCallback logMessageReceivedThreaded;
-        public static event Action quitting;
 
         // The folders on this machine; the start program sets them before the first frame.
         public static string dataPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "Data");
         public static string persistentDataPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "PersistentData");
         public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "Data", "StreamingAssets");
-        public static string temporaryCachePath { get; set; } = Path.Combine(Path.GetTempPath(), "UnityCache");
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-        public static bool isPlaying { get { return true; } }
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
-        public static string version { get; set; } = "1.0";
-        public static string identifier { get; set; } = "";
-        public static string productName { get; set; } = "";
-        public static string companyName { get; set; } = "";
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static bool isQuitting { get; private set; }
-        // The last URL that OpenURL was given (nothing is opened).
-        public static string openedURL { get; private set; }
+        static bool s_quitting;
 
         /// <summary>Runs one frame of the player loop, as long as the time since the last frame.</summary>
         public static void RunFrame() { PlayerLoop.RunFrame(-1f); Input.EndFrame(); }
@@ -68,60 +54,47 @@ namespace UnityEngine
 
         public static void Quit()
         {
-            if (isQuitting) return;
-            isQuitting = true;
-            quitting?.Invoke();
+            if (s_quitting) return;
+            s_quitting = true;
             PlayerLoop.Quit();
             PlayerPrefs.Save();
         }
         public static void Quit(int exitCode) { Quit(); }
-        public static void OpenURL(string url) { openedURL = url; Debug.Log("OpenURL: " + url); }
+        public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 
         internal static void Raise(string condition, LogType type, Exception exception)
         {
-            if (logMessageReceived == null && logMessageReceivedThreaded == null) return;
+            if (logMessageReceived == null) return;
             string stackTrace = exception != null ? exception.StackTrace ?? "" : Environment.StackTrace;
             logMessageReceived?.Invoke(condition, stackTrace, type);
-            logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
         }
     }
 
     public struct Resolution
     {
-        public int width, height, refreshRate;
-        public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
+        public int width, height;
     }
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public static class Screen
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get; set; } = 160f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-    }
-
-    public class Display
-    {
-        public static Display main { get; } = new Display();
-        public static Display[] displays { get; } = { main };
+        public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
     }
 
     public static class SystemInfo
     {
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20); } }
-        public static string deviceUniqueIdentifier { get; set; } = Environment.MachineName;
         public static float batteryLevel { get { return -1f; } }
     }
 
     public enum ShadowQuality { Disable, HardOnly, All }
-    public enum ShadowResolution { Low, Medium, High, VeryHigh }
-    public enum ShadowProjection { CloseFit, StableFit }
-    public enum AnisotropicFiltering { Disable, Enable, ForceEnable }
-    public enum BlendWeights { OneBone = 1, TwoBones = 2, FourBones = 4 }
+    public enum ShadowResolution { Medium = 1 }
+    public enum ShadowProjection { CloseFit }
+    public enum AnisotropicFiltering { Disable }
+    public enum BlendWeights { TwoBones = 2 }
 
     public static class QualitySettings
     {
@@ -200,12 +173,8 @@ namespace UnityEngine
         static Touch[] s_touches = new Touch[0];
 
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool anyKey { get { return s_held.Count > 0; } }
-        public static bool anyKeyDown { get { return s_down.Count > 0; } }
         public static int touchCount { get { return s_touches.Length; } }
         public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
-        public static bool touchSupported { get { return true; } }
 
         public static void PressKey(KeyCode key) { if (s_held.Add(key)) s_down.Add(key); }
         public static void ReleaseKey(KeyCode key) { if (s_held.Remove(key)) s_up.Add(key); }
@@ -220,7 +189,6 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
         public static Touch GetTouch(int index) { return s_touches[index]; }
-        public static float GetAxis(string axisName) { return 0f; }
     }
 
     // The immediate-mode GUI draws nothing; a button is never pressed and a field keeps its text.
@@ -232,13 +200,8 @@ namespace UnityEngine
         public GUIStyleState normal { get; set; } = new GUIStyleState();
     }
     public class GUIStyleState { public Color textColor { get; set; } }
-    public class GUIContent
-    {
-        public string text;
-    }
     public static class GUI
     {
-        public static Color color { get; set; } = Color.white;
         public static bool enabled { get; set; } = true;
         public static bool Button(Rect position, string text) { return false; }
         public static void Label(Rect position, string text) { }

@@ -29,22 +29,17 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float fixedTime { get { return time; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
+        internal const float maximumDeltaTime = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
         // Real time, moved on by a frame of a given length that is longer than the real time it took.
         internal static double s_offset;
         public static float realtimeSinceStartup { get { return (float)realtimeSinceStartupAsDouble; } }
-        public static double realtimeSinceStartupAsDouble { get { return s_clock.Elapsed.TotalSeconds + s_offset; } }
+        internal static double realtimeSinceStartupAsDouble { get { return s_clock.Elapsed.TotalSeconds + s_offset; } }
     }
 
     public class YieldInstruction { }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float m_Seconds;
@@ -61,7 +56,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_owner;
         internal IEnumerator m_routine;
-        internal string m_methodName;
         internal readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
         internal bool m_done;
         internal int m_resumeFrame;        // yield null: not before this frame
@@ -153,7 +147,7 @@ namespace UnityEngine
             MethodInfo m = Find(b.GetType(), name, 0);
             if (m == null) return;
             object r = Invoke(b, m, null);
-            if (mayBeCoroutine && r is IEnumerator e && b is MonoBehaviour mb) StartCoroutine(mb, e, name);
+            if (mayBeCoroutine && r is IEnumerator e && b is MonoBehaviour mb) StartCoroutine(mb, e);
         }
 
         static object Invoke(object target, MethodInfo m, object[] args)
@@ -277,7 +271,7 @@ namespace UnityEngine
         }
 
         // ---------------- coroutines ----------------
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
             if (!owner.m_gameObject.activeInHierarchy)
@@ -285,7 +279,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { m_owner = owner, m_routine = routine, m_methodName = methodName };
+            var c = new Coroutine { m_owner = owner, m_routine = routine };
             c.m_stack.Push(routine);
             s_coroutines.Add(c);
             Step(c);
