@@ -12,8 +12,9 @@
 // coroutines waiting for the end of the frame, then the Destroys of the frame; OnDisable when the
 // script or its object is switched off; OnDestroy when an awoken script is destroyed. An exception
 // in a message is logged and the frame goes on. Coroutines: yield null (next frame), WaitForSeconds
-// (scaled time), WaitForSecondsRealtime, WaitForEndOfFrame, WaitUntil/WaitWhile, a Coroutine (waits
-// for it) and a nested IEnumerator (runs inside); deactivating the object stops them.
+// (scaled time), WaitForEndOfFrame, a CustomYieldInstruction such as WWW (waits while it says so),
+// a Coroutine (waits for it) and a nested IEnumerator (runs inside); deactivating the object stops
+// them.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,14 +1,15 @@
 // Stand-in for the Unity engine (the host of the game's scripts): the object model.
 // Object (name, Instantiate, Destroy, DontDestroyOnLoad, "== null" once destroyed), the attributes
-// the scripts carry, and the clone that Instantiate makes. GameObject, Component and Transform are
-// in GameObject.cs; the player loop (Application.RunFrame) in PlayerLoop.cs; assets and the prefab
-// placeholder in Assets.cs. Nothing is drawn: this only lets the game's code run.
+// the scripts carry, and the clone that Instantiate makes. GameObject, Component and the behaviours
+// are in GameObject.cs, Transform in Transform.cs, the player loop (Application.RunFrame) in
+// PlayerLoop.cs, assets and the prefab placeholder in Assets.cs. Nothing is drawn.
 //
 // Instantiate follows Unity's rules: the whole hierarchy is copied with its components; of each
-// component the serialized fields are copied (public or [SerializeField], not static, readonly or
-// [NonSerialized]; of the engine's own components every field but delegates and plain collections),
+// component the serialized fields are copied (of the game's scripts the public or [SerializeField]
+// ones, of the engine's own components all; never static, readonly or [NonSerialized] ones):
 // references to objects inside the copied hierarchy point at their copies, [Serializable] classes,
-// arrays and lists are copied deep; every other field keeps what the component's constructor gave.
+// arrays and lists are copied deep, and a field holding any other object (a delegate, an event, a
+// dictionary) keeps what the component's constructor gave.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -145,11 +146,6 @@ namespace UnityEngine
         }
 
         // ---------------- Find ----------------
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
         public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
         public static Object[] FindObjectsOfType(Type type)
         {
