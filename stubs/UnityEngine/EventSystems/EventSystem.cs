@@ -1,10 +1,29 @@
 // Stand-in for Unity's event system (UnityEngine.EventSystems): the scene's EventSystem component.
 // There is no input module: events are delivered with ExecuteEvents.
+using UnityEngine.UI;
+
 namespace UnityEngine.EventSystems
 {
     public class EventSystem : UIBehaviour
     {
         public static EventSystem current { get; set; }
+
+        /// <summary>Whether the mouse (Input.mousePosition) is over a UI graphic that is active, on a canvas.</summary>
+        public bool IsPointerOverGameObject()
+        {
+            Vector2 pointer = Input.mousePosition;
+            foreach (Graphic graphic in Graphic.activeGraphics)
+            {
+                Canvas canvas = graphic.canvas;
+                RectTransform rect = graphic.rectTransform;
+                if (null != canvas && null != rect
+                    && RectTransformUtility.RectangleContainsScreenPoint(rect, pointer, canvas.worldCamera))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
 
         protected override void OnEnable()
         {

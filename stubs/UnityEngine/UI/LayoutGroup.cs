@@ -16,6 +16,18 @@ namespace UnityEngine.UI
             get { return transform as RectTransform; }
         }
 
+        /// <summary>A child's size on an axis (0 x, 1 y): its LayoutElement's preferred size if set, else its rect's.</summary>
+        protected static float _childSize(RectTransform child, int axis)
+        {
+            LayoutElement element = child.GetComponent<LayoutElement>();
+            float preferred = null == element ? -1 : (0 == axis ? element.preferredWidth : element.preferredHeight);
+            if (preferred >= 0)
+            {
+                return preferred;
+            }
+            return 0 == axis ? child.rect.width : child.rect.height;
+        }
+
         protected List<RectTransform> rectChildren
         {
             get
@@ -45,7 +57,7 @@ namespace UnityEngine.UI
             float size = 0;
             foreach (RectTransform child in children)
             {
-                float childSize = 0 == axis ? child.rect.width : child.rect.height;
+                float childSize = _childSize(child, axis);
                 size = alongAxis ? size + childSize : Mathf.Max(size, childSize);
             }
             if (alongAxis && children.Count > 1)
@@ -103,7 +115,10 @@ namespace UnityEngine.UI
         }
     }
 
+    /// <summary>Sizes that a child asks of the layout group above it; -1 leaves a size unset.</summary>
     public class LayoutElement : UIBehaviour
     {
+        public float preferredWidth = -1;
+        public float preferredHeight = -1;
     }
 }
