@@ -36,7 +36,7 @@ namespace UnityEngine
         {
             string text = message?.ToString() ?? "Null";
             to.WriteLine(type == LogType.Log ? text : type + ": " + text);
-            Application.Raise(text, type == LogType.Exception ? message.ToString() : Environment.StackTrace, type);
+            Application.Raise(text, type, message as Exception);
         }
     }
 
@@ -91,8 +91,10 @@ namespace UnityEngine
         public static void Quit(int exitCode) { Quit(); }
         public static void OpenURL(string url) { openedURL = url; Debug.Log("OpenURL: " + url); }
 
-        internal static void Raise(string condition, string stackTrace, LogType type)
+        internal static void Raise(string condition, LogType type, Exception exception)
         {
+            if (logMessageReceived == null && logMessageReceivedThreaded == null) return;
+            string stackTrace = exception != null ? exception.StackTrace ?? "" : Environment.StackTrace;
             logMessageReceived?.Invoke(condition, stackTrace, type);
             logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
         }
@@ -142,6 +144,7 @@ namespace UnityEngine
         public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static string graphicsDeviceName { get { return "None"; } }
         public static bool supportsGyroscope { get { return false; } }
+        public static float batteryLevel { get { return -1f; } }
     }
 
     public enum ShadowQuality { Disable, HardOnly, All }
@@ -265,7 +268,9 @@ namespace UnityEngine
         public GUIStyle(GUIStyle other) { fontSize = other.fontSize; }
         public int fontSize { get; set; }
         public bool wordWrap { get; set; }
+        public GUIStyleState normal { get; set; } = new GUIStyleState();
     }
+    public class GUIStyleState { public Color textColor { get; set; } }
     public class GUIContent
     {
         public string text;
@@ -308,6 +313,7 @@ namespace UnityEngine
         public static void BeginArea(Rect screenRect) { }
         public static void EndArea() { }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
+        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
         public static void EndScrollView() { }
     }
 }
