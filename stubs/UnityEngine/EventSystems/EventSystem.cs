@@ -8,7 +8,10 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current { get; set; }
 
-        /// <summary>Whether the mouse (Input.mousePosition) is over a UI graphic that is active, on a canvas.</summary>
+        /// <summary>
+        /// Whether the mouse (Input.mousePosition) is over an active UI graphic whose canvas casts
+        /// rays, that is, has an enabled GraphicRaycaster.
+        /// </summary>
         public bool IsPointerOverGameObject()
         {
             Vector2 pointer = Input.mousePosition;
@@ -16,7 +19,8 @@ namespace UnityEngine.EventSystems
             {
                 Canvas canvas = graphic.canvas;
                 RectTransform rect = graphic.rectTransform;
-                if (null != canvas && null != rect
+                GraphicRaycaster raycaster = null == canvas ? null : canvas.GetComponent<GraphicRaycaster>();
+                if (null != raycaster && raycaster.isActiveAndEnabled && null != rect
                     && RectTransformUtility.RectangleContainsScreenPoint(rect, pointer, canvas.worldCamera))
                 {
                     return true;
