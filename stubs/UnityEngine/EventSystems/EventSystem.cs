@@ -19,8 +19,8 @@ namespace UnityEngine.EventSystems
             {
                 Canvas canvas = graphic.canvas;
                 RectTransform rect = graphic.rectTransform;
-                GraphicRaycaster raycaster = null == canvas ? null : canvas.GetComponent<GraphicRaycaster>();
-                if (null != raycaster && raycaster.isActiveAndEnabled && null != rect
+                GraphicRaycaster raycaster;
+                if (null != canvas && canvas.TryGetComponent(out raycaster) && raycaster.isActiveAndEnabled && null != rect
                     && RectTransformUtility.RectangleContainsScreenPoint(rect, pointer, canvas.worldCamera))
                 {
                     return true;

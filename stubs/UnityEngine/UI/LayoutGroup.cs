@@ -19,8 +19,8 @@ namespace UnityEngine.UI
         /// <summary>A child's size on an axis (0 x, 1 y): its LayoutElement's preferred size if set, else its rect's.</summary>
         protected static float _childSize(RectTransform child, int axis)
         {
-            LayoutElement element = child.GetComponent<LayoutElement>();
-            float preferred = null == element ? -1 : (0 == axis ? element.preferredWidth : element.preferredHeight);
+            LayoutElement element;
+            float preferred = !child.TryGetComponent(out element) ? -1 : (0 == axis ? element.preferredWidth : element.preferredHeight);
             if (preferred >= 0)
             {
                 return preferred;
