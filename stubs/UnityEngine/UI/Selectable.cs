@@ -85,6 +85,16 @@ namespace UnityEngine.UI
             isOn = !isOn;
         }
 
+        protected override void OnEnable()
+        {
+            base.OnEnable();
+            // A copy made by Instantiate points at its group but is not in its list yet.
+            if (null != m_Group)
+            {
+                m_Group.RegisterToggle(this);
+            }
+        }
+
         protected override void OnDestroy()
         {
             group = null;
