@@ -1,6 +1,6 @@
 // Stand-in for Unity's UI (UnityEngine.UI): the controls a player works. Each holds its state and
-// raises its event when its value changes; a Toggle flips on a click delivered by ExecuteEvents.
-// Nothing is drawn.
+// raises its event when its value changes; a click delivered by ExecuteEvents presses a Button and
+// flips a Toggle. Nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -20,6 +20,22 @@ namespace UnityEngine.UI
         public virtual bool IsInteractable()
         {
             return m_Interactable;
+        }
+    }
+
+    public class Button : Selectable, IPointerClickHandler
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (!IsActive() || !IsInteractable())
+            {
+                return;
+            }
+            onClick.Invoke();
         }
     }
 
