@@ -224,11 +224,5 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(m_Text);
             }
         }
-
-        /// <summary>Ends the editing: the player is done typing, so onEndEdit is raised.</summary>
-        public void DeactivateInputField()
-        {
-            onEndEdit.Invoke(m_Text);
-        }
     }
 }
