@@ -3,14 +3,12 @@
 /// </summary>
 public class WCGSDK2GC_003_001_RetIsUsePlatformPayWnd : _IWCGSDKCallbackDealer {
 
-    /// <summary>
-    /// Both results are ignored.
-    /// </summary>
     public void onFail(int _errCode, string _res) {
-        
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(false, false);
     }
 
     public void onSuc(string _res) {
-
+        WCGSDKReturn_IsUsePlatformPayWnd _obj = LitJson.JsonMapper.ToObject<WCGSDKReturn_IsUsePlatformPayWnd>(_res);
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retIsUsePlatformPayWnd(true, _obj != null && _obj.isUsePlatformPayWnd == 1);
     }
 }

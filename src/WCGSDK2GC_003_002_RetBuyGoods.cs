@@ -3,14 +3,11 @@
 /// </summary>
 public class WCGSDK2GC_003_002_RetBuyGoods : _IWCGSDKCallbackDealer {
 
-    /// <summary>
-    /// Both results are ignored.
-    /// </summary>
     public void onFail(int _errCode, string _res) {
-        
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retBuyGoods(false);
     }
 
     public void onSuc(string _res) {
-
+        WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.retBuyGoods(true);
     }
 }
