@@ -9,7 +9,8 @@ using UnityEngine;
 /// 文本语言表: the language database is a TextAsset of a resource core, written out under
 /// persistentDataPath and opened there. It holds one table for each EWCGLanguage (EN_US, ZH_CN...)
 /// of WCGLanguageObj rows, and a text is looked up by its key in the table of the current language.
-/// Texts read are kept until the language changes (clearLanguageMap).
+/// Texts read are kept until the language changes (clearLanguageMap). The table opened last is the
+/// one that WCGTextTranslate uses.
 /// </summary>
 public class WCGLanguageSqliteBase : _IWCGLanguageSqliteInterface
 {
@@ -56,6 +57,8 @@ public class WCGLanguageSqliteBase : _IWCGLanguageSqliteInterface
                 string dbPath = Application.persistentDataPath + "/" + _objName + ".db";
                 File.WriteAllBytes(dbPath, dbAsset.bytes);
                 _m_scConnection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadOnly);
+                // The game's texts (WCGText and the others) are translated by the table opened last
+                WCGSingleton<WCGTextTranslate>.instance.regTranslateObj(this);
             }
             if (null != _doneDelegate)
             {
