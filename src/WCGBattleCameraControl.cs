@@ -1,3 +1,4 @@
+using GarvaFen;
 public class WCGBattleCameraControl : WCGSingleton<WCGBattleCameraControl>, GarvaFen._IALCameraExtraController
 {
 	public class WCGBattleControlDragInfo

@@ -1,3 +1,4 @@
+using GarvaFen;
 /// <summary>
 /// Base for windows that burst pooled particles out from a source and fly them to a target.
 /// Subclasses get burstDone and flyDone once per particle, not once per effect.

@@ -1,3 +1,4 @@
+using GarvaFen;
 using UnityEngine;
 
 public class WCGGGUIWndOperationProgress : _ATALBasicUISubWnd<WCGGGUIMonoOperationProgress>

@@ -28,8 +28,14 @@ namespace GarvaFen
 
         protected abstract _T_ITEM_WND _createItemWnd(_T_ITEM_MONO _itemMono);
         protected abstract void _refreshItemwnd(_T_ITEM_WND _itemWnd, int _itemIdx);
-        protected abstract Texture _defaultReplaceTexture { get; }
-        protected abstract _AALUITextureCacheMgr _textureCacheMgr { get; }
+        /// <summary>
+        /// The texture shown until a late texture is loaded; none by default.
+        /// </summary>
+        protected virtual Texture _defaultReplaceTexture { get { return null; } }
+        /// <summary>
+        /// Where late textures come from; with none by default, they are not loaded.
+        /// </summary>
+        protected virtual _AALUITextureCacheMgr _textureCacheMgr { get { return null; } }
 
         public int showOpSerialize
         {
