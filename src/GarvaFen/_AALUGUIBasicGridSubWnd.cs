@@ -28,15 +28,6 @@ namespace GarvaFen
 
         protected abstract _T_ITEM_WND _createItemWnd(_T_ITEM_MONO _itemMono);
         protected abstract void _refreshItemwnd(_T_ITEM_WND _itemWnd, int _itemIdx);
-        /// <summary>
-        /// The texture shown until a late texture is loaded; none by default.
-        /// </summary>
-        protected virtual Texture _defaultReplaceTexture { get { return null; } }
-        /// <summary>
-        /// Where late textures come from; with none by default, they are not loaded.
-        /// </summary>
-        protected virtual _AALUITextureCacheMgr _textureCacheMgr { get { return null; } }
-
         public int showOpSerialize
         {
             get { return _m_iShowOpSerialize; }

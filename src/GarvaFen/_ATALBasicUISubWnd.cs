@@ -9,7 +9,15 @@ namespace GarvaFen {
 
         #region Fields
         protected T _m_monoWnd;
+        protected RectTransform _m_rtRectTransform;
         #endregion
+
+        /// <summary>
+        /// The texture shown until a late texture is loaded, and where late textures come from:
+        /// none by default, and then they are not loaded.
+        /// </summary>
+        protected virtual Texture _defaultReplaceTexture { get { return null; } }
+        protected virtual _AALUITextureCacheMgr _textureCacheMgr { get { return null; } }
 
         #region Abstract Methods
         protected abstract void _onShowWnd();
@@ -27,6 +35,7 @@ namespace GarvaFen {
         /// </summary>
         protected _ATALBasicUISubWnd(T _wnd) {
             _m_monoWnd = _wnd;
+            _m_rtRectTransform = _wnd.transform as RectTransform;
             _onWndInitDone();
             // An object that starts active gets _onShowWnd here, because showWnd would skip it as
             // already active.
@@ -67,6 +76,7 @@ namespace GarvaFen {
                 return;
             }
             getGameObj().SetActive(true);
+            loadAllDelayTexture();
             _onShowWnd();
         }
 
@@ -87,6 +97,39 @@ namespace GarvaFen {
             _onReset();
         }
         
+        /// <summary>
+        /// Sets each late texture of the window to the default one, then to the cached one.
+        /// </summary>
+        public void loadAllDelayTexture() {
+            _dealAllDelayTexture(true);
+        }
+
+        /// <summary>
+        /// Sets each late texture back to the default one and drops its requests to the cache.
+        /// </summary>
+        public void discardAllDelayTexture() {
+            _dealAllDelayTexture(false);
+        }
+
+        private void _dealAllDelayTexture(bool _isLoad) {
+            _AALUITextureCacheMgr cacheMgr = _textureCacheMgr;
+            if (null == _m_monoWnd || null == _m_monoWnd.delayLoadTextureList || null == cacheMgr) {
+                return;
+            }
+            for (int i = 0; i < _m_monoWnd.delayLoadTextureList.Count; i++) {
+                ALDelayLoadTextureWndMono textureWnd = _m_monoWnd.delayLoadTextureList[i];
+                if (null == textureWnd) {
+                    continue;
+                }
+                textureWnd.setTexture(_defaultReplaceTexture);
+                if (_isLoad) {
+                    cacheMgr.addTexture(textureWnd.indexInfo, textureWnd.setTexture);
+                } else {
+                    cacheMgr.removeLoadTextureReq(textureWnd.indexInfo, textureWnd.setTexture);
+                }
+            }
+        }
+
         public virtual void discard() {
             // Hiding first lets _onHideWnd run before _onDiscard. Afterwards there is no game
             // object, so later show and hide calls do nothing.
