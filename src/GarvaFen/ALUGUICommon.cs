@@ -141,7 +141,7 @@ namespace GarvaFen
             {
                 return;
             }
-            _slider.value = _slider.minValue + (_slider.maxValue - _slider.minValue) * _scale;
+            _slider.value = _scale;
         }
 
         public static void setSliderScale(Image _image, float _scale)
