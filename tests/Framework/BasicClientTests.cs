@@ -29,9 +29,9 @@ namespace Tests.Framework
         private static float _g_fTime = 5000f;
 
         // Runs frames of the task manager until the client has logged _count results
-        private static void _waitLog(TestClient _client, int _count)
+        private static void _waitLog(TestClient _client, int _count, double _seconds = 10)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
             while (_client.log.Count < _count && DateTime.Now < end)
             {
                 _g_fTime += 0.01f;
@@ -70,7 +70,7 @@ namespace Tests.Framework
         }
 
         [Fact]
-        public void LogsInThenSendsAndReceivesFramedMessagesOnTheMainLoop()
+        public async Task LogsInThenSendsAndReceivesFramedMessagesOnTheMainLoop()
         {
             TcpListener listener = _listen();
             byte[] received = null;
@@ -103,20 +103,21 @@ namespace Tests.Framework
             _waitLog(client, 4);
             Assert.Equal("Disconnect:DISCONNECTED", client.log[3]);
             Assert.True(client.isExit);
-            server.Wait();
+            await server;
             listener.Stop();
         }
 
         [Fact]
-        public void RefusedLoginCallsLoginFailOnly()
+        public async Task RefusedLoginCallsLoginFailOnly()
         {
             TcpListener listener = _listen();
             Task server = _serve(listener, stream => { });
             TestClient client = new TestClient(((IPEndPoint)listener.LocalEndpoint).Port, "wrong");
             client.login();
             _waitLog(client, 1);
-            server.Wait();
-            _waitLog(client, 2);
+            await server;
+            // Nothing follows the refusal
+            _waitLog(client, 2, 0.5);
             Assert.Equal(new[] { "LoginFail" }, client.log);
             listener.Stop();
         }
@@ -134,7 +135,7 @@ namespace Tests.Framework
         }
 
         [Fact]
-        public void LogoutEndsTheConnectionWithoutCallback()
+        public async Task LogoutEndsTheConnectionWithoutCallback()
         {
             TcpListener listener = _listen();
             ManualResetEventSlim closed = new ManualResetEventSlim();
@@ -157,7 +158,7 @@ namespace Tests.Framework
                 Thread.Sleep(5);
             }
             Assert.Single(client.log);
-            server.Wait();
+            await server;
             listener.Stop();
         }
 
