@@ -1,3 +1,4 @@
+using GarvaFen;
 using UnityEngine;
 using System.Collections.Generic;
 
