@@ -4,15 +4,17 @@ using Common;
 
 namespace ZALSALIO.p003_NormalOp {
 	/// <summary>
-	/// Server notice 3/53 of the items gained from opening a box, and the items they were turned into.
+	/// Server notice 3/53 of the items gained from opening a box, what the box came from, and the items they were turned into.
 	/// </summary>
 	public class ZALSALIO_003_053_OnGainBoxItemList : _IALProtocolStructure {
 		private long boxId;
+		private int getItemSource;
 		private List<ZALSALIO_UniformItem> itemList;
 		private List<ZALSALIO_UniformItemTranform> transformList;
 
 		public ZALSALIO_003_053_OnGainBoxItemList() {
 			boxId = 0;
+			getItemSource = 0;
 			itemList = new List<ZALSALIO_UniformItem>();
 			transformList = new List<ZALSALIO_UniformItemTranform>();
 		}
@@ -21,6 +23,8 @@ namespace ZALSALIO.p003_NormalOp {
 		public byte getSubOrder() { return 53; }
 		public long getBoxId() { return boxId; }
 		public void setBoxId(long _boxId) { boxId = _boxId; }
+		public int getGetItemSource() { return getItemSource; }
+		public void setGetItemSource(int _getItemSource) { getItemSource = _getItemSource; }
 		public List<ZALSALIO_UniformItem> getItemList() { return itemList; }
 		public void setItemList(List<ZALSALIO_UniformItem> _itemList) { itemList = _itemList; }
 		public void addItemList(ZALSALIO_UniformItem _itemList) { itemList.Add(_itemList); }
@@ -31,6 +35,7 @@ namespace ZALSALIO.p003_NormalOp {
 		public int GetBufSize() {
 			int len = 0;
 			len += 8;
+			len += 4;
 			len += 2;
 			for(int i = 0; i < itemList.Count; ++i) {
 				len += 4;
@@ -47,6 +52,7 @@ namespace ZALSALIO.p003_NormalOp {
 		public int GetFullPackBufSize() {
 			int len = 2;	// cmd
 			len += 8;
+			len += 4;
 			len += 2;
 			for(int i = 0; i < itemList.Count; ++i) {
 				len += 4;
@@ -62,6 +68,7 @@ namespace ZALSALIO.p003_NormalOp {
 
 		public void ReadUnzipBuf(ALProtocolBuf _buf) {
 			boxId = _buf.getLong();
+			getItemSource = _buf.getInt();
 			short itemListArrLen = _buf.getShort();
 			for(int i = 0; i < itemListArrLen; ++i) {
 				ZALSALIO_UniformItem tmp_itemList = new ZALSALIO_UniformItem();
@@ -84,6 +91,7 @@ namespace ZALSALIO.p003_NormalOp {
 
 		public void PutUnzipBuf(ALProtocolBuf _buf) {
 			_buf.putLong(boxId);
+			_buf.putInt(getItemSource);
 			_buf.putShort((short)itemList.Count);
 			for(int i = 0; i < itemList.Count; ++i) {
 				_buf.putInt(itemList[i].GetBufSize());
