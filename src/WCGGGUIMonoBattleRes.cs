@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using ObjectSystemData.nsBase;
 
 /// <summary>
 /// 战斗左上角 资源UI栏

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GarvaFen;
-using WCGDataPackage._WCGGameDataPackage_;
 
 /// <summary>
 /// 战斗结算 奖励界面   

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using GarvaFen;
-using WCGBase;
 public class WCGGGUIWndBattleBar : _ATALBasicUIWnd<WCGGGUIMonoBattleBar>
 {
     public enum EWCGGGUIWndBattleBarViewType

@@ -33,6 +33,7 @@ public class WCGGSClientListener : _AALBasicClient
     private static ALStepCounter _g_scLoginStepCounter = new ALStepCounter();
 
     private ALStepCounter _m_scReqPlayerInfoStepCounter = new ALStepCounter();
+    private ALStepCounter _m_scPlayerInfoStepCounter = new ALStepCounter();
 
     private long uid;
     private string token;
@@ -114,6 +115,17 @@ public class WCGGSClientListener : _AALBasicClient
         get
         {
             return _g_scLoginStepCounter;
+        }
+    }
+
+    /// <summary>
+    /// Counts the replies that complete the player info (user state, tasks, guild...).
+    /// </summary>
+    public ALStepCounter reqPlayerInfoStepCounter
+    {
+        get
+        {
+            return _m_scPlayerInfoStepCounter;
         }
     }
 
@@ -237,6 +249,10 @@ public class WCGGSClientListener : _AALBasicClient
 
         _g_instance = null;
         _m_bIsEnable = false;
+        if (WCGFpsAndPingMgr.instance.NetStateChgDelegate != null)
+        {
+            WCGFpsAndPingMgr.instance.NetStateChgDelegate();
+        }
         //自动请求重连
         UnityEngine.Debug.LogError("尝试断线重连...");
         // The reconnecting scene is shown only when this instance had logged in; the relogin is
@@ -291,7 +307,28 @@ public class WCGGSClientListener : _AALBasicClient
                 WCGCommon.NetSend(string.Format("<color=red>C -> S: {0} ; </color> {1}", _mes.GetType().Name, WCGCommon.GetInfoPropertys(_mes, null)));
             }
         }
+        // Kept until the server confirms it, so a reconnect can send it again.
+        WCGGSMsgDealer.instance.addSendBackMsg(_mes);
         sendMes(_mes);
+    }
+
+    public static void sendMsgByLog(_IALProtocolStructure _mes)
+    {
+        if (null != instance)
+        {
+            instance.sendMesByLog(_mes);
+        }
+    }
+
+    /// <summary>
+    /// Sends a message that is already kept for resending, without keeping it twice.
+    /// </summary>
+    public static void directSendMsg(_IALProtocolStructure _mes)
+    {
+        if (null != instance)
+        {
+            instance.sendMes(_mes);
+        }
     }
 
     protected override bool _onInitConnection()
@@ -325,7 +362,7 @@ public class WCGGSClientListener : _AALBasicClient
         WCGSingleton<WCGFriendMgr>.instance.reqAppList();
         WCGSingleton<WCGFriendMgr>.instance.reqRecommandList();
         WCGSingleton<WCGEmailMgr>.instance.getAllMail();
-        WCGSingleton<WCGBattleTeamSetting>.instance.reqQueryLineups();
+        WCGSingleton<LANRARIABattleTeamSetting>.instance.reqQueryLineups();
         WCGSingleton<WCGPVEInfoMgr>.instance.reqPVELevelList();
         // The client-data load reports its step through the callback given here.
         WCGSingleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, instance.reqBeforePlayerInfoStepCounter.addDoneStepCount);

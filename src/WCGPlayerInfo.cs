@@ -52,6 +52,22 @@ public class WCGPlayerInfo
     }     //玩家参数(EWCGPlayerParam)
 
     /// <summary>
+    /// A player value that a formula reads (WCGPlayerVariablePlayerValue). Values the client does
+    /// not keep, such as the amount recharged, read as 0.
+    /// </summary>
+    public long getValue(EWCGPlayerValueType _type)
+    {
+        switch (_type)
+        {
+            case EWCGPlayerValueType.LVL: return this[EWCGPlayerParam.LEVEL];
+            case EWCGPlayerValueType.GEM_NUM: return WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.GEM);
+            case EWCGPlayerValueType.GRADE: return this[EWCGPlayerParam.GRADES];
+            case EWCGPlayerValueType.MAXGRADES: return this[EWCGPlayerParam.MAXGRADES];
+        }
+        return 0;
+    }
+
+    /// <summary>
     /// 更新玩家参数
     /// </summary>
     /// <param name="_index"></param>
@@ -220,4 +236,30 @@ public class WCGPlayerInfo
 
     private long _m_lResult;
     private Dictionary<int, long> _m_dPlayerParam;      //常规参数
+
+    public WCGPlayerStateMachine playerStateMachine = new WCGPlayerStateMachine();
+    public WCGPlayerTeamStateMachine playerTeamStateMachine = new WCGPlayerTeamStateMachine();
+
+    // Voice chat switches as the server last confirmed them.
+    public bool IsSpeakerOn { get; set; }
+    public bool IsMicroOn { get; set; }
+
+    /// <summary>
+    /// Matching is forbidden until this realtime second (see WCGPlayerMgr.forbidTime).
+    /// </summary>
+    public long ForbidEndTime { get; set; }
+
+    public bool IsBeForbid { get { return ForbidEndTime > (long)UnityEngine.Time.realtimeSinceStartup; } }
+
+    private long _m_lJoinGuildCDDoneTime;   // realtime second from which a guild may be joined
+
+    public void setJoinGuildCDDoneTime(long _remainSec)
+    {
+        _m_lJoinGuildCDDoneTime = (long)UnityEngine.Time.realtimeSinceStartup + _remainSec;
+    }
+
+    public bool isJoinGuildCDDone()
+    {
+        return (long)UnityEngine.Time.realtimeSinceStartup >= _m_lJoinGuildCDDoneTime;
+    }
 }

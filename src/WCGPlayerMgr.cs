@@ -159,10 +159,84 @@ public class WCGPlayerMgr : WCGSingleton<WCGPlayerMgr>
 	/// <param name="_userState">_user state.</param>
 	public void setPlayerState(EWCGUserState _userState)
 	{
-		if (null != playerInfo && playerInfo.setUserState (_userState)) 
+		if (null != playerInfo) setPlayerState(_userState, playerInfo.playerStateMachine.curState.startTime);
+	}
+
+	/// <summary>
+	/// The state the server reports and when it began; an older report than the current state is
+	/// ignored.
+	/// </summary>
+	public void setPlayerState(EWCGUserState _userState, long _stateTime)
+	{
+		if (null == playerInfo || !playerInfo.playerStateMachine.chgState(new WCGPlayerServerState(_userState, _stateTime)))
+		{
+			return;
+		}
+		if (playerInfo.setUserState (_userState)) 
 		{
 			WinMsg.SendMsg(WinMsgType.ON_PLAYER_STATE_CHANGE,playerInfo);
 		}
+	}
+
+	/// <summary>
+	/// False when the team state is not newer than the current one, or unchanged.
+	/// </summary>
+	public bool setPlayerTeamState(EWCGUserTeamState _teamState, long _stateTime)
+	{
+		return null != playerInfo && playerInfo.playerTeamStateMachine.chgState(_teamState, _stateTime);
+	}
+
+	public void setPlayerSpeakerState(bool _isOn)
+	{
+		if (null != playerInfo && playerInfo.IsSpeakerOn != _isOn)
+		{
+			playerInfo.IsSpeakerOn = _isOn;
+			WinMsg.SendMsg(WinMsgType.ON_PLAYER_SPEAKER_CHANGE, playerInfo);
+		}
+	}
+
+	public void setPlayerMaicroState(bool _isOn)
+	{
+		if (null != playerInfo && playerInfo.IsMicroOn != _isOn)
+		{
+			playerInfo.IsMicroOn = _isOn;
+			WinMsg.SendMsg(WinMsgType.ON_PLAYER_MICRO_CHANGE, playerInfo);
+		}
+	}
+
+	/// <summary>
+	/// Seconds left before matching is allowed again (0 when it is).
+	/// </summary>
+	public long forbidTime()
+	{
+		if (null == playerInfo)
+		{
+			return 0;
+		}
+		return System.Math.Max(0L, playerInfo.ForbidEndTime - (long)UnityEngine.Time.realtimeSinceStartup);
+	}
+
+	/// <summary>
+	/// A match may start only while idle and not forbidden; otherwise the reason is shown.
+	/// </summary>
+	public bool checkEnableMatch()
+	{
+		if (null == playerInfo)
+		{
+			return false;
+		}
+		if (playerInfo.UserState != EWCGUserState.IDLE)
+		{
+			WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*in_the_state",
+				WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*" + playerInfo.UserState)));
+			return false;
+		}
+		if (playerInfo.IsBeForbid)
+		{
+			WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueForbidMatchNode());
+			return false;
+		}
+		return true;
 	}
 
 	/// <summary>
