@@ -9,9 +9,9 @@ namespace Common {
 		private int level;
 		private string name;
 		private long icon;
-		private long grade;
+		private int grade;
 		private int starHonor;
-		private long legendScore;
+		private int legendScore;
 		private int addTime;
 
 		public Common_FriendBaseInfo() {
@@ -35,12 +35,12 @@ namespace Common {
 		public void setName(string _name) { name = _name; }
 		public long getIcon() { return icon; }
 		public void setIcon(long _icon) { icon = _icon; }
-		public long getGrade() { return grade; }
-		public void setGrade(long _grade) { grade = _grade; }
+		public int getGrade() { return grade; }
+		public void setGrade(int _grade) { grade = _grade; }
 		public int getStarHonor() { return starHonor; }
 		public void setStarHonor(int _starHonor) { starHonor = _starHonor; }
-		public long getLegendScore() { return legendScore; }
-		public void setLegendScore(long _legendScore) { legendScore = _legendScore; }
+		public int getLegendScore() { return legendScore; }
+		public void setLegendScore(int _legendScore) { legendScore = _legendScore; }
 		public int getAddTime() { return addTime; }
 		public void setAddTime(int _addTime) { addTime = _addTime; }
 
@@ -50,9 +50,9 @@ namespace Common {
 			len += 4;
 			len += ALProtocolCommon.GetStringBufSize(name);
 			len += 8;
-			len += 8;
 			len += 4;
-			len += 8;
+			len += 4;
+			len += 4;
 			len += 4;
 			return len;
 		}
@@ -63,9 +63,9 @@ namespace Common {
 			len += 4;
 			len += ALProtocolCommon.GetStringBufSize(name);
 			len += 8;
-			len += 8;
 			len += 4;
-			len += 8;
+			len += 4;
+			len += 4;
 			len += 4;
 			return len;
 		}
@@ -75,9 +75,9 @@ namespace Common {
 			level = _buf.getInt();
 			name = _buf.getString();
 			icon = _buf.getLong();
-			grade = _buf.getLong();
+			grade = _buf.getInt();
 			starHonor = _buf.getInt();
-			legendScore = _buf.getLong();
+			legendScore = _buf.getInt();
 			addTime = _buf.getInt();
 		}
 
@@ -86,9 +86,9 @@ namespace Common {
 			_buf.putInt(level);
 			_buf.putString(name);
 			_buf.putLong(icon);
-			_buf.putLong(grade);
+			_buf.putInt(grade);
 			_buf.putInt(starHonor);
-			_buf.putLong(legendScore);
+			_buf.putInt(legendScore);
 			_buf.putInt(addTime);
 		}
 
