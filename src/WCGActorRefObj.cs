@@ -35,8 +35,8 @@ public class WCGActorRefObj : _IALBasicRefObj
     public EWCGBattleTagType battle_tag_type;//战斗标记类型
     public long battle_tag_notice_buff_group_id;//战斗标记通知buff组ID
     public bool kill_notification; //是否需要同步击杀信息
-    public int width; //宽度
-    public int length; //长度
+    public ushort width; //宽度
+    public ushort length; //长度
     public int view_range; //视野范围
     public int weight; //重量
     public int radius;//半径

@@ -158,6 +158,17 @@ public class WCGBattleCampInfo {
         _m_lSurrenderCDTime = _AWCGGStageBattle.instance.BattleMgr.MapRef.surrender_time + _timeline;
     }
 
+    public int teamCount {
+        get { return _m_lTeamList.Count; }
+    }
+
+    public WCGBattleTeam getTeamWithIndex( int _index ) {
+        if( _index < 0 || _index >= _m_lTeamList.Count ) {
+            return null;
+        }
+        return _m_lTeamList[_index];
+    }
+
     public bool CheckShareTeam( WCGBattleTeam _team ) {
         if( _team == null ) {
             return false;
