@@ -144,6 +144,8 @@ public class ActorInfoLog : BattleLog
     public enum LogType
     {
         INFO,
+        ACTION,
+        POSITION,
         DODGE,
         CRIT,
         PARRY,
@@ -179,7 +181,7 @@ public class ActorInfoLog : BattleLog
     {
         if (_m_sCaster == null)
         {
-            return string.Format("单位id:{0},sid:{1} {2} 当前血量:{3:F2}", _m_sActor.ActorRef.id, _m_sActor.Sid, _m_eType, _m_sActor.valueMgr.HP);
+            return string.Format("单位id:{0},sid:{1} {2} 位置:{3} 当前血量:{4:F2}", _m_sActor.ActorRef.id, _m_sActor.Sid, _m_eType, _m_sActor.CenterPos, _m_sActor.valueMgr.HP);
         }
         return string.Format("单位id:{0},sid:{1} 受 单位id:{2},sid:{3} {4} 当前血量:{5:F2}",
             _m_sActor.ActorRef.id, _m_sActor.Sid, _m_sCaster.ActorRef.id, _m_sCaster.Sid, _m_eType, _m_sActor.valueMgr.HP);

@@ -74,6 +74,11 @@ public class DLMapPos
 		return isEqual(this, _pos);
 	}
 
+	public bool equals(int _x, int _z)
+	{
+		return x == _x && z == _z;
+	}
+
 	static public bool isEqual(DLMapPos _a, DLMapPos _b)
 	{
 		if (ReferenceEquals(_a, _b))

@@ -24,5 +24,8 @@ public enum EWCGActorDataAnalysisType
     DAMAGE, // 输出
     TOTALINJURED, // 总受伤
     INJURED, // 受伤
-
+    UNIT_SURVIVAL_TIME,
+    CRIT_DAMAGE,
+    BE_CRIT_DAMAGE,
+    BE_DAMAGE,
 }

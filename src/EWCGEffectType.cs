@@ -60,4 +60,10 @@ public enum EWCGEffectType
     POS_EFF, // 直接在位置填效果
     PLAY_POS_SFX, // 在位置播放效果
     ADD_CARD, // 添加卡牌效果(战斗中)
+    CLOSE_AUDIO,
+    SEND_BULLET,
+    ADD_CD,
+    PICK_BUF,
+    ADD_BUF_S,
+    SHAKE_SCREEN,
 }

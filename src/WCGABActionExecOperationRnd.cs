@@ -75,7 +75,7 @@ public class WCGABActionExecOperationRnd : _AWCGBasicABAction
 
                 if (
                     !WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(operation.actor_condition_list_show,
-                        actor) ||
+                        actor, null, 0) ||
                     !_team.ResourceMgr.Enough(operation.cost_condition_list))
                 {
                     continue;

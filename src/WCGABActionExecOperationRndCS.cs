@@ -26,7 +26,7 @@ public class WCGABActionExecOperationRndCS : _AWCGBasicABAction
         for (int i = 0; i < _ab.Team.ActorMgr.Count; ++i)
         {
             WCGActorLogic actor = _ab.Team.ActorMgr[i];
-            if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_singleCondition, actor))
+            if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_singleCondition, actor, null, 0))
             {
                 continue;
             }

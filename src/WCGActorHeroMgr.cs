@@ -774,7 +774,7 @@ public class WCGActorHeroMgr
 			}
             // The skill is usable only when its conditions pass for the live actor and its
             // cooldown group is ready.
-            if (WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(heroSkill.condition_list, _m_alActor, null) && actorLogic.SkillMgr.checkCD(actorSkill.skillLevel.cd_group))
+            if (WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(heroSkill.condition_list, _m_alActor, null, 0) && actorLogic.SkillMgr.checkCD(actorSkill.skillLevel.cd_group))
 			{
 				return true;
 			}

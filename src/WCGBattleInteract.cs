@@ -127,7 +127,7 @@ public class WCGBattleInteract : WCGSingleton<WCGBattleInteract> {
 		if (_actor.OperationInfo.isTempOpIng || _actor.OperationInfo.isOpIng) {
 			return false;
 		}
-		if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_operation.actor_condition_list, _actor, EWCGJudgeChar.AND)) {
+		if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_operation.actor_condition_list, _actor, EWCGJudgeChar.AND, null, 0)) {
 			if (_popTip) {
 				string tip = getConditionTip(_operation);
 				if(!string.IsNullOrEmpty(tip)){
@@ -328,7 +328,7 @@ public class WCGBattleInteract : WCGSingleton<WCGBattleInteract> {
 		}
 		// A leaf with its own type is judged alone, and its children are ignored.
 		if (_condition.conditionObj.conditionType != EWCGSingleConditionType.NONE) {
-			if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_condition.conditionObj.condition, _actor)) {
+			if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_condition.conditionObj.condition, _actor, null, 0)) {
 				return _condition.conditionObj.conditionType;
 			}
 			return EWCGSingleConditionType.NONE;

@@ -491,9 +491,9 @@ public class CollectResourcesDealer : EffectDealer
 
         float resNum = info.Number + WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, info.NumberVariable, _variableInfo, _timeline);
 
-        // Resource types other than RESOURCE and ROUGH get no collect bonus.
+        // Resource types other than GOLD get no collect bonus.
         float collectPer = 0;
-        if (info.ResourceType == EWCGResouceType.RESOURCE) {
+        if (info.ResourceType == EWCGResouceType.GOLD) {
             collectPer = effectTarget.BelongTeam.GetProperty(EWCGTeamPropertyType.COLLECT_PER);
         }
         else if (info.ResourceType == EWCGResouceType.ROUGH)

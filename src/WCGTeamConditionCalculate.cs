@@ -127,7 +127,7 @@ public class WCGTeamConditionDealerMgr : WCGSingleton<WCGTeamConditionDealerMgr>
             return true;
         }
 
-        if (_condition.conditionObj.conditionType != EWCGTeamConditionType.NULL)
+        if (_condition.conditionObj.conditionType != EWCGTeamConditionType.NONE)
         {
             return IsEnable(_condition.conditionObj.condition, _team,_timeline);
         }

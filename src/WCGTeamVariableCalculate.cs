@@ -83,7 +83,7 @@ public class WCGTeamVariableDeal : WCGSingleton<WCGTeamVariableDeal>
                 continue;
             }
 
-            if (_obj.calType == EWCGTeamVariableCalType.ADD || _obj.calType == EWCGTeamVariableCalType.NULL)
+            if (_obj.calType == EWCGTeamVariableCalType.ADD || _obj.calType == EWCGTeamVariableCalType.NONE)
             {
                 _result += CalculateVariableResult(_team, _obj,_timeline);
             }
