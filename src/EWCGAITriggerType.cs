@@ -28,5 +28,13 @@ public enum EWCGAITriggerType
     SET_TUTORIAL_DONE, // 设置新手引导完成
     SHOW_TXT_NOTICE, // 显示文字提示
     TEAM_TRIGGER,    // 队伍中每个活着或者死亡的英雄触发操作
-
+    CHG_AB,
+    CHG_AB_STATE,
+    CHG_ACTOR_V,
+    CHG_BATTLE_V,
+    CHG_SP_ACTOR_V,
+    SET_ACTOR_V,
+    SET_BATTLE_V,
+    SET_SP_ACTOR_V,
+    SHOW_TIP,
 }

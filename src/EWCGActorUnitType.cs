@@ -18,4 +18,7 @@ public enum EWCGActorUnitType
     BOW_TOWER, // 弓箭塔
     FRAMER, // 农夫
     BUILDING_CORPSE, // 建筑遗体
+    ARMY,
+    MAGIC,
+    BFLAG,
 }

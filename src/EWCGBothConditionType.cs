@@ -13,4 +13,5 @@ public enum EWCGBothConditionType
     RELATION, // 阵营关系条件
     V_RNG_S, // 操作属性条件
     S_COMP, // 条件比较
+    S_RNG,
 }

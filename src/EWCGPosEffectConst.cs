@@ -20,7 +20,8 @@ public enum EWCGPosEffectType
     SPECIAL,
     ROUND_MOVE,
     TELEPORT,
-    PLAY_SFX
+    PLAY_SFX,
+    TIME_LAND,
 }
 
 public enum EWCGPosState

@@ -58,5 +58,8 @@ public enum EWCGSingleConditionType
     RNG_S_O_COND,
     RNG_NUM_S_O_COND,
     RNG_D_O_COND,
-    RNG_NUM_D_O_COND
+    RNG_NUM_D_O_COND,
+    S_RNG,
+    DNG_SPE_TAG,
+    BUF_SPE_TAG,
 }

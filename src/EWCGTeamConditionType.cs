@@ -17,7 +17,8 @@ public enum EWCGTeamConditionType
     TEAM_P_R,
     TEAM_V_R,
     TEAM_S_R,
-    TEAM_S_COMP
+    TEAM_S_COMP,
+    TEAM_BATTLE_TASK,
 }
 
 /// <summary>

@@ -25,5 +25,7 @@ public enum EWCGTeamVariableType
     SPE_GROUP_VALUE,
     SPE_GROUP_RES,
     CAMP_PRO,
-    CAMP_RES
+    CAMP_RES,
+    ALL_TEAM_VALUE,
+    AVG_TEAM_VALUE,
 }

@@ -32,5 +32,9 @@ public enum EWCGVariableType
     SPE_GROUP_RES,
     CAMP_PRO,
     CAMP_RES,
-    VAR_VALUE
+    VAR_VALUE,
+    ACTOR_VALUE,
+    BATTLE_VALUE,
+    OWNER_V,
+    SP_ACTOR_VALUE,
 }

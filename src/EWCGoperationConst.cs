@@ -29,5 +29,6 @@ public enum EWCGOperationType
     NONE,
     BUILDING,
     HEROBUILDING,
-    NORMAL
+    NORMAL,
+    MAGIC,
 }

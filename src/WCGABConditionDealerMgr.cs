@@ -119,7 +119,7 @@ public class WCGABConditionDealerMgr : WCGSingleton<WCGABConditionDealerMgr>
         {
             return true;
         }
-        if (_condition.conditionObj.conditionType != EWCGABConditionType.GROUP)
+        if (_condition.conditionObj.conditionType != EWCGABConditionType.NONE)
         {
             return IsEnable(_condition.conditionObj.condition, _ab);
         }

@@ -46,7 +46,7 @@ public class WCGABConditionGroupObj
     /// </summary>
     public bool hasCondition()
     {
-        return ( conditionObj != null && conditionObj.conditionType != EWCGABConditionType.None ) || childConditionList != null && childConditionList.Count > 0;
+        return ( conditionObj != null && conditionObj.conditionType != EWCGABConditionType.NONE ) || childConditionList != null && childConditionList.Count > 0;
     }
     
     /// <summary>
@@ -344,7 +344,7 @@ public class WCGABConditionObj
 
         string strInfo = _str.Substring(colonIdx + 1);
 
-        if (type == EWCGABConditionType.None)
+        if (type == EWCGABConditionType.NONE)
         {
             Debug.LogWarning( "错误的条件类型:" + _str);
             return null;

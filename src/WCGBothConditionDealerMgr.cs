@@ -89,7 +89,7 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
     // A missing or empty condition counts as met.
     if (_condition == null || !_condition.hasCondition())
       return true;
-    if (_condition.conditionObj.conditionType != EWCGBothConditionType.GROUP)
+    if (_condition.conditionObj.conditionType != EWCGBothConditionType.NONE)
       return this.IsEnable(_caster, _target, _condition.conditionObj.condition, _timeline);
     return this.IsEnable(_caster, _target, _condition.childConditionList, _condition.judgeType, _timeline);
   }
@@ -101,7 +101,7 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
   {
     if (_condition == null || !_condition.hasCondition())
       return _default;
-    if (_condition.conditionObj.conditionType != EWCGBothConditionType.GROUP)
+    if (_condition.conditionObj.conditionType != EWCGBothConditionType.NONE)
       return this.IsEnable(_caster, _target, _condition.conditionObj.condition, _timeline);
     return this.IsEnable(_caster, _target, _condition.childConditionList, _condition.judgeType, _timeline);
   }

@@ -44,7 +44,7 @@ public class WCGBothConditionGroupObj
     /// </summary>
     public bool hasCondition()
     {
-        return ( conditionObj != null && conditionObj.conditionType != EWCGBothConditionType.None ) || childConditionList != null && childConditionList.Count > 0;
+        return ( conditionObj != null && conditionObj.conditionType != EWCGBothConditionType.NONE ) || childConditionList != null && childConditionList.Count > 0;
     }
     
     public static WCGBothConditionGroupObj readConditionGroupList(string _str)
@@ -321,7 +321,7 @@ public class WCGBothConditionObj
 
         string strInfo = _str.Substring(colonIdx + 1);
 
-        if (type == EWCGBothConditionType.None)
+        if (type == EWCGBothConditionType.NONE)
         {
             return null;
         }

@@ -151,7 +151,7 @@ public class WCGTestBattleInputListener : _AWCGInput
             WCGSingleton<WCGBattleInteract>.instance.CreateTestActor(WCGSingleton<WCGInputListener>.instance.currentTouch.pos
                 , _opData.actorRef, _opData.level, _opData.team
                 , _opData.isInfiniteHp
-                , _opData.isBattleMode ? EWCGActorOpState.BATTLE_MODE : EWCGActorOpState.DEVELOPMENT);
+                , _opData.isBattleMode ? EWCGActorOpState.BATTLE : EWCGActorOpState.DEFENCE);
             return;
         }
 

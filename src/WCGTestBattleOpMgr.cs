@@ -545,7 +545,7 @@ public class OpponentUIGroupOpData
         for(int i = 0; i < _m_btTeam.ActorMgr.Count; i++)
         {
             actor = _m_btTeam.ActorMgr[i];
-            actor.AI.setOpState((_m_bIsBattleMode ? EWCGActorOpState.BATTLE_MODE : EWCGActorOpState.STAND_NORMAL), _AWCGGStageBattle.instance.BattleMgr._logicTimeMS);
+            actor.AI.setOpState((_m_bIsBattleMode ? EWCGActorOpState.BATTLE : EWCGActorOpState.DEFENCE), _AWCGGStageBattle.instance.BattleMgr._logicTimeMS);
             actor.AI.resetLastTarget();
 
             WCGPlayOneAudioMonoTask.dealAction(actor.ActorRef.appearance_sound, null, actor.ViewPos);

@@ -539,7 +539,7 @@ public class Actor3DRecOpInfo
 
     private EWCGOperationStateType isComplete = EWCGOperationStateType.NOT_BEGIN;
 
-    private EWCGOperationType _m_eOperationType = EWCGOperationType.NOTHING;
+    private EWCGOperationType _m_eOperationType = EWCGOperationType.NONE;
 
     private int _m_iPriorty = 0;
 
