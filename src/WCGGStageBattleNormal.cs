@@ -417,8 +417,8 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
         poem.x = _x;
         poem.y = _y;
         poem.z = _z;
-        // Only food and the ROUGH resource get a floating tip; other resource types are ignored.
-        if (_resType == EWCGResouceType.FOOD || _resType == EWCGResouceType.ROUGH)
+        // Only GOLD and the ROUGH resource get a floating tip; other resource types are ignored.
+        if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH)
         {
             WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, poem, _resType, _value.ToString(), _timeline);
         }
@@ -513,8 +513,8 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
     {
         switch (_resType)
         {
-            // Only food produces a message; a shortage of any other resource type is ignored here.
-            case EWCGResouceType.FOOD:
+            // Only GOLD produces a message; a shortage of any other resource type is ignored here.
+            case EWCGResouceType.GOLD:
                 noticeTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*LACKGOLD"));
                 noticeResNotEnough();
                 break;

@@ -163,7 +163,7 @@ public class WCGGStageBattleReconectReply : _AWCGGStageBattle
         poem.x = _x;
         poem.y = _y;
         poem.z = _z;
-        if (_resType == EWCGResouceType.FOOD || _resType == EWCGResouceType.ROUGH)
+        if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH)
         {
             WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, poem, _resType, _value.ToString(), _timeline);
         }

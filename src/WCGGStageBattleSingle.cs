@@ -338,7 +338,7 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle
     pos.z = _z;
     // Floating numbers appear only for NORMAL and ROUGH resources. Other resource types are
     // dropped silently.
-    if (_resType == EWCGResouceType.NORMAL || _resType == EWCGResouceType.ROUGH)
+    if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH)
     {
       WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, pos, _resType, _value.ToString() , _timeline );
     }
@@ -392,7 +392,7 @@ public class WCGGStageBattleSingle : _AWCGGStageBattle
   /// </summary>
   override public void noticeResNotEnough(EWCGResouceType _resType)
   {
-	  if (_resType == EWCGResouceType.NORMAL) noticeResNotEnough();
+	  if (_resType == EWCGResouceType.GOLD) noticeResNotEnough();
     else if (_resType == EWCGResouceType.SCORE) { }
     else if (_resType == EWCGResouceType.ROUGH) { }
   }

@@ -193,7 +193,7 @@ public class WCGGStageBattleTest : _AWCGGStageBattle
     pos.x = _x;
     pos.y = _y;
     pos.z = _z;
-    if (_resType == EWCGResouceType.NORMAL || _resType == EWCGResouceType.ROUGH)
+    if (_resType == EWCGResouceType.GOLD || _resType == EWCGResouceType.ROUGH)
     {
       WCGGGUIWndBloodNoOp.instance.showResourceInfo(_tipType, pos, _resType, _value.ToString(), _timeline);
     }
@@ -230,7 +230,7 @@ public class WCGGStageBattleTest : _AWCGGStageBattle
   }
   override public void noticeResNotEnough(EWCGResouceType _resType)
   {
-    if (_resType == EWCGResouceType.NORMAL) noticeResNotEnough();
+    if (_resType == EWCGResouceType.GOLD) noticeResNotEnough();
     else if (_resType == EWCGResouceType.SCORE) { }
     else if (_resType == EWCGResouceType.ROUGH) { }
   }
