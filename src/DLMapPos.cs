@@ -22,6 +22,12 @@ public class DLMapPos
 		z = _z;
 	}
 
+	public DLMapPos(float _x, float _z)
+	{
+		x = DLCommon.toInt(_x);
+		z = DLCommon.toInt(_z);
+	}
+
 	public DLMapPos(DLMapPos _pos)
 	{
 		set(_pos);

@@ -20,5 +20,7 @@ public enum EWCGSortCondition
     MAX_ARMOR,
     MIN_ARMOR,
     MAX_MAGIC_ARMOR,
-    MIN_MAGIC_ARMOR
+    MIN_MAGIC_ARMOR,
+    MAX_POPU,
+    MIN_POPU,
 }

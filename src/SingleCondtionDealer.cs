@@ -73,7 +73,7 @@ public class RangeDealer : SingleCondtionDealer
 
             // The target's move type becomes a one-bit mask, so condition.MoveType is a bit set.
             // For example, move_type 2 tests bit value 4.
-            int _tmpMoveType = 1 << _tmpTargetActor.ActorRef.move_type;
+            int _tmpMoveType = 1 << (int)_tmpTargetActor.ActorRef.move_type;
             // The first live, selectable target that matches the relation, lies within the squared
             // radius and has an allowed move type is enough to pass.
             if ((condition.MoveType & _tmpMoveType) != 0 && !_tmpTargetActor.IsDeath() && WCGBattleCommon.IsRelationship(_actor, _tmpTargetActor, condition.RelationType) && WCGBattleCommon.IsInSqrRange(_centerPos, _tmpTargetActor.CenterPos, _range, _radiusSqr))
@@ -328,7 +328,7 @@ public class RangeAllDealer : SingleCondtionDealer
         for (int index = 0; index < _targetActorCount; index++)
         {
             _tmpTargetActor = targetActorList[index];
-            int _tmpMoveType = 1 << _tmpTargetActor.ActorRef.move_type;
+            int _tmpMoveType = 1 << (int)_tmpTargetActor.ActorRef.move_type;
             if ((condition.MoveType & _tmpMoveType) != 0 && !_tmpTargetActor.IsDeath() && WCGBattleCommon.IsRelationship(_actor, _tmpTargetActor, condition.RelationType) && WCGBattleCommon.IsInSqrRange(_centerPos, _tmpTargetActor.CenterPos, _range, _radiusSqr))
             {
                 return true;
@@ -668,7 +668,7 @@ public class ActorTypeDealer : SingleCondtionDealer
         WCGConditionActorType condition = _condition as WCGConditionActorType;
         // actor_type becomes a one-bit mask, so ActorType in the condition lists the allowed types
         // as bits. For example, type 3 tests bit value 8.
-        int _actorType = 1 << _actor.ActorRef.actor_type;
+        int _actorType = 1 << (int)_actor.ActorRef.actor_type;
         return (_actorType & condition.ActorType) != 0;
     }
 }

@@ -356,6 +356,7 @@ public class WCGBattleDataAnalysisMgr
     WCGBattleTeam _m_tTeam;//所属的战斗队伍
 
     List< ResourceSourceData > _m_lResourceSourceDataList;//某一类型的资源来源容器
+    long[] _m_lPlayerDataList = new long[ Enum.GetValues( typeof( EWCGBattlePlayerDataAnalysisType ) ).Length ];//玩家数据
     public WCGBattleDataAnalysisMgr( WCGBattleTeam _team )
     {
         _m_tTeam = _team;
@@ -665,6 +666,22 @@ public class WCGBattleDataAnalysisMgr
         }
 
         return _sum;
+    }
+
+    /// <summary>
+    /// 获取所有单位(士兵与英雄)某个解析类型的总和
+    /// </summary>
+    public float getAllActorSumDataWithType( EWCGActorDataAnalysisType _dataType )
+    {
+        return getActorDateSumWithType( EWCGActorType.NORMAL, _dataType ) + getActorDateSumWithType( EWCGActorType.HERO, _dataType );
+    }
+
+    /// <summary>
+    /// 获取玩家某项数据; the client records none of them, so each stays 0.
+    /// </summary>
+    public long getPlayerDataWithType( EWCGBattlePlayerDataAnalysisType _type )
+    {
+        return _m_lPlayerDataList[ (int)_type ];
     }
 
     /// <summary>

@@ -127,7 +127,7 @@ public class WCGBattleTaskMgr
 			}
 			if (task.TaskID == _taskID)
 			{
-				return task.isDone(_timeline) ? EWCGBattleTaskState.COMPELETE : EWCGBattleTaskState.DIUNG;
+				return task.isDone(_timeline) ? EWCGBattleTaskState.COMPELETE : EWCGBattleTaskState.ON_THE_WAY;
 			}
 		}
 		return EWCGBattleTaskState.NOT_IMPLEMENTED;

@@ -15,6 +15,7 @@ public class WCGMapGroupObj {
 	public long default_race;
 	public bool is_mid_group;
 	public List<int> auto_battle_id;
+	public List<long> battle_task_id;
 	/// <summary>
 	/// Unlike the other lists, this one is initialised here because setShareResList appends to it.
 	/// </summary>

@@ -27,11 +27,12 @@ public class WCGSortConditionDealMgr : WCGSingleton<WCGSortConditionDealMgr>
         RegDealer(new MinHPPerDealer());
         RegDealer(new MaxSPPerDealer());
         RegDealer(new MinSPPerDealer());
-        // Armor dealers are registered twice; the second only overwrites the same slot.
+        RegDealer(new MaxArmorDealer());
         RegDealer(new MinArmorDealer());
-        RegDealer(new MinArmorDealer());
+        RegDealer(new MaxMagicArmorDealer());
         RegDealer(new MinMagicArmorDealer());
-        RegDealer(new MinMagicArmorDealer());
+        RegDealer(new MaxPopulationDealer());
+        RegDealer(new MinPopulationDealer());
     }
 
     private void RegDealer(SortConditionDealer _dealer)
