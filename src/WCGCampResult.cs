@@ -349,7 +349,7 @@ public class WCGCampResult
         }
 
         WCGTeamResult _curTeamResult;
-        long _total = 0;
+        float _total = 0;
         for (var i = 0; i < _m_lTeamResultList.Count; i++)
         {
             _curTeamResult = _m_lTeamResultList[i];
