@@ -32,7 +32,7 @@ public class WCGABActionExecOperationRndCS : _AWCGBasicABAction
             }
             // Cleared per actor so one actor's operations never leak into the next actor's pick.
             operations.Clear();
-            actor.getOperationList(operations, _m_operationIds);
+            actor.getOperationList(operations, _m_operationIds, _ab.Team.BattleMgr._logicTimeMS);
             if (operations.Count <= 0)
             {
                 continue;

@@ -748,7 +748,7 @@ public class WCGActorHeroMgr
 				{
 					// The target info is parsed once on first use and cached for the life of this
 					// hero info.
-					_m_atTarInfoObj = _AWCGBasicAITar.readAITar(heroSkill.tar_info);
+					_m_atTarInfoObj = _AWCGBasicAITar.readAITar(heroSkill.tar_info, false, false, false);
 				}
 				return _m_atTarInfoObj;
 			}
