@@ -330,7 +330,7 @@ public static class WCGBattleCommon
     public static bool IsRelationship(WCGActorLogic _actor, WCGActorLogic _target, int _type)
     {
         // ALL matches before any member is read, so it holds even for actors with no team.
-        if (_type == (int)EWCGRelationType.ALL)
+        if (_type == WCGResCommon.WCG_C_RELATION_ALL)
         {
             return true;
         }
@@ -354,7 +354,7 @@ public static class WCGBattleCommon
 
     public static bool IsRelationship(WCGBattleTeam _t1, WCGBattleTeam _t2, int _type)
     {
-        if (_type == (int)EWCGRelationType.ALL)
+        if (_type == WCGResCommon.WCG_C_RELATION_ALL)
         {
             return true;
         }
