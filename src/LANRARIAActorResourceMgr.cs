@@ -290,7 +290,7 @@ public class WCGActorResourceMgr
 
         // The debug log is built only when showDebug is on, so no string formatting cost is paid
         // otherwise. The log is keyed by the action's timeline.
-        if (WCGSingleton<WCGGame>.instance.mainCamera.lanrariaGameSetting.showDebug)
+        if (WCGSingleton<WCGGame>.instance.mainCamera.wcgGameSetting.showDebug)
         {
             string log = string.Format("队伍资源变化 ,队伍ID:{0},资源类型:{1},变化值:{2:F2},最终值:{3:F2}", _m_btTeam.GroupObj.id, _type.ToString(), _value, GetValue(_type));
             StringLog.AddLog(_timeline, log);

@@ -562,6 +562,14 @@ public class WCGBattleCameraControl : WCGSingleton<WCGBattleCameraControl>, Garv
 		}
 	}
 
+	// 按比例缩放镜头 (教程效果)
+	public void setCameraScale(float _scale)
+	{
+		WCGCameraController.instance.ScaleOrthographicSize(_scale, this.minSize, this.maxSize);
+		_AWCGGStageBattle.instance.BattleMgr.setAllActorTDUIScale(WCGCameraController.instance.inverseProportion);
+		WCGGGUIWndBlood.instance.scaleWnd(WCGCameraController.instance.inverseProportion);
+	}
+
 	protected void _addDragOp(UnityEngine.Vector3 _deltaPos)
 	{
 		this._m_lPreDragInfo.setValue(this._m_lDragInfo);
