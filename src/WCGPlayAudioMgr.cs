@@ -103,6 +103,18 @@ public class WCGPlayAudioMgr
     }
 
     /// <summary>
+    /// Stops one play by the id that playOneShotClip returned.
+    /// </summary>
+    public void stopClip(long _playId)
+    {
+        WCGPlayingAudio audio;
+        if (_m_dPlayingDic.TryGetValue(_playId, out audio))
+        {
+            _stop(audio);
+        }
+    }
+
+    /// <summary>
     /// Stops every playing clip of the given audio ids.
     /// </summary>
     public void stopAudioWithAudioID(List<long> _audioIdList)
