@@ -43,7 +43,7 @@ public class SimpleTeamValueRangeTask : _AWCGBattleSimpleTaskStatis
 	public override long CurStep 
 	{
 		// Reads the live team value each time; nothing is counted inside this task.
-		get{ return _m_tTaskMgr.Team.GetValue(_m_eTeamValueType) / 100; }
+		get{ return (long)_m_tTaskMgr.Team.GetValue(_m_eTeamValueType) / 100; }
 	}
 	
 	public override EWCGBattleTaskType TaskType 
