@@ -259,6 +259,21 @@ public class WCGBattleMgr: _IWCGRndMaker
         }
     }
 
+    // 战斗UI窗口是否可用 (不在隐藏列表中)
+    public bool judgeWndEnable(EWCGWndType _type) {
+        return null == _m_lHideWndTypeList || !_m_lHideWndTypeList.Contains(_type);
+    }
+
+    // 设置战斗UI窗口显隐; the list is copied first, as it may be the dungeon table's own list.
+    public void setWndState(EWCGWndType _type, bool _isShow) {
+        _m_lHideWndTypeList = null == _m_lHideWndTypeList ? new List<EWCGWndType>() : new List<EWCGWndType>(_m_lHideWndTypeList);
+        _m_lHideWndTypeList.Remove(_type);
+        if (!_isShow) {
+            _m_lHideWndTypeList.Add(_type);
+        }
+        WCGSingleton<WCGUIExplicitControlMgr>.instance.setWndEnable(_type, _isShow);
+    }
+
 	public WCGCampObj getCamObj(int _index)
 	{
         if (_m_sMapRef == null || _m_sMapRef.camp_list == null)
