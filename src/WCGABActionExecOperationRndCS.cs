@@ -26,13 +26,13 @@ public class WCGABActionExecOperationRndCS : _AWCGBasicABAction
         for (int i = 0; i < _ab.Team.ActorMgr.Count; ++i)
         {
             WCGActorLogic actor = _ab.Team.ActorMgr[i];
-            if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_singleCondition, actor))
+            if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_singleCondition, actor, null, 0))
             {
                 continue;
             }
             // Cleared per actor so one actor's operations never leak into the next actor's pick.
             operations.Clear();
-            actor.getOperationList(operations, _m_operationIds);
+            actor.getOperationList(operations, _m_operationIds, _ab.Team.BattleMgr._logicTimeMS);
             if (operations.Count <= 0)
             {
                 continue;
