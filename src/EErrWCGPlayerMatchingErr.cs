@@ -175,4 +175,6 @@ public enum EErrWCGPlayerMatchingErr
     PVELEVEL_ID_NOTEXIST = 1100,
     PVELEVEL_PRELEVEL_NOPASS = 1101,
     PVELEVEL_NO_NOWLEVEL = 1102,
+    ErrWCGPlayerMatchingErr_OK = NONE,
+    PM_Code_Success = NONE,
 }

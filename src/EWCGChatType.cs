@@ -6,4 +6,5 @@ public enum EWCGChatType
 	Sys, // 系统
 	ROOM, // 房间
 	TEAM, // 队伍
+	Server,
 }

@@ -4,4 +4,5 @@
 public enum EWCGClientDataType
 {
 	OUT_COMBAT_TUTORIAL, // 非战斗引导
+	PVE_NEW_CHAPTER_LOCK_CLICK,
 }

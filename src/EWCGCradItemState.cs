@@ -10,4 +10,8 @@ public enum EWCGCradItemState
     WHOLE_CARD_NOT_CARD_UP, //全卡牌未升级
     WHOLE_CARD_CAN_NOT_CARD_UP, //全卡牌不能升级,条件不满足
     WHOLE_CARD_CARD_UP_COMPLETE, //全卡牌已升级完成
+    FULL_LEVEL,
+    WHOLE_CARD_ALL_NOT_ENOUGH,
+    WHOLE_CARD_CHIP_NOT_ENOUGH,
+    WHOLE_CARD_RES_NOT_ENOUGH,
 }

@@ -1,4 +1,4 @@
 /// <summary>
 /// PC is the default 0.
 /// </summary>
-public enum EWCGDeviceOSType { PC, Android, IOS }
+public enum EWCGDeviceOSType { PC, Android, IOS, Standalone }

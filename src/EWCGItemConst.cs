@@ -8,7 +8,10 @@ public enum EWCGItemType
     CARD,
     CARD_CHIP,
     RUNE_CHIP,
-    ITEM
+    ITEM,
+    BAG_ITEM = ITEM,
+    SERVER_GOODS,
+    GUILD_EXP,
 }
 
 public enum EWCGItemUseType

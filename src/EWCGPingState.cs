@@ -5,5 +5,6 @@ public enum EWCGPingState
 {
     Hight,
     Mid,
-    Low
+    Low,
+    High = Hight,
 }

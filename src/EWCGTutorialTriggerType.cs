@@ -6,5 +6,6 @@ public enum EWCGTutorialTriggerType
     NONE,
     RENAME_DONE,
     MOVE_FOCUS_DONE,
-    FAIL
+    FAIL,
+    CLOSE_SUMMON_BOOK,
 }

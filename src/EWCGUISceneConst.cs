@@ -20,7 +20,10 @@ public enum EWCGUISceneType
     CARD_ATLAS,
     SDK,
     MATCH_CONFIRMED,
-    LIVE
+    LIVE,
+    AUDIENCE,
+    BATTLE_RESULT,
+    RANDOM_CARDS_TEAM,
 }
 
 /// <summary>
@@ -30,5 +33,6 @@ public enum EWCGUIStageType
 {
     NONE,
     MAIN,
-    BATTLE
+    BATTLE,
+    PREPARE,
 }

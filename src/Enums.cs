@@ -405,6 +405,7 @@ public enum EWCGGuildTabView
     JOIN_GUILD,
     CREATE_GUILD,
     SEARCH_GUILD,
+    JOIN = JOIN_GUILD,
 }
 
 
@@ -459,6 +460,8 @@ public enum EWCGCheckReadyFaildTipType
     SELF,
     FIREND,
     ENEMY,
+    COMFIRM,
+    OTHER,
 }
 
 public enum EWCGKfqChatManager
@@ -489,6 +492,7 @@ public enum EWCGBoxType
     BOX_GOLD = 1,
     BOX_EXTREME, //稀有箱子 
     BOX_LEGEND, //传说箱子
+    BOX_NONE = NONE,
 }
 
 public enum EWCGBagItemType
@@ -496,6 +500,7 @@ public enum EWCGBagItemType
     NONE,
     BOX,
     PROPS,
+    NULL = NONE,
 }
 
 public enum EWCGDungeonSpecialType
@@ -588,6 +593,7 @@ public enum EWCGAchieveType
     NE = 2,
     ORC = 3,
     UD = 4,
+    DAY,
 }
 
 public enum EWCGCardSelector
@@ -643,6 +649,8 @@ public enum EWCGGoodsStateType
     TIMELIMIT,
     PREFERENCE,
     SUPERVALUE,
+    None = NONE,
+    IGNORE,
 }
 
 public enum EWCGComfirmingStateType
@@ -1239,4 +1247,6 @@ public enum EWCGErrorType
 	GROWTH_TAKESUBREWARD_INVALID_SUB_REF,
 	GROWTH_TAKESUBREWARD_REWARD_ERROR,
 	GROWTH_TAKESUBREWARD_NOT_COMPLETED,
+	SUCCESS = NONE,
+	ET_Success = NONE,
 }

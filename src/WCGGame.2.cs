@@ -95,6 +95,7 @@ public enum EWCGWonderfulTab
 {
 	BATTLE_RECORD = 0,
 	LIVE = 1,
+	BATTLERECORD = BATTLE_RECORD,
 }
 
 public enum EWCGUnlockType

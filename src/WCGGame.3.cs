@@ -19,6 +19,7 @@ public enum EWCGSummonStoneState
 	UNLOCKING,
 	WAIT_OPEN,
 	PAUSE,
+	LOCK,
 }
 
 /// <summary>
@@ -58,6 +59,8 @@ public enum EWCGRoomChatType
 
 	QUALIFYING_NVN,
 	QUALIFYING_1V1,
+	ALL_USER,
+	ROOM_MEMBER_ONLY,
 }
 
 public enum EWCGMatchingType
@@ -148,6 +151,7 @@ public enum EWCGTutorialConPVRngType {
 	DAILY_T_RESET_T,
 	SUMMON_C,
 	ACHIEVE_P,
+	TASK_C,
 }
 
 public enum EWCGTutorialConSpecialType {
@@ -167,6 +171,7 @@ public enum EWCGTutorialConSpecialType {
 	HAS_GUILD_CHECK,
 	EQUITABLE_ARENA_FIGHTING,
 	EQUITABLE_REWARD,
+	NO_SUMMON,
 }
 
 public enum EWCGSummonOpenCardState{
