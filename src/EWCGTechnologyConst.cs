@@ -32,5 +32,8 @@ public enum EWCGTechnologyTabType
 public enum EWCGWndType
 {
     TECHNOLOGY,
-    BATTLE_MENU
+    BATTLE_MENU,
+    NONE,
+    BATTLE_TASK,
+    BATTLE_PLAYER_DETAIL_UI,
 }

@@ -703,6 +703,7 @@ public enum ECardRandSelectStep
     SELECTING_RACE,
     SELECTING_CARD,
     FINISHED,
+    NONE,
 }
 
 public enum ECounterOPt
