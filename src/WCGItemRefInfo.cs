@@ -15,6 +15,7 @@ public class WCGItemRefObj : GarvaFen._IALBasicRefObj
     public string name;   //道具名字
     public string des;   //道具描述
     public EWCGItemUseType useType;   //使用方式
+    public EWCGBagItemType itemType;  // bag tab of the item
     public List<long> rewardList;   //使用奖励
 }
 
