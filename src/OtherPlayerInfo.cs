@@ -124,10 +124,10 @@ public class OtherPlayerInfo : PlayerBaseInfo
 		}
 		// The current head is only replaced when the HeadIcon param is present; otherwise it keeps
 		// its earlier value.
-		int param = (int)EWCGPlayerCommonParam.HeadIcon;
+		int param = (int)EWCGPlayerParam.ICON;
 		if (_m_dPlayerParam.ContainsKey(param))
 		{
-			_m_tCurHead = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_m_dPlayerParam[(int)EWCGPlayerCommonParam.HeadIcon]);
+			_m_tCurHead = WCGSingleton<WCGRefCoreMgr>.instance.playerIconMap.getRef(_m_dPlayerParam[(int)EWCGPlayerParam.ICON]);
 		}
 	}
 

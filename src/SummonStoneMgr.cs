@@ -242,7 +242,7 @@ public class SummonStoneMgr : WCGSingleton<SummonStoneMgr>
 
     public void RetUnlockSummon(ZALSALIO.p018_SummonOp.ZALSALIO_018_002_RetUnlockSummon _msg)
     {
-        if (_msg.getErrCode() != (int)WCGGSErrCode.WCG_ERR_SUCCESS)
+        if (_msg.getErrCode() != (int)EWCGErrorType.SUCCESS)
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_data_chg"));
         }
@@ -250,7 +250,7 @@ public class SummonStoneMgr : WCGSingleton<SummonStoneMgr>
 
     public void RetAkeyOpenSummon(ZALSALIO.p018_SummonOp.ZALSALIO_018_003_RetAkeyOpenSummon _msg)
     {
-        if (_msg.getErrCode() != (int)WCGGSErrCode.WCG_ERR_SUCCESS)
+        if (_msg.getErrCode() != (int)EWCGErrorType.SUCCESS)
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_data_chg"));
         }
@@ -258,7 +258,7 @@ public class SummonStoneMgr : WCGSingleton<SummonStoneMgr>
 
     public void RetOpenSummon(ZALSALIO.p018_SummonOp.ZALSALIO_018_004_RetOpenSummon _msg)
     {
-        if (_msg.getErrCode() != (int)WCGGSErrCode.WCG_ERR_SUCCESS)
+        if (_msg.getErrCode() != (int)EWCGErrorType.SUCCESS)
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_data_chg"));
         }
@@ -266,7 +266,7 @@ public class SummonStoneMgr : WCGSingleton<SummonStoneMgr>
 
     public void RetSpeedSummon(ZALSALIO.p018_SummonOp.ZALSALIO_018_006_RetSpeedUpSummon _msg)
     {
-        if (_msg.getErrCode() != (int)WCGGSErrCode.WCG_ERR_SUCCESS)
+        if (_msg.getErrCode() != (int)EWCGErrorType.SUCCESS)
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_data_chg"));
         }
@@ -274,7 +274,7 @@ public class SummonStoneMgr : WCGSingleton<SummonStoneMgr>
 
     public void RetChgUnlockSummon(ZALSALIO.p018_SummonOp.ZALSALIO_018_007_RetChgUnlockSummon _msg)
     {
-        if (_msg.getErrCode() != (int)WCGGSErrCode.WCG_ERR_SUCCESS)
+        if (_msg.getErrCode() != (int)EWCGErrorType.SUCCESS)
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*summon_data_chg"));
         }

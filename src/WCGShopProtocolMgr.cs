@@ -58,7 +58,7 @@ public class WCGShopProtocolMgr : WCGSingleton<WCGShopProtocolMgr> {
 
 	/// 接收购买商品的结果
 	public void receiveBuyGoods (int _errorCode, long _goodsId, EWCGShopType _shopType, int _buyNum) {
-		if (_errorCode == WCGCodeDefine.RET_OK) {
+		if (_errorCode == (int)EWCGErrorType.SUCCESS) {
 			// 购买成功通知
 			WCGShopGoodsInfo goodsInfo = null;
 			if (_shopType == EWCGShopType.DAILY) {
