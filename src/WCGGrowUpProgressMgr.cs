@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using Common;
 using ZALSALIO.p020_GrowthOp;
+using WCGTutorial;
 
 /// <summary>
 /// Singleton holding the player's current growth stage, its reward flag and sub-task states, plus
