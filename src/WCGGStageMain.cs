@@ -122,6 +122,18 @@ public class WCGGStageMain : _ATWCGBasicGameStage {
 		return false;
 	}
 
+	/// <summary>
+	/// Shows the main stage with the scene the player's state calls for: a stage already built
+	/// routes at once, otherwise it routes when its entry is done.
+	/// </summary>
+	public void enterStageByPlayerState() {
+		if (isInited && ALGameStageCore.instance.curGameStage == this) {
+			_refreshStageByUserState();
+			return;
+		}
+		enterStage();
+	}
+
 	public void RequestBattleState() {
 		WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_002_MatchOp.make_004_ReqBattleState());
 	}
