@@ -115,6 +115,9 @@ public class WCGGameSetting : _AALBasicSettingInfo
             _m_bUsingAudio = strArr[2] != "0";
             _m_bUsingHighFrame = strArr[3] == "1";
             _m_bUsingLowActorClarity = strArr[4] == "1";
+            // The saved switches take effect as they are read.
+            setUsingAudio(_m_bUsingAudio);
+            setHighFrame(_m_bUsingHighFrame);
         }
     }
     /// <summary>
