@@ -127,7 +127,7 @@ public class _ATWCGGGUIWndToggleItem<T> : _ATALBasicUISubWnd<T> where T : WCGGGU
     /// 设置选中状态
     /// </summary>
     /// <param name="_isSelect">是否选中</param>
-    public void setSelected(bool _isSelect)
+    public virtual void setSelected(bool _isSelect)
     {
         if (null == wnd)
         {
