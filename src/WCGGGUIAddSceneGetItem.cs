@@ -51,7 +51,7 @@ public class WCGItemShowInfo
     private ItemData _m_idToItem;
     private bool _m_bIsShowDone;
 
-    public WCGItemShowInfo(ItemData _item, ItemData _toItem)
+    public WCGItemShowInfo(ItemData _item, ItemData _toItem = null)
     {
         _m_idItem = _item;
         _m_idToItem = _toItem;

@@ -19,7 +19,7 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
     public WCGGGUIBodyActorLoadInfo(WCGActorRefObj _actorRef, Transform _parent, int _parentOrderInLayer)            
     {                                                               
         _m_arActorRef = _actorRef;
-        _m_AssetInfo = _actorRef.body_texture;
+        _m_AssetInfo = new WCGCommonAssetPathInfo { assetPath = _actorRef.body_texture.assetPath, wndObjName = _actorRef.body_texture.objName };
         _m_parent = _parent;
         _m_iparentOrderInlayer = _parentOrderInLayer;
         _m_wnd = null;
@@ -105,12 +105,12 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
                 
         if (null != _m_wnd.wnd)
         {
-            if (null != _m_wnd.wnd.srSpriteRendererList)
+            if (null != monoWnd.srSpriteRendererList)
             {
                 SpriteRenderer child = null;
-                for (int i = 0; i < _m_wnd.wnd.srSpriteRendererList.Count; i++)
+                for (int i = 0; i < monoWnd.srSpriteRendererList.Count; i++)
                 {
-                    child = _m_wnd.wnd.srSpriteRendererList[i];
+                    child = monoWnd.srSpriteRendererList[i];
                     if (child == null)
                     {
                         continue;
@@ -123,12 +123,12 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
             }
            
 
-            if (null != _m_wnd.wnd.particleSysRendererList)
+            if (null != monoWnd.particleSysRendererList)
             {
                 Renderer child = null;
-                for (int i = 0; i < _m_wnd.wnd.particleSysRendererList.Count; i++)
+                for (int i = 0; i < monoWnd.particleSysRendererList.Count; i++)
                 {
-                    child = _m_wnd.wnd.particleSysRendererList[i];
+                    child = monoWnd.particleSysRendererList[i];
                     if (child == null)
                     {
                         continue;

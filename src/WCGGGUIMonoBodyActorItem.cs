@@ -4,7 +4,7 @@ using GarvaFen;
 using LitJson;
 using UnityEngine;
 
-public class WCGGGUIMonoBodyActorItem : _TALUGUIMonoGridItem
+public class WCGGGUIMonoBodyActorItem : WCGGGUIMonoBaseActorItem
 {
     //身上的 需要覆盖颜色呀 特效呀等的动作显示组件
     public List<SpriteRenderer> srSpriteRendererList;

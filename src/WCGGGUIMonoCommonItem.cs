@@ -61,4 +61,27 @@ public class WCGGGUIMonoCommonItem : _TALUGUIMonoGridItem
     public Animator anim;
     //空闲动画时间
     public float animTime;
+    /// <summary>
+    /// The animation a tile plays for each quality when it is revealed.
+    /// </summary>
+    public System.Collections.Generic.List<WCGGUICardQualityAnimData> qualityAnimList;
+
+    /// <summary>
+    /// The first entry of the quality wins; no entry gives an empty string, so no animation plays.
+    /// </summary>
+    public string getQualityAnimName(EWCGQuality _quality)
+    {
+        if (null == qualityAnimList)
+        {
+            return string.Empty;
+        }
+        for (int i = 0; i < qualityAnimList.Count; i++)
+        {
+            if (null != qualityAnimList[i] && qualityAnimList[i].quality == _quality)
+            {
+                return qualityAnimList[i].animName;
+            }
+        }
+        return string.Empty;
+    }
 }

@@ -246,5 +246,15 @@ public class WCGGGUIWndCommonItem : _ATALBasicUISubWnd<WCGGGUIMonoCommonItem>
 		{ return; }
 		wnd.anim.ResetTrigger(_eventStr);
 	}
+
+	/// <summary>
+	/// Does nothing when there is no animator or the clip name is null or empty.
+	/// </summary>
+	public void playerAnimation(string _animName)
+	{
+		if(null == wnd || null == wnd.anim || string.IsNullOrEmpty(_animName))
+		{ return; }
+		wnd.anim.Play(_animName);
+	}
 }
 #endregion

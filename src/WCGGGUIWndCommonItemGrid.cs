@@ -97,6 +97,14 @@ public class WCGGGUIWndCommonItemGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
 
 	public void showItemList(params ItemData[] _itemDataList)
 	{
+		showItemList(_itemDataList, null);
+	}
+
+	/// <summary>
+	/// _onShowDone runs once every item has been added.
+	/// </summary>
+	public void showItemList(ItemData[] _itemDataList, Action _onShowDone)
+	{
 		_m_lSerialize ++;
 		_m_lItemShowInfoList = new List<WCGItemShowInfo>();
 		for(int i = 0; i < _itemDataList.Length; i ++)
@@ -106,7 +114,7 @@ public class WCGGGUIWndCommonItemGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
 
 		ALMonoTaskMgr.instance.addMonoTask(
 				new WCGMonoShowGetItemTask(this,
-					_m_lSerialize, _m_lItemShowInfoList, () => null == wnd || !isShow)
+					_m_lSerialize, _m_lItemShowInfoList, () => null == wnd || !isShow, _onShowDone)
 				);
 	}
 
@@ -201,8 +209,10 @@ public class WCGGGUIWndCommonItemGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
 		private long serialize;
 		private float startTime;
 		private WCGItemShowInfo nowShowItem;
-		public WCGMonoShowGetItemTask(WCGGGUIWndCommonItemGrid _itemGridWnd, long _serialize, List<WCGItemShowInfo> _dataList, Func<bool> _chuckStopFun)
+		private Action doneAction;
+		public WCGMonoShowGetItemTask(WCGGGUIWndCommonItemGrid _itemGridWnd, long _serialize, List<WCGItemShowInfo> _dataList, Func<bool> _chuckStopFun, Action _doneAction = null)
 		{
+			doneAction = _doneAction;
 			itemDataList = _dataList;
 			itemGridWnd = _itemGridWnd;
 			startTime = Time.realtimeSinceStartup;
@@ -224,6 +234,10 @@ public class WCGGGUIWndCommonItemGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
 			// on.
 			if(itemDataList.Count <= 0)
 			{
+				if(null != doneAction)
+				{
+					doneAction();
+				}
 				return;
 			}
 			if(isFirst)
