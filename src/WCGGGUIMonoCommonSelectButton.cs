@@ -12,4 +12,5 @@ public class WCGGGUIMonoCommonSelectButton : _TALUGUIMonoGridItem {
 	public Text txtTogBg;
 	public Text txtTogCheckMark;
 	public RawImage icon;
+	public Image imgIcon;
 }

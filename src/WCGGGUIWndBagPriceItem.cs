@@ -99,7 +99,7 @@ public class WCGGGUIWndBagPriceItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBagPriceI
         {
             // The currency icon comes from the uniform item config, looked up by the same id that
             // setPrice matching uses later.
-            ItemRef _ref = WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(this._m_lUniformId);
+            WCGSOUniformRefObj _ref = WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(this._m_lUniformId);
             this._m_wCurrencyIcon.setTexture(_ref.icon);
         }
     }

@@ -164,7 +164,7 @@ public class WCGGGUIWndBoxDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoBoxDetail>
 		if(m_wRewardGrid != null)
 		{
 			// The grid receives a fresh array copy of the box's item list on every call.
-			m_wRewardGrid.setItemList(true, null, _box.itemList.ToArray());
+			m_wRewardGrid.setItemList(true, _box.itemList.ToArray());
 		}
 	}
 	#endregion

@@ -311,22 +311,22 @@ public class WCGGGUIWndEquitableArenaConfirmFight : _AWCCGGGUIBasicSubWnd<WCGGGU
         {
             // ToArray throws if any reward list is null, so every info passed in must carry all
             // four lists.
-            _m_wMaxRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.MaxRewardList.ToArray());
+            _m_wMaxRewardGrid.setItemList(true, _m_dEquitableArenaInfo.MaxRewardList.ToArray());
         }
         
         if(_m_wMinHaveRewardGrid != null)
         {
-            _m_wMinHaveRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.MinRewardList.ToArray());
+            _m_wMinHaveRewardGrid.setItemList(true, _m_dEquitableArenaInfo.MinRewardList.ToArray());
         }
 
         if(_m_wLongPressMaxRewardGrid != null)
         {
-            _m_wLongPressMaxRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.MaxRewardDetailList.ToArray());
+            _m_wLongPressMaxRewardGrid.setItemList(true, _m_dEquitableArenaInfo.MaxRewardDetailList.ToArray());
         }
 
         if (_m_wLongPressMinHaveRewardGrid != null)
         {
-            _m_wLongPressMinHaveRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.MinRewardDetailList.ToArray());
+            _m_wLongPressMinHaveRewardGrid.setItemList(true, _m_dEquitableArenaInfo.MinRewardDetailList.ToArray());
         }
 
         // Cost is shown before the countdown starts, and shown again when the countdown reaches

@@ -337,12 +337,12 @@ public class WCGGGUIWndEquitableArenaDetail : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoE
 
         if(_m_wNextRewardGrid != null && _m_dEquitableArenaInfo.NextReward != null)
         {
-            _m_wNextRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.NextReward.ToArray());
+            _m_wNextRewardGrid.setItemList(true, _m_dEquitableArenaInfo.NextReward.ToArray());
         }
 
         if(_m_wAlreadyHaveRewardGrid != null && _m_dEquitableArenaInfo.AlreadyGetRewardList != null)
         {
-            _m_wAlreadyHaveRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.AlreadyGetRewardList.ToArray());
+            _m_wAlreadyHaveRewardGrid.setItemList(true, _m_dEquitableArenaInfo.AlreadyGetRewardList.ToArray());
         }
 
         if (_m_wEquitableArenaFailGrid != null)

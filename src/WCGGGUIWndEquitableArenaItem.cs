@@ -291,19 +291,19 @@ public class WCGGGUIWndEquitableArenaItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEqu
         {
             if(_m_wNextRewardGrid != null && _m_dEquitableArenaInfo.NextReward != null)
             {
-                _m_wNextRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.NextReward.ToArray());
+                _m_wNextRewardGrid.setItemList(true, _m_dEquitableArenaInfo.NextReward.ToArray());
             }
 
             if(_m_wAlreadyHaveRewardGrid != null && _m_dEquitableArenaInfo.AlreadyGetRewardList != null)
             {
-                _m_wAlreadyHaveRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.AlreadyGetRewardList.ToArray());
+                _m_wAlreadyHaveRewardGrid.setItemList(true, _m_dEquitableArenaInfo.AlreadyGetRewardList.ToArray());
             }
         }
         else
         {
             if(_m_wAllRewardGrid != null && _m_dEquitableArenaInfo.MaxRewardList != null)
             {
-                _m_wAllRewardGrid.setItemList(true, null, _m_dEquitableArenaInfo.MaxRewardList.ToArray());
+                _m_wAllRewardGrid.setItemList(true, _m_dEquitableArenaInfo.MaxRewardList.ToArray());
             }
 
             if(wnd.freeChanllengeListShowList != null)

@@ -126,6 +126,19 @@ public class WCGGGUIWndFriend : _ATALBasicUIWnd<WCGGGUIMonoFriend>
         ALUGUICommon.combineBtnClick(wnd.btnReturn, _onClickReturn);
     }
 
+    /// <summary>
+    /// The friend list page holds the scrolling grid.
+    /// </summary>
+    public void enableScrollRect(bool _isEnable)
+    {
+        WCGGGUIWndFriendList.instance.enableScrollRect(_isEnable);
+    }
+
+    public void friendGridmoveTop()
+    {
+        WCGGGUIWndFriendList.instance.friendGridmoveTop();
+    }
+
     private void _refreshWindow()
     {
         _showFriendNum();

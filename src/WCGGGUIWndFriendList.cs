@@ -99,6 +99,30 @@ public class WCGGGUIWndFriendList : _ATALBasicUIWnd<WCGGGUIMonoFriendList>
 		}
 	}
 
+	/// <summary>
+	/// Turns the friend grid's scrolling on or off.
+	/// </summary>
+	public void enableScrollRect(bool _isEnable)
+	{
+		if (null == wnd || null == wnd.monoFriend || null == wnd.monoFriend.scrollRect)
+		{
+			return;
+		}
+		wnd.monoFriend.scrollRect.enabled = _isEnable;
+	}
+
+	/// <summary>
+	/// Scrolls the friend grid back to its top.
+	/// </summary>
+	public void friendGridmoveTop()
+	{
+		if (null == _m_wFriendSubWnd || null == wnd.monoFriend.scrollRect)
+		{
+			return;
+		}
+		_m_wFriendSubWnd.moveToVerticalRate(0f);
+	}
+
 	//刷新界面
 	public void refreshWindow()
 	{

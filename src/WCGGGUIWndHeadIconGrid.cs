@@ -64,6 +64,14 @@ public class WCGGGUIWndHeadIconGrid : _AALUGUIBasicGridSubWnd<
         _setItemsList(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.getAllPlayerIcon());
 	}
 
+	/// <summary>
+	/// Reads the icon in use and the player's icons again and refills the grid.
+	/// </summary>
+	public void init()
+	{
+		_onShowWnd();
+	}
+
 	protected override void _onHideWnd()
 	{
 	}

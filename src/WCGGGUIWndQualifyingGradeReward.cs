@@ -128,7 +128,7 @@ public class WCGGGUIWndQualifyingGradeReward : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
 
         if (null != _m_wItemGrid)
         {
-            _m_wItemGrid.setItemList(true, null, _seasonResult.gradesItemList.ToArray());
+            _m_wItemGrid.setItemList(true, _seasonResult.gradesItemList.ToArray());
         }
 
     }

@@ -115,7 +115,7 @@ public class WCGGGUIWndQualifyingRankingReward : _AWCCGGGUIBasicSubWnd<WCGGGUIMo
 
         if (null != _m_wItemGrid)
         {
-            _m_wItemGrid.setItemList(true, null, _seasonResult.rankingItemList.ToArray());
+            _m_wItemGrid.setItemList(true, _seasonResult.rankingItemList.ToArray());
         }
 
     }

@@ -163,7 +163,7 @@ public class WCGGGUIWndQualifyingRewardPreview : _AWCGGGUIBasicWnd<WCGGGUIMonoQu
         ALUGUICommon.setLabelTxt(wnd.nowStepRewardName, _nowRewardName);
 
         if (null != _nowStepItemList)
-            _m_wNowRewardGrid.setItemList(true, null, _nowStepItemList.ToArray());
+            _m_wNowRewardGrid.setItemList(true, _nowStepItemList.ToArray());
 
         ALUGUICommon.setLabelTxt(wnd.nextStepTitle, _nextStepName);
         ALUGUICommon.setLabelTxt(wnd.nextStepRewardName, _nextRewardName);
@@ -171,7 +171,7 @@ public class WCGGGUIWndQualifyingRewardPreview : _AWCGGGUIBasicWnd<WCGGGUIMonoQu
         // The next-step grid and its list are both optional; if either is missing, that grid keeps
         // whatever it showed before.
         if(null != _m_wNextRewardGrid && null != _nextStepItemList)
-        _m_wNextRewardGrid.setItemList(true, null, _nextStepItemList.ToArray());
+        _m_wNextRewardGrid.setItemList(true, _nextStepItemList.ToArray());
     }
 
     /*-
@@ -191,13 +191,13 @@ public class WCGGGUIWndQualifyingRewardPreview : _AWCGGGUIBasicWnd<WCGGGUIMonoQu
         // The item lists are copied to arrays because setItemList takes an array; each grid is
         // filled only if it was created.
         if (null != _m_wNowRewardGrid)
-            _m_wNowRewardGrid.setItemList(true, null, _data.nowItemList.ToArray());
+            _m_wNowRewardGrid.setItemList(true, _data.nowItemList.ToArray());
 
         ALUGUICommon.setLabelTxt(wnd.nextStepTitle, _data.nextStepName);
         ALUGUICommon.setLabelTxt(wnd.nextStepRewardName, _data.nextRewardName);
 
         if (null != _m_wNextRewardGrid)
-            _m_wNextRewardGrid.setItemList(true, null, _data.nextItemList.ToArray());
+            _m_wNextRewardGrid.setItemList(true, _data.nextItemList.ToArray());
     }
 
     /// <summary>

@@ -239,6 +239,13 @@ public abstract class WCGBasicResIndexInfo : ALBasicResIndexInfo {
 	public abstract string objName{get;}
 
 	/// <summary>
+	/// An index with main id 0 names no resource.
+	/// </summary>
+	public bool enable(){
+		return mainId != 0;
+	}
+
+	/// <summary>
 	/// MemberwiseClone makes a shallow copy, so any reference fields are shared with the clone.
 	/// </summary>
 	public object Clone(){

@@ -91,7 +91,7 @@ public class WCGPMesMgr
         tryPopAndShowNotice();
     }
 
-    public void showOneBtnMes(string _mes, string _btnTxt, System.Action _clickDelegate)
+    public void showOneBtnMes(string _mes, string _btnTxt, System.Action _clickDelegate = null)
     {
         showMes(new WCGMesItem_OneBtn(_mes, _btnTxt, _clickDelegate));
     }
