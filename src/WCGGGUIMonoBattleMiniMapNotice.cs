@@ -22,7 +22,7 @@ public class WCGGGUIMonoBattleMiniMapNotice : _AALBasicUIWndMono
     /// <summary>
     /// 小地图绘制类型
     /// </summary>
-    public EWCGMiniMapNoticeType noticeType = EWCGMiniMapNoticeType.HeroDead;
+    public EWCGMiniMapNoticeType noticeType = EWCGMiniMapNoticeType.HERODEATH_ALLY;
 
     /// <summary>
     /// 是否为跳转提示区域方式

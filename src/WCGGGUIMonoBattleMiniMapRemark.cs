@@ -16,7 +16,7 @@ public class WCGGGUIMonoBattleMiniMapRemark : _AALBasicUIWndMono
     /// <summary>
     /// 标记类型
     /// </summary>
-    public EWCGMapRemark remarkType = EWCGMapRemark.HeroDead;
+    public EWCGMapRemark remarkType = EWCGMapRemark.NONE;
 
     /// <summary>
     /// 动画

@@ -8,7 +8,7 @@ using GarvaFen;
 /// </summary>
 public class WCGGGUIMonoBattleSettlementPlayerGrid : _TALUGUIMonoContainerWnd<WCGGGUIMonoPlayerData>
 {
-    public EWCGCamType CamType = EWCGCamType.Player;
+    public EWCGCamType CamType = EWCGCamType.SELF;
 
     public Text ScoreText = null;
 
