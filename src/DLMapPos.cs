@@ -22,6 +22,12 @@ public class DLMapPos
 		z = _z;
 	}
 
+	public DLMapPos(float _x, float _z)
+	{
+		x = DLCommon.toInt(_x);
+		z = DLCommon.toInt(_z);
+	}
+
 	public DLMapPos(DLMapPos _pos)
 	{
 		set(_pos);
@@ -72,6 +78,11 @@ public class DLMapPos
 	public bool equals(DLMapPos _pos)
 	{
 		return isEqual(this, _pos);
+	}
+
+	public bool equals(int _x, int _z)
+	{
+		return x == _x && z == _z;
 	}
 
 	static public bool isEqual(DLMapPos _a, DLMapPos _b)
