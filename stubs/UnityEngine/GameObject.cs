@@ -61,7 +61,6 @@ namespace UnityEngine
             else PlayerLoop.Deactivate(this);
         }
 
-
         // ---------------- components ----------------
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type componentType)
@@ -152,6 +151,7 @@ namespace UnityEngine
             }
             return null;
         }
+
         // ---------------- messages ----------------
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -164,6 +164,7 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
+
         // ---------------- find ----------------
         public static GameObject Find(string name)
         {
@@ -248,7 +249,6 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
         public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopCoroutines(this, c => c.m_routine == routine); }
         public void StopCoroutine(Coroutine routine) { PlayerLoop.StopCoroutines(this, c => c == routine); }
@@ -260,6 +260,5 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
         public bool IsInvoking() { return PlayerLoop.IsInvoking(this, null); }
         public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
-
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's renderer, physics, audio and animation: these types keep the
 // properties that the code sets and reads, and draw, sound and simulate nothing.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -20,7 +19,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        Color[] m_pixels;
         public Texture2D() : this(2, 2) { }
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
@@ -28,8 +26,7 @@ namespace UnityEngine
             this.width = width; this.height = height; this.format = format;
         }
         public TextureFormat format { get; private set; }
-        Color[] Pixels { get { return m_pixels ?? (m_pixels = new Color[Math.Max(0, width * height)]); } }
-        public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) Pixels[y * width + x] = color; }
+        public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
     }
 

@@ -2,7 +2,6 @@
 // position, rotation and scale, sibling order, Find by path; a RectTransform's anchoredPosition,
 // sizeDelta and rect computed from its anchors and its parent's rect, as Unity does). No layout
 // pass runs and nothing is drawn.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
