@@ -12,7 +12,8 @@
 //   whose values are objects of the asset's fields by name. Unity's field rules apply: public or
 //   [SerializeField] fields, not static, readonly or [NonSerialized]; lists and arrays are JSON
 //   arrays, [Serializable] classes and structs are objects, enums are names or numbers, a field of
-//   an engine object type (Sprite, Texture, ...) is a string naming that asset.
+//   an engine object type (Sprite, Texture, ...) is a string naming that asset. A string, list or
+//   array that the file leaves out is empty, as after Unity's loading.
 //
 // The prefab placeholder: a GameObject prefab that is not here loads as a blank GameObject asset of
 // that name (with a RectTransform), marked as a placeholder. Asking such an object, or a copy that
@@ -63,6 +64,7 @@ namespace UnityEngine
         public bool isDone { get; internal set; } = true;
         public float progress { get { return isDone ? 1f : 0f; } }
     }
+
     public static class Resources
     {
         public static Object Load(string path) { return Load(path, typeof(Object)); }
@@ -75,21 +77,18 @@ namespace UnityEngine
 
     public class AssetBundle : Object
     {
-        static readonly List<AssetBundle> s_loaded = new List<AssetBundle>();
         string m_folder;
 
         public static AssetBundle LoadFromFile(string path)
         {
-            var ab = new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null) };
-            s_loaded.Add(ab);
-            return ab;
+            return new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null) };
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder); }
         public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
-        public void Unload(bool unloadAllLoadedObjects) { s_loaded.Remove(this); m_destroyed = true; }
+        public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
     }
 
     // Fetches http(s) URLs for real and reads file:// URLs and plain paths; a picture is a blank texture.
@@ -169,17 +168,26 @@ namespace UnityEngine
                 s_soFile = file;
                 s_soData = File.Exists(file) ? JsonDocument.Parse(File.ReadAllText(file)).RootElement.Clone() : default;
             }
-            if (s_soData.ValueKind == JsonValueKind.Object
-                && (s_soData.TryGetProperty(path, out JsonElement data) || s_soData.TryGetProperty(so.name, out data)))
-                Populate(so, data);
+            JsonElement data = default;
+            if (s_soData.ValueKind == JsonValueKind.Object && !s_soData.TryGetProperty(path, out data)) s_soData.TryGetProperty(so.name, out data);
+            Populate(so, data);
             PlayerLoop.CallAwake(so);
             return so;
         }
 
+        // As Unity's loading does, a serialized string, list or array that the data leaves out is
+        // empty, never null.
         static void Populate(object target, JsonElement data)
         {
             foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
-                if (data.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, f.FieldType));
+            {
+                Type ft = f.FieldType;
+                if (data.ValueKind == JsonValueKind.Object && data.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, ft));
+                else if (f.GetValue(target) != null) continue;
+                else if (ft == typeof(string)) f.SetValue(target, "");
+                else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+                else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
+            }
         }
 
         static object Read(JsonElement v, Type type)
