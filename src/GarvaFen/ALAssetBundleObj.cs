@@ -48,5 +48,17 @@ namespace GarvaFen
             }
             return _m_abAssetBundle.LoadAsset(_objName);
         }
+
+        /// <summary>
+        /// The object of the bundle of that name and type.
+        /// </summary>
+        public Object load(string _objName, System.Type _type)
+        {
+            if (null == _m_abAssetBundle)
+            {
+                return null;
+            }
+            return _m_abAssetBundle.LoadAsset(_objName, _type);
+        }
     }
 }

@@ -43,7 +43,7 @@ namespace GarvaFen
             }
             _resCore.loadAsset(_assetPath, (bool _isSuc, ALAssetBundleObj _assetObj) =>
             {
-                _TALSOBasicRefSet<T> refSet = _isSuc && null != _assetObj ? _assetObj.load(_objName) as _TALSOBasicRefSet<T> : null;
+                _TALSOBasicRefSet<T> refSet = _isSuc && null != _assetObj ? _assetObj.load(_objName, typeof(_TALSOBasicRefSet<T>)) as _TALSOBasicRefSet<T> : null;
                 if (null == refSet || null == refSet.refList)
                 {
                     Debug.LogError("Load ref set: " + _assetPath + " - " + _objName + " fail!");

@@ -44,7 +44,7 @@ namespace GarvaFen
             }
             _resCore.loadAsset(_resPath, (bool _isSuc, ALAssetBundleObj _assetObj) =>
             {
-                _m_tObj = _isSuc && null != _assetObj ? _assetObj.load(_objName) as T : null;
+                _m_tObj = _isSuc && null != _assetObj ? _assetObj.load(_objName, typeof(T)) as T : null;
                 if (null == _m_tObj)
                 {
                     Debug.LogError("Load ref obj: " + _resPath + " - " + _objName + " fail!");

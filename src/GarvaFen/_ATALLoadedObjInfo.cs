@@ -80,7 +80,7 @@ namespace GarvaFen
         protected void _onAssetLoaded(bool _isSuc, ALAssetBundleObj _assetObj)
         {
             _m_bIsLoading = false;
-            _m_tObj = _isSuc && null != _assetObj ? _assetObj.load(_getObjName(_m_iMainId, _m_iSubId)) as T : null;
+            _m_tObj = _isSuc && null != _assetObj ? _assetObj.load(_getObjName(_m_iMainId, _m_iSubId), typeof(T)) as T : null;
             if (null == _m_tObj)
             {
                 Debug.LogError("Load obj: " + _getAssetPath(_m_iMainId, _m_iSubId) + " - " + _getObjName(_m_iMainId, _m_iSubId) + " fail!");
