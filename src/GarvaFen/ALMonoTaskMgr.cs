@@ -121,7 +121,16 @@ namespace GarvaFen
                 _m_lDealList = new List<_IALBaseMonoTask>();
                 for (i = 0; i < dealList.Count; i++)
                 {
-                    dealList[i].deal();
+                    // A task that fails is logged and the others still run, as each mono's Update
+                    // is in the engine.
+                    try
+                    {
+                        dealList[i].deal();
+                    }
+                    catch (System.Exception _e)
+                    {
+                        UnityEngine.Debug.LogException(_e);
+                    }
                 }
                 lock (_m_oLock)
                 {
