@@ -60,6 +60,16 @@ namespace Tests.Framework
         }
 
         [Fact]
+        public void AFailingTaskDoesNotStopTheOthersOfItsPass()
+        {
+            List<string> log = new List<string>();
+            ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(() => throw new InvalidOperationException("task fault")));
+            ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(() => log.Add("after")));
+            _frame();
+            Assert.Equal(new[] { "after" }, log);
+        }
+
+        [Fact]
         public void TasksAddedFromAnotherThreadRunOnTheNextPass()
         {
             int count = 0;
