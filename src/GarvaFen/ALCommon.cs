@@ -61,5 +61,30 @@ namespace GarvaFen
             }
             GameObject.Destroy(_mono.gameObject);
         }
+        /// <summary>
+        /// Plays the show (or hide) animation of a window and calls _doneDelegate when it has
+        /// played: after the window's show (hide) time, or the clip's length when that time is not
+        /// set; at once when the window has no such clip.
+        /// </summary>
+        public static void playWndAni(_AALBasicUIWndMono _wnd, bool _isShow, System.Action _doneDelegate)
+        {
+            string aniName = null == _wnd ? null : (_isShow ? _wnd.showAniName : _wnd.hideAniName);
+            AnimationClip clip = null == _wnd || null == _wnd.wndAnimation || string.IsNullOrEmpty(aniName) ? null : _wnd.wndAnimation.GetClip(aniName);
+            if (null == clip)
+            {
+                if (null != _doneDelegate)
+                {
+                    _doneDelegate();
+                }
+                return;
+            }
+            float delay = _isShow ? _wnd.showAniTime : _wnd.hideAniTime;
+            if (delay < 0.001f)
+            {
+                delay = clip.length;
+            }
+            _wnd.wndAnimation.Play(aniName, PlayMode.StopAll);
+            ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(_doneDelegate), delay);
+        }
     }
 }

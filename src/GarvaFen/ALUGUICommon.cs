@@ -49,6 +49,11 @@ namespace GarvaFen
             }
         }
 
+        public static void setGameObjEnable(UnityEngine.Object _obj)
+        {
+            setGameObjEnable(_obj, true);
+        }
+
         public static void setGameObjDisable(UnityEngine.Object _obj)
         {
             setGameObjEnable(_obj, false);

@@ -92,6 +92,25 @@ namespace GarvaFen {
             _onHideWnd();
         }
 
+        /// <summary>
+        /// Shows the window and calls _delegate once its show animation has played: after
+        /// showAniTime, or the clip's length when that is not set; at once without a clip.
+        /// </summary>
+        public virtual void showWnd(System.Action _delegate) {
+            showWnd();
+            ALCommon.playWndAni(_m_monoWnd, true, _delegate);
+        }
+
+        /// <summary>
+        /// Hides the window, then calls _delegate.
+        /// </summary>
+        public virtual void hideWnd(System.Action _delegate) {
+            hideWnd();
+            if (null != _delegate) {
+                _delegate();
+            }
+        }
+
         public virtual void resetWnd() {
             hideWnd();
             _onReset();
