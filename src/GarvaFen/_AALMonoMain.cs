@@ -7,7 +7,8 @@ namespace GarvaFen
 {
     /// <summary>
     /// The main mono of the framework, on the main camera: Start calls _onStart, and each Update
-    /// runs the mono tasks, the game's pre-GUI update, the mouse hooks and the game's update. It
+    /// runs the mono tasks, reads the input, then runs the game's pre-GUI update, the mouse hooks
+    /// and the game's update. It
     /// also places loaded windows under the UI canvas, one root a window layer.
     /// </summary>
     public abstract class _AALMonoMain : MonoBehaviour
@@ -74,6 +75,7 @@ namespace GarvaFen
             }
 
             ALMonoTaskMgr.instance.dealFrame(Time.realtimeSinceStartup);
+            ALInputControl.instance.frameUpdate();
 
             _onPreGuiUpdate();
 
