@@ -482,7 +482,7 @@ public class WCGPreLoadMgr {
             return;
         }
 
-        WCGManifestPatchResDes resDes = WCGGameResCore.instance._patchInfo;
+        ALResourcePatchInfo resDes = WCGGameResCore.instance._patchInfo;
 
         StreamReader read = new StreamReader(resDes.patchLocalFullPath + "/ab_battle/ab_" + _abRefIdx);
         if (read == null)
@@ -748,7 +748,7 @@ public class WCGPreLoadMgr {
             return;
         }
 
-        WCGManifestPatchResDes resDes = WCGGameResCore.instance._patchInfo;
+        ALResourcePatchInfo resDes = WCGGameResCore.instance._patchInfo;
 
         string aiFile = resDes.patchLocalFullPath + "/ai/ai_" + _aiId;
         // A missing AI file is logged but still completes the step, so the counter is not stalled.
