@@ -121,9 +121,9 @@ public abstract class _AWCGOpponent
 
     public EWCGDifficulty Difficulty
     {
-        // HIGH is the fallback difficulty, but aiInfo is always created at construction, so this
-        // only applies if a subclass sets it to null.
-        get { return aiInfo == null ? EWCGDifficulty.HIGH : aiInfo.difficulty; }
+        // CRAZY, the highest, is the fallback difficulty, but aiInfo is always created at
+        // construction, so this only applies if a subclass sets it to null.
+        get { return aiInfo == null ? EWCGDifficulty.CRAZY : aiInfo.difficulty; }
     }
 
     public int AutoBattleID
