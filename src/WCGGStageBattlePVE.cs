@@ -448,7 +448,7 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
             WCGRaceRefObj raceRef = BattleMgr.SelfTeam.RaceObj;
             if (raceRef != null && raceRef.race_unit_list.Count > 0)
             {
-                GarvaFen.ALBase.TableData.WCGActorRefObj actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(raceRef.race_unit_list[0]);
+                WCGActorRefObj actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(raceRef.race_unit_list[0]);
                 if (actorRef != null)
                 {
                     name = WCGSingleton<WCGTextTranslate>.instance.getLanguage(actorRef.name);
