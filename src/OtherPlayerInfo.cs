@@ -276,6 +276,19 @@ public class OtherPlayerInfo : PlayerBaseInfo
 	}
 
 	/// <summary>
+	/// The player's lineup for race _raceId in the first team config (null when none).
+	/// </summary>
+	public WCGTeamMemberLineUpInfo getLineUpInfo(long _raceId)
+	{
+		if (_m_lTeamConfigList == null || _m_lTeamConfigList.Count == 0)
+		{
+			return null;
+		}
+		WCGBattleTeamInfo info = _m_lTeamConfigList[0].getBattleInfo(_raceId);
+		return info == null ? null : new WCGTeamMemberLineUpInfo(info.toData());
+	}
+
+	/// <summary>
 	/// Returns null when no team config matches the ID.
 	/// </summary>
 	public WCGBattleTeamInfo getTeamInfo(long _teamConfigID, long _raceId)

@@ -541,6 +541,15 @@ public class WCGCardInfo {
 		get { return _m_arActorRef != null ? _m_arActorRef.raceId : 0; }
 	}
 
+	// The quality and race rows of the card's actor.
+	public WCGActorQualityRefObj actorQualityRef {
+		get { return _m_arActorRef != null ? WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef((int)_m_arActorRef.quality) : null; }
+	}
+
+	public WCGRaceRefObj raceRef {
+		get { return WCGSingleton<WCGRefCoreMgr>.instance.raceMap.getRef(raceId); }
+	}
+
 	/// <summary>
 	/// 是否可以合成
 	/// </summary>

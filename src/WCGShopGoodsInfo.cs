@@ -70,6 +70,38 @@ public class WCGShopGoodsInfo {
 		get { return _m_idItemData; }
 	}
 
+	/// <summary>
+	/// The summon behind goods of the summon and box shops (its uniform sub id); null for other
+	/// goods.
+	/// </summary>
+	public WCGSummonRefObj summonRefObj {
+		get {
+			if (_m_wUniformRefObj == null || (_m_eShopType != EWCGShopType.SUMMON && _m_eShopType != EWCGShopType.BOX)) {
+				return null;
+			}
+			return WCGSingleton<WCGRefCoreMgr>.instance.summonInfoMap.getRef(_m_wUniformRefObj.sub_id);
+		}
+	}
+	public WCGDrawCardRefObj drawCardRefObj {
+		get {
+			WCGSummonRefObj summon = summonRefObj;
+			return summon == null ? null : WCGSingleton<WCGRefCoreMgr>.instance.drawCardMap.getRef(summon.draw_card_id);
+		}
+	}
+	// The item every draw of the summon gives, and how many.
+	public WCGSOUniformRefObj drawCardFixedItemRefObj {
+		get {
+			WCGDrawCardRefObj drawCard = drawCardRefObj;
+			return drawCard == null || drawCard.fixed_item == null ? null : WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(drawCard.fixed_item.id);
+		}
+	}
+	public int drawCardFixedItemNum {
+		get {
+			WCGDrawCardRefObj drawCard = drawCardRefObj;
+			return drawCard == null || drawCard.fixed_item == null ? 0 : drawCard.fixed_item.num;
+		}
+	}
+
 	public void refreshData (ZALSALIO_PlayerGoodsInfo _goodsInfo) {
 		if (_goodsInfo == null) {
 			return;
