@@ -48,6 +48,7 @@ public class WCGActorRefObj : _IALBasicRefObj
 
     //-----------------------界面表现---------------------
     public string name; //名称
+    public long card_unlock_sound; // audio played when the card is first unlocked
     public string introduce; //简介
     public string details; //详情
     public string card_info_location; //卡牌信息的UI表现位置
@@ -249,6 +250,21 @@ public class WCGActorRefObj : _IALBasicRefObj
     /// <summary>
     /// 初始化actor数据
     /// </summary>
+    /// <summary>
+    /// The translated name in the colour of the card's quality (rich text).
+    /// </summary>
+    public string getNameWithQualityColor()
+    {
+        string text = WCGSingleton<WCGTextTranslate>.instance.getLanguage(name);
+        WCGActorQualityRefObj qualityRef = WCGSingleton<WCGRefCoreMgr>.instance.actorQualityMap.getRef((int)quality);
+        if (qualityRef == null)
+        {
+            return text;
+        }
+        UnityEngine.Color c = qualityRef.color;
+        return string.Format("<color=#{0:X2}{1:X2}{2:X2}>{3}</color>", (int)(c.r * 255), (int)(c.g * 255), (int)(c.b * 255), text);
+    }
+
     public void initData(WCGCardUpTableRefObj _tableRef)
     {
         _m_trCardUpTableRef = _tableRef;

@@ -11,6 +11,9 @@ public class WCGGradesRefObj : GarvaFen._IALBasicRefObj {
 	public WCGGTextureIndex icon ;
 	public int upgrade_star_honer;
 	public List<long> reward_ids;
+	public long reward_id;			// season reward
+	public long daily_reward_id;	// daily ladder reward (0: none)
+	public List<long> unlock_dungeon_list;
     public int mail_id;
     public int reset_grades;
 	public WCGCommonAssetPathInfo grade_prefab;

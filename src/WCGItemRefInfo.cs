@@ -16,6 +16,12 @@ public class WCGItemRefObj : GarvaFen._IALBasicRefObj
     public string des;   //道具描述
     public EWCGItemUseType useType;   //使用方式
     public EWCGBagItemType itemType;  // bag tab of the item
+    public WCGTutorialConditionGroupObj useCondition;
+    public string conditionsNotEnoughDes;
+    public List<WCGGoodsPriceInfoObj> costItemList;  // paid on use
+    public string costNotEnoughDes;
+    public List<WCGGoodsPriceInfoObj> optionUniformList;  // items to choose from on use
+    public int optionCount;
     public List<long> rewardList;   //使用奖励
 }
 

@@ -278,6 +278,7 @@ public class WCGMapRefObj : GarvaFen._IALBasicRefObj {
 
     public WCGGTextureIndex icon;
     public WCGGTextureIndex minimap;
+    public WCGGTextureIndex tex_sandtable;      // map picture of the match screens
 	public WCGGTerrainIndex terrian;
 
 	public List<int> player_group_list;

@@ -10,6 +10,7 @@ public class WCGSummonRefObj : _IALBasicRefObj
     public int unlock_times;
     public WCGGTextureIndex icon;
     public WCGCommonAssetPathInfo summon_prefab_path_info;
+    public WCGCommonAssetPathInfo summon_item_prefab_path_info;
     /// <summary>
     /// The row key is id. draw_card_id is stored separately as an int.
     /// </summary>
