@@ -1,3 +1,4 @@
+using GarvaFen;
 public class WCGBattleCameraControl : WCGSingleton<WCGBattleCameraControl>, GarvaFen._IALCameraExtraController
 {
 	public class WCGBattleControlDragInfo
@@ -560,6 +561,14 @@ public class WCGBattleCameraControl : WCGSingleton<WCGBattleCameraControl>, Garv
 			_AWCGGStageBattle.instance.BattleMgr.setAllActorTDUIScale(WCGCameraController.instance.inverseProportion);
 			WCGGGUIWndBlood.instance.scaleWnd(WCGCameraController.instance.inverseProportion);
 		}
+	}
+
+	// 按比例缩放镜头 (教程效果)
+	public void setCameraScale(float _scale)
+	{
+		WCGCameraController.instance.ScaleOrthographicSize(_scale, this.minSize, this.maxSize);
+		_AWCGGStageBattle.instance.BattleMgr.setAllActorTDUIScale(WCGCameraController.instance.inverseProportion);
+		WCGGGUIWndBlood.instance.scaleWnd(WCGCameraController.instance.inverseProportion);
 	}
 
 	protected void _addDragOp(UnityEngine.Vector3 _deltaPos)

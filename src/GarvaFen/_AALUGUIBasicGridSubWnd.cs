@@ -28,9 +28,6 @@ namespace GarvaFen
 
         protected abstract _T_ITEM_WND _createItemWnd(_T_ITEM_MONO _itemMono);
         protected abstract void _refreshItemwnd(_T_ITEM_WND _itemWnd, int _itemIdx);
-        protected abstract Texture _defaultReplaceTexture { get; }
-        protected abstract _AALUITextureCacheMgr _textureCacheMgr { get; }
-
         public int showOpSerialize
         {
             get { return _m_iShowOpSerialize; }
