@@ -5,6 +5,7 @@ public class WCGPSOLoginCommonInfo : ScriptableObject
 {
     public WCGPSceneIndex loginSceneIndex;
     public WCGCameraSettingInfo cameraSettingInfo;
+    public Texture defaultTexture;
 
     /// <summary>
     /// Read from plat_refdata, not the game_refdata bundle the ref sets use.

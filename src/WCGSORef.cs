@@ -232,6 +232,7 @@ public class WCGSOGameCommonInfo : ScriptableObject
     public List<string> commonAssetBundlePathList;
 
     public Material guiGrayMat;
+    public Texture defaultTexture; // 延迟加载纹理未到时显示的默认纹理
 
     public WCGSOGameCommonInfo()
     {
