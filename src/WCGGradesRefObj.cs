@@ -11,6 +11,8 @@ public class WCGGradesRefObj : GarvaFen._IALBasicRefObj {
 	public WCGGTextureIndex icon ;
 	public int upgrade_star_honer;
 	public List<long> reward_ids;
+	public long reward_id;        // 赛季奖励
+	public long daily_reward_id;  // 每日奖励
     public int mail_id;
     public int reset_grades;
 	public WCGCommonAssetPathInfo grade_prefab;

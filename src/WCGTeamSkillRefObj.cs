@@ -19,6 +19,7 @@ public class WCGTeamSkillRefObj : GarvaFen._IALBasicRefObj
 	public List<WCGActorCost>	reset_cost;//刷新消耗
     public string               name;
     public string               desc;
+    public List<string>         desc_args;//描述参数
     public int                  use_num;//每关可用次数
     public bool                 is_can_be_replece;//可被替换
 	
