@@ -26,5 +26,8 @@ public class WCGGGUIMainWndMgr : _AALUIWndMgr
 		_recList.Add(WCGGGUIWndMain.instance);
 		_recList.Add(WCGGGUIWndEmail.instance);
 		_recList.Add(WCGGGUIWndCenterTips.instance);	// 主屏幕中央提示
+		_recList.Add(WCGGGUIWndMainTopBar.instance);
+		_recList.Add(WCGGGUIWndMainLeftBar.instance);
+		_recList.Add(WCGGGUIWndMainRightBar.instance);
 	}
 }

@@ -21,12 +21,15 @@ public class WCGGUISceneMain
     protected override void _onSceneInited()
     {
         WCGGGUIWndMain.instance.showWnd();
+        _showMainBars(true);
         WCGGGUIWndCenterTips.instance.showWnd();
     }
     protected override void _onQuitScene()
     {
-        // Only the main window is hidden here; the other windows are left to their manager.
+        // Only the main window and its bars are hidden here; the other windows are left to their
+        // manager.
         WCGGGUIWndMain.instance.hideWnd();
+        _showMainBars(false);
     }
 
     public void enterDefaultView()
@@ -37,6 +40,7 @@ public class WCGGUISceneMain
     protected void _refreshView()
     {
         WCGGGUIWndMain.instance.showWnd();
+        _showMainBars(true);
         WCGGGUIWndEmail.instance.hideWnd();
     }
 
@@ -69,6 +73,7 @@ public class WCGGUISceneMain
             return;
         }
         WCGGGUIWndMain.instance.hideWnd();
+        _showMainBars(false);
         switch (_viewType)
         {
             case EWCGUIViewType.TEAM_MEMBER: WCGGGUIAddSceneTeamMember.instance.showScene(); break;
@@ -97,6 +102,26 @@ public class WCGGUISceneMain
             case EWCGUIViewType.BAG: WCGGGUIAddSceneBag.instance.showScene(); break;
             case EWCGUIViewType.SETTINGS: WCGGGUIAddSceneSettings.instance.showScene(); break;
             case EWCGUIViewType.GUILD: WCGGGUIAddSceneGuild.instance.showScene(); break;
+        }
+    }
+
+    /// <summary>
+    /// The top, left and right bars of the main view (resources, menus, tasks) go with the main
+    /// window.
+    /// </summary>
+    private void _showMainBars(bool _isShow)
+    {
+        if (_isShow)
+        {
+            WCGGGUIWndMainTopBar.instance.showWnd();
+            WCGGGUIWndMainLeftBar.instance.showWnd();
+            WCGGGUIWndMainRightBar.instance.showWnd();
+        }
+        else
+        {
+            WCGGGUIWndMainTopBar.instance.hideWnd();
+            WCGGGUIWndMainLeftBar.instance.hideWnd();
+            WCGGGUIWndMainRightBar.instance.hideWnd();
         }
     }
 
