@@ -165,12 +165,14 @@ namespace UnityEngine
         public Vector2 position { get; set; }
     }
 
-    // Fed by the start program or a test: PressKey/ReleaseKey, SetMouseButton, mousePosition, SetTouches.
+    // Fed by the start program or a test: PressKey/ReleaseKey, SetMouseButton, mousePosition, SetTouches,
+    // SetAxis (an axis keeps its value until it is set again).
     // A key pressed before a frame is "down" during that frame; RunFrame clears the down/up states.
     public static class Input
     {
         static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>(), s_down = new HashSet<KeyCode>(), s_up = new HashSet<KeyCode>();
         static Touch[] s_touches = new Touch[0];
+        static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
 
         public static Vector3 mousePosition { get; set; }
         public static int touchCount { get { return s_touches.Length; } }
@@ -189,6 +191,8 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
         public static Touch GetTouch(int index) { return s_touches[index]; }
+        public static void SetAxis(string axisName, float value) { s_axes[axisName] = value; }
+        public static float GetAxis(string axisName) { return s_axes.TryGetValue(axisName, out float v) ? v : 0f; }
     }
 
     // The immediate-mode GUI draws nothing; a button is never pressed and a field keeps its text.
