@@ -232,7 +232,7 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         internal bool m_enabled = true;
-        internal bool m_awoken, m_onEnabled, m_started;
+        internal bool m_awoken, m_onEnabled, m_started, m_inLoop;
 
         public bool enabled
         {

@@ -188,7 +188,7 @@ namespace UnityEngine
             if (b.m_enabled && !b.m_onEnabled && !b.m_destroyed && b.m_gameObject.activeInHierarchy)
             {
                 b.m_onEnabled = true;
-                if (!s_live.Contains(b)) s_live.Add(b);
+                if (!b.m_inLoop) { b.m_inLoop = true; s_live.Add(b); }
                 Message(b, "OnEnable", false);
             }
         }
