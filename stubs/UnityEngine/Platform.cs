@@ -108,7 +108,6 @@ namespace UnityEngine
         public static ShadowProjection shadowProjection { get; set; }
         public static AnisotropicFiltering anisotropicFiltering { get; set; }
         public static BlendWeights blendWeights { get; set; } = BlendWeights.TwoBones;
-        static int s_level;
     }
 
     // Kept in <persistentDataPath>/PlayerPrefs.json, one JSON object of the keys and their values.
