@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using SQLite;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Libs
+{
+    /// <summary>
+    /// The game's texts: WCGLanguageSqlite loads the language database from the game's resource
+    /// folder, and the texts (through WCGTextTranslate) come from the table of the current language.
+    /// </summary>
+    public class LanguageSqliteTests
+    {
+        [Fact]
+        public void TextsComeFromTheTableOfTheCurrentLanguage()
+        {
+            // The bundle language/game_language of the folder wcg_game, holding the TextAsset game_language
+            string folder = Path.Combine(Application.persistentDataPath, "wcg_game", "language", "game_language");
+            Directory.CreateDirectory(folder);
+            string dbPath = Path.Combine(folder, "game_language.bytes");
+            File.Delete(dbPath);
+            using (SQLiteConnection db = new SQLiteConnection(dbPath))
+            {
+                foreach (EWCGLanguage lang in Enum.GetValues(typeof(EWCGLanguage)))
+                {
+                    db.Execute("CREATE TABLE " + lang + " (Id varchar primary key not null, Langugae varchar)");
+                    db.Execute("INSERT INTO " + lang + " VALUES (?, ?)", "#*Level", lang + " level {0}");
+                }
+            }
+
+            bool done = false;
+            WCGLanguageSqlite.instance.initDB(() => done = true);
+
+            Assert.True(done);
+            Assert.Equal(WCGGameSetting.instance.getCurrentLanguage() + " level 7", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Level", 7));
+            Assert.Equal("#*no_such_text", WCGLanguageSqlite.instance.GetLanguage("#*no_such_text"));
+        }
+    }
+}
