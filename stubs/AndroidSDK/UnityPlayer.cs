@@ -4,8 +4,10 @@
 // each request the game sends ({"mainId","subId","callback","data"}) and answers as the native side
 // does, on the next frame, with the JSON {"errorcode","callback","data"} sent to the method
 // connectSDKToUnity of the main camera object that carries the game's WCGUnitySDKAccess:
-// permissions are granted, with the device's language; pay is always unpaid (only a test may call
-// setPaid); there is no sign-in service here, so a login is refused, as is every other request.
+// permissions are granted, with the device's language; the device configuration is this machine's;
+// pay is always unpaid (only a test may call setPaid); there is no sign-in service here, so a login
+// is refused, as is every other request.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.Json;
@@ -44,12 +46,22 @@ namespace com.unity3d.player
 
             int errorcode = ERROR_UNSUPPORTED;
             JsonObject answer = new JsonObject();
+            string language = string.IsNullOrEmpty(CultureInfo.CurrentUICulture.Name) ? "en-US" : CultureInfo.CurrentUICulture.Name;
             if (1 == mainId && 1 == subId)
             {
                 // Permissions granted, with the device language.
                 errorcode = 0;
-                string language = CultureInfo.CurrentUICulture.Name;
-                answer["language"] = string.IsNullOrEmpty(language) ? "en-US" : language;
+                answer["language"] = language;
+            }
+            else if (1 == mainId && 4 == subId)
+            {
+                // The device's configuration, as far as this machine tells it.
+                errorcode = 0;
+                answer["osVersion"] = Environment.OSVersion.VersionString;
+                answer["deviceResolution"] = Screen.width + "x" + Screen.height;
+                answer["language"] = language;
+                answer["totalMemory"] = SystemInfo.systemMemorySize.ToString();
+                answer["numCores"] = Environment.ProcessorCount;
             }
             else if (5 == mainId && 3 == subId)
             {
@@ -89,7 +101,7 @@ namespace com.unity3d.player
             if (null == _g_pump)
             {
                 GameObject go = new GameObject("UnityPlayerMessages");
-                Object.DontDestroyOnLoad(go);
+                UnityEngine.Object.DontDestroyOnLoad(go);
                 _g_pump = go.AddComponent<UnityPlayerMessages>();
             }
             _g_pump._m_lMessages.Add(new string[] { _objName, _method, _param });
