@@ -44,7 +44,7 @@ namespace GarvaFen
             return _value & 0xFF;
         }
 
-        public static void releaseGameObj(GameObject _go)
+        public static void releaseGameObj(this GameObject _go)
         {
             if (null == _go)
             {
@@ -53,7 +53,7 @@ namespace GarvaFen
             GameObject.Destroy(_go);
         }
 
-        public static void releaseGameObj(MonoBehaviour _mono)
+        public static void releaseGameObj(this MonoBehaviour _mono)
         {
             if (null == _mono)
             {

@@ -7,8 +7,8 @@ using UnityEngine.UI;
 namespace GarvaFen
 {
     /// <summary>
-    /// Helpers of the windows for their UI objects: each takes a game object or any of its
-    /// components, and skips a null one.
+    /// Helpers of the windows for their UI objects, called as such or as extensions of the
+    /// object: each takes a game object or any of its components, and skips a null one.
     /// </summary>
     public static class ALUGUICommon
     {
@@ -27,7 +27,7 @@ namespace GarvaFen
             return null == component ? null : component.gameObject;
         }
 
-        public static void setGameObjEnable(UnityEngine.Object _obj, bool _enable)
+        public static void setGameObjEnable(this UnityEngine.Object _obj, bool _enable)
         {
             GameObject go = _getGo(_obj);
             if (null == go || go.activeSelf == _enable)
@@ -37,7 +37,7 @@ namespace GarvaFen
             go.SetActive(_enable);
         }
 
-        public static void setGameObjEnable<T>(IList<T> _objList, bool _enable) where T : UnityEngine.Object
+        public static void setGameObjEnable<T>(this IList<T> _objList, bool _enable) where T : UnityEngine.Object
         {
             if (null == _objList)
             {
@@ -49,17 +49,17 @@ namespace GarvaFen
             }
         }
 
-        public static void setGameObjEnable(UnityEngine.Object _obj)
+        public static void setGameObjEnable(this UnityEngine.Object _obj)
         {
             setGameObjEnable(_obj, true);
         }
 
-        public static void setGameObjDisable(UnityEngine.Object _obj)
+        public static void setGameObjDisable(this UnityEngine.Object _obj)
         {
             setGameObjEnable(_obj, false);
         }
 
-        public static void setLabelTxt(Text _label, string _txt)
+        public static void setLabelTxt(this Text _label, string _txt)
         {
             if (null == _label)
             {
@@ -68,7 +68,12 @@ namespace GarvaFen
             _label.text = _txt;
         }
 
-        public static void setUIObjScale(UnityEngine.Object _obj, float _scale)
+        public static void setLabelTxt(this Text _label, long _num)
+        {
+            setLabelTxt(_label, _num.ToString());
+        }
+
+        public static void setUIObjScale(this UnityEngine.Object _obj, float _scale)
         {
             GameObject go = _getGo(_obj);
             if (null == go)
@@ -78,7 +83,7 @@ namespace GarvaFen
             go.transform.localScale = new Vector3(_scale, _scale, _scale);
         }
 
-        public static void setUIObjScale<T>(IList<T> _objList, float _scale) where T : UnityEngine.Object
+        public static void setUIObjScale<T>(this IList<T> _objList, float _scale) where T : UnityEngine.Object
         {
             if (null == _objList)
             {
@@ -90,7 +95,7 @@ namespace GarvaFen
             }
         }
 
-        public static void setUIObjColor(Graphic _graphic, Color _color)
+        public static void setUIObjColor(this Graphic _graphic, Color _color)
         {
             if (null == _graphic)
             {
@@ -99,7 +104,7 @@ namespace GarvaFen
             _graphic.color = _color;
         }
 
-        public static void setUIObjColor<T>(IList<T> _graphicList, Color _color) where T : Graphic
+        public static void setUIObjColor<T>(this IList<T> _graphicList, Color _color) where T : Graphic
         {
             if (null == _graphicList)
             {
@@ -114,7 +119,7 @@ namespace GarvaFen
         /// <summary>
         /// Places the object at _pos, in UI units from its anchor.
         /// </summary>
-        public static void setUIPos(UnityEngine.Object _obj, Vector2 _pos)
+        public static void setUIPos(this UnityEngine.Object _obj, Vector2 _pos)
         {
             GameObject go = _getGo(_obj);
             if (null == go)
@@ -132,7 +137,7 @@ namespace GarvaFen
             }
         }
 
-        public static void setUIPos(UnityEngine.Object _obj, float _x, float _y)
+        public static void setUIPos(this UnityEngine.Object _obj, float _x, float _y)
         {
             setUIPos(_obj, new Vector2(_x, _y));
         }
@@ -140,7 +145,7 @@ namespace GarvaFen
         /// <summary>
         /// A slider's value, or an image's fill, from 0 to 1.
         /// </summary>
-        public static void setSliderScale(Slider _slider, float _scale)
+        public static void setSliderScale(this Slider _slider, float _scale)
         {
             if (null == _slider)
             {
@@ -149,7 +154,7 @@ namespace GarvaFen
             _slider.value = _scale;
         }
 
-        public static void setSliderScale(Image _image, float _scale)
+        public static void setSliderScale(this Image _image, float _scale)
         {
             if (null == _image)
             {
@@ -161,7 +166,7 @@ namespace GarvaFen
         /// <summary>
         /// A bar drawn by its scale along x, from 0 to 1.
         /// </summary>
-        public static void setSliderTransScale(Transform _trans, float _scale)
+        public static void setSliderTransScale(this Transform _trans, float _scale)
         {
             if (null == _trans)
             {
@@ -172,7 +177,7 @@ namespace GarvaFen
             _trans.localScale = scale;
         }
 
-        public static void setButtonEnable(UnityEngine.Object _obj, bool _enable)
+        public static void setButtonEnable(this UnityEngine.Object _obj, bool _enable)
         {
             GameObject go = _getGo(_obj);
             if (null == go)
@@ -186,12 +191,12 @@ namespace GarvaFen
             }
         }
 
-        public static void setButtonDisable(UnityEngine.Object _obj)
+        public static void setButtonDisable(this UnityEngine.Object _obj)
         {
             setButtonEnable(_obj, false);
         }
 
-        public static void combineBtnClick(UnityEngine.Object _obj, Action<GameObject> _delegate)
+        public static void combineBtnClick(this UnityEngine.Object _obj, Action<GameObject> _delegate)
         {
             GameObject go = _getGo(_obj);
             if (null == go || null == _delegate)
@@ -201,7 +206,7 @@ namespace GarvaFen
             ALUGUIEventTriggerListener.Get(go).regOnClick(_delegate);
         }
 
-        public static void combineBtnPress(UnityEngine.Object _obj, Action<bool, PointerEventData> _delegate)
+        public static void combineBtnPress(this UnityEngine.Object _obj, Action<bool, PointerEventData> _delegate)
         {
             GameObject go = _getGo(_obj);
             if (null == go || null == _delegate)
@@ -211,7 +216,7 @@ namespace GarvaFen
             ALUGUIEventTriggerListener.Get(go).regOnPress(_delegate);
         }
 
-        public static void combineBtnLongPress(UnityEngine.Object _obj, Action _delegate)
+        public static void combineBtnLongPress(this UnityEngine.Object _obj, Action _delegate)
         {
             GameObject go = _getGo(_obj);
             if (null == go || null == _delegate)
@@ -221,43 +226,43 @@ namespace GarvaFen
             ALUGUIEventTriggerListener.Get(go).regOnLongPress(_delegate);
         }
 
-        public static void combineBeginDrag(UnityEngine.Object _obj, Action<Vector2> _delegate)
+        public static void combineBeginDrag(this UnityEngine.Object _obj, Action<Vector2> _delegate)
         {
             ALUGUIPointerListener listener = ALUGUIPointerListener.Get(_getGo(_obj));
             if (null != listener) { listener.onBeginDrag += _delegate; }
         }
 
-        public static void combineDrag(UnityEngine.Object _obj, Action<Vector2> _delegate)
+        public static void combineDrag(this UnityEngine.Object _obj, Action<Vector2> _delegate)
         {
             ALUGUIPointerListener listener = ALUGUIPointerListener.Get(_getGo(_obj));
             if (null != listener) { listener.onDrag += _delegate; }
         }
 
-        public static void combineEndDrag(UnityEngine.Object _obj, Action<Vector2> _delegate)
+        public static void combineEndDrag(this UnityEngine.Object _obj, Action<Vector2> _delegate)
         {
             ALUGUIPointerListener listener = ALUGUIPointerListener.Get(_getGo(_obj));
             if (null != listener) { listener.onEndDrag += _delegate; }
         }
 
-        public static void combinePointerDown(UnityEngine.Object _obj, Action<Vector2> _delegate)
+        public static void combinePointerDown(this UnityEngine.Object _obj, Action<Vector2> _delegate)
         {
             ALUGUIPointerListener listener = ALUGUIPointerListener.Get(_getGo(_obj));
             if (null != listener) { listener.onPointerDown += _delegate; }
         }
 
-        public static void combinePointerUp(UnityEngine.Object _obj, Action<Vector2> _delegate)
+        public static void combinePointerUp(this UnityEngine.Object _obj, Action<Vector2> _delegate)
         {
             ALUGUIPointerListener listener = ALUGUIPointerListener.Get(_getGo(_obj));
             if (null != listener) { listener.onPointerUp += _delegate; }
         }
 
-        public static void combinePointerEnter(UnityEngine.Object _obj, Action<Vector2> _delegate)
+        public static void combinePointerEnter(this UnityEngine.Object _obj, Action<Vector2> _delegate)
         {
             ALUGUIPointerListener listener = ALUGUIPointerListener.Get(_getGo(_obj));
             if (null != listener) { listener.onPointerEnter += _delegate; }
         }
 
-        public static void combinePointerExit(UnityEngine.Object _obj, Action<Vector2> _delegate)
+        public static void combinePointerExit(this UnityEngine.Object _obj, Action<Vector2> _delegate)
         {
             ALUGUIPointerListener listener = ALUGUIPointerListener.Get(_getGo(_obj));
             if (null != listener) { listener.onPointerExit += _delegate; }

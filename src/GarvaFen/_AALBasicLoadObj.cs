@@ -57,6 +57,23 @@ namespace GarvaFen
             _loadOp();
         }
 
+        /// <summary>
+        /// Calls _doneDelegate once the object is loaded, at once when it is; starts no loading.
+        /// </summary>
+        public void regLoadDoneDelegate(System.Action _doneDelegate)
+        {
+            if (null == _doneDelegate)
+            {
+                return;
+            }
+            if (_m_bIsLoaded)
+            {
+                _doneDelegate();
+                return;
+            }
+            _m_lDoneDelegateList.Add(_doneDelegate);
+        }
+
         protected void _setLoadDone()
         {
             if (!_m_bIsLoading)
