@@ -1,14 +1,15 @@
 // Stand-in for the Unity engine (the host of the game's scripts): the object model.
 // Object (name, Instantiate, Destroy, DontDestroyOnLoad, "== null" once destroyed), the attributes
-// the scripts carry, and the clone that Instantiate makes. GameObject, Component and Transform are
-// in GameObject.cs; the player loop (Application.RunFrame) in PlayerLoop.cs; assets and the prefab
-// placeholder in Assets.cs. Nothing is drawn: this only lets the game's code run.
+// the scripts carry, and the clone that Instantiate makes. GameObject, Component and the behaviours
+// are in GameObject.cs, Transform in Transform.cs, the player loop (Application.RunFrame) in
+// PlayerLoop.cs, assets and the prefab placeholder in Assets.cs. Nothing is drawn.
 //
 // Instantiate follows Unity's rules: the whole hierarchy is copied with its components; of each
-// component the serialized fields are copied (public or [SerializeField], not static, readonly or
-// [NonSerialized]; of the engine's own components every field but delegates and plain collections),
+// component the serialized fields are copied (of the game's scripts the public or [SerializeField]
+// ones, of the engine's own components all; never static, readonly or [NonSerialized] ones):
 // references to objects inside the copied hierarchy point at their copies, [Serializable] classes,
-// arrays and lists are copied deep; every other field keeps what the component's constructor gave.
+// arrays and lists are copied deep, and a field holding any other object (a delegate, an event, a
+// dictionary) keeps what the component's constructor gave.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,8 +25,6 @@ namespace UnityEngine
         internal bool m_destroyed;
         internal bool m_dontDestroy;
 
-        public HideFlags hideFlags { get; set; }
-
         public string name
         {
             get { return this is Component c && !ReferenceEquals(c.m_gameObject, null) ? c.m_gameObject.m_name : m_name; }
@@ -36,7 +35,6 @@ namespace UnityEngine
             }
         }
 
-        public int GetInstanceID() { return m_id; }
         public override int GetHashCode() { return m_id; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && !IsAlive(this); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
@@ -147,12 +145,6 @@ namespace UnityEngine
         }
 
         // ---------------- Find ----------------
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
         public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
         public static Object[] FindObjectsOfType(Type type)
         {
@@ -244,20 +236,13 @@ namespace UnityEngine
         }
     }
 
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+    public enum PrimitiveType { Cube = 3 }
     public enum Space { World, Self }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class PropertyAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : PropertyAttribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : PropertyAttribute { public readonly float height; public SpaceAttribute() { height = 8; } public SpaceAttribute(float height) { this.height = height; } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class MultilineAttribute : PropertyAttribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
@@ -266,13 +251,4 @@ namespace UnityEngine
         public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
         public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
     }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } public AddComponentMenu(string menuName, int order) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } public string menuName { get; set; } public int order { get; set; } }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute { }
-
-    public class UnityException : Exception { public UnityException() { } public UnityException(string message) : base(message) { } }
-    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 }
