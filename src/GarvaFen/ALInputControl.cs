@@ -8,7 +8,7 @@ namespace GarvaFen
     /// button is the first touch or the left mouse button, the assist button the second touch or
     /// the right mouse button. Each press gets a new serial number and remembers whether it began
     /// over the UI; positions are in screen pixels. The scale change is the change of the distance
-    /// of two touches, or the mouse wheel.
+    /// of two touches since the last frame.
     /// </summary>
     public class ALInputControl
     {
@@ -111,7 +111,7 @@ namespace GarvaFen
             else
             {
                 _m_fPreTouchDis = -1;
-                _m_fScaleChg = Input.GetAxis("Mouse ScrollWheel");
+                _m_fScaleChg = 0;
             }
         }
 
