@@ -37,6 +37,8 @@ namespace GarvaFen
         private volatile bool _m_bIsExit = false;
         private TcpClient _m_tcClient = null;
         private NetworkStream _m_nsStream = null;
+        // The stream that sendMes writes to, set once the login has succeeded
+        private NetworkStream _m_nsSendStream = null;
         private object _m_oSendLock = new object();
 
         protected _AALBasicClient(string _connectIp, int _port, int _clientType, string _userName, string _password, string _customMsg)
@@ -114,7 +116,7 @@ namespace GarvaFen
         }
 
         /// <summary>
-        /// Sends one message in a frame; dropped when the client is not connected.
+        /// Sends one message in a frame; dropped when the client is not logged in.
         /// </summary>
         public void sendMes(_IALProtocolStructure _mes)
         {
@@ -122,10 +124,10 @@ namespace GarvaFen
             {
                 return;
             }
-            NetworkStream stream = _m_nsStream;
+            NetworkStream stream = _m_nsSendStream;
             if (null == stream || _m_bIsExit)
             {
-                Debug.LogError("Client not connected, message dropped: " + _mes.GetType().Name);
+                Debug.LogWarning("Client not logged in, message dropped: " + _mes.GetType().Name);
                 return;
             }
             try
@@ -205,6 +207,7 @@ namespace GarvaFen
                 return;
             }
             _m_eStat = ClientStat.LOGIN;
+            _m_nsSendStream = _m_nsStream;
             ALMonoTaskMgr.instance.addMonoTask(new ALBasicClientOBjDelegateMonoTask<string>(LoginSuc, customRetMsg));
 
             _receiveLoop();
@@ -251,6 +254,7 @@ namespace GarvaFen
         {
             NetworkStream stream = _m_nsStream;
             TcpClient client = _m_tcClient;
+            _m_nsSendStream = null;
             _m_nsStream = null;
             _m_tcClient = null;
             if (null != stream)
