@@ -583,6 +583,7 @@ public class WCGBattleDataAnalysisMgr
             if( _data.ID == _logic.ActorRef.id )
             {
                 _data._addDataVal( _type, _value );
+                _onBattleDataChg();
                 return;
             }
         }
@@ -607,6 +608,20 @@ public class WCGBattleDataAnalysisMgr
         // The entry is added only after its first value is set, so a stored entry always has at
         // least one recorded value.
         _dataList.Add( _data );
+        _onBattleDataChg();
+    }
+
+    /// <summary>
+    /// 单位解析数据变化时通知
+    /// </summary>
+    public Action battleDataChgAction;
+
+    void _onBattleDataChg()
+    {
+        if( battleDataChgAction != null )
+        {
+            battleDataChgAction();
+        }
     }
 
 

@@ -259,6 +259,17 @@ public class WCGBattleMgr: _IWCGRndMaker
         }
     }
 
+    // 服务器最近一次死亡校验: tick, 死亡单位sid, 该tick之前的随机种子
+    protected long _m_lNCLastCheckDieTick;
+    protected long _m_lNCLastCheckDieSid;
+    protected long _m_lNCLastCheckDiePreRandSeed;
+
+    public void setNCLastCheckDieInfo(long _tickTime, long _dieSid, long _preRandSeed) {
+        _m_lNCLastCheckDieTick = _tickTime;
+        _m_lNCLastCheckDieSid = _dieSid;
+        _m_lNCLastCheckDiePreRandSeed = _preRandSeed;
+    }
+
     // 战斗UI窗口是否可用 (不在隐藏列表中)
     public bool judgeWndEnable(EWCGWndType _type) {
         return null == _m_lHideWndTypeList || !_m_lHideWndTypeList.Contains(_type);
