@@ -270,6 +270,20 @@ public class WCGBattleMgr: _IWCGRndMaker
         _m_lNCLastCheckDiePreRandSeed = _preRandSeed;
     }
 
+    // 获取队伍中正在执行操作的单位
+    public void getOperationDoingActorList(WCGBattleTeam _team, List<WCGActorLogic> _recList) {
+        _recList.Clear();
+        if (_team == null) {
+            return;
+        }
+        for (int i = 0; i < _team.ActorMgr.Count; i++) {
+            WCGActorLogic actor = _team.ActorMgr[i];
+            if (actor.OperationInfo != null && actor.OperationInfo.isOpIng) {
+                _recList.Add(actor);
+            }
+        }
+    }
+
     // 战斗UI窗口是否可用 (不在隐藏列表中)
     public bool judgeWndEnable(EWCGWndType _type) {
         return null == _m_lHideWndTypeList || !_m_lHideWndTypeList.Contains(_type);
