@@ -25,7 +25,7 @@ public class TestMonoActor : MonoBehaviour
             if (null != al)
             {
                 // The actor is passed as its own source.
-                al.Injured(al, 100, EWCGDmgType.NONE, EWCGAttackType.NONE, false, false, false, false, true);
+                al.Injured(al, 100, EWCGDmgType.NONE, EWCGAttackType.NONE, false, false, false, false, true, al.BelongTeam.BattleMgr._logicTimeMS);
             }
             else
             {
@@ -38,7 +38,7 @@ public class TestMonoActor : MonoBehaviour
             WCGActorLogic al = _getActorLogic();
             if (null != al)
             {
-                al.Heal(al, 1000, true);
+                al.Heal(al, 1000, true, al.BelongTeam.BattleMgr._logicTimeMS);
             }
             else
             {
@@ -51,7 +51,7 @@ public class TestMonoActor : MonoBehaviour
             WCGActorLogic al = _getActorLogic();
             if (null != al)
             {
-                al.Die(al);
+                al.Die(al, al.BelongTeam.BattleMgr._logicTimeMS);
             }
             else
             {
