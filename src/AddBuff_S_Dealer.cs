@@ -22,7 +22,7 @@ public class AddBuff_S_Dealer : EffectDealer
 	/// </summary>
 	public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target,
                                     WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo,
-                                    bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline )
+                                    bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline )
 	{
         if ( effectTarget.IsDeath() )
         {
@@ -30,7 +30,7 @@ public class AddBuff_S_Dealer : EffectDealer
         }
         WCGEffectAddBuff_S effectData = _effectInfo as WCGEffectAddBuff_S;
 
-        long buffId = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _caster, _target, effectData.IdVariable, _variableInfo, _timeline ); //buff id
+        long buffId = (long)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _caster, _target, effectData.IdVariable, _variableInfo, _timeline ); //buff id
 
         int buffTime = (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _caster, _target, effectData.TimeVariable, _variableInfo, _timeline ); //buff 时间
         int buffLayer = (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _caster, _target, effectData.LayerVariable, _variableInfo, _timeline );
@@ -39,7 +39,7 @@ public class AddBuff_S_Dealer : EffectDealer
         {
             buffLayer = 1;
         }
-        effectTarget.AddBuff( _caster, buffId, buffTime, buffLayer, _deep, _timeline );
+        effectTarget.AddBuff( _caster, buffId, buffTime, buffLayer, _timeline );
 	}
 	
 	

@@ -21,7 +21,7 @@ public class AddCDDealer : EffectDealer
     /// </summary>
     public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target,
                                     WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge,
-                                    bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+                                    bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
         WCGEffectAddCD effectData = _effectInfo as WCGEffectAddCD;
         effectTarget.SkillMgr.addCD( effectData.CDGroupID, effectData.CDTime + WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _caster, _target, effectData.TimeVariable, _variableInfo, _timeline ) );

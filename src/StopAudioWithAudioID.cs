@@ -19,7 +19,7 @@ public class StopAudioWithAudioID : EffectDealer
     /// </summary>
     public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target,
                                     WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo, bool _crit,
-                                    bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep,
+                                    bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo,
                                     long _timeline )
 	{
         WCGEffectCloseAudio effectData = _effectInfo as WCGEffectCloseAudio;

@@ -257,6 +257,36 @@ public class WCGActorSkillMgr
         cdObj.cdTime = _time;
         this._m_lCDList.Add(cdObj);
     }
+    /// <summary>
+    /// Lengthens a running cooldown by _time; a ready or missing group starts a cooldown of _time.
+    /// </summary>
+    public void addCD(long _group, float _time)
+    {
+        if (_group <= 0)
+        {
+            return;
+        }
+
+        SkillCDObj cdObj = null;
+        for (int i = 0; i < this._m_lCDList.Count; i++)
+        {
+            cdObj = this._m_lCDList[i];
+            if (cdObj.group == _group)
+            {
+                if (cdObj.time >= cdObj.cdTime)
+                {
+                    cdObj.time = 0;
+                    cdObj.cdTime = _time;
+                }
+                else
+                {
+                    cdObj.cdTime += _time;
+                }
+                return;
+            }
+        }
+        ResetCD(_group, _time);
+    }
     public float getCDProgress(long _group)
     {
         SkillCDObj cdObj = null;

@@ -72,6 +72,9 @@ public class WCGEffectDealerMgr : WCGSingleton<WCGEffectDealerMgr>
         RegDealer(new PosEffectDealer());
         RegDealer(new PlayPosSfxDeal());
         RegDealer(new TeamAddCardInBattle());
+        RegDealer(new StopAudioWithAudioID());
+        RegDealer(new AddCDDealer());
+        RegDealer(new AddBuff_S_Dealer());
     }
 
     private void RegDealer(EffectDealer _dealer)
