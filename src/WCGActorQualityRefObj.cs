@@ -15,8 +15,14 @@ public class WCGActorQualityRefObj : _IALBasicRefObj
     public EWCGQuality quality;
     public int sell_chip_coin;
     public int buy_chip_factor;
+    public int equitable_arena_lv; // 公平竞技中卡牌等级
     public WCGGSpriteIndex icon;
     public WCGGSpriteIndex icon_hero;
+    public UnityEngine.Color color;                                 // name colour of the quality
+    public WCGCommonAssetPathInfo box_asset_path_info;              // box prefab of the quality
+    public int equitable_arena_lv;                                  // card level in the equitable arena
+    public WCGTutorialConditionGroupObj guild_donate_condition;     // when cards of it may be asked for
+    public long quality_donate_point;                               // guild donate points to ask for one
 }
 
 /// <summary>
