@@ -34,8 +34,8 @@ public class WCGFriendChatInfo : IComparable<WCGFriendChatInfo>
 			WCGFriendInfo friendInfo = WCGSingleton<WCGFriendMgr>.instance.getFriend(_m_lUId);
 			if (null != friendInfo)
 			{
-				_m_sName = friendInfo.name;
-				_m_tiIcon = friendInfo.icon;
+				_m_sName = friendInfo.getName();
+				_m_tiIcon = friendInfo.getIcon();
 			}
 		}
 		else

@@ -143,6 +143,37 @@ public class WCGFriendInfo: _IFriendData, System.IComparable<WCGFriendInfo>
 		return str;
 	}
 
+	// The chat with this friend, oldest first.
+	private System.Collections.Generic.List<WCGFriendChatInfo> _m_lChatList = new System.Collections.Generic.List<WCGFriendChatInfo>();
+
+	public int chatInfoCount
+	{
+		get { return _m_lChatList.Count; }
+	}
+
+	public WCGFriendChatInfo getFriendChatInfoByIndex(int _index)
+	{
+		return _index >= 0 && _index < _m_lChatList.Count ? _m_lChatList[_index] : null;
+	}
+
+	public void addChatInfo(WCGFriendChatInfo _chatInfo)
+	{
+		_m_lChatList.Add(_chatInfo);
+	}
+
+	public void clearChatInfo()
+	{
+		_m_lChatList.Clear();
+	}
+
+	/// <summary>
+	/// Keeps the chat of the entry this one replaces.
+	/// </summary>
+	public void takeChatFrom(WCGFriendInfo _old)
+	{
+		_m_lChatList = _old._m_lChatList;
+	}
+
 	public bool setOnline(bool _isOnline)
 	{
 		if (isOnline == _isOnline)

@@ -229,6 +229,68 @@ public class WCGFriendMgr:WCGSingleton<WCGFriendMgr>
 	#region public functions
 
 	/// <summary>
+	/// A chat line with a friend, sent or received: it joins that friend's chat.
+	/// </summary>
+	public void onFriendChatNotify(ZALSALIO.p007_FriendOp.ZALSALIO_007_040_OnFriendChatNotify _msg)
+	{
+		Common.Common_FriendChatInfo chat = _msg.getChatInfo();
+		WCGFriendInfo friendInfo = chat == null ? null : getFriend(chat.getFuid());
+		if (friendInfo == null)
+		{
+			return;
+		}
+		friendInfo.addChatInfo(new WCGFriendChatInfo(chat));
+		WinMsg.SendMsg(WinMsgType.ON_FRIEND_CHAT_NOTIFY, friendInfo);
+	}
+
+	/// <summary>
+	/// The chat history from the server replaces the chat of each friend it names.
+	/// </summary>
+	public void onReqLoadFriendChatList(ZALSALIO.p007_FriendOp.ZALSALIO_007_010_RetLoadFriendChatList _msg)
+	{
+		System.Collections.Generic.List<WCGFriendInfo> changed = new System.Collections.Generic.List<WCGFriendInfo>();
+		System.Collections.Generic.List<Common.Common_FriendChatInfo> chatList = _msg.getChatList();
+		for (int i = 0; chatList != null && i < chatList.Count; i++)
+		{
+			WCGFriendInfo friendInfo = chatList[i] == null ? null : getFriend(chatList[i].getFuid());
+			if (friendInfo == null)
+			{
+				continue;
+			}
+			if (!changed.Contains(friendInfo))
+			{
+				friendInfo.clearChatInfo();
+				changed.Add(friendInfo);
+			}
+			friendInfo.addChatInfo(new WCGFriendChatInfo(chatList[i]));
+		}
+		for (int i = 0; i < changed.Count; i++)
+		{
+			WinMsg.SendMsg(WinMsgType.ON_FRIEND_CHAT_NOTIFY, changed[i]);
+		}
+	}
+
+	/// <summary>
+	/// A friend's info changed: the entry is replaced, keeping the chat with the friend.
+	/// </summary>
+	public void onFriendInfoChanged(ZALSALIO.p007_FriendOp.ZALSALIO_007_001_Inner_FriendListItem _info)
+	{
+		if (_info == null)
+		{
+			return;
+		}
+		WCGFriendInfo newInfo = new WCGFriendInfo(_info);
+		int index = _m_lFirendList.FindIndex(delegate(WCGFriendInfo _f) { return _f.getUID() == newInfo.getUID(); });
+		if (index < 0)
+		{
+			return;
+		}
+		newInfo.takeChatFrom(_m_lFirendList[index]);
+		_m_lFirendList[index] = newInfo;
+		WinMsg.SendMsg(WinMsgType.ON_USER_STATE_CHANGE, newInfo);
+	}
+
+	/// <summary>
 	/// The friend red tip counts the pending friend applications.
 	/// </summary>
 	public int getFriendRedTipCount()
