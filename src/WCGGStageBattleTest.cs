@@ -1,6 +1,7 @@
 using GarvaFen;
 using UnityEngine;
 using System.Collections.Generic;
+using GarvaFen;
 
 
 /// <summary>

@@ -12,7 +12,8 @@
 //   whose values are objects of the asset's fields by name. Unity's field rules apply: public or
 //   [SerializeField] fields, not static, readonly or [NonSerialized]; lists and arrays are JSON
 //   arrays, [Serializable] classes and structs are objects, enums are names or numbers, a field of
-//   an engine object type (Sprite, Texture, ...) is a string naming that asset.
+//   an engine object type (Sprite, Texture, ...) is a string naming that asset. A string, list or
+//   array that the file leaves out is empty, as after Unity's loading.
 //
 // The prefab placeholder: a GameObject prefab that is not here loads as a blank GameObject asset of
 // that name (with a RectTransform), marked as a placeholder. Asking such an object, or a copy that
@@ -40,15 +41,6 @@ namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static ScriptableObject CreateInstance(string className)
-        {
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type t = a.GetType(className, false);
-                if (t != null) return CreateInstance(t);
-            }
-            return null;
-        }
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
@@ -61,8 +53,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         byte[] m_bytes;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes, string name) { m_bytes = bytes; this.name = name; }
         public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
         public byte[] bytes { get { return m_bytes; } }
@@ -73,16 +63,7 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; } = true;
         public float progress { get { return isDone ? 1f : 0f; } }
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
-    public class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
-    public class AssetBundleRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
-        public Object[] allAssets { get { return new[] { asset }; } }
-    }
-    public class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle { get; internal set; } }
 
     public static class Resources
     {
@@ -92,54 +73,22 @@ namespace UnityEngine
         {
             return Assets.Load(path, systemTypeInstance, Path.Combine(Application.dataPath, "Resources"));
         }
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest { asset = Load(path, type) }; }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 
     public class AssetBundle : Object
     {
-        static readonly List<AssetBundle> s_loaded = new List<AssetBundle>();
         string m_folder;
 
-        public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path, crc, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
+        public static AssetBundle LoadFromFile(string path)
         {
-            var ab = new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null) };
-            s_loaded.Add(ab);
-            return ab;
+            return new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null) };
         }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromFile(""); }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) }; }
-        public static AssetBundle[] GetAllLoadedAssetBundles() { return s_loaded.ToArray(); }
-        public static void UnloadAllAssetBundles(bool unloadAllObjects) { foreach (AssetBundle ab in s_loaded.ToArray()) ab.Unload(unloadAllObjects); }
 
-        public Object mainAsset { get { return LoadAsset(Path.GetFileNameWithoutExtension(name), typeof(GameObject)); } }
-        public bool isStreamedSceneAssetBundle { get { return false; } }
-        public bool Contains(string name) { return true; }
-        public string[] GetAllAssetNames() { return new string[0]; }
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder); }
-        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { return LoadAssetAsync(name, typeof(T)); }
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest { asset = LoadAsset(name, type) }; }
-        public Object[] LoadAllAssets() { return new Object[0]; }
         public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
-        public void Unload(bool unloadAllLoadedObjects) { s_loaded.Remove(this); m_destroyed = true; }
-    }
-
-    public sealed class WWWForm
-    {
-        internal readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
-        public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-        public byte[] data { get { return new FormUrlEncodedContent(m_fields).ReadAsByteArrayAsync().Result; } }
+        public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
     }
 
     // Fetches http(s) URLs for real and reads file:// URLs and plain paths; a picture is a blank texture.
@@ -149,38 +98,25 @@ namespace UnityEngine
         readonly Task<byte[]> m_task;
         Texture2D m_texture;
 
-        public WWW(string url) : this(url, (byte[])null) { }
-        public WWW(string url, WWWForm form) : this(url, form.data) { }
-        public WWW(string url, byte[] postData)
+        public WWW(string url)
         {
             this.url = url;
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-                m_task = postData == null ? s_http.GetByteArrayAsync(url) : Post(url, postData);
+                m_task = s_http.GetByteArrayAsync(url);
             else
             {
                 string path = url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url;
                 m_task = File.Exists(path) ? Task.FromResult(File.ReadAllBytes(path)) : Task.FromException<byte[]>(new FileNotFoundException("Couldn't open file " + path));
             }
         }
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData) { }
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-        static async Task<byte[]> Post(string url, byte[] data)
-        {
-            HttpResponseMessage r = await s_http.PostAsync(url, new ByteArrayContent(data));
-            r.EnsureSuccessStatusCode();
-            return await r.Content.ReadAsByteArrayAsync();
-        }
-
         public string url { get; }
         public bool isDone { get { return m_task.IsCompleted; } }
         public override bool keepWaiting { get { return !m_task.IsCompleted; } }
         public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { return m_task.IsFaulted ? m_task.Exception.GetBaseException().Message : null; } }
         public byte[] bytes { get { return m_task.IsCompletedSuccessfully ? m_task.Result : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
         public Texture2D texture { get { return m_texture ?? (m_texture = new Texture2D(2, 2) { name = Path.GetFileName(url) }); } }
-        public AssetBundle assetBundle { get { return AssetBundle.LoadFromFile(url); } }
         public void Dispose() { }
     }
 
@@ -232,17 +168,26 @@ namespace UnityEngine
                 s_soFile = file;
                 s_soData = File.Exists(file) ? JsonDocument.Parse(File.ReadAllText(file)).RootElement.Clone() : default;
             }
-            if (s_soData.ValueKind == JsonValueKind.Object
-                && (s_soData.TryGetProperty(path, out JsonElement data) || s_soData.TryGetProperty(so.name, out data)))
-                Populate(so, data);
+            JsonElement data = default;
+            if (s_soData.ValueKind == JsonValueKind.Object && !s_soData.TryGetProperty(path, out data)) s_soData.TryGetProperty(so.name, out data);
+            Populate(so, data);
             PlayerLoop.CallAwake(so);
             return so;
         }
 
+        // As Unity's loading does, a serialized string, list or array that the data leaves out is
+        // empty, never null.
         static void Populate(object target, JsonElement data)
         {
             foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
-                if (data.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, f.FieldType));
+            {
+                Type ft = f.FieldType;
+                if (data.ValueKind == JsonValueKind.Object && data.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, ft));
+                else if (f.GetValue(target) != null) continue;
+                else if (ft == typeof(string)) f.SetValue(target, "");
+                else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+                else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
+            }
         }
 
         static object Read(JsonElement v, Type type)
