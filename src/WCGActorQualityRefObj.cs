@@ -20,7 +20,6 @@ public class WCGActorQualityRefObj : _IALBasicRefObj
     public WCGGSpriteIndex icon_hero;
     public UnityEngine.Color color;                                 // name colour of the quality
     public WCGCommonAssetPathInfo box_asset_path_info;              // box prefab of the quality
-    public int equitable_arena_lv;                                  // card level in the equitable arena
     public WCGTutorialConditionGroupObj guild_donate_condition;     // when cards of it may be asked for
     public long quality_donate_point;                               // guild donate points to ask for one
 }

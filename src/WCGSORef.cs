@@ -271,8 +271,6 @@ public class WCGGeneralRefObj : _IALBasicRefObj
 
     public long summon_need_scorenum;
     public long week_exp_upper_limit;
-    public long week_silver_upper_limit;
-    public long week_guild_exp_upper_limit;
 
     public List<Int32> damage_factor;
     public Int32 pre_operation_num;
