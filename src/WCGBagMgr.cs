@@ -368,7 +368,7 @@ public class WCGBagMgr : WCGSingleton<WCGBagMgr>
                             selectedIdxList
                             );
                     }
-                }) );
+                }, null) );
         }
         else
         {

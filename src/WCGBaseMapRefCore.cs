@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using GarvaFen;
 
@@ -21,6 +22,18 @@ public class WCGBaseMapRefCore<T> : _ATALBasicRefSetCore<T>, _IWCGInitRefObj whe
     private ALResourceCore _m_rcResCore;
     private string _m_sAssetPath;
     private string _m_sObjName;
+
+    /// <summary>
+    /// Runs _deal on every row in table order.
+    /// </summary>
+    public void dealAllRef(Action<T> _deal)
+    {
+        List<T> list = refList;
+        for (int i = 0; list != null && i < list.Count; i++)
+        {
+            _deal(list[i]);
+        }
+    }
 
     /// <summary>
     /// Lets loaders start initialisation through _IWCGInitRefObj by forwarding to the base init.

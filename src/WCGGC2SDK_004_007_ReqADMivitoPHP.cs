@@ -27,11 +27,27 @@ public class WCGGC2SDK_004_007_ReqADMivitoPHP {
 
     public string platformId { get { return _m_sPlatformId; } }
 
+    private string _m_sExtraInfo;
+    private bool _m_bIsStartAD;
+
+    public string extraInfo { get { return _m_sExtraInfo; } }
+
+    public bool isStartAD { get { return _m_bIsStartAD; } }
+
 
     /// <summary>
     /// Returns null when the player is not signed in to the SDK or no AD PHP url is configured;
     /// callers must check for null before sending.
     /// </summary>
+    public static WCGGC2SDK_004_007_ReqADMivitoPHP makeData(string _uid, int _eventIndex, string _extraInfo, bool _isStartAD) {
+        WCGGC2SDK_004_007_ReqADMivitoPHP req = makeData(_uid, _eventIndex);
+        if (null != req) {
+            req._m_sExtraInfo = _extraInfo;
+            req._m_bIsStartAD = _isStartAD;
+        }
+        return req;
+    }
+
     public static WCGGC2SDK_004_007_ReqADMivitoPHP makeData(string _uid, int _eventIndex) {
         if (!WCGSingleton<WCGSDKDataMgr>.instance.isSDKLogin())
         {

@@ -22,6 +22,8 @@ public class WCGItemRefObj : GarvaFen._IALBasicRefObj
     public string costNotEnoughDes;
     public List<WCGGoodsPriceInfoObj> optionUniformList;  // items to choose from on use
     public int optionCount;
+    public bool canSell;
+    public bool canUse;
     public List<long> rewardList;   //使用奖励
 }
 

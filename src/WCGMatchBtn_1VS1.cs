@@ -41,7 +41,7 @@ public class WCGMatchBtn_1VS1 : _AWCGBasicMatchBtnObj
 	{
 		// The UI is rolled back before the match request is sent.
 		WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
-		WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_001_ReqStartNormalMatch(matchType));
+		WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_001_ReqStartNormalMatch(WCGSingleton<WCGRefCoreMgr>.instance.matchBaseInfoMap.getRef((int)matchType).default_dungeon));
 	}
 
 	public override EWCGUnlockType getLockState()

@@ -45,7 +45,7 @@ public class WCGMatchBtn_3VS3 : _AWCGBasicMatchBtnObj
 		if (true == _directEnterMatch)
 		{
 			WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
-			WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_001_ReqStartNormalMatch(matchType));
+			WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_001_ReqStartNormalMatch(WCGSingleton<WCGRefCoreMgr>.instance.matchBaseInfoMap.getRef((int)matchType).default_dungeon));
 		}
 		else
 		{
@@ -57,7 +57,7 @@ public class WCGMatchBtn_3VS3 : _AWCGBasicMatchBtnObj
 			}
 			else
 			{
-				WCGSingleton<WCGTeamMemberProtocol>.instance.sendCreateTeamMsg(matchType);
+				WCGSingleton<WCGTeamMemberProtocol>.instance.sendCreateTeamMsg(WCGSingleton<WCGRefCoreMgr>.instance.matchBaseInfoMap.getRef((int)matchType).default_dungeon);
 			}
 		}
 	}
