@@ -270,6 +270,51 @@ public class WCGGeneralRefObj : _IALBasicRefObj
     }
 
     public long summon_need_scorenum;
+    public int summon_poz_num;                  // summon stone slots
+    public int summon_time_price;               // gems per minute to speed a stone up
+    public long pve_level_for_rename;           // PVE level to pass before renaming
+    public int ranking_show_count;
+    public int quick_message_max_count;
+    public int battle_communication_cd_ms;
+    public bool disableVoice;
+    public int room_password_min_length;
+    public int room_password_max_length;
+    public int custom_battle_max_audience_num;
+    public List<long> custom_battle_join_room_grades;
+    public int daily_task_max_num;
+    public int daily_task_free_change_nun;      // free task swaps a day
+    public List<WCGTimesPrice> daily_task_change_price_list;  // gem price by paid swap count
+    public int task_weekly_active_max;
+    public long guild_join_cd;                  // seconds before joining a guild again
+    public List<long> guild_join_condition_list;
+    public long guild_create_gem_cost;
+    public long guild_change_name_cost;
+    public long guild_change_icon_cost;
+    public long guild_change_national_cost;
+    public int guild_recommend_count_per_page;
+    public int guild_name_min_length;
+    public int guild_name_max_length;
+    public int guild_manifesto_min_length;
+    public int guild_manifesto_max_length;
+    public string guild_default_manifesto;
+    public int guild_chat_send_cd_sec;
+
+    /// <summary>
+    /// The price of paid task swap _times (from 1): the tier with the most swaps not above it.
+    /// </summary>
+    public WCGTimesPrice getTimesPrice(int _times)
+    {
+        WCGTimesPrice result = null;
+        for (int i = 0; daily_task_change_price_list != null && i < daily_task_change_price_list.Count; i++)
+        {
+            WCGTimesPrice price = daily_task_change_price_list[i];
+            if (price != null && price.times <= _times && (result == null || price.times > result.times))
+            {
+                result = price;
+            }
+        }
+        return result;
+    }
     public long week_exp_upper_limit;
 
     public List<Int32> damage_factor;
