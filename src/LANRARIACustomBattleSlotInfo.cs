@@ -42,6 +42,14 @@ public class LANRARIACustomBattleSlotInfo
             return _m_iGroupId;
         }
     }
+    // Each group plays as one camp.
+    public int CampId
+    {
+        get
+        {
+            return _m_iGroupId;
+        }
+    }
     public bool IsHasPlayer
     {
         get

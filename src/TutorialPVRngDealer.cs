@@ -13,12 +13,12 @@ public class TutorialPVRngDealer : _AWCGBasicTutorialConditionDealer
         // Any PVRngType not handled below gives false.
         if (condition.PVRngType == EWCGTutorialConPVRngType.TASK_C)
         {
-            return (condition.Range.inRange(WCGSingleton<WCGTaskMgr>.instance.taskCount));
+            return (condition.Range.inRange((int)WCGSingleton<WCGTaskMgr>.instance.taskCount));
         }
         else if (condition.PVRngType == EWCGTutorialConPVRngType.DAILY_T_RESET_T)
         {
             // Reads the player's task switch count.
-            return (condition.Range.inRange(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.TASK_SWITCH_NUM]));
+            return (condition.Range.inRange((int)WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.TASK_SWITCH_NUM]));
         }
         else if (condition.PVRngType == EWCGTutorialConPVRngType.SUMMON_C)
         {

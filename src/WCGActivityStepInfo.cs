@@ -96,7 +96,7 @@ public class WCGActivityStepInfo : IComparable<WCGActivityStepInfo>
         {
             return 0;
         }
-        return WCGSingleton<WCGPlayerVariableDeal>.instance.CalculateVariableResult(WCGSingleton<WCGPlayerMgr>.instance.playerInfo, _m_rStepRefData.process_cur_num);
+        return WCGSingleton<WCGPlayerVariableDeal>.instance.CalculateVariableResult(WCGSingleton<WCGPlayerMgr>.instance.playerInfo, _m_rStepRefData.process_cur_num, null);
     }
 
     public long GetProcessMax()
@@ -107,7 +107,7 @@ public class WCGActivityStepInfo : IComparable<WCGActivityStepInfo>
         {
             return 0;
         }
-        return WCGSingleton<WCGPlayerVariableDeal>.instance.CalculateVariableResult(WCGSingleton<WCGPlayerMgr>.instance.playerInfo, _m_rStepRefData.process_max_num);
+        return WCGSingleton<WCGPlayerVariableDeal>.instance.CalculateVariableResult(WCGSingleton<WCGPlayerMgr>.instance.playerInfo, _m_rStepRefData.process_max_num, null);
     }
 
     public WCGActivityStep stepRef
