@@ -16,6 +16,6 @@ public class TutorialBufLayerDealer : _AWCGBasicTutorialConditionDealer
         {
             return false;
         }
-        return (condition.RangeBuffLayers.inRange(bufInfo.BuffLayer));
+        return (condition.RangeBuffLayers.inRange((int)bufInfo.BuffLayer));
     }
 }

@@ -273,7 +273,6 @@ public class WCGGeneralRefObj : _IALBasicRefObj
     public int summon_poz_num;                  // summon stone slots
     public int summon_time_price;               // gems per minute to speed a stone up
     public long pve_level_for_rename;           // PVE level to pass before renaming
-    public int ranking_show_count;
     public int quick_message_max_count;
     public int battle_communication_cd_ms;
     public bool disableVoice;

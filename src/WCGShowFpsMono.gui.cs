@@ -75,7 +75,7 @@ public class WCGShowFpsMono : MonoBehaviour	{
 		}
 
 		if (GUI.Button(new Rect(200, 390, 100, 100), "游戏前公告")) {
-			WCGSingleton<WCGGameBeforeNoticeMgr>.instance.reqGameBeforeNotice();
+			WCGSingleton<WCGGameBeforeNoticeMgr>.instance.reqGameBeforeNotice(null);
 		}
 
 		// With nothing counted yet the buttons still draw but the statistics label is skipped.
