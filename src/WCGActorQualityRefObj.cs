@@ -15,7 +15,6 @@ public class WCGActorQualityRefObj : _IALBasicRefObj
     public EWCGQuality quality;
     public int sell_chip_coin;
     public int buy_chip_factor;
-    public int equitable_arena_lv; // 公平竞技中卡牌等级
     public WCGGSpriteIndex icon;
     public WCGGSpriteIndex icon_hero;
     public UnityEngine.Color color;                                 // name colour of the quality

@@ -74,6 +74,10 @@ public class WCGItemShowInfo
     public bool isShowDone { get { return _m_bIsShowDone; } }
     public ItemData item { get { return _m_idItem; } }
     public ItemData toItem { get { return _m_idToItem; } }
+    /// <summary>
+    /// True when the item turns into another one (a card that comes as chips).
+    /// </summary>
+    public bool isTranslate { get { return null != _m_idToItem; } }
     #endregion
     /// <summary>
     /// This is a one-way flag, and nothing in this class clears it again.

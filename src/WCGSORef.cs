@@ -319,8 +319,6 @@ public class WCGGeneralRefObj : _IALBasicRefObj
     public int daily_exp_upper_limit;
 
     public int daily_exp_upper_limit_added_per;
-    public int week_silver_upper_limit;
-    public int week_guild_exp_upper_limit;
     public int first_battle_dungeonid;
     public Int64 binding_email_cd;
     public int per_page_live_num;
