@@ -7,6 +7,9 @@ public class WCGGGUIMonoMatch : _AALBasicUIWndMono
 {
     public Animator anim;
     public GameObject btnCancel;
+    public UnityEngine.UI.Text matchTypeName;
+    public UnityEngine.UI.Text countDownText;
+    public WCGGGUIMonoLoadingTip monoLoadingTip;
 
     public static string assetPath
     {
