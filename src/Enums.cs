@@ -875,8 +875,6 @@ public enum EWCGBattleCommunicationType
 public enum EWCGErrorType
 {
     NONE,
-    SUCCESS = 0,     // the dealers read a zero error code under both names
-    ET_Success = 0,
 
 	MATCH_SYS_ERR=1, 
 	MATCH_CREATE_ROOM=2, 
@@ -1250,6 +1248,4 @@ public enum EWCGErrorType
 	GROWTH_TAKESUBREWARD_INVALID_SUB_REF,
 	GROWTH_TAKESUBREWARD_REWARD_ERROR,
 	GROWTH_TAKESUBREWARD_NOT_COMPLETED,
-	SUCCESS = NONE,
-	ET_Success = NONE,
 }

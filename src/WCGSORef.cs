@@ -232,6 +232,7 @@ public class WCGSOGameCommonInfo : ScriptableObject
     public List<string> commonAssetBundlePathList;
 
     public Material guiGrayMat;
+    public Texture defaultTexture; // 延迟加载纹理未到时显示的默认纹理
 
     public WCGSOGameCommonInfo()
     {
@@ -267,6 +268,9 @@ public class WCGGeneralRefObj : _IALBasicRefObj
             return 1000;
         }
     }
+
+    public long summon_need_scorenum;
+    public long week_exp_upper_limit;
 
     public List<Int32> damage_factor;
     public Int32 pre_operation_num;
