@@ -47,6 +47,12 @@ namespace GarvaFen {
 		{
 			get;
 		}
+		/// <summary>
+		/// The texture shown until a late texture is loaded, and where late textures come from, as
+		/// on the sub windows: none by default.
+		/// </summary>
+		protected virtual Texture _defaultReplaceTexture { get { return null; } }
+		protected virtual _AALUITextureCacheMgr _textureCacheMgr { get { return null; } }
 		public long					serialize
 		{
 			get {
