@@ -1,0 +1,45 @@
+using com.unity3d.player;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Libs
+{
+    /// <summary>
+    /// Voice chat: the game's YouMe manager starts the voice SDK after the microphone permission,
+    /// joins a room and leaves it, each answered through the SDK's events to the main camera.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class VoiceTests
+    {
+        private static bool? _runUntilAnswered(System.Action<System.Action<bool>> _request)
+        {
+            bool? answer = null;
+            _request(_isSuc => answer = _isSuc);
+            for (int i = 0; i < 5 && null == answer; i++)
+            {
+                Application.RunFrame();
+            }
+            return answer;
+        }
+
+        [Fact]
+        public void VoiceStartsJoinsAndLeavesARoom()
+        {
+            if (null == GameObject.Find(UnityPlayerActivity.unityObjectName))
+            {
+                new GameObject(UnityPlayerActivity.unityObjectName).AddComponent<WCGUnitySDKAccess>();
+            }
+            WCGYouMeSDKMgr voice = WCGSingleton<WCGYouMeSDKMgr>.instance;
+
+            Assert.True(_runUntilAnswered(cb => voice.reqInitSDK(cb)));
+            // Started with speaker and microphone off
+            Assert.True(voice.reqGetSpeakerMute());
+            Assert.True(voice.reqGetMicrophoneMute());
+            Assert.True(_runUntilAnswered(cb => voice.reqJoinChannelMultiMode("1001", "room-7", cb)));
+            Assert.True(_runUntilAnswered(cb => voice.reqSpeakToChannel("room-7", cb)));
+            Assert.True(_runUntilAnswered(cb => voice.reqLeaveChannelAll(cb)));
+            // No room left to speak to
+            Assert.False(_runUntilAnswered(cb => voice.reqSpeakToChannel("room-7", cb)));
+        }
+    }
+}
