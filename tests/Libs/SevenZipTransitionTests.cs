@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Libs
 {
     /// <summary>
-    /// The replays and the battle reconnect unpack their battle data with SevenZipTransition.
+    /// The replays and the battle reconnect unpack their battle data with SevenZipTransition (LZMA).
     /// </summary>
     public class SevenZipTransitionTests
     {
@@ -28,15 +28,25 @@ namespace Tests.Libs
         }
 
         [Fact]
-        public void DecoderUnpacksLzmaData()
+        public void BattleRecordIsUnpackedIntoItsOperations()
         {
-            byte[] plain = new byte[3000];
-            for (int i = 0; i < plain.Length; i++)
+            // An int count, then each operation as a short length and its bytes (big endian)
+            byte[] first = new byte[300];
+            for (int i = 0; i < first.Length; i++)
             {
-                plain[i] = (byte)(i % 7 == 0 ? i : i / 100);
+                first[i] = (byte)(i % 7 == 0 ? i : i / 100);
             }
+            byte[] second = new byte[] { 9, 8, 7 };
+            MemoryStream plain = new MemoryStream();
+            plain.Write(new byte[] { 0, 0, 0, 2, 1, 44 }, 0, 6);
+            plain.Write(first, 0, first.Length);
+            plain.Write(new byte[] { 0, 3 }, 0, 2);
+            plain.Write(second, 0, second.Length);
 
-            Assert.Equal(plain, WCGSingleton<SevenZipTransition>.instance.Decoder(_lzmaAlone(plain)));
+            WCGBattleRecorder recorder = new WCGBattleRecorder();
+
+            Assert.True(recorder.fromString(System.Convert.ToBase64String(_lzmaAlone(plain.ToArray()))));
+            Assert.Equal(new[] { first, second }, recorder.getOpts());
         }
     }
 }
