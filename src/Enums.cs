@@ -875,6 +875,8 @@ public enum EWCGBattleCommunicationType
 public enum EWCGErrorType
 {
     NONE,
+    SUCCESS = 0,     // the dealers read a zero error code under both names
+    ET_Success = 0,
 
 	MATCH_SYS_ERR=1, 
 	MATCH_CREATE_ROOM=2, 
