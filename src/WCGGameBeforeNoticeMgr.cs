@@ -60,8 +60,8 @@ public class WCGGameBeforeNoticeMgr : WCGSingleton<WCGGameBeforeNoticeMgr>
 
         int platformId = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.platformId;
         int currentLanguageType = (int)WCGGameSetting.instance.getCurrentLanguage();
-        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((int)EWCGGSDKModuleType.PLAT_MODULE,
-            (int)EGC2SDK_Plat_proto.ReqGameBeforeNotice,
+        WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(1,
+            6,
             new WCGSDK2GC_001_006_RetGameBeforeNotice(),
             WCGGC2SDK_001_006_ReqGameBeforeNotice.makeData(basePhpUrlForRawFc, defaultJumpGamePlatformTypeId, gameId, platformId, currentLanguageType));
     }

@@ -68,8 +68,8 @@ public class WCGShowFpsMono : MonoBehaviour	{
 				url = WCGSingleton<WCGPHPConfigMgr>.instance.phpUrlForLoginConfig.customerServiceURL;
 			}
 			Debug.Log("客服URL="+url);
-			WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK((int)EWCGSDKModuleType.Analysis, 
-			                                                         (int)EWCGSDKMsgEventType.ReqOpenUrl2Browser, 
+			WCGSingleton<WCGSDKAccessMgr>.instance.connectUnityToSDK(5, 
+			                                                         1, 
 			                                                         new WCGSDK2GC_005_01_RetOpenUrl(), 
 			                                                         WCGGGC2SDK_005_001_ReqOpenUrl.makeData(url));
 		}
