@@ -1,14 +1,16 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// One camp of a battle record: its players in the server's order.
+/// One camp of a battle record: its score and its players in the server's order.
 /// </summary>
 public class BattleRecoredCamp
 {
     private List<BattleRecordOpponent> _m_lOpponentList = new List<BattleRecordOpponent>();
+    public int score;
 
     public BattleRecoredCamp(ZALSALIO.p003_NormalOp.ZALSALIO_NormalBattleRecordCamp _camp)
     {
+        score = _camp.getScore();
         List<ZALSALIO.p003_NormalOp.ZALSALIO_NormalBattleRecordPlayerInfo> players = _camp.getPlayers();
         for (int i = 0; players != null && i < players.Count; i++)
         {

@@ -720,6 +720,7 @@ public enum EWCGGGUIActivityWndType
 {
     DEFAULT,
     STEP_TEMPLETE_GRID,
+    GRID_TEMPLATE,
 }
 public enum EWCGDailyFirstWinState
 {

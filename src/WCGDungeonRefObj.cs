@@ -17,6 +17,13 @@ public class WCGDungeonRefObj: GarvaFen._IALBasicRefObj{
     }
 
     public long mapId;
+    /// The camps of the dungeon are those of its map.
+    public List<WCGCampObj> camp_list {
+        get {
+            WCGMapRefObj map = WCGSingleton<WCGRefCoreMgr>.instance.mapMap.getRef(mapId);
+            return map == null ? null : map.camp_list;
+        }
+    }
     public string dungeon_name;
     public WCGGTextureIndex dungeon_icon;
     public long dungeon_unlock_level;       // player level that unlocks the dungeon

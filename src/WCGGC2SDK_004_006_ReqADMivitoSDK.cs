@@ -79,7 +79,7 @@ public class WCGGC2SDK_004_006_ReqADMivitoSDK
 				_m_sServerID		= string.Empty,
 				_m_sUID 			= string.Empty,	
 				_m_iEventIndex 		= _eventIndex,
-				_m_iLanguageType 	= (int)EWCGLanguageType.CHINESE_SIMPLE, 
+				_m_iLanguageType 	= (int)EWCGLanguage.ZH_CN, 
 				_m_sPHPURL 			= "http://guide.example/Wguide/index",
 				_m_sPlatformId      = "0",
 				_m_sInfo 			= string.Empty

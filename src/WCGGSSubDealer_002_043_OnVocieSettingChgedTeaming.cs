@@ -11,6 +11,6 @@ public class WCGGSSubDealer_002_043_OnVocieSettingChgedTeaming : WCGSubDealer<ZA
     protected override void _dealProtocolByLog(_IALProtocolDealer _dealer, ZALSALIO_002_043_OnVocieSettingChgedTeaming _msg)
     {
         // Voice changes from other members while in a team go to the team member protocol.
-        WCGSingleton<WCGTeamMemberProtocol>.instance.receiveMatchInviteMsg(_msg.getUid(), _msg.getVoiceSetting());
+        WCGSingleton<WCGTeamMemberProtocol>.instance.receiveTeamMemberVoiceChg(_msg.getUid(), _msg.getVoiceSetting());
     }
 }

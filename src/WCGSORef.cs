@@ -227,6 +227,7 @@ public class WCGSOGameCommonInfo : ScriptableObject
     public WCGBuildingAreaView prefab_Go;
 
     public _AWCGBasicRangeTagMono team_skill_prefab;
+    public _AWCGBasicRangeTagMono actor_def_rang_prefab;   // range marker of a building being placed
     public List<WCGMonoSkillIndicator> skill_indicator_list;
 
     public List<string> commonAssetBundlePathList;

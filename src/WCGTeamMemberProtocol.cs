@@ -159,6 +159,19 @@ public class WCGTeamMemberProtocol : WCGSingleton<WCGTeamMemberProtocol> {
     {
         WCGSingleton<WCGTeamMemberMgr>.instance.refreshTeamMemberLineUpInfo(_uid, _lineupInfo);
     }
+
+    /// <summary>
+    /// A member's voice switches changed while teaming: the player's own are kept.
+    /// </summary>
+    public void receiveTeamMemberVoiceChg(long _uid, Common_VoiceSetting _voiceSetting)
+    {
+        if (_voiceSetting == null || _uid != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
+        {
+            return;
+        }
+        WCGSingleton<WCGPlayerMgr>.instance.setPlayerSpeakerState(_voiceSetting.getIsSpeakerOn());
+        WCGSingleton<WCGPlayerMgr>.instance.setPlayerMaicroState(_voiceSetting.getIsMicroOn());
+    }
     #endregion
 
     #region 开始匹配
