@@ -23,6 +23,7 @@ public class WCGItemRefObj : GarvaFen._IALBasicRefObj
     public List<WCGGoodsPriceInfoObj> optionUniformList;  // items to choose from on use
     public int optionCount;
     public bool canSell;
+    public List<WCGGoodsPriceInfoObj> sellPrice;  // paid to the player on sale
     public bool canUse;
     public List<long> rewardList;   //使用奖励
 }

@@ -16,4 +16,5 @@ public class WCGPropertyRefObj : _IALBasicRefObj
     public WCGGSpriteIndex icon;
     public bool is_per;         // value is in hundredths of a percent
     public int show_state;      // 1 shows in every state
+    public bool has_Detail;     // the icon opens the property's detail
 }
