@@ -64,7 +64,6 @@ public class WCGShopGoodsRefObj : GarvaFen._IALBasicRefObj
 	public List<WCGGoodsPriceInfoObj> price_list;
 	public int              amount;
 	public int              buy_num;
-	public EWCGGoodsStateType goods_state;	// label shown on the goods (new, hot...)
 	
 	public long	_refId
 	{
