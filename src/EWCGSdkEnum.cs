@@ -18,7 +18,9 @@ public enum EWCGSDKLogoutType
 /// </summary>
 public enum EWCGSDKViewType
 {
-    NONE
+    NONE,
+    SDKViewType_Real,
+    SDKViewType_UnReal,
 }
 
 /// <summary>

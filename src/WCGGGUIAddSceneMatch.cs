@@ -24,6 +24,14 @@ public class WCGGGUIAddSceneMatch : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneMa
         enterView(EWCGSceneQualifyingViewType.MATCHING);
     }
     #endregion
+    /// <summary>
+    /// Enters the scene and shows the view once the scene is inited.
+    /// </summary>
+    public void enterScene(EWCGSceneQualifyingViewType _viewType)
+    {
+        enterScene();
+        regEnterDelegate(delegate () { enterView(_viewType); });
+    }
     public void enterView(EWCGSceneQualifyingViewType _viewType)
     {
         // Asking for the current view again is a no-op and does not re-show the window.

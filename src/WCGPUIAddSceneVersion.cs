@@ -38,6 +38,32 @@ public class WCGPUIAddSceneVersion : _ATWCGBasicAdditionUIScene<WCGPUIAddSceneVe
 		}
 	}
 	
+	/// <summary>
+	/// Shows the version window, entering the scene first when needed (the window then shows once
+	/// loaded).
+	/// </summary>
+	public void showScene()
+	{
+		if (!isEntered)
+		{
+			enterScene();
+			return;
+		}
+		WCGPGUIWndVersion.instance.showWnd();
+	}
+	
+	/// <summary>
+	/// Hides the version window and keeps it loaded.
+	/// </summary>
+	public void hideScene()
+	{
+		if (!isEntered)
+		{
+			return;
+		}
+		WCGPGUIWndVersion.instance.hideWnd();
+	}
+	
 	public void setClientVersion(WCGClientInfo _clientVersionInfo)
 	{
 		string _srcStr = string.Empty;
