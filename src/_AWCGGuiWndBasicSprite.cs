@@ -101,6 +101,8 @@ public abstract class _AWCGGuiWndBasicSprite
     //只限当前类调用
     protected internal void _onSpriteLoaded(_ATALObjResObj<Sprite> _spriteResObj)
     {
+        // A sprite that can't be loaded leaves the image as it is.
+        if (null == _spriteResObj) { return; }
         // Only the most recent target is shown. Results for an older request are released on
         // arrival.
         if (_spriteResObj.mainId != _m_iTargetMainId || _spriteResObj.subId != _m_iTargetSubId)
