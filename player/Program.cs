@@ -57,6 +57,8 @@ public static class WCGPlayer
         main.audioListenerGo = new GameObject("Audio Listener");
         main.audioListenerGo.transform.SetParent(go.transform);
         main.audioListenerGo.AddComponent<AudioListener>();
+        main.fullCanvas = new GameObject("Canvas").AddComponent<Canvas>();
+        main.fullCanvas.worldCamera = main.uiCamera;
         go.SetActive(true);
         return main;
     }
@@ -68,10 +70,10 @@ public static class WCGPlayer
         return go.AddComponent<Camera>();
     }
 
-    /// <summary>Whether the login stage has shown its scene.</summary>
+    /// <summary>Whether the login stage is entered and has shown its scene.</summary>
     public static bool isLoginShown
     {
-        get { return WCGPUISceneLogin.instance.isEntered; }
+        get { return WCGPStageLogin.instance.isEntered && _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited; }
     }
 
     /// <summary>Runs frames until the login scene is shown or the count runs out.</summary>

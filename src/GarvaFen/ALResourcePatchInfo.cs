@@ -162,7 +162,14 @@ namespace GarvaFen
             ALAssetBundleObj obj = null;
             if (!_m_dLoadedAssetDic.TryGetValue(_assetPath, out obj))
             {
-                AssetBundle bundle = AssetBundle.LoadFromFile(_m_sLocalFullPath + "/" + _assetPath);
+                // A bundle that the folder doesn't hold yet is the one that ships with the game, in
+                // the streaming assets' folder of the same name.
+                string path = _m_sLocalFullPath + "/" + _assetPath;
+                if (!File.Exists(path) && !Directory.Exists(path))
+                {
+                    path = Application.streamingAssetsPath + "/" + _m_sFolderName + "/" + _assetPath;
+                }
+                AssetBundle bundle = AssetBundle.LoadFromFile(path);
                 if (null == bundle)
                 {
                     return false;
