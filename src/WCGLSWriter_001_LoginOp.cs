@@ -14,4 +14,11 @@ public static class WCGLSWriter_001_LoginOp
     {
         return new WCGGC2LS_001_002_EnterGame();
     }
+
+    public static WCGGC2LS_001_006_ReqEnterSNCode make_001_006_ReqEnterSNCode(string _snCode)
+    {
+        WCGGC2LS_001_006_ReqEnterSNCode mes = new WCGGC2LS_001_006_ReqEnterSNCode();
+        mes.setSnCode(_snCode);
+        return mes;
+    }
 }
