@@ -626,7 +626,7 @@ public class WCGGGUIWndNoticeInfo : _ATALBasicUISubWnd<WCGGGUIMonoNoticeInfo>
         {
             return;
         }
-        if (_subContent.contentType == EWCGNoticeContentType.WORD)
+        if (_subContent.contentType == EWCGNoticeContentType.TEXT)
         {
             ALUGUICommon.setGameObjEnable(wnd.textContentGo, true);
             ALUGUICommon.setGameObjEnable(wnd.imageContentGo, false);

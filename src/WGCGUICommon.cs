@@ -284,7 +284,7 @@ public static class WCGGUICommon
             if(_action != null)
             {
                 // The callback is registered only after enterStage has been called.
-                WCGGStageMain.instance.regEnterDelegate(_action);
+                WCGGStageMain.instance.regInitDelegate(_action);
             }
         }
     }
