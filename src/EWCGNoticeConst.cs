@@ -12,5 +12,6 @@ public enum EWCGNoticeClientType
 public enum EWCGNoticeContentType
 {
     TEXT,
-    IMAGE
+    IMAGE,
+    WORD = TEXT     // the battle window reads a text notice under this name
 }

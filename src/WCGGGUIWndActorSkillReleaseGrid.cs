@@ -147,7 +147,7 @@ public class WCGGGUIWndActorSkillReleaseGrid : _ATALBasicUISubWnd<WCGGGUIMonoAct
         }
         // With a tap the target comes from the hero AI's own search, not from the player, and
         // casting stops with a notice if nothing is found.
-        _AWCGAIBasicTarInfo tarInfo = _m_hiHeroInfo.heroSkillTarInfo.selectTar(_m_hiHeroInfo.actorLogic.AI);
+        _AWCGAIBasicTarInfo tarInfo = _m_hiHeroInfo.heroSkillTarInfo.selectTar(_m_hiHeroInfo.actorLogic.AI, 0);
         if (tarInfo == null)
         {
             _AWCGGStageBattle.instance.noticeTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*search_target_faild"));

@@ -83,6 +83,16 @@ namespace GarvaFen
             go.transform.localScale = new Vector3(_scale, _scale, _scale);
         }
 
+        public static void setUIObjScale(this UnityEngine.Object _obj, Vector2 _scale)
+        {
+            GameObject go = _getGo(_obj);
+            if (null == go)
+            {
+                return;
+            }
+            go.transform.localScale = new Vector3(_scale.x, _scale.y, 1f);
+        }
+
         public static void setUIObjScale<T>(this IList<T> _objList, float _scale) where T : UnityEngine.Object
         {
             if (null == _objList)

@@ -47,6 +47,9 @@ namespace GarvaFen {
 		{
 			get;
 		}
+		// As on sub windows: the texture shown while a late texture loads, and the cache that loads it.
+		protected virtual Texture			_defaultReplaceTexture { get { return null; } }
+		protected virtual _AALUITextureCacheMgr	_textureCacheMgr { get { return null; } }
 		public long					serialize
 		{
 			get {
@@ -146,6 +149,17 @@ namespace GarvaFen {
 					return;
 					
 				getGameObj ().SetActive ( true );
+				
+				_AALUITextureCacheMgr cacheMgr = _textureCacheMgr;
+				if ( null != cacheMgr && null != _m_monoWnd.delayLoadTextureList ) {
+					for ( int i = 0; i < _m_monoWnd.delayLoadTextureList.Count; i ++ ) {
+						ALDelayLoadTextureWndMono textureWnd = _m_monoWnd.delayLoadTextureList[i];
+						if ( null == textureWnd )
+							continue;
+						textureWnd.setTexture ( _defaultReplaceTexture );
+						cacheMgr.addTexture ( textureWnd.indexInfo, textureWnd.setTexture );
+					}
+				}
 				
 				if ( null != wnd.uiGraphicRaycasterList ) {
 					
