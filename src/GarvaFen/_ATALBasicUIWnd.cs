@@ -153,6 +153,17 @@ namespace GarvaFen {
 					
 				getGameObj ().SetActive ( true );
 				
+				_AALUITextureCacheMgr cacheMgr = _textureCacheMgr;
+				if ( null != cacheMgr && null != _m_monoWnd.delayLoadTextureList ) {
+					for ( int i = 0; i < _m_monoWnd.delayLoadTextureList.Count; i ++ ) {
+						ALDelayLoadTextureWndMono textureWnd = _m_monoWnd.delayLoadTextureList[i];
+						if ( null == textureWnd )
+							continue;
+						textureWnd.setTexture ( _defaultReplaceTexture );
+						cacheMgr.addTexture ( textureWnd.indexInfo, textureWnd.setTexture );
+					}
+				}
+				
 				if ( null != wnd.uiGraphicRaycasterList ) {
 					
 					for ( int i = 0; i < wnd.uiGraphicRaycasterList.Count; i ++ ) {
