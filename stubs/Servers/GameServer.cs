@@ -4,15 +4,25 @@
 // sends the basic info (the account's name, its resource version, which is none, and this
 // machine's time zone) and a new relogin key; after a relogin it also tells how many messages it
 // has received from the client since the uid's last normal login, so that the client sends the
-// rest again. A heartbeat is answered with the client's time tag and the server's time. Other
-// messages are counted and not answered.
+// rest again. A heartbeat is answered with the client's time tag and the server's time. It keeps
+// no game data but the client data that the client saves, so the requests of the login flow get
+// the answers of a new player: no cards, friends, mails, lineups or PVE levels, the player's uid
+// and name, no bound mail address, and idle. Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
 using ALBasicProtocolPack;
 using GarvaFen;
 using OBLANOR.p001_BasicOp;
+using OBLANOR.p011_ClientDataOp;
 using ZALSALIO.p001_BasicOp;
 using ZALSALIO.p001_NormalOp;
+using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p004_AtlasOp;
+using ZALSALIO.p006_MailOp;
+using ZALSALIO.p007_FriendOp;
+using ZALSALIO.p009_LevelOp;
+using ZALSALIO.p011_ClientDataOp;
 
 namespace Servers
 {
@@ -25,6 +35,7 @@ namespace Servers
             public string checkCode;
             public string reloginKey;
             public int receivedMesCount;
+            public Dictionary<int, byte[]> clientData = new Dictionary<int, byte[]>();
         }
 
         private Dictionary<long, Player> _m_dPlayers = new Dictionary<long, Player>();
@@ -120,14 +131,73 @@ namespace Servers
             {
                 player.receivedMesCount++;
             }
-            if (_mainOrder == 1 && _subOrder == 2)
+            switch (_mainOrder * 1000 + _subOrder)
             {
-                OBLANOR_001_002_HeartPack heartPack = new OBLANOR_001_002_HeartPack();
-                heartPack.readPackage(_buf);
-                ZALSALIO_001_002_HeartPack ret = new ZALSALIO_001_002_HeartPack();
-                ret.setClientTimeTag(heartPack.getClientTimeTag());
-                ret.setServerTimeTag(ALCommon.getNowTimeMill());
-                _conn.send(ret);
+                case 1002:
+                    OBLANOR_001_002_HeartPack heartPack = new OBLANOR_001_002_HeartPack();
+                    heartPack.readPackage(_buf);
+                    ZALSALIO_001_002_HeartPack heartRet = new ZALSALIO_001_002_HeartPack();
+                    heartRet.setClientTimeTag(heartPack.getClientTimeTag());
+                    heartRet.setServerTimeTag(ALCommon.getNowTimeMill());
+                    _conn.send(heartRet);
+                    break;
+                case 2004:
+                    ZALSALIO_002_004_RetBattleState battleState = new ZALSALIO_002_004_RetBattleState();
+                    battleState.setBattleState((int)EWCGUserState.IDLE);
+                    _conn.send(battleState);
+                    break;
+                case 3003:
+                    ZALSALIO_003_003_RetPlayerInfo playerInfo = new ZALSALIO_003_003_RetPlayerInfo();
+                    playerInfo.setUid(player.uid);
+                    playerInfo.setPlayerName(player.name);
+                    _conn.send(playerInfo);
+                    break;
+                case 3006:
+                    _conn.send(new ZALSALIO_003_006_RetQueryLineups());
+                    break;
+                case 3015:
+                    _conn.send(new ZALSALIO_003_015_RetQueryBindingInfo());
+                    break;
+                case 4001:
+                    _conn.send(new ZALSALIO_004_001_RetCardList());
+                    break;
+                case 6001:
+                    _conn.send(new ZALSALIO_006_001_RetMailList());
+                    break;
+                case 7001:
+                    _conn.send(new ZALSALIO_007_001_RetFriendList());
+                    break;
+                case 7002:
+                    _conn.send(new ZALSALIO_007_002_RetFriendAppList());
+                    break;
+                case 7004:
+                    _conn.send(new ZALSALIO_007_004_RetReCommandList());
+                    break;
+                case 9001:
+                    _conn.send(new ZALSALIO_009_001_RetPVELevelList());
+                    break;
+                case 11001:
+                    OBLANOR_011_001_ReqQueryClientData query = new OBLANOR_011_001_ReqQueryClientData();
+                    query.readPackage(_buf);
+                    ZALSALIO_011_001_RetQueryClientData queryRet = new ZALSALIO_011_001_RetQueryClientData();
+                    queryRet.setIndex(query.getIndex());
+                    byte[] data;
+                    lock (_m_dPlayers)
+                    {
+                        player.clientData.TryGetValue(query.getIndex(), out data);
+                    }
+                    queryRet.setData(data ?? new byte[0]);
+                    _conn.send(queryRet);
+                    break;
+                case 11002:
+                    OBLANOR_011_002_ReqSaveClientData save = new OBLANOR_011_002_ReqSaveClientData();
+                    save.readPackage(_buf);
+                    lock (_m_dPlayers)
+                    {
+                        player.clientData[save.getIndex()] = save.getData();
+                    }
+                    _conn.send(new ZALSALIO_011_002_RetQueryClientData());
+                    break;
             }
         }
     }
