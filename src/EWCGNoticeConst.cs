@@ -12,6 +12,5 @@ public enum EWCGNoticeClientType
 public enum EWCGNoticeContentType
 {
     TEXT,
-    IMAGE,
-    WORD = TEXT     // the battle window reads a text notice under this name
+    IMAGE
 }

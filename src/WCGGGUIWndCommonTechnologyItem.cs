@@ -255,9 +255,9 @@ public class WCGGGUIWndCommonTechnologyItem : _ATALBasicUISubWnd<WCGGGUIMonoComm
         {
             WCGActorLogic show_actor = null;
 
-            // For HEAD items the operation runs on the first own actor of this ref's
+            // For ACTOR items the operation runs on the first own actor of this ref's
             // condition_actor; for BUILDING items on the first actor of this ref itself.
-            if (_m_eItemInitType == EWCGTechnologyItemInitType.HEAD)
+            if (_m_eItemInitType == EWCGTechnologyItemInitType.ACTOR)
             {
                 if (_AWCGGStageBattle.instance.BattleMgr.SelfTeam.ActorMgr.getFirstActor(_m_lActorRefID) != null)
                 {
@@ -454,7 +454,7 @@ public class WCGGGUIWndCommonTechnologyItem : _ATALBasicUISubWnd<WCGGGUIMonoComm
 
         if (_m_eOperationType == EWCGOperationType.NORMAL)
         {
-            if (_m_eItemInitType == EWCGTechnologyItemInitType.HEAD)
+            if (_m_eItemInitType == EWCGTechnologyItemInitType.ACTOR)
             {
                 show_building_or_role = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_lActorRefID).GetLevelInfo(1).condition_actor.Id;
             }

@@ -155,7 +155,7 @@ public class WCGGGUIWndCreateBuildingOpBar : _ATALBasicUISubWnd<WCGGGUIMonoCreat
 	private void _onDragBuilding(Vector2 _position)
 	{
 		_m_bInDrag = true;
-		WCGSingleton<WCGCreateBuilding>.instance.chgScreenPos(_AALMonoMain.instance.getVectorFromUI(_position));
+		WCGSingleton<WCGCreateBuilding>.instance.chgScreenPos(_AALMonoMain.instance.getVectorFromUI(_position), 6);
 	}
 
 	private void _onClickConfirmBtn(GameObject _go)
