@@ -302,7 +302,7 @@ public class WCGGGUIWndCommonBattleTagItem : _ATALBasicUISubWnd<WCGGGUIMonoCommo
     private void onTeamValueTypeChg(EWCGTeamValueType _teamValueType, float _value)
     {
         if (wnd == null || _m_actorLogic == null || _m_actorLogic.BelongTeam == null) return;
-        if (_teamValueType == EWCGTeamValueType.MAIN_CITY_LVL)
+        if (_teamValueType == EWCGTeamValueType.MAIN_CITY_LV)
         {
             ALUGUICommon.setLabelTxt(wnd.txtLv, _m_actorLogic.BelongTeam.mainCityLvl);
         }
@@ -394,7 +394,7 @@ public class WCGGGUIWndCommonBattleTagItem : _ATALBasicUISubWnd<WCGGGUIMonoCommo
             // An operation counts only if the team can pay its costs and the actor meets its
             // conditions.
             if (_m_actorLogic.BelongTeam.ResourceMgr.OperationEnough(tmpActorOp.cost_condition_list) 
-                && WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(tmpActorOp.actor_condition_list, _m_actorLogic))
+                && WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(tmpActorOp.actor_condition_list, _m_actorLogic, EWCGJudgeChar.AND, null, 0))
             {
                 if (tmpActorOp.op_battle_tag_type == EWCGOperationBattleTagType.BIG)
                 {

@@ -102,7 +102,7 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattleSurrenderTipBar.instance.setIsSurrender(_isSurrender, _team,
             (_AWCGGStageBattle.instance.BattleMgr.SelfTeam.campInfo.getGroupIsSurrender(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id) || 
             _AWCGGStageBattle.instance.BattleMgr.SelfTeam.campInfo.getGroupIsDissurrender(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.GroupObj.id)) ? 
-            LANRARIASurrenderState.State_Aleady_Surrender : LANRARIASurrenderState.State_Surrender);
+            LANRARIASurrenderState.SURRENDER_DONE : LANRARIASurrenderState.SURRENDERING);
     }
 
     private void onSurrenderDoneChg(bool _surrenderSuccess)

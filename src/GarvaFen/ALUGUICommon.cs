@@ -187,7 +187,7 @@ namespace GarvaFen
             _trans.localScale = scale;
         }
 
-        public static void setButtonEnable(this UnityEngine.Object _obj, bool _enable)
+        public static void setButtonEnable(this UnityEngine.Object _obj, bool _enable = true)
         {
             GameObject go = _getGo(_obj);
             if (null == go)
