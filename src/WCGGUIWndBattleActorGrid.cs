@@ -142,8 +142,8 @@ public class WCGGUIWndBattleActorGrid : _ATWCGGUIWndBattleGrid<WCGGGUIMonoBattle
             return;
         }
 
-        // Building-selection highlights are skipped while a drag is in progress.
-        if (WCGGGUIWndBattleBar.instance.ViewType != DragCancelType.NONE)
+        // The arms cards of a selected building are marked only while the bar shows the arms.
+        if (WCGGGUIWndBattleBar.instance.ViewType != WCGGGUIWndBattleBar.EWCGGGUIWndBattleBarViewType.ARM)
         {
             return;
         }

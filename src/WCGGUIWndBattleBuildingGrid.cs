@@ -72,8 +72,8 @@ public class WCGGUIWndBattleBuildingGrid : _ATWCGGUIWndBattleGrid<
     }
 
     protected override void _onTeamValueTypeChg(EWCGTeamValueType _teamValueType, float _chgValue) {
-        // 梯子次数改变，则重算所有血条信息
-        if(_teamValueType == EWCGTeamValueType.BUILDING) {
+        // A building unlocks with the main city level: refresh every lock state when it changes.
+        if(_teamValueType == EWCGTeamValueType.MAIN_CITY_LV) {
             for(int i = 0; i < _m_lChildItemList.Count; i++) {
                 _m_lChildItemList[i].refreshBuildingState();
             }
