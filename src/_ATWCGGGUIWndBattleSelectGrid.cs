@@ -80,4 +80,21 @@ public abstract class _ATWCGGGUIWndBattleSelectGrid<T, M, I> : _ATALUGUISubWndBa
             _m_soCurOperation = null;
         }
     }
+    /// <summary>
+    /// The UI rect of a card, as the tutorial mask reads it: centred where the card shows on
+    /// the screen (in UI coordinates), with the card's size. False with no card.
+    /// </summary>
+    protected bool _structureRect(I _item, out UnityEngine.Rect _rect)
+    {
+        UnityEngine.GameObject go = null == _item ? null : _item.getGameObj();
+        UnityEngine.RectTransform rt = null == go ? null : go.transform as UnityEngine.RectTransform;
+        if (null == rt)
+        {
+            _rect = new UnityEngine.Rect();
+            return false;
+        }
+        UnityEngine.Vector2 center = _AALMonoMain.instance.swapUIVector(UnityEngine.RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, rt.position));
+        _rect = new UnityEngine.Rect(center - rt.rect.size / 2f, rt.rect.size);
+        return true;
+    }
 }

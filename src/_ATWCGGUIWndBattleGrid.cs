@@ -366,21 +366,4 @@ public abstract class _ATWCGGUIWndBattleGrid<T, M, I> : _ATWCGGGUIWndBattleSelec
     {
         refreshBattleUnitCostEnough();
     }
-    /// <summary>
-    /// The UI rect of a card, as the tutorial mask reads it: centred where the card shows on
-    /// the screen (in UI coordinates), with the card's size. False with no card.
-    /// </summary>
-    protected bool _structureRect(I _item, out Rect _rect)
-    {
-        GameObject go = null == _item ? null : _item.getGameObj();
-        RectTransform rt = null == go ? null : go.transform as RectTransform;
-        if (null == rt)
-        {
-            _rect = new Rect();
-            return false;
-        }
-        Vector2 center = _AALMonoMain.instance.swapUIVector(RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, rt.position));
-        _rect = new Rect(center - rt.rect.size / 2f, rt.rect.size);
-        return true;
-    }
 }
