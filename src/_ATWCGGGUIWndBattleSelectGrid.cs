@@ -94,7 +94,7 @@ public abstract class _ATWCGGGUIWndBattleSelectGrid<T, M, I> : _ATALUGUISubWndBa
             return false;
         }
         UnityEngine.Vector2 center = _AALMonoMain.instance.swapUIVector(UnityEngine.RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, rt.position));
-        _rect = new UnityEngine.Rect(center - rt.rect.size / 2f, rt.rect.size);
+        _rect = new UnityEngine.Rect(center.x - rt.rect.width / 2f, center.y - rt.rect.height / 2f, rt.rect.width, rt.rect.height);
         return true;
     }
 }
