@@ -207,7 +207,7 @@ public class WCGGGUIWndActorToolTip : _ATALBasicUIWnd<WCGGGUIMonoActorToolTip> {
         WCGActorLevel tmpActorLevel = _data.GetLevelInfo( _level );
         WCGCardUpRefObj tmpCardUpRef = _data.getCardUpLevelRef( _level );
             
-        WCGBaseProperty tmpBaseProperty = _data.property;
+        WCGPropertyModifier tmpBaseProperty = _data.property;
         // A new container on each call, so modifiers never build up across tooltips.
         _m_basicProperty = new WCGPropertyContainer();
         _m_basicProperty.addModifier( tmpBaseProperty );
