@@ -1,29 +1,32 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The race setting of a team lineup: the race and the soldier and hero ids chosen for it, which
-/// WCGBattleTeamInfo compares itself with.
-/// </summary>
-public class TeamInfoSettingRaceInfo
+namespace Common
 {
-    private long raceId;
-    private List<long> actorIdList = new List<long>();
-    private List<long> heroIdList = new List<long>();
-
-    public TeamInfoSettingRaceInfo(long _raceId, List<long> _actorIdList, List<long> _heroIdList)
+    /// <summary>
+    /// The race setting of a team lineup: the race and the soldier and hero ids chosen for it, which
+    /// WCGBattleTeamInfo compares itself with.
+    /// </summary>
+    public class TeamInfoSettingRaceInfo
     {
-        raceId = _raceId;
-        if (_actorIdList != null)
-        {
-            actorIdList.AddRange(_actorIdList);
-        }
-        if (_heroIdList != null)
-        {
-            heroIdList.AddRange(_heroIdList);
-        }
-    }
+        private long raceId;
+        private List<long> actorIdList = new List<long>();
+        private List<long> heroIdList = new List<long>();
 
-    public long getRaceId() { return raceId; }
-    public List<long> getActorIdList() { return actorIdList; }
-    public List<long> getHeroIdList() { return heroIdList; }
+        public TeamInfoSettingRaceInfo(long _raceId, List<long> _actorIdList, List<long> _heroIdList)
+        {
+            raceId = _raceId;
+            if (_actorIdList != null)
+            {
+                actorIdList.AddRange(_actorIdList);
+            }
+            if (_heroIdList != null)
+            {
+                heroIdList.AddRange(_heroIdList);
+            }
+        }
+
+        public long getRaceId() { return raceId; }
+        public List<long> getActorIdList() { return actorIdList; }
+        public List<long> getHeroIdList() { return heroIdList; }
+    }
 }

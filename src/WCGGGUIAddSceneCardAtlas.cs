@@ -62,12 +62,12 @@ public class WCGGGUIAddSceneCardAtlas : _ATWCGBasicAdditionUIScene<WCGGGUIAddSce
 		// Loads the upgrade-complete window on first use and shows the card once the load is done.
 		if(WCGGGUIWndCardCardUpComplete.instance.isLoaded)
 		{
-			WCGGGUIWndCardCardUpComplete.instance.showWnd(_cardInfo);
+			WCGGGUIWndCardCardUpComplete.instance.init(new System.Collections.Generic.List<WCGCardInfo> { _cardInfo });
 		}
 		else
 		{
 			WCGGGUIWndCardCardUpComplete.instance.load(()=>{
-				WCGGGUIWndCardCardUpComplete.instance.showWnd(_cardInfo);
+				WCGGGUIWndCardCardUpComplete.instance.init(new System.Collections.Generic.List<WCGCardInfo> { _cardInfo });
 			});
 		}
 	}
