@@ -103,13 +103,14 @@ public static class WCGPlayer
     static void _tree(StringBuilder _sb, Transform _t, int _depth)
     {
         _sb.Append(' ', _depth * 2).Append(_t.name);
-        Text text = _t.GetComponent<Text>();
-        if (text != null && !string.IsNullOrEmpty(text.text)) _sb.Append("  text=\"").Append(text.text).Append('"');
-        Toggle toggle = _t.GetComponent<Toggle>();
-        if (toggle != null) _sb.Append("  toggle=").Append(toggle.isOn ? "on" : "off");
-        InputField field = _t.GetComponent<InputField>();
-        if (field != null) _sb.Append("  field=\"").Append(field.text).Append('"');
-        if (_t.GetComponent<Button>() != null) _sb.Append("  [button]");
+        Text text;
+        if (_t.TryGetComponent(out text) && !string.IsNullOrEmpty(text.text)) _sb.Append("  text=\"").Append(text.text).Append('"');
+        Toggle toggle;
+        if (_t.TryGetComponent(out toggle)) _sb.Append("  toggle=").Append(toggle.isOn ? "on" : "off");
+        InputField field;
+        if (_t.TryGetComponent(out field)) _sb.Append("  field=\"").Append(field.text).Append('"');
+        Button button;
+        if (_t.TryGetComponent(out button)) _sb.Append("  [button]");
         _sb.Append('\n');
         for (int i = 0; i < _t.childCount; ++i)
         {
@@ -130,8 +131,8 @@ public static class WCGPlayer
     public static bool type(string _path, string _text)
     {
         GameObject go = GameObject.Find(_path);
-        InputField field = go == null ? null : go.GetComponent<InputField>();
-        if (field == null) return false;
+        InputField field;
+        if (go == null || !go.TryGetComponent(out field)) return false;
         field.text = _text;
         field.onEndEdit.Invoke(_text);
         return true;
