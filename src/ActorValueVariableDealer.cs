@@ -5,7 +5,7 @@ public class ActorValueVariableDealer : VariableDealer
 {
     public override EWCGVariableType VariableType { get { return EWCGVariableType.ACTOR_VALUE; } }
 
-    public override long VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
+    public override float VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
         WCGVariableActorValue variableObj = _obj as WCGVariableActorValue;
         WCGActorLogic targetActorLogic = WCGBattleCommon.GetTarget(_caster, _target, variableObj.TargetType);

@@ -19,10 +19,10 @@ public class ChgSpActorValueDealer : AITriggerDealer
     /// Adds to the slot of the actor id named by the trigger. The delta is the fixed value plus the
     /// variable, truncated to int.
     /// </summary>
-    public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+    public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, long _timeline)
     {
         WCGAITriggerChgSpActorValue chgSpActorValue = _trigger as WCGAITriggerChgSpActorValue;
         int originValue = _actor.BelongTeam.teamAiValueMgr.getAIValue(chgSpActorValue.actorId, chgSpActorValue.Index);
-        _actor.BelongTeam.teamAiValueMgr.setAIValue(chgSpActorValue.actorId, chgSpActorValue.Index, originValue + (chgSpActorValue.Value + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, chgSpActorValue.ValueVariable, _variableInfo, _timeline)));
+        _actor.BelongTeam.teamAiValueMgr.setAIValue(chgSpActorValue.actorId, chgSpActorValue.Index, originValue + (chgSpActorValue.Value + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, chgSpActorValue.ValueVariable, null, _timeline)));
     }
 }

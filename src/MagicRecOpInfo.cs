@@ -1,8 +1,7 @@
 public class MagicRecOpInfo : Actor3DRecOpInfo
 {
     public MagicRecOpInfo(long _id, int _level, WCGActorOperation _operation, WCGBattleTeam _team, bool _checkCondition,
-        WCGGTextureIndex _textureIndex, EWCGActorType _actorType) : base(_id, _level, _operation, _team, _checkCondition,
-        _textureIndex, _actorType)
+        WCGGTextureIndex _textureIndex, EWCGActorType _actorType) : base(_id, _level, _operation, _team, _checkCondition)
     {
     }
 

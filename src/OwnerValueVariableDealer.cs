@@ -5,7 +5,7 @@ public class OwnerValueVariableDealer : VariableDealer
 {
     public override EWCGVariableType VariableType { get { return EWCGVariableType.OWNER_V; } }
 
-    public override long VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
+    public override float VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
         WCGVariableOwnerValue variableObj = _obj as WCGVariableOwnerValue;
         WCGActorLogic ownerActor = WCGBattleCommon.GetTarget(_caster, _target, variableObj.ownerTargetType);

@@ -21,7 +21,7 @@ public class PickBuffDealer : EffectDealer
 	/// </summary>
 	public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target,
 	                                WCGActorLogic effectTarget , _AWCGEffectInfo _effectInfo,
-                                    bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+                                    bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
         WCGEffectPickBuf effectData = _effectInfo as WCGEffectPickBuf;
         if ( effectTarget == null )
@@ -40,7 +40,7 @@ public class PickBuffDealer : EffectDealer
         int buffStack = 0;
 
         int buffTime = 0;
-        effectTarget.BuffMgr.RndRmvBuffByBuff( _caster, effectData.buffType, _deep, _timeline, ref buffId, ref buffStack, ref buffTime );
+        effectTarget.BuffMgr.RndRmvBuffByBuff( _caster, effectData.buffType, _timeline, ref buffId, ref buffStack, ref buffTime );
         aivTarget.aiValueMgr.setAIValue( effectData.buffId_idx, buffId );
         aivTarget.aiValueMgr.setAIValue( effectData.buffStack_idx, buffStack );
         aivTarget.aiValueMgr.setAIValue( effectData.buffTime_idx, buffTime );

@@ -21,7 +21,7 @@ public class PosEffectTimeLandDeal : WCGPosEffectDealer
     /// Finds a standable point near the target, then knocks the caster toward it along a computed
     /// path.
     /// </summary>
-    public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+    public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{ 
         WCGPosEffectTimeLand posEffectData = _effectInfo as WCGPosEffectTimeLand;
 

@@ -23,7 +23,7 @@ public class SendBulletDealer : EffectDealer
     /// </summary>
     public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target,
                                     WCGActorLogic _effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge,
-                                    bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+                                    bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
         WCGEffectSendBullet effectData = _effectInfo as WCGEffectSendBullet;
         if ( effectData.bulletRef == null )

@@ -19,9 +19,9 @@ public class SetActorValueDealer : AITriggerDealer
     /// Overwrites the caster's own AI slot with the fixed value plus the computed variable, and the
     /// result is truncated to int.
     /// </summary>
-    public override void dealTrigger( WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+    public override void dealTrigger( WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, long _timeline)
     {
         WCGAITriggerSetActorValue setActorValue = _trigger as WCGAITriggerSetActorValue;
-        _actor.BelongTeam.teamAiValueMgr.setAIValue( _actor.ActorRef.id, setActorValue.Index, setActorValue.Value + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, setActorValue.ValueVariable, _variableInfo, _timeline));
+        _actor.BelongTeam.teamAiValueMgr.setAIValue( _actor.ActorRef.id, setActorValue.Index, setActorValue.Value + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, setActorValue.ValueVariable, null, _timeline));
     }
 }

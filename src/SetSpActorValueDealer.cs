@@ -19,9 +19,9 @@ public class SetSpActorValueDealer : AITriggerDealer
     /// Like SetActorValueDealer, but writes into the slot of the actor id named by the trigger
     /// rather than the caster.
     /// </summary>
-    public override void dealTrigger( WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+    public override void dealTrigger( WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, long _timeline)
     {
         WCGAITriggerSetSpActorValue setSpActorValue = _trigger as WCGAITriggerSetSpActorValue;
-        _actor.BelongTeam.teamAiValueMgr.setAIValue(setSpActorValue.actorId, setSpActorValue.Index, setSpActorValue.Value + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, setSpActorValue.ValueVariable, _variableInfo, _timeline));
+        _actor.BelongTeam.teamAiValueMgr.setAIValue(setSpActorValue.actorId, setSpActorValue.Index, setSpActorValue.Value + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, setSpActorValue.ValueVariable, null, _timeline));
     }
 }

@@ -21,7 +21,7 @@ public class ShakeScreenDealer : EffectDealer
     /// </summary>
     public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target,
                                     WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge,
-                                    bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+                                    bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
         WCGEffectShakeScreen effectData = _effectInfo as WCGEffectShakeScreen;
 

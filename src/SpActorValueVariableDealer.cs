@@ -6,7 +6,7 @@ public class SpActorValueVariableDealer: VariableDealer
 {
     public override EWCGVariableType VariableType { get { return EWCGVariableType.SP_ACTOR_VALUE; } }
 
-    public override long VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
+    public override float VariableValue(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicVariableObj _obj, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
         WCGVariableSpActorValue variableObj = _obj as WCGVariableSpActorValue;
         WCGActorLogic targetActorLogic = WCGBattleCommon.GetTarget(_caster, _target, variableObj.TargetType);

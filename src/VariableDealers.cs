@@ -37,6 +37,10 @@ public class WCGVariableDeal : WCGSingleton<WCGVariableDeal>
         RegDealer(new SpecialGroupResourceVariableDealer());
         RegDealer(new SpecialCampResourceVariableDealer());
         RegDealer(new VarValueVariableDealer());
+        RegDealer(new ActorValueVariableDealer());
+        RegDealer(new BattleValueVariableDealer());
+        RegDealer(new OwnerValueVariableDealer());
+        RegDealer(new SpActorValueVariableDealer());
     }
 
     /// 注册处理器

@@ -18,7 +18,7 @@ public class WCGAITriggerDealerChgAB : AITriggerDealer
 	/// <summary>
 	/// Only applies in a PVE stage. The team is looked up by the trigger's group id.
 	/// </summary>
-	public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+	public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, long _timeline)
 	{
         WCGAITriggerChgAB trigger = _trigger as WCGAITriggerChgAB;
         WCGGStageBattlePVE stage = _AWCGGStageBattle.instance as WCGGStageBattlePVE;

@@ -18,7 +18,7 @@ public class WCGAITriggerDealerChgABState : AITriggerDealer
 	/// <summary>
 	/// Only applies in a PVE stage. In any other stage the trigger does nothing.
 	/// </summary>
-	public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+	public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, long _timeline)
 	{
         WCGAITriggerChgABState trigger = _trigger as WCGAITriggerChgABState;
         WCGGStageBattlePVE stage = _AWCGGStageBattle.instance as WCGGStageBattlePVE;

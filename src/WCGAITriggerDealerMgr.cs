@@ -38,6 +38,15 @@ public class WCGAITriggerDealerMgr : WCGSingleton<WCGAITriggerDealerMgr>
         RegDealer(new WCGAITriggerDealerSetTutorialDone());
         RegDealer(new WCGAITriggerDealerShowTxtNotice());
         RegDealer(new WCGAITriggerDealerTeamTrigger());
+        RegDealer(new WCGAITriggerDealerChgAB());
+        RegDealer(new WCGAITriggerDealerChgABState());
+        RegDealer(new ChgActorValueDealer());
+        RegDealer(new ChgBattleValueDealer());
+        RegDealer(new ChgSpActorValueDealer());
+        RegDealer(new SetActorValueDealer());
+        RegDealer(new SetBattleValueDealer());
+        RegDealer(new SetSpActorValueDealer());
+        RegDealer(new WCGAITriggerDealerShowTip());
     }
     private void RegDealer(AITriggerDealer _dealer)
     {

@@ -18,7 +18,7 @@ public class WCGAITriggerDealerShowTip : AITriggerDealer
     /// <summary>
     /// Shows a timed tip over the actor. Its length is the base time plus a computed variable.
     /// </summary>
-    public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+    public override void dealTrigger(WCGActorLogic _actor, _AWCGBasicAITrigger _trigger, long _timeline)
     {
         WCGAITriggerShowTip trigger = _trigger as WCGAITriggerShowTip;
         if ( trigger == null )
@@ -30,7 +30,7 @@ public class WCGAITriggerDealerShowTip : AITriggerDealer
             return;
         }
         long time = trigger.basicTime + WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _actor, _actor,
-                                                                                                       trigger.variableGroupObj, _variableInfo,
+                                                                                                       trigger.variableGroupObj, null,
                                                                                                        _timeline );
 
         // Tips of 500 or less are skipped. For example, a base of 300 plus a variable of 100 shows

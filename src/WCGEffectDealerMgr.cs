@@ -75,6 +75,9 @@ public class WCGEffectDealerMgr : WCGSingleton<WCGEffectDealerMgr>
         RegDealer(new StopAudioWithAudioID());
         RegDealer(new AddCDDealer());
         RegDealer(new AddBuff_S_Dealer());
+        RegDealer(new SendBulletDealer());
+        RegDealer(new PickBuffDealer());
+        RegDealer(new ShakeScreenDealer());
     }
 
     private void RegDealer(EffectDealer _dealer)

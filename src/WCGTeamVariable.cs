@@ -816,6 +816,14 @@ public abstract class _AWCGBasicTeamVariableObj
         {
             return WCGTeamVariableCampRes.readVariable(_infoStr);
         }
+        else if (_variableType == EWCGTeamVariableType.ALL_TEAM_VALUE)
+        {
+            return WCGTeamVariableAllTeamValue.readVariable(_infoStr);
+        }
+        else if (_variableType == EWCGTeamVariableType.AVG_TEAM_VALUE)
+        {
+            return WCGTeamVariableAvgTeamValue.readVariable(_infoStr);
+        }
         return null;
     }
 }

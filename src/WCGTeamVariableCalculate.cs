@@ -25,6 +25,8 @@ public class WCGTeamVariableDeal : WCGSingleton<WCGTeamVariableDeal>
 
         RegDealer(new _SpecialGroupResourceVariableDealer());
         RegDealer(new _SpecialCampResourceVariableDealer());
+        RegDealer(new _AllTeamValueVariableDealer());
+        RegDealer(new _AvgTeamValueVariableDealer());
     }
 
     #endregion

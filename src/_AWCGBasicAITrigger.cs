@@ -132,6 +132,51 @@ public abstract class _AWCGBasicAITrigger
             return WCGAITriggerTeamTrigger.read(_infoStr);
         }
 
+        if (_triggerType == EWCGAITriggerType.CHG_AB)
+        {
+            return WCGAITriggerChgAB.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.CHG_AB_STATE)
+        {
+            return WCGAITriggerChgABState.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.CHG_ACTOR_V)
+        {
+            return WCGAITriggerChgActorValue.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.CHG_BATTLE_V)
+        {
+            return WCGAITriggerChgBattleValue.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.CHG_SP_ACTOR_V)
+        {
+            return WCGAITriggerChgSpActorValue.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.SET_ACTOR_V)
+        {
+            return WCGAITriggerSetActorValue.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.SET_BATTLE_V)
+        {
+            return WCGAITriggerSetBattleValue.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.SET_SP_ACTOR_V)
+        {
+            return WCGAITriggerSetSpActorValue.read(_infoStr);
+        }
+
+        if (_triggerType == EWCGAITriggerType.SHOW_TIP)
+        {
+            return WCGAITriggerShowTip.read(_infoStr);
+        }
+
         // Reached for NONE or any type not handled above.
         return null;
     }

@@ -83,6 +83,22 @@ public abstract class _AWCGBasicVariableObj
         {
             return WCGVariableVarValue.readVariable(_infoStr);
         }
+        if (_variableType == EWCGVariableType.ACTOR_VALUE)
+        {
+            return WCGVariableActorValue.readVariable(_infoStr);
+        }
+        if (_variableType == EWCGVariableType.BATTLE_VALUE)
+        {
+            return WCGVariableBattleValue.readVariable(_infoStr);
+        }
+        if (_variableType == EWCGVariableType.OWNER_V)
+        {
+            return WCGVariableOwnerValue.readVariable(_infoStr);
+        }
+        if (_variableType == EWCGVariableType.SP_ACTOR_VALUE)
+        {
+            return WCGVariableSpActorValue.readVariable(_infoStr);
+        }
 
         return null;
     }

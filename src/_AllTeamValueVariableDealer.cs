@@ -7,7 +7,7 @@ public class _AllTeamValueVariableDealer : _TeamVariableDealer
 {
     public override EWCGTeamVariableType VariableType { get { return EWCGTeamVariableType.ALL_TEAM_VALUE; } }
 
-    public override long VariableValue(WCGBattleTeam _team, _AWCGBasicTeamVariableObj _obj, long _timeline)
+    public override float VariableValue(WCGBattleTeam _team, _AWCGBasicTeamVariableObj _obj, long _timeline)
     {
         WCGTeamVariableAllTeamValue variableObj = _obj as WCGTeamVariableAllTeamValue;
         WCGBattleCampInfo campInfo = _team.campInfo;

@@ -7,7 +7,7 @@ public class _AvgTeamValueVariableDealer : _TeamVariableDealer
 {
     public override EWCGTeamVariableType VariableType { get { return EWCGTeamVariableType.AVG_TEAM_VALUE; } }
 
-    public override long VariableValue(WCGBattleTeam _team, _AWCGBasicTeamVariableObj _obj, long _timeline)
+    public override float VariableValue(WCGBattleTeam _team, _AWCGBasicTeamVariableObj _obj, long _timeline)
     {
         WCGTeamVariableAvgTeamValue variableObj = _obj as WCGTeamVariableAvgTeamValue;
         WCGBattleCampInfo campInfo = _team.campInfo;

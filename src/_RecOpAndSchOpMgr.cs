@@ -529,11 +529,11 @@ public class WCGBattleTeamRecOpMgr
 /// </summary>
 public class Actor3DRecOpInfo
 {
-    private WCGActorOperation _m_sOperation;
-    private long _m_lActorRefID;
+    protected WCGActorOperation _m_sOperation;
+    protected long _m_lActorRefID;
     private int _m_iLevel = 0;
     private WCGActorRefObj _m_aoActorRef = null;
-    private WCGActorLevel _m_alActorLevel = null;
+    protected WCGActorLevel _m_alActorLevel = null;
     private WCGBattleTeam _m_bBattleTeam = null;
     private bool _m_bCheckCondition = false;
 
@@ -576,7 +576,7 @@ public class Actor3DRecOpInfo
     public WCGGSpriteIndex icon { get { return _m_sOperation.icon; } }
     public EWCGOperationStateType Complete { get { return isComplete; } set { isComplete = value; } }
 
-    public EWCGOperationType OperationType { get { return _m_eOperationType; } }
+    public virtual EWCGOperationType OperationType { get { return _m_eOperationType; } }
 
     public WCGActorLevel ActorLevel { get { return _m_alActorLevel; } }
 
@@ -635,7 +635,7 @@ public class Actor3DRecOpInfo
     /// <summary>
     /// actor exe operation
     /// </summary>
-    public void comfirmOp()
+    public virtual void comfirmOp()
     {
         if (_m_sOperation == null)
         {
