@@ -41,9 +41,9 @@ public class PickBuffDealer : EffectDealer
 
         int buffTime = 0;
         effectTarget.BuffMgr.RndRmvBuffByBuff( _caster, effectData.buffType, _timeline, ref buffId, ref buffStack, ref buffTime );
-        aivTarget.aiValueMgr.setAIValue( effectData.buffId_idx, buffId );
-        aivTarget.aiValueMgr.setAIValue( effectData.buffStack_idx, buffStack );
-        aivTarget.aiValueMgr.setAIValue( effectData.buffTime_idx, buffTime );
+        aivTarget.AI[effectData.buffId_idx] = buffId;
+        aivTarget.AI[effectData.buffStack_idx] = buffStack;
+        aivTarget.AI[effectData.buffTime_idx] = buffTime;
 
 	}
 }

@@ -29,7 +29,7 @@ public class WCGAITriggerDealerShowTip : AITriggerDealer
         {
             return;
         }
-        long time = trigger.basicTime + WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _actor, _actor,
+        long time = trigger.basicTime + (long)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _actor, _actor,
                                                                                                        trigger.variableGroupObj, null,
                                                                                                        _timeline );
 

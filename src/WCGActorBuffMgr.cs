@@ -394,6 +394,27 @@ public class WCGActorBuffMgr
         }
     }
 
+    /// <summary>
+    /// 随机移除一个该类型的buff, 回写它的id、层数和时间; none of that type leaves the refs as they are
+    /// </summary>
+    public void RndRmvBuffByBuff(WCGActorLogic _caster, EWCGBuffType _buffType, long _timeline, ref int _buffId, ref int _buffStack, ref int _buffTime)
+    {
+        this._m_lTempList.Clear();
+        for (int i = 0; i < this._m_lBuffList.Count; i++)
+        {
+            if (!this._m_lBuffList[i].BuffRefObj.cannot_remove && this._m_lBuffList[i].BuffRefObj.buff_type == _buffType)
+                this._m_lTempList.Add(this._m_lBuffList[i]);
+        }
+        if (this._m_lTempList.Count <= 0)
+            return;
+
+        BuffObj buff = this._m_lTempList[this._m_sActor.BelongTeam.BattleMgr.Random(this._m_lTempList.Count, _timeline)];
+        _buffId = (int)buff.BuffRefObj.id;
+        _buffStack = buff.Layers;
+        _buffTime = (int)buff.duration;
+        _removeBuff(buff, _timeline);
+    }
+
     //*==========================方法层==========================*
     /// <summary>
     /// 添加buff的具体流程

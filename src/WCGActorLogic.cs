@@ -229,6 +229,12 @@ public class WCGActorLogic
         get { return _m_sBuffMgr; }
     }
 
+    private WCGActorTipInfo _m_tiTipInfo = new WCGActorTipInfo();
+    public WCGActorTipInfo tipInfo
+    {
+        get { return _m_tiTipInfo; }
+    }
+
     public WCGActorOperationInfo OperationInfo
     {
         get { return _m_oiOperationInfo; }

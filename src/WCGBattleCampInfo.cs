@@ -162,6 +162,13 @@ public class WCGBattleCampInfo {
         get { return _m_lTeamList.Count; }
     }
 
+    /// <summary>
+    /// 阵营中有玩家的非共享队伍数
+    /// </summary>
+    public int RealTeamMemberNum {
+        get { return _m_lTeamList.FindAll(_team => !_team.IsShareTeam && _team.Player != null).Count; }
+    }
+
     public WCGBattleTeam getTeamWithIndex( int _index ) {
         if( _index < 0 || _index >= _m_lTeamList.Count ) {
             return null;

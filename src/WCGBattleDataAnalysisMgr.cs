@@ -350,6 +350,58 @@ public class WCGBattleDataAnalysisMgr
         }
     }
 
+    /// <summary>
+    /// 一次完成的操作的解析数据: costs are kept in hundredths and the time in seconds, the units that
+    /// the analysis window's sum row reads.
+    /// </summary>
+    public class OperationCompleteData
+    {
+        WCGActorOperation _m_sOperation;
+        long[] _m_lDataList = new long[ Enum.GetValues( typeof( EWCGOperationDataAnalysisType ) ).Length ];
+        WCGBattleDataAnalysisMgr _m_sdataAnalysisMgr;
+
+        protected internal OperationCompleteData( WCGActorOperation _operation, long _timeMS, WCGBattleDataAnalysisMgr _dataAnalysisMgr )
+        {
+            _m_sOperation = _operation;
+            _m_sdataAnalysisMgr = _dataAnalysisMgr;
+            for( int i = 0; _operation.cost_condition_list != null && i < _operation.cost_condition_list.Count; i++ )
+            {
+                WCGActorCost _cost = _operation.cost_condition_list[ i ];
+                if( _cost.cost_resource_type == EWCGResouceType.GOLD )
+                    _m_lDataList[ (int)EWCGOperationDataAnalysisType.OPERATION_GOLD_COST ] += _cost.produce_cost * 100L;
+                else if( _cost.cost_resource_type == EWCGResouceType.ROUGH )
+                    _m_lDataList[ (int)EWCGOperationDataAnalysisType.OPERATION_ROUGH_COST ] += _cost.produce_cost * 100L;
+            }
+            _m_lDataList[ (int)EWCGOperationDataAnalysisType.TIME ] = _timeMS / 1000;
+        }
+
+        public string OperationName { get { return _m_sOperation.operation_introduce; } }
+        public WCGGSpriteIndex OperationSpriteIndex { get { return _m_sOperation.icon; } }
+
+        public long getDataVal( EWCGOperationDataAnalysisType _type )
+        {
+            return _m_lDataList[ (int)_type ];
+        }
+
+        public string getData( EWCGOperationDataAnalysisType _type )
+        {
+            if( _type == EWCGOperationDataAnalysisType.TIME )
+            {
+                return string.Format( "{0:D2}:{1:D2}", getDataVal( _type ) / 60L, getDataVal( _type ) % 60L );
+            }
+            return ( getDataVal( _type ) / 100L ).ToString();
+        }
+
+        /// <summary>
+        /// This operation's share of the team's sum, 0 when the sum is 0.
+        /// </summary>
+        public float getDataValPrecent( EWCGOperationDataAnalysisType _type )
+        {
+            long _sum = _m_sdataAnalysisMgr.getOperationSumWithType( _type );
+            return _sum == 0 ? 0 : (float)getDataVal( _type ) / _sum;
+        }
+    }
+
     List< ActorBattleData > _m_lActorBatttleDataList;//正常单位的数据容器
     List< ActorBattleData > _m_lHeroBatttleDataList;//英雄单位的数据容器
     List< ResourceBattleData > _m_lResourceBatttleDataList;//资源数据的容器
@@ -376,6 +428,33 @@ public class WCGBattleDataAnalysisMgr
         _m_tTeam.heroMgr.onHeroStateChg += _addHeroProduceNum;
         _m_tTeam.CardMgr.onProductDone += addActorProduceNum;
         _m_tTeam.ResourceMgr.onResourceCountChg += _updateResourceNumCur;
+    }
+
+    List< OperationCompleteData > _m_lOperationDataList = new List<OperationCompleteData>();//完成的操作的数据容器
+    public List<OperationCompleteData> OperationDataList
+    {
+        get { return _m_lOperationDataList; }
+    }
+
+    /// <summary>
+    /// 记录一次完成的操作
+    /// </summary>
+    public void addOperationCompleteData( WCGActorOperation _operation, long _timeMS )
+    {
+        _m_lOperationDataList.Add( new OperationCompleteData( _operation, _timeMS, this ) );
+    }
+
+    /// <summary>
+    /// 获取所有完成的操作某个解析类型的总和
+    /// </summary>
+    public long getOperationSumWithType( EWCGOperationDataAnalysisType _type )
+    {
+        long _sum = 0;
+        for( int i = 0; i < _m_lOperationDataList.Count; i++ )
+        {
+            _sum += _m_lOperationDataList[ i ].getDataVal( _type );
+        }
+        return _sum;
     }
 
     public List<ActorBattleData> ActorBattelDataList

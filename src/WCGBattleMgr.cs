@@ -1088,6 +1088,7 @@ public class WCGBattleMgr: _IWCGRndMaker
     public void pushBackPointList(List<WCGPointInfo> _list) { _m_lcPListCache.pushBackCacheItem(_list); }
     private WCGActorListCache _m_lcListCache = new WCGActorListCache();
     private WCGPointInfoListCache _m_lcPListCache = new WCGPointInfoListCache();
+    public readonly WCGAIValueMgr valueMgr = new WCGAIValueMgr();   //战斗的AI变量
 
     public void Pause() {
         _m_bPause = true;

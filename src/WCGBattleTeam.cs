@@ -175,6 +175,11 @@ public class WCGBattleTeam {
         set { _m_sDataAnalysisMgr = value; }
     }
 
+    private WCGBattleTeamAIValueMgr _m_tAIValueMgr;   //队伍中各单位的AI变量
+    public WCGBattleTeamAIValueMgr teamAiValueMgr {
+        get { return _m_tAIValueMgr ?? (_m_tAIValueMgr = new WCGBattleTeamAIValueMgr(this)); }
+    }
+
     public _AWCGOpponent Player {
         get { return _m_oPlayerInfo; }
     }

@@ -75,9 +75,7 @@ public class WCGEffectDealerMgr : WCGSingleton<WCGEffectDealerMgr>
         RegDealer(new StopAudioWithAudioID());
         RegDealer(new AddCDDealer());
         RegDealer(new AddBuff_S_Dealer());
-        RegDealer(new SendBulletDealer());
         RegDealer(new PickBuffDealer());
-        RegDealer(new ShakeScreenDealer());
     }
 
     private void RegDealer(EffectDealer _dealer)

@@ -460,7 +460,7 @@ public class WCGGGUIWndReplayTeamSkillGrid : _AWCGGGUIBasicSubWndContainer<WCGGG
     }
 
     /// <summary> 灵魂值个数变化回调 </summary>
-    private void _onResourceCountChange(EWCGResouceType _type, EWCGResourceTipType _chgType, long _curValue, long _chgValue)
+    private void _onResourceCountChange(EWCGResouceType _type, EWCGResourceTipType _chgType, float _curValue, float _chgValue)
     {
         if (_type == EWCGResouceType.SOUL)
         {
@@ -472,7 +472,7 @@ public class WCGGGUIWndReplayTeamSkillGrid : _AWCGGGUIBasicSubWndContainer<WCGGG
     }
 
     /// <summary> 设置灵魂值个数 </summary>
-    public void setSoulRes(long _curSoul)
+    public void setSoulRes(float _curSoul)
     {
         if ((UnityEngine.Object)(wnd) != (UnityEngine.Object)(null))
         {
@@ -731,7 +731,7 @@ internal class WCGGGUIWndReplayTopBarPlayerWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIMo
         }
     }
 
-    public void onScoreChg(EWCGResouceType _resType, EWCGResourceTipType _tipType, long _curValue, long _chgValue)
+    public void onScoreChg(EWCGResouceType _resType, EWCGResourceTipType _tipType, float _curValue, float _chgValue)
     {
         if ((UnityEngine.Object)wnd == (UnityEngine.Object)null || _resType != EWCGResouceType.SCORE)
         {

@@ -173,6 +173,30 @@ public class WCGGStageBattlePVE : _AWCGGStageBattle
         }
     }
 
+    /// <summary>
+    /// AI触发: the team's auto battle runs another AB (one that is not preloaded is logged and the old one goes on)
+    /// </summary>
+    public void chgAB(WCGBattleTeam _team, int _abId)
+    {
+        WCGAutoBattle autoAI = _m_lAutoBattleList.Find(_ab => _ab.Team == _team);
+        if (autoAI != null && !autoAI.init(_team, BattleMgr.PreloadMgr.GetABRef(_abId)))
+        {
+            Debug.LogError("autoBattle ai init error! autoBattleID :" + _abId);
+        }
+    }
+
+    /// <summary>
+    /// AI触发: true runs the team's auto battle, false pauses it
+    /// </summary>
+    public void chgABState(WCGBattleTeam _team, bool _state)
+    {
+        WCGAutoBattle autoAI = _m_lAutoBattleList.Find(_ab => _ab.Team == _team);
+        if (autoAI != null)
+        {
+            autoAI.Pause = !_state;
+        }
+    }
+
     protected override void _onClearBattleRes()
     {
         WCGSingleton<WCGCreateBuilding>.instance.clearSelect();

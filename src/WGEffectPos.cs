@@ -26,8 +26,6 @@ public abstract class _AWCGPosEffectInfo
                 return WCGPosEffectTeleport.readVariable(_infoStr);
             case EWCGPosEffectType.PLAY_SFX:
                 return WCGPosEffectPlaySfx.readVariable(_infoStr);
-            case EWCGPosEffectType.TIME_LAND:
-                return WCGPosEffectTimeLand.readVariable(_infoStr);
             default:
                 return null;
         }

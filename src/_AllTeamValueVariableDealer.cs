@@ -26,7 +26,7 @@ public class _AllTeamValueVariableDealer : _TeamVariableDealer
             {
                 continue;
             }
-            value += team.GetValue(variableObj.ValueType);
+            value += (long)team.GetValue(variableObj.ValueType);
         }
 
         return value;

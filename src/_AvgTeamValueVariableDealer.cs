@@ -24,7 +24,7 @@ public class _AvgTeamValueVariableDealer : _TeamVariableDealer
             {
                 continue;
             }
-            value += team.GetValue(variableObj.ValueType);
+            value += (long)team.GetValue(variableObj.ValueType);
         }
 
         // Integer division truncates; for example, a total of 7 over 2 members gives 3. The
