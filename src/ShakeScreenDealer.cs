@@ -26,7 +26,7 @@ public class ShakeScreenDealer : EffectDealer
         WCGEffectShakeScreen effectData = _effectInfo as WCGEffectShakeScreen;
 
         if ( _battleMgr == null
-             || _battleMgr.DungeonRef == null 
+             || _battleMgr.MapRef == null 
              || _AWCGGStageBattle.instance == null
              || !_AWCGGStageBattle.instance.isEntered )
         {
@@ -35,7 +35,7 @@ public class ShakeScreenDealer : EffectDealer
 
         // A base radius of zero means 1. For example, a base of 0 with a rate of 0.5 gives a
         // radius of 0.5.
-        float radius = (_battleMgr.DungeonRef.base_shake_radius == 0 ? 1 : _battleMgr.DungeonRef.base_shake_radius);
+        float radius = (_battleMgr.MapRef.base_shake_radius == 0 ? 1 : _battleMgr.MapRef.base_shake_radius);
 
         WCGCameraController.instance.regExtraController( new WCGShakeCameraControl( radius * effectData.RadiusRate, effectData.Duration, effectData.FadeDuration ) );
     }

@@ -76,6 +76,7 @@ public class WCGEffectDealerMgr : WCGSingleton<WCGEffectDealerMgr>
         RegDealer(new AddCDDealer());
         RegDealer(new AddBuff_S_Dealer());
         RegDealer(new PickBuffDealer());
+        RegDealer(new ShakeScreenDealer());
     }
 
     private void RegDealer(EffectDealer _dealer)
