@@ -37,7 +37,7 @@ public class PosEffectTimeLandDeal : WCGPosEffectDealer
         
         try
         {
-            WCGFloatValue outCenterDis = new WCGFloatValue();
+            float outCenterDis;
             // Pushes the caster out from the chosen point with a distance range of 0 to
             // int.MaxValue. The path is written into the pooled list.
             DLMapPos pos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter( _AWCGGStageBattle.instance.BattleMgr.Map, targetPos, _caster, posEffectData.weight, 0, int.MaxValue, _outPathPointList,out outCenterDis );

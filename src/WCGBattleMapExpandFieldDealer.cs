@@ -509,6 +509,52 @@ public class WCGBattleMapExpandFieldDealer
     }
     #endregion
 
+    #region 占位操作
+    /// <summary>
+    /// 附近一个该重量的单位能占据的点: walkable for the move type, its occupants lighter (they are pushed aside)
+    /// </summary>
+    public DLMapPos tryGetTakeAbleExpandPoint(WCGBattleMapMgr _mapMgr, int _x, int _y, EWCGMoveType _moveType, int _weight, int _searchDepth = -1)
+    {
+        WCGPointInfo _posInfo = _mapMgr.GetPointInfo(_x, _y);
+        if (_posInfo == null)
+        {
+            return null;
+        }
+        short _prePHeight = _posInfo.height;
+        _m_iDealIdx = 0;
+        _m_iTotalCount = 0;
+
+        addDirectNode(_x, _y, _prePHeight, up, 0);
+        addDirectNode(_x, _y, _prePHeight, down, 0);
+        addDirectNode(_x, _y, _prePHeight, left, 0);
+        addDirectNode(_x, _y, _prePHeight, right, 0);
+
+        addNode(_x, _y, _prePHeight, up_left, 0);
+        addNode(_x, _y, _prePHeight, up_right, 0);
+        addNode(_x, _y, _prePHeight, down_left, 0);
+        addNode(_x, _y, _prePHeight, down_right, 0);
+        WCGBattleMapExpandDealNode _dealNode;
+        while (_m_iDealIdx < _m_iTotalCount)
+        {
+            _dealNode = _m_tempSearchList[_m_iDealIdx];
+            WCGPointInfo _tmpInfo = _mapMgr.GetPointInfo(_dealNode.x, _dealNode.z);
+            if (_tmpInfo != null && _tmpInfo.walkableIgnoreCollide(_dealNode.prePHeight, _moveType))
+            {
+                if (_tmpInfo.walkable(_dealNode.prePHeight, _weight, _moveType, false))
+                {
+                    return new DLMapPos(_dealNode.x, _dealNode.z);
+                }
+                if (_searchDepth <= 0 || _dealNode.depth < _searchDepth)
+                {
+                    expandNode(_mapMgr, _dealNode, _dealNode.depth + 1);
+                }
+            }
+            ++_m_iDealIdx;
+        }
+        return null;
+    }
+    #endregion
+
     #region 推挤操作
     /// <summary>
     /// 推挤（主角技能、传送陷阱）

@@ -20,6 +20,7 @@ public class WCGPosEffectDealerMgr : WCGSingleton<WCGPosEffectDealerMgr>
 		this.RegDealer(new PosEffectRoundMoveDealer());
 		this.RegDealer(new PosEffectTeleportDealer());
 		this.RegDealer(new PosEffectPlaySfxDeal());
+		this.RegDealer(new PosEffectTimeLandDeal());
 	}
 
 	private void RegDealer(WCGPosEffectDealer _dealer)

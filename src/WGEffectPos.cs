@@ -26,6 +26,8 @@ public abstract class _AWCGPosEffectInfo
                 return WCGPosEffectTeleport.readVariable(_infoStr);
             case EWCGPosEffectType.PLAY_SFX:
                 return WCGPosEffectPlaySfx.readVariable(_infoStr);
+            case EWCGPosEffectType.TIME_LAND:
+                return WCGPosEffectTimeLand.readVariable(_infoStr);
             default:
                 return null;
         }
