@@ -9,8 +9,8 @@ public class WCGTeamTriggerDealMgr : WCGSingleton<WCGTeamTriggerDealMgr>
     #region Constructor
 
     /// <summary>
-    /// Indexed by the trigger type's int value. Only SUMMON is registered here, so other trigger
-    /// types log an error and do nothing.
+    /// Indexed by the trigger type's int value. A trigger type with no registered dealer logs an
+    /// error and does nothing.
     /// </summary>
     private TeamTriggerDealer[] dealerList;
     public WCGTeamTriggerDealMgr()
@@ -19,6 +19,7 @@ public class WCGTeamTriggerDealMgr : WCGSingleton<WCGTeamTriggerDealMgr>
         dealerList = new TeamTriggerDealer[_typeCnt];
 
         RegDealer(new SummonTrigger());
+        RegDealer(new EffectIDTrigger());
     }
 
     #endregion
