@@ -236,6 +236,8 @@ public class WCGActorHeroMgr
             team.ResourceMgr.RemoveResources(_heroInfo.actorLevel.hero_relive_cost, _logicTimeMS);
 
 			WCGOnHeroStateChgMonoTask.dealAction(this, _oldState, _heroInfo);
+			if (team == WCGBattleTeamSchOpMgr.instance.Team)
+				WCGBattleTeamSchOpMgr.instance.addSchOp(new ReliveHeroOpInfo(_heroInfo), _logicTimeMS);
 			return true;
 		}
 		return false;

@@ -154,6 +154,8 @@ public class WCGActorOperationInfo
         // Normal operations are recorded for the team; shared ones in intoShareOperation skip
         // this.
         WCGBattleTeamRecOpMgr.instance.RecOpStateChg(_m_alActor.ActorRef.id, _m_sCurOperation.operationId);
+        if (_m_alActor.BelongTeam == WCGBattleTeamSchOpMgr.instance.Team)
+            WCGBattleTeamSchOpMgr.instance.addSchOp(new Actor3DOpInfo(_m_alActor, _operation), _timeline);
     }
 
     public void intoShareOperation(WCGActorOperation _operation, long _timeline)
