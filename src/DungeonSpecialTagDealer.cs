@@ -25,6 +25,6 @@ public class DungeonSpecialTagDealer : SingleCondtionDealer
         }
 
         WCGConditionDungeonSpeicalType condition = _condition as WCGConditionDungeonSpeicalType;
-        return !((condition.SecialType & _actor.BelongTeam.BattleMgr.DungeonRef.special_type) == 0);
+        return !((condition.SecialType & _actor.BelongTeam.BattleMgr.MapRef.special_type) == 0);
     }
 }

@@ -26,4 +26,5 @@ public enum EWCGABActionType
     USE_TEAM_SKILL_EVENT_POS,       // 使用具有CD为0技能的Actor中最活跃的
     CREATE_HOUSE, // 产生一个屋子
     USE_TEAM_SKILL_COUNT_MAX, // 使用具有CD为0技能的最多的Actor
+    PICK_UP_TEAM_SKILL, // casts a usable MAGIC operation of the camp's shared team
 }

@@ -36,4 +36,5 @@ public enum EWCGCommandType
     CANCEL_SHARE_ACTOR_OP, // ActorGUID
 	POS_EFFECT, // actorGUID skillID skillTarID posx posy 效果
     BATTLE_TEAM_ADD_CARD, // 战斗队伍添加卡牌
+    RELIVE_HERO_NOW, // 英雄立即复活
 }

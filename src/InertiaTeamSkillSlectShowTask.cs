@@ -16,7 +16,7 @@ public class InertiaTeamSkillSlectShowTask : GarvaFen._IALBaseMonoTask
         {
             return;
         }
-        WCGSingleton<WCGUseSkill>.instance.chgTeamSkillSelectShow();
+        WCGSingleton<WCGUseSkill>.instance.RefreshSkill();
         // Schedules itself again for the next frame, making a loop that only the serial check
         // ends.
         GarvaFen.ALMonoTaskMgr.instance.addNextFrameTask(this);

@@ -48,7 +48,7 @@ public class ReliveHeroNowCommand : _ABasicCommand
         {
 			return;
 		}
-		_team.heroMgr.reliveHeroNow(_info, 0, _timeLineMS);
+		_team.heroMgr.reliveHeroNow(_info, _timeLineMS);
 	}
 
     public override byte[] toByteBuff()

@@ -8,12 +8,12 @@ public class ReplaceSeatActorDupPathCommand : _ABasicCommand
     private WCGActorLogic _m_alPathActor;
     private DLMapPos _m_pPos;
     private WCGActorRefObj _m_arActorRef;
-    private WCGMobRef _m_mMobRef;
+    private WCGMobObj _m_mMobRef;
     private int _m_iLevel;
     private EWCGActorOpState _m_eActorOpState;
 
     public ReplaceSeatActorDupPathCommand(long _startTimeMS, int _groupId, DLMapPos _pos, WCGActorLogic _seatActor,
-                                          WCGActorRefObj _actorRef, int _level, WCGMobRef _mobRef, WCGActorLogic _pathActor, EWCGActorOpState _state)
+                                          WCGActorRefObj _actorRef, int _level, WCGMobObj _mobRef, WCGActorLogic _pathActor, EWCGActorOpState _state)
                                           : base(_startTimeMS)
     {
         _m_iGroupId = _groupId;
@@ -57,7 +57,7 @@ public class ReplaceSeatActorDupPathCommand : _ABasicCommand
         _m_iLevel = _buf.getInt();
         long _mobID = _buf.getLong();
         // The mob ref is looked up by refresh_id, which is the same value toByteBuff writes.
-        _m_mMobRef = _battleMgr.DungeonRef.getMobObj(_mobID);
+        _m_mMobRef = _battleMgr.MapRef.getMobObj(_mobID);
         _m_eActorOpState = (EWCGActorOpState)_buf.getInt();
     }
 
@@ -80,11 +80,15 @@ public class ReplaceSeatActorDupPathCommand : _ABasicCommand
         if (_m_alSeatActor != null)
         {
             // The actor is passed as its own killer.
-            _m_alSeatActor.Die(_m_alSeatActor, true, 0, _timeLineMS);
+            _m_alSeatActor.Die(_m_alSeatActor, _timeLineMS);
         }
 
         var _path = _getPath();
-        _mgr.RealCreateActorWithPath(_m_pPos, _team, _m_arActorRef, _m_iLevel, null, _m_mMobRef, _path, _m_eActorOpState, 0, _timeLineMS);
+        var _actor = _mgr.RealCreateActor(_m_pPos, _team, _m_arActorRef, _m_iLevel, _m_mMobRef, null, _m_eActorOpState, _timeLineMS);
+        if (_actor != null && _path != null)
+        {
+            _actor.AI.ActorPath.duplicate(_path);
+        }
     }
 
     /// <summary>

@@ -23,7 +23,7 @@ public class SRngCompareDealer : BothConditionDealer
     {
         WCGGroupConditionSRng condition = _condition as WCGGroupConditionSRng;
 
-        long retValue = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _caster,_target, condition.seniorObj,null, _timeline);
+        int retValue = (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult( _caster,_target, condition.seniorObj,null, _timeline);
         return condition.Range.inRange( retValue );
     }
 }

@@ -20,7 +20,7 @@ public class SeniorRangeDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condtion, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
         WCGConditionSRng condtion = _condtion as WCGConditionSRng;
-        long retValue = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, condtion.seniorObj, _variableInfo, _timeline);
+        int retValue = (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, condtion.seniorObj, _variableInfo, _timeline);
         return condtion.Range.inRange(retValue);
     }
 

@@ -63,6 +63,7 @@ public class UseHeroSkillToPosCommand : _ABasicCommand
             //使用技能
             actorHero.SkillMgr.ResetCD(obj.skillLevel.cd_group, obj.getCdTime(actorHero.atk_speed));
             actorHero.dealSkill(obj, new WCGAITarInfoPos(_m_vPos), _timeLineMS);
+            btTeam.BattleTaskMgr.onUseHeroSkill(heroInfo.heroSkill.skill_id, _timeLineMS);
         }
 
     public override byte[] toByteBuff()

@@ -244,6 +244,9 @@ public class WCGActorCommandMgr
 
                     command = new CancelReliveHeroCommand(info.getStartTimeMS(), info.getCommandInfoBuffer());
                     break;
+                case EWCGCommandType.RELIVE_HERO_NOW:
+                    command = new ReliveHeroNowCommand(info.getStartTimeMS(), info.getCommandInfoBuffer());
+                    break;
                 case EWCGCommandType.SKILL_TO_ACTOR:
 
                     command = new UseTeamSkillToActorCommand(info.getStartTimeMS(), info.getCommandInfoBuffer());

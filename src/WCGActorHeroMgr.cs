@@ -266,6 +266,26 @@ public class WCGActorHeroMgr
 		return false;
 	}
 
+	/// <summary>
+	/// Revives a dead hero at once, without the relive time, paying its ReliveNowCost.
+	/// </summary>
+	public bool reliveHeroNow(WCGActorHeroInfo _heroInfo, long _logicTimeMS)
+	{
+		if(_heroInfo == null)
+		{
+			return false;
+		}
+		EWCGHeroState _oldState = _heroInfo.heroState;
+		if(_heroInfo.reliveNow(_logicTimeMS))
+		{
+			team.ResourceMgr.RemoveResources(_heroInfo.ReliveNowCost, _logicTimeMS);
+
+			WCGOnHeroStateChgMonoTask.dealAction(this, _oldState, _heroInfo);
+			return true;
+		}
+		return false;
+	}
+
     /// <summary>
     /// 清理,清理监听
     /// </summary>
@@ -607,6 +627,17 @@ public class WCGActorHeroMgr
 		}
 
 		/// <summary>
+		/// Cost of an immediate revive: the level's revive cost.
+		/// </summary>
+		public List<WCGActorCost> ReliveNowCost
+		{
+			get
+			{
+				return _m_alActorLvl.hero_relive_cost;
+			}
+		}
+
+		/// <summary>
 		/// 派出条件类型引用
 		/// </summary>
 		/// <value>The condition building ref.</value>
@@ -793,6 +824,20 @@ public class WCGActorHeroMgr
 			}
 			_setState(_logicTimeMS, EWCGHeroState.RELIVE_ING);
 
+			return true;
+		}
+
+		/// <summary>
+		/// A dead hero skips the relive time: it can be dispatched and is created at once.
+		/// </summary>
+		public bool reliveNow(long _logicTimeMS)
+		{
+			if(_m_eHeroState != EWCGHeroState.DEATH)
+			{
+				return false;
+			}
+			_setState(_logicTimeMS, EWCGHeroState.CAN_DISPATCH);
+			createHeroActor(_logicTimeMS);
 			return true;
 		}
 

@@ -1481,6 +1481,7 @@ public class WCGActorLogic
                 }
             }
             _caster.Trigger(EWCGSkillTriggerType.KILL, new WCGAITarAllInfoInstance(this), _timeline);
+            _caster.BelongTeam.BattleTaskMgr.onActorKill(_caster, this, _timeline);
         }
 
         if (_m_mbMobObj != null && _m_mbMobObj.death_effect_id.Count > 0)
@@ -1930,6 +1931,15 @@ public class WCGActorLogic
     public bool CannotSelect()
     {
         return _m_sBuffMgr.cannotSelectedCount > 0;
+    }
+
+    /// <summary>
+    /// True when the actor holds a buff of a type in the EWCGBuffSpecialType bit mask; a SHIELD buff
+    /// counts while its shield is not used up.
+    /// </summary>
+    public bool judgeContansSpecialBuff(int _specialTag)
+    {
+        return (_specialTag & 1 << (int)EWCGBuffSpecialType.SHIELD) != 0 && _m_sBuffMgr.TotalShield > 0;
     }
 
     public void CalculateProperty()

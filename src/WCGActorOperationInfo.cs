@@ -117,6 +117,7 @@ public class WCGActorOperationInfo
             WCGActorOperation temp = this._m_sCurOperation;
             WCGSingleton<WCGAITriggerDealerMgr>.instance.dealTrigger(temp.delay_trigger_list, this._m_alActor, _timeline);
             WCGStageOperationCompleteMonoTask.dealAction(this._m_alActor, temp, _timeline);
+            this._m_alActor.BelongTeam.BattleTaskMgr.onActorOperationComplete(this._m_alActor, temp, _timeline);
             if (IsShareOp)
             {
                 // A shared operation hands the actor to the camp's share team once finished,

@@ -23,7 +23,7 @@ public class WCGBattleAudioTickTask : GarvaFen._IALBaseMonoTask
             return;
         }
 
-        WCGSingleton<WCGPlayAudioMgr>.instance.RefreshPlayingWithScreen(_m_bmBattleMgr.DungeonRef.audio_to_screen_center_dis_for_stop);
+        WCGSingleton<WCGPlayAudioMgr>.instance.RefreshPlayingWithScreen(_m_bmBattleMgr.MapRef.audio_to_screen_center_dis_for_stop);
         // Adds itself again after 0.1 s, so the task runs until the battle changes.
         GarvaFen.ALMonoTaskMgr.instance.addMonoTask(this, 0.1f);
     }

@@ -395,6 +395,20 @@ public class WCGBattleInteract : WCGSingleton<WCGBattleInteract> {
 		WCGSingleton<WCGPlayerOperationMgr>.instance.AddOperation(new ReliveHeroPlayerOp(_heroInfo, _team));
 	}
 	
+	public void ReliveHeroNow(WCGActorHeroMgr.WCGActorHeroInfo _heroInfo, WCGBattleTeam _team) {
+		if (_heroInfo.isTempOpIng) {
+			return;
+		}
+		if(_heroInfo.heroState != EWCGHeroState.DEATH) {
+			return ;
+		}
+		if (!_team.ResourceMgr.OperationEnough(_heroInfo.ReliveNowCost)) {
+			_AWCGGStageBattle.instance.noticeResNotEnough(_team.ResourceMgr.notEnoughResouceType(_heroInfo.ReliveNowCost));
+			return ;
+		}
+		WCGSingleton<WCGPlayerOperationMgr>.instance.AddOperation(new ReliveHeroNowPlayerOp(_heroInfo, _team));
+	}
+
 	public void CancelReliveHero(WCGActorHeroMgr.WCGActorHeroInfo _heroInfo, WCGBattleTeam _team) {
 		if (_heroInfo.isTempOpIng) {
 			return;

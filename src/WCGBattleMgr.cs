@@ -562,6 +562,7 @@ public class WCGBattleMgr: _IWCGRndMaker
             _m_tTickThread.Start();
         }
         ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleFrameTickTask(this, _m_iBattleSerialize));
+        ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleAudioTickTask(this, _m_iBattleSerialize));
 
         onBattleStart(_m_lLogicTimeMS);
     }
@@ -796,6 +797,7 @@ public class WCGBattleMgr: _IWCGRndMaker
             _m_tTickThread.Start();
         }
         ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleFrameTickTask(this, _m_iBattleSerialize));
+        ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleAudioTickTask(this, _m_iBattleSerialize));
 
         onBattleStart(_m_lLogicTimeMS);
     }

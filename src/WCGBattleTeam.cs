@@ -29,6 +29,7 @@ public class WCGBattleTeam {
     private WCGActorHeroMgr _m_hmHeroMgr;       //英雄管理
     private WCGTeamSkillMgr _m_tsSkillMgr;      //队伍技能管理
     private WCGBattleDataAnalysisMgr _m_sDataAnalysisMgr;   //战斗数据统计管理
+    private WCGBattleTaskMgr _m_btmBattleTaskMgr;   // the group's battle tasks (battle_task_id)
     private float _m_lMaxEnablePopulation;              //可用的总人口
     private float _m_lMaxpopulation;                    //最大人口数
     private float _m_fPopulationResRewardPer;           //人口阶梯 对应的 资源收集比率
@@ -64,6 +65,8 @@ public class WCGBattleTeam {
 
         _m_hmHeroMgr = new WCGActorHeroMgr(this);
         _m_sDataAnalysisMgr = new WCGBattleDataAnalysisMgr(this);
+        _m_btmBattleTaskMgr = new WCGBattleTaskMgr(this);
+        _m_btmBattleTaskMgr.init();
         // Heroes are initialised only after the data-analysis manager exists.
         _m_hmHeroMgr.initHeroList(_player.heroIds);
 
@@ -102,6 +105,8 @@ public class WCGBattleTeam {
 
         _m_hmHeroMgr = new WCGActorHeroMgr(this);
         _m_sDataAnalysisMgr = new WCGBattleDataAnalysisMgr(this);
+        _m_btmBattleTaskMgr = new WCGBattleTaskMgr(this);
+        _m_btmBattleTaskMgr.init();
 
         _m_sTeamProperty.propertyChgDelegate += this.onTeamPropertyChg;
 
@@ -173,6 +178,10 @@ public class WCGBattleTeam {
     public WCGBattleDataAnalysisMgr DataAnalysisMgr {
         get { return _m_sDataAnalysisMgr; }
         set { _m_sDataAnalysisMgr = value; }
+    }
+
+    public WCGBattleTaskMgr BattleTaskMgr {
+        get { return _m_btmBattleTaskMgr; }
     }
 
     public _AWCGOpponent Player {
@@ -305,6 +314,7 @@ public class WCGBattleTeam {
         _m_sProduceMgr.Tick(_timeLine, _m_lMaxEnablePopulation);
         heroMgr.Tick(_timeLine);
         _m_tsSkillMgr.Tick(_timeLine);
+        _m_btmBattleTaskMgr.tick(_timeLine);
     }
 
     //异步计算  -- 检测各种值是否改变，如果发生改变，该ValueGraph的MonoControllerTask将会被执行
@@ -523,6 +533,7 @@ public class WCGBattleTeam {
         _m_sProduceMgr.ActorCreate(_actor);
         _m_hmHeroMgr.ActorCreate(_actor, _timeline);
         _m_sActorMgr.AddActor(_actor);
+        _m_btmBattleTaskMgr.onActorCreate(_actor, _timeline);
         WCGActorChgMonoTask.dealAction(this, _actor, EWCGActorChgType.ADD);
     }
 
@@ -604,6 +615,7 @@ public class WCGBattleTeam {
         this._m_dActorListChg = null;
         _m_sResourceMgr.discard();
         _m_sProduceMgr.discard();
+        _m_btmBattleTaskMgr.discard();
     }
 
     //是否有英雄可解锁

@@ -26,6 +26,7 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
     this.RegDealer((BothConditionDealer) new RelationDealer());
     this.RegDealer((BothConditionDealer) new ValueRangeSeniorDealer());
     this.RegDealer((BothConditionDealer) new TeamResCompareDealer());
+    this.RegDealer((BothConditionDealer) new SRngCompareDealer());
   }
 
   private void RegDealer(BothConditionDealer _dealer)

@@ -308,6 +308,15 @@ public class WCGMapRefObj : GarvaFen._IALBasicRefObj {
 	// 投降出现冷却时间
 	public long surrender_cd;
 
+	// EWCGDungeonSpecialType bits of the battle (DNG_SPE_TAG conditions)
+	public long special_type;
+	// battle sounds farther than this from the camera focus are stopped
+	public float audio_to_screen_center_dis_for_stop;
+	// ms after the last kill before a kill streak is reset
+	public long continue_kill_reset_cula_time;
+	// shake radius of a screen shake effect at rate 1 (0 means 1)
+	public float base_shake_radius;
+
 	/// <summary>
 	/// Keyed by mapId; there is no separate id field.
 	/// </summary>

@@ -61,6 +61,9 @@ public class WCGSingleConditionDealerMgr : WCGSingleton<WCGSingleConditionDealer
         RegDealer(new RangeDualConditionOwnerDealer());
         RegDealer(new RangeNumberSOwnerDealer());
         RegDealer(new RangeDualNumberOwnerDealer());
+        RegDealer(new SeniorRangeDealer());
+        RegDealer(new DungeonSpecialTagDealer());
+        RegDealer(new BuffSpecialTypeDealer());
     }
 
     /// <summary>

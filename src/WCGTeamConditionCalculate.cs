@@ -22,6 +22,7 @@ public class WCGTeamConditionDealerMgr : WCGSingleton<WCGTeamConditionDealerMgr>
         RegDealer(new WCGTeamConditionTeamValueRangeDealer());
         RegDealer(new WCGTeamConditionTeamSCCountDealer());
         RegDealer(new TeamSeniorCompareDealer());
+        RegDealer(new WCGTeamConditionTeamTaskStateJudgeDealer());
     }
 
     #endregion

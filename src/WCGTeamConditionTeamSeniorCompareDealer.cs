@@ -12,8 +12,8 @@ public class WCGTeamConditionTeamSeniorCompareDealer : _AWCGBasicTeamConditionDe
     {
         // The cast gives null for any other condition type, and the next line would then throw.
         WCGTeamConditionSeniorCompare condition = _condtion as WCGTeamConditionSeniorCompare;
-        long resultSrc = WCGSingleton<WCGTeamVariableDeal>.instance.CalculateVariableResult(_team, condition.CompareDealer, _timeline);
-        long resultDst = WCGSingleton<WCGTeamVariableDeal>.instance.CalculateVariableResult(_team, condition.CompareTargetDealer, _timeline);
+        float resultSrc = WCGSingleton<WCGTeamVariableDeal>.instance.CalculateVariableResult(_team, condition.CompareDealer, _timeline);
+        float resultDst = WCGSingleton<WCGTeamVariableDeal>.instance.CalculateVariableResult(_team, condition.CompareTargetDealer, _timeline);
         // Any CompareResult not handled below makes the condition false.
         if (condition.CompareResult == EWCGCompareResult.BIG)
         {
@@ -25,8 +25,6 @@ public class WCGTeamConditionTeamSeniorCompareDealer : _AWCGBasicTeamConditionDe
         }
         else if (condition.CompareResult == EWCGCompareResult.EQUAL)
         {
-            // Both longs are converted to float before comparing, so large values can count as
-            // equal.
             return Mathf.Approximately(resultSrc, resultDst);
         }
         else if (condition.CompareResult == EWCGCompareResult.SMA)

@@ -186,6 +186,7 @@ public class WCGTeamSkillMgr
             return;
         }
 
+        _m_tTeam.BattleTaskMgr.onUseTeamSkill(_skillId, _timeline);
         // A false return means the last allowed use was spent, so the skill leaves the list and
         // the remove task runs.
         if (!tObj.UseSkill(_target, _isFreeUse, _timeline))

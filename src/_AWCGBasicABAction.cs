@@ -87,6 +87,8 @@ public abstract class _AWCGBasicABAction
                 return WCGABActionUseTeamSkillEventPos.read(_infoStr);
             case EWCGABActionType.USE_TEAM_SKILL_COUNT_MAX:
                 return WCGABActionUseTeamSkillCountMax.read(_infoStr);
+            case EWCGABActionType.PICK_UP_TEAM_SKILL:
+                return WCGABActionPickUpTeamSkill.read(_infoStr);
             default:
                 return null;
         }

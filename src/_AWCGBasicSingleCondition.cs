@@ -212,6 +212,18 @@ public abstract class _AWCGBasicSingleCondition
         {
             return LANRARIAConditionRangeDualNumberOwner.read(_infoStr);
         }
+        else if (_conditionType == EWCGSingleConditionType.S_RNG)
+        {
+            return WCGConditionSRng.readCond(_infoStr);
+        }
+        else if (_conditionType == EWCGSingleConditionType.DNG_SPE_TAG)
+        {
+            return WCGConditionDungeonSpeicalType.readCond(_infoStr);
+        }
+        else if (_conditionType == EWCGSingleConditionType.BUF_SPE_TAG)
+        {
+            return WCGConditionBuffSpecialType.readCond(_infoStr);
+        }
 
         return null;
     }

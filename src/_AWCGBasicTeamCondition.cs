@@ -28,6 +28,8 @@ public abstract class _AWCGBasicTeamCondition
                 return WCGTeamConditionTeamSCRange.readCond(_infoStr);
             case EWCGTeamConditionType.TEAM_S_COMP:
                 return WCGTeamConditionSeniorCompare.readCond( _infoStr );
+            case EWCGTeamConditionType.TEAM_BATTLE_TASK:
+                return WCGTeamConditionTeamBattleTaskStateJudge.readCond(_infoStr);
         }
 
         return null;
