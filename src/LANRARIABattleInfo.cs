@@ -40,6 +40,15 @@ public class WCGBattleInfo
         return null;
     }
 
+    /// <summary>
+    /// A player changed the voice switches during the battle: handled as in the match the battle
+    /// came from.
+    /// </summary>
+    public void PlayerVoiceSettingChg(long _uid, Common.Common_VoiceSetting _voiceSetting)
+    {
+        WCGSingleton<WCGMatchMgr>.instance.OnPlayerVoiceChg(_uid, _voiceSetting);
+    }
+
     public void RegPlayer(_AWCGOpponent _player)
     {
         // Duplicates are not checked, so the lookups return the first match.

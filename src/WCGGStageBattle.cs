@@ -560,4 +560,18 @@ public abstract class  _AWCGGStageBattle : _ATWCGBasicGameStage {
 	}
 
 	public abstract void noticeResNotEnough();
+
+	/// <summary>
+	/// The server's actor checks (010_050) are compared only in a battle that the server runs.
+	/// </summary>
+	public virtual bool NeedCheckActor {
+		get { return IsNetwork; }
+	}
+
+	/// <summary>
+	/// Shows a player's quick message on the battle window, under the player of the group.
+	/// </summary>
+	public void showQuickMessageNotice(int _groupId, long _uid, WCGQuickMessageRefObj _messageRef) {
+		WCGGGUIWndBattleQuickMessageNotice.instance.addNewNotice(_m_sBattleMgr.BattleInfo.GetPlayer(_groupId), _messageRef);
+	}
 }
