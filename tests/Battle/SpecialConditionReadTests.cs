@@ -1,0 +1,30 @@
+using Xunit;
+
+namespace Tests.Battle
+{
+    /// <summary>
+    /// The buff tag, dungeon tag, senior range and battle task conditions of the tables are read
+    /// from their type names: tags become bit masks, a task condition its id and state.
+    /// </summary>
+    public class SpecialConditionReadTests
+    {
+        [Fact]
+        public void TagAndTaskConditionsReadFromTheirTypes()
+        {
+            WCGConditionBuffSpecialType buffTag = (WCGConditionBuffSpecialType)
+                _AWCGBasicSingleCondition.readCondition(EWCGSingleConditionType.BUF_SPE_TAG, "shield");
+            Assert.Equal(1 << (int)EWCGBuffSpecialType.SHIELD, buffTag.SpecialTag);
+
+            WCGConditionDungeonSpeicalType dungeonTag = (WCGConditionDungeonSpeicalType)
+                _AWCGBasicSingleCondition.readCondition(EWCGSingleConditionType.DNG_SPE_TAG, "ONE_V_ONE:THREE_V_THREE");
+            Assert.Equal(1L | 4L, dungeonTag.SecialType);
+
+            Assert.Null(_AWCGBasicSingleCondition.readCondition(EWCGSingleConditionType.DNG_SPE_TAG, "FOUR_V_FOUR"));
+
+            WCGTeamConditionTeamBattleTaskStateJudge task = (WCGTeamConditionTeamBattleTaskStateJudge)
+                _AWCGBasicTeamCondition.readCondition(EWCGTeamConditionType.TEAM_BATTLE_TASK, "7:compelete");
+            Assert.Equal(7, task.BattleTaskID);
+            Assert.Equal(EWCGBattleTaskState.COMPELETE, task.TaskState);
+        }
+    }
+}
