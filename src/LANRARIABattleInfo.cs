@@ -11,6 +11,11 @@ public class WCGBattleInfo
     /// </summary>
     public List<_AWCGOpponent> opponentList = new List<_AWCGOpponent>();
 
+    /// <summary>
+    /// Raised when a player's voice switches change in battle.
+    /// </summary>
+    public System.Action onPlayerVoiceSettingChg;
+
     #region 方法-实例化
     public WCGBattleInfo()
     {
@@ -38,6 +43,34 @@ public class WCGBattleInfo
         }
 
         return null;
+    }
+
+    /// <summary>
+    /// Keeps a player's new voice switches on the opponent; the player's own are also kept as the
+    /// account's state.
+    /// </summary>
+    public void PlayerVoiceSettingChg(long _uid, Common.Common_VoiceSetting _voiceSetting)
+    {
+        if (_voiceSetting == null)
+        {
+            return;
+        }
+        for (int i = 0; i < opponentList.Count; ++i)
+        {
+            if (opponentList[i].uid == _uid)
+            {
+                opponentList[i].setVoiceSetting(_voiceSetting);
+            }
+        }
+        if (_uid == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
+        {
+            WCGSingleton<WCGPlayerMgr>.instance.setPlayerSpeakerState(_voiceSetting.getIsSpeakerOn());
+            WCGSingleton<WCGPlayerMgr>.instance.setPlayerMaicroState(_voiceSetting.getIsMicroOn());
+        }
+        if (onPlayerVoiceSettingChg != null)
+        {
+            onPlayerVoiceSettingChg();
+        }
     }
 
     public void RegPlayer(_AWCGOpponent _player)

@@ -28,4 +28,22 @@ public class WCGGGUIAddSceneQuickChat : _ATWCGBasicAdditionUIScene<WCGGGUIAddSce
         WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.setClickOp(quitScene);
     }
     #endregion
+
+    public void EnterScene(bool _isEnableVoice, System.Action<bool> _microDelegate, System.Action<bool> _speakerDelegate, System.Action _onEnterDelegate)
+    {
+        enterScene();
+        regEnterDelegate(() =>
+        {
+            refreshVoiceBar(_isEnableVoice, _microDelegate, _speakerDelegate);
+            if (_onEnterDelegate != null)
+            {
+                _onEnterDelegate();
+            }
+        });
+    }
+
+    public void refreshVoiceBar(bool _isEnableVoice, System.Action<bool> _microDelegate, System.Action<bool> _speakerDelegate)
+    {
+        WCGGGUIWndQuickChat.instance.refreshVoiceBar(_isEnableVoice, _microDelegate, _speakerDelegate);
+    }
 }

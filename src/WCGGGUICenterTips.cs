@@ -149,4 +149,9 @@ public class WCGGGUIWndCenterTips : _ATALBasicUIWnd<WCGGGUIMonoCenterTips>
             _m_wCenterTip.showInfo(_info);
         }
     }
+
+    public void showErrorInfo(EWCGErrorType _errType)
+    {
+        showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ErrorType_" + _errType));
+    }
 }

@@ -13,6 +13,15 @@ public class WCGGGUIMonoQuickChat : _AALBasicUIWndMono
     /// Grid of quick-chat entries.
     /// </summary>
     public WCGGGUIMonoQucikChatGrid quickChatGridMono;
+    /// <summary>
+    /// Chat type tabs; each shows only for the room chat types it lists.
+    /// </summary>
+    public System.Collections.Generic.List<WCGGGUIMonoCommonChatTypeSwitchTabItem> chatTypeTabList;
+    /// <summary>
+    /// Last chat line, coloured by its chat type.
+    /// </summary>
+    public WCGColorTextWithChatType chatText;
+    public WCGGGUIMonoCommonVoice voice;
 
     #region 静态函数
     /// <summary>

@@ -29,8 +29,30 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
     protected override ALResourceCore _resourceCore { get { return WCGGameResCore.instance; } }
 
     private WCGGGUIWndQuickChatGrid _m_wQuickChatSubWnd;
+    private System.Collections.Generic.List<WCGGGUIWndCommonChatTypeSwitchTabItem> _m_lChatTypeTabList = new System.Collections.Generic.List<WCGGGUIWndCommonChatTypeSwitchTabItem>();
+    private WCGGGUIWndCommonVoice _m_wVoice;
+    private EWCGChatType _m_eChatType = EWCGChatType.TEAM;
+    private EWCGRoomChatType _m_eRoomChatType = EWCGRoomChatType.NONE;
+    private EWCGChatUIView _m_eChatUIView = EWCGChatUIView.NONE;
+    private bool _m_bIsEnableVoice;
+    private System.Action<bool> _m_dMicroDelegate;
+    private System.Action<bool> _m_dSpeakerDelegate;
 
-    protected override void _onShowWnd() { }
+    /// <summary>
+    /// Raised when the player picks another chat type tab.
+    /// </summary>
+    public System.Action<EWCGChatType> onChgChatType;
+
+    public EWCGChatType chatType { get { return _m_eChatType; } }
+    public EWCGChatUIView chatUIView { get { return _m_eChatUIView; } }
+
+    protected override void _onShowWnd()
+    {
+        if (_m_wVoice != null)
+        {
+            _m_wVoice.showWnd();
+        }
+    }
     protected override void _onHideWnd() { }
     protected override void _onReset()
     {
@@ -47,6 +69,16 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
             _m_wQuickChatSubWnd.discard();
         }
         _m_wQuickChatSubWnd = null;
+        for (int i = 0; i < _m_lChatTypeTabList.Count; i++)
+        {
+            _m_lChatTypeTabList[i].discard();
+        }
+        _m_lChatTypeTabList.Clear();
+        if (_m_wVoice != null)
+        {
+            _m_wVoice.discard();
+        }
+        _m_wVoice = null;
     }
 
     protected override void _onWndInitDone()
@@ -57,5 +89,97 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
         {
             _m_wQuickChatSubWnd = new WCGGGUIWndQuickChatGrid(wnd.quickChatGridMono);
         }
+        if (null != wnd.chatTypeTabList)
+        {
+            for (int i = 0; i < wnd.chatTypeTabList.Count; i++)
+            {
+                WCGGGUIWndCommonChatTypeSwitchTabItem tab = new WCGGGUIWndCommonChatTypeSwitchTabItem(wnd.chatTypeTabList[i]);
+                tab.clickDelegate = _onClickChatTypeTab;
+                _m_lChatTypeTabList.Add(tab);
+            }
+        }
+        if (null != wnd.voice)
+        {
+            _m_wVoice = new WCGGGUIWndCommonVoice(wnd.voice);
+        }
+        chgQuickChatViewType(_m_eRoomChatType);
+        refreshVoiceBar(_m_bIsEnableVoice, _m_dMicroDelegate, _m_dSpeakerDelegate);
+    }
+
+    /// <summary>
+    /// Shows the tabs that serve this room chat type; when the chosen type's tab is hidden, the
+    /// first shown tab is chosen.
+    /// </summary>
+    public void chgQuickChatViewType(EWCGRoomChatType _roomChatType)
+    {
+        _m_eRoomChatType = _roomChatType;
+        WCGGGUIWndCommonChatTypeSwitchTabItem selTab = null;
+        for (int i = 0; i < _m_lChatTypeTabList.Count; i++)
+        {
+            _m_lChatTypeTabList[i].judgeView(_roomChatType);
+            if (_m_lChatTypeTabList[i].CanSee && (selTab == null || _m_lChatTypeTabList[i].ChatType == _m_eChatType))
+            {
+                selTab = _m_lChatTypeTabList[i];
+            }
+        }
+        if (selTab != null)
+        {
+            _onClickChatTypeTab(selTab);
+        }
+    }
+
+    private void _onClickChatTypeTab(WCGGGUIWndCommonChatTypeSwitchTabItem _tab)
+    {
+        for (int i = 0; i < _m_lChatTypeTabList.Count; i++)
+        {
+            _m_lChatTypeTabList[i].setSelected(_m_lChatTypeTabList[i] == _tab);
+        }
+        if (_m_eChatType == _tab.ChatType)
+        {
+            return;
+        }
+        _m_eChatType = _tab.ChatType;
+        if (onChgChatType != null)
+        {
+            onChgChatType(_m_eChatType);
+        }
+    }
+
+    /// <summary>
+    /// Where the chat is sent from; the server hands it back with each line.
+    /// </summary>
+    public void setChatUIView(EWCGChatUIView _chatUIView)
+    {
+        _m_eChatUIView = _chatUIView;
+    }
+
+    /// <summary>
+    /// Shows a chat line that came in, coloured by its chat type.
+    /// </summary>
+    public void getChatDeal(string _name, int _type, string _text)
+    {
+        if (null == wnd)
+        {
+            return;
+        }
+        WCGColorTextWithChatType.setContext(wnd.chatText, string.IsNullOrEmpty(_name) ? _text : _name + ": " + _text, _type);
+    }
+
+    /// <summary>
+    /// Kept until the window is loaded, so a refresh before the scene opens still applies.
+    /// </summary>
+    public void refreshVoiceBar(bool _isEnableVoice, System.Action<bool> _microDelegate, System.Action<bool> _speakerDelegate)
+    {
+        _m_bIsEnableVoice = _isEnableVoice;
+        _m_dMicroDelegate = _microDelegate;
+        _m_dSpeakerDelegate = _speakerDelegate;
+        if (_m_wVoice == null)
+        {
+            return;
+        }
+        _m_wVoice.onClickMicroBtn = _microDelegate;
+        _m_wVoice.onClickSpeakerBtn = _speakerDelegate;
+        _m_wVoice.refresh();
+        _m_wVoice.setIsEnableVoice(_isEnableVoice);
     }
 }

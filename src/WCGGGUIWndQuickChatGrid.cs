@@ -53,10 +53,11 @@ public class WCGGGUIWndQuickChatGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMono
 	}
 
 	/// <summary>
-	/// Any button closes the quick chat scene; the text itself is not used here.
+	/// Sends the phrase as chat of the chosen type from the chat's view, then closes the quick chat scene.
 	/// </summary>
 	private void quickChatBtnClick(string _chatText)
 	{
+		WCGGSClientListener.sendMsgByLog(WCGGSWriter_013_ChatOp.make_001_ReqTeamChat(_chatText, (int)WCGGGUIWndQuickChat.instance.chatType, WCGGGUIWndQuickChat.instance.chatUIView));
 		_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.quitScene();
 	}
 }

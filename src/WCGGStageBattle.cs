@@ -288,6 +288,28 @@ public abstract class  _AWCGGStageBattle : _ATWCGBasicGameStage {
 		get { return _m_bCheck; }
 	}
 
+	/// <summary>
+	/// Only a live network battle runs the actors that the server checks.
+	/// </summary>
+	public bool NeedCheckActor
+	{
+		get { return IsNetwork; }
+	}
+
+	/// <summary>
+	/// Pops up a player's quick message over the battle.
+	/// </summary>
+	public void showQuickMessageNotice(int _groupId, long _uid, WCGQuickMessageRefObj _messageRef)
+	{
+		_AWCGOpponent player = null;
+		for (int i = 0; i < _m_sBattleMgr.BattleInfo.opponentList.Count; i++)
+		{
+			if (_m_sBattleMgr.BattleInfo.opponentList[i].uid == _uid)
+				player = _m_sBattleMgr.BattleInfo.opponentList[i];
+		}
+		WCGGGUIWndBattleQuickMessageNotice.instance.addNewNotice(player != null ? player : _m_sBattleMgr.BattleInfo.GetPlayer(_groupId), _messageRef);
+	}
+
 	protected override void _onEnterStage() {
 		WCGSingleton<WCGGame>.instance.mainCamera.openFog();
 

@@ -131,6 +131,31 @@ public abstract class _AWCGOpponent
         get { return aiInfo == null ? 0 : aiInfo.autoBattleID; }
     }
 
+    /// <summary>
+    /// Voice switches as last told by the server in battle; null until the first notice.
+    /// </summary>
+    protected Common.Common_VoiceSetting _m_voiceSetting;
+
+    public bool IsHaveVoiceSetting
+    {
+        get { return _m_voiceSetting != null; }
+    }
+
+    public bool isSpeakerOn()
+    {
+        return _m_voiceSetting != null && _m_voiceSetting.getIsSpeakerOn();
+    }
+
+    public bool isMicroOn()
+    {
+        return _m_voiceSetting != null && _m_voiceSetting.getIsMicroOn();
+    }
+
+    public void setVoiceSetting(Common.Common_VoiceSetting _voiceSetting)
+    {
+        _m_voiceSetting = _voiceSetting;
+    }
+
     public bool isSelectedCard(long _cardId)
     {
         // Null entries are skipped, not treated as a match.
