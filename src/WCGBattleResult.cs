@@ -236,7 +236,7 @@ public class WCGBattleResult
 
         _m_lTotalAddExp = 0;
         _m_lItemList.Clear();
-        Common.ZALSALIO_UniformItem item = null;
+        Common.ZALSALIO_UniformItemChg item = null;
         ItemData itemData;
         for (int i = 0; i < _msg.getItemList().Count; ++i)
         {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace ZALSALIO.p010_BattleOp
 {
 	/// <summary>
-	/// End-of-battle result. It has a variable length and is made of three lists, each prefixed by
+	/// End-of-battle result. It has a variable length and is made of four lists, each prefixed by
 	/// a 2-byte count.
 	/// </summary>
 	public class ZALSALIO_010_017_BattleEnd : ALBasicProtocolPack._IALProtocolStructure
@@ -12,11 +12,13 @@ namespace ZALSALIO.p010_BattleOp
 		private List<int> winGroupIds;
 		private List<Common.ZALSALIO_Stastics_TeamDataItem> teamStastics;
 		private List<ZALSALIO_010_017_Inter_Camp> campList;	//战报数据
+		private List<int> surrenderGroupIds;
 		public ZALSALIO_010_017_BattleEnd()
 		{
 			this.winGroupIds = new List<int>();	//赢得组ID
 			this.teamStastics = new List<Common.ZALSALIO_Stastics_TeamDataItem>();	//组的战斗数据
 			this.campList = new List<ZALSALIO_010_017_Inter_Camp>();	//战报数据
+			this.surrenderGroupIds = new List<int>();	//最终投降的组ID
 		}
 		public byte getMainOrder()
 		{
@@ -56,10 +58,19 @@ namespace ZALSALIO.p010_BattleOp
 		{
 			this.campList.Add(_campList);
 		}
+		public List<int> getSurrenderGroupIds()
+		{
+			return this.surrenderGroupIds;
+		}
+		public void addSurrenderGroupIds( int _surrenderGroupIds)
+		{
+			this.surrenderGroupIds.Add(_surrenderGroupIds);
+		}
 		/// <summary>
 		/// Each list costs 2 bytes for its count plus its items. Win ids are 4 bytes each; the
-		/// other two lists ask each item for its size. Example: 2 winners, no team data, and one
-		/// camp with 3 groups give (2 + 8) + 2 + (2 + 94) = 108.
+		/// other two lists ask each item for its size, and surrender ids are 4 bytes each. Example:
+		/// 2 winners, no team data, one camp with 3 groups and no surrender give
+		/// (2 + 8) + 2 + (2 + 142) + 2 = 158.
 		/// </summary>
 		public int GetBufSize()
 		{
@@ -75,10 +86,11 @@ namespace ZALSALIO.p010_BattleOp
 			{
 				bufSize += this.campList[i].GetBufSize();
 			}
+			bufSize += 2 + (int)(this.surrenderGroupIds.Count * 4);
 			return bufSize;
 		}
 		/// <summary>
-		/// The same sum plus 2 for the order bytes, so 110 in the example above.
+		/// The same sum plus 2 for the order bytes, so 160 in the example above.
 		/// </summary>
 		public int GetFullPackBufSize()
 		{
@@ -94,6 +106,7 @@ namespace ZALSALIO.p010_BattleOp
 			{
 				bufSize += this.campList[i].GetBufSize();
 			}
+			bufSize += 2 + (int)(this.surrenderGroupIds.Count * 4);
 			return bufSize;
 		}
 		/// <summary>
@@ -124,6 +137,13 @@ namespace ZALSALIO.p010_BattleOp
 				tempCampList.ReadUnzipBuf(_buf);
 				this.campList.Add(tempCampList);
 			}
+			short surrenderGroupIdsCount = _buf.getShort();
+			for (int i = 0; i < surrenderGroupIdsCount; i++)
+			{
+				int tempSurrenderGroupIds = 0;
+				tempSurrenderGroupIds = _buf.getInt();
+				this.surrenderGroupIds.Add(tempSurrenderGroupIds);
+			}
 		}
 		public void PutUnzipBuf(ALBasicProtocolPack.ALProtocolBuf _buf)
 		{
@@ -143,6 +163,11 @@ namespace ZALSALIO.p010_BattleOp
 			for (int i = 0; i < this.campList.Count; i++)
 			{
 				this.campList[i].PutUnzipBuf(_buf);
+			}
+			_buf.putShort((short)this.surrenderGroupIds.Count);
+			for (int i = 0; i < this.surrenderGroupIds.Count; i++)
+			{
+				_buf.putInt(this.surrenderGroupIds[i]);
 			}
 		}
 		public byte[] makeFullPackage()

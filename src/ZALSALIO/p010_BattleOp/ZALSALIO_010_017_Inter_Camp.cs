@@ -54,19 +54,19 @@ namespace ZALSALIO.p010_BattleOp
 			this.groups.Add(_groups);
 		}
 		/// <summary>
-		/// 8 bytes for campID and score, then a 2-byte count and 28 bytes per group. This relies on
-		/// Inter_Group staying fixed at 28. Example: 3 groups give 8 + 2 + 84 = 94.
+		/// 8 bytes for campID and score, then a 2-byte count and 44 bytes per group. This relies on
+		/// Inter_Group staying fixed at 44. Example: 3 groups give 8 + 2 + 132 = 142.
 		/// </summary>
 		public int GetBufSize()
 		{
 			int bufSize = 8;
-			bufSize += 2 + (int)(this.groups.Count * 28);
+			bufSize += 2 + (int)(this.groups.Count * 44);
 			return bufSize;
 		}
 		public int GetFullPackBufSize()
 		{
 			int bufSize = 10;
-			bufSize += 2 + (int)(this.groups.Count * 28);
+			bufSize += 2 + (int)(this.groups.Count * 44);
 			return bufSize;
 		}
 		/// <summary>

@@ -1,7 +1,7 @@
 namespace ZALSALIO.p010_BattleOp
 {
 	/// <summary>
-	/// One group's result inside a camp. It is a fixed 28 bytes, a size that Inter_Camp.GetBufSize
+	/// One group's result inside a camp. It is a fixed 44 bytes, a size that Inter_Camp.GetBufSize
 	/// hard-codes.
 	/// </summary>
 	public class ZALSALIO_010_017_Inter_Group : ALBasicProtocolPack._IALProtocolStructure
@@ -11,6 +11,9 @@ namespace ZALSALIO.p010_BattleOp
 		private int starhoner;
 		private long legendscore;
 		private int score;
+		private int isMVP;
+		private long honorInfo;
+		private float mvpScore;
 		public ZALSALIO_010_017_Inter_Group()
 		{
 			this.groupId = 0;
@@ -18,6 +21,9 @@ namespace ZALSALIO.p010_BattleOp
 			this.starhoner = 0;	//星耀戒指是否生效
 			this.legendscore = 0L;
 			this.score = 0;
+			this.isMVP = 0;
+			this.honorInfo = 0L;	//荣誉位标记
+			this.mvpScore = 0f;
 		}
 		/// <summary>
 		/// The order bytes are 0. The record is only carried inside Inter_Camp through PutUnzipBuf.
@@ -70,18 +76,43 @@ namespace ZALSALIO.p010_BattleOp
 		{
 			this.score = _score;
 		}
+		public int getIsMVP()
+		{
+			return this.isMVP;
+		}
+		public void setIsMVP(int _isMVP)
+		{
+			this.isMVP = _isMVP;
+		}
+		public long getHonorInfo()
+		{
+			return this.honorInfo;
+		}
+		public void setHonorInfo(long _honorInfo)
+		{
+			this.honorInfo = _honorInfo;
+		}
+		public float getMvpScore()
+		{
+			return this.mvpScore;
+		}
+		public void setMvpScore(float _mvpScore)
+		{
+			this.mvpScore = _mvpScore;
+		}
 		/// <summary>
-		/// 4 (groupId) + 8 (grades) + 4 (starhoner) + 8 (legendscore) + 4 (score) = 28. Changing a
-		/// field width here also means changing the 28 in Inter_Camp.
+		/// 4 (groupId) + 8 (grades) + 4 (starhoner) + 8 (legendscore) + 4 (score) + 4 (isMVP)
+		/// + 8 (honorInfo) + 4 (mvpScore) = 44. Changing a field width here also means changing the
+		/// 44 in Inter_Camp.
 		/// </summary>
 		public int GetBufSize()
 		{
-			int bufSize = 28;
+			int bufSize = 44;
 			return bufSize;
 		}
 		public int GetFullPackBufSize()
 		{
-			int bufSize = 30;
+			int bufSize = 46;
 			return bufSize;
 		}
 		/// <summary>
@@ -95,6 +126,9 @@ namespace ZALSALIO.p010_BattleOp
 			this.starhoner = _buf.getInt();
 			this.legendscore = _buf.getLong();
 			this.score = _buf.getInt();
+			this.isMVP = _buf.getInt();
+			this.honorInfo = _buf.getLong();
+			this.mvpScore = _buf.getFloat();
 		}
 		public void PutUnzipBuf(ALBasicProtocolPack.ALProtocolBuf _buf)
 		{
@@ -103,6 +137,9 @@ namespace ZALSALIO.p010_BattleOp
 			_buf.putInt(this.starhoner);
 			_buf.putLong(this.legendscore);
 			_buf.putInt(this.score);
+			_buf.putInt(this.isMVP);
+			_buf.putLong(this.honorInfo);
+			_buf.putFloat(this.mvpScore);
 		}
 		public byte[] makeFullPackage()
 		{

@@ -10,12 +10,17 @@ namespace ZALSALIO.p010_BattleOp
 	{
 		/// <summary>
 		/// Wire order: grades, starhoner, legendscore, then a short item count followed by each
-		/// item.
+		/// item, then roomType, summonId, summonScore, srcSummonScore and the guild bonus items.
 		/// </summary>
 		private long grades;
 		private int starhoner;
 		private long legendscore;
-		private System.Collections.Generic.List<Common.ZALSALIO_UniformItem> itemList;
+		private System.Collections.Generic.List<Common.ZALSALIO_UniformItemChg> itemList;
+		private int roomType;
+		private long summonId;
+		private long summonScore;
+		private long srcSummonScore;
+		private System.Collections.Generic.List<Common.ZALSALIO_UniformItem> guildPlusShowItemList;
 		
 		public ZALSALIO_010_036_OnBattleResult()
 		{
@@ -24,7 +29,12 @@ namespace ZALSALIO.p010_BattleOp
 			legendscore = 0;
 			// The list starts empty rather than null, so the size and write code can use Count
 			// without a check.
-			itemList = new System.Collections.Generic.List<Common.ZALSALIO_UniformItem>();
+			itemList = new System.Collections.Generic.List<Common.ZALSALIO_UniformItemChg>();
+			roomType = 0;
+			summonId = 0;
+			summonScore = 0;
+			srcSummonScore = 0;
+			guildPlusShowItemList = new System.Collections.Generic.List<Common.ZALSALIO_UniformItem>();
 		}
 
 		public byte getMainOrder()
@@ -69,14 +79,64 @@ namespace ZALSALIO.p010_BattleOp
 		/// This returns the live list, not a copy, so changes made by the caller go into the next
 		/// package.
 		/// </summary>
-		public System.Collections.Generic.List<Common.ZALSALIO_UniformItem> getItemList()
+		public System.Collections.Generic.List<Common.ZALSALIO_UniformItemChg> getItemList()
 		{
 			return itemList;
 		}
 		
-		public void addItemList(Common.ZALSALIO_UniformItem _itemList)
+		public void addItemList(Common.ZALSALIO_UniformItemChg _itemList)
 		{
 			this.itemList.Add(_itemList);
+		}
+
+		public int getRoomType()
+		{
+			return roomType;
+		}
+		
+		public void setRoomType(int _roomType)
+		{
+			this.roomType = _roomType;
+		}
+		
+		public long getSummonId()
+		{
+			return summonId;
+		}
+		
+		public void setSummonId(long _summonId)
+		{
+			this.summonId = _summonId;
+		}
+		
+		public long getSummonScore()
+		{
+			return summonScore;
+		}
+		
+		public void setSummonScore(long _summonScore)
+		{
+			this.summonScore = _summonScore;
+		}
+		
+		public long getSrcSummonScore()
+		{
+			return srcSummonScore;
+		}
+		
+		public void setSrcSummonScore(long _srcSummonScore)
+		{
+			this.srcSummonScore = _srcSummonScore;
+		}
+		
+		public System.Collections.Generic.List<Common.ZALSALIO_UniformItem> getGuildPlusShowItemList()
+		{
+			return guildPlusShowItemList;
+		}
+		
+		public void addGuildPlusShowItemList(Common.ZALSALIO_UniformItem _guildPlusShowItemList)
+		{
+			this.guildPlusShowItemList.Add(_guildPlusShowItemList);
 		}
 		public int GetBufSize ()
 		{
@@ -88,9 +148,19 @@ namespace ZALSALIO.p010_BattleOp
 			{
 				_returnValue += 2; 		// itemList 数量控制 ;
 
-				// Each item is counted as a fixed 16 bytes, so this holds only while an item
-				// writes exactly 16. For example, 3 items give 8 + 4 + 8 + 2 + 48 = 70 bytes.
-				_returnValue += itemList.Count * 16; // itemList ;
+				// Each item is counted as a fixed 20 bytes, so this holds only while an item
+				// writes exactly 20. For example, 3 items and no guild bonus items give
+				// 8 + 4 + 8 + 2 + 60 + 4 + 8 + 8 + 8 + 2 = 112 bytes.
+				_returnValue += itemList.Count * 20; // itemList ;
+			}
+			_returnValue += 4; 	// roomType ;
+			_returnValue += 8; 	// summonId ;
+			_returnValue += 8; 	// summonScore ;
+			_returnValue += 8; 	// srcSummonScore ;
+			{
+				_returnValue += 2; 		// guildPlusShowItemList 数量控制 ;
+
+				_returnValue += guildPlusShowItemList.Count * 12; // guildPlusShowItemList ;
 			}
 
 			return _returnValue;
@@ -106,9 +176,18 @@ namespace ZALSALIO.p010_BattleOp
 			{
 				_returnValue += 2; 		// itemList 数量控制 ;
 
-				_returnValue += itemList.Count * 16; // itemList ;
+				_returnValue += itemList.Count * 20; // itemList ;
 			}
-			// With the two order bytes, the 3-item example becomes 72 bytes.
+			_returnValue += 4; 	// roomType ;
+			_returnValue += 8; 	// summonId ;
+			_returnValue += 8; 	// summonScore ;
+			_returnValue += 8; 	// srcSummonScore ;
+			{
+				_returnValue += 2; 		// guildPlusShowItemList 数量控制 ;
+
+				_returnValue += guildPlusShowItemList.Count * 12; // guildPlusShowItemList ;
+			}
+			// With the two order bytes, the 3-item example (no guild bonus items) becomes 114 bytes.
 			_returnValue += 2;	// protocol head size
 
 			return _returnValue;
@@ -126,10 +205,25 @@ namespace ZALSALIO.p010_BattleOp
 				
 				for(int i = 0; i < itemListt_size; i++  )
 				{
-				     Common.ZALSALIO_UniformItem tempitemList = new Common.ZALSALIO_UniformItem();
+				     Common.ZALSALIO_UniformItemChg tempitemList = new Common.ZALSALIO_UniformItemChg();
 				     tempitemList.ReadUnzipBuf(_buf);
 	
 					 this.itemList.Add(tempitemList);
+				}
+			}
+			this.roomType = _buf.getInt();
+			this.summonId = _buf.getLong();
+			this.summonScore = _buf.getLong();
+			this.srcSummonScore = _buf.getLong();
+			{
+				short	guildPlusShowItemList_size = _buf.getShort();
+				
+				for(int i = 0; i < guildPlusShowItemList_size; i++  )
+				{
+				     Common.ZALSALIO_UniformItem tempguildPlusShowItemList = new Common.ZALSALIO_UniformItem();
+				     tempguildPlusShowItemList.ReadUnzipBuf(_buf);
+	
+					 this.guildPlusShowItemList.Add(tempguildPlusShowItemList);
 				}
 			}
 		}
@@ -147,6 +241,18 @@ namespace ZALSALIO.p010_BattleOp
 				for(int i = 0; i < itemList.Count; i++  )
 				{
 					 itemList[i].PutUnzipBuf(_buf);
+				}
+			}
+			_buf.putInt(this.roomType);
+			_buf.putLong(this.summonId);
+			_buf.putLong(this.summonScore);
+			_buf.putLong(this.srcSummonScore);
+			{
+				_buf.putShort((short)guildPlusShowItemList.Count);
+					 
+				for(int i = 0; i < guildPlusShowItemList.Count; i++  )
+				{
+					 guildPlusShowItemList[i].PutUnzipBuf(_buf);
 				}
 			}
 		}
