@@ -1,5 +1,5 @@
 /// <summary>
-/// No NONE entry, so the default value 0 is ACTOR_PRODUCE_NUM. Most counters come as an "done" and
+/// NONE comes last, so the default value 0 is ACTOR_PRODUCE_NUM. Most counters come as an "done" and
 /// "BE_" received pair that sit next to each other.
 /// </summary>
 public enum EWCGActorDataAnalysisType
@@ -28,4 +28,6 @@ public enum EWCGActorDataAnalysisType
     CRIT_DAMAGE,
     BE_CRIT_DAMAGE,
     BE_DAMAGE,
+    NONE,       // 无统计
+    LEVEL,      // 单位等级, not a counted slot
 }

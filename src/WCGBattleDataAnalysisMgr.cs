@@ -731,6 +731,11 @@ public class WCGBattleDataAnalysisMgr
         {
             return 0;
         }
+        // NONE and LEVEL are no counted slots: the level is the unit's own.
+        if( _type == EWCGActorDataAnalysisType.NONE || _type == EWCGActorDataAnalysisType.LEVEL )
+        {
+            return _type == EWCGActorDataAnalysisType.LEVEL ? _data.ActorLevel : 0;
+        }
         return _data.getDataVal( _type );
     }
 

@@ -19,6 +19,16 @@ public class WCGCustomBattleProtocolMgr : WCGSingleton<WCGCustomBattleProtocolMg
     }
 
     /// <summary>
+    /// 008-001 then 008-019: sets the room up and gives it its lowest join grade, password and
+    /// audience switch; the match type comes with the dungeon.
+    /// </summary>
+    public void sendCreatCustomTeamMsg(long _dungeonId, EWCGCustomMatchType _matchType, int _minGrade, string _password, bool _isCanOb)
+    {
+        sendCreatCustomTeamMsg(_dungeonId);
+        WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_008_CustomGameOp.make_008_019_ReqConfigCustomRoom(_dungeonId, _minGrade, _password, _isCanOb));
+    }
+
+    /// <summary>
     /// 008-002
     /// 邀请玩家加入自定义组队
     /// </summary>

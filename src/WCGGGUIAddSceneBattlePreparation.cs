@@ -196,6 +196,24 @@ public class WCGGGUIAddSceneBattlePreparation : _AWCGBasicAdditionUIScene
         }
     }
 
+    /// <summary>
+    /// The voice room of the player's camp in this battle, the same for every player of the camp:
+    /// its smallest player uid.
+    /// </summary>
+    public string groupId
+    {
+        get
+        {
+            long minUid = 0;
+            for (int i = 0; _m_dSelfCamp != null && i < _m_dSelfCamp.playerList.Count; i++)
+            {
+                if (!_m_dSelfCamp.playerList[i].IsAI && (minUid == 0 || _m_dSelfCamp.playerList[i].UID < minUid))
+                    minUid = _m_dSelfCamp.playerList[i].UID;
+            }
+            return "battle" + minUid;
+        }
+    }
+
     public int opSerialeze
 	{
 		get

@@ -19,6 +19,11 @@ public class WCGGGUIMonoBattleSettlementOpponent : _AALBasicUIWndMono
     public WCGGGUIMonoBattleSettlementPlayerGrid enemyCamMono;
 
     /// <summary>
+    /// 荣誉说明列表
+    /// </summary>
+    public WCGGGUIMonoBattleSettlementHonorDetailGrid honorDetailMono;
+
+    /// <summary>
     /// 查看数据分析按钮
     /// </summary>
     public GameObject btnViewData;

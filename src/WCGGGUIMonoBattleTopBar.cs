@@ -13,6 +13,10 @@ public class WCGGGUIMonoBattleTopBar : _AALBasicUIWndMono
     public Color lowPing;
 
     public GameObject pingDotBtn;
+    /// <summary>
+    /// Opens and closes the communication window (quick messages and faces).
+    /// </summary>
+    public GameObject communicationBtn;
 
     public List<Graphic> chgColorList;
 

@@ -34,6 +34,8 @@ public class ActorDataItem
 {
     public EWCGActorDataAnalysisType type;
     public Text itemInfo;
+    public Slider sld;          // 占比条
+    public bool showSlid;
 }
 
 [System.Serializable]

@@ -25,4 +25,6 @@ public class ResourceAnalysisItemData
 {
     public EWCGResouceType type;
     public Text infoText;
+    public Slider sld;          // 占比条
+    public bool showSlid;
 }

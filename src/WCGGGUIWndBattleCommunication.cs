@@ -176,7 +176,7 @@ public class WCGGGUIWndBattleCommunication : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle
 		{
 			_m_wSelectTab.setSelected(true);
 
-			if (_m_wSelectTab.tabType == EWCGBattleCommunicationType.EXPRESSION)	//表情
+			if (_m_wSelectTab.tabType == EWCGBattleCommunicationType.FACE)	//表情
 			{
 				if (_m_wFaceWnd != null)
 				{
@@ -191,7 +191,7 @@ public class WCGGGUIWndBattleCommunication : _AWCGGGUIBasicWnd<WCGGGUIMonoBattle
 				{
 					_m_wFaceWnd.hideWnd ();
 				}
-				// Every tab type other than EXPRESSION shows the quick message grid, and the list
+				// Every tab type other than FACE shows the quick message grid, and the list
 				// is reloaded from the manager each time it is selected.
 				if (_m_wQuickMessageGrid != null)
 				{

@@ -56,7 +56,7 @@ public class WCGGGUIWndBattleContinueDieSelfItem : WCGGGUIWndBattleContinueShowB
                 }
                 // The reset window is stored in milliseconds. If the previous loss was longer ago
                 // than that, the continuous-kill bar restarts its count.
-                if (UnityEngine.Time.realtimeSinceStartup - _lastShowTimeLine >= _AWCGGStageBattle.instance.BattleMgr.DungeonRef.continue_kill_reset_cula_time/1000f) {
+                if (UnityEngine.Time.realtimeSinceStartup - _lastShowTimeLine >= _AWCGGStageBattle.instance.BattleMgr.MapRef.continue_kill_reset_cula_time/1000f) {
                     WCGGGUIWndBattleContinueKillBar.instance.resetConritnueKillNum();
                 }
                 // Tells the caller not to show its own display for this death.

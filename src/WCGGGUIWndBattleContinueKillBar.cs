@@ -144,7 +144,7 @@ public class WCGGGUIWndBattleContinueKillBar : _ATALBasicUIWnd<WCGGGUIMonoBattle
     /// </summary>
     public void onTimeCheck()
     {
-        if (!_m_bIsShowEvaluate && Time.realtimeSinceStartup > _m_lLastShowtime + _AWCGGStageBattle.instance.BattleMgr.DungeonRef.continue_kill_reset_cula_time/1000.0f)
+        if (!_m_bIsShowEvaluate && Time.realtimeSinceStartup > _m_lLastShowtime + _AWCGGStageBattle.instance.BattleMgr.MapRef.continue_kill_reset_cula_time/1000.0f)
         {
             _showEvaluate();
         }

@@ -74,7 +74,7 @@ public class WCGGGUIWndBattleContinueKillSelfItem : WCGGGUIWndBattleContinueShow
                 }
 
                 //超出一定时间重置连杀数
-                if (Time.realtimeSinceStartup - _lastShowTimeLine >= _AWCGGStageBattle.instance.BattleMgr.DungeonRef.continue_kill_reset_cula_time / 1000.0f)
+                if (Time.realtimeSinceStartup - _lastShowTimeLine >= _AWCGGStageBattle.instance.BattleMgr.MapRef.continue_kill_reset_cula_time / 1000.0f)
                 {
                     // The reset clears both the kill and the death counters through the bar,
                     // before this kill is added.

@@ -47,7 +47,7 @@ public class  WCGGGUIWndBattleFriendPopulationItem : _AWCCGGGUIBasicSubWnd<WCGGG
 	/// <summary>
 	/// Only the current count is displayed; the max is not used.
 	/// </summary>
-	private void _onPopulationCountChange(long _curPopulationCount, long _maxPopulationCount) {
+	private void _onPopulationCountChange(long _curPopulationCount, float _maxPopulationCount) {
 		if(null == wnd){
 			return;
 		}

@@ -178,7 +178,7 @@ public class WCGGGUIWndBattlePlayerDetailItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
         }
     }
 
-    public void _battleResourceRefresh(EWCGResouceType _type, EWCGResourceTipType _tipType, long _curValue, long _chgValue)
+    public void _battleResourceRefresh(EWCGResouceType _type, EWCGResourceTipType _tipType, float _curValue, float _chgValue)
     {
         if (_m_tTeam == null || !isShow)
         {

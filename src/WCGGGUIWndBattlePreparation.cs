@@ -126,7 +126,7 @@ public class WCGGGUIWndBattlePreparation : _ATALBasicUIWnd<WCGGGUIMonoBattlePrep
     /// The trigger name is built from the count, so 3 fires "time_3". The animator must define a
     /// matching trigger.
     /// </summary>
-    public void showTimeCount(int _secLeft, Action _doneDelegate) {
+    public void showTimeCount(int _secLeft, Action _doneDelegate = null) {
         _setTriggerEvent("time_" + _secLeft);
 
         if (_doneDelegate != null)

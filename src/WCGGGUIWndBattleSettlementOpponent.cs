@@ -18,6 +18,7 @@ public class WCGGGUIWndBattleSettlementOpponent : _ATALBasicUIWnd<WCGGGUIMonoBat
 	//=============================================
 	WCGGGUIWndBattleSettlementPlayerGrid _m_wSelfCam = null;
 	WCGGGUIWndBattleSettlementPlayerGrid _m_wEnemyCam = null;
+	WCGGGUIWndBattleSettlementHonorDetailGrid _m_wHonorDetail = null;
 	/// <summary>
 	/// Multicast callback that fires once on the next hide and is then cleared.
 	/// </summary>
@@ -87,6 +88,11 @@ public class WCGGGUIWndBattleSettlementOpponent : _ATALBasicUIWnd<WCGGGUIMonoBat
 			_m_wEnemyCam.discard();
 		}
 		_m_wEnemyCam = null;
+		if( null != _m_wHonorDetail )
+		{
+			_m_wHonorDetail.discard();
+		}
+		_m_wHonorDetail = null;
 	}
 
 	protected override void _onWndInitDone()
@@ -101,6 +107,10 @@ public class WCGGGUIWndBattleSettlementOpponent : _ATALBasicUIWnd<WCGGGUIMonoBat
 		if( null != wnd.enemyCamMono )
 		{
 			_m_wEnemyCam = new WCGGGUIWndBattleSettlementPlayerGrid( wnd.enemyCamMono );
+		}
+		if( null != wnd.honorDetailMono )
+		{
+			_m_wHonorDetail = new WCGGGUIWndBattleSettlementHonorDetailGrid( wnd.honorDetailMono );
 		}
 
 		//按钮点击事件
@@ -126,6 +136,16 @@ public class WCGGGUIWndBattleSettlementOpponent : _ATALBasicUIWnd<WCGGGUIMonoBat
 		}
 	}
 
+	/// <summary>
+	/// Opens the list of every battle honour over the window.
+	/// </summary>
+	public void showHonorDetail()
+	{
+		if( null != _m_wHonorDetail )
+		{
+			_m_wHonorDetail.showWnd();
+		}
+	}
 	//注册相关事件
 	public void regDelegateOnWndHide( Action _action )
 	{

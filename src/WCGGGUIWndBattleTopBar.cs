@@ -124,12 +124,24 @@ public class WCGGGUIWndBattleTopBar : _ATALBasicUIWnd<WCGGGUIMonoBattleTopBar> {
         }
 
         ALUGUICommon.combineBtnClick(wnd.pingDotBtn, fpsAndPingViewChg);
+        ALUGUICommon.combineBtnClick(wnd.communicationBtn, _onClickCommunicationBtn);
 
         if(wnd.selfPlayerDate != null) {
             ALUGUICommon.combineBtnClick(wnd.selfPlayerDate.headBtn, showMenuPanel);
         }
     }
     
+    private void _onClickCommunicationBtn(GameObject _go) {
+        if (WCGGGUIWndBattleCommunication.instance.isShow)
+            WCGGGUIWndBattleCommunication.instance.hideWnd();
+        else
+            WCGGGUIWndBattleCommunication.instance.showWnd();
+    }
+
+    public void autoCloseCommunicationWindow() {
+        WCGGGUIWndBattleCommunication.instance.hideWnd();
+    }
+
     public void hideMenuPanel() {
         // This assumes selfPlayerDate exists. Init only guards it when wiring the click.
         ALUGUICommon.setButtonDisable(wnd.selfPlayerDate.headBtn);

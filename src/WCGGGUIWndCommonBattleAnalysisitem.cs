@@ -104,13 +104,13 @@ public class WCGGGUIWndCommonBattleAnalysisitem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
                 // division, so a stored 12345 shows as 123.
                 if(resItemData.type == EWCGResouceType.SCORE)
                 {
-                    GarvaFen.ALUGUICommon.setLabelTxt(resItemData.itemInfoText, team.DataAnalysisMgr.getResDataSumWithDataType(resItemData.type));
+                    GarvaFen.ALUGUICommon.setLabelTxt(resItemData.infoText, team.DataAnalysisMgr.getResDataSumWithDataType(resItemData.type));
                 }
                 else
                 {
                     // The bar uses the team result's percentage, not the scaled figure shown in
                     // the label.
-                    GarvaFen.ALUGUICommon.setLabelTxt(resItemData.itemInfoText, team.DataAnalysisMgr.getResDataSumWithDataType(resItemData.type) / 100);
+                    GarvaFen.ALUGUICommon.setLabelTxt(resItemData.infoText, team.DataAnalysisMgr.getResDataSumWithDataType(resItemData.type) / 100);
                 }
                 
                 GarvaFen.ALUGUICommon.setGameObjEnable(resItemData.sld, resItemData.showSlid);
@@ -134,11 +134,11 @@ public class WCGGGUIWndCommonBattleAnalysisitem : _AWCCGGGUIBasicSubWnd<WCGGGUIM
                 // shows as 45.
                 if(actorItemData.type == EWCGActorDataAnalysisType.LEVEL || actorItemData.type == EWCGActorDataAnalysisType.NONE)
                 {
-                    GarvaFen.ALUGUICommon.setLabelTxt(actorItemData.itemInfoText, team.DataAnalysisMgr.getAllActorSumDataWithType(actorItemData.type));
+                    GarvaFen.ALUGUICommon.setLabelTxt(actorItemData.itemInfo, (long)team.DataAnalysisMgr.getAllActorSumDataWithType(actorItemData.type));
                 }
                 else
                 {
-                    GarvaFen.ALUGUICommon.setLabelTxt(actorItemData.itemInfoText, team.DataAnalysisMgr.getAllActorSumDataWithType(actorItemData.type) / 100L);
+                    GarvaFen.ALUGUICommon.setLabelTxt(actorItemData.itemInfo, (long)team.DataAnalysisMgr.getAllActorSumDataWithType(actorItemData.type) / 100L);
                 }
                 
 

@@ -15,6 +15,16 @@ public class WCGGGUIWndFaceList : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoFaceList>
         : base(GarvaFen.EALUIWndLayer.NORMAL)
     { }
 
+    /// <summary>
+    /// A face list that lies inside another window's prefab, such as the communication window.
+    /// </summary>
+    public WCGGGUIWndFaceList(WCGGGUIMonoFaceList _wnd)
+        : base(GarvaFen.EALUIWndLayer.NORMAL)
+    {
+        _m_monoWnd = _wnd;
+        _onWndInitDone();
+    }
+
     protected override string _monoAssetPath { get { return WCGGGUIMonoFaceList.assetPath; } }
     protected override string _monoObjName { get { return WCGGGUIMonoFaceList.objName; } }
     protected override GarvaFen.ALResourceCore _resourceCore { get { return WCGGameResCore.instance; } }

@@ -54,7 +54,7 @@ class WCGGGUIWndPlayerResourceDataWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoPlayerR
 
             // Resource values are stored scaled by 100 and shown as whole units, with integer
             // division cutting off the rest: 12345 shows as 123.
-            ALUGUICommon.setLabelTxt(_item.itemInfoText, _m_bTeam.ResourceMgr.GetValue(_item.type) / 100L);
+            ALUGUICommon.setLabelTxt(_item.infoText, (long)_m_bTeam.ResourceMgr.GetValue(_item.type) / 100L);
         }
     }
 }

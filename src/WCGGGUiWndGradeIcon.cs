@@ -77,6 +77,14 @@ public class WCGGGUIWndGradeIcon : _ATALBasicUISubWnd<WCGGGUIMonoGradeIcon>
         setGrades(_player[EWCGPlayerParam.GRADES], (int)_player[EWCGPlayerParam.STARHONER], _player[EWCGPlayerParam.LEGENDSCORE]);
     }
 
+    /// <summary>
+    /// The badge of a grade alone, such as a room's lowest join grade: no stars and no score.
+    /// </summary>
+    public void setGrades(long _gradesId)
+    {
+        setGrades(_gradesId, 0, 0);
+    }
+
     public void setGrades(long _gradesId, int _starHoners, long _legeondScore)
     {
         WCGGradesRefObj tGrades = WCGSingleton<WCGRefCoreMgr>.instance.gradesMap.getRef(_gradesId);

@@ -289,6 +289,14 @@ public abstract class  _AWCGGStageBattle : _ATWCGBasicGameStage {
 	}
 
 	/// <summary>
+	/// How far the battle's resources are loaded, from 0 to 1.
+	/// </summary>
+	public float totalLoadProcess
+	{
+		get { return _m_sBattleMgr.PreloadMgr.mapLoadProcess; }
+	}
+
+	/// <summary>
 	/// Only a live network battle runs the actors that the server checks.
 	/// </summary>
 	public bool NeedCheckActor

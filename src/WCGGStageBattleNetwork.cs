@@ -293,7 +293,7 @@ public class WCGReplayOpponent : _AWCGOpponent
 	private WCGGTextureIndex _m_tPlayerIcon;
 	private int _m_iPlayerScore;
 	private int _m_iPlayerLikesNum;
-	private WCGGSpriteIndex _m_sPlayerRankPic;
+	private WCGGTextureIndex _m_sPlayerRankPic;
 	private bool _m_bIsCurPlayer;
 
     public WCGReplayOpponent(_AWCGGStageBattle _battleStage, ZALSALIO.p002_MatchOp.ZALSALIO_002_010_NormalRoomUserInfo _normalRoomPlayerInfo, bool _isCurPlayer)
@@ -383,7 +383,7 @@ public class WCGReplayOpponent : _AWCGOpponent
         }
     }
 
-    public WCGGSpriteIndex playerRankPic
+    public override WCGGTextureIndex playerRankPic
     {
         get
         {

@@ -16,6 +16,11 @@ public class WCGMapGroupObj {
 	public bool is_mid_group;
 	public List<int> auto_battle_id;
 	public List<long> battle_task_id;
+	// 战斗中玩家详情与友方人口的显示预制
+	public WCGCommonAssetPathInfo player_detail_self_view_prefab;
+	public WCGCommonAssetPathInfo player_detail_friend_view_prefab;
+	public WCGCommonAssetPathInfo player_detail_enemy_view_prefab;
+	public WCGCommonAssetPathInfo population_friend_view_prefab;
 	/// <summary>
 	/// Unlike the other lists, this one is initialised here because setShareResList appends to it.
 	/// </summary>

@@ -14,7 +14,7 @@ public class WCGNormalOpponent : _AWCGOpponent
 
     int _m_iPlayerLikesNum;
 
-    WCGGSpriteIndex _m_sPlayerRankPic;
+    WCGGTextureIndex _m_sPlayerRankPic;
 
     public WCGNormalOpponent(_AWCGGStageBattle _battleStage, ZALSALIO.p002_MatchOp.ZALSALIO_002_010_NormalRoomUserInfo _normalRoomPlayerInfo)
         : base(_battleStage.BattleMgr.MapRef, _normalRoomPlayerInfo.getLineupInfo().getRaceId(), _normalRoomPlayerInfo.getLineupInfo().getCityLvl(), _normalRoomPlayerInfo.getGroupId(), _normalRoomPlayerInfo.getLineupInfo().getActorList(), _normalRoomPlayerInfo.getLineupInfo().getHeroActorList(), _normalRoomPlayerInfo.getIsAI(), (EWCGDifficulty)_normalRoomPlayerInfo.getAiLevel(), 0)
@@ -99,7 +99,7 @@ public class WCGNormalOpponent : _AWCGOpponent
         }
     }
 
-    public WCGGSpriteIndex playerRankPic
+    public override WCGGTextureIndex playerRankPic
     {
         get
         {

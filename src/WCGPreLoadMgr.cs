@@ -114,6 +114,18 @@ public class WCGPreLoadMgr {
     /// </summary>
     private ALResObjListContainer _m_alResObjList = new ALResObjListContainer();
 
+    /// <summary>
+    /// Steps of the running map preload, for its progress.
+    /// </summary>
+    private ALStepCounter _m_scMapLoad;
+
+    /// <summary>
+    /// How far the map preload is, from 0 to 1.
+    /// </summary>
+    public float mapLoadProcess {
+        get { return (_m_scMapLoad == null || _m_scMapLoad.totalStepCount <= 0) ? 0f : (float)_m_scMapLoad.doneStepCount / _m_scMapLoad.totalStepCount; }
+    }
+
     public WCGPreLoadMgr(WCGBattleMgr _mgr) {
         this._m_sBattleMgr = _mgr;
     }
@@ -142,6 +154,7 @@ public class WCGPreLoadMgr {
 
         List<WCGMobObj> battleActors = _m_sBattleMgr.MapRef.mobList;
         ALStepCounter sc = new ALStepCounter();
+        _m_scMapLoad = sc;
         sc.resetStepInfo();
         sc.chgTotalStepCount(1);
         sc.chgTotalStepCount(battleActors.Count);

@@ -7,6 +7,14 @@ public class WCGTextSizeFixMono : MonoBehaviour
     public RectTransform followRectTrans;
     public Vector2 additionSize;
 
+    /// <summary>
+    /// Fits the rect to the text at once, e.g. right after the text is set.
+    /// </summary>
+    public void fixTransformSize()
+    {
+        Update();
+    }
+
     void Update()
     {
         if( null == textObj || null == followRectTrans )

@@ -83,6 +83,12 @@ public abstract class _AWCGOpponent
     public abstract string playerName { get; }
 
     /// <summary>
+    /// Rank badge and rank name of the player; none unless the opponent's data carries a rank.
+    /// </summary>
+    public virtual WCGGTextureIndex playerRankPic { get { return null; } }
+    public virtual string PlayerRankName { get { return string.Empty; } }
+
+    /// <summary>
     /// 添加卡牌
     /// </summary>
     /// <param name="_cardId">卡牌id</param>

@@ -44,9 +44,12 @@ namespace GarvaFen
             resetStepInfo();
         }
 
+        /// <summary>
+        /// Adds steps to the total, so a caller may count each kind of step with its own call.
+        /// </summary>
         public void chgTotalStepCount(int _totalCount)
         {
-            _m_iTotalStepCount = _totalCount;
+            _m_iTotalStepCount += _totalCount;
             _checkDone();
         }
 

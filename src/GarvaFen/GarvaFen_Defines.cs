@@ -38,6 +38,7 @@ namespace GarvaFen
 		GAME_WORLD_UI_NOOP,
 		GAME_WORLD_UI,
 		BACKGROUND,
+		NORMAL_NOOP,
 		NORMAL,
         ADDITION_NOOP,
         ADDITION,
