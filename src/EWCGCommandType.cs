@@ -1,6 +1,6 @@
 /// <summary>
 /// Values are by position and are the command identifiers: ACTIVE_SKILL 1 through
-/// BATTLE_TEAM_ADD_CARD 29. CLIENT_OP records commands for replay, so inserting a line would
+/// RELIVE_HERO_NOW 30. CLIENT_OP records commands for replay, so inserting a line would
 /// renumber every later command. Add new ones at the end. Each trailing comment lists that
 /// command's arguments in order.
 /// </summary>

@@ -50,7 +50,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_NUM_D_COND )
         {
-            return WCGConditionSkillIndexCD.read(_infoStr);
+            return LANRARIAConditionRangeNumber.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RALL)
         {

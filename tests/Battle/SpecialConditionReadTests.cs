@@ -3,7 +3,7 @@ using Xunit;
 namespace Tests.Battle
 {
     /// <summary>
-    /// The buff tag, dungeon tag, senior range and battle task conditions of the tables are read
+    /// The buff tag, dungeon tag, range number and battle task conditions of the tables are read
     /// from their type names: tags become bit masks, a task condition its id and state.
     /// </summary>
     public class SpecialConditionReadTests
@@ -20,6 +20,12 @@ namespace Tests.Battle
             Assert.Equal(1L | 4L, dungeonTag.SecialType);
 
             Assert.Null(_AWCGBasicSingleCondition.readCondition(EWCGSingleConditionType.DNG_SPE_TAG, "FOUR_V_FOUR"));
+
+            LANRARIAConditionRangeNumber rangeNumber = (LANRARIAConditionRangeNumber)
+                _AWCGBasicSingleCondition.readCondition(EWCGSingleConditionType.RNG_NUM_D_COND, "300:enemy:2:-1");
+            Assert.Equal(300, rangeNumber.Range);
+            Assert.Equal(1 << (int)EWCGRelationType.ENEMY, rangeNumber.RelationType);
+            Assert.True(rangeNumber.CountRange.inRange(2));
 
             WCGTeamConditionTeamBattleTaskStateJudge task = (WCGTeamConditionTeamBattleTaskStateJudge)
                 _AWCGBasicTeamCondition.readCondition(EWCGTeamConditionType.TEAM_BATTLE_TASK, "7:compelete");
