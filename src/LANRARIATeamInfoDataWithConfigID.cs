@@ -68,23 +68,21 @@ public class WCGTeamInfoDataWithConfigID {
             return false;
         }
 
-        List<WCGSimpleActorInfo> tempActorIdList = null;
-        List<WCGSimpleActorInfo> tempSupportActorIdList = null;
+        List<long> tempActorIdList = null;
+        List<long> tempSupportActorIdList = null;
         for (int i = 0; i < _m_lBattleTeamInfoList.Count; ++i) {
             tempActorIdList = _m_lBattleTeamInfoList[i].ActorIds;
             tempSupportActorIdList = _m_lBattleTeamInfoList[i].HeroIds;
 
             for (int j = 0; j < tempSupportActorIdList.Count; ++j) {
-                if (tempSupportActorIdList[j].actorID == _actorId) {
-                    tempSupportActorIdList[j].actorLevel = _newLevel;
+                if (tempSupportActorIdList[j] == _actorId) {
                     return true;
 
                 }
             }
 
             for (int j = 0; j < tempActorIdList.Count; ++j) {
-                if (tempActorIdList[j].actorID == _actorId) {
-                    tempActorIdList[j].actorLevel = _newLevel;
+                if (tempActorIdList[j] == _actorId) {
                     return true;
 
                 }

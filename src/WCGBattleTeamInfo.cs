@@ -15,6 +15,8 @@ public class WCGBattleTeamInfo
     private long selectHouseActorId;
     //基地箭塔
     private long selectBowTowerActorId;
+    //阵容配置ID
+    private long teamConfigID;
 
 	public WCGBattleTeamInfo()
 	{
@@ -122,6 +124,15 @@ public class WCGBattleTeamInfo
         }
     }
 
+    //是否选了至少一张卡牌（兵或英雄）
+    public bool hasSelectCard
+    {
+        get
+        {
+            return actorIds.Count > 0 || heroIds.Count > 0;
+        }
+    }
+
     /// <summary>
     /// Returns a new list each call: army ids first, then hero ids.
     /// </summary>
@@ -159,6 +170,11 @@ public class WCGBattleTeamInfo
     public void setBowTowerActorId(long _id)
     {
         selectBowTowerActorId = _id;
+    }
+
+    public void setTeamConfigID(long _teamConfigID)
+    {
+        teamConfigID = _teamConfigID;
     }
 
     /// <summary>

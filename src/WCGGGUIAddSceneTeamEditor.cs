@@ -139,7 +139,7 @@ public class WCGGGUIAddSceneTeamEditor
         _m_btiPreTeamInfo = null;
         if (_m_dTeamConfigRef != null)
         {
-            if (_m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.INCLUDE_BUILDING ||
+            if (_m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_ONLY ||
                 _m_tiTeamInfoData.TeamSaveType == EWCGBattleTeamSaveType.READ_SAVE)
             {
                 // The last race team is reused only when it has at least one card selected;

@@ -30,12 +30,12 @@ public class WCGGUISceneTeamInfoDungeonRef : _IWCGGUISceneTeamInfoData
         get { return _m_drDungeonRef.team_config_id; }
     }
 
-    public List<WCGSimpleActorInfo> SelectedActor
+    public List<long> SelectedActor
     {
         get { return _m_drDungeonRef.select_actor; }
     }
 
-    public List<WCGSimpleActorInfo> SelectedHero
+    public List<long> SelectedHero
     {
         get { return _m_drDungeonRef.select_hero; }
     }
@@ -74,13 +74,13 @@ public class WCGGUISceneTeamInfoDefaultSettingRef : _IWCGGUISceneTeamInfoData
         get { return _m_lTeamConfigId; }
     }
 
-    public List<WCGSimpleActorInfo> SelectedActor
+    public List<long> SelectedActor
     {
         // Returns null, not an empty list, so callers must check for null.
         get { return null; }
     }
 
-    public List<WCGSimpleActorInfo> SelectedHero
+    public List<long> SelectedHero
     {
         get { return null; }
     }

@@ -10,8 +10,8 @@ public interface _IWCGGUISceneTeamInfoData
 	{ get; }
 	long TeamConfigId
 	{ get; }
-	List<WCGSimpleActorInfo> SelectedActor { get; }
-	List<WCGSimpleActorInfo> SelectedHero { get; }
+	List<long> SelectedActor { get; }
+	List<long> SelectedHero { get; }
 
 	EWCGBattleTeamSaveType TeamSaveType { get; }
 
