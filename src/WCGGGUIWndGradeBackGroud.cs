@@ -146,7 +146,7 @@ public class WCGGGUIWndGradeBackGroud : _ATALBasicUIWnd<WCGGGUIMonoGradeBackGrou
         _m_eState = _m_rResult.getGradeChangedResult();
 
         WCGGradesRefObj _nextLoadRef = null;
-        if (_m_eState != EWCGGradeChange.NOTHING)
+        if (_m_eState != EWCGGradeChange.NONE)
         {
             _nextLoadRef = _getGradeLoadInfo(_battleResult.nowGradeNum);
         }
@@ -177,7 +177,7 @@ public class WCGGGUIWndGradeBackGroud : _ATALBasicUIWnd<WCGGGUIMonoGradeBackGrou
         }
         _m_liCurLoadInfo.wnd.playShow(_m_eState, _m_rResult.lstStarNum, () =>
         {
-            if (_m_eState == EWCGGradeChange.NOTHING)
+            if (_m_eState == EWCGGradeChange.NONE)
             {
                 _m_liCurLoadInfo.wnd.refreshGrade(
                      _m_rResult.lstGradeNum,

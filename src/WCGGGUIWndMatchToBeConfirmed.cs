@@ -156,7 +156,7 @@ public class WCGGGUIWndMatchToBeConfirmed : _ATALBasicUIWnd<WCGGGUIMonoMatchToBe
 	{
 		// Tells the server that editing started; the lineup result callback sends the matching end
 		// notice.
-		WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_002_MatchOp.make_002_050_NotifyEditStateChangedOnConfirming(isIm: true));
+		WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_002_MatchOp.make_002_050_NotifyEditStateChangedOnConfirming(_isEditing: true));
 		_ATWCGBasicUIScene<WCGGUISceneTeam>.instance.EnterScene(WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.getRef(1L), delegate
 		{
 			if (_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLineupInfo>.instance.isEntered)
@@ -170,7 +170,7 @@ public class WCGGGUIWndMatchToBeConfirmed : _ATALBasicUIWnd<WCGGGUIMonoMatchToBe
 			}
 		}, delegate(WCGBattleTeamInfo _lineupInfo)
 		{
-			WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_002_MatchOp.make_002_050_NotifyEditStateChangedOnConfirming(isIm: false));
+			WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_002_MatchOp.make_002_050_NotifyEditStateChangedOnConfirming(_isEditing: false));
 			WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_002_MatchOp.make_002_021_ReqChangeLineupOnConfirming(_lineupInfo.toData()));
 		});
 		_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLineupInfo>.instance.EnterSceneForMatchReady();
