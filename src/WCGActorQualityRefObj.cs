@@ -21,6 +21,7 @@ public class WCGActorQualityRefObj : _IALBasicRefObj
     public WCGCommonAssetPathInfo box_asset_path_info;              // box prefab of the quality
     public WCGTutorialConditionGroupObj guild_donate_condition;     // when cards of it may be asked for
     public long quality_donate_point;                               // guild donate points to ask for one
+    public int equitable_arena_lv;                                  // card level of the quality in the equitable arena
 }
 
 /// <summary>

@@ -19,6 +19,12 @@ public class WCGGGUIMonoMatchToBeConfirmed : _AALBasicUIWndMono
     public GameObject btnReady;
     public GameObject changeBtn;
 
+    // 假匹配（WCGGGUIWndDummyMatchSucceed）也用这个界面，显示地图和加载提示
+    public WCGGGUIMonoLoadingTip monoLoadingTip;
+    public RawImage imgMap;
+    public Text txtMapName;
+    public GameObject btnMapDetails;
+
     public static string assetPath
     {
         get

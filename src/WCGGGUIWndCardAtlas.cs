@@ -136,6 +136,14 @@ public class WCGGGUIWndCardAtlas : _ATALBasicUIWnd<WCGGGUIMonoCardAtlas>
     {
         WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Coming_soon"));
     }
+
+    /// <summary>
+    /// 卡组方案按钮：打开该编队配置的卡池编辑（不是出战）
+    /// </summary>
+    public void onTeamConfigBtnClick(long _teamConfigID)
+    {
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(_teamConfigID, null, null, false);
+    }
     #endregion
     //======================================================================================
     #region MSG

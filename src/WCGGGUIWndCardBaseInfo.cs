@@ -120,7 +120,7 @@ public class WCGGGUIWndCardBaseInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardBaseI
             if (_m_wCommonHero != null)
             {
                 ALUGUICommon.setUIObjScale(_m_wCommonHero.rectTransform, 1.0f);
-                _m_wCommonHero.setActorRef(_cardInfo,false);
+                _m_wCommonHero.setActorRef(_cardInfo);
             }
             if (_m_wCommonActor != null)
             {
@@ -133,7 +133,7 @@ public class WCGGGUIWndCardBaseInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCardBaseI
             if (_m_wCommonActor != null)
             {
                 ALUGUICommon.setUIObjScale(_m_wCommonActor.rectTransform, 1.0f);
-                _m_wCommonActor.setActorRef(_cardInfo,false);
+                _m_wCommonActor.setActorRef(_cardInfo);
             }
 
             if (_m_wCommonHero != null)

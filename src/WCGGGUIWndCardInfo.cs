@@ -582,6 +582,18 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
         }
     }
     #endregion
+    /// <summary>
+    /// 打开特性属性详情界面（新手引导用）；显示的不是这张卡时不做处理
+    /// </summary>
+    public void openRestrainAttack(long _cardId, EWCGActorPanelPropertyType _actorPanelProType)
+    {
+        if (_m_ciCardInfo == null || _m_ciCardInfo.cardId != _cardId || _m_wPropertySubWnd == null)
+        {
+            return;
+        }
+        _m_wPropertySubWnd.openRestrainAttack(_actorPanelProType);
+    }
+
     //解锁部分
     private void _showCardAtlas(long _cardId)
     {

@@ -585,6 +585,20 @@ public class WCGGGUIWndCardPropertyGrid :   _ATALUGUISubWndBasicContainer<WCGGGU
         _showPropertyGrid(_cardInfo, _m_lShowPropertyList, true);
     }
 
+    /// <summary>
+    /// 打开某个面板属性的详情（第一行该属性的图标按钮）
+    /// </summary>
+    public void openRestrainAttack(EWCGActorPanelPropertyType _actorPanelProType)
+    {
+        for (int _i = 0; _m_lItemList != null && _i < _m_lItemList.Count; _i++)
+        {
+            if (_m_lItemList[_i].openPropertyDetail(_actorPanelProType))
+            {
+                return;
+            }
+        }
+    }
+
     private void _showPropertyGrid(WCGCardInfo _cardInfo, List<ActorPanelProperty> _propertyList, bool _showNextLevelAdd)
     {
         WCGGGUIWndCardPropertyItem _wnd = null;

@@ -111,6 +111,19 @@ public class WCGGGUIWndCardPropertyItem : _ATALBasicUISubWnd<WCGGGUIMonoCardProp
         ALUGUICommon.setGameObjEnable( wnd.btnIcon, _panelProperty.propertyRef.has_Detail );
     }
 
+    /// <summary>
+    /// Opens the detail popup when this row shows the given panel property and it has detail.
+    /// </summary>
+    public bool openPropertyDetail( EWCGActorPanelPropertyType _actorPanelProType )
+    {
+        if (_m_panelProperty == null || _m_panelProperty.propertyRef.property_type != _actorPanelProType || !_m_panelProperty.propertyRef.has_Detail)
+        {
+            return false;
+        }
+        _onClickIconBtn( null );
+        return true;
+    }
+
     private void _onClickIconBtn( GameObject _go )
     {
         // The popup is placed at the icon's screen position, computed through the full canvas

@@ -33,6 +33,7 @@ public class WCGGGUIWndCommonActorGridItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMo
 	}
 	// ---------------------
 	public WCGCardInfo CardInfo 			{get {return _m_dCardInfo;}}
+	public UnityEngine.RectTransform rectTransform	{get {return _m_rtRectTransform;}}
 	public WCGActorRefObj actorRef 			{get {return _m_dCardInfo == null ? null : _m_dCardInfo.actorRef;}}
 	/// <summary>
 	/// Unlike the properties around it, this reads _m_dCardInfo without a null check, so call it

@@ -10,6 +10,8 @@ using GarvaFen;
 public class WCGGGUIWndTeamMemberGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMonoTeamMemberGridItem, WCGGGUIMonoTeamMemberGrid, WCGGGUIWndTeamMemberGridItem>
 {
     private List<WCGGGUIWndTeamMemberGridItem> _m_lItemList = null;
+    //点击自己的一行能否打开换阵容（随机卡牌模式下不能）
+    private bool _m_bIsCanChangeLineup = true;
 
     public WCGGGUIWndTeamMemberGrid(WCGGGUIMonoTeamMemberGrid _containerMono)
         : base(_containerMono)
@@ -48,8 +50,9 @@ public class WCGGGUIWndTeamMemberGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
         _m_lItemList = new List<WCGGGUIWndTeamMemberGridItem>();
     }
 
-    public void setItemsList(List<WCGTeamMemberInfo> _playerList)
+    public void setItemsList(List<WCGTeamMemberInfo> _playerList, bool _isCanChangeLineup = true)
     {
+        _m_bIsCanChangeLineup = _isCanChangeLineup;
         // A null list leaves the current items untouched instead of clearing them.
         if (null == _playerList)
             return;
@@ -80,6 +83,7 @@ public class WCGGGUIWndTeamMemberGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
             // Every row is drawn as a team member with the leader, switch and add-robot buttons
             // turned off, and with the total player count.
             _itemWnd.refreshItem(_playerInfo, true, false, false, _playerList.Count, false);
+            _itemWnd.IsCanChangeLineup = _isCanChangeLineup;
             toInitCount++;
         }
         // Windows past the number actually filled are removed from the container and the list.
@@ -137,5 +141,45 @@ public class WCGGGUIWndTeamMemberGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
             }
         }
 
+    }
+    /// <summary>
+    /// 刷新某个队员的显示（随机卡牌模式下队友选了卡）
+    /// </summary>
+    public void refreshItem(long _uid, WCGTeamMemberInfo _playerInfo)
+    {
+        if (_m_lItemList == null)
+            return;
+        for (int i = 0; i < _m_lItemList.Count; i++)
+        {
+            if (_m_lItemList[i] != null && _m_lItemList[i].Uid == _uid)
+            {
+                _m_lItemList[i].refreshItem(_playerInfo, true, false, false, _m_lItemList.Count, false);
+                _m_lItemList[i].IsCanChangeLineup = _m_bIsCanChangeLineup;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 用选中的卡牌刷新某个队员的阵容（随机卡牌模式下自己选了卡）
+    /// </summary>
+    public void RefreshItemLineup(long _uid, List<Common.Common_ActorInfo> _actorList, List<Common.Common_ActorInfo> _heroList)
+    {
+        if (_m_lItemList == null)
+            return;
+        WCGGGUIWndTeamMemberGridItem _itemWnd;
+        for (int i = 0; i < _m_lItemList.Count; i++)
+        {
+            _itemWnd = _m_lItemList[i];
+            if (null == _itemWnd || _itemWnd.Uid != _uid || null == _itemWnd.MemberInfo)
+            {
+                continue;
+            }
+            Common.Common_Lineup _lineup = new Common.Common_Lineup();
+            _lineup.setRaceId(_itemWnd.MemberInfo.LineUpInfo == null ? 0 : _itemWnd.MemberInfo.LineUpInfo.RaceID);
+            _lineup.setActorList(_actorList);
+            _lineup.setHeroActorList(_heroList);
+            _itemWnd.MemberInfo.refreshLineUpInfo(_lineup);
+            refreshItem(_uid, _itemWnd.MemberInfo);
+        }
     }
 }

@@ -9,6 +9,7 @@ public class WCGGGUIWndTeamMemberGridItem : _ATALBasicUISubWnd<WCGGGUIMonoTeamMe
 {
     private WCGGGUIWndTeamMemberItem _m_wTeamMemberItem;
     private WCGTeamMemberInfo _m_wTeamMemberInfo;
+    private bool _m_bIsCanChangeLineup = true;
 
     public WCGGGUIWndTeamMemberGridItem(WCGGGUIMonoTeamMemberGridItem _wnd):base(_wnd)
     {
@@ -22,6 +23,20 @@ public class WCGGGUIWndTeamMemberGridItem : _ATALBasicUISubWnd<WCGGGUIMonoTeamMe
     {
         // A row without member info never counts as the local player.
         get { return null == _m_wTeamMemberInfo ? false : _m_wTeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID; }
+    }
+
+    public WCGTeamMemberInfo MemberInfo
+    {
+        get { return _m_wTeamMemberInfo; }
+    }
+
+    /// <summary>
+    /// 点击能否打开换阵容
+    /// </summary>
+    public bool IsCanChangeLineup
+    {
+        get { return _m_bIsCanChangeLineup; }
+        set { _m_bIsCanChangeLineup = value; }
     }
 
     /// <summary>
@@ -78,8 +93,9 @@ public class WCGGGUIWndTeamMemberGridItem : _ATALBasicUISubWnd<WCGGGUIMonoTeamMe
     
     private void _onClickChangeLineupBtn(GameObject _go)
     {
-        // Clicks on another player's row, or on a row with no info, are ignored.
-        if (null == _m_wTeamMemberInfo || _m_wTeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
+        // Clicks on another player's row, on a row with no info, or when the grid does not allow
+        // changing the lineup (random cards), are ignored.
+        if (null == _m_wTeamMemberInfo || _m_wTeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID || !_m_bIsCanChangeLineup)
         {
             return;
         }

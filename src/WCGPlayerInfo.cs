@@ -227,6 +227,36 @@ public class WCGPlayerInfo
         return true;
     }
 
+    /// <summary>
+    /// 自己作为房间玩家（假匹配界面显示用）：未准备、房主、在线，带段位信息
+    /// </summary>
+    public ZALSALIO_CustomRoomPlayer makeSelfPlayer()
+    {
+        ZALSALIO_CustomRoomPlayer player = new ZALSALIO_CustomRoomPlayer();
+        player.setUid(_m_lUid);
+        player.setName(_m_sPlayerName);
+        player.setIcon(_m_tCurHead == null ? 0 : _m_tCurHead.id);
+        player.setIsHost(true);
+        player.setIsOnline(true);
+        player.setGrades(this[EWCGPlayerParam.GRADES]);
+        player.setStarhoner((int)this[EWCGPlayerParam.STARHONER]);
+        player.setLegendscore(this[EWCGPlayerParam.LEGENDSCORE]);
+        return player;
+    }
+
+    /// <summary>
+    /// 假匹配的对手机器人：简单难度、随机种族，头像按难度取机器人头像
+    /// </summary>
+    public ZALSALIO_CustomRoomPlayer makeRobotPlayer()
+    {
+        ZALSALIO_CustomRoomPlayer player = new ZALSALIO_CustomRoomPlayer();
+        player.setIsOnline(true);
+        player.setIsAI(true);
+        player.setAiLevel((int)EWCGDifficulty.EASY);
+        player.setIsRandomRace(true);
+        return player;
+    }
+
     private long _m_lUid;                  //玩家UID
     private string _m_sPlayerName;              //玩家昵称
     private EWCGUserState _m_eUserState;            //玩家状态
