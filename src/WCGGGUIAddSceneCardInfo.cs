@@ -214,6 +214,35 @@ public class WCGGGUIAddSceneCardInfo : _ATWCGBasicAdditionUIScene<WCGGGUIAddScen
 
 
     /*
+     * 详情小窗（队列节点打开和关闭，不进状态栈）
+     */
+    public void showCardPropertyDetail( WCGActorRefObj _actorRef, ActorPanelProperty _panelProperty )
+    {
+        WCGGGUIWndCardPropertyDetail.instance.showWnd();
+        WCGGGUIWndCardPropertyDetail.instance.setCardPropertyDetail( _actorRef, _panelProperty );
+    }
+
+    public void hideCardPropertyDetail()
+    {
+        WCGGGUIWndCardPropertyDetail.instance.hideWnd();
+    }
+
+    public void showCardSPDetail( WCGActorRefObj _actorRef, ActorPanelProperty _panelProperty )
+    {
+        WCGGGUIWndCardSPDetail.instance.showWnd( _actorRef, _panelProperty );
+    }
+
+    public void showCardSkillDetail( long _cardId, int _cardLevel, WCGSkillRefObj _skillRef, Vector2 _showPos )
+    {
+        WCGGGUIWndCardSkillDetail.instance.showWnd( _cardId, _cardLevel, _skillRef, _showPos );
+    }
+
+    public void hideCardSkillDetail()
+    {
+        WCGGGUIWndCardSkillDetail.instance.hideWnd();
+    }
+
+    /*
      * 状态切换
      */
     // 新状态

@@ -323,6 +323,11 @@ public class WCGGGUIWndPlayerIcon : _ATALBasicUISubWnd<WCGGGUIMonoPlayerIcon>
 {
     private WCGGuiWndTexture _m_wtIconWnd = null;
 
+    /// <summary>
+    /// When set, a click calls it instead of opening the player info detail.
+    /// </summary>
+    public System.Action onClickPlayerIcon;
+
     public WCGGGUIWndPlayerIcon(WCGGGUIMonoPlayerIcon _wnd)
         : base(_wnd) { }
 
@@ -416,6 +421,11 @@ public class WCGGGUIWndPlayerIcon : _ATALBasicUISubWnd<WCGGGUIMonoPlayerIcon>
     /// </summary>
     private void _showPlayerInfoDetail(GameObject _go)
     {
+        if (null != onClickPlayerIcon)
+        {
+            onClickPlayerIcon();
+            return;
+        }
         WCGSingleton<WCGPlayerMgr>.instance.showPlayerInfoDetail();
     }
 }

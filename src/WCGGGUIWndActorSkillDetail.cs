@@ -100,7 +100,7 @@ public class WCGGGUIWndActorSkillDetail : _ATALBasicUIWnd<WCGGGUIMonoActorSkillD
         try
         {
              descStr= string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_skillRef.desc), 
-                                                              _skillRef.getDescArgsList(_cardLevel).ToArray());
+                                                              _skillRef.desc_args.ToArray());
         }
         catch (System.Exception ex)
         {

@@ -154,7 +154,7 @@ public class WCGGGUIWndArenaFight : _AWCGGGUIBasicWnd<WCGGGUIMonoArenaFight>
         if (_matchType == EWCGMatchingType.LABER_1VS1)
         {
             WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
-            WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_001_ReqStartNormalMatch( _matchType ));
+            WCGGSClientListener.sendMsgByLog(WCGGSWriter_002_MatchOp.make_001_ReqStartNormalMatch( WCGSingleton<WCGRefCoreMgr>.instance.matchBaseInfoMap.getRef((int)_matchType).default_dungeon ));
         }
     }
 

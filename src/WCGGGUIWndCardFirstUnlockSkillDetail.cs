@@ -118,7 +118,7 @@ public class WCGGGUIWndCardFirstUnlockSkillDetail : _AWCGGGUIBasicWnd<WCGGGUIMon
         try
         {
             _desc = string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_skillRef.desc)
-                , _skillRef.getDescArgsList(_cardLevel).ToArray());
+                , _skillRef.desc_args.ToArray());
         }
         catch (Exception e)
         {

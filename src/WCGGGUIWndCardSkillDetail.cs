@@ -82,7 +82,7 @@ public class WCGGGUIWndCardSkillDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoCardSkillD
 		// A bad description format or argument list is logged, not thrown. The description then
 		// stays empty while the name and condition still fill in.
 		try{
-			strSkillDesc = string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_skillRef.desc), _skillRef.getDescArgsList(_cardLevel).ToArray());
+			strSkillDesc = string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_skillRef.desc), _skillRef.desc_args.ToArray());
 		}catch(Exception _e){
 			Debug.LogError(_e.ToString());
 		}

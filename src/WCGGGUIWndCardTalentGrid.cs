@@ -13,6 +13,8 @@ public class WCGGGUIWndCardTalentGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
     /* INSTANCE VARIABLE AREA - BEGIN */
 	private EWCGGUIActorTalentUIType _m_eUIType;
     private List<WCGGGUIWndCardTalentItem> _m_lItemList;
+    private WCGActorLevel _m_alActorLevel;
+    private int _m_iCardLevel;
 
 
     /* INSTANCE VARIABLE AREA - END */
@@ -58,6 +60,37 @@ public class WCGGGUIWndCardTalentGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
     protected override void _onWndInitDone()
     {
 
+    }
+
+    /// <summary>
+    /// Keeps the card's level so a talent's detail can be opened for it (openCardSkillTip).
+    /// </summary>
+    public void setItemsList( WCGActorLevel _actorLevel, int _cardLevel )
+    {
+        _m_alActorLevel = _actorLevel;
+        _m_iCardLevel = _cardLevel;
+        setItemsList(_actorLevel);
+    }
+
+    /// <summary>
+    /// 打开天赋技能详情：和点击主动技能一样发 ON_SELECT_VIEW_SKILL_DETAIL，位置是该天赋的位置
+    /// </summary>
+    public void openCardSkillTip( long _skillRefId )
+    {
+        if(_m_alActorLevel == null)
+        {
+            return;
+        }
+        for(int i = 0; i < _m_lItemList.Count; i++)
+        {
+            if(_m_lItemList[i] == null || _m_lItemList[i].skillRef == null || _m_lItemList[i].skillRef.id != _skillRefId)
+            {
+                continue;
+            }
+            Vector2 screenPos = RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, _m_lItemList[i].go.transform.position);
+            WinMsg.SendMsg(WinMsgType.ON_SELECT_VIEW_SKILL_DETAIL, _m_alActorLevel.id, _m_iCardLevel, _m_lItemList[i].skillRef, screenPos);
+            return;
+        }
     }
 
     public void setItemsList( WCGActorLevel _actorLevel )

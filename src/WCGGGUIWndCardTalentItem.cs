@@ -14,6 +14,12 @@ public class WCGGGUIWndCardTalentItem : _ATALBasicUISubWnd<WCGGGUIMonoCardTalent
     private WCGGuiWndSprite _m_wIconSubWnd;
     private EWCGGUIActorTalentUIType _m_eUIType;
     private WCGActorLevel _m_actorLevel;
+    private WCGSkillRefObj _m_srSkillRef;
+
+    public WCGSkillRefObj skillRef
+    {
+        get { return _m_srSkillRef; }
+    }
 
     /* INSTANCE VARIABLE AREA - END */
 
@@ -87,6 +93,7 @@ public class WCGGGUIWndCardTalentItem : _ATALBasicUISubWnd<WCGGGUIMonoCardTalent
             return;
         }
 
+        _m_srSkillRef = skillRef;
         if (_m_wIconSubWnd != null)
         {
             _m_wIconSubWnd.setTexture(skillRef.icon);

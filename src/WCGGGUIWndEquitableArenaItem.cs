@@ -182,7 +182,7 @@ public class WCGGGUIWndEquitableArenaItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoEqu
 
         // The price is read before the display is chosen, because the not-started branch needs it
         // for the cost and currency.
-        _judgeFightShowType(_m_dEquitableArenaInfo.getPriceAndEnoughState(out _m_bIsEnough));
+        _judgeFightShowType(_m_dEquitableArenaInfo.getPriceAndEnoughState(ref _m_bIsEnough));
         
         _changeCountDownTime();
     }

@@ -74,11 +74,11 @@ public class WCGGGUIWndHeroBuildingReplace : _AWCGGGUIBasicWnd<WCGGGUIMonoHeroBu
 	public void refreshWindow(){
 		if(_m_wRaceArmsSubWnd != null){
 			// Refills the grid from the cached team's race.
-			_m_wRaceArmsSubWnd.setItemsList(_m_btTeam.RaceObj.raceId, 0, true);
+			_m_wRaceArmsSubWnd.setItemsList(_m_btTeam.RaceObj.raceId, EWCGActorType.NONE);
 		}
 	}
 
-	public void _onReplaceHeroBuilding(WCGActorRefObj _toCardRef, int _toCardLevel){
+	public void _onReplaceHeroBuilding(WCGActorRefObj _toCardRef, WCGActorLevel _toCardLevel){
 
 		if(_toCardRef == null)
 			return;

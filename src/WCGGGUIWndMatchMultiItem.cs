@@ -83,7 +83,7 @@ public class WCGGGUIWndMatchMultiItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoMatchMu
         }
         else
         {
-            WCGSingleton<WCGTeamMemberProtocol>.instance.sendCreateTeamMsg(wnd.matchType);
+            WCGSingleton<WCGTeamMemberProtocol>.instance.sendCreateTeamMsg(WCGSingleton<WCGRefCoreMgr>.instance.matchBaseInfoMap.getRef((int)wnd.matchType).default_dungeon);
         }
     }
 

@@ -75,7 +75,7 @@ public class WCGGGUIWndNewSeaonGradeReset : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoNew
 
         if (null != _m_wGradeIcon)
         {
-            _m_wGradeIcon.setGrades(_result.resetGrades);
+            _m_wGradeIcon.setGrades(_result.resetGrades, 0, 0);
         }
 
     }

@@ -212,11 +212,11 @@ public class WCGGGUIWndOpponentResItem : GarvaFen._ATALBasicUISubWnd<WCGGGUIMono
     }
 
     /// <summary>
-    /// Only the gold sync rate type matters here; it redraws gold.
+    /// Only the gold type matters here; it redraws gold.
     /// </summary>
     private void onTeamValueTypeChg(EWCGTeamValueType _teamValueType, float _value)
     {
-        if (_teamValueType == EWCGTeamValueType.GOLDEN_SYNC_RATE)
+        if (_teamValueType == EWCGTeamValueType.GOLD)
         {
             updateGoldRes(battleTeam);
         }

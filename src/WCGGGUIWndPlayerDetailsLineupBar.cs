@@ -246,7 +246,7 @@ public class WCGGGUIWndPlayerDetailsLineupBar : _ATALBasicLoadPrefabSubUIWnd<WCG
         long _raceId = _tab.raceId;
         // The lineup is filled only when both grids exist.
         if (_actorGrid != null && _heroGrid != null) {
-            WCGBattleTeamInfo _teamInfo = _m_bIsShowSelf ? WCGSingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(_teamId, _raceId) : _m_oOtherInfo.getTeamInfo(_teamId, _raceId);
+            WCGBattleTeamInfo _teamInfo = _m_bIsShowSelf ? WCGSingleton<LANRARIABattleTeamSetting>.instance.getTeamBattleInfo(_raceId) : _m_oOtherInfo.getTeamInfo(_teamId, _raceId);
             _setLineup(_teamInfo, _actorGrid, _heroGrid);
         }
     }

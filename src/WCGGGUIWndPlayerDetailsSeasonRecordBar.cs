@@ -171,9 +171,9 @@ public class WCGGGUIPlayerDetailsRankRecordItem {
     }
 
     public EBattleStastic rankType {
-        // With no mono, it reports RankAside, so a rank row with no mono still takes the RankAside
-        // entry.
-        get { return _m_iItemMono == null ? EBattleStastic.RankAside : _m_iItemMono.rankType; }
+        // With no mono, it reports the first ladder type (1v1), so a rank row with no mono still
+        // takes that entry.
+        get { return _m_iItemMono == null ? EBattleStastic.LADDER_ONE2ONE_ALL : _m_iItemMono.rankType; }
     }
 
     public void setItem(WCGPlayerRankRecordData _data) {

@@ -92,7 +92,7 @@ public class WCGGGUIWndQualifyingGradeSettlement : _AWCCGGGUIBasicSubWnd<WCGGGUI
 
         if (null != _m_wGradeIcon)
         {
-            _m_wGradeIcon.setGrades(_seasonResult.lastGrades);
+            _m_wGradeIcon.setGrades(_seasonResult.lastGrades, 0, 0);
         }
 
     }

@@ -63,4 +63,26 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
         }
 
     }
+
+    /// <summary>
+    /// Shows the portraits of the given actor ids; ids with no actor ref are left out.
+    /// </summary>
+    public void setTeamLineupData(List<long> _actorIds)
+    {
+        if (null == _actorIds)
+        {
+            return;
+        }
+        List<WCGGTextureIndex> iconList = new List<WCGGTextureIndex>();
+        WCGActorRefObj actorRef = null;
+        for (int i = 0; i < _actorIds.Count; i++)
+        {
+            actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_actorIds[i]);
+            if (actorRef != null)
+            {
+                iconList.Add(actorRef.icon);
+            }
+        }
+        setTeamLineupData(iconList);
+    }
 }

@@ -32,6 +32,14 @@ public class WCGGUISceneMain
         _showMainBars(false);
     }
 
+    /// <summary>
+    /// Opens the card detail (card info state) over the main scene.
+    /// </summary>
+    public void enterCardDetail(WCGCardInfo _cardInfo)
+    {
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.enterNewState(new WCGGGUIAddSceneCardInfo.CardInfoState(_cardInfo));
+    }
+
     public void enterDefaultView()
     { 
         _m_eViewType = EWCGMainSceneViewType.DEFAULT;

@@ -7,9 +7,20 @@ using GarvaFen;
 public class WCGGUISceneMatchConfirmed
     : _ATWCGBasicUIScene<WCGGUISceneMatchConfirmed>
 {
+    // 确认状态：随机卡牌（CASUAL_MATCH）进随机卡牌阵容界面，其他的显示匹配确认窗口
+    private EWCGComfirmingStateType _m_eComfirmingState = EWCGComfirmingStateType.NONE;
+
     // override
     public WCGGUISceneMatchConfirmed()
     {
+    }
+
+    /// <summary>
+    /// 重置组队状态（开局准备阶段进入时设置）
+    /// </summary>
+    public void reSetComfirmingState(EWCGComfirmingStateType _state)
+    {
+        _m_eComfirmingState = _state;
     }
 
     protected override void _onEnterScene()
@@ -28,6 +39,12 @@ public class WCGGUISceneMatchConfirmed
 
     protected override void _onSceneInited()
     {
+        if (_m_eComfirmingState == EWCGComfirmingStateType.CASUAL_MATCH)
+        {
+            _ATWCGBasicUIScene<WCGGGUISceneRandomCardsTeam>.instance.showScene();
+            WCGSingleton<WCGRandomCardsMgr>.instance.SendReqQueryCardChoices();
+            return;
+        }
         WCGGGUIWndMatchToBeConfirmed.instance.showWnd();
         WCGGGUIWndCenterTips.instance.showWnd();
     }

@@ -22,6 +22,7 @@ public class WCGTeamSkillRefObj : GarvaFen._IALBasicRefObj
     public List<string>         desc_args;//描述参数
     public int                  use_num;//每关可用次数
     public bool                 is_can_be_replece;//可被替换
+    public EWCGTeamSkillClass   skill_class;//技能分类（副本详情按分类分页）
 	
 	public long	_refId
 	{
