@@ -16,6 +16,12 @@ public class WCGGGUIWndShop : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoShop>
 	private List<WCGGGUIWndShopTypeTab> _m_lShopTypeTabList;
     private List<WCGGGUIWndCommonResItem> _m_wResourcesList;
     private EWCGShopType _m_eViewType;
+    /// <summary>
+    /// Serial handed in by the shop overlay on show; the overlay drops a bar switch whose serial differs.
+    /// </summary>
+    private long _m_lShowSerializeId;
+
+    public long showSerializeId { get { return _m_lShowSerializeId; } }
 
     public WCGGGUIWndShop() : base(GarvaFen.EALUIWndLayer.NORMAL)
 	{}
@@ -166,6 +172,39 @@ public class WCGGGUIWndShop : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoShop>
         GarvaFen.ALUGUICommon.combineBtnClick(wnd.backBtn, _onClickBackBtn);
 	}
 
+    /// <summary>
+    /// Shows the window for the shop overlay with the tab of _shopType selected and its bar shown.
+    /// </summary>
+    public void showWnd(EWCGShopType _shopType, long _showSerializeId)
+    {
+        // The serial is taken after the show, so the overlay drops the switch to the first tab that
+        // the show makes and only the requested bar is shown.
+        base.showWnd();
+        _m_lShowSerializeId = _showSerializeId;
+
+        for (int i = 0; null != _m_lShopTypeTabList && i < _m_lShopTypeTabList.Count; i++)
+        {
+            if (null != _m_lShopTypeTabList[i])
+                _m_lShopTypeTabList[i].setSelectState(_m_lShopTypeTabList[i].getShopType() == _shopType);
+        }
+        _m_eViewType = _shopType;
+        _refreshView();
+    }
+
+    /// <summary>
+    /// The screen rect of the tab of _shopType, for the tutorial to highlight; false with no such tab.
+    /// </summary>
+    public bool getUIRectWithShopType(EWCGShopType _shopType, out Rect _rect)
+    {
+        for (int i = 0; null != _m_lShopTypeTabList && i < _m_lShopTypeTabList.Count; i++)
+        {
+            if (null != _m_lShopTypeTabList[i] && _m_lShopTypeTabList[i].getShopType() == _shopType)
+                return _AWCGTutorialNoticeRectDealer.getUIRect(_m_lShopTypeTabList[i].getGameObj(), out _rect);
+        }
+        _rect = new Rect();
+        return false;
+    }
+
     private void _onClickBackBtn(GameObject _go)
     {
         _ATWCGBasicUIScene<WCGGUISceneShop>.instance.executeBackAction();
@@ -206,6 +245,12 @@ public class WCGGGUIWndShop : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoShop>
 
     private void _refreshView()
     {
+        // Opened by the shop overlay, whose four bars the overlay switches itself.
+        if (WCGGGUIAddSceneShop.instance.isEntered)
+        {
+            WCGGGUIAddSceneShop.instance.switchShopView(_m_eViewType);
+            return;
+        }
         // A shop type other than these three leaves the bars as they were.
         if (_m_eViewType == EWCGShopType.DAILY)
         {

@@ -66,6 +66,14 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
     }
 
     /// <summary>
+    /// 当前用户界面的显示层次类型: the view of the current UI scene; NONE when none is current.
+    /// </summary>
+    public static EWCGUIViewType curWCGUIViewType
+    {
+        get { return null == curWCGUIScene ? EWCGUIViewType.NONE : curWCGUIScene.viewType; }
+    }
+
+    /// <summary>
     /// UI场景上的摄像机显示层次类型: the view the scene shows now, set by enterView.
     /// </summary>
     public virtual EWCGUIViewType viewType

@@ -14,6 +14,21 @@ public abstract class _AWCGTutorialNoticeRectDealer {
     public abstract bool getRect(out Rect _rect);
 
     /// <summary>
+    /// The UI rect of a shown element, as the tutorial mask reads it: centred where it shows on the
+    /// screen (in UI coordinates), with its size. False with no element.
+    /// </summary>
+    public static bool getUIRect(GameObject _go, out Rect _rect) {
+        RectTransform rt = null == _go ? null : _go.transform as RectTransform;
+        if (null == rt) {
+            _rect = new Rect();
+            return false;
+        }
+        Vector2 center = GarvaFen._AALMonoMain.instance.swapUIVector(RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, rt.position));
+        _rect = new Rect(center.x - rt.rect.width / 2f, center.y - rt.rect.height / 2f, rt.rect.width, rt.rect.height);
+        return true;
+    }
+
+    /// <summary>
     /// Parses "TYPE" or "TYPE:value" and splits only at the first colon; for example
     /// "CARD_RECT:1001" gives CARD_RECT and "1001".
     /// </summary>
@@ -40,6 +55,16 @@ public abstract class _AWCGTutorialNoticeRectDealer {
                 return WCGTutorialNoticeCardRectDealer.readVariable(_infoStr);
             case EWCGTutorialNoticeRectType.CARD_TYPE_RECT:
                 return WCGTutorialNoticeCardTypeRectDealer.readVariable(_infoStr);
+            case EWCGTutorialNoticeRectType.ATLAS_CARD_RECT:
+                return WCGTutorialNoticeCardAtlasCardRectDealer.readVariable(_infoStr);
+            case EWCGTutorialNoticeRectType.DAILY_TASK_RECT:
+                return WCGTutorialNoticeDailyTaskItemRectDealer.readVariable(_infoStr);
+            case EWCGTutorialNoticeRectType.MAIN_LEFT_RECT:
+                return WCGTutorialNoticeMainLeftBarRectDealer.readVariable(_infoStr);
+            case EWCGTutorialNoticeRectType.SHOP_TAB_RECT:
+                return WCGTutorialNoticeShopTabRectDealer.readVariable(_infoStr);
+            case EWCGTutorialNoticeRectType.TEAM_CARD_RECT:
+                return WCGTutorialNoticeTeamCardRectDealer.readVariable(_infoStr);
         }
         return null;
     }
