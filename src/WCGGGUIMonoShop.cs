@@ -11,6 +11,11 @@ public class WCGGGUIMonoShop : _AALBasicUIWndMono
     public List<WCGGGUIMonoShopTypeTab> shopTypeTabList;
     public List<WCGGGUIMonoResData> resourcesList;
     public GameObject backBtn;
+    /// <summary>
+    /// The tabs with their shop types and the unlock entries, as the guide shop window reads them.
+    /// </summary>
+    public List<WCGGGUIShopTabMono> shopTabList;
+    public List<WCGGGUIMonoBaseUnlockFuncItem> unlockItemList;
 
     static public string assetPath
     {

@@ -12,4 +12,6 @@ public class WCGGGUIMonoShopTypeTab : _AALBasicUIWndMono
 	public EWCGShopType shopType;
 
 	public Toggle tgeSelect;
+
+	public WCGGGUIMonoCommonRedTip monoRedTip;
 }

@@ -9,5 +9,5 @@ using UnityEngine.UI;
 public class WCGGGUIShopTabMono
 {
   public EWCGShopType type;
-  public WCGGGUIMonoCommonToggle monoTab;
+  public WCGGGUIMonoShopTypeTab monoTab;
 }

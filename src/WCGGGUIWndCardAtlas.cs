@@ -126,6 +126,14 @@ public class WCGGGUIWndCardAtlas : _ATALBasicUIWnd<WCGGGUIMonoCardAtlas>
     }
     #endregion
 
+    /// <summary>
+    /// The screen rect of card _id in the race view, for the tutorial to highlight; false when it is not shown.
+    /// </summary>
+    public bool getUIRectWithActorID(long _id, out Rect _rect)
+    {
+        return _AWCGTutorialNoticeRectDealer.getUIRect(null == _m_wRaceCard ? null : _m_wRaceCard.getItemGameObj(_id), out _rect);
+    }
+
     #region ClickHandle
     private void _onClickReturnBtn(GameObject _go)
     {

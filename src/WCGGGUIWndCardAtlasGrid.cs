@@ -261,4 +261,13 @@ public class WCGGGUIWndCardAtlasGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMono
             });
     }
     #endregion
+
+    /// <summary>
+    /// The object of the item that shows card _actorId, or null.
+    /// </summary>
+    public GameObject getItemGameObj(long _actorId)
+    {
+        WCGGGUIWndCardAtlasItem item = null == _m_lItemList ? null : _m_lItemList.Find(cardItem => cardItem.actorID == _actorId);
+        return null == item ? null : item.getGameObj();
+    }
 }

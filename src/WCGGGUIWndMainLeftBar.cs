@@ -480,4 +480,13 @@ public class WCGGGUIWndMainLeftBar : _AWCGGGUIBasicWnd<WCGGGUIMonoMainLeftBar>
     {
         _showAtlasRedTip();
     }
+
+    /// <summary>
+    /// The screen rect of the entry of _lockFuncType, for the tutorial to highlight; false with no such entry.
+    /// </summary>
+    public bool getUIRectWithLockFuncType(EWCGLockFuncType _lockFuncType, out Rect _rect)
+    {
+        WCGGGUIWndBaseUnlockFunction item = null == _m_lUnlockList ? null : _m_lUnlockList.Find(x => null != x && x.UnlockFuncType == _lockFuncType);
+        return _AWCGTutorialNoticeRectDealer.getUIRect(null == item ? null : item.getGameObj(), out _rect);
+    }
 }

@@ -219,4 +219,18 @@ public class WCGGGUIWndRaceCard : _ATALBasicUISubWnd<WCGGGUIMonoRaceCard>
         }
     }
     #endregion
+
+    /// <summary>
+    /// The object of the item that shows card _actorId in the race's grids, or null.
+    /// </summary>
+    public GameObject getItemGameObj(long _actorId)
+    {
+        GameObject go = null;
+        for (int i = 0; null == go && null != _m_lRaceCardGridList && i < _m_lRaceCardGridList.Count; ++i)
+        {
+            if (_m_lRaceCardGridList[i] != null)
+                go = _m_lRaceCardGridList[i].getItemGameObj(_actorId);
+        }
+        return go;
+    }
 }

@@ -9,17 +9,44 @@ using GarvaFen;
 public class WCGGGUIWndShopTypeTab : _ATALBasicUISubWnd<WCGGGUIMonoShopTypeTab>
 {
     private System.Action<WCGGGUIWndShopTypeTab> _m_dClickDelegate;
+    private EWCGShopType _m_eTabType;
+    private WCGGGUIWndCommonRedTip _m_wRedTipWnd;
 
     //------------------------------------------
     public WCGGGUIWndShopTypeTab(WCGGGUIMonoShopTypeTab _wnd, System.Action<WCGGGUIWndShopTypeTab> _clickDelegate) : base(_wnd)
     {
         _m_dClickDelegate = _clickDelegate;
+        _m_eTabType = getShopType();
     }
+
+    /// <summary>
+    /// A tab of the guide shop: the shop type comes with the tab, and the click goes to clickSelectDelegate.
+    /// </summary>
+    public WCGGGUIWndShopTypeTab(WCGGGUIShopTabMono _tabMono) : base(_tabMono.monoTab)
+    {
+        _m_eTabType = _tabMono.type;
+    }
+
+    public EWCGShopType tabType { get { return _m_eTabType; } }
+
+    public System.Action<WCGGGUIWndShopTypeTab> clickSelectDelegate
+    {
+        get { return _m_dClickDelegate; }
+        set { _m_dClickDelegate = value; }
+    }
+
+    /// <summary>
+    /// Null when the tab has no red tip.
+    /// </summary>
+    public WCGGGUIWndCommonRedTip redTipWnd { get { return _m_wRedTipWnd; } }
 
     //------------------------------------------
     protected override void _onDiscard()
     {
         _m_dClickDelegate = null;
+        if (null != _m_wRedTipWnd)
+            _m_wRedTipWnd.discard();
+        _m_wRedTipWnd = null;
     }
 
     //------------------------------------------
@@ -44,6 +71,8 @@ public class WCGGGUIWndShopTypeTab : _ATALBasicUISubWnd<WCGGGUIMonoShopTypeTab>
             return;
 
         GarvaFen.ALUGUICommon.combineBtnClick(wnd.btnSelect, _onClickShopTypeBtn);
+        if (null != wnd.monoRedTip)
+            _m_wRedTipWnd = new WCGGGUIWndCommonRedTip(wnd.monoRedTip);
     }
     
     //------------------------------------------
@@ -60,6 +89,11 @@ public class WCGGGUIWndShopTypeTab : _ATALBasicUISubWnd<WCGGGUIMonoShopTypeTab>
         if (null == wnd || null == wnd.tgeSelect)
             return;
         wnd.tgeSelect.isOn = _isSelect;
+    }
+
+    public void setSelected(bool _isSelect)
+    {
+        setSelectState(_isSelect);
     }
 
     public EWCGShopType getShopType()

@@ -1058,5 +1058,19 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
         }
         _onCardUpdate(_actorRef);
     }
+
+    /// <summary>
+    /// The screen rect of card _id in the race card grids, for the tutorial to highlight; false when no grid shows it.
+    /// </summary>
+    public bool getUIRectWithActorID(long _id, out Rect _rect)
+    {
+        GameObject go = null;
+        for (int i = 0; null != _m_lRaceArmsGridList && i < _m_lRaceArmsGridList.Count; i++)
+        {
+            if (null != _m_lRaceArmsGridList[i])
+                _m_lRaceArmsGridList[i].refreshAllItem((_item, _idx) => { if (null == go && null != _item.actorRef && _item.actorRef.id == _id) go = _item.getGameObj(); });
+        }
+        return _AWCGTutorialNoticeRectDealer.getUIRect(go, out _rect);
+    }
 }
 #endregion UI  战队界面
