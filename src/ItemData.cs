@@ -105,7 +105,7 @@ public class ItemData :  _IItemData
       _m_lSrcCount = _srcCount;
   }
 
-  public ItemData(EWCGItemType _type, int _subId, long _count)
+  public ItemData(EWCGItemType _type, long _subId, long _count)
   {
       unifromRef = WCGSingleton<WCGRefCoreMgr>.instance.getUniformRef(_type, _subId);
       if (unifromRef == null)
@@ -192,6 +192,12 @@ public class ItemData :  _IItemData
       this._m_eItemType                       = _uniformRef.type;
       this._m_lSubId                          = _uniformRef.sub_id;
       this.unifromRef                         = _uniformRef;
+  }
+
+  public void setData(WCGSOUniformRefObj _uniformRef, long _count, long _srcCount)
+  {
+      setData(_uniformRef, _count);
+      _m_lSrcCount = _srcCount;
   }
 
   public void setCount(long _count)

@@ -1,23 +1,23 @@
 using UnityEngine;
 
 /// <summary>
-/// 修改玩家名添加场景.
+/// 修改玩家名添加场景: shows the player-name dialog, which holds the change-name panel.
 /// </summary>
 public class WCGGGUIAddSceneChangePlayerName : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneChangePlayerName>
 {
 	protected override void _onEnterScene()
 	{
-		WCGGGUIWndChangePlayerName.instance.load(setSceneInited);
+		WCGGGUIWndSetPlayerName.instance.load(setSceneInited);
 	}
 	
 	protected override void _onQuitScene()
 	{
-		WCGGGUIWndChangePlayerName.instance.discard();
+		WCGGGUIWndSetPlayerName.instance.discard();
 	}
 	
 	protected override void _onSceneInited()
 	{
 		// Shown only once loading is complete.
-		WCGGGUIWndChangePlayerName.instance.showWnd();
+		WCGGGUIWndSetPlayerName.instance.showWnd();
 	}
 }

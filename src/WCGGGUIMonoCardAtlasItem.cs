@@ -18,6 +18,10 @@ public class WCGGGUIMonoCardAtlasItem : _TALUGUIMonoGridItem
     /// </summary>
     public GameObject btnSelect;
     /// <summary>
+    /// 选中标记: shown while the card is the selected one in a card pick list
+    /// </summary>
+    public GameObject selectMark;
+    /// <summary>
     /// 剩余次数文本
     /// </summary>
     public Text txtLeftUseTimes;

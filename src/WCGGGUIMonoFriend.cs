@@ -19,6 +19,10 @@ public class WCGGGUIMonoFriend : _AALBasicUIWndMono {
     /// Each entry maps a tab type to its toggle. A type that has no entry has no tab.
     /// </summary>
     public List<WCGGGUIFriendTabMono> tabMonoList;
+    /// <summary>
+    /// Template of the chat entries that the friend chat lists borrow from the window's pool.
+    /// </summary>
+    public WCGGGUIMonoFriendChatItem monoChatItem;
 
     /// <summary>
     /// Loaded from game_gui under the name given in objName.

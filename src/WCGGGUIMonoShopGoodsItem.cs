@@ -8,4 +8,9 @@ using GarvaFen;
 public class WCGGGUIMonoShopGoodsItem:_TALUGUIMonoGridItem
 {
     public WCGGGUIMonoShopGoods goods;
+    /// <summary>
+    /// Shown over a slot that the player's level has not opened yet, with the level that opens it.
+    /// </summary>
+    public GameObject goLock;
+    public Text txtUnlockLevel;
 }

@@ -25,6 +25,14 @@ public class WCGGGUIWndCommonRaceTabItem : _ATALBasicUISubWnd<WCGGGUIMonoCommonR
     }
 
     /// <summary>
+    /// The race of this tab; 0 with no mono.
+    /// </summary>
+    public long RaceID
+    {
+        get { return null == wnd ? 0 : wnd.raceId; }
+    }
+
+    /// <summary>
     /// 红点提示界面
     /// </summary>
     public WCGGGUIWndCommonRedTip redTipWnd

@@ -177,9 +177,9 @@ public class WCGGGUIWndDonateSelectCardGrid : _AWCGGGUIBasicSubWndContainer<WCGG
                 continue;
             }
             
-            // Cards also stay hidden until their quality's guild_donate_show tutorial condition is
+            // Cards also stay hidden until their quality's guild_donate_condition tutorial condition is
             // enabled.
-            if (!WCGSingleton<WCGTutorialConditionDeal>.instance.IsEnable(wCardInfo.actorQualityRef.guild_donate_show))
+            if (!WCGSingleton<WCGTutorialConditionDeal>.instance.IsEnable(wCardInfo.actorQualityRef.guild_donate_condition))
             {
                 continue;
             }

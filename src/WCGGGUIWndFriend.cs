@@ -37,6 +37,7 @@ public class WCGGGUIWndFriend : _ATALBasicUIWnd<WCGGGUIMonoFriend>
     private System.Collections.Generic.List<WCGGGUIWndFriendTab> _m_lTabList = null;
     private WCGGGUIWndFriendTab selectTab = null;
     private WCGGGUIWndCommonRedTip _m_wFriendAppRedTip = null;
+    private WCGFriendChatUICache _m_ucChatItemCache = null;
 
     protected WCGGGUIWndFriend()
         :base(EALUIWndLayer.NORMAL)
@@ -98,6 +99,11 @@ public class WCGGGUIWndFriend : _ATALBasicUIWnd<WCGGGUIMonoFriend>
 
         selectTab = null;
         _m_wFriendAppRedTip = null;
+        if (null != _m_ucChatItemCache)
+        {
+            _m_ucChatItemCache.discard();
+        }
+        _m_ucChatItemCache = null;
     }
     protected override void _onWndInitDone() 
     {
@@ -123,7 +129,29 @@ public class WCGGGUIWndFriend : _ATALBasicUIWnd<WCGGGUIMonoFriend>
             }
         }
 
+        if (null != wnd.monoChatItem)
+        {
+            _m_ucChatItemCache = new WCGFriendChatUICache(wnd.transform, 5, 30);
+            _m_ucChatItemCache.init(wnd.monoChatItem);
+        }
+
         ALUGUICommon.combineBtnClick(wnd.btnReturn, _onClickReturn);
+    }
+
+    /// <summary>
+    /// A chat entry from the window's pool; null before the window is loaded.
+    /// </summary>
+    public WCGGGUIWndFriendChatItem popWCGGGUIWndFriendChatItem()
+    {
+        return null == _m_ucChatItemCache ? null : _m_ucChatItemCache.popItem();
+    }
+
+    public void pushWCGGGUIWndFriendChatItem(WCGGGUIWndFriendChatItem _itemWnd)
+    {
+        if (null != _m_ucChatItemCache)
+        {
+            _m_ucChatItemCache.pushBackCacheItem(_itemWnd);
+        }
     }
 
     /// <summary>

@@ -312,11 +312,11 @@ public class WCGGGUIWndGuildMemberDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildMem
 		}
 		if (this._m_wTeamLineUpActorGrid != null)
 		{
-			this._m_wTeamLineUpActorGrid.setTeamLineupData(_lineUpInfo.ActorList, false);
+			this._m_wTeamLineUpActorGrid.setTeamLineupData(_lineUpInfo.ActorList);
 		}
 		if (this._m_wTeamLineUpHeroGrid != null)
 		{
-			this._m_wTeamLineUpHeroGrid.setTeamLineupData(_lineUpInfo.HeroList, false);
+			this._m_wTeamLineUpHeroGrid.setTeamLineupData(_lineUpInfo.HeroList);
 		}
 	}
 

@@ -102,7 +102,7 @@ public class WCGGGUIWndRedeemCode : _AWCGGGUIBasicWnd<WCGGGUIMonoRedeemCode>
     /// </summary>
     protected override void _onShowWnd()
     {
-        ALUGUICommon.setLabelTxt(wnd.txtContent, string.Empty);
+        if (null != wnd.txtContent) wnd.txtContent.text = string.Empty;
     }
 
     protected override void _onHideWnd()

@@ -102,6 +102,12 @@ public class WCGGGUIWndSetPlayerName : _ATALBasicUIWnd<WCGGGUIMonoSetPlayerName>
 
     private void _onClickCloseBtn(UnityEngine.GameObject _go)
     {
+        // Opened for a rename from the player details, the dialog closes through the UI queue.
+        if (WCGGGUIAddSceneChangePlayerName.instance.isEntered)
+        {
+            WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+            return;
+        }
         WCGGGUIAddSceneSetPlayerName.instance.quitScene();
     }
 }

@@ -120,7 +120,7 @@ public class WCGGGUIWndShopGoodsConfirmBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSho
 
         // The item panel wraps the mono's goods sub-panel and follows this window's show, reset
         // and discard calls.
-        _m_wGoodsItemWnd = new WCGGGUIWndShopGoods(wnd.monoShopGoods);
+        _m_wGoodsItemWnd = new WCGGGUIWndShopGoods(wnd.monoShopGoods, null);
 
         ALUGUICommon.combineBtnClick(wnd.backBtn, _onClickBackBtn);
         ALUGUICommon.combineBtnClick(wnd.closeBtn, _onClickBackBtn);
@@ -151,7 +151,7 @@ public class WCGGGUIWndShopGoodsConfirmBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSho
         }
         // Affordability is decided by the item panel from its own price data, not by a check in
         // this class.
-        if (false == _m_wGoodsItemWnd.isEnough)
+        if (false == _m_wGoodsItemWnd.getIsEnough())
         {
             //货币不足
             WCGPMesMgr.instance.showOneBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*moneyisnotenough"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ok"));

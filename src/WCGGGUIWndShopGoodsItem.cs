@@ -11,6 +11,8 @@ public class WCGGGUIWndShopGoodsItem : GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoSh
 
     private long _m_lSId;
 
+    private bool _m_bUnlock = true;
+
     private System.Action<WCGShopGoodsInfo> _m_dClickGoodsDelegate;
 
     //------------------------------------------
@@ -73,6 +75,8 @@ public class WCGGGUIWndShopGoodsItem : GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoSh
     //------------------------------------------
     private void _onClickGoods(WCGShopGoodsInfo _goodsInfo)
     {
+        if (!_m_bUnlock)
+            return;
         if (null != _m_dClickGoodsDelegate)
         {
             _m_dClickGoodsDelegate(_goodsInfo);
@@ -99,6 +103,22 @@ public class WCGGGUIWndShopGoodsItem : GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoSh
         if (null!=_m_wGoods)
         {
             _m_wGoods.refreshGoodsPriceColor();
+        }
+    }
+
+    /// <summary>
+    /// A locked slot shows the lock with the player level that opens it, and its goods take no click.
+    /// </summary>
+    public void refreshGoodsUnlock(bool _isUnlock, int _unlockLevel)
+    {
+        _m_bUnlock = _isUnlock;
+        if (null == wnd)
+            return;
+
+        GarvaFen.ALUGUICommon.setGameObjEnable(wnd.goLock, !_isUnlock);
+        if (!_isUnlock)
+        {
+            GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtUnlockLevel, string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*unlock_fuc_ui_tip"), _unlockLevel));
         }
     }
 }

@@ -414,7 +414,7 @@ public class WCGGSubPrefabActionMgr : WCGSingleton<WCGGSubPrefabActionMgr>
         }
 
         //执行效果
-        WCGTutorialEffectDealMgr.instance.dealTutorialEffect(_btn.tutorialEffectList, null);
+        WCGTutorialEffectDealMgr.instance.dealTutorialEffect(_btn.tutorialEffectList, 0);
     }
 
     /// <summary>
@@ -443,7 +443,7 @@ public class WCGGSubPrefabActionMgr : WCGSingleton<WCGGSubPrefabActionMgr>
             if (WCGSingleton<WCGTutorialConditionDeal>.instance.IsEnable(subInfo.condition, null))
             {
                 //执行效果
-                WCGTutorialEffectDealMgr.instance.dealTutorialEffect(subInfo.tutorialEffectList, null);
+                WCGTutorialEffectDealMgr.instance.dealTutorialEffect(subInfo.tutorialEffectList, 0);
             }
         }
     }

@@ -211,7 +211,7 @@ public class WCGGGUIWndSummonOpen : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoSummonOp
                 continue;
             }
 
-            WCGGGUIWndSummonOpenCard card = new WCGGGUIWndSummonOpenCard(wnd.parentCard,numToPosInfo.posInit,numToPosInfo.posTargetList[i],_m_itemInfos[i]);
+            WCGGGUIWndSummonOpenCard card = new WCGGGUIWndSummonOpenCard(wnd.parentCard,numToPosInfo.posInit,numToPosInfo.posTargetList[i],_m_itemInfos[i],_summonId);
             card.load(_m_scLoader.addDoneStepCount);
 
             _m_wCards.Add(card);
@@ -564,7 +564,7 @@ public class WCGGGUIWndSummonOpenCard : GarvaFen._ATALSubPrefabObj<WCGGGUIMonoSu
 
     private EWCGSummonOpenCardState _m_eCurState = EWCGSummonOpenCardState.None;
 
-    public WCGGGUIWndSummonOpenCard(Transform _parent, RectTransform _initPos, RectTransform _targetPos,ItemData _itemInfo)
+    public WCGGGUIWndSummonOpenCard(Transform _parent, RectTransform _initPos, RectTransform _targetPos,ItemData _itemInfo, long _summonId)
         : base(_parent)
     {
         if (_initPos == null ||
@@ -577,7 +577,8 @@ public class WCGGGUIWndSummonOpenCard : GarvaFen._ATALSubPrefabObj<WCGGGUIMonoSu
         _m_vRotation = _targetPos.localRotation;
         _m_itemInfo = _itemInfo;
 
-        WCGSOUniformRefObj itemRef = WCGSingleton<WCGRefCoreMgr>.instance.uniformMap.getRef(_m_itemInfo.uniformId);
+        // The card prefab is the opened summon's.
+        WCGSummonRefObj itemRef = WCGSingleton<WCGRefCoreMgr>.instance.summonInfoMap.getRef(_summonId);
         if (itemRef == null || itemRef.summon_item_prefab_path_info == null)
         { return; }
 

@@ -67,6 +67,15 @@ public class WCGGGUIWndTaskGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIMonoTaskI
         sortAllItem();
     }
 
+    /// <summary>
+    /// The screen rect of the item of config task _taskId, for the tutorial to highlight; false when no item shows it.
+    /// </summary>
+    public bool getUIRectWithTaskID(long _taskId, out Rect _rect)
+    {
+        WCGGGUIWndTaskItem item = _m_lTaskWndList.Find(_item => null != _item && _item.TaskId == _taskId);
+        return _AWCGTutorialNoticeRectDealer.getUIRect(null == item ? null : item.getGameObj(), out _rect);
+    }
+
     public void refreshItem(WCGTaskInfo _task)
     {
         _refreshItem(_task);

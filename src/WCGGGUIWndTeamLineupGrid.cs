@@ -63,4 +63,16 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
         }
 
     }
+
+    /// <summary>
+    /// The portraits of a team member's lineup; a card with no reference shows an empty portrait.
+    /// </summary>
+    public void setTeamLineupData(List<WCGTeamMemberLineUpActorInfo> _list)
+    {
+        if (null == _list)
+        {
+            return;
+        }
+        setTeamLineupData(_list.ConvertAll(_info => null == _info || null == _info.ActorRefObj ? null : _info.ActorRefObj.icon));
+    }
 }

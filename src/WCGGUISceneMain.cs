@@ -174,11 +174,30 @@ public class WCGGUISceneMain
             return true;
         }
     }
+    /// <summary>
+    /// False while an animation holds item notices back; the held notices show when it is set again.
+    /// </summary>
+    private bool _m_bCanShowGetItemNotice = true;
+
     public override bool canShowGetItemNotice
     {
         get
         {
-            return true;
+            return _m_bCanShowGetItemNotice;
+        }
+    }
+
+    public void setCanNotShowItemNotice()
+    {
+        _m_bCanShowGetItemNotice = false;
+    }
+
+    public void setNeedShowItemNotice()
+    {
+        _m_bCanShowGetItemNotice = true;
+        if (isInited)
+        {
+            WCGSingleton<WCGPlayerMgr>.instance.getItemNoticeMgr.showNotice(null);
         }
     }
 

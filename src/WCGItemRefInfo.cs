@@ -26,6 +26,8 @@ public class WCGItemRefObj : GarvaFen._IALBasicRefObj
     public List<WCGGoodsPriceInfoObj> sellPrice;  // paid to the player on sale
     public bool canUse;
     public List<long> rewardList;   //使用奖励
+    public bool canBatchUse;   // a stack may be used several at once
+    public long summon_speedupsec;   // seconds one use takes off a summon's wait
 }
 
 

@@ -64,6 +64,7 @@ public class WCGShopGoodsRefObj : GarvaFen._IALBasicRefObj
 	public List<WCGGoodsPriceInfoObj> price_list;
 	public int              amount;
 	public int              buy_num;
+	public EWCGGoodsStateType goods_state;
 	
 	public long	_refId
 	{

@@ -123,7 +123,7 @@ public class WCGGGUIWndGuildDonate : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildDonate> {
     }
 
     private void _showDonatePoint() {
-        int maxPoint = 0;
+        long maxPoint = 0;
         // The daily cap comes from the player's current level row. If no row matches that level,
         // the cap shown is 0.
         WCGExplevelRefObj expLevelRef = WCGSingleton<WCGRefCoreMgr>.instance.expLevelMap.getRef(WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.LEVEL]);
