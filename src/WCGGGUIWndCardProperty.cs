@@ -572,6 +572,18 @@ public class WCGGGUIWndCardPropertyGrid :   _ATALUGUISubWndBasicContainer<WCGGGU
         _showPropertyGrid(_cardInfo, _m_lShowPropertyList, false);
     }
 
+    /// <summary>
+    /// Opens the detail of the shown property of _actorPanelProType, as a tap on its icon does.
+    /// </summary>
+    public void openRestrainAttack(EWCGActorPanelPropertyType _actorPanelProType)
+    {
+        WCGGGUIWndCardPropertyItem item = _m_lItemList.Find(_item => null != _item.panelProperty && null != _item.panelProperty.propertyRef && _item.panelProperty.propertyRef.property_type == _actorPanelProType);
+        if (null != item)
+        {
+            item.clickIconBtn();
+        }
+    }
+
     public void setUpCardPropertyList(WCGCardInfo _cardInfo)
     {
         if (_cardInfo == null)

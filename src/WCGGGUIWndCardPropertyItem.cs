@@ -111,6 +111,13 @@ public class WCGGGUIWndCardPropertyItem : _ATALBasicUISubWnd<WCGGGUIMonoCardProp
         ALUGUICommon.setGameObjEnable( wnd.btnIcon, _panelProperty.propertyRef.has_Detail );
     }
 
+    public ActorPanelProperty panelProperty { get { return _m_panelProperty; } }
+
+    public void clickIconBtn()
+    {
+        _onClickIconBtn( null );
+    }
+
     private void _onClickIconBtn( GameObject _go )
     {
         // The popup is placed at the icon's screen position, computed through the full canvas
