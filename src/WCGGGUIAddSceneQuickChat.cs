@@ -24,8 +24,37 @@ public class WCGGGUIAddSceneQuickChat : _ATWCGBasicAdditionUIScene<WCGGGUIAddSce
     protected override void _onSceneInited()
     {
         WCGGGUIWndQuickChat.instance.showWnd();
+        WCGGGUIWndQuickChat.instance.setVoiceBar(_m_bIsEnableVoice, _m_dMicroDelegate, _m_dSpeakerDelegate);
         // Tapping the backdrop closes quick chat.
         WCGSingleton<WCGPUIAddSceneTransparentBk>.instance.setClickOp(quitScene);
     }
     #endregion
+
+    private bool _m_bIsEnableVoice;
+    private System.Action<bool> _m_dMicroDelegate;
+    private System.Action<bool> _m_dSpeakerDelegate;
+
+    /// <summary>
+    /// Enters with the voice bar as refreshVoiceBar sets it; _initDelegate runs once the scene is inited.
+    /// </summary>
+    public void EnterScene(bool _isEnableVoice, System.Action<bool> _microDelegate, System.Action<bool> _speakerDelegate, System.Action _initDelegate)
+    {
+        refreshVoiceBar(_isEnableVoice, _microDelegate, _speakerDelegate);
+        enterScene();
+        regInitDelegate(_initDelegate);
+    }
+
+    /// <summary>
+    /// Kept for the next show and applied at once when the chat window is up.
+    /// </summary>
+    public void refreshVoiceBar(bool _isEnableVoice, System.Action<bool> _microDelegate, System.Action<bool> _speakerDelegate)
+    {
+        _m_bIsEnableVoice = _isEnableVoice;
+        _m_dMicroDelegate = _microDelegate;
+        _m_dSpeakerDelegate = _speakerDelegate;
+        if (isInited)
+        {
+            WCGGGUIWndQuickChat.instance.setVoiceBar(_m_bIsEnableVoice, _m_dMicroDelegate, _m_dSpeakerDelegate);
+        }
+    }
 }

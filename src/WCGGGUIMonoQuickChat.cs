@@ -13,6 +13,14 @@ public class WCGGGUIMonoQuickChat : _AALBasicUIWndMono
     /// Grid of quick-chat entries.
     /// </summary>
     public WCGGGUIMonoQucikChatGrid quickChatGridMono;
+    /// <summary>
+    /// Speaker and microphone switches, shown where the room has voice.
+    /// </summary>
+    public WCGGGUIMonoCommonVoice voice;
+    /// <summary>
+    /// The last chat line received.
+    /// </summary>
+    public Text txtChatInfo;
 
     #region 静态函数
     /// <summary>

@@ -53,10 +53,11 @@ public class WCGGGUIWndQuickChatGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMono
 	}
 
 	/// <summary>
-	/// Any button closes the quick chat scene; the text itself is not used here.
+	/// Any button sends its text and closes the quick chat scene.
 	/// </summary>
 	private void quickChatBtnClick(string _chatText)
 	{
+		WCGGGUIWndQuickChat.instance.sendChat(_chatText);
 		_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneQuickChat>.instance.quitScene();
 	}
 }
