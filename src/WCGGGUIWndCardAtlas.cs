@@ -126,6 +126,14 @@ public class WCGGGUIWndCardAtlas : _ATALBasicUIWnd<WCGGGUIMonoCardAtlas>
     }
     #endregion
 
+    /// <summary>
+    /// The screen rect of card _id in the race view, for the tutorial to highlight; false when it is not shown.
+    /// </summary>
+    public bool getUIRectWithActorID(long _id, out Rect _rect)
+    {
+        return _AWCGTutorialNoticeRectDealer.getUIRect(null == _m_wRaceCard ? null : _m_wRaceCard.getItemGameObj(_id), out _rect);
+    }
+
     #region ClickHandle
     private void _onClickReturnBtn(GameObject _go)
     {
@@ -135,6 +143,14 @@ public class WCGGGUIWndCardAtlas : _ATALBasicUIWnd<WCGGGUIMonoCardAtlas>
     private void _onClickLockRaceTipBtn(GameObject _go)
     {
         WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Coming_soon"));
+    }
+
+    /// <summary>
+    /// 卡组方案按钮：打开该编队配置的卡池编辑（不是出战）
+    /// </summary>
+    public void onTeamConfigBtnClick(long _teamConfigID)
+    {
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTeamEditor>.instance.EnterScene(_teamConfigID, null, null, false);
     }
     #endregion
     //======================================================================================

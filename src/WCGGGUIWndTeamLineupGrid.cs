@@ -63,4 +63,38 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
         }
 
     }
+
+    /// <summary>
+    /// Shows the portraits of the given actor ids; ids with no actor ref are left out.
+    /// </summary>
+    public void setTeamLineupData(List<long> _actorIds)
+    {
+        if (null == _actorIds)
+        {
+            return;
+        }
+        List<WCGGTextureIndex> iconList = new List<WCGGTextureIndex>();
+        WCGActorRefObj actorRef = null;
+        for (int i = 0; i < _actorIds.Count; i++)
+        {
+            actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_actorIds[i]);
+            if (actorRef != null)
+            {
+                iconList.Add(actorRef.icon);
+            }
+        }
+        setTeamLineupData(iconList);
+    }
+
+    /// <summary>
+    /// The portraits of a team member's lineup; a card with no reference shows an empty portrait.
+    /// </summary>
+    public void setTeamLineupData(List<WCGTeamMemberLineUpActorInfo> _list)
+    {
+        if (null == _list)
+        {
+            return;
+        }
+        setTeamLineupData(_list.ConvertAll(_info => null == _info || null == _info.ActorRefObj ? null : _info.ActorRefObj.icon));
+    }
 }

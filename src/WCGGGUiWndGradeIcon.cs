@@ -64,7 +64,7 @@ public class WCGGGUIWndGradeIcon : _ATALBasicUISubWnd<WCGGGUIMonoGradeIcon>
         }
     }
 
-    public void setGrades(WCGPlayerInfo _player)
+    public void setGrades(PlayerBaseInfo _player)
     {
         if(_player == null)
         {
@@ -75,6 +75,14 @@ public class WCGGGUIWndGradeIcon : _ATALBasicUISubWnd<WCGGGUIMonoGradeIcon>
         // The star count is cast from the player parameter to int to match the overload. Values
         // outside the int range would be truncated.
         setGrades(_player[EWCGPlayerParam.GRADES], (int)_player[EWCGPlayerParam.STARHONER], _player[EWCGPlayerParam.LEGENDSCORE]);
+    }
+
+    /// <summary>
+    /// The badge of a grade alone, such as a room's lowest join grade: no stars and no score.
+    /// </summary>
+    public void setGrades(long _gradesId)
+    {
+        setGrades(_gradesId, 0, 0);
     }
 
     public void setGrades(long _gradesId, int _starHoners, long _legeondScore)

@@ -32,6 +32,14 @@ public class WCGGUISceneMain
         _showMainBars(false);
     }
 
+    /// <summary>
+    /// Opens the card detail (card info state) over the main scene.
+    /// </summary>
+    public void enterCardDetail(WCGCardInfo _cardInfo)
+    {
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneCardInfo>.instance.enterNewState(new WCGGGUIAddSceneCardInfo.CardInfoState(_cardInfo));
+    }
+
     public void enterDefaultView()
     { 
         _m_eViewType = EWCGMainSceneViewType.DEFAULT;
@@ -174,11 +182,30 @@ public class WCGGUISceneMain
             return true;
         }
     }
+    /// <summary>
+    /// False while an animation holds item notices back; the held notices show when it is set again.
+    /// </summary>
+    private bool _m_bCanShowGetItemNotice = true;
+
     public override bool canShowGetItemNotice
     {
         get
         {
-            return true;
+            return _m_bCanShowGetItemNotice;
+        }
+    }
+
+    public void setCanNotShowItemNotice()
+    {
+        _m_bCanShowGetItemNotice = false;
+    }
+
+    public void setNeedShowItemNotice()
+    {
+        _m_bCanShowGetItemNotice = true;
+        if (isInited)
+        {
+            WCGSingleton<WCGPlayerMgr>.instance.getItemNoticeMgr.showNotice(null);
         }
     }
 

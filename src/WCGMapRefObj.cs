@@ -16,6 +16,11 @@ public class WCGMapGroupObj {
 	public bool is_mid_group;
 	public List<int> auto_battle_id;
 	public List<long> battle_task_id;
+	// 战斗中玩家详情与友方人口的显示预制
+	public WCGCommonAssetPathInfo player_detail_self_view_prefab;
+	public WCGCommonAssetPathInfo player_detail_friend_view_prefab;
+	public WCGCommonAssetPathInfo player_detail_enemy_view_prefab;
+	public WCGCommonAssetPathInfo population_friend_view_prefab;
 	/// <summary>
 	/// Unlike the other lists, this one is initialised here because setShareResList appends to it.
 	/// </summary>
@@ -307,6 +312,15 @@ public class WCGMapRefObj : GarvaFen._IALBasicRefObj {
 	public long surrender_time;
 	// 投降出现冷却时间
 	public long surrender_cd;
+
+	// EWCGDungeonSpecialType bits of the battle (DNG_SPE_TAG conditions)
+	public long special_type;
+	// battle sounds farther than this from the camera focus are stopped
+	public float audio_to_screen_center_dis_for_stop;
+	// ms after the last kill before a kill streak is reset
+	public long continue_kill_reset_cula_time;
+	// shake radius of a screen shake effect at rate 1 (0 means 1)
+	public float base_shake_radius;
 
 	/// <summary>
 	/// Keyed by mapId; there is no separate id field.

@@ -10,7 +10,7 @@ using System;
 /**
 @brief 玩家信息缓存
 */
-public class WCGPlayerInfo
+public class WCGPlayerInfo : PlayerBaseInfo
 {
     /// <summary>
     /// Both collections are created here and never replaced, so the null checks below only guard
@@ -22,34 +22,15 @@ public class WCGPlayerInfo
         _m_lGainIconList = new List<WCGPlayerIconRefObj>();
     }
 
-    public long UID { get { return _m_lUid; } }
-    /// <summary>
-    /// Null until setPlayerParam or setUserIcon resolves a head icon.
-    /// </summary>
-    public WCGGTextureIndex CurIcon { get { return _m_tCurHead == null ? null : _m_tCurHead.texIcon; } }
     public bool BindEmailAdress { 
         get { return _m_bBindEmailAdress; }
         set { _m_bBindEmailAdress = value; }
     }
     
-    public string PlayerName { get { return _m_sPlayerName; } }
-
     /// <summary>
     /// 玩家状态
     /// </summary>
     public EWCGUserState UserState { get { return _m_eUserState; } }  
-    /// <summary>
-    /// A parameter never received reads as 0, because TryGetValue writes 0 to the out value on a
-    /// miss.
-    /// </summary>
-    public long this[EWCGPlayerParam _type]
-    {
-        get {
-            if (null == _m_dPlayerParam) { return 0; }
-            _m_dPlayerParam.TryGetValue((int)_type, out _m_lResult);
-            return _m_lResult;
-        }
-    }     //玩家参数(EWCGPlayerParam)
 
     /// <summary>
     /// A player value that a formula reads (WCGPlayerVariablePlayerValue). Values the client does
@@ -88,7 +69,7 @@ public class WCGPlayerInfo
     /// Replaces the whole parameter set. Anything absent from the list reads as 0 afterwards, and a
     /// duplicate index in the list throws from Add.
     /// </summary>
-    public void setPlayerParam(List<ZALSALIO_PlayerParam> currencyList)
+    public override void setPlayerParam(List<ZALSALIO_PlayerParam> currencyList)
     {
         if (null == _m_dPlayerParam) { return; }
         _m_dPlayerParam.Clear();
@@ -227,15 +208,39 @@ public class WCGPlayerInfo
         return true;
     }
 
-    private long _m_lUid;                  //玩家UID
-    private string _m_sPlayerName;              //玩家昵称
+    /// <summary>
+    /// 自己作为房间玩家（假匹配界面显示用）：未准备、房主、在线，带段位信息
+    /// </summary>
+    public ZALSALIO_CustomRoomPlayer makeSelfPlayer()
+    {
+        ZALSALIO_CustomRoomPlayer player = new ZALSALIO_CustomRoomPlayer();
+        player.setUid(_m_lUid);
+        player.setName(_m_sPlayerName);
+        player.setIcon(_m_tCurHead == null ? 0 : _m_tCurHead.id);
+        player.setIsHost(true);
+        player.setIsOnline(true);
+        player.setGrades(this[EWCGPlayerParam.GRADES]);
+        player.setStarhoner((int)this[EWCGPlayerParam.STARHONER]);
+        player.setLegendscore(this[EWCGPlayerParam.LEGENDSCORE]);
+        return player;
+    }
+
+    /// <summary>
+    /// 假匹配的对手机器人：简单难度、随机种族，头像按难度取机器人头像
+    /// </summary>
+    public ZALSALIO_CustomRoomPlayer makeRobotPlayer()
+    {
+        ZALSALIO_CustomRoomPlayer player = new ZALSALIO_CustomRoomPlayer();
+        player.setIsOnline(true);
+        player.setIsAI(true);
+        player.setAiLevel((int)EWCGDifficulty.EASY);
+        player.setIsRandomRace(true);
+        return player;
+    }
+
     private EWCGUserState _m_eUserState;            //玩家状态
     private bool _m_bBindEmailAdress;
     private List<WCGPlayerIconRefObj> _m_lGainIconList;        //已获得的头像列表
-    private WCGPlayerIconRefObj _m_tCurHead;            //当前头像
-
-    private long _m_lResult;
-    private Dictionary<int, long> _m_dPlayerParam;      //常规参数
 
     public WCGPlayerStateMachine playerStateMachine = new WCGPlayerStateMachine();
     public WCGPlayerTeamStateMachine playerTeamStateMachine = new WCGPlayerTeamStateMachine();

@@ -50,7 +50,7 @@ public abstract class _AWCGBasicSingleCondition
         }
         else if (_conditionType == EWCGSingleConditionType.RNG_NUM_D_COND )
         {
-            return WCGConditionSkillIndexCD.read(_infoStr);
+            return LANRARIAConditionRangeNumber.read(_infoStr);
         }
         else if (_conditionType == EWCGSingleConditionType.RALL)
         {
@@ -211,6 +211,18 @@ public abstract class _AWCGBasicSingleCondition
         else if (_conditionType == EWCGSingleConditionType.RNG_NUM_D_O_COND)
         {
             return LANRARIAConditionRangeDualNumberOwner.read(_infoStr);
+        }
+        else if (_conditionType == EWCGSingleConditionType.S_RNG)
+        {
+            return WCGConditionSRng.readCond(_infoStr);
+        }
+        else if (_conditionType == EWCGSingleConditionType.DNG_SPE_TAG)
+        {
+            return WCGConditionDungeonSpeicalType.readCond(_infoStr);
+        }
+        else if (_conditionType == EWCGSingleConditionType.BUF_SPE_TAG)
+        {
+            return WCGConditionBuffSpecialType.readCond(_infoStr);
         }
 
         return null;
