@@ -634,8 +634,11 @@ public class WCGBattleTeam {
 
     //战斗数据统计相关
     public void setDataWithTeamDataInfo(Common.ZALSALIO_Stastics_TeamDataItem _data) {
-        // A fresh manager is created on every call, dropping statistics gathered so far.
+        // A fresh manager is created on every call, dropping statistics gathered so far but the
+        // completed operations, which the server does not send.
+        List<WCGBattleDataAnalysisMgr.OperationCompleteData> opDataList = this.DataAnalysisMgr.OperationDataList;
         this.DataAnalysisMgr = new WCGBattleDataAnalysisMgr(this);
+        this.DataAnalysisMgr.OperationDataList.AddRange(opDataList);
         List<Common.ZALSALIO_Stastics_ActorBattleData> list = _data.getActorBattleDataList();
         for (int i = 0; i < list.Count; i++) {
             Common.ZALSALIO_Stastics_ActorBattleData itemData = list[i];
