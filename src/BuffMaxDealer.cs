@@ -12,7 +12,7 @@ public class BuffMaxDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        WCGConditionBuffStack condstack = _condition as WCGConditionBuffStack;
+        WCGConditionBuffMax condstack = _condition as WCGConditionBuffMax;
         BuffObj buffObj = _actor.GetBuffByID(condstack.BuffID);
         return buffObj != null && buffObj.IsMax;
     }

@@ -11,7 +11,7 @@ public class BuffTypeMaxDealer : SingleCondtionDealer
     public override bool isEnable(WCGActorLogic _actor, _AWCGBasicSingleCondition _condition,
         WCGEffectVariableInfo _variableInfo, long _timeline)
     {
-        LANRARIAConditionBuffTypeStack condstack = _condition as LANRARIAConditionBuffTypeStack;
+        WCGConditionBuffTypeMax condstack = _condition as WCGConditionBuffTypeMax;
         BuffObj buffObj = _actor.GetBuffByGroup(condstack.TypeID);
         return buffObj != null && buffObj.IsMax;
     }

@@ -19,7 +19,7 @@ public class WCGConditionBuffTypeMax : _AWCGBasicSingleCondition
 
     public override EWCGSingleConditionType conditionType
     {
-        get { return EWCGSingleConditionType.BUF_T_STK; }
+        get { return EWCGSingleConditionType.BUF_T_MAX; }
     }
 
     /// <summary>

@@ -49,6 +49,10 @@ public abstract class _AWCGBasicBothCondition
         {
             return WCGConditionResCompare.readCond(_infoStr);
         }
+        else if (_conditionType == EWCGBothConditionType.V_RNG_S)
+        {
+            return WCGConditionValueRangeSenior.read(_infoStr);
+        }
         else if (_conditionType == EWCGBothConditionType.S_RNG)
         {
             return WCGGroupConditionSRng.readCond(_infoStr);

@@ -3,8 +3,9 @@ using Xunit;
 namespace Tests.Battle
 {
     /// <summary>
-    /// The buff tag, dungeon tag, range number and battle task conditions of the tables are read
-    /// from their type names: tags become bit masks, a task condition its id and state.
+    /// The buff tag, dungeon tag, range number, buff type max and battle task conditions of the
+    /// tables are read from their type names, into the condition their dealer takes: tags become
+    /// bit masks, a task condition its id and state.
     /// </summary>
     public class SpecialConditionReadTests
     {
@@ -26,6 +27,9 @@ namespace Tests.Battle
             Assert.Equal(300, rangeNumber.Range);
             Assert.Equal(1 << (int)EWCGRelationType.ENEMY, rangeNumber.RelationType);
             Assert.True(rangeNumber.CountRange.inRange(2));
+
+            _AWCGBasicSingleCondition typeMax = _AWCGBasicSingleCondition.readCondition(EWCGSingleConditionType.BUF_T_MAX, "12");
+            Assert.Equal(EWCGSingleConditionType.BUF_T_MAX, typeMax.conditionType);
 
             WCGTeamConditionTeamBattleTaskStateJudge task = (WCGTeamConditionTeamBattleTaskStateJudge)
                 _AWCGBasicTeamCondition.readCondition(EWCGTeamConditionType.TEAM_BATTLE_TASK, "7:compelete");
