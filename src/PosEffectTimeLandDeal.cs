@@ -21,7 +21,7 @@ public class PosEffectTimeLandDeal : WCGPosEffectDealer
     /// Finds a standable point near the target, then knocks the caster toward it along a computed
     /// path.
     /// </summary>
-    public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, int _deep, long _timeline)
+    public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{ 
         WCGPosEffectTimeLand posEffectData = _effectInfo as WCGPosEffectTimeLand;
 
@@ -37,7 +37,7 @@ public class PosEffectTimeLandDeal : WCGPosEffectDealer
         
         try
         {
-            WCGFloatValue outCenterDis = new WCGFloatValue();
+            float outCenterDis;
             // Pushes the caster out from the chosen point with a distance range of 0 to
             // int.MaxValue. The path is written into the pooled list.
             DLMapPos pos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter( _AWCGGStageBattle.instance.BattleMgr.Map, targetPos, _caster, posEffectData.weight, 0, int.MaxValue, _outPathPointList,out outCenterDis );

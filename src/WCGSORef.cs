@@ -298,6 +298,8 @@ public class WCGGeneralRefObj : _IALBasicRefObj
     public int guild_manifesto_max_length;
     public string guild_default_manifesto;
     public int guild_chat_send_cd_sec;
+    public long week_silver_upper_limit;        // silver a player may win in battles a week
+    public long week_guild_exp_upper_limit;     // guild exp a player may win in battles a week
 
     /// <summary>
     /// The price of paid task swap _times (from 1): the tier with the most swaps not above it.
@@ -316,6 +318,8 @@ public class WCGGeneralRefObj : _IALBasicRefObj
         return result;
     }
     public long week_exp_upper_limit;
+    public long week_silver_upper_limit;        // weekly caps shown on the player details and battle settlement
+    public long week_guild_exp_upper_limit;
 
     public List<Int32> damage_factor;
     public Int32 pre_operation_num;

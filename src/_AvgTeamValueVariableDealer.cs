@@ -7,7 +7,7 @@ public class _AvgTeamValueVariableDealer : _TeamVariableDealer
 {
     public override EWCGTeamVariableType VariableType { get { return EWCGTeamVariableType.AVG_TEAM_VALUE; } }
 
-    public override long VariableValue(WCGBattleTeam _team, _AWCGBasicTeamVariableObj _obj, long _timeline)
+    public override float VariableValue(WCGBattleTeam _team, _AWCGBasicTeamVariableObj _obj, long _timeline)
     {
         WCGTeamVariableAvgTeamValue variableObj = _obj as WCGTeamVariableAvgTeamValue;
         WCGBattleCampInfo campInfo = _team.campInfo;
@@ -24,7 +24,7 @@ public class _AvgTeamValueVariableDealer : _TeamVariableDealer
             {
                 continue;
             }
-            value += team.GetValue(variableObj.ValueType);
+            value += (long)team.GetValue(variableObj.ValueType);
         }
 
         // Integer division truncates; for example, a total of 7 over 2 members gives 3. The
