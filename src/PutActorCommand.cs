@@ -97,6 +97,7 @@ public class PutActorCommand : _ABasicCommand
                 _tmpActorList[k].DeployTo(_tmpList[k], _m_sPos, _timeLineMS);
             }
         }
+        _tmpTeam.BattleTaskMgr.onDispatchArmy(_m_lActorId, _tmpActorList.Count, _timeLineMS);
 	}
 
 	public override byte[] toByteBuff()

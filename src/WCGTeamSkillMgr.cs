@@ -265,6 +265,7 @@ public class WCGTeamSkillMgr
             _m_lSkillList.Add(tObj);
             //添加技能监听
             WCGTeamSkillAddMonoTask.dealAction(this, tObj);
+            _m_tTeam.BattleTaskMgr.onGetTeamSkill(_raceSkillId, _m_tTeam.BattleMgr._logicTimeMS);
         }
 
         // Returns true even when CreateSkill yields null, as long as the config lookup succeeded.
