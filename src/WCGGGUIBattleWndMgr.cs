@@ -55,5 +55,9 @@ public class WCGGGUIBattleWndMgr : _AALUIWndMgr
         _recList.Add(WCGGGUIWndFaceList.instance);
 
 		_recList.Add(WCGGGUIWndBattleSurrenderTipBar.instance);
+		_recList.Add(WCGGGUIWndBattleCommunication.instance);		// 快捷消息与表情
+		_recList.Add(WCGGGUIWndBattleQuickMessageNotice.instance);
+		_recList.Add(WCGGGUIWndBattleVoiceBar.instance);
+		_recList.Add(WCGGGUIWndBattlePlayerDetail.instance);
 	}
 }

@@ -17,6 +17,10 @@ public class WCGGGUIMonoBattleTopBar : _AALBasicUIWndMono
     /// Opens and closes the communication window (quick messages and faces).
     /// </summary>
     public GameObject communicationBtn;
+    /// <summary>
+    /// Opens the overview of every player of both camps.
+    /// </summary>
+    public GameObject playerDetailBtn;
 
     public List<Graphic> chgColorList;
 

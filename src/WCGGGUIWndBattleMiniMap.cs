@@ -43,6 +43,7 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
     private float   _m_fScale                               = 1f;
     public System.Action<Vector2> onClickMiniMapWnd = null;
     private bool    _m_bLockOperation                       = false;
+    private Dictionary<int, RectTransform> _m_dTeamMateViewBoxDic = new Dictionary<int, RectTransform>(); // 队友视野框
     public WCGGGUIWndBattleMiniMap(WCGGGUIMonoBattleMiniMap _wnd) : base(_wnd)
     {
 
@@ -84,6 +85,7 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
         }
         _m_BattleTriggerTipCache = null;
         _m_rVisualSpriteRectTransform = null;
+        _m_dTeamMateViewBoxDic.Clear();
 
         onClickMiniMapWnd       = null;
         _m_lMiniMapNoticeList   = null;
@@ -689,6 +691,28 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
         // its next delta.
         _m_vVisualSpriteCurPos = _worldPos;
         ALUGUICommon.setUIPos(wnd.visualBoxGo, GetMiniMapPos(_worldPos, _m_fVisualSpriteWidth, _m_fVisualSpriteHeight));
+    }
+
+    /// <summary>
+    /// A teammate's camera view: a copy of the own view box for each teammate group, at the centre
+    /// the teammate sent and sized by its camera scale.
+    /// </summary>
+    public void onTeamMateViewChg(int _groupID, int _centerX, int _centerY, float _scale)
+    {
+        if (null == wnd || null == _m_rVisualSpriteRectTransform)
+        {
+            return;
+        }
+        RectTransform _box = null;
+        if (!_m_dTeamMateViewBoxDic.TryGetValue(_groupID, out _box))
+        {
+            _box = GameObject.Instantiate(wnd.visualBoxGo, wnd.visualBoxGo.transform.parent).GetComponent<RectTransform>();
+            _m_dTeamMateViewBoxDic.Add(_groupID, _box);
+        }
+        float _width = _m_fVisualSpriteWidth * _scale;
+        float _height = _m_fVisualSpriteHeight * _scale;
+        _box.sizeDelta = new Vector2(_width, _height);
+        ALUGUICommon.setUIPos(_box, GetMiniMapPos(_centerX, _centerY, _width, _height));
     }
 
     // 设置小地图可视区域大小

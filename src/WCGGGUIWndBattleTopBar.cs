@@ -125,6 +125,7 @@ public class WCGGGUIWndBattleTopBar : _ATALBasicUIWnd<WCGGGUIMonoBattleTopBar> {
 
         ALUGUICommon.combineBtnClick(wnd.pingDotBtn, fpsAndPingViewChg);
         ALUGUICommon.combineBtnClick(wnd.communicationBtn, _onClickCommunicationBtn);
+        ALUGUICommon.combineBtnClick(wnd.playerDetailBtn, _onClickPlayerDetailBtn);
 
         if(wnd.selfPlayerDate != null) {
             ALUGUICommon.combineBtnClick(wnd.selfPlayerDate.headBtn, showMenuPanel);
@@ -136,6 +137,11 @@ public class WCGGGUIWndBattleTopBar : _ATALBasicUIWnd<WCGGGUIMonoBattleTopBar> {
             WCGGGUIWndBattleCommunication.instance.hideWnd();
         else
             WCGGGUIWndBattleCommunication.instance.showWnd();
+    }
+
+    private void _onClickPlayerDetailBtn(GameObject _go) {
+        if (_AWCGGStageBattle.instance.BattleMgr.judgeWndEnable(EWCGWndType.BATTLE_PLAYER_DETAIL_UI))
+            WCGGGUIWndBattlePlayerDetail.instance.showWnd();
     }
 
     public void autoCloseCommunicationWindow() {

@@ -136,7 +136,7 @@ public class WCGGGUIWndPlayerHeroDataGrid : _AWCGGGUIBasicSubWndContainer<WCGGGU
         _item.refreshStateInfo();
     }
 
-    protected void _onTeamPropertyChg(EWCGTeamPropertyType _propertyType, long _value)
+    protected void _onTeamPropertyChg(EWCGTeamPropertyType _propertyType, float _value)
     {
         // Only changes to the hero count rebuild the item data; other team property changes are
         // ignored.

@@ -158,7 +158,7 @@ public class WCGGGUIWndPlayerHeroDataWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoPlay
         _m_hiHeroInfo = _heroInfo;
         _m_btTeam = _team;
 
-        _m_sConditionRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_heroInfo.actorLevel.condition_actor);
+        _m_sConditionRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_heroInfo.actorLevel.condition_actor.Id);
 
         if (_m_wtTexHero != null)
         {
@@ -263,21 +263,21 @@ public class WCGGGUIWndPlayerHeroDataWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoPlay
             return;
         }
 
-        // Both the cooldown bar and the skill icon's grey state follow only the skill that
-        // getCanUseSkillInfo returns; with none, neither bar is updated.
-        WCGActorUseSkillInfo _skillInfo = _m_hiHeroInfo.actorLogic.SkillMgr.getCanUseSkillInfo();
-        if (_skillInfo == null || _skillInfo.skillObj == null)
+        // Both the cooldown bar and the skill icon's grey state follow the hero's skill; with
+        // none, neither bar is updated.
+        ActorSkillObj _skillObj = _m_hiHeroInfo.actorSkill;
+        if (_skillObj == null)
         {
             return;
         }
 
         if (null != wnd.imgCDProgress)
         {
-            ALUGUICommon.setSliderScale(wnd.imgCDProgress, _skillInfo.skillObj.getCDProgress());
+            ALUGUICommon.setSliderScale(wnd.imgCDProgress, _skillObj.getCDProgress());
 
             if (_m_wtIconSKill != null)
             {
-                if (_skillInfo.skillObj.checkCD())
+                if (_skillObj.checkCD())
                 {
                     _m_wtIconSKill.disGray();
                 }

@@ -150,6 +150,8 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
 
     protected override void _afterBeginBattle()
     {
+        // 加入本方阵营的战斗语音
+        WCGSingleton<WCGBattleVoiceMgr>.instance.createVoice();
     }
 
     protected override void _onClearBattleRes()

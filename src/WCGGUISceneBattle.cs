@@ -64,6 +64,9 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattleTechnologyTrees.instance.hideWnd();
         WCGGGUIWndBattleDragCancel.instance.showWnd();
         WCGGGUIWndBattleSurrenderTipBar.instance.hideWnd();
+        WCGGGUIWndBattleCommunication.instance.hideWnd();
+        WCGGGUIWndBattlePlayerDetail.instance.hideWnd();
+        WCGGGUIWndBattleQuickMessageNotice.instance.showWnd();
     }
     public void refreshSceneInfo()
     {
@@ -82,6 +85,7 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattleTechnologyTrees.instance.hideWnd();
         WCGGGUIWndBattleDragCancel.instance.showWnd();
         WCGGGUIWndBattleSurrenderTipBar.instance.refreshWnd();
+        WCGGGUIWndBattleVoiceBar.instance.showWnd();
 
         // Runs last, so windows the battle lists as hidden stay disabled even after the show calls
         // above.
