@@ -562,6 +562,7 @@ public class WCGBattleMgr: _IWCGRndMaker
             _m_tTickThread.Start();
         }
         ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleFrameTickTask(this, _m_iBattleSerialize));
+        ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleAudioTickTask(this, _m_iBattleSerialize));
 
         onBattleStart(_m_lLogicTimeMS);
     }
@@ -796,6 +797,7 @@ public class WCGBattleMgr: _IWCGRndMaker
             _m_tTickThread.Start();
         }
         ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleFrameTickTask(this, _m_iBattleSerialize));
+        ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleAudioTickTask(this, _m_iBattleSerialize));
 
         onBattleStart(_m_lLogicTimeMS);
     }
@@ -1088,6 +1090,7 @@ public class WCGBattleMgr: _IWCGRndMaker
     public void pushBackPointList(List<WCGPointInfo> _list) { _m_lcPListCache.pushBackCacheItem(_list); }
     private WCGActorListCache _m_lcListCache = new WCGActorListCache();
     private WCGPointInfoListCache _m_lcPListCache = new WCGPointInfoListCache();
+    public readonly WCGAIValueMgr valueMgr = new WCGAIValueMgr();   //战斗的AI变量
 
     public void Pause() {
         _m_bPause = true;

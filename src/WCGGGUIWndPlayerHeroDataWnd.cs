@@ -263,8 +263,8 @@ public class WCGGGUIWndPlayerHeroDataWnd : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoPlay
             return;
         }
 
-        // Both the cooldown bar and the skill icon's grey state follow the hero's skill; with
-        // none, neither bar is updated.
+        // Both the cooldown bar and the skill icon's grey state follow only the hero's cast skill;
+        // with none, neither bar is updated.
         ActorSkillObj _skillObj = _m_hiHeroInfo.actorSkill;
         if (_skillObj == null)
         {
