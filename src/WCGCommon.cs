@@ -391,6 +391,12 @@ public static class WCGBattleCommon
         {
             return true;
         }
+        // A replay or audience viewer also sees through the teams picked on the camp info.
+        WCGGStageBattleReplay _replay = _AWCGGStageBattle.instance as WCGGStageBattleReplay;
+        if (_replay != null && _replay.isCanSeeTeam(_t2))
+        {
+            return true;
+        }
         return _ret;
     }
 

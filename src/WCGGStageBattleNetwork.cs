@@ -54,6 +54,47 @@ public class WCGGStageBattleReplay : _AWCGGStageBattle
     {
         get { return false; } 
     }
+
+    /// <summary>
+    /// Teams whose sight the viewer shows besides the own group's.
+    /// </summary>
+    private List<WCGBattleTeam> _m_lCanSeeTeamList = new List<WCGBattleTeam>();
+
+    public bool isCanSeeTeam(WCGBattleTeam _team)
+    {
+        return _m_lCanSeeTeamList.Contains(_team);
+    }
+
+    public void addCanSeeTeam(List<WCGBattleTeam> _teamList)
+    {
+        for (int i = 0; i < _teamList.Count; i++)
+        {
+            if (_teamList[i] != null && !_m_lCanSeeTeamList.Contains(_teamList[i]))
+            {
+                _m_lCanSeeTeamList.Add(_teamList[i]);
+                _refreshTeamView(_teamList[i]);
+            }
+        }
+    }
+
+    public void removeCanSeeTeam(List<WCGBattleTeam> _teamList)
+    {
+        for (int i = 0; i < _teamList.Count; i++)
+        {
+            if (_teamList[i] != null && _m_lCanSeeTeamList.Remove(_teamList[i]))
+            {
+                _refreshTeamView(_teamList[i]);
+            }
+        }
+    }
+
+    private void _refreshTeamView(WCGBattleTeam _team)
+    {
+        for (int i = 0; i < _team.ActorMgr.Count; i++)
+        {
+            _team.ActorMgr[i].PosMechine.refreshPosView();
+        }
+    }
     
     public override void Defeat(int _groupId, long _timeline)
     {

@@ -424,7 +424,7 @@ public class WCGPositionMechine {
 				_m_bIsViewEnable = false;
 			}
 		} else {
-			if (curState.isStateEnterPoint) {
+			if (curState.isStateEnterPoint && WCGBattleCommon.IsShareView(actorLogic.BelongTeam.BattleMgr.SelfTeam, actorLogic.BelongTeam)) {
 				var _x = curState.Pos.x;
 				var _z = curState.Pos.z;
 				if (_m_bIsViewEnable && _m_iCurViewPosX == _x && _m_iCurViewPosZ == _z) {
