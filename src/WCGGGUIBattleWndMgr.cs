@@ -59,5 +59,7 @@ public class WCGGGUIBattleWndMgr : _AALUIWndMgr
 		_recList.Add(WCGGGUIWndBattleQuickMessageNotice.instance);
 		_recList.Add(WCGGGUIWndBattleVoiceBar.instance);
 		_recList.Add(WCGGGUIWndBattlePlayerDetail.instance);
+		_recList.Add(WCGGGUIWndBattleTask.instance);				// 战斗任务
+		_recList.Add(WCGGGUIWndBattleContinueKillBar.instance);	// 连杀
 	}
 }

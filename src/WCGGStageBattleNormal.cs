@@ -108,6 +108,7 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
 
     public override void onTimerCheck()
     {
+        WCGGGUIWndBattleContinueKillBar.instance.onTimeCheck();
         WCGGGUIWndBattleTagGrid.instance.updateUpTips();
         WCGGGUIWndBattleSurrenderTipBar.instance.RemainingTimeChg();
     }
@@ -350,6 +351,7 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
 
     public override void onActorKilled(WCGActorLogic _killer, WCGActorLogic _beHiter)
     {
+        WCGGGUIWndBattleContinueKillBar.instance.onActorDie(_killer, _beHiter);
         if (_killer == null || _beHiter == null)
         {
             return;

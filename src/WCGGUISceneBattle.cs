@@ -67,6 +67,8 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattleCommunication.instance.hideWnd();
         WCGGGUIWndBattlePlayerDetail.instance.hideWnd();
         WCGGGUIWndBattleQuickMessageNotice.instance.showWnd();
+        WCGGGUIWndBattleTask.instance.hideWnd();
+        WCGGGUIWndBattleContinueKillBar.instance.hideWnd();
     }
     public void refreshSceneInfo()
     {
@@ -86,6 +88,8 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattleDragCancel.instance.showWnd();
         WCGGGUIWndBattleSurrenderTipBar.instance.refreshWnd();
         WCGGGUIWndBattleVoiceBar.instance.showWnd();
+        WCGGGUIWndBattleTask.instance.refreshViewWithWndType();
+        WCGGGUIWndBattleContinueKillBar.instance.showWnd();
 
         // Runs last, so windows the battle lists as hidden stay disabled even after the show calls
         // above.

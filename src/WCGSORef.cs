@@ -298,6 +298,8 @@ public class WCGGeneralRefObj : _IALBasicRefObj
     public int guild_manifesto_max_length;
     public string guild_default_manifesto;
     public int guild_chat_send_cd_sec;
+    public long week_silver_upper_limit;        // silver a player may win in battles a week
+    public long week_guild_exp_upper_limit;     // guild exp a player may win in battles a week
 
     /// <summary>
     /// The price of paid task swap _times (from 1): the tier with the most swaps not above it.

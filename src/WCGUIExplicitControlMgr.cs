@@ -31,7 +31,7 @@ public class WCGUIExplicitControlMgr : WCGSingleton<WCGUIExplicitControlMgr>
     }
 
     /// <summary>
-    /// Only TECHNOLOGY and BATTLE_MENU are handled; other types do nothing. BATTLE_MENU only hides
+    /// Only TECHNOLOGY, BATTLE_MENU and BATTLE_TASK are handled; other types do nothing. BATTLE_MENU only hides
     /// the menu panel, whatever _isShow is.
     /// </summary>
     private void _setWndEnable(EWCGWndType _type, bool _isShow)
@@ -44,6 +44,11 @@ public class WCGUIExplicitControlMgr : WCGSingleton<WCGUIExplicitControlMgr>
         if (_type == EWCGWndType.BATTLE_MENU)
         {
             WCGGGUIWndBattleTopBar.instance.hideMenuPanel();
+        }
+
+        if (_type == EWCGWndType.BATTLE_TASK)
+        {
+            WCGGGUIWndBattleTask.instance.refreshViewWithWndType();
         }
     }
 
