@@ -55,5 +55,11 @@ public class WCGGGUIBattleWndMgr : _AALUIWndMgr
         _recList.Add(WCGGGUIWndFaceList.instance);
 
 		_recList.Add(WCGGGUIWndBattleSurrenderTipBar.instance);
+		_recList.Add(WCGGGUIWndBattleCommunication.instance);		// 快捷消息与表情
+		_recList.Add(WCGGGUIWndBattleQuickMessageNotice.instance);
+		_recList.Add(WCGGGUIWndBattleVoiceBar.instance);
+		_recList.Add(WCGGGUIWndBattlePlayerDetail.instance);
+		_recList.Add(WCGGGUIWndBattleTask.instance);				// 战斗任务
+		_recList.Add(WCGGGUIWndBattleContinueKillBar.instance);	// 连杀
 	}
 }
