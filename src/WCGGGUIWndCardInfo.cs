@@ -417,6 +417,18 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
         ALUGUICommon.setLabelTxt(wnd.onCardUpTimeText, string.Format("{0:D2}:{1:D2}:{2:D2}", _time / 3600, _time % 3600 / 60, _time % 60));
     }
     #endregion
+    /// <summary>
+    /// 打开特性属性详情界面 of the shown card, when it is card _cardId.
+    /// </summary>
+    public void openRestrainAttack(long _cardId, EWCGActorPanelPropertyType _actorPanelProType)
+    {
+        if (_m_ciCardInfo == null || _m_ciCardInfo.cardId != _cardId || _m_wPropertySubWnd == null)
+        {
+            return;
+        }
+        _m_wPropertySubWnd.openRestrainAttack(_actorPanelProType);
+    }
+
     public void refreshCard(WCGCardInfo _cardInfo)
     {
         // Cards without an actor reference cannot be drawn, so the window is reset instead of
@@ -582,18 +594,6 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
         }
     }
     #endregion
-    /// <summary>
-    /// 打开特性属性详情界面（新手引导用）；显示的不是这张卡时不做处理
-    /// </summary>
-    public void openRestrainAttack(long _cardId, EWCGActorPanelPropertyType _actorPanelProType)
-    {
-        if (_m_ciCardInfo == null || _m_ciCardInfo.cardId != _cardId || _m_wPropertySubWnd == null)
-        {
-            return;
-        }
-        _m_wPropertySubWnd.openRestrainAttack(_actorPanelProType);
-    }
-
     //解锁部分
     private void _showCardAtlas(long _cardId)
     {

@@ -572,6 +572,18 @@ public class WCGGGUIWndCardPropertyGrid :   _ATALUGUISubWndBasicContainer<WCGGGU
         _showPropertyGrid(_cardInfo, _m_lShowPropertyList, false);
     }
 
+    /// <summary>
+    /// Opens the detail of the shown property of _actorPanelProType, as a tap on its icon does.
+    /// </summary>
+    public void openRestrainAttack(EWCGActorPanelPropertyType _actorPanelProType)
+    {
+        WCGGGUIWndCardPropertyItem item = _m_lItemList.Find(_item => null != _item.panelProperty && null != _item.panelProperty.propertyRef && _item.panelProperty.propertyRef.property_type == _actorPanelProType);
+        if (null != item)
+        {
+            item.clickIconBtn();
+        }
+    }
+
     public void setUpCardPropertyList(WCGCardInfo _cardInfo)
     {
         if (_cardInfo == null)
@@ -583,20 +595,6 @@ public class WCGGGUIWndCardPropertyGrid :   _ATALUGUISubWndBasicContainer<WCGGGU
         _m_lShowPropertyList = _getUpCardPropertyList(_cardInfo, 1);
 
         _showPropertyGrid(_cardInfo, _m_lShowPropertyList, true);
-    }
-
-    /// <summary>
-    /// 打开某个面板属性的详情（第一行该属性的图标按钮）
-    /// </summary>
-    public void openRestrainAttack(EWCGActorPanelPropertyType _actorPanelProType)
-    {
-        for (int _i = 0; _m_lItemList != null && _i < _m_lItemList.Count; _i++)
-        {
-            if (_m_lItemList[_i].openPropertyDetail(_actorPanelProType))
-            {
-                return;
-            }
-        }
     }
 
     private void _showPropertyGrid(WCGCardInfo _cardInfo, List<ActorPanelProperty> _propertyList, bool _showNextLevelAdd)

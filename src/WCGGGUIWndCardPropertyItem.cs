@@ -111,17 +111,11 @@ public class WCGGGUIWndCardPropertyItem : _ATALBasicUISubWnd<WCGGGUIMonoCardProp
         ALUGUICommon.setGameObjEnable( wnd.btnIcon, _panelProperty.propertyRef.has_Detail );
     }
 
-    /// <summary>
-    /// Opens the detail popup when this row shows the given panel property and it has detail.
-    /// </summary>
-    public bool openPropertyDetail( EWCGActorPanelPropertyType _actorPanelProType )
+    public ActorPanelProperty panelProperty { get { return _m_panelProperty; } }
+
+    public void clickIconBtn()
     {
-        if (_m_panelProperty == null || _m_panelProperty.propertyRef.property_type != _actorPanelProType || !_m_panelProperty.propertyRef.has_Detail)
-        {
-            return false;
-        }
         _onClickIconBtn( null );
-        return true;
     }
 
     private void _onClickIconBtn( GameObject _go )

@@ -43,27 +43,6 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
         
     }
 
-    public void setTeamLineupData(List<WCGGTextureIndex> _list)
-    {
-        if (null == _list)
-        {
-            return;
-        }
-        // All items are cleared first, so a null list keeps the previous portraits while an empty
-        // one clears them.
-        clearAll();
-        for (int i = 0; i < _list.Count; i++)
-        {
-            WCGGGUIWndTeamLineupGridItem rowWnd = addItemWnd();
-            // If an item cannot be created, the remaining portraits are not added.
-            if (rowWnd == null)
-                return;
-
-            rowWnd.setIcon( _list[i] );
-        }
-
-    }
-
     /// <summary>
     /// Shows the portraits of the given actor ids; ids with no actor ref are left out.
     /// </summary>
@@ -84,5 +63,26 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
             }
         }
         setTeamLineupData(iconList);
+    }
+
+    public void setTeamLineupData(List<WCGGTextureIndex> _list)
+    {
+        if (null == _list)
+        {
+            return;
+        }
+        // All items are cleared first, so a null list keeps the previous portraits while an empty
+        // one clears them.
+        clearAll();
+        for (int i = 0; i < _list.Count; i++)
+        {
+            WCGGGUIWndTeamLineupGridItem rowWnd = addItemWnd();
+            // If an item cannot be created, the remaining portraits are not added.
+            if (rowWnd == null)
+                return;
+
+            rowWnd.setIcon( _list[i] );
+        }
+
     }
 }
