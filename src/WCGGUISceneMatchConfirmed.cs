@@ -21,6 +21,18 @@ public class WCGGUISceneMatchConfirmed
     public void reSetComfirmingState(EWCGComfirmingStateType _state)
     {
         _m_eComfirmingState = _state;
+        // Registered before the stage's own init delegate, so the stage is still told the scene is
+        // inited after the random-cards scene has taken its place.
+        if (_state == EWCGComfirmingStateType.CASUAL_MATCH)
+        {
+            regInitDelegate(_enterRandomCardsTeam);
+        }
+    }
+
+    private void _enterRandomCardsTeam()
+    {
+        _ATWCGBasicUIScene<WCGGGUISceneRandomCardsTeam>.instance.showScene();
+        WCGSingleton<WCGRandomCardsMgr>.instance.SendReqQueryCardChoices();
     }
 
     protected override void _onEnterScene()
@@ -41,8 +53,6 @@ public class WCGGUISceneMatchConfirmed
     {
         if (_m_eComfirmingState == EWCGComfirmingStateType.CASUAL_MATCH)
         {
-            _ATWCGBasicUIScene<WCGGGUISceneRandomCardsTeam>.instance.showScene();
-            WCGSingleton<WCGRandomCardsMgr>.instance.SendReqQueryCardChoices();
             return;
         }
         WCGGGUIWndMatchToBeConfirmed.instance.showWnd();
