@@ -43,6 +43,27 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
         
     }
 
+    public void setTeamLineupData(List<WCGGTextureIndex> _list)
+    {
+        if (null == _list)
+        {
+            return;
+        }
+        // All items are cleared first, so a null list keeps the previous portraits while an empty
+        // one clears them.
+        clearAll();
+        for (int i = 0; i < _list.Count; i++)
+        {
+            WCGGGUIWndTeamLineupGridItem rowWnd = addItemWnd();
+            // If an item cannot be created, the remaining portraits are not added.
+            if (rowWnd == null)
+                return;
+
+            rowWnd.setIcon( _list[i] );
+        }
+
+    }
+
     /// <summary>
     /// Shows the portraits of the given actor ids; ids with no actor ref are left out.
     /// </summary>
@@ -65,24 +86,15 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
         setTeamLineupData(iconList);
     }
 
-    public void setTeamLineupData(List<WCGGTextureIndex> _list)
+    /// <summary>
+    /// The portraits of a team member's lineup; a card with no reference shows an empty portrait.
+    /// </summary>
+    public void setTeamLineupData(List<WCGTeamMemberLineUpActorInfo> _list)
     {
         if (null == _list)
         {
             return;
         }
-        // All items are cleared first, so a null list keeps the previous portraits while an empty
-        // one clears them.
-        clearAll();
-        for (int i = 0; i < _list.Count; i++)
-        {
-            WCGGGUIWndTeamLineupGridItem rowWnd = addItemWnd();
-            // If an item cannot be created, the remaining portraits are not added.
-            if (rowWnd == null)
-                return;
-
-            rowWnd.setIcon( _list[i] );
-        }
-
+        setTeamLineupData(_list.ConvertAll(_info => null == _info || null == _info.ActorRefObj ? null : _info.ActorRefObj.icon));
     }
 }
