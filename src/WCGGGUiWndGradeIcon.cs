@@ -64,7 +64,7 @@ public class WCGGGUIWndGradeIcon : _ATALBasicUISubWnd<WCGGGUIMonoGradeIcon>
         }
     }
 
-    public void setGrades(WCGPlayerInfo _player)
+    public void setGrades(PlayerBaseInfo _player)
     {
         if(_player == null)
         {

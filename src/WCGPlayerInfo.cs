@@ -10,7 +10,7 @@ using System;
 /**
 @brief 玩家信息缓存
 */
-public class WCGPlayerInfo
+public class WCGPlayerInfo : PlayerBaseInfo
 {
     /// <summary>
     /// Both collections are created here and never replaced, so the null checks below only guard
@@ -22,34 +22,16 @@ public class WCGPlayerInfo
         _m_lGainIconList = new List<WCGPlayerIconRefObj>();
     }
 
-    public long UID { get { return _m_lUid; } }
-    /// <summary>
-    /// Null until setPlayerParam or setUserIcon resolves a head icon.
-    /// </summary>
-    public WCGGTextureIndex CurIcon { get { return _m_tCurHead == null ? null : _m_tCurHead.texIcon; } }
     public bool BindEmailAdress { 
         get { return _m_bBindEmailAdress; }
         set { _m_bBindEmailAdress = value; }
     }
     
-    public string PlayerName { get { return _m_sPlayerName; } }
 
     /// <summary>
     /// 玩家状态
     /// </summary>
     public EWCGUserState UserState { get { return _m_eUserState; } }  
-    /// <summary>
-    /// A parameter never received reads as 0, because TryGetValue writes 0 to the out value on a
-    /// miss.
-    /// </summary>
-    public long this[EWCGPlayerParam _type]
-    {
-        get {
-            if (null == _m_dPlayerParam) { return 0; }
-            _m_dPlayerParam.TryGetValue((int)_type, out _m_lResult);
-            return _m_lResult;
-        }
-    }     //玩家参数(EWCGPlayerParam)
 
     /// <summary>
     /// A player value that a formula reads (WCGPlayerVariablePlayerValue). Values the client does
@@ -88,7 +70,7 @@ public class WCGPlayerInfo
     /// Replaces the whole parameter set. Anything absent from the list reads as 0 afterwards, and a
     /// duplicate index in the list throws from Add.
     /// </summary>
-    public void setPlayerParam(List<ZALSALIO_PlayerParam> currencyList)
+    public override void setPlayerParam(List<ZALSALIO_PlayerParam> currencyList)
     {
         if (null == _m_dPlayerParam) { return; }
         _m_dPlayerParam.Clear();
@@ -227,15 +209,10 @@ public class WCGPlayerInfo
         return true;
     }
 
-    private long _m_lUid;                  //玩家UID
-    private string _m_sPlayerName;              //玩家昵称
     private EWCGUserState _m_eUserState;            //玩家状态
     private bool _m_bBindEmailAdress;
     private List<WCGPlayerIconRefObj> _m_lGainIconList;        //已获得的头像列表
-    private WCGPlayerIconRefObj _m_tCurHead;            //当前头像
 
-    private long _m_lResult;
-    private Dictionary<int, long> _m_dPlayerParam;      //常规参数
 
     public WCGPlayerStateMachine playerStateMachine = new WCGPlayerStateMachine();
     public WCGPlayerTeamStateMachine playerTeamStateMachine = new WCGPlayerTeamStateMachine();
