@@ -177,8 +177,8 @@ public class WCGGGUIWndShop : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoShop>
     /// </summary>
     public void showWnd(EWCGShopType _shopType, long _showSerializeId)
     {
-        // The serial is taken after the show, so the overlay drops the switch to the first tab that
-        // the show makes and only the requested bar is shown.
+        // The serial is taken after the show, so the first tab that the show selects is not switched
+        // through the overlay and only the requested bar is shown there.
         base.showWnd();
         _m_lShowSerializeId = _showSerializeId;
 
@@ -245,8 +245,9 @@ public class WCGGGUIWndShop : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoShop>
 
     private void _refreshView()
     {
-        // Opened by the shop overlay, whose four bars the overlay switches itself.
-        if (WCGGGUIAddSceneShop.instance.isEntered)
+        // Shown by the shop overlay (and not hidden by it since), whose four bars the overlay
+        // switches itself.
+        if (WCGGGUIAddSceneShop.instance.isEntered && _m_lShowSerializeId == WCGGGUIAddSceneShop.instance.showSerializedId)
         {
             WCGGGUIAddSceneShop.instance.switchShopView(_m_eViewType);
             return;
