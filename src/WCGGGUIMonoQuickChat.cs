@@ -14,13 +14,14 @@ public class WCGGGUIMonoQuickChat : _AALBasicUIWndMono
     /// </summary>
     public WCGGGUIMonoQucikChatGrid quickChatGridMono;
     /// <summary>
-    /// Speaker and microphone switches, shown where the room has voice.
+    /// Chat type tabs; each shows only for the room chat types it lists.
     /// </summary>
-    public WCGGGUIMonoCommonVoice voice;
+    public System.Collections.Generic.List<WCGGGUIMonoCommonChatTypeSwitchTabItem> chatTypeTabList;
     /// <summary>
-    /// The last chat line received.
+    /// Last chat line, coloured by its chat type.
     /// </summary>
-    public Text txtChatInfo;
+    public WCGColorTextWithChatType chatText;
+    public WCGGGUIMonoCommonVoice voice;
 
     #region 静态函数
     /// <summary>

@@ -111,11 +111,17 @@ public class WCGGGUIWndCardPropertyItem : _ATALBasicUISubWnd<WCGGGUIMonoCardProp
         ALUGUICommon.setGameObjEnable( wnd.btnIcon, _panelProperty.propertyRef.has_Detail );
     }
 
-    public ActorPanelProperty panelProperty { get { return _m_panelProperty; } }
-
-    public void clickIconBtn()
+    /// <summary>
+    /// Opens the detail popup when this row shows the given panel property and it has detail.
+    /// </summary>
+    public bool openPropertyDetail( EWCGActorPanelPropertyType _actorPanelProType )
     {
+        if (_m_panelProperty == null || _m_panelProperty.propertyRef.property_type != _actorPanelProType || !_m_panelProperty.propertyRef.has_Detail)
+        {
+            return false;
+        }
         _onClickIconBtn( null );
+        return true;
     }
 
     private void _onClickIconBtn( GameObject _go )

@@ -29,18 +29,22 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
     protected override ALResourceCore _resourceCore { get { return WCGGameResCore.instance; } }
 
     private WCGGGUIWndQuickChatGrid _m_wQuickChatSubWnd;
+    private System.Collections.Generic.List<WCGGGUIWndCommonChatTypeSwitchTabItem> _m_lChatTypeTabList = new System.Collections.Generic.List<WCGGGUIWndCommonChatTypeSwitchTabItem>();
     private WCGGGUIWndCommonVoice _m_wVoice;
-
-    /// <summary>
-    /// Where the player chats from and to whom; both go with each message sent.
-    /// </summary>
-    private EWCGChatUIView _m_eChatUIView = EWCGChatUIView.NONE;
     private EWCGChatType _m_eChatType = EWCGChatType.TEAM;
+    private EWCGRoomChatType _m_eRoomChatType = EWCGRoomChatType.NONE;
+    private EWCGChatUIView _m_eChatUIView = EWCGChatUIView.NONE;
+    private bool _m_bIsEnableVoice;
+    private System.Action<bool> _m_dMicroDelegate;
+    private System.Action<bool> _m_dSpeakerDelegate;
 
     /// <summary>
-    /// Told the new channel whenever the player's messages change between room and own team.
+    /// Raised when the player picks another chat type tab.
     /// </summary>
     public System.Action<EWCGChatType> onChgChatType;
+
+    public EWCGChatType chatType { get { return _m_eChatType; } }
+    public EWCGChatUIView chatUIView { get { return _m_eChatUIView; } }
 
     protected override void _onShowWnd()
     {
@@ -49,19 +53,9 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
             _m_wVoice.showWnd();
         }
     }
-    protected override void _onHideWnd()
-    {
-        if (_m_wVoice != null)
-        {
-            _m_wVoice.hideWnd();
-        }
-    }
+    protected override void _onHideWnd() { }
     protected override void _onReset()
     {
-        if (_m_wVoice != null)
-        {
-            _m_wVoice.resetWnd();
-        }
         if (_m_wQuickChatSubWnd != null)
         {
             _m_wQuickChatSubWnd.resetWnd();
@@ -75,6 +69,11 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
             _m_wQuickChatSubWnd.discard();
         }
         _m_wQuickChatSubWnd = null;
+        for (int i = 0; i < _m_lChatTypeTabList.Count; i++)
+        {
+            _m_lChatTypeTabList[i].discard();
+        }
+        _m_lChatTypeTabList.Clear();
         if (_m_wVoice != null)
         {
             _m_wVoice.discard();
@@ -90,48 +89,72 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
         {
             _m_wQuickChatSubWnd = new WCGGGUIWndQuickChatGrid(wnd.quickChatGridMono);
         }
+        if (null != wnd.chatTypeTabList)
+        {
+            for (int i = 0; i < wnd.chatTypeTabList.Count; i++)
+            {
+                WCGGGUIWndCommonChatTypeSwitchTabItem tab = new WCGGGUIWndCommonChatTypeSwitchTabItem(wnd.chatTypeTabList[i]);
+                tab.clickDelegate = _onClickChatTypeTab;
+                _m_lChatTypeTabList.Add(tab);
+            }
+        }
         if (null != wnd.voice)
         {
             _m_wVoice = new WCGGGUIWndCommonVoice(wnd.voice);
         }
-    }
-
-    public void setChatUIView(EWCGChatUIView _chatUIView)
-    {
-        _m_eChatUIView = _chatUIView;
+        chgQuickChatViewType(_m_eRoomChatType);
+        refreshVoiceBar(_m_bIsEnableVoice, _m_dMicroDelegate, _m_dSpeakerDelegate);
     }
 
     /// <summary>
-    /// ALL_USER sends the player's messages to the whole room; any other type to the own team only.
+    /// Shows the tabs that serve this room chat type; when the chosen type's tab is hidden, the
+    /// first shown tab is chosen.
     /// </summary>
     public void chgQuickChatViewType(EWCGRoomChatType _roomChatType)
     {
-        EWCGChatType chatType = _roomChatType == EWCGRoomChatType.ALL_USER ? EWCGChatType.ROOM : EWCGChatType.TEAM;
-        if (chatType == _m_eChatType)
+        _m_eRoomChatType = _roomChatType;
+        WCGGGUIWndCommonChatTypeSwitchTabItem selTab = null;
+        for (int i = 0; i < _m_lChatTypeTabList.Count; i++)
+        {
+            _m_lChatTypeTabList[i].judgeView(_roomChatType);
+            if (_m_lChatTypeTabList[i].CanSee && (selTab == null || _m_lChatTypeTabList[i].ChatType == _m_eChatType))
+            {
+                selTab = _m_lChatTypeTabList[i];
+            }
+        }
+        if (selTab != null)
+        {
+            _onClickChatTypeTab(selTab);
+        }
+    }
+
+    private void _onClickChatTypeTab(WCGGGUIWndCommonChatTypeSwitchTabItem _tab)
+    {
+        for (int i = 0; i < _m_lChatTypeTabList.Count; i++)
+        {
+            _m_lChatTypeTabList[i].setSelected(_m_lChatTypeTabList[i] == _tab);
+        }
+        if (_m_eChatType == _tab.ChatType)
         {
             return;
         }
-        _m_eChatType = chatType;
-        if (null != onChgChatType)
+        _m_eChatType = _tab.ChatType;
+        if (onChgChatType != null)
         {
             onChgChatType(_m_eChatType);
         }
     }
 
     /// <summary>
-    /// Sends one chat line to the current channel from the current view.
+    /// Where the chat is sent from; the server hands it back with each line.
     /// </summary>
-    public void sendChat(string _text)
+    public void setChatUIView(EWCGChatUIView _chatUIView)
     {
-        if (string.IsNullOrEmpty(_text))
-        {
-            return;
-        }
-        WCGGSClientListener.sendMsgByLog(WCGGSWriter_013_ChatOp.make_001_ReqTeamChat(_text, (int)_m_eChatType, _m_eChatUIView));
+        _m_eChatUIView = _chatUIView;
     }
 
     /// <summary>
-    /// Shows a chat line that arrived, after its sender's name when that is known.
+    /// Shows a chat line that came in, coloured by its chat type.
     /// </summary>
     public void getChatDeal(string _name, int _type, string _text)
     {
@@ -139,21 +162,24 @@ public class WCGGGUIWndQuickChat : _ATALBasicUIWnd<WCGGGUIMonoQuickChat>
         {
             return;
         }
-        ALUGUICommon.setLabelTxt(wnd.txtChatInfo, string.IsNullOrEmpty(_name) ? _text : string.Format("{0}: {1}", _name, _text));
+        WCGColorTextWithChatType.setContext(wnd.chatText, string.IsNullOrEmpty(_name) ? _text : _name + ": " + _text, _type);
     }
 
     /// <summary>
-    /// The voice switches show only when voice is enabled; their clicks go to the two delegates.
+    /// Kept until the window is loaded, so a refresh before the scene opens still applies.
     /// </summary>
-    public void setVoiceBar(bool _isEnableVoice, System.Action<bool> _microDelegate, System.Action<bool> _speakerDelegate)
+    public void refreshVoiceBar(bool _isEnableVoice, System.Action<bool> _microDelegate, System.Action<bool> _speakerDelegate)
     {
-        if (null == _m_wVoice)
+        _m_bIsEnableVoice = _isEnableVoice;
+        _m_dMicroDelegate = _microDelegate;
+        _m_dSpeakerDelegate = _speakerDelegate;
+        if (_m_wVoice == null)
         {
             return;
         }
         _m_wVoice.onClickMicroBtn = _microDelegate;
         _m_wVoice.onClickSpeakerBtn = _speakerDelegate;
-        _m_wVoice.setIsEnableVoice(_isEnableVoice);
         _m_wVoice.refresh();
+        _m_wVoice.setIsEnableVoice(_isEnableVoice);
     }
 }

@@ -27,7 +27,6 @@ public class WCGPlayerInfo : PlayerBaseInfo
         set { _m_bBindEmailAdress = value; }
     }
     
-
     /// <summary>
     /// 玩家状态
     /// </summary>
@@ -209,10 +208,39 @@ public class WCGPlayerInfo : PlayerBaseInfo
         return true;
     }
 
+    /// <summary>
+    /// 自己作为房间玩家（假匹配界面显示用）：未准备、房主、在线，带段位信息
+    /// </summary>
+    public ZALSALIO_CustomRoomPlayer makeSelfPlayer()
+    {
+        ZALSALIO_CustomRoomPlayer player = new ZALSALIO_CustomRoomPlayer();
+        player.setUid(_m_lUid);
+        player.setName(_m_sPlayerName);
+        player.setIcon(_m_tCurHead == null ? 0 : _m_tCurHead.id);
+        player.setIsHost(true);
+        player.setIsOnline(true);
+        player.setGrades(this[EWCGPlayerParam.GRADES]);
+        player.setStarhoner((int)this[EWCGPlayerParam.STARHONER]);
+        player.setLegendscore(this[EWCGPlayerParam.LEGENDSCORE]);
+        return player;
+    }
+
+    /// <summary>
+    /// 假匹配的对手机器人：简单难度、随机种族，头像按难度取机器人头像
+    /// </summary>
+    public ZALSALIO_CustomRoomPlayer makeRobotPlayer()
+    {
+        ZALSALIO_CustomRoomPlayer player = new ZALSALIO_CustomRoomPlayer();
+        player.setIsOnline(true);
+        player.setIsAI(true);
+        player.setAiLevel((int)EWCGDifficulty.EASY);
+        player.setIsRandomRace(true);
+        return player;
+    }
+
     private EWCGUserState _m_eUserState;            //玩家状态
     private bool _m_bBindEmailAdress;
     private List<WCGPlayerIconRefObj> _m_lGainIconList;        //已获得的头像列表
-
 
     public WCGPlayerStateMachine playerStateMachine = new WCGPlayerStateMachine();
     public WCGPlayerTeamStateMachine playerTeamStateMachine = new WCGPlayerTeamStateMachine();

@@ -83,6 +83,12 @@ public abstract class _AWCGOpponent
     public abstract string playerName { get; }
 
     /// <summary>
+    /// Rank badge and rank name of the player; none unless the opponent's data carries a rank.
+    /// </summary>
+    public virtual WCGGTextureIndex playerRankPic { get { return null; } }
+    public virtual string PlayerRankName { get { return string.Empty; } }
+
+    /// <summary>
     /// 添加卡牌
     /// </summary>
     /// <param name="_cardId">卡牌id</param>
@@ -129,6 +135,31 @@ public abstract class _AWCGOpponent
     public int AutoBattleID
     {
         get { return aiInfo == null ? 0 : aiInfo.autoBattleID; }
+    }
+
+    /// <summary>
+    /// Voice switches as last told by the server in battle; null until the first notice.
+    /// </summary>
+    protected Common.Common_VoiceSetting _m_voiceSetting;
+
+    public bool IsHaveVoiceSetting
+    {
+        get { return _m_voiceSetting != null; }
+    }
+
+    public bool isSpeakerOn()
+    {
+        return _m_voiceSetting != null && _m_voiceSetting.getIsSpeakerOn();
+    }
+
+    public bool isMicroOn()
+    {
+        return _m_voiceSetting != null && _m_voiceSetting.getIsMicroOn();
+    }
+
+    public void setVoiceSetting(Common.Common_VoiceSetting _voiceSetting)
+    {
+        _m_voiceSetting = _voiceSetting;
     }
 
     public bool isSelectedCard(long _cardId)
