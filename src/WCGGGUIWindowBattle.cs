@@ -419,11 +419,6 @@ public class WCGGGUIWndPlayerIcon : _ATALBasicUISubWnd<WCGGGUIMonoPlayerIcon>
     /// <summary>
     /// 按钮点击
     /// </summary>
-    /// <summary>
-    /// When set, a click on the icon goes here instead of opening the player info detail.
-    /// </summary>
-    public System.Action onClickPlayerIcon;
-
     private void _showPlayerInfoDetail(GameObject _go)
     {
         if (null != onClickPlayerIcon)

@@ -97,20 +97,4 @@ public class WCGGGUIWndTeamLineupGrid:_ATALUGUISubWndBasicContainer<WCGGGUIMonoT
         }
         setTeamLineupData(_list.ConvertAll(_info => null == _info || null == _info.ActorRefObj ? null : _info.ActorRefObj.icon));
     }
-
-    /// <summary>
-    /// The portraits of the cards of a lineup given by actor ids; an unknown id shows an empty portrait.
-    /// </summary>
-    public void setTeamLineupData(List<long> _actorIdList)
-    {
-        if (null == _actorIdList)
-        {
-            return;
-        }
-        setTeamLineupData(_actorIdList.ConvertAll(_id =>
-            {
-                WCGActorRefObj actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_id);
-                return null == actorRef ? null : actorRef.icon;
-            }));
-    }
 }

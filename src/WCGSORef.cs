@@ -318,8 +318,6 @@ public class WCGGeneralRefObj : _IALBasicRefObj
         return result;
     }
     public long week_exp_upper_limit;
-    public long week_silver_upper_limit;
-    public long week_guild_exp_upper_limit;
 
     public List<Int32> damage_factor;
     public Int32 pre_operation_num;
