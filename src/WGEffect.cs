@@ -356,7 +356,7 @@ public class WCGEffectSerializeInfo
             if (!_m_bHasInit)
             {
                 _m_bHasInit = true;
-                _m_eiEffectInfo = _AWCGEffectInfo.readEffectInfo(effect_type, effect_info_str);
+                _m_eiEffectInfo = WCGSingleton<G_WCGEffectMgr>.instance.readEffectInfo(effect_type, effect_info_str);
                 if (_m_eiEffectInfo == null)
                 {
                     throw new Exception("效果没有读取成功: " + effect_type + ":" + effect_info_str);
