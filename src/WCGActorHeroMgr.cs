@@ -237,7 +237,7 @@ public class WCGActorHeroMgr
 
 			WCGOnHeroStateChgMonoTask.dealAction(this, _oldState, _heroInfo);
 			if (team == WCGBattleTeamSchOpMgr.instance.Team)
-				WCGBattleTeamSchOpMgr.instance.addSchOp(new ReliveHeroOpInfo(_heroInfo), _logicTimeMS);
+				GarvaFen.ALMonoTaskMgr.instance.addMonoTask(new GarvaFen.ALCommonActionMonoTask(() => WCGBattleTeamSchOpMgr.instance.addSchOp(new ReliveHeroOpInfo(_heroInfo), _logicTimeMS)));
 			return true;
 		}
 		return false;

@@ -155,8 +155,9 @@ public class WCGActorOperationInfo
         // Normal operations are recorded for the team; shared ones in intoShareOperation skip
         // this.
         WCGBattleTeamRecOpMgr.instance.RecOpStateChg(_m_alActor.ActorRef.id, _m_sCurOperation.operationId);
+        // The pre-operation bar is a window, so the op is handed on on the main thread.
         if (_m_alActor.BelongTeam == WCGBattleTeamSchOpMgr.instance.Team)
-            WCGBattleTeamSchOpMgr.instance.addSchOp(new Actor3DOpInfo(_m_alActor, _operation), _timeline);
+            GarvaFen.ALMonoTaskMgr.instance.addMonoTask(new GarvaFen.ALCommonActionMonoTask(() => WCGBattleTeamSchOpMgr.instance.addSchOp(new Actor3DOpInfo(_m_alActor, _operation), _timeline)));
     }
 
     public void intoShareOperation(WCGActorOperation _operation, long _timeline)
