@@ -92,11 +92,13 @@ public class WCGMainCameraMono : GarvaFen._AALMonoMain
 
         // Startup only continues in _launch once the permission request calls back; nothing below
         // runs before that.
+        Debug.Log("start: game initialised, asking the SDK for permissions");
         WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.reqPermessions(_launch);
     }
 
     void _launch()
     {
+        Debug.Log("launch: permissions answered, resource cores init next frame");
         // 统计-广告机制-Android权限通过
         WCGSingleton<WCGSDKMainId004ProtocalMgr>.instance.reqADMivitoPHP(string.Empty, EWCGMivitoPHPEventIndex.PERMESSIONS_SUC);
 
@@ -401,6 +403,7 @@ public class WCGMainCameraMono : GarvaFen._AALMonoMain
 
     protected void _onPlatResInited()
     {
+        Debug.Log("plat resources inited: language database, login common info");
         WCGPGUILanguageSqlite.instance.initDB(() =>
         {
             WCGPLoginCommonInfo.instance.init(_onPlatInitDone, _onPlatInitFail);
@@ -413,6 +416,7 @@ public class WCGMainCameraMono : GarvaFen._AALMonoMain
     /// </summary>
     protected void _onPlatInitDone()
     {
+        Debug.Log("plat init done: reference cores, AI export setting, auto expand");
         expandStepCounter = new GarvaFen.ALStepCounter();
         expandStepCounter.chgTotalStepCount(2);
         expandStepCounter.regAllDoneDelegate(_onAllInited);
@@ -436,6 +440,7 @@ public class WCGMainCameraMono : GarvaFen._AALMonoMain
 
     protected void _onStartExpand()
     {
+        Debug.Log("auto expand: unpacking with the loading scene");
         // 进入场景
         _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.enterScene();
         _ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.regInitDelegate(() =>
@@ -479,6 +484,7 @@ public class WCGMainCameraMono : GarvaFen._AALMonoMain
 
     protected void _onAllInited()
     {
+        Debug.Log("all inited: entering the login stage");
         // 进入登陆
         WCGPStageLogin.instance.enterStage();
     }

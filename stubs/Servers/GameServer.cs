@@ -150,6 +150,13 @@ namespace Servers
                     ZALSALIO_003_003_RetPlayerInfo playerInfo = new ZALSALIO_003_003_RetPlayerInfo();
                     playerInfo.setUid(player.uid);
                     playerInfo.setPlayerName(player.name);
+                    // A new player: each profile param (0 to 14, the head among them) at its start value
+                    for (int i = 0; i <= 14; ++i)
+                    {
+                        Common.ZALSALIO_PlayerParam param = new Common.ZALSALIO_PlayerParam();
+                        param.setParamIndex(i);
+                        playerInfo.addPlayerParams(param);
+                    }
                     _conn.send(playerInfo);
                     break;
                 case 3006:

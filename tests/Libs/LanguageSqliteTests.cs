@@ -10,11 +10,13 @@ namespace Tests.Libs
     /// The game's texts: WCGLanguageSqlite loads the language database from the game's resource
     /// folder, and the texts (through WCGTextTranslate) come from the table of the current language.
     /// </summary>
+    [Collection("ALMonoTaskMgr")]
     public class LanguageSqliteTests
     {
         [Fact]
         public void TextsComeFromTheTableOfTheCurrentLanguage()
         {
+            GameStart.start();
             // The bundle language/game_language of the folder wcg_game, holding the TextAsset game_language
             string folder = Path.Combine(Application.persistentDataPath, "wcg_game", "language", "game_language");
             Directory.CreateDirectory(folder);

@@ -13,11 +13,7 @@ namespace Tests.Libs
     {
         public SDKAccessTests()
         {
-            // As WCGMainCameraMono._onStart sets it up
-            if (null == GameObject.Find(UnityPlayerActivity.unityObjectName))
-            {
-                new GameObject(UnityPlayerActivity.unityObjectName).AddComponent<WCGUnitySDKAccess>();
-            }
+            GameStart.start();
         }
 
         [Fact]

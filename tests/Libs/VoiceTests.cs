@@ -25,10 +25,7 @@ namespace Tests.Libs
         [Fact]
         public void VoiceStartsJoinsAndLeavesARoom()
         {
-            if (null == GameObject.Find(UnityPlayerActivity.unityObjectName))
-            {
-                new GameObject(UnityPlayerActivity.unityObjectName).AddComponent<WCGUnitySDKAccess>();
-            }
+            GameStart.start();
             WCGYouMeSDKMgr voice = WCGSingleton<WCGYouMeSDKMgr>.instance;
 
             Assert.True(_runUntilAnswered(cb => voice.reqInitSDK(cb)));

@@ -5,8 +5,14 @@ using ZALSALIO.p001_BasicOp;
 
 namespace Tests.Protocol
 {
+    [Collection("ALMonoTaskMgr")]
     public class GameServerDispatherTests
     {
+        public GameServerDispatherTests()
+        {
+            GameStart.start();
+        }
+
         // A heartbeat the game server sends goes through the dispatcher, the basic-op main dealer
         // and its sub dealer to the ping manager, which halves the round trip since the echoed
         // client time.

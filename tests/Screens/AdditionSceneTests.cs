@@ -5,25 +5,20 @@ using Xunit;
 
 namespace Tests.Screens
 {
+    [Collection("ALMonoTaskMgr")]
     public class AdditionSceneTests
     {
-        private static float _g_fTime = 5000f;
-
-        static AdditionSceneTests()
+        public AdditionSceneTests()
         {
-            // Windows load under the main mono of the camera object that Unity starts the game from.
-            if (null == _AALMonoMain.instance)
-            {
-                new GameObject("Main Camera").AddComponent<TestMainMono>();
-            }
+            // Windows load under the main mono of the camera object that the game starts from.
+            GameStart.start();
         }
 
         private static void _frames(int _count)
         {
             for (int i = 0; i < _count; i++)
             {
-                _g_fTime += 0.05f;
-                ALMonoTaskMgr.instance.dealFrame(_g_fTime);
+                Application.RunFrame(WCGPlayer.FRAME_TIME);
             }
         }
 
@@ -35,7 +30,7 @@ namespace Tests.Screens
 
             Assert.True(WCGGGUIAddSceneRule.instance.isEntered);
             Assert.True(WCGGGUIWndRule.instance.isShow);
-            // With no language database loaded a key translates to itself.
+            // A key that the language database does not hold shows as itself.
             Assert.Equal("#*rule_title", WCGGGUIWndRule.instance.wnd.txtTitle.text);
             Assert.Equal("#*rule_content", WCGGGUIWndRule.instance.wnd.txtContent.text);
 
@@ -44,17 +39,6 @@ namespace Tests.Screens
             _frames(1);
             Assert.False(WCGGGUIAddSceneRule.instance.isEntered);
             Assert.Null(WCGGGUIWndRule.instance.wnd);
-        }
-
-        // The game's camera mono with none of its start: only the window root that loadUI needs.
-        private class TestMainMono : _AALMonoMain
-        {
-            public override void onClientScreenOnSize(int _newWidth, int _newHeight) { }
-            protected override void _onStart() { }
-            protected override void _onPreGuiUpdate() { }
-            protected override void _onUpdate() { }
-            protected override void _onALGUICatchMouse() { }
-            protected override void _dealMouseActionWhenALGUIDidNotCatchMouse() { }
         }
     }
 }

@@ -12,24 +12,9 @@ namespace Tests.Servers
     [Collection("ALMonoTaskMgr")]
     public class LoginTests
     {
-        private static GameServer _g_gameServer = new GameServer(0);
-        private static LoginServer _g_loginServer = new LoginServer(0, _g_gameServer);
-        private static bool _g_bStarted = false;
-
         public LoginTests()
         {
-            if (_g_bStarted)
-            {
-                return;
-            }
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "WCG.slnx")))
-            {
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            WCGPlayer.BuildStartScene(root, _g_loginServer.ip, _g_loginServer.port);
-            Assert.True(WCGPlayer.runUntilLogin(3000));
-            _g_bStarted = true;
+            GameStart.start();
         }
 
         // Runs frames, giving the network threads time, until _done holds or the frames run out
@@ -88,12 +73,11 @@ namespace Tests.Servers
             WCGGSClientListener first = WCGGSClientListener.instance;
             string firstKey = WCGGSClientListener.ReloginKey;
 
-            _g_gameServer.dropConnections();
+            GameStart.gameServer.dropConnections();
 
             // The listener waits 3 seconds, then logs in with the key the server gave
-            Assert.True(_runUntil(() => _isInGameServer(first)));
+            Assert.True(_runUntil(() => _isInGameServer(first) && WCGGSClientListener.ReloginKey != firstKey));
             Assert.Equal(first.UID, WCGGSClientListener.instance.UID);
-            Assert.NotEqual(firstKey, WCGGSClientListener.ReloginKey);
         }
     }
 }
