@@ -33,5 +33,38 @@ namespace Tests
             loginShown = WCGPlayer.runUntilLogin(3000);
             return main;
         }
+
+        /// <summary>Runs frames, giving the network threads time, until _done holds or the frames run out.</summary>
+        public static bool runUntil(Func<bool> _done, int _maxFrames = 1000)
+        {
+            for (int i = 0; i < _maxFrames && !_done(); ++i)
+            {
+                Application.RunFrame(WCGPlayer.FRAME_TIME);
+                Thread.Sleep(2);
+            }
+            return _done();
+        }
+
+        /// <summary>Logs in on the login screen's path (login server, then game server) and waits for the game server's login.</summary>
+        public static void login(string _userName, string _password)
+        {
+            start();
+            WCGGSClientListener old = WCGGSClientListener.instance;
+            WCGPStageLogin.instance.loginLS(_userName, _password, string.Empty);
+            Xunit.Assert.True(runUntil(() => isInGameServer(old)));
+        }
+
+        /// <summary>Whether a game server login newer than _old is up.</summary>
+        public static bool isInGameServer(WCGGSClientListener _old)
+        {
+            WCGGSClientListener cur = WCGGSClientListener.instance;
+            return null != cur && cur != _old && cur.stat == GarvaFen.ClientStat.LOGIN;
+        }
+
+        /// <summary>Hands a message to the game as the game server's connection hands what it receives.</summary>
+        public static bool receive(ALBasicProtocolPack._IALProtocolStructure _msg)
+        {
+            return WCGSingleton<WCGGSProtocolDispather>.instance.DealProtocol(WCGGSClientListener.instance, _msg.makeFullPackage());
+        }
     }
 }
