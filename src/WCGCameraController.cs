@@ -331,6 +331,8 @@ public class WCGCameraController : ALCameraController//单例模式
         // Default size over current size, clamped to 0..1: size 12 gives 0.5, while any size at or
         // below 6 gives 1. A size of 0 makes this Infinity, which clamps to 1.
         this._m_fInverseProportion = Mathf.Clamp01(WCGCameraController.DefOrthographicSize / _orthographicSize);
+        // Teammates see this view on their minimaps at this size against the default.
+        WCGBattleTeamMatesPerspectiveMgr.instance.viewScaleChg(_orthographicSize / WCGCameraController.DefOrthographicSize);
     }
 
     /// <summary>

@@ -111,6 +111,7 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
         WCGGGUIWndBattleContinueKillBar.instance.onTimeCheck();
         WCGGGUIWndBattleTagGrid.instance.updateUpTips();
         WCGGGUIWndBattleSurrenderTipBar.instance.RemainingTimeChg();
+        WCGBattleTeamMatesPerspectiveMgr.instance.checkViewState();
     }
 
     public override void onConfirmBuilding(WCGActorRefObj _buildingRef, WCGActorLevel _buildingLevel)
@@ -336,6 +337,7 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
     public override void onCameraPosChg()
     {
         WCGGGUIWndBattle.instance.SetBattleMiniMapVisualBoxPosV3(WCGCameraController.instance.curFocusPos);
+        WCGBattleTeamMatesPerspectiveMgr.instance.viewPosChg(new Vector2(WCGCameraController.instance.curFocusPos.x, WCGCameraController.instance.curFocusPos.z));
         WCGSingleton<WCGCreateBuilding>.instance.RefreshBuilding();
         WCGSingleton<WCGUseSkill>.instance.RefreshSkill();
         WCGSingleton<WCGUseHeroSkill>.instance.RefreshSkillPos();
