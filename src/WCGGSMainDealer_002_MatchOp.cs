@@ -44,6 +44,7 @@ public class WCGGSMainDealer_002_MatchOp : ALBasicProtocolMainOrderDealer
         regDealer(new WCGGSSubDealer_002_041_OnMatchMemberLineUpdated());
         regDealer(new WCGGSSubDealer_002_042_OnPartnerEditChangedOnConfirming());
         regDealer(new WCGGSSubDealer_002_005_RetTeamState());
+        regDealer(new WCGGSSubDealer_002_043_OnVocieSettingChgedTeaming());
         regDealer(new WCGGSSubDealer_002_044_OnVocieSettingChgedConfirming());
         regDealer(new WCGGSSubDealer_002_045_OnVocieSettingChgedBattling());
         regDealer(new WCGGSSubDealer_002_046_OnMatchMemberCardAdded());

@@ -4,7 +4,7 @@ namespace ZALSALIO.p002_MatchOp
 {
     /// <summary>
     /// Notice that carries a uid and an editing flag; getSubOrder and both package writers all use
-    /// sub code 43.
+    /// sub code 42.
     /// </summary>
     public class ZALSALIO_002_042_OnPartnerEditChangedOnConfirming : ALBasicProtocolPack._IALProtocolStructure
     {
@@ -30,8 +30,8 @@ namespace ZALSALIO.p002_MatchOp
         ///</summary>
         public byte getSubOrder()
         {
-            // The sub code is 43 here, so any value used to route this message must match 43.
-            return 43;
+            // 2/43 is the team voice notice (ZALSALIO_002_043), so this one is 42.
+            return 42;
         }
 
 		///<summary>
@@ -112,7 +112,7 @@ namespace ZALSALIO.p002_MatchOp
 
 			//协议号副键
 
-            buf.put(43);
+            buf.put(42);
             
 
             //协议体
@@ -131,7 +131,7 @@ namespace ZALSALIO.p002_MatchOp
             
 			//协议号副键
 
-            _recBuf.put(43);
+            _recBuf.put(42);
             
             //协议体
             PutUnzipBuf(_recBuf);
