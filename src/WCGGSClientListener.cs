@@ -366,6 +366,8 @@ public class WCGGSClientListener : _AALBasicClient
         WCGSingleton<WCGPVEInfoMgr>.instance.reqPVELevelList();
         // The client-data load reports its step through the callback given here.
         WCGSingleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, instance.reqBeforePlayerInfoStepCounter.addDoneStepCount);
+        // Not one of the counted steps: the player's battle quick messages.
+        WCGSingleton<WCGBattleCommunicationMgr>.instance.reqBattleQuickMessageList();
     }
 
 
