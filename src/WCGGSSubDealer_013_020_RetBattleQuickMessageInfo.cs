@@ -15,6 +15,8 @@ public class WCGGSSubDealer_013_020_RetBattleQuickMessageInfo : WCGSubDealer<ZAL
         {
             return;
         }
+        // The whole list: its slots are made anew, as many as the general settings give.
+        WCGSingleton<WCGBattleCommunicationMgr>.instance.init();
         WCGSingleton<WCGBattleCommunicationMgr>.instance.onUpdateQuickMessageList(_msg.getIdList());
     }
 }

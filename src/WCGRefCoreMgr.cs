@@ -326,8 +326,6 @@ public class WCGRefCoreMgr : WCGSingleton<WCGRefCoreMgr>
 		general = generalMap.getRef( 1000 );
 
 		WCGHitAudioMgr.instance.init();
-		// The battle quick message slots are as many as the general settings give.
-		WCGSingleton<WCGBattleCommunicationMgr>.instance.init();
 
 		WCGSingleton<WCGPVEInfoMgr>.instance.preInit();
 
