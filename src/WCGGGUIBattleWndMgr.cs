@@ -61,5 +61,8 @@ public class WCGGGUIBattleWndMgr : _AALUIWndMgr
 		_recList.Add(WCGGGUIWndBattlePlayerDetail.instance);
 		_recList.Add(WCGGGUIWndBattleTask.instance);				// 战斗任务
 		_recList.Add(WCGGGUIWndBattleContinueKillBar.instance);	// 连杀
+		_recList.Add(WCGGGUIWndBattlePreOperationBar.instance);	// 预操作
+		_recList.Add(WCGGGUIWndBattleFriendPopulationBar.instance);	// 友方人口
+		_recList.Add(WCGGGUIWndBattleWarnings.instance);			// 警告提示
 	}
 }

@@ -69,6 +69,9 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattleQuickMessageNotice.instance.showWnd();
         WCGGGUIWndBattleTask.instance.hideWnd();
         WCGGGUIWndBattleContinueKillBar.instance.hideWnd();
+        WCGGGUIWndBattlePreOperationBar.instance.hideWnd();
+        WCGGGUIWndBattleFriendPopulationBar.instance.hideWnd();
+        WCGGGUIWndBattleWarnings.instance.hideWnd();
     }
     public void refreshSceneInfo()
     {
@@ -90,6 +93,9 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattleVoiceBar.instance.showWnd();
         WCGGGUIWndBattleTask.instance.refreshViewWithWndType();
         WCGGGUIWndBattleContinueKillBar.instance.showWnd();
+        WCGGGUIWndBattlePreOperationBar.instance.showWnd();
+        WCGGGUIWndBattleFriendPopulationBar.instance.showWnd();
+        WCGGGUIWndBattleWarnings.instance.showWnd();
 
         // Runs last, so windows the battle lists as hidden stay disabled even after the show calls
         // above.
