@@ -68,6 +68,8 @@ public class WCGTeamInfoDataWithConfigID {
             return false;
         }
 
+        // A team keeps only actor ids; the level is the card's (WCGCardInfoMgr), so a found actor
+        // needs no change here.
         List<long> tempActorIdList = null;
         List<long> tempSupportActorIdList = null;
         for (int i = 0; i < _m_lBattleTeamInfoList.Count; ++i) {
