@@ -108,6 +108,7 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
 
     public override void onTimerCheck()
     {
+        WCGGGUIWndBattleContinueKillBar.instance.onTimeCheck();
         WCGGGUIWndBattleTagGrid.instance.updateUpTips();
         WCGGGUIWndBattleSurrenderTipBar.instance.RemainingTimeChg();
     }
@@ -150,6 +151,8 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
 
     protected override void _afterBeginBattle()
     {
+        // 加入本方阵营的战斗语音
+        WCGSingleton<WCGBattleVoiceMgr>.instance.createVoice();
     }
 
     protected override void _onClearBattleRes()
@@ -348,6 +351,7 @@ public class WCGGStageBattleNormal : _AWCGGStageBattle
 
     public override void onActorKilled(WCGActorLogic _killer, WCGActorLogic _beHiter)
     {
+        WCGGGUIWndBattleContinueKillBar.instance.onActorDie(_killer, _beHiter);
         if (_killer == null || _beHiter == null)
         {
             return;
