@@ -31,6 +31,8 @@ public class WCGGUISceneMatchConfirmed
 
     private void _enterRandomCardsTeam()
     {
+        // Used once: a match confirmed later without the prepare stage shows the confirm window.
+        _m_eComfirmingState = EWCGComfirmingStateType.NONE;
         _ATWCGBasicUIScene<WCGGGUISceneRandomCardsTeam>.instance.showScene();
         WCGSingleton<WCGRandomCardsMgr>.instance.SendReqQueryCardChoices();
     }
