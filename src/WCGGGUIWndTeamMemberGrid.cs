@@ -142,6 +142,7 @@ public class WCGGGUIWndTeamMemberGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
         }
 
     }
+
     /// <summary>
     /// 刷新某个队员的显示（随机卡牌模式下队友选了卡）
     /// </summary>
