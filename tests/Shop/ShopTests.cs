@@ -1,0 +1,69 @@
+using GarvaFen;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Shop
+{
+    public class ShopTests
+    {
+        private static float _g_fTime = 8000f;
+
+        static ShopTests()
+        {
+            // Windows load under the main mono of the camera object that Unity starts the game from.
+            if (null == _AALMonoMain.instance)
+            {
+                new GameObject("Main Camera").AddComponent<TestMainMono>();
+            }
+        }
+
+        private static void _frames(int _count)
+        {
+            for (int i = 0; i < _count; i++)
+            {
+                _g_fTime += 0.05f;
+                ALMonoTaskMgr.instance.dealFrame(_g_fTime);
+            }
+        }
+
+        [Fact]
+        public void ShopOverlayShowsTheAskedShopsBarAndDropsASwitchMadeAfterItHides()
+        {
+            WCGGGUIAddSceneShop.instance.showScene(EWCGShopType.RECHARGE);
+            _frames(3);
+
+            Assert.True(WCGGGUIWndShop.instance.isShow);
+            Assert.Equal(WCGGGUIAddSceneShop.instance.showSerializedId, WCGGGUIWndShop.instance.showSerializeId);
+            Assert.True(WCGGGUIWndRechargeShopBar.instance.isShow);
+
+            // A switch asked before the hide but run after it finds another serial and shows nothing.
+            WCGGGUIAddSceneShop.instance.hideScene(null);
+            WCGGGUIAddSceneShop.instance.switchShopView(EWCGShopType.RECHARGE);
+            _frames(2);
+            Assert.False(WCGGGUIWndShop.instance.isShow);
+            Assert.False(WCGGGUIWndRechargeShopBar.instance.isShow);
+            WCGGGUIAddSceneShop.instance.quitScene();
+        }
+
+        [Fact]
+        public void TutorialRectsOfTheShopAndOtherScreensAreReadFromTheirTypeNames()
+        {
+            Assert.IsType<WCGTutorialNoticeShopTabRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("shop_tab_rect:gem"));
+            Assert.IsType<WCGTutorialNoticeCardAtlasCardRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("ATLAS_CARD_RECT:1001"));
+            Assert.IsType<WCGTutorialNoticeDailyTaskItemRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("DAILY_TASK_RECT:7"));
+            Assert.IsType<WCGTutorialNoticeMainLeftBarRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("MAIN_LEFT_RECT:card"));
+            Assert.IsType<WCGTutorialNoticeTeamCardRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("TEAM_CARD_RECT:1001"));
+        }
+
+        // The game's camera mono with none of its start: only the window root that loadUI needs.
+        private class TestMainMono : _AALMonoMain
+        {
+            public override void onClientScreenOnSize(int _newWidth, int _newHeight) { }
+            protected override void _onStart() { }
+            protected override void _onPreGuiUpdate() { }
+            protected override void _onUpdate() { }
+            protected override void _onALGUICatchMouse() { }
+            protected override void _dealMouseActionWhenALGUIDidNotCatchMouse() { }
+        }
+    }
+}
