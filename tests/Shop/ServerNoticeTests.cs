@@ -2,12 +2,13 @@ using Common;
 using UnityEngine;
 using Xunit;
 using ZALSALIO.p006_MailOp;
+using ZALSALIO.p007_FriendOp;
 
 namespace Tests.Shop
 {
-    public class MailTests
+    public class ServerNoticeTests
     {
-        static MailTests()
+        static ServerNoticeTests()
         {
             // The dealers read the protocol log switch from the game camera's settings: a camera
             // mono on an inactive object, which never wakes and so starts nothing.
@@ -36,6 +37,25 @@ namespace Tests.Shop
 
             Assert.Equal(unread + 1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
             Assert.Single(WCGSingleton<WCGEmailMgr>.instance.EmailInfo.FindAll(_mail => _mail.EmailID == 501));
+        }
+
+        [Fact]
+        public void FriendAddedTwiceByTheServerIsListedOnceUntilRemoved()
+        {
+            ZALSALIO_007_030_OnAddNewFriend add = new ZALSALIO_007_030_OnAddNewFriend();
+            add.setUid(9001);
+            add.setName("pal");
+            ZALSALIO_007_033_OnRemoveOneFriend remove = new ZALSALIO_007_033_OnRemoveOneFriend();
+            remove.setUid(9001);
+            WCGGSProtocolDispather dispather = WCGSingleton<WCGGSProtocolDispather>.instance;
+
+            Assert.True(dispather.DealProtocol(null, add.makeFullPackage()));
+            Assert.True(dispather.DealProtocol(null, add.makeFullPackage()));
+            Assert.Equal("pal", WCGSingleton<WCGFriendMgr>.instance.getFriend(9001).getName());
+            Assert.Single(WCGSingleton<WCGFriendMgr>.instance.friendList.FindAll(_friend => _friend.getUID() == 9001));
+
+            Assert.True(dispather.DealProtocol(null, remove.makeFullPackage()));
+            Assert.Null(WCGSingleton<WCGFriendMgr>.instance.getFriend(9001));
         }
     }
 }
