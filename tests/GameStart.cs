@@ -1,0 +1,70 @@
+using Servers;
+using UnityEngine;
+
+namespace Tests
+{
+    /// <summary>
+    /// The game, started once for the test run as the player starts it (WCGPlayer's start scene),
+    /// against the login and game server stand-ins on this machine and with a data folder of its
+    /// own, and run until its login screen is up. The game keeps its state in statics, as in Unity,
+    /// so every test that needs the running game shares this one start.
+    /// </summary>
+    public static class GameStart
+    {
+        public static readonly GameServer gameServer = new GameServer(0);
+        public static readonly LoginServer loginServer = new LoginServer(0, gameServer);
+        public static WCGMainCameraMono main { get; private set; }
+        public static bool loginShown { get; private set; }
+
+        public static WCGMainCameraMono start()
+        {
+            if (null != main)
+            {
+                return main;
+            }
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "WCG.slnx")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            main = WCGPlayer.BuildStartScene(root, loginServer.ip, loginServer.port);
+            // A first start: nothing unpacked yet, so the auto expand runs with its loading scene.
+            Application.persistentDataPath = Directory.CreateTempSubdirectory("wcg-start").FullName;
+            loginShown = WCGPlayer.runUntilLogin(3000);
+            return main;
+        }
+
+        /// <summary>Runs frames, giving the network threads time, until _done holds or the frames run out.</summary>
+        public static bool runUntil(Func<bool> _done, int _maxFrames = 1000)
+        {
+            for (int i = 0; i < _maxFrames && !_done(); ++i)
+            {
+                Application.RunFrame(WCGPlayer.FRAME_TIME);
+                Thread.Sleep(2);
+            }
+            return _done();
+        }
+
+        /// <summary>Logs in on the login screen's path (login server, then game server) and waits for the game server's login.</summary>
+        public static void login(string _userName, string _password)
+        {
+            start();
+            WCGGSClientListener old = WCGGSClientListener.instance;
+            WCGPStageLogin.instance.loginLS(_userName, _password, string.Empty);
+            Xunit.Assert.True(runUntil(() => isInGameServer(old)));
+        }
+
+        /// <summary>Whether a game server login newer than _old is up.</summary>
+        public static bool isInGameServer(WCGGSClientListener _old)
+        {
+            WCGGSClientListener cur = WCGGSClientListener.instance;
+            return null != cur && cur != _old && cur.stat == GarvaFen.ClientStat.LOGIN;
+        }
+
+        /// <summary>Hands a message to the game as the game server's connection hands what it receives.</summary>
+        public static bool receive(ALBasicProtocolPack._IALProtocolStructure _msg)
+        {
+            return WCGSingleton<WCGGSProtocolDispather>.instance.DealProtocol(WCGGSClientListener.instance, _msg.makeFullPackage());
+        }
+    }
+}
