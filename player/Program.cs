@@ -46,7 +46,7 @@ public static class WCGPlayer
         main.isUseSDKLogin = false;
         main.platInfoList = new List<WCGPlatLoginInfo>
         {
-            new WCGPlatLoginInfo { platType = EWCGPlatType.SELF, connectIp = _host, port = _port, platResURL = string.Empty, gameResURL = string.Empty, phpUrlForLogin = string.Empty, phpADDefaultURL = string.Empty }
+            new WCGPlatLoginInfo { platType = EWCGPlatType.SELF, connectIp = _host, port = _port, platResURL = string.Empty, gameResURL = "http://" + _host + "/wcg_asset", phpUrlForLogin = string.Empty, phpADDefaultURL = string.Empty }
         };
         main.wcgGameSetting = new WCGGameSettingInfo();
         main.followCamera = new List<Camera>();
@@ -170,7 +170,8 @@ public static class WCGPlayer
                 case "tree": Console.WriteLine(tree()); break;
                 case "frames":
                     int n = words.Length > 1 ? int.Parse(words[1]) : 1;
-                    for (int i = 0; i < n; ++i) Application.RunFrame(FRAME_TIME);
+                    // Frames take time, as the host's do, so that the network's answers come in between
+                    for (int i = 0; i < n; ++i) { Application.RunFrame(FRAME_TIME); System.Threading.Thread.Sleep(2); }
                     break;
                 case "click": Console.WriteLine(words.Length > 1 && click(words[1]) ? "clicked" : "no such button"); Application.RunFrame(FRAME_TIME); break;
                 case "type": Console.WriteLine(words.Length > 2 && type(words[1], words[2]) ? "typed" : "no such field"); Application.RunFrame(FRAME_TIME); break;

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using SQLite;
 using UnityEngine;
@@ -7,8 +6,8 @@ using Xunit;
 namespace Tests.Libs
 {
     /// <summary>
-    /// The game's texts: WCGLanguageSqlite loads the language database from the game's resource
-    /// folder, and the texts (through WCGTextTranslate) come from the table of the current language.
+    /// The game's texts: the language databases (here the platform's, which ships with the game
+    /// and the start opens) give the text of the table of the current language.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class LanguageSqliteTests
@@ -17,26 +16,16 @@ namespace Tests.Libs
         public void TextsComeFromTheTableOfTheCurrentLanguage()
         {
             GameStart.start();
-            // The bundle language/game_language of the folder wcg_game, holding the TextAsset game_language
-            string folder = Path.Combine(Application.persistentDataPath, "wcg_game", "language", "game_language");
-            Directory.CreateDirectory(folder);
-            string dbPath = Path.Combine(folder, "game_language.bytes");
-            File.Delete(dbPath);
-            using (SQLiteConnection db = new SQLiteConnection(dbPath))
+            string dbPath = Path.Combine(Application.streamingAssetsPath, "wcg_plat", "language", "plat_language", "plat_language.bytes");
+            string expected;
+            using (SQLiteConnection db = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadOnly))
             {
-                foreach (EWCGLanguage lang in Enum.GetValues(typeof(EWCGLanguage)))
-                {
-                    db.Execute("CREATE TABLE " + lang + " (Id varchar primary key not null, Langugae varchar)");
-                    db.Execute("INSERT INTO " + lang + " VALUES (?, ?)", "#*Level", lang + " level {0}");
-                }
+                expected = db.ExecuteScalar<string>("SELECT Langugae FROM " + WCGGameSetting.instance.getCurrentLanguage() + " WHERE Id = ?", "#*comfirm");
             }
 
-            bool done = false;
-            WCGLanguageSqlite.instance.initDB(() => done = true);
-
-            Assert.True(done);
-            Assert.Equal(WCGGameSetting.instance.getCurrentLanguage() + " level 7", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Level", 7));
-            Assert.Equal("#*no_such_text", WCGLanguageSqlite.instance.GetLanguage("#*no_such_text"));
+            Assert.False(string.IsNullOrEmpty(expected));
+            Assert.Equal(expected, WCGPGUILanguageSqlite.instance.GetLanguage("#*comfirm"));
+            Assert.Equal("#*no_such_text", WCGPGUILanguageSqlite.instance.GetLanguage("#*no_such_text"));
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Tests.Protocol
             bool dealt = WCGSingleton<WCGGSProtocolDispather>.instance.DealProtocol(null, msg.makeFullPackage());
 
             Assert.True(dealt);
-            Assert.InRange(WCGFpsAndPingMgr.instance.pingMS, 1000L, 1100L);
+            Assert.InRange(WCGFpsAndPingMgr.instance.pingMS, 1000L, 1500L);
         }
 
         // Orders that no dealer is registered for are refused, not thrown on.

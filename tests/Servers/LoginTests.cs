@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.Servers
 {
     /// <summary>
-    /// Account login (job 2) and reconnect and heartbeat (job 3): the game started as the player
+    /// Account login to the main scene (job 2) and reconnect and heartbeat (job 3): the game started as the player
     /// starts it, logging in on its login screen's path against the server stand-ins.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -28,6 +28,10 @@ namespace Tests.Servers
             Assert.False(string.IsNullOrEmpty(WCGGSClientListener.ReloginKey));
             // The heartbeat goes out once logged in; its answer sets the server's time
             Assert.True(GameStart.runUntil(() => WCGFpsAndPingMgr.instance.serverTimeTag > 0));
+            // The player's info and state come in, and an idle player goes to the main stage and scene
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGGUISceneMain>.instance.isInited));
+            Assert.True(WCGGStageMain.instance.isEntered);
+            Assert.Equal("login_tester", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
         }
 
         [Fact]

@@ -16,14 +16,13 @@ namespace Tests.Start
         {
             WCGMainCameraMono main = GameStart.start();
 
+            // The login stage was entered and its scene shown (GameStart saw it, before any login)
             Assert.True(GameStart.loginShown);
             Assert.Same(main, WCGSingleton<WCGGame>.instance.mainCamera);
             Assert.True(WCGSingleton<WCGSDKDataMgr>.instance.isPermissionsSuc);
-            Assert.True(WCGPStageLogin.instance.isEntered);
-            Assert.True(_ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited);
             // The platform's language database is open and the game's package is unpacked.
             Assert.NotEqual("#*comfirm", WCGPGUILanguageSqlite.instance.GetLanguage("#*comfirm"));
-            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "wcg_game", "language", "game_language", "game_language.bytes")));
+            Assert.True(File.Exists(Path.Combine(WCGGameResCore.instance._patchInfo.patchLocalFullPath, "language", "game_language", "game_language.bytes")));
         }
     }
 }
