@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Tests.Shop
 {
+    [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {
         private static ZALSALIO_PlayerParam _param(EWCGPlayerParam _type, long _value)

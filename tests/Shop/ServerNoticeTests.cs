@@ -1,25 +1,16 @@
 using Common;
-using UnityEngine;
 using Xunit;
 using ZALSALIO.p006_MailOp;
 using ZALSALIO.p007_FriendOp;
 
 namespace Tests.Shop
 {
+    [Collection("ALMonoTaskMgr")]
     public class ServerNoticeTests
     {
-        static ServerNoticeTests()
+        public ServerNoticeTests()
         {
-            // The dealers read the protocol log switch from the game camera's settings: a camera
-            // mono on an inactive object, which never wakes and so starts nothing.
-            if (null == WCGSingleton<WCGGame>.instance.mainCamera)
-            {
-                GameObject go = new GameObject("Game Camera");
-                go.SetActive(false);
-                WCGMainCameraMono camera = go.AddComponent<WCGMainCameraMono>();
-                camera.wcgGameSetting = new WCGGameSettingInfo();
-                WCGSingleton<WCGGame>.instance.mainCamera = camera;
-            }
+            GameStart.start();
         }
 
         [Fact]
