@@ -1,5 +1,4 @@
 using Common;
-using UnityEngine;
 using Xunit;
 using ZALSALIO.p006_MailOp;
 using ZALSALIO.p007_FriendOp;
