@@ -38,6 +38,8 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
         mainCamera = GarvaFen._AALMonoMain.instance as WCGMainCameraMono;
 
         WCGGameSetting.instance.init();
+        WCGSingleton<WCGQualifyingMatchBtnDealerMgr>.instance.Init();
+        WCGSingleton<WCGCasualMatchBtnDealerMgr>.instance.Init();
     }
 
     public void setEditorQuality() {

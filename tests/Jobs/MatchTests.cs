@@ -1,0 +1,70 @@
+using Common;
+using UnityEngine;
+using Xunit;
+using ZALSALIO.p002_MatchOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Qualifying (ranked) match (job 6): the ranked window, its 1v1 button, the server's answers
+    /// to the match request, the match found and the players' confirms, up to where the battle
+    /// would start.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class MatchTests
+    {
+        private static ZALSALIO_MatchPlayerInfo _player(long _uid, string _name)
+        {
+            ZALSALIO_MatchPlayerInfo player = new ZALSALIO_MatchPlayerInfo();
+            player.setUid(_uid);
+            player.setPlayerName(_name);
+            player.setLineup(new Common_Lineup());
+            return player;
+        }
+
+        /// <summary>The last request that the game sent to the game server (kept for resending until confirmed).</summary>
+        internal static T lastSent<T>()
+        {
+            List<ALBasicProtocolPack._IALProtocolStructure> kept = WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize());
+            return Assert.IsType<T>(kept[kept.Count - 1]);
+        }
+
+        [Fact]
+        public void RankedMatchIsSearchedFoundAndConfirmed()
+        {
+            GameStart.login("match_tester", "secret");
+            WCGPlayerInfo player = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
+            Assert.True(GameStart.runUntil(() => player.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            long uid = player.UID;
+            WCGGGUIAddSceneQualifying.instance.showScene();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+
+            // The 1v1 button's click; the server answers that the search has begun
+            WCGSingleton<WCGQualifyingMatchBtnMgr>.instance.OnBtnClick(EWCGMatchingType.LABER_1VS1, true);
+            Assert.Equal(1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch>().getDungeonId());
+            GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMatch.instance.isShow));
+
+            // A match is found: the player's camp and the enemy's, and the game confirms by itself (1v1)
+            ZALSALIO_002_020_OnMatchConfirmInfoUpdate found = new ZALSALIO_002_020_OnMatchConfirmInfoUpdate();
+            found.setExpiredTime(10000);
+            found.addPlayerListA(_player(uid, "match_tester"));
+            found.addPlayerListB(_player(uid + 1000, "enemy"));
+            GameStart.receive(found);
+            WCGMatchMgr match = WCGSingleton<WCGMatchMgr>.instance;
+            Assert.Equal("enemy", match.enemyCamp.playerList[0].Name);
+            Assert.Equal(uid, match.selfCamp.selfPlayer.UID);
+            Assert.False(match.IsSelfReady);
+
+            ZALSALIO_002_024_OnPlayerConfirmed confirmed = new ZALSALIO_002_024_OnPlayerConfirmed();
+            confirmed.setUid(uid);
+            GameStart.receive(confirmed);
+            Assert.True(match.IsSelfReady);
+            Assert.Equal(1, match.IsReadyNum);
+
+            WCGGGUIAddSceneMatch.instance.quitScene();
+            WCGGGUIAddSceneQualifying.instance.quitScene();
+            GameStart.runUntil(() => false, 3);
+        }
+    }
+}
