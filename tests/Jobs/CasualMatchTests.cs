@@ -1,0 +1,61 @@
+using Common;
+using UnityEngine;
+using Xunit;
+using ZALSALIO.p002_MatchOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Casual match (job 7): a casual button's click, the search, and a 2v2 match found, which the
+    /// players confirm on the match confirmed screen (the battle would start after).
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class CasualMatchTests
+    {
+        private static ZALSALIO_MatchPlayerInfo _player(long _uid)
+        {
+            ZALSALIO_MatchPlayerInfo player = new ZALSALIO_MatchPlayerInfo();
+            player.setUid(_uid);
+            player.setPlayerName("p" + _uid);
+            player.setLineup(new Common_Lineup());
+            return player;
+        }
+
+        [Fact]
+        public void CasualMatchIsSearchedAndFoundPlayersConfirmOnTheConfirmScreen()
+        {
+            GameStart.login("casual_tester", "secret");
+            WCGPlayerInfo self = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
+            Assert.True(GameStart.runUntil(() => self.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+
+            // The casual button's click, with the casual match that the button names
+            WCGCasualRef casual = WCGSingleton<WCGCasualMatchBtnMgr>.instance.getCasualRef(1);
+            WCGSingleton<WCGCasualMatchBtnMgr>.instance.OnBtnClick(casual, true);
+            Assert.Equal(1, MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_002_ReqStartCasualMatch>().getCasualMatch());
+            GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMatch.instance.isShow));
+
+            // 2v2 found: the game leaves the search for the confirm screen
+            ZALSALIO_002_020_OnMatchConfirmInfoUpdate found = new ZALSALIO_002_020_OnMatchConfirmInfoUpdate();
+            found.setExpiredTime(10000);
+            found.addPlayerListA(_player(self.UID + 1));
+            found.addPlayerListA(_player(self.UID));
+            found.addPlayerListB(_player(self.UID + 2));
+            found.addPlayerListB(_player(self.UID + 3));
+            GameStart.receive(found);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMatchToBeConfirmed.instance.isShow));
+            Assert.False(WCGGGUIAddSceneMatch.instance.isEntered);
+            Assert.Equal(self.UID, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList[0].UID);
+            Assert.Equal("0/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
+
+            ZALSALIO_002_024_OnPlayerConfirmed confirmed = new ZALSALIO_002_024_OnPlayerConfirmed();
+            confirmed.setUid(self.UID + 2);
+            GameStart.receive(confirmed);
+            Assert.Equal("1/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
+
+            // Back to the login screen that the other tests start from
+            _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+    }
+}
