@@ -60,6 +60,7 @@ public class WCGGGUIWndMain : _ATALBasicUIWnd<WCGGGUIMonoMain> {
 		_refreshWindow();
 		WCGSingleton<WCGSeasonMgr>.instance.reqSeasonInfo();
 		WCGSingleton<WCGSeasonMgr>.instance.req2V2OpenState();
+		WCGSingleton<WCGEquitableArenaMgr>.instance.reqEquitableArenaInfo();
 		this.chgEmailBindingView(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.BindEmailAdress);
 
 		//显示环境

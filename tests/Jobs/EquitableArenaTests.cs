@@ -1,0 +1,53 @@
+using Common;
+using UnityEngine;
+using Xunit;
+using ZALSALIO.p015_EquitableArenaOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Equitable arena (job 22): the main window asks for the arenas' state, the arena screen shows
+    /// it, and a challenge joins the arena's match queue (the battle would start after).
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class EquitableArenaTests
+    {
+        [Fact]
+        public void ArenaStateComesWithTheMainWindowAndAChallengeJoinsTheQueue()
+        {
+            GameStart.login("equitable_tester", "secret");
+            WCGPlayerInfo self = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
+            Assert.True(GameStart.runUntil(() => self.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+
+            _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            MatchTests.lastSent<OBLANOR.p015_EquitableArenaOp.OBLANOR_015_001_ReqQueryEquitableArenaInfo>();
+            Common_EquitableArenaInfo state = new Common_EquitableArenaInfo();
+            state.setArenatype((long)EWCGEquitableArenaType.NORMAL);
+            state.setVictory(2);
+            state.setFailed(1);
+            state.setIsChallenge(true);
+            state.setRemainSec(-1);
+            ZALSALIO_015_001_RetQueryEquitableArenaInfo info = new ZALSALIO_015_001_RetQueryEquitableArenaInfo();
+            info.addEquitableArenaList(state);
+            GameStart.receive(info);
+            WCGEquitableArenaInfo arena = WCGSingleton<WCGEquitableArenaMgr>.instance.CurEquitableArenaInfo;
+            Assert.Equal(EWCGEquitableArenaType.NORMAL, arena.EquitableArenaType);
+            Assert.Equal(2, arena.CurWinNum);
+            Assert.False(arena.IsChanllengeCompelete);
+
+            // The main window's arena button, then the detail's challenge button
+            _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.EQUITABLE_ARENA);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
+            WCGSingleton<WCGEquitableArenaMgr>.instance.reqChanllenge(arena.EquitableArenaType);
+            Assert.Equal((int)EWCGEquitableArenaType.NORMAL, MatchTests.lastSent<OBLANOR.p015_EquitableArenaOp.OBLANOR_015_005_ReqJoinEquitableArenaMatch>().getArenaType());
+            GameStart.receive(new ZALSALIO_015_005_RetJoinEquitableArenaMatch());
+            // The continue button hides while the player waits in the queue
+            Assert.Equal(Vector3.zero, WCGGGUIWndEquitableArena.instance.wnd.equitableArenaDetailMono.contineFightBtn.transform.localScale);
+
+            WCGGGUIAddSceneEquitableArena.instance.quitScene();
+            _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+    }
+}
