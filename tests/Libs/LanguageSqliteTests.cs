@@ -31,6 +31,8 @@ namespace Tests.Libs
                 }
             }
 
+            // A login before this test has loaded the game's language text: drop it so it is read again
+            WCGGameResCore.instance.loadAsset("language/game_language", (_ok, _bundle) => { if (_ok) UnityEngine.Object.DestroyImmediate(_bundle.load("game_language")); });
             bool done = false;
             WCGLanguageSqlite.instance.initDB(() => done = true);
 
