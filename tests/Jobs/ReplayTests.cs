@@ -1,0 +1,108 @@
+using Common;
+using GarvaFen;
+using SharpCompress.Compressors.LZMA;
+using Xunit;
+using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p010_BattleOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Replays and battle records (job 12): the record list from the server fills the record
+    /// manager and its window; the record's detail is unpacked and played by the replay dispatcher.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class ReplayTests
+    {
+        /// <summary>A record as the server packs it: LZMA alone of an int count and each operation with a short length, in base64.</summary>
+        private static string _packRecord(params byte[][] _opts)
+        {
+            ALBasicProtocolPack.ALProtocolBuf plain = ALBasicProtocolPack.ALProtocolBuf.allocate(4 + _opts.Sum(o => 2 + o.Length));
+            plain.putInt(_opts.Length);
+            foreach (byte[] opt in _opts)
+            {
+                plain.putShort((short)opt.Length);
+                foreach (byte b in opt)
+                {
+                    plain.put(b);
+                }
+            }
+            MemoryStream coded = new MemoryStream();
+            byte[] properties;
+            using (LzmaStream encoder = new LzmaStream(new LzmaEncoderProperties(), false, coded))
+            {
+                encoder.Write(plain.getBuf(), 0, plain.getBuf().Length);
+                properties = encoder.Properties;
+            }
+            return System.Convert.ToBase64String(properties.Concat(System.BitConverter.GetBytes((long)plain.getBuf().Length)).Concat(coded.ToArray()).ToArray());
+        }
+
+        private static ZALSALIO_NormalBattleRecordCamp _camp(long _uid, int _score)
+        {
+            ZALSALIO_NormalBattleRecordPlayerInfo player = new ZALSALIO_NormalBattleRecordPlayerInfo();
+            player.setUid(_uid);
+            player.setLineup(new Common_Lineup());
+            ZALSALIO_NormalBattleRecordCamp camp = new ZALSALIO_NormalBattleRecordCamp();
+            camp.addPlayers(player);
+            camp.setScore(_score);
+            return camp;
+        }
+
+        [Fact]
+        public void RecordListShowsTheRecordAndItsDetailIsPlayedAsAReplay()
+        {
+            GameStart.login("replay_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+
+            // The record button asks for the list; the server answers with one won 1v1 record
+            WCGSingleton<WCGBattleRecordMgr>.instance.reqBattleRecordList();
+            ZALSALIO_NormalBattleRecordInfo info = new ZALSALIO_NormalBattleRecordInfo();
+            info.setRecordId(77);
+            info.setDungeonId(1);
+            info.addCamps(_camp(uid + 1, 1));
+            info.addCamps(_camp(uid, 3));
+            info.setWinCampIndex(1);
+            ZALSALIO_003_001_RetNormalBattleRecords list = new ZALSALIO_003_001_RetNormalBattleRecords();
+            list.addRecords(info);
+            Assert.True(GameStart.receive(list));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleRecord.instance.isShow, 50));
+            BattleRecordInfo record = WCGSingleton<WCGBattleRecordMgr>.instance.getRecordByIndex(0);
+            Assert.Equal(77, record.id);
+            Assert.Equal(EWCGBattleResult.WIN, record.eResult);
+            Assert.Equal(EWCGLiveCompetitionType.ONE_TO_ONE, record.type);
+
+            // The detail: the room info, then the battle's operations as the server sent them
+            ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
+            room.setDungeonId(1);
+            for (int g = 1; g <= 2; g++)
+            {
+                ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
+                user.setUid(uid + g - 1);
+                user.setCname("player" + g);
+                user.setGroupId(g);
+                user.setLineupInfo(new Common_Lineup());
+                room.addUserInfo(user);
+            }
+            ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
+            start.setCurBattleTickTime(5000);
+            ZALSALIO_003_002_RetNormalBattleRecordDetail detail = new ZALSALIO_003_002_RetNormalBattleRecordDetail();
+            detail.setRecordId(77);
+            detail.setSRecord(_packRecord(room.makePackage(), new ZALSALIO_010_001_RetBattleInitInfo().makeFullPackage(), start.makeFullPackage()));
+            Assert.True(GameStart.receive(detail));
+
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            WCGGStageBattleReplay stage = (WCGGStageBattleReplay)_AWCGGStageBattle.instance;
+            Assert.Equal(77, stage.BattleMgr.battleId);
+            Assert.True(stage.BattleMgr.SelfTeam.GroupObj.id == 1 && stage.BattleMgr.BattleInfo.opponentList[1].playerName == "player2");
+            Assert.True(stage.BattleMgr._logicTimeMS >= 5000);
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
+            Assert.True(_ATWCGBasicUIScene<WCGGUISceneReplay>.instance.isEntered);
+
+            // Leaving the replay goes back to the main stage
+            stage.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+    }
+}
