@@ -16,7 +16,7 @@ namespace Tests.Jobs
     public class ReplayTests
     {
         /// <summary>A record as the server packs it: LZMA alone of an int count and each operation with a short length, in base64.</summary>
-        private static string _packRecord(params byte[][] _opts)
+        internal static string packRecord(params byte[][] _opts)
         {
             ALBasicProtocolPack.ALProtocolBuf plain = ALBasicProtocolPack.ALProtocolBuf.allocate(4 + _opts.Sum(o => 2 + o.Length));
             plain.putInt(_opts.Length);
@@ -54,7 +54,7 @@ namespace Tests.Jobs
         {
             GameStart.login("replay_tester", "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
             // The record button asks for the list; the server answers with one won 1v1 record
             WCGSingleton<WCGBattleRecordMgr>.instance.reqBattleRecordList();
@@ -89,7 +89,7 @@ namespace Tests.Jobs
             start.setCurBattleTickTime(5000);
             ZALSALIO_003_002_RetNormalBattleRecordDetail detail = new ZALSALIO_003_002_RetNormalBattleRecordDetail();
             detail.setRecordId(77);
-            detail.setSRecord(_packRecord(room.makePackage(), new ZALSALIO_010_001_RetBattleInitInfo().makeFullPackage(), start.makeFullPackage()));
+            detail.setSRecord(packRecord(room.makePackage(), new ZALSALIO_010_001_RetBattleInitInfo().makeFullPackage(), start.makeFullPackage()));
             Assert.True(GameStart.receive(detail));
 
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
