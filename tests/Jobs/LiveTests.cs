@@ -16,8 +16,8 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class LiveTests
     {
-        /// <summary>The window's prefab holds a tab and cards for each competition type; its blank placeholder gets those of 1v1.</summary>
-        private static void _giveLivePrefabTheOneToOneTabAndCards()
+        /// <summary>The window's prefab holds a tab and two cards for each competition type; its blank placeholder gets them once.</summary>
+        private static void _giveLivePrefabTabsAndCards()
         {
             WCGGameResCore.instance.loadAsset(WCGGGUIMonoLive.assetPath, (_isSuc, _bundle) =>
             {
@@ -28,15 +28,50 @@ namespace Tests.Jobs
                     go.transform.SetParent(_parent.transform);
                     return go.GetComponent<T>();
                 }
-                WCGGGUIMonoCompetitionTypeTabIetm tab = part<WCGGGUIMonoCompetitionTypeTabIetm>("tab_1v1", prefab);
-                tab.liveCompetitionType = EWCGLiveCompetitionType.ONE_TO_ONE;
-                prefab.CompetitionTypeTabList.Add(tab);
+                foreach (EWCGLiveCompetitionType type in new[] { EWCGLiveCompetitionType.ONE_TO_ONE, EWCGLiveCompetitionType.TWO_TO_TWO })
+                {
+                    if (prefab.liveListMono.showList.Exists(_s => _s.liveType == type))
+                    {
+                        continue;
+                    }
+                    WCGGGUIMonoCompetitionTypeTabIetm tab = part<WCGGGUIMonoCompetitionTypeTabIetm>("tab_" + type, prefab);
+                    tab.liveCompetitionType = type;
+                    prefab.CompetitionTypeTabList.Add(tab);
+                    showListforLiveType cards = new showListforLiveType { liveType = type, liveItem = new List<WCGGGUIMonoLiveGridItem>() };
+                    cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("card_1_" + type, prefab.liveListMono));
+                    cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("card_2_" + type, prefab.liveListMono));
+                    prefab.liveListMono.showList.Add(cards);
+                }
                 prefab.defaulShowType = EWCGLiveCompetitionType.ONE_TO_ONE;
-                showListforLiveType cards = new showListforLiveType { liveType = EWCGLiveCompetitionType.ONE_TO_ONE, liveItem = new List<WCGGGUIMonoLiveGridItem>() };
-                cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("live_card_1", prefab.liveListMono));
-                cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("live_card_2", prefab.liveListMono));
-                prefab.liveListMono.showList.Add(cards);
             }, null);
+        }
+
+        private static ZALSALIO_003_016_RetEliteBattleRecords _page(EWCGLiveCompetitionType _type, int _page, int _totalPage, params long[] _recordIds)
+        {
+            ZALSALIO_003_016_RetEliteBattleRecords page = new ZALSALIO_003_016_RetEliteBattleRecords();
+            page.setType((int)_type);
+            page.setCurPage(_page);
+            page.setTotalPage(_totalPage);
+            foreach (long id in _recordIds)
+            {
+                ZALSALIO_EliteBattleRecordPlayerInfo star = new ZALSALIO_EliteBattleRecordPlayerInfo();
+                star.setPlayerName("star");
+                star.setGrade(1);
+                star.setLineup(new Common_Lineup());
+                ZALSALIO_EliteBattleRecordCamp campA = new ZALSALIO_EliteBattleRecordCamp();
+                campA.addPlayers(star);
+                ZALSALIO_EliteBattleRecordInfo info = new ZALSALIO_EliteBattleRecordInfo();
+                info.setRecordId(id);
+                info.setCampA(campA);
+                info.setCampB(new ZALSALIO_EliteBattleRecordCamp());
+                page.addRecords(info);
+            }
+            return page;
+        }
+
+        private static void _click(GameObject _btn)
+        {
+            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
         [Fact]
@@ -45,35 +80,20 @@ namespace Tests.Jobs
             GameStart.login("live_tester", "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
-            _giveLivePrefabTheOneToOneTabAndCards();
+            _giveLivePrefabTabsAndCards();
 
             // The main window's live button enters the live scene; its window asks for page 1 of 1v1
             _ATWCGBasicUIScene<WCGGUISceneLive>.instance.enterScene();
             Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
-            ZALSALIO_EliteBattleRecordPlayerInfo star = new ZALSALIO_EliteBattleRecordPlayerInfo();
-            star.setPlayerName("star");
-            star.setGrade(1);
-            star.setLineup(new Common_Lineup());
-            ZALSALIO_EliteBattleRecordCamp campA = new ZALSALIO_EliteBattleRecordCamp();
-            campA.addPlayers(star);
-            ZALSALIO_EliteBattleRecordInfo info = new ZALSALIO_EliteBattleRecordInfo();
-            info.setRecordId(88);
-            info.setCampA(campA);
-            info.setCampB(new ZALSALIO_EliteBattleRecordCamp());
-            ZALSALIO_003_016_RetEliteBattleRecords page = new ZALSALIO_003_016_RetEliteBattleRecords();
-            page.setType((int)EWCGLiveCompetitionType.ONE_TO_ONE);
-            page.setCurPage(1);
-            page.setTotalPage(1);
-            page.addRecords(info);
-            Assert.True(GameStart.receive(page));
+            Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.ONE_TO_ONE, 1, 1, 88)));
 
             Assert.Equal("1/1", WCGGGUIWndLive.instance.wnd.pageText.text);
-            List<WCGGGUIMonoLiveGridItem> cards = WCGGGUIWndLive.instance.wnd.liveListMono.showList[0].liveItem;
+            List<WCGGGUIMonoLiveGridItem> cards = WCGGGUIWndLive.instance.wnd.liveListMono.showList.Find(_s => _s.liveType == EWCGLiveCompetitionType.ONE_TO_ONE).liveItem;
             Assert.True(cards[0].gameObject.activeSelf);
             Assert.False(cards[1].gameObject.activeSelf);
 
             // The card's play button asks for the record; its detail is played as a replay
-            ExecuteEvents.Execute(cards[0].playBtn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            _click(cards[0].playBtn);
             Assert.True(WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(88).IsShow);
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
             room.setDungeonId(1);
@@ -96,6 +116,40 @@ namespace Tests.Jobs
 
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+
+        [Fact]
+        public void PagesComeFromTheServerOnceAndThenFromTheCache()
+        {
+            GameStart.login("live_pages_tester", "secret");
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            _giveLivePrefabTabsAndCards();
+            _ATWCGBasicUIScene<WCGGUISceneLive>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
+            WCGGGUIMonoLive wnd = WCGGGUIWndLive.instance.wnd;
+            _click(wnd.CompetitionTypeTabList.Find(_t => _t.liveCompetitionType == EWCGLiveCompetitionType.TWO_TO_TWO).btnSelect);
+            List<WCGGGUIMonoLiveGridItem> cards = wnd.liveListMono.showList.Find(_s => _s.liveType == EWCGLiveCompetitionType.TWO_TO_TWO).liveItem;
+            Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.TWO_TO_TWO, 1, 2, 1, 2)));
+            Assert.Equal("1/2", wnd.pageText.text);
+
+            // Page 2 is not cached: the server's answer is appended and shown on the first card
+            _click(wnd.nextPageBtn);
+            Assert.Equal("1/2", wnd.pageText.text);
+            Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.TWO_TO_TWO, 2, 2, 3)));
+            Assert.Equal("2/2", wnd.pageText.text);
+            Assert.False(cards[1].gameObject.activeSelf);
+
+            // Both pages now come from the cache; the last page has no next one
+            _click(wnd.previousPageBtn);
+            Assert.Equal("1/2", wnd.pageText.text);
+            Assert.True(cards[1].gameObject.activeSelf);
+            _click(wnd.nextPageBtn);
+            _click(wnd.nextPageBtn);
+            Assert.Equal("2/2", wnd.pageText.text);
+            Assert.Equal(3, WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(3).LiveID);
+
+            _click(wnd.closeBtn);
+            Assert.False(_ATWCGBasicUIScene<WCGGUISceneLive>.instance.isEntered);
         }
     }
 }

@@ -1,6 +1,7 @@
 using Common;
 using GarvaFen;
 using SharpCompress.Compressors.LZMA;
+using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
 using ZALSALIO.p003_NormalOp;
@@ -103,6 +104,41 @@ namespace Tests.Jobs
             // Leaving the replay goes back to the main stage
             stage.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+
+        [Fact]
+        public void RecordsAreListedNewestFirstAndAFailedDetailLeavesTheListOpen()
+        {
+            GameStart.login("replay_fail_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid));
+            ZALSALIO_003_001_RetNormalBattleRecords list = new ZALSALIO_003_001_RetNormalBattleRecords();
+            for (int i = 1; i <= 2; i++)
+            {
+                ZALSALIO_NormalBattleRecordInfo info = new ZALSALIO_NormalBattleRecordInfo();
+                info.setRecordId(i);
+                info.setEndTimeSec(1000 * i);
+                info.addCamps(_camp(uid, 0));
+                info.setWinCampIndex(-1);
+                list.addRecords(info);
+            }
+            Assert.True(GameStart.receive(list));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleRecord.instance.isShow, 50));
+            Assert.Equal(2, WCGSingleton<WCGBattleRecordMgr>.instance.getRecordByIndex(0).id);
+            Assert.Equal(EWCGBattleResult.DRAW, WCGSingleton<WCGBattleRecordMgr>.instance.getRecordByIndex(0).eResult);
+
+            ZALSALIO_003_002_RetNormalBattleRecordDetail detail = new ZALSALIO_003_002_RetNormalBattleRecordDetail();
+            detail.setErrCode(1);
+            detail.setRecordId(2);
+            Assert.True(GameStart.receive(detail));
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
+            Assert.Equal("Failed to get replay data！", WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.textLabel.text);
+            Assert.True(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.isEntered);
+
+            ExecuteEvents.Execute(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            ExecuteEvents.Execute(WCGGGUIWndBattleRecord.instance.wnd.btnClose, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
         }
     }
 }
