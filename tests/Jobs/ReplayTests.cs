@@ -101,6 +101,14 @@ namespace Tests.Jobs
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
             Assert.True(_ATWCGBasicUIScene<WCGGUISceneReplay>.instance.isEntered);
 
+            // The replay's controls: fast forward doubles the speed, the play toggle pauses the battle
+            WCGGGUIMonoBattleReplayControl control = WCGGGUIWndBattleReplayControl.instance.wnd;
+            ExecuteEvents.Execute(control.btnFastFoward, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            Assert.Equal("×2", control.txtFastFoward.text);
+            ExecuteEvents.Execute(control.monoTgePlay.btnSelect, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            Assert.True(stage.BattleMgr.isPause);
+            Assert.False(control.monoTgePlay.tgeSelect.isOn);
+
             // Leaving the replay goes back to the main stage
             stage.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
