@@ -1,0 +1,66 @@
+using Common;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using ZALSALIO.p006_MailOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>Mail (job 16): a new mail listed in the mail box of the main scene, read and deleted.</summary>
+    [Collection("ALMonoTaskMgr")]
+    public class MailTests
+    {
+        private static void _click(GameObject _btn)
+        {
+            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+        }
+
+        [Fact]
+        public void NewMailIsListedReadWithItsContentAndDeleted()
+        {
+            GameStart.login("mail_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
+            brief.setSId(601);
+            brief.setTitle("Welcome");
+            ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
+            add.setMailInfo(brief);
+            Assert.True(GameStart.receive(add));
+            Assert.Equal(1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+
+            // What the top bar's mail button queues
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.EMAIL));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            Transform items = WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform;
+            Assert.Equal(1, items.childCount);
+            WCGGGUIMonoEmailItem item = items.GetChild(0).GetComponent<WCGGGUIMonoEmailItem>();
+            Assert.Equal("Welcome", item.emailTitleText.text);
+
+            // Clicking the row asks the server for the content; its answer shows it
+            _click(item.readEmailBtn);
+            ZALSALIO_MailDetails details = new ZALSALIO_MailDetails();
+            details.setSId(601);
+            details.setContent("Hello there");
+            ZALSALIO_006_002_RetReadMail read = new ZALSALIO_006_002_RetReadMail();
+            read.setMailInfo(details);
+            Assert.True(GameStart.receive(read));
+            WCGGGUIMonoNormalEmailDetail detail = WCGGGUIWndEmail.instance.wnd.normalEmailDetailMono;
+            Assert.True(detail.gameObject.activeSelf);
+            Assert.Equal("Welcome", detail.titleText.text);
+            Assert.Equal("Hello there", detail.emailInfoText.text);
+            Assert.Equal(0, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+
+            // The detail's delete button asks the server; its answer takes the mail off the list
+            _click(detail.deleteBtn);
+            Assert.False(detail.gameObject.activeSelf);
+            ZALSALIO_006_005_RetDelMail del = new ZALSALIO_006_005_RetDelMail();
+            del.setMailId(601);
+            Assert.True(GameStart.receive(del));
+            Assert.Empty(WCGSingleton<WCGEmailMgr>.instance.EmailInfo);
+            Assert.Equal(0, items.childCount);
+
+            WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndEmail.instance.isShow && WCGGGUIWndMain.instance.isShow));
+        }
+    }
+}
