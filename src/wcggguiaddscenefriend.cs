@@ -1,15 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Friend scene. Only the main friend window is loaded on entry, and the add-friend window loads on
-/// demand.
+/// Friend scene. The friend windows (the main one and the pages its tabs show) load on entry
+/// through the friend window manager.
 /// </summary>
 public class WCGGGUIAddSceneFriend : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneFriend>
 {
     #region basic
     protected override void _onEnterScene()
     {
-        WCGGGUIWndFriend.instance.load(setSceneInited);
+        WCGGGUIFriendWndMgr.instance.loadAllObj(setSceneInited);
     }
 
     protected override void _onQuitScene()

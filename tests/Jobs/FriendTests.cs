@@ -1,0 +1,55 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using ZALSALIO.p007_FriendOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>Friends (job 17): an application shown on the friend screen, agreed, and the new friend listed.</summary>
+    [Collection("ALMonoTaskMgr")]
+    public class FriendTests
+    {
+        [Fact]
+        public void ApplicationIsAgreedAndTheNewFriendIsListed()
+        {
+            GameStart.login("friend_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            // What the top bar's friend button queues, then the application tab's page
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.FRIEND));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
+            WCGGGUIAddSceneFriend.instance.showAddFriend();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndAddFriend.instance.isShow));
+
+            ZALSALIO_007_031_OnAddNewApp app = new ZALSALIO_007_031_OnAddNewApp();
+            app.setUid(7001);
+            app.setName("pal");
+            Assert.True(GameStart.receive(app));
+            Transform apps = WCGGGUIWndAddFriend.instance.wnd.monoApp.itemContainer.transform;
+            Assert.Equal(1, apps.childCount);
+            WCGGGUIMonoFriendAppItem appItem = apps.GetChild(0).GetComponent<WCGGGUIMonoFriendAppItem>();
+            Assert.Equal("pal", appItem.monoPlayerIcon.txtName.text);
+
+            // Agreeing asks the server, which adds the friend and drops the application
+            ExecuteEvents.Execute(appItem.btnAgres, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            ZALSALIO_007_030_OnAddNewFriend friend = new ZALSALIO_007_030_OnAddNewFriend();
+            friend.setUid(7001);
+            friend.setName("pal");
+            Assert.True(GameStart.receive(friend));
+            ZALSALIO_007_034_OnRemoveOneApp removeApp = new ZALSALIO_007_034_OnRemoveOneApp();
+            removeApp.setUid(7001);
+            Assert.True(GameStart.receive(removeApp));
+            Assert.Empty(WCGSingleton<WCGFriendMgr>.instance.appList);
+            Assert.True(GameStart.runUntil(() => 0 == apps.childCount));
+
+            // The friend tab's page
+            WCGGGUIWndFriendList.instance.showWnd();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndFriendList.instance.isShow));
+            Transform friends = WCGGGUIWndFriendList.instance.wnd.monoFriend.itemContainer.transform;
+            Assert.Equal(1, friends.childCount);
+            Assert.Equal("pal", friends.GetChild(0).GetComponent<WCGGGUIMonoFriendItem>().monoPlayerIcon.txtName.text);
+
+            WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndFriend.instance.isShow && WCGGGUIWndMain.instance.isShow));
+        }
+    }
+}
