@@ -32,7 +32,7 @@ public class WCGGGUIAddSceneGuild : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGu
             }
             return;
         }
-        WCGGGUIWndGuild.instance.hideWnd();
+        WCGGGUIAddSceneJoinGuild.instance.hideScene(null);
         WCGGGUIWndGuildInfo.instance.hideWnd();
         if (null != _delegate)
         {
@@ -67,12 +67,12 @@ public class WCGGGUIAddSceneGuild : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGu
             {
 
                 WCGGGUIWndGuildInfo.instance.showWnd();
-                WCGGGUIWndGuild.instance.hideWnd();
+                WCGGGUIAddSceneJoinGuild.instance.hideScene(null);
             }
             else
             {
                 WCGGGUIWndGuildInfo.instance.hideWnd();
-                WCGGGUIWndGuild.instance.showWnd();
+                WCGGGUIAddSceneJoinGuild.instance.showScene(EWCGGuildTabView.JOIN_GUILD);
             }
     }
 }
