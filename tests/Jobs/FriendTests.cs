@@ -48,8 +48,9 @@ namespace Tests.Jobs
             Assert.Equal(1, friends.childCount);
             Assert.Equal("pal", friends.GetChild(0).GetComponent<WCGGGUIMonoFriendItem>().monoPlayerIcon.txtName.text);
 
-            WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
-            Assert.True(GameStart.runUntil(() => !WCGGGUIWndFriend.instance.isShow && WCGGGUIWndMain.instance.isShow));
+            // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
     }
 }

@@ -43,8 +43,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
             Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
 
-            WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
-            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndMain.instance.isShow));
+            // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
     }
 }

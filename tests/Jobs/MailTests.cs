@@ -15,26 +15,40 @@ namespace Tests.Jobs
             ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
+        private static WCGGGUIMonoEmailItem _item(Transform _items, string _title)
+        {
+            for (int i = 0; i < _items.childCount; i++)
+            {
+                WCGGGUIMonoEmailItem item = _items.GetChild(i).GetComponent<WCGGGUIMonoEmailItem>();
+                if (_title == item.emailTitleText.text)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+
         [Fact]
         public void NewMailIsListedReadWithItsContentAndDeleted()
         {
             GameStart.login("mail_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            int unread = WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum;
             ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
             brief.setSId(601);
             brief.setTitle("Welcome");
             ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
             add.setMailInfo(brief);
             Assert.True(GameStart.receive(add));
-            Assert.Equal(1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            Assert.Equal(unread + 1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
 
             // What the top bar's mail button queues
             WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.EMAIL));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
             Transform items = WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform;
-            Assert.Equal(1, items.childCount);
-            WCGGGUIMonoEmailItem item = items.GetChild(0).GetComponent<WCGGGUIMonoEmailItem>();
-            Assert.Equal("Welcome", item.emailTitleText.text);
+            int count = items.childCount;
+            WCGGGUIMonoEmailItem item = _item(items, "Welcome");
+            Assert.NotNull(item);
 
             // Clicking the row asks the server for the content; its answer shows it
             _click(item.readEmailBtn);
@@ -48,7 +62,7 @@ namespace Tests.Jobs
             Assert.True(detail.gameObject.activeSelf);
             Assert.Equal("Welcome", detail.titleText.text);
             Assert.Equal("Hello there", detail.emailInfoText.text);
-            Assert.Equal(0, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            Assert.Equal(unread, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
 
             // The detail's delete button asks the server; its answer takes the mail off the list
             _click(detail.deleteBtn);
@@ -56,11 +70,13 @@ namespace Tests.Jobs
             ZALSALIO_006_005_RetDelMail del = new ZALSALIO_006_005_RetDelMail();
             del.setMailId(601);
             Assert.True(GameStart.receive(del));
-            Assert.Empty(WCGSingleton<WCGEmailMgr>.instance.EmailInfo);
-            Assert.Equal(0, items.childCount);
+            Assert.DoesNotContain(WCGSingleton<WCGEmailMgr>.instance.EmailInfo, _mail => _mail.EmailID == 601);
+            Assert.Equal(count - 1, items.childCount);
+            Assert.Null(_item(items, "Welcome"));
 
-            WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
-            Assert.True(GameStart.runUntil(() => !WCGGGUIWndEmail.instance.isShow && WCGGGUIWndMain.instance.isShow));
+            // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
     }
 }

@@ -6,6 +6,7 @@ using ZALSALIO.p007_FriendOp;
 
 namespace Tests.Shop
 {
+    [Collection("ALMonoTaskMgr")]
     public class ServerNoticeTests
     {
         static ServerNoticeTests()

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Tests.Shop
 {
+    [Collection("ALMonoTaskMgr")]
     public class ShopTests
     {
         private static float _g_fTime = 8000f;
