@@ -47,5 +47,27 @@ namespace Tests.Jobs
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
+
+        [Fact]
+        public void GuildRemovedByTheServerTakesTheMemberBackToTheMainViewAndTheJoinScreen()
+        {
+            GameStart.login("guild_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
+            info.setGuildInfo(_guild(82, "Lancers"));
+            Assert.True(GameStart.receive(info));
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.GUILD));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
+            Assert.Equal("Lancers", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+
+            Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
+            Assert.False(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndMain.instance.isShow));
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.GUILD));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && !WCGGGUIWndGuildInfo.instance.isShow));
+
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
     }
 }
