@@ -78,5 +78,43 @@ namespace Tests.Jobs
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
+
+        [Fact]
+        public void RewardMailShowsItsRewardDetailAndLeavesTheBoxOnceClaimed()
+        {
+            GameStart.login("mail_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
+            brief.setSId(602);
+            brief.setTitle("Gift");
+            brief.setReadTime(1);
+            brief.setIsReward(true);
+            ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
+            add.setMailInfo(brief);
+            Assert.True(GameStart.receive(add));
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.EMAIL));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            ZALSALIO_MailDetails details = new ZALSALIO_MailDetails();
+            details.setSId(602);
+            details.setContent("For you");
+            ZALSALIO_006_002_RetReadMail read = new ZALSALIO_006_002_RetReadMail();
+            read.setMailInfo(details);
+            Assert.True(GameStart.receive(read));
+            WCGGGUIMonoRewardEmailDetail detail = WCGGGUIWndEmail.instance.wnd.rewardEmailDetailMono;
+            Assert.True(detail.gameObject.activeSelf);
+            Assert.Equal("For you", detail.emailInfoText.text);
+
+            // The claim button asks the server; its answer takes the claimed mail off the box
+            _click(detail.ConfirmBtn);
+            ZALSALIO_006_003_RetPickUpMail pickUp = new ZALSALIO_006_003_RetPickUpMail();
+            pickUp.setMailId(602);
+            Assert.True(GameStart.receive(pickUp));
+            Assert.DoesNotContain(WCGSingleton<WCGEmailMgr>.instance.EmailInfo, _mail => _mail.EmailID == 602);
+            Assert.False(detail.gameObject.activeSelf);
+            Assert.Null(_item(WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform, "Gift"));
+
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
     }
 }
