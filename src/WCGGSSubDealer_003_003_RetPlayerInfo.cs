@@ -15,6 +15,8 @@ public class WCGGSSubDealer_003_003_RetPlayerInfo : WCGSubDealer<ZALSALIO_003_00
         Debug.Log("登录 获取玩家信息成功 成功！");
         WCGSingleton<WCGPlayerMgr>.instance.playerInfo.setData(_msg);
         WCGSingleton<WCGPlayerResourceMgr>.instance.setData(_msg.getCurrencys());
+        // The activities are built from their config once the player (his create time) is known.
+        WCGSingleton<WCGActivityMgr>.instance.init();
 
         WCGGStageMain.instance.RequestBattleState();
     }

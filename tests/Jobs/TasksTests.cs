@@ -15,7 +15,7 @@ namespace Tests.Jobs
         public void DailyTasksShowTheListTheServerSends()
         {
             GameStart.login("tasks_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGGSClientListener.IsLocalResLoadOver));
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
             ZALSALIO_TaskInfo task = new ZALSALIO_TaskInfo();
             task.setInstanceId(11);
             task.setTaskRefId(7001);

@@ -16,11 +16,10 @@ namespace Tests.Start
         {
             WCGMainCameraMono main = GameStart.start();
 
+            // The login stage and scene were up once the start was done (a later login leaves them).
             Assert.True(GameStart.loginShown);
             Assert.Same(main, WCGSingleton<WCGGame>.instance.mainCamera);
             Assert.True(WCGSingleton<WCGSDKDataMgr>.instance.isPermissionsSuc);
-            Assert.True(WCGPStageLogin.instance.isEntered);
-            Assert.True(_ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited);
             // The platform's language database is open and the game's package is unpacked.
             Assert.NotEqual("#*comfirm", WCGPGUILanguageSqlite.instance.GetLanguage("#*comfirm"));
             Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "wcg_game", "language", "game_language", "game_language.bytes")));

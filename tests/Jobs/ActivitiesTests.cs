@@ -1,0 +1,55 @@
+using Common;
+using Xunit;
+using ZALSALIO.p016_ActivityOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Activities (job 21): the activities built from their config at the login take the server's
+    /// state; a step the server marks done asks for its reward (a red tip) until the server counts
+    /// it taken; the activity scene shows its window.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class ActivitiesTests
+    {
+        private static Common_ActivityInfo _info(int _doneTimes, bool _serverDone)
+        {
+            Common_ActivityInfo info = new Common_ActivityInfo();
+            info.setActivity(301);
+            info.setCurStep(1);
+            info.setCurStepDoneTime(_doneTimes);
+            info.setCurServerDoneState(_serverDone);
+            return info;
+        }
+
+        [Fact]
+        public void ServerDoneStepShowsARedTipUntilItsRewardIsTaken()
+        {
+            GameStart.login("activities_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            WCGActivityMgr mgr = WCGSingleton<WCGActivityMgr>.instance;
+
+            ZALSALIO_016_001_RetActivityData data = new ZALSALIO_016_001_RetActivityData();
+            data.addActivityInfoList(_info(0, true));
+            Assert.True(GameStart.receive(data));
+            Assert.Equal(EWCGActivityState.REACH, mgr.getActivityInfo(301).curStepInfo.state);
+            Assert.Equal(1, mgr.getActivityRedTipNum());
+
+            ZALSALIO_016_031_OnActivityDoneInfo done = new ZALSALIO_016_031_OnActivityDoneInfo();
+            done.setNewActivityInfo(_info(1, false));
+            Assert.True(GameStart.receive(done));
+            Assert.Equal(EWCGActivityState.RECEIVE, mgr.getActivityInfo(301).curStepInfo.state);
+            Assert.Equal(0, mgr.getActivityRedTipNum());
+
+            WCGGGUIAddSceneActivity.instance.showScene();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndActivityWnd.instance.isShow));
+            }
+            finally
+            {
+                WCGGGUIAddSceneActivity.instance.quitScene();
+            }
+        }
+    }
+}
