@@ -30,7 +30,7 @@ namespace Tests
             main = WCGPlayer.BuildStartScene(root, loginServer.ip, loginServer.port);
             // A first start: nothing unpacked yet, so the auto expand runs with its loading scene.
             Application.persistentDataPath = Directory.CreateTempSubdirectory("wcg-start").FullName;
-            loginShown = WCGPlayer.runUntilLogin(3000);
+            loginShown = runUntil(() => WCGPlayer.isLoginShown, 3000);
             return main;
         }
 

@@ -1,6 +1,7 @@
 using Common;
 using Xunit;
 using ZALSALIO.p012_TaskOp;
+using ZALSALIO.p016_ActivityOp;
 
 namespace Tests.Jobs
 {
@@ -41,6 +42,42 @@ namespace Tests.Jobs
             finally
             {
                 WCGGGUIAddSceneDailyTask.instance.quitScene();
+            }
+        }
+
+        [Fact]
+        public void AchievementTheServerCountsDoneWaitsForItsRewardInTheAchievementWindow()
+        {
+            GameStart.login("achieve_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            Common_AchieveInfo info = new Common_AchieveInfo();
+            info.setAchieveId(401);
+            info.setCurStep(1);
+            ZALSALIO_016_011_RetAchieveData data = new ZALSALIO_016_011_RetAchieveData();
+            data.addAchieveInfoList(info);
+            Assert.True(GameStart.receive(data));
+            Assert.Equal(1, WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
+
+            // The main scene's achievement view
+            WCGGGUIAddSceneAchieveAndGrowUp.instance.showScene();
+            WCGGGUIAddSceneAchieveAndGrowUp.instance.showAchieve();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndAchieve.instance.isShow));
+                Assert.Single(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(),
+                    _item => "#*achieve_first_win" == _item.txtName.text);
+
+                // The reward taken
+                info.setCurServerDoneState(true);
+                ZALSALIO_016_041_OnAchieveDoneInfo done = new ZALSALIO_016_041_OnAchieveDoneInfo();
+                done.setNewAchieveInfo(info);
+                Assert.True(GameStart.receive(done));
+                Assert.Equal(EWCGActivityState.RECEIVE, WCGSingleton<WCGAchieveMgr>.instance.getAchimentInfo(401).CurStepInfo.GetState());
+                Assert.Equal(0, WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
+            }
+            finally
+            {
+                WCGGGUIAddSceneAchieveAndGrowUp.instance.quitScene();
             }
         }
     }
