@@ -2,6 +2,7 @@ using Common;
 using Xunit;
 using ZALSALIO.p012_TaskOp;
 using ZALSALIO.p016_ActivityOp;
+using ZALSALIO.p020_GrowthOp;
 
 namespace Tests.Jobs
 {
@@ -79,6 +80,31 @@ namespace Tests.Jobs
             {
                 WCGGGUIAddSceneAchieveAndGrowUp.instance.quitScene();
             }
+        }
+
+        // The growth window's node strip needs its prefab's two node templates, which a placeholder
+        // prefab lacks: the growth stage is checked as the game keeps it.
+        [Fact]
+        public void GrowthNodeTheServerCountsDoneAsksForItsRewardUntilTheServerGivesIt()
+        {
+            GameStart.login("growth_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            ZALSALIO_GrowthTaskInfo node = new ZALSALIO_GrowthTaskInfo();
+            node.setTaskRefId(1);
+            node.setCurCounter(3);
+            ZALSALIO_020_001_RetGrowthInfo growth = new ZALSALIO_020_001_RetGrowthInfo();
+            growth.setHasTookReward(true);
+            growth.addSubTasks(node);
+            Assert.True(GameStart.receive(growth));
+            Assert.Equal(EWCGTaskState.REACH, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
+            Assert.Equal(1, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
+
+            node.setHasTookReward(true);
+            ZALSALIO_020_050_OnSubTaskUpdated update = new ZALSALIO_020_050_OnSubTaskUpdated();
+            update.setSubTask(node);
+            Assert.True(GameStart.receive(update));
+            Assert.Equal(EWCGTaskState.RECIEVED, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
+            Assert.Equal(0, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
         }
     }
 }
