@@ -25,6 +25,11 @@ namespace Tests.Jobs
             ZALSALIO_012_001_RetTaskList list = new ZALSALIO_012_001_RetTaskList();
             list.setReaminSec(3600);
             list.getTaskInfos().Add(task);
+            // A task that the config does not hold is left out
+            ZALSALIO_TaskInfo unknown = new ZALSALIO_TaskInfo();
+            unknown.setInstanceId(12);
+            unknown.setTaskRefId(9999);
+            list.getTaskInfos().Add(unknown);
             ZALSALIO_012_003_RetTaskActiveBoxInfo box = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
             box.setReaminWeekSec(3600);
             // What the server sends after the login, before the player opens the tasks
@@ -36,6 +41,7 @@ namespace Tests.Jobs
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
                 Assert.Equal(EWCGTaskState.REACH, WCGSingleton<WCGTaskMgr>.instance.getTaskByInstanceId(11).state);
+                Assert.Equal(1, WCGSingleton<WCGTaskMgr>.instance.taskCount);
                 WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(),
                     _item => "#*task_win_games" == _item.txtTaskName.text);
                 Assert.Equal("3/3", item.txtProgress.text);
