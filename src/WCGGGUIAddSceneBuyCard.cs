@@ -25,4 +25,16 @@ public class WCGGGUIAddSceneBuyCard : _ATWCGBasicAdditionUIScene<WCGGGUIAddScene
         WCGGGUIWndBuyCard.instance.showWnd();
     }
 
+    /// <summary>
+    /// Opens the dialog for the chips of card _actorRef.
+    /// </summary>
+    public void EnterScene( WCGActorRefObj _actorRef )
+    {
+        enterScene();
+        regEnterDelegate( () =>
+        {
+            WCGGGUIWndBuyCard.instance.setActorRef( _actorRef );
+        });
+    }
+
 }

@@ -22,6 +22,7 @@ public class WCGGGUISceneCardAtlas
     protected override void _onQuitScene()
     {
         unRegBackAction();
+        WCGGGUICardAtlasWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

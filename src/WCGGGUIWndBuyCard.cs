@@ -255,6 +255,19 @@ public class WCGGGUIWndBuyCard : _ATALBasicUIWnd<WCGGGUIMonoBuyCard>
         }
     }
     #endregion
+    /// <summary>
+    /// The card whose chips the dialog sells.
+    /// </summary>
+    public void setActorRef(WCGActorRefObj _actorRef)
+    {
+        _m_arActorRef = _actorRef;
+        if (null != _m_wCardChipWnd)
+        {
+            _m_wCardChipWnd.setActorRef(_actorRef, _actorRef.GetLevelInfo(1));
+        }
+        _showBuyInfo();
+    }
+
     private void _showBuyInfo()
     {
         WCGCardInfo _cardInfo = WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo((int)_m_arActorRef.id);

@@ -245,6 +245,7 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
 
         ALUGUICommon.combineBtnClick(wnd.btnUpgradeCrad, _onClickCardUpGrade);
         ALUGUICommon.combineBtnClick(wnd.speedUpBtn, _onClickSpeedUpBtn);
+        ALUGUICommon.combineBtnClick(wnd.rectAddChipButton, _onClickAddChipBtn);
 
         if (null != wnd.imgActiveSkill)
         {
@@ -868,6 +869,16 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
         }
 
         WCGSingleton<WCGCardInfoMgr>.instance.reqCombineCard(_m_ciCardInfo.cardId);
+    }
+
+    private void _onClickAddChipBtn(GameObject _go)
+    {
+        if (_m_ciCardInfo == null)
+        {
+            return;
+        }
+
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBuyCard>.instance.EnterScene(_m_ciCardInfo.actorRef);
     }
 
     private void _onClickCombineCardBtn(GameObject _go)

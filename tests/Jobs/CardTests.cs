@@ -1,0 +1,90 @@
+using Common;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p004_AtlasOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>Card atlas and cards (job 4): the atlas of the main scene, a card's info, chips bought and combined into an unlocked card.</summary>
+    [Collection("ALMonoTaskMgr")]
+    public class CardTests
+    {
+        private static void _click(GameObject _btn)
+        {
+            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+        }
+
+        private static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips)
+        {
+            ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
+            card.setCardId(101);
+            card.setIsUnLocked(_unlocked);
+            card.setChipNum(_chips);
+            card.setLevel(1);
+            card.setUpRemainSec(-1);
+            ZALSALIO_004_002_OnCardInfoUpdate update = new ZALSALIO_004_002_OnCardInfoUpdate();
+            update.setCard(card);
+            return update;
+        }
+
+        [Fact]
+        public void CardChipsBoughtInTheCardInfoAreCombinedIntoAnUnlockedCard()
+        {
+            GameStart.login("card_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
+            // The card list of the login holds every card of the actor table that can be had
+            Assert.Equal(1, cards.cardCount);
+            Assert.True(GameStart.receive(_update(false, 9)));
+            Assert.False(cards.isCardCanCombine(101));
+
+            _click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
+            // What a card of the atlas grid does when clicked
+            WCGGGUIAddSceneCardInfo.instance.enterNewState(new WCGGGUIAddSceneCardInfo.CardInfoState(cards.getCardInfo(101)));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+            Assert.Equal("#*actor_101", info.txtName.text);
+            Assert.Equal("9/10", info.txtChipProgress.text);
+
+            // The add chip button opens the buy dialog of that card; buying one chip for 50 card coins sends the request and closes it
+            ZALSALIO_Currency coins = new ZALSALIO_Currency();
+            coins.setType((int)EWCGCurrency.CARD_COIN);
+            coins.setValue(60);
+            ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO_003_050_OnCurrencyUpdate();
+            currency.setCurrency(coins);
+            Assert.True(GameStart.receive(currency));
+            _click(info.rectAddChipButton.gameObject);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
+            Assert.Equal("9/10", WCGGGUIWndBuyCard.instance.wnd.txtHasNum.text);
+            _click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
+            Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
+            Assert.True(GameStart.receive(new ZALSALIO_004_004_RetBuyCardChip()));
+            Assert.True(GameStart.receive(_update(false, 10)));
+            Assert.True(cards.isCardCanCombine(101));
+            Assert.True(GameStart.runUntil(() => "10/10" == info.txtChipProgress.text));
+
+            // Combining unlocks the card; the chips now count toward its next level
+            _click(info.btnCombineCard);
+            Assert.True(GameStart.receive(_update(true, 0)));
+            ZALSALIO_004_003_RetCombineCard combined = new ZALSALIO_004_003_RetCombineCard();
+            combined.setCardId(101);
+            Assert.True(GameStart.receive(combined));
+            Assert.True(cards.isCardUnlock(101));
+            Assert.Equal(1, cards.getRaceUnlockCardNum(1));
+            Assert.True(GameStart.runUntil(() => "0/20" == info.txtChipProgress.text));
+
+            _click(info.btnClose);
+            Assert.False(WCGGGUIAddSceneCardInfo.instance.isEntered);
+            _click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+            Assert.False(WCGGGUIWndCardAtlas.instance.isShow);
+
+            // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+    }
+}
