@@ -49,6 +49,12 @@ namespace Tests
         public static void login(string _userName, string _password)
         {
             start();
+            // Another account is still in: back to the login screen, as the game's relogin goes
+            if (!WCGPlayer.isLoginShown)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+                Xunit.Assert.True(runUntil(() => WCGPlayer.isLoginShown));
+            }
             WCGGSClientListener old = WCGGSClientListener.instance;
             WCGPStageLogin.instance.loginLS(_userName, _password, string.Empty);
             Xunit.Assert.True(runUntil(() => isInGameServer(old)));

@@ -16,7 +16,7 @@ namespace Tests.Battle
         private void _leaving(params object[] _objs)
         {
             _calls.Add("leaving:" + _objs[0]);
-            WinMsg.UnregisterMsg(WinMsgType.CARD_ATLAS_UNLOCK, new BroadcastCallBack(_leaving));
+            WinMsg.UnregisterMsg(WinMsgType.ON_NEW_TASK_NOTICE, new BroadcastCallBack(_leaving));
         }
 
         private void _last(params object[] _objs) { _calls.Add("last:" + _objs[0]); }
@@ -24,27 +24,27 @@ namespace Tests.Battle
         [Fact]
         public void ListenersGetEachSendOnceAndMayLeaveWhileCalled()
         {
-            WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_UNLOCK, new BroadcastCallBack(_first));
-            WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_UNLOCK, new BroadcastCallBack(_first));
-            WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_UNLOCK, new BroadcastCallBack(_leaving));
-            WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_UNLOCK, new BroadcastCallBack(_last));
+            WinMsg.RegisterMsg(WinMsgType.ON_NEW_TASK_NOTICE, new BroadcastCallBack(_first));
+            WinMsg.RegisterMsg(WinMsgType.ON_NEW_TASK_NOTICE, new BroadcastCallBack(_first));
+            WinMsg.RegisterMsg(WinMsgType.ON_NEW_TASK_NOTICE, new BroadcastCallBack(_leaving));
+            WinMsg.RegisterMsg(WinMsgType.ON_NEW_TASK_NOTICE, new BroadcastCallBack(_last));
             try
             {
-                WinMsg.SendMsg(WinMsgType.CARD_ATLAS_UNLOCK, 1);
-                WinMsg.SendMsg(WinMsgType.CARD_ATLAS_UNLOCK, 2);
+                WinMsg.SendMsg(WinMsgType.ON_NEW_TASK_NOTICE, 1);
+                WinMsg.SendMsg(WinMsgType.ON_NEW_TASK_NOTICE, 2);
                 // Another message type reaches none of them.
-                WinMsg.SendMsg(WinMsgType.CARD_ATLAS_CHIP_CHG, 3);
+                WinMsg.SendMsg(WinMsgType.POP_UP_ITEM_NOT_ENOUGH, 3);
 
                 Assert.Equal(new[] { "first:1", "leaving:1", "last:1", "first:2", "last:2" }, _calls.ToArray());
             }
             finally
             {
-                WinMsg.UnregisterMsg(WinMsgType.CARD_ATLAS_UNLOCK, new BroadcastCallBack(_first));
-                WinMsg.UnregisterMsg(WinMsgType.CARD_ATLAS_UNLOCK, new BroadcastCallBack(_last));
+                WinMsg.UnregisterMsg(WinMsgType.ON_NEW_TASK_NOTICE, new BroadcastCallBack(_first));
+                WinMsg.UnregisterMsg(WinMsgType.ON_NEW_TASK_NOTICE, new BroadcastCallBack(_last));
             }
 
             _calls.Clear();
-            WinMsg.SendMsg(WinMsgType.CARD_ATLAS_UNLOCK, 4);
+            WinMsg.SendMsg(WinMsgType.ON_NEW_TASK_NOTICE, 4);
             Assert.Empty(_calls);
         }
     }

@@ -29,9 +29,9 @@ namespace Tests.Servers
             // The heartbeat goes out once logged in; its answer sets the server's time
             Assert.True(GameStart.runUntil(() => WCGFpsAndPingMgr.instance.serverTimeTag > 0));
             // The player's info and state come in, and an idle player goes to the main stage and scene
-            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGGUISceneMain>.instance.isInited));
+            Assert.True(GameStart.runUntil(() => "login_tester" == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName
+                && _ATWCGBasicUIScene<WCGGUISceneMain>.instance.isInited));
             Assert.True(WCGGStageMain.instance.isEntered);
-            Assert.Equal("login_tester", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
         }
 
         [Fact]
