@@ -41,9 +41,9 @@ public class WCGPlayerBuffInfo
 	
 	public void updataBuffInfo( long _startTime, long _leftTime, long _layer )
 	{
-		// Stored without the ms-to-seconds division done in the constructor, and the countdown
-		// start is not reset.
-		_m_iLeftTimeMs = _leftTime;
+		// Milliseconds from the server, as in the constructor; the time left counts from now.
+		_m_iLeftTimeMs = _leftTime/1000.0f;
+		_m_iStartCountDownTime = Time.realtimeSinceStartup;
 
 		_m_iBuffLayer = _layer;
 	}
