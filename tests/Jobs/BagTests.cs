@@ -1,0 +1,56 @@
+using Common;
+using UnityEngine;
+using Xunit;
+using ZALSALIO.p019_BagItemOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Bag (job 20): the items the server sends are kept by the bag manager and shown in the bag
+    /// scene's grid; an update from the server changes the kept and shown count.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class BagTests
+    {
+        private static ZALSALIO_BagItemInfo _item(long _id, long _count)
+        {
+            ZALSALIO_BagItemInfo item = new ZALSALIO_BagItemInfo();
+            item.setItemId(_id);
+            item.setItemCount(_count);
+            return item;
+        }
+
+        [Fact]
+        public void BagShowsTheItemsTheServerSendsAndTheirNewCounts()
+        {
+            GameStart.login("bag_tester", "secret");
+            ZALSALIO_019_001_RetBagItemList list = new ZALSALIO_019_001_RetBagItemList();
+            list.addBagItemInfoList(_item(2001, 5));
+            // An item that the config does not hold is left out
+            list.addBagItemInfoList(_item(9999, 1));
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            Assert.True(GameStart.receive(list));
+            WCGBagItem kept = Assert.Single(WCGSingleton<WCGBagMgr>.instance.getItemListByType(EWCGBagItemType.NONE));
+            Assert.Equal(2001, kept.itemId);
+
+            WCGGGUIAddSceneBag.instance.showScene();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBag.instance.isShow));
+                WCGGGUIMonoBagGridItem shown = Assert.Single(WCGGGUIWndBag.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBagGridItem>(),
+                    _cell => "#*item_potion" == _cell.item.txtName.text);
+
+                ZALSALIO_019_004_RetUpdateBagItem update = new ZALSALIO_019_004_RetUpdateBagItem();
+                update.setBagItemInfo(_item(2001, 1200));
+                Assert.True(GameStart.receive(update));
+                Assert.Equal(1200, kept.count);
+                // More than the cell shows
+                Assert.Equal("999+", shown.itemCount.text);
+            }
+            finally
+            {
+                WCGGGUIAddSceneBag.instance.quitScene();
+            }
+        }
+    }
+}
