@@ -16,6 +16,15 @@ namespace Tests
         public static WCGMainCameraMono main { get; private set; }
         public static bool loginShown { get; private set; }
 
+        private static readonly string _g_dataFolder = Directory.CreateTempSubdirectory("wcg-start").FullName;
+
+        /// <summary>The game's data folder from the first test on, as tests that run before the start may make the resource cores, which keep it.</summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void setDataFolder()
+        {
+            Application.persistentDataPath = _g_dataFolder;
+        }
+
         public static WCGMainCameraMono start()
         {
             if (null != main)
@@ -29,7 +38,7 @@ namespace Tests
             }
             main = WCGPlayer.BuildStartScene(root, loginServer.ip, loginServer.port);
             // A first start: nothing unpacked yet, so the auto expand runs with its loading scene.
-            Application.persistentDataPath = Directory.CreateTempSubdirectory("wcg-start").FullName;
+            Application.persistentDataPath = _g_dataFolder;
             loginShown = WCGPlayer.runUntilLogin(3000);
             return main;
         }

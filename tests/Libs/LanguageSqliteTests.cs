@@ -18,7 +18,7 @@ namespace Tests.Libs
         {
             GameStart.start();
             // The bundle language/game_language of the folder wcg_game, holding the TextAsset game_language
-            string folder = Path.Combine(Application.persistentDataPath, "wcg_game", "language", "game_language");
+            string folder = Path.Combine(WCGGameResCore.instance._patchInfo.patchLocalFullPath, "language", "game_language");
             Directory.CreateDirectory(folder);
             string dbPath = Path.Combine(folder, "game_language.bytes");
             File.Delete(dbPath);
