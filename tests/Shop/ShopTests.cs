@@ -6,23 +6,18 @@ namespace Tests.Shop
 {
     public class ShopTests
     {
-        private static float _g_fTime = 8000f;
-
         static ShopTests()
         {
-            // Windows load under the main mono of the camera object that Unity starts the game from.
-            if (null == _AALMonoMain.instance)
-            {
-                new GameObject("Main Camera").AddComponent<TestMainMono>();
-            }
+            // Windows load under the main mono of the camera object that Unity starts the game from
+            // (the game's own: the platform SDK answers that object by its name).
+            GameStart.start();
         }
 
         private static void _frames(int _count)
         {
             for (int i = 0; i < _count; i++)
             {
-                _g_fTime += 0.05f;
-                ALMonoTaskMgr.instance.dealFrame(_g_fTime);
+                Application.RunFrame(WCGPlayer.FRAME_TIME);
             }
         }
 
@@ -53,17 +48,6 @@ namespace Tests.Shop
             Assert.IsType<WCGTutorialNoticeDailyTaskItemRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("DAILY_TASK_RECT:7"));
             Assert.IsType<WCGTutorialNoticeMainLeftBarRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("MAIN_LEFT_RECT:card"));
             Assert.IsType<WCGTutorialNoticeTeamCardRectDealer>(_AWCGTutorialNoticeRectDealer.readRectDealer("TEAM_CARD_RECT:1001"));
-        }
-
-        // The game's camera mono with none of its start: only the window root that loadUI needs.
-        private class TestMainMono : _AALMonoMain
-        {
-            public override void onClientScreenOnSize(int _newWidth, int _newHeight) { }
-            protected override void _onStart() { }
-            protected override void _onPreGuiUpdate() { }
-            protected override void _onUpdate() { }
-            protected override void _onALGUICatchMouse() { }
-            protected override void _dealMouseActionWhenALGUIDidNotCatchMouse() { }
         }
     }
 }
