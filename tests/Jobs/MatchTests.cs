@@ -66,5 +66,30 @@ namespace Tests.Jobs
             WCGGGUIAddSceneQualifying.instance.quitScene();
             GameStart.runUntil(() => false, 3);
         }
+
+        [Fact]
+        public void SeasonSettlementKeepsThePlayersRankAndShowsItsReward()
+        {
+            GameStart.login("match_tester", "secret");
+            long uid = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID;
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_008_RetSeasonRankList ranks = new ZALSALIO.p003_NormalOp.ZALSALIO_003_008_RetSeasonRankList();
+            foreach (long player in new long[] { uid + 1, uid + 2, uid })
+            {
+                ZALSALIO_RankInfo rank = new ZALSALIO_RankInfo();
+                rank.setRank(ranks.getRankList().Count + 1);
+                rank.setUid(player);
+                ranks.addRankList(rank);
+            }
+            GameStart.receive(ranks);
+
+            // The season ends: the game picks up the settlement reward, then shows it with the rank it had
+            GameStart.receive(new ZALSALIO.p003_NormalOp.ZALSALIO_003_057_OnUpdateSeasonBalance());
+            lastSent<OBLANOR.p003_NormalOp.OBLANOR_003_009_ReqPickUpSeasonBalanceReward>();
+            GameStart.receive(new ZALSALIO.p003_NormalOp.ZALSALIO_003_009_RetPickUpSeasonBalanceReward());
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifyingSettlement.instance.isShow));
+            Assert.Equal(3, WCGGGUIAddSceneQualifyingSeasonSettlement.instance.seasonResult.lastRanking);
+
+            WCGGGUIAddSceneQualifyingSeasonSettlement.instance.quitScene();
+        }
     }
 }
