@@ -91,5 +91,24 @@ namespace Tests.Jobs
 
             WCGGGUIAddSceneQualifyingSeasonSettlement.instance.quitScene();
         }
+
+        [Fact]
+        public void RankedButtonSendsNothingWhileThePlayerIsSearching()
+        {
+            GameStart.login("match_tester", "secret");
+            WCGPlayerInfo player = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
+            Assert.True(GameStart.runUntil(() => player.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            ZALSALIO_002_040_OnPlayerStateChanged searching = new ZALSALIO_002_040_OnPlayerStateChanged();
+            searching.setCurState((int)EWCGUserState.SEARCHING);
+            GameStart.receive(searching);
+            int kept = WCGGSMsgDealer.instance.sendBackMsgCount;
+
+            WCGSingleton<WCGQualifyingMatchBtnMgr>.instance.OnBtnClick(EWCGMatchingType.LABER_1VS1, true);
+
+            Assert.Equal(kept, WCGGSMsgDealer.instance.sendBackMsgCount);
+            ZALSALIO_002_040_OnPlayerStateChanged idle = new ZALSALIO_002_040_OnPlayerStateChanged();
+            idle.setCurState((int)EWCGUserState.IDLE);
+            GameStart.receive(idle);
+        }
     }
 }
