@@ -1,15 +1,14 @@
-using GarvaFen;
 using UnityEngine;
 using Xunit;
 
 namespace Tests.Shop
 {
+    [Collection("ALMonoTaskMgr")]
     public class ShopTests
     {
-        static ShopTests()
+        public ShopTests()
         {
-            // Windows load under the main mono of the camera object that Unity starts the game from
-            // (the game's own: the platform SDK answers that object by its name).
+            // Windows load under the main mono of the camera object that the game starts from.
             GameStart.start();
         }
 

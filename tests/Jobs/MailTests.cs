@@ -1,0 +1,120 @@
+using Common;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using ZALSALIO.p006_MailOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>Mail (job 16): a new mail listed in the mail box of the main scene, read and deleted.</summary>
+    [Collection("ALMonoTaskMgr")]
+    public class MailTests
+    {
+        private static void _click(GameObject _btn)
+        {
+            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+        }
+
+        private static WCGGGUIMonoEmailItem _item(Transform _items, string _title)
+        {
+            for (int i = 0; i < _items.childCount; i++)
+            {
+                WCGGGUIMonoEmailItem item = _items.GetChild(i).GetComponent<WCGGGUIMonoEmailItem>();
+                if (_title == item.emailTitleText.text)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void NewMailIsListedReadWithItsContentAndDeleted()
+        {
+            GameStart.login("mail_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            int unread = WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum;
+            ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
+            brief.setSId(601);
+            brief.setTitle("Welcome");
+            ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
+            add.setMailInfo(brief);
+            Assert.True(GameStart.receive(add));
+            Assert.Equal(unread + 1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+
+            // What the top bar's mail button queues
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.EMAIL));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            Transform items = WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform;
+            int count = items.childCount;
+            WCGGGUIMonoEmailItem item = _item(items, "Welcome");
+            Assert.NotNull(item);
+
+            // Clicking the row asks the server for the content; its answer shows it
+            _click(item.readEmailBtn);
+            ZALSALIO_MailDetails details = new ZALSALIO_MailDetails();
+            details.setSId(601);
+            details.setContent("Hello there");
+            ZALSALIO_006_002_RetReadMail read = new ZALSALIO_006_002_RetReadMail();
+            read.setMailInfo(details);
+            Assert.True(GameStart.receive(read));
+            WCGGGUIMonoNormalEmailDetail detail = WCGGGUIWndEmail.instance.wnd.normalEmailDetailMono;
+            Assert.True(detail.gameObject.activeSelf);
+            Assert.Equal("Welcome", detail.titleText.text);
+            Assert.Equal("Hello there", detail.emailInfoText.text);
+            Assert.Equal(unread, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+
+            // The detail's delete button asks the server; its answer takes the mail off the list
+            _click(detail.deleteBtn);
+            Assert.False(detail.gameObject.activeSelf);
+            ZALSALIO_006_005_RetDelMail del = new ZALSALIO_006_005_RetDelMail();
+            del.setMailId(601);
+            Assert.True(GameStart.receive(del));
+            Assert.DoesNotContain(WCGSingleton<WCGEmailMgr>.instance.EmailInfo, _mail => _mail.EmailID == 601);
+            Assert.Equal(count - 1, items.childCount);
+            Assert.Null(_item(items, "Welcome"));
+
+            // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void RewardMailShowsItsRewardDetailAndLeavesTheBoxOnceClaimed()
+        {
+            GameStart.login("mail_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
+            brief.setSId(602);
+            brief.setTitle("Gift");
+            brief.setReadTime(1);
+            brief.setIsReward(true);
+            ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
+            add.setMailInfo(brief);
+            Assert.True(GameStart.receive(add));
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.EMAIL));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            ZALSALIO_MailDetails details = new ZALSALIO_MailDetails();
+            details.setSId(602);
+            details.setContent("For you");
+            ZALSALIO_006_002_RetReadMail read = new ZALSALIO_006_002_RetReadMail();
+            read.setMailInfo(details);
+            Assert.True(GameStart.receive(read));
+            WCGGGUIMonoRewardEmailDetail detail = WCGGGUIWndEmail.instance.wnd.rewardEmailDetailMono;
+            Assert.True(detail.gameObject.activeSelf);
+            Assert.Equal("For you", detail.emailInfoText.text);
+
+            // The claim button asks the server; its answer takes the claimed mail off the box
+            _click(detail.ConfirmBtn);
+            ZALSALIO_006_003_RetPickUpMail pickUp = new ZALSALIO_006_003_RetPickUpMail();
+            pickUp.setMailId(602);
+            Assert.True(GameStart.receive(pickUp));
+            Assert.DoesNotContain(WCGSingleton<WCGEmailMgr>.instance.EmailInfo, _mail => _mail.EmailID == 602);
+            Assert.False(detail.gameObject.activeSelf);
+            Assert.Null(_item(WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform, "Gift"));
+
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+    }
+}
