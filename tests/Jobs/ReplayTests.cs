@@ -73,6 +73,7 @@ namespace Tests.Jobs
             Assert.Equal(77, record.id);
             Assert.Equal(EWCGBattleResult.WIN, record.eResult);
             Assert.Equal(EWCGLiveCompetitionType.ONE_TO_ONE, record.type);
+            Assert.Contains(WCGGGUIWndBattleRecord.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBattleRecordItem>(), _i => _i.monoRecordBase.txtSelfScore.text == "3" && _i.monoRecordBase.txtEnemyScore.text == "1");
 
             // The detail: the room info, then the battle's operations as the server sent them
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
