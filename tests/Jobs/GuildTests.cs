@@ -43,7 +43,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
             Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
 
-            // Back to the login screen, where the game's other tests find it
+            // No guild left behind (its info listens to the game's card chip changes), and back to
+            // the login screen, where the game's other tests find it
+            Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
