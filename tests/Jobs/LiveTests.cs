@@ -1,0 +1,155 @@
+using Common;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p010_BattleOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Live (job 13): the live screen asks for the elite records of its type, shows the server's
+    /// page on its cards, and a card's play button plays the record through the replay dispatcher.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class LiveTests
+    {
+        /// <summary>The window's prefab holds a tab and two cards for each competition type; its blank placeholder gets them once.</summary>
+        private static void _giveLivePrefabTabsAndCards()
+        {
+            WCGGameResCore.instance.loadAsset(WCGGGUIMonoLive.assetPath, (_isSuc, _bundle) =>
+            {
+                WCGGGUIMonoLive prefab = ((GameObject)_bundle.load(WCGGGUIMonoLive.objName, typeof(GameObject))).GetComponent<WCGGGUIMonoLive>();
+                T part<T>(string _name, Component _parent) where T : Component
+                {
+                    GameObject go = (GameObject)UnityEngine.Object.Instantiate(_bundle.load(_name, typeof(GameObject)));
+                    go.transform.SetParent(_parent.transform);
+                    return go.GetComponent<T>();
+                }
+                foreach (EWCGLiveCompetitionType type in new[] { EWCGLiveCompetitionType.ONE_TO_ONE, EWCGLiveCompetitionType.TWO_TO_TWO })
+                {
+                    if (prefab.liveListMono.showList.Exists(_s => _s.liveType == type))
+                    {
+                        continue;
+                    }
+                    WCGGGUIMonoCompetitionTypeTabIetm tab = part<WCGGGUIMonoCompetitionTypeTabIetm>("tab_" + type, prefab);
+                    tab.liveCompetitionType = type;
+                    prefab.CompetitionTypeTabList.Add(tab);
+                    showListforLiveType cards = new showListforLiveType { liveType = type, liveItem = new List<WCGGGUIMonoLiveGridItem>() };
+                    cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("card_1_" + type, prefab.liveListMono));
+                    cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("card_2_" + type, prefab.liveListMono));
+                    prefab.liveListMono.showList.Add(cards);
+                }
+                prefab.defaulShowType = EWCGLiveCompetitionType.ONE_TO_ONE;
+            }, null);
+        }
+
+        private static ZALSALIO_003_016_RetEliteBattleRecords _page(EWCGLiveCompetitionType _type, int _page, int _totalPage, params long[] _recordIds)
+        {
+            ZALSALIO_003_016_RetEliteBattleRecords page = new ZALSALIO_003_016_RetEliteBattleRecords();
+            page.setType((int)_type);
+            page.setCurPage(_page);
+            page.setTotalPage(_totalPage);
+            foreach (long id in _recordIds)
+            {
+                ZALSALIO_EliteBattleRecordPlayerInfo star = new ZALSALIO_EliteBattleRecordPlayerInfo();
+                star.setPlayerName("star");
+                star.setGrade(1);
+                star.setLineup(new Common_Lineup());
+                ZALSALIO_EliteBattleRecordCamp campA = new ZALSALIO_EliteBattleRecordCamp();
+                campA.addPlayers(star);
+                ZALSALIO_EliteBattleRecordInfo info = new ZALSALIO_EliteBattleRecordInfo();
+                info.setRecordId(id);
+                info.setCampA(campA);
+                info.setCampB(new ZALSALIO_EliteBattleRecordCamp());
+                page.addRecords(info);
+            }
+            return page;
+        }
+
+        private static void _click(GameObject _btn)
+        {
+            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+        }
+
+        [Fact]
+        public void LiveScreenShowsTheServersElitePageAndPlaysTheChosenRecord()
+        {
+            GameStart.login("live_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            _giveLivePrefabTabsAndCards();
+
+            // The main window's live button enters the live scene; its window asks for page 1 of 1v1
+            _ATWCGBasicUIScene<WCGGUISceneLive>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
+            Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.ONE_TO_ONE, 1, 1, 88)));
+
+            Assert.Equal("1/1", WCGGGUIWndLive.instance.wnd.pageText.text);
+            List<WCGGGUIMonoLiveGridItem> cards = WCGGGUIWndLive.instance.wnd.liveListMono.showList.Find(_s => _s.liveType == EWCGLiveCompetitionType.ONE_TO_ONE).liveItem;
+            Assert.True(cards[0].gameObject.activeSelf);
+            Assert.False(cards[1].gameObject.activeSelf);
+
+            // The card's play button asks for the record; its detail is played as a replay
+            _click(cards[0].playBtn);
+            Assert.True(WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(88).IsShow);
+            ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
+            room.setDungeonId(1);
+            for (int g = 1; g <= 2; g++)
+            {
+                ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
+                user.setUid(uid + g);
+                user.setGroupId(g);
+                user.setLineupInfo(new Common_Lineup());
+                room.addUserInfo(user);
+            }
+            ZALSALIO_003_017_RetEliteBattleRecordDetail detail = new ZALSALIO_003_017_RetEliteBattleRecordDetail();
+            detail.setRecordId(88);
+            detail.setSRecord(ReplayTests.packRecord(room.makePackage(), new ZALSALIO_010_001_RetBattleInitInfo().makeFullPackage(), new ZALSALIO_010_003_BattleStart().makeFullPackage()));
+            Assert.True(GameStart.receive(detail));
+
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            Assert.Equal(88, _AWCGGStageBattle.instance.BattleMgr.battleId);
+            Assert.False(_ATWCGBasicUIScene<WCGGUISceneLive>.instance.isEntered);
+
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+
+        [Fact]
+        public void PagesComeFromTheServerOnceAndThenFromTheCache()
+        {
+            GameStart.login("live_pages_tester", "secret");
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            _giveLivePrefabTabsAndCards();
+            _ATWCGBasicUIScene<WCGGUISceneLive>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
+            WCGGGUIMonoLive wnd = WCGGGUIWndLive.instance.wnd;
+            _click(wnd.CompetitionTypeTabList.Find(_t => _t.liveCompetitionType == EWCGLiveCompetitionType.TWO_TO_TWO).btnSelect);
+            List<WCGGGUIMonoLiveGridItem> cards = wnd.liveListMono.showList.Find(_s => _s.liveType == EWCGLiveCompetitionType.TWO_TO_TWO).liveItem;
+            Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.TWO_TO_TWO, 1, 2, 1, 2)));
+            Assert.Equal("1/2", wnd.pageText.text);
+
+            // Page 2 is not cached: the server's answer is appended and shown on the first card
+            _click(wnd.nextPageBtn);
+            Assert.Equal("1/2", wnd.pageText.text);
+            Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.TWO_TO_TWO, 2, 2, 3)));
+            Assert.Equal("2/2", wnd.pageText.text);
+            Assert.False(cards[1].gameObject.activeSelf);
+
+            // Both pages now come from the cache; the last page has no next one
+            _click(wnd.previousPageBtn);
+            Assert.Equal("1/2", wnd.pageText.text);
+            Assert.True(cards[1].gameObject.activeSelf);
+            _click(wnd.nextPageBtn);
+            _click(wnd.nextPageBtn);
+            Assert.Equal("2/2", wnd.pageText.text);
+            Assert.Equal(3, WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(3).LiveID);
+
+            _click(wnd.closeBtn);
+            Assert.False(_ATWCGBasicUIScene<WCGGUISceneLive>.instance.isEntered);
+        }
+    }
+}

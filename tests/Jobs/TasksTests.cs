@@ -1,0 +1,116 @@
+using Common;
+using Xunit;
+using ZALSALIO.p012_TaskOp;
+using ZALSALIO.p016_ActivityOp;
+using ZALSALIO.p020_GrowthOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Daily tasks (job 19): the daily task scene (what the main scene's task view shows) opens the
+    /// daily task window; the server's task list is kept by the task manager and shown as task items.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class TasksTests
+    {
+        [Fact]
+        public void DailyTasksShowTheListTheServerSends()
+        {
+            GameStart.login("tasks_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            ZALSALIO_TaskInfo task = new ZALSALIO_TaskInfo();
+            task.setInstanceId(11);
+            task.setTaskRefId(7001);
+            task.setCurCounter(5);
+            ZALSALIO_012_001_RetTaskList list = new ZALSALIO_012_001_RetTaskList();
+            list.setReaminSec(3600);
+            list.getTaskInfos().Add(task);
+            // A task that the config does not hold is left out
+            ZALSALIO_TaskInfo unknown = new ZALSALIO_TaskInfo();
+            unknown.setInstanceId(12);
+            unknown.setTaskRefId(9999);
+            list.getTaskInfos().Add(unknown);
+            ZALSALIO_012_003_RetTaskActiveBoxInfo box = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
+            box.setReaminWeekSec(3600);
+            // What the server sends after the login, before the player opens the tasks
+            Assert.True(GameStart.receive(list));
+            Assert.True(GameStart.receive(box));
+
+            WCGGGUIAddSceneDailyTask.instance.showScene();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
+                Assert.Equal(EWCGTaskState.REACH, WCGSingleton<WCGTaskMgr>.instance.getTaskByInstanceId(11).state);
+                Assert.Equal(1, WCGSingleton<WCGTaskMgr>.instance.taskCount);
+                WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(),
+                    _item => "#*task_win_games" == _item.txtTaskName.text);
+                Assert.Equal("3/3", item.txtProgress.text);
+            }
+            finally
+            {
+                WCGGGUIAddSceneDailyTask.instance.quitScene();
+            }
+        }
+
+        [Fact]
+        public void AchievementTheServerCountsDoneWaitsForItsRewardInTheAchievementWindow()
+        {
+            GameStart.login("achieve_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            Common_AchieveInfo info = new Common_AchieveInfo();
+            info.setAchieveId(401);
+            info.setCurStep(1);
+            ZALSALIO_016_011_RetAchieveData data = new ZALSALIO_016_011_RetAchieveData();
+            data.addAchieveInfoList(info);
+            Assert.True(GameStart.receive(data));
+            Assert.Equal(1, WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
+
+            // The main scene's achievement view
+            WCGGGUIAddSceneAchieveAndGrowUp.instance.showScene();
+            WCGGGUIAddSceneAchieveAndGrowUp.instance.showAchieve();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndAchieve.instance.isShow));
+                Assert.Single(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(),
+                    _item => "#*achieve_first_win" == _item.txtName.text);
+
+                // The reward taken
+                info.setCurServerDoneState(true);
+                ZALSALIO_016_041_OnAchieveDoneInfo done = new ZALSALIO_016_041_OnAchieveDoneInfo();
+                done.setNewAchieveInfo(info);
+                Assert.True(GameStart.receive(done));
+                Assert.Equal(EWCGActivityState.RECEIVE, WCGSingleton<WCGAchieveMgr>.instance.getAchimentInfo(401).CurStepInfo.GetState());
+                Assert.Equal(0, WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
+            }
+            finally
+            {
+                WCGGGUIAddSceneAchieveAndGrowUp.instance.quitScene();
+            }
+        }
+
+        // The growth window's node strip needs its prefab's two node templates, which a placeholder
+        // prefab lacks: the growth stage is checked as the game keeps it.
+        [Fact]
+        public void GrowthNodeTheServerCountsDoneAsksForItsRewardUntilTheServerGivesIt()
+        {
+            GameStart.login("growth_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            ZALSALIO_GrowthTaskInfo node = new ZALSALIO_GrowthTaskInfo();
+            node.setTaskRefId(1);
+            node.setCurCounter(3);
+            ZALSALIO_020_001_RetGrowthInfo growth = new ZALSALIO_020_001_RetGrowthInfo();
+            growth.setHasTookReward(true);
+            growth.addSubTasks(node);
+            Assert.True(GameStart.receive(growth));
+            Assert.Equal(EWCGTaskState.REACH, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
+            Assert.Equal(1, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
+
+            node.setHasTookReward(true);
+            ZALSALIO_020_050_OnSubTaskUpdated update = new ZALSALIO_020_050_OnSubTaskUpdated();
+            update.setSubTask(node);
+            Assert.True(GameStart.receive(update));
+            Assert.Equal(EWCGTaskState.RECIEVED, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
+            Assert.Equal(0, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
+        }
+    }
+}
