@@ -55,6 +55,7 @@ public class WCGPlayerMgr : WCGSingleton<WCGPlayerMgr>
 		if (null != playerInfo && playerInfo.setPlayerName (_name)) 
 		{
 			WinMsg.SendMsg(WinMsgType.ON_PLAYER_INFO_CHANGE,playerInfo);
+			WinMsg.SendMsg(WinMsgType.ON_PLAYER_NAME_CHANGE,playerInfo);
 		}
 	}
 
@@ -142,6 +143,7 @@ public class WCGPlayerMgr : WCGSingleton<WCGPlayerMgr>
         {
             playerInfo.updatePlayerParam(_index, _param);
             WinMsg.SendMsg(WinMsgType.ON_PLAYER_INFO_CHANGE, playerInfo);
+            WinMsg.SendMsg(WinMsgType.ON_PLAYER_PARAM_CHANGE, playerInfo);
         }
 
     }

@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using ZALSALIO.p003_NormalOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>Player info (job 24): the own player's details, and a change of name through them.</summary>
+    [Collection("ALMonoTaskMgr")]
+    public class PlayerInfoTests
+    {
+        private static void _click(GameObject _btn)
+        {
+            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+        }
+
+        [Fact]
+        public void PlayerDetailsShowTheNameThatTheRenameChanges()
+        {
+            GameStart.login("info_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+
+            // What the player icon of the battle window calls
+            WCGSingleton<WCGPlayerMgr>.instance.showPlayerInfoDetail();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetailInfo.instance.isShow));
+            WCGGGUIMonoPlayerDetailInfo details = WCGGGUIWndPlayerDetailInfo.instance.wnd;
+            Assert.Equal("info_tester", details.nameText.text);
+
+            // The rename button opens the name panel; a new name is asked of the server, whose answer sets it
+            WCGGGUIMonoChangePlayerName change = details.changePlayerNameMono;
+            Assert.False(change.gameObject.activeSelf);
+            _click(details.changeNameBtn);
+            Assert.True(change.gameObject.activeSelf);
+            change.userName.text = "Renamed";
+            _click(change.comfirmBtn);
+            ZALSALIO_003_004_RetRename renamed = new ZALSALIO_003_004_RetRename();
+            renamed.setNewName("Renamed");
+            Assert.True(GameStart.receive(renamed));
+
+            Assert.Equal("Renamed", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
+            Assert.Equal("Renamed", details.nameText.text);
+            Assert.False(change.gameObject.activeSelf);
+            _click(details.btnClose);
+            Assert.False(WCGGGUIAddScenePlayerDetailInfo.instance.isEntered);
+
+            // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+    }
+}
