@@ -17,6 +17,9 @@ namespace Tests.Jobs
         [Fact]
         public void PlayerDetailsShowTheNameThatTheRenameChanges()
         {
+            // From the login screen, as a player logs in (a test before may have left the main stage)
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             GameStart.login("info_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
 
