@@ -33,10 +33,11 @@ public class WCGGSSubDealer_005_002_RetBuyGoods : WCGSubDealer<ZALSALIO.p005_Sho
     { }
 
     /// <summary>
-    /// Purchase replies take no action here.
+    /// Hands the purchase result to the shop protocol manager.
     /// </summary>
     protected override void _dealProtocolByLog(ALBasicProtocolPack._IALProtocolDealer _dealer, ZALSALIO.p005_ShopOp.ZALSALIO_005_002_RetBuyGoods _msg)
     {
+        WCGSingleton<WCGShopProtocolMgr>.instance.receiveBuyGoods(_msg.getErrorCode(), _msg.getGoodsId(), (EWCGShopType)_msg.getShopType(), _msg.getBuyNum());
     }
 }
 

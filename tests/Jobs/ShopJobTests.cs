@@ -7,7 +7,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Shop (job 14): the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
-    /// items, and a single goods update from the server reaches the shown item.
+    /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
+    /// the shown item.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ShopJobTests
@@ -41,6 +42,15 @@ namespace Tests.Jobs
                     _item => "#*goods_potion" == _item.detailsText.text);
                 Assert.Equal("2", shown.canBuyNumText.text);
                 Assert.False(shown.SoldGo.activeSelf);
+
+                // The server's answer to a buy: the bought goods are shown as got
+                ZALSALIO_005_002_RetBuyGoods bought = new ZALSALIO_005_002_RetBuyGoods();
+                bought.setShopType((int)EWCGShopType.DAILY);
+                bought.setGoodsId(5001);
+                bought.setBuyNum(1);
+                Assert.True(GameStart.receive(bought));
+                Assert.True(GameStart.runUntil(() => WCGGGUIAddSceneGetItem.instance.isInited, 100));
+                WCGGGUIAddSceneGetItem.instance.quitScene();
 
                 // The last one bought elsewhere: the server's update marks the shown goods sold
                 goods.setBuyTimes(3);
