@@ -1,4 +1,5 @@
 using Common;
+using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p005_ShopOp;
 
@@ -65,6 +66,24 @@ namespace Tests.Jobs
             {
                 WCGGGUIAddSceneShop.instance.quitScene();
             }
+        }
+
+        [Fact]
+        public void RefusedBuyShowsTheFailureAndNoGotGoods()
+        {
+            GameStart.login("shop_refused_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            ZALSALIO_005_002_RetBuyGoods refused = new ZALSALIO_005_002_RetBuyGoods();
+            refused.setErrorCode((int)EWCGErrorType.SUCCESS + 1);
+            refused.setShopType((int)EWCGShopType.GEM);
+            refused.setGoodsId(5001);
+            refused.setBuyNum(1);
+            Assert.True(GameStart.receive(refused));
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
+            Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*failedtobuymerchandise"), WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.textLabel.text);
+            Assert.False(WCGGGUIAddSceneGetItem.instance.isEntered);
+            ExecuteEvents.Execute(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            Assert.False(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow);
         }
     }
 }
