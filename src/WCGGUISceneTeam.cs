@@ -48,6 +48,7 @@ public class WCGGUISceneTeam
     {
         unRegBackAction();
         this.onDoneAction = null;
+        WCGGGUITeamWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

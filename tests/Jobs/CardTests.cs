@@ -11,6 +11,11 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class CardTests
     {
+        public CardTests()
+        {
+            GameStart.start();
+        }
+
         private static void _click(GameObject _btn)
         {
             ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
@@ -33,7 +38,10 @@ namespace Tests.Jobs
         public void CardChipsBoughtInTheCardInfoAreCombinedIntoAnUnlockedCard()
         {
             // From the login screen, as a player logs in (a test before may have left the main stage)
-            WCGSingleton<WCGGame>.instance.relogin();
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             GameStart.login("card_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));

@@ -9,6 +9,11 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {
+        public PlayerInfoTests()
+        {
+            GameStart.start();
+        }
+
         private static void _click(GameObject _btn)
         {
             ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
@@ -18,7 +23,10 @@ namespace Tests.Jobs
         public void PlayerDetailsShowTheNameThatTheRenameChanges()
         {
             // From the login screen, as a player logs in (a test before may have left the main stage)
-            WCGSingleton<WCGGame>.instance.relogin();
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             GameStart.login("info_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
