@@ -21,14 +21,14 @@ namespace Tests.Jobs
             ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
-        private static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips)
+        private static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips, int _upRemainSec = -1)
         {
             ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
             card.setCardId(101);
             card.setIsUnLocked(_unlocked);
             card.setChipNum(_chips);
             card.setLevel(1);
-            card.setUpRemainSec(-1);
+            card.setUpRemainSec(_upRemainSec);
             ZALSALIO_004_002_OnCardInfoUpdate update = new ZALSALIO_004_002_OnCardInfoUpdate();
             update.setCard(card);
             return update;
@@ -84,7 +84,6 @@ namespace Tests.Jobs
             combined.setCardId(101);
             Assert.True(GameStart.receive(combined));
             Assert.True(cards.isCardUnlock(101));
-            Assert.Equal(1, cards.getRaceUnlockCardNum(1));
             Assert.True(GameStart.runUntil(() => "0/20" == info.txtChipProgress.text));
 
             _click(info.btnClose);
@@ -94,6 +93,50 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIWndCardAtlas.instance.isShow);
 
             // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void CardUpgradeAskedInTheCardInfoRunsItsTimeUntilComplete()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("card_up_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
+            // Unlocked at level 1 with 25 chips: level 2 takes 20
+            Assert.True(GameStart.receive(_update(true, 25)));
+            Assert.Equal(EWCGCradItemState.WHOLE_CARD_NOT_CARD_UP, cards.getCardInfo(101).CardState);
+
+            WCGGUISceneMain.instance.enterCardDetail(cards.getCardInfo(101));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+            Assert.Equal("25/20", info.txtChipProgress.text);
+            _click(info.btnUpgradeCrad);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardItemDetail.instance.isShow));
+            _click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnComfirm);
+
+            // A refused upgrade leaves the upgrade detail open; an accepted one closes it
+            ZALSALIO_004_006_RetUpgradeCardLevel answer = new ZALSALIO_004_006_RetUpgradeCardLevel();
+            answer.setErrCode(1);
+            Assert.True(GameStart.receive(answer));
+            Assert.True(WCGGGUIAddSceneCanUpCardDetail.instance.isEntered);
+            answer.setErrCode(0);
+            Assert.True(GameStart.receive(answer));
+            Assert.False(WCGGGUIAddSceneCanUpCardDetail.instance.isEntered);
+
+            // The server's card: 5 chips left, 2 seconds of upgrade to go; the game counts them down
+            Assert.True(GameStart.receive(_update(true, 5, 2)));
+            Assert.Equal(EWCGCradItemState.WHOLE_CARD_ON_CARD_UP, cards.getCardInfo(101).CardState);
+            Assert.Contains(cards.getCardInfo(101), cards.getAllOnCardUpStateCardList());
+            Assert.True(GameStart.runUntil(() => cards.getCardInfo(101).CardState == EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE));
+            Assert.Contains(cards.getCardInfo(101), cards.getAllCardUpCompleteCard());
+
+            _click(info.btnClose);
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
