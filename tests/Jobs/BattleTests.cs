@@ -1,0 +1,65 @@
+using Common;
+using GarvaFen;
+using Xunit;
+using ZALSALIO.p002_MatchOp;
+using ZALSALIO.p010_BattleOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Network battle (job 9): the matched room enters the battle stage, the server's battle init
+    /// info and start begin the battle, a card the player puts goes out as the game's message and
+    /// the battle's frames run on.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class BattleTests
+    {
+        [Fact]
+        public void RoomEntersTheBattleAndAPutCardMakesTheActorAppear()
+        {
+            GameStart.login("battle_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+
+            // The match is done: the room of two players, each with actor 101 in the lineup
+            ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
+            room.setDungeonId(1);
+            for (int g = 1; g <= 2; g++)
+            {
+                Common_ActorInfo actor = new Common_ActorInfo();
+                actor.setActorId(101);
+                actor.setLvl(1);
+                Common_Lineup lineup = new Common_Lineup();
+                lineup.addActorList(actor);
+                ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
+                user.setUid(uid + g - 1);
+                user.setCname("player" + g);
+                user.setGroupId(g);
+                user.setLineupInfo(lineup);
+                room.addUserInfo(user);
+            }
+            Assert.True(GameStart.receive(room));
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleNormal && _AWCGGStageBattle.instance.isInited, 300));
+            MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_001_ReqEnterBattle>();
+
+            // The server's init info and start
+            Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
+            ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
+            start.setCurBattleTickTime(1000);
+            Assert.True(GameStart.receive(start));
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > 1000, 100));
+            Assert.Equal(uid, battle.SelfTeam.Player.uid);
+
+            // The player puts the card: the game sends the put with the card and the spot
+            WCGActorRefObj actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(101);
+            Assert.True(WCGSingleton<WCGBattleInteract>.instance.PutActor(new DLMapPos(2, 2), actorRef, actorRef.GetLevelInfo(1), battle.SelfTeam, 1));
+            OBLANOR.p010_BattleOp.OBLANOR_010_010_PutActor put = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_010_PutActor>();
+            Assert.Equal(101, put.getActorId());
+            Assert.Equal(2, put.getPutX());
+
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+    }
+}
