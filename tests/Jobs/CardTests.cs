@@ -140,5 +140,42 @@ namespace Tests.Jobs
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
+
+        [Fact]
+        public void ChipsCostMoreThanTheCardCoinsHeldAreNotBought()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("card_coin_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            Assert.True(GameStart.receive(_update(false, 3)));
+            ZALSALIO_Currency coins = new ZALSALIO_Currency();
+            coins.setType((int)EWCGCurrency.CARD_COIN);
+            coins.setValue(49);
+            ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO_003_050_OnCurrencyUpdate();
+            currency.setCurrency(coins);
+            Assert.True(GameStart.receive(currency));
+
+            WCGGUISceneMain.instance.enterCardDetail(WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(101));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            _click(WCGGGUIWndCardInfo.instance.wnd.rectAddChipButton.gameObject);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
+            Assert.Equal("3/10", WCGGGUIWndBuyCard.instance.wnd.txtHasNum.text);
+
+            // The first chip of the day costs 50 card coins (price tier 0 at the white quality's factor)
+            _click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
+            Assert.True(WCGGGUIAddSceneBuyCard.instance.isEntered);
+            coins.setValue(50);
+            Assert.True(GameStart.receive(currency));
+            _click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
+            Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
+
+            _click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
     }
 }

@@ -58,5 +58,43 @@ namespace Tests.Jobs
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
+
+        [Fact]
+        public void NamesTheRulesRefuseAndANameTheServerRefusesLeaveTheNameAsItWas()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("rules_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            WCGSingleton<WCGPlayerMgr>.instance.showPlayerInfoDetail();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetailInfo.instance.isShow));
+            WCGGGUIMonoPlayerDetailInfo details = WCGGGUIWndPlayerDetailInfo.instance.wnd;
+            WCGGGUIMonoChangePlayerName change = details.changePlayerNameMono;
+            UnityEngine.UI.Text tip = WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text;
+            _click(details.changeNameBtn);
+
+            // Names of 2 to 12 letters, other than the own one, go to the server
+            change.userName.text = "ThirteenChars";
+            _click(change.comfirmBtn);
+            Assert.Equal("#*nickname_length_does_not_match", tip.text);
+            change.userName.text = "rules_tester";
+            _click(change.comfirmBtn);
+            Assert.Equal("#*new_name_same_old_name", tip.text);
+
+            // The server's refusal is told by its code and changes nothing
+            ZALSALIO_003_004_RetRename refused = new ZALSALIO_003_004_RetRename();
+            refused.setErrCode(3);
+            refused.setNewName("Taken");
+            Assert.True(GameStart.receive(refused));
+            Assert.Equal("#*rename_failed_3", tip.text);
+            Assert.Equal("rules_tester", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
+
+            _click(details.btnClose);
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
     }
 }
