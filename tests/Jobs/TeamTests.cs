@@ -65,5 +65,43 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             Assert.False(WCGGGUIWndTeam.instance.isShow);
         }
+
+        [Fact]
+        public void RandomCardsDraftKeepsTheChoicesAndTheCardsTheServerGives()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("random_team_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            WCGRandomCardsMgr draft = WCGSingleton<WCGRandomCardsMgr>.instance;
+            // The draft as the server tells it when the random cards team opens: race 1, card 101 to choose
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = new OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices();
+            choices.setSelectedRace(1);
+            Common_ActorInfo card = new Common_ActorInfo();
+            card.setActorId(101);
+            choices.addPendingSelectItems(card);
+            choices.setCurState((int)ECardRandSelectStep.SELECTING_CARD);
+            Assert.True(GameStart.receive(choices));
+            Assert.Equal(1, draft.SelectedRace);
+            Assert.Equal(101, draft.PendingSelectItems[0].getActorId());
+            Assert.Empty(draft.CurSelectedCards);
+
+            // The chosen card comes as an added card (an army card, so not a hero), then the draft ends
+            OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded added = new OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded();
+            added.setActorInfo(card);
+            Assert.True(GameStart.receive(added));
+            Assert.Equal(101, Assert.Single(draft.CurSelectedCards).getActorId());
+            Assert.Empty(draft.CurSelectedHeroes);
+            OBLANOR.p017_CasualOp.ZALSALIO_017_053_OnRandSelectStateChged finished = new OBLANOR.p017_CasualOp.ZALSALIO_017_053_OnRandSelectStateChged();
+            finished.setNewState((int)ECardRandSelectStep.FINISHED);
+            Assert.True(GameStart.receive(finished));
+            Assert.Equal(ECardRandSelectStep.FINISHED, draft.SelectState);
+
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
     }
 }
