@@ -40,6 +40,11 @@ public class WCGShopProtocolMgr : WCGSingleton<WCGShopProtocolMgr> {
 		} else if (_shopTyp == EWCGShopType.GEM) {
 			WCGSingleton<WCGGemShopMgr>.instance.refreshShopInfo(_countdownTime, _isHaveFlashIcon);
 			WCGSingleton<WCGGemShopMgr>.instance.refreshShopGoodsList(_goodsList);
+		} else if (_shopTyp == EWCGShopType.BOX || _shopTyp == EWCGShopType.SUMMON) {
+			// The box shop and the summon shop bar both show the box shop manager's goods; the list
+			// clears the shop info, which comes after it
+			WCGSingleton<WCGBoxShopMgr>.instance.refreshShopGoodsList(_goodsList);
+			WCGSingleton<WCGBoxShopMgr>.instance.refreshShopInfo(_countdownTime, _isHaveFlashIcon);
 		}
 	}
 	
@@ -81,6 +86,9 @@ public class WCGShopProtocolMgr : WCGSingleton<WCGShopProtocolMgr> {
 		}
 		if (_goodsInfo != null && _goodsInfo.getShopType() == 1) {
 			WCGSingleton<WCGGemShopMgr>.instance.refreshShopGoodsByGoodsInfo(_goodsInfo);
+		}
+		if (_goodsInfo != null && (_goodsInfo.getShopType() == (int)EWCGShopType.BOX || _goodsInfo.getShopType() == (int)EWCGShopType.SUMMON)) {
+			WCGSingleton<WCGBoxShopMgr>.instance.refreshShopGoodsByGoodsInfo(_goodsInfo);
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Tests.Jobs
     /// Shop (job 14): the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
-    /// the shown item.
+    /// the shown item. The box shop keeps the box goods the server sends.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ShopJobTests
@@ -84,6 +84,39 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIAddSceneGetItem.instance.isEntered);
             ExecuteEvents.Execute(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
             Assert.False(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow);
+        }
+
+        [Fact]
+        public void BoxShopKeepsTheBoxGoodsTheServerSends()
+        {
+            GameStart.login("box_shop_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            WCGGGUIAddSceneBoxShop.instance.showScene();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBoxShop.instance.isShow));
+                ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+                goods.setSId(81);
+                goods.setGoodsId(5001);
+                goods.setShopType((int)EWCGShopType.BOX);
+                ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
+                info.setShopType((int)EWCGShopType.BOX);
+                info.setRemainsec(3600);
+                info.addGoodsList(goods);
+                Assert.True(GameStart.receive(info));
+                Assert.Equal(81, Assert.Single(WCGSingleton<WCGBoxShopMgr>.instance.shopGoodsList).sId);
+                Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.CountdownTime > UnityEngine.Time.realtimeSinceStartup);
+
+                goods.setBuyTimes(3);
+                ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO_005_020_OnUpdateGoodsInfo();
+                update.setGoods(goods);
+                Assert.True(GameStart.receive(update));
+                Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.getShopGoosInfoBySid(81).isSold);
+            }
+            finally
+            {
+                WCGGGUIAddSceneBoxShop.instance.quitScene();
+            }
         }
     }
 }
