@@ -52,5 +52,29 @@ namespace Tests.Jobs
                 WCGGGUIAddSceneBag.instance.quitScene();
             }
         }
+
+        [Fact]
+        public void UsingAnItemAsksTheServerOnlyWhenItsCostIsPaid()
+        {
+            GameStart.login("bag_use_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            ZALSALIO_019_001_RetBagItemList list = new ZALSALIO_019_001_RetBagItemList();
+            list.addBagItemInfoList(_item(2001, 5));
+            list.addBagItemInfoList(_item(2002, 1));
+            Assert.True(GameStart.receive(list));
+            WCGBagMgr bag = WCGSingleton<WCGBagMgr>.instance;
+            // Kept by tab first (props before boxes), then by quality and id, both descending
+            Assert.Equal(new long[] { 2001, 2002 }, bag.getItemListByType(EWCGBagItemType.NONE).ConvertAll(_i => _i.itemId));
+
+            bag.useItems(bag.getItemListByType(EWCGBagItemType.PROPS)[0], 2);
+            OBLANOR.p019_BagItemOp.OBLANOR_019_003_ReqBagUseItem use = MatchTests.lastSent<OBLANOR.p019_BagItemOp.OBLANOR_019_003_ReqBagUseItem>();
+            Assert.Equal(2001, use.getItemId());
+            Assert.Equal(2, use.getItemCount());
+
+            // A cost the player cannot pay: its tip, and no request
+            bag.useItems(bag.getItemListByType(EWCGBagItemType.BOX)[0], 1);
+            Assert.Same(use, MatchTests.lastSent<OBLANOR.p019_BagItemOp.OBLANOR_019_003_ReqBagUseItem>());
+            Assert.True(WCGGGUIWndCenterTips.instance.isShow);
+        }
     }
 }
