@@ -208,12 +208,14 @@ public class WCGGGUIWndDragBuildingCancel : _ATWCGGGUIWndDragCancelBase<WCGGGUIM
     protected override void _onHideWnd()
     {
         base._onHideWnd();
-        WCGGGUIWndBattleBar.instance.BuildingSubWnd.DargBuildingEnd -= _onSelectHeroSkillOpEnd;
+        if (WCGGGUIWndBattleBar.instance.BuildingSubWnd != null)
+            WCGGGUIWndBattleBar.instance.BuildingSubWnd.DargBuildingEnd -= _onSelectHeroSkillOpEnd;
     }
     protected override void _onShowWnd()
     {
         base._onShowWnd();
-        WCGGGUIWndBattleBar.instance.BuildingSubWnd.DargBuildingEnd += _onSelectHeroSkillOpEnd;
+        if (WCGGGUIWndBattleBar.instance.BuildingSubWnd != null)
+            WCGGGUIWndBattleBar.instance.BuildingSubWnd.DargBuildingEnd += _onSelectHeroSkillOpEnd;
     }
 
     private void _onSelectHeroSkillOpEnd(Vector2 _screenPos, WCGGGUIWndBattleGridBuildingItem _item)
