@@ -1,0 +1,49 @@
+using GarvaFen;
+using Xunit;
+using ZALSALIO.p009_LevelOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// PVE levels and dungeons (job 11): the level list that the server sends marks the cleared
+    /// levels, the level's enter request goes out, and the server's enter answer starts the level's
+    /// dungeon as a PVE battle with the dungeon's chosen cards.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class PVETests
+    {
+        [Fact]
+        public void LevelListMarksTheLevelAndEnteringItStartsItsBattle()
+        {
+            GameStart.login("pve_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid));
+            WCGPVEInfoMgr pve = WCGSingleton<WCGPVEInfoMgr>.instance;
+
+            // A new player: the first chapter's first level is open, not cleared
+            Assert.False(pve.isPass(1001));
+
+            // The server's list of cleared levels
+            ZALSALIO_009_001_RetPVELevelList list = new ZALSALIO_009_001_RetPVELevelList();
+            list.addLevelIds(1001);
+            Assert.True(GameStart.receive(list));
+            Assert.True(pve.isPass(1001));
+            Assert.True(pve.isALLPass());
+
+            // The level detail's fight button asks to enter; the server lets the player in
+            pve.sendLevelReq(1001);
+            Assert.Equal(1001, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
+            ZALSALIO_009_002_RetEnterPVELevel enter = new ZALSALIO_009_002_RetEnterPVELevel();
+            enter.setLevelId(1001);
+            Assert.True(GameStart.receive(enter));
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            Assert.Equal(uid, battle.SelfTeam.Player.uid);
+            Assert.Equal(101, battle.SelfTeam.Player.actorIds[0].Id);
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.isEntered);
+
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+        }
+    }
+}
