@@ -8,14 +8,14 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Network battle (job 9): the matched room enters the battle stage, the server's battle init
-    /// info and start begin the battle, a card the player puts goes out as the game's message and
-    /// the battle's frames run on.
+    /// info puts the map's units and with the start begins the battle, a card the player puts goes out as the game's message and
+    /// the battle's frames run on; the server's end and result open the settlement.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
     {
         [Fact]
-        public void RoomEntersTheBattleAndAPutCardMakesTheActorAppear()
+        public void RoomBattleRunsFromInitInfoToSettlement()
         {
             GameStart.login("battle_tester", "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
@@ -44,10 +44,13 @@ namespace Tests.Jobs
 
             // The server's init info and start
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(battle.GetTeam(1), 101L, actors);
+            Assert.Single(actors);
             ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
             start.setCurBattleTickTime(1000);
             Assert.True(GameStart.receive(start));
-            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > 1000, 100));
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
 
@@ -58,6 +61,28 @@ namespace Tests.Jobs
             Assert.Equal(101, put.getActorId());
             Assert.Equal(2, put.getPutX());
 
+            // The server ends the battle with group 1 winning, then sends the result: the settlement opens
+            ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();
+            end.addWinGroupIds(1);
+            for (int c = 1; c <= 2; c++)
+            {
+                ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO_010_017_Inter_Camp();
+                camp.setCampID(c);
+                camp.setScore(c == 1 ? 3 : 1);
+                end.addCampList(camp);
+            }
+            Assert.True(GameStart.receive(end));
+            Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
+            Assert.Equal(EWCGTeamState.LOSE, battle.GetTeam(2).TeamState);
+            ZALSALIO_010_036_OnBattleResult result = new ZALSALIO_010_036_OnBattleResult();
+            result.setGrades(1);
+            Assert.True(GameStart.receive(result));
+            WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
+            Assert.True(GameStart.runUntil(() => settlement.isEntered && WCGGGUIWndBattleResult.instance.isShow, 100));
+            Assert.Equal(3, settlement.battleResult.selfCamp.score);
+            Assert.Equal(2, settlement.battleResult.enemyCamp.campId);
+
+            settlement.quitScene();
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
         }
