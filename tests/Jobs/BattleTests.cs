@@ -14,10 +14,10 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
     {
-        [Fact]
-        public void RoomBattleRunsFromInitInfoToSettlement()
+        /// <summary>Logs _user in and hands the game a matched 1v1 room of dungeon 1 (each lineup holds actor 101), up to the battle stage's enter request.</summary>
+        private static long _enterRoom(string _user)
         {
-            GameStart.login("battle_tester", "secret");
+            GameStart.login(_user, "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
@@ -41,6 +41,13 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(room));
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleNormal && _AWCGGStageBattle.instance.isInited, 300));
             MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_001_ReqEnterBattle>();
+            return uid;
+        }
+
+        [Fact]
+        public void RoomBattleRunsFromInitInfoToSettlement()
+        {
+            long uid = _enterRoom("battle_tester");
 
             // The server's init info and start
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
@@ -83,6 +90,31 @@ namespace Tests.Jobs
             Assert.Equal(2, settlement.battleResult.enemyCamp.campId);
 
             settlement.quitScene();
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+
+        [Fact]
+        public void LateInitInfoAsksForTheWholeBattleAndAnEndWithoutWinnersIsADraw()
+        {
+            _enterRoom("battle_late_tester");
+
+            // The start has passed: no units are put, the game asks for the current battle instead
+            ZALSALIO_010_001_RetBattleInitInfo init = new ZALSALIO_010_001_RetBattleInitInfo();
+            init.setBattleStartTimeLeftMS(-1);
+            Assert.True(GameStart.receive(init));
+            MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_002_ReqCurBattleInfo>();
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(actors);
+            Assert.Empty(actors);
+
+            // An end that names no winner leaves every team at a draw
+            Assert.True(GameStart.receive(new ZALSALIO_010_017_BattleEnd()));
+            Assert.Equal(EWCGTeamState.DRAW, battle.GetTeam(1).TeamState);
+            Assert.Equal(EWCGTeamState.DRAW, battle.GetTeam(2).TeamState);
+
+            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance.quitScene();
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
         }
