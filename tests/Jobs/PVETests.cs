@@ -7,7 +7,7 @@ namespace Tests.Jobs
     /// <summary>
     /// PVE levels and dungeons (job 11): the level list that the server sends marks the cleared
     /// levels, the level's enter request goes out, and the server's enter answer starts the level's
-    /// dungeon as a PVE battle with the dungeon's chosen cards.
+    /// dungeon as a PVE battle with the dungeon's chosen cards; its win is committed and settled.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class PVETests
@@ -42,6 +42,17 @@ namespace Tests.Jobs
             Assert.Equal(101, battle.SelfTeam.Player.actorIds[0].Id);
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.isEntered);
 
+            // The player's group wins: the result goes to the server with the level and the settlement opens
+            _AWCGGStageBattle.instance.Victory(1, battle._logicTimeMS);
+            OBLANOR.p009_LevelOp.OBLANOR_009_003_ReqCommitPVEBattle commit = MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_003_ReqCommitPVEBattle>();
+            Assert.Equal(1001, commit.getLevelId());
+            Assert.Equal((int)EWCGTeamState.WIN, commit.getRes());
+            Assert.True(battle.isPause);
+            Assert.True(GameStart.receive(new ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult()));
+            WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
+            Assert.True(GameStart.runUntil(() => settlement.isEntered, 100));
+
+            settlement.quitScene();
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
         }
