@@ -8,8 +8,9 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Network battle (job 9): the matched room enters the battle stage, the server's battle init
-    /// info puts the map's units and with the start begins the battle, a card the player puts goes out as the game's message and
-    /// the battle's frames run on; the server's end and result open the settlement.
+    /// info puts the map's units and its start begins the battle, a card that the player puts goes
+    /// out as the game's message and the server's put answer deploys the card's unit; the server's
+    /// end and result open the settlement.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
@@ -21,7 +22,7 @@ namespace Tests.Jobs
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
-            // The match is done: the room of two players, each with actor 101 in the lineup
+            // The match is done: the room of two players of race 1, each with actor 101 in the lineup
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
             room.setDungeonId(1);
             for (int g = 1; g <= 2; g++)
@@ -30,6 +31,7 @@ namespace Tests.Jobs
                 actor.setActorId(101);
                 actor.setLvl(1);
                 Common_Lineup lineup = new Common_Lineup();
+                lineup.setRaceId(1);
                 lineup.addActorList(actor);
                 ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
                 user.setUid(uid + g - 1);
@@ -67,6 +69,18 @@ namespace Tests.Jobs
             OBLANOR.p010_BattleOp.OBLANOR_010_010_PutActor put = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_010_PutActor>();
             Assert.Equal(101, put.getActorId());
             Assert.Equal(2, put.getPutX());
+            ZALSALIO_010_010_PutActorRes res = new ZALSALIO_010_010_PutActorRes();
+            res.setGroupId(1);
+            res.setOpBattleTickTime(battle._logicTimeMS + 200);
+            res.setActorId(101);
+            res.setActorCount(1);
+            res.setPutX(put.getPutX());
+            res.setPutY(put.getPutY());
+            Assert.True(GameStart.receive(res));
+            // The server's put at its tick deploys the card's waiting unit next to the spot
+            Assert.True(GameStart.runUntil(() => actors[0].AI.opState == EWCGActorOpState.BATTLE, 100));
+            Assert.Equal(0, battle.SelfTeam.CardMgr.GetProduce(101).RealHaveCount);
+            Assert.True(Math.Abs(actors[0].CenterPos.x - 2) <= 1 && Math.Abs(actors[0].CenterPos.z - 2) <= 1);
 
             // The server ends the battle with group 1 winning, then sends the result: the settlement opens
             ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();
