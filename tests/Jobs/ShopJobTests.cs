@@ -1,4 +1,5 @@
 using Common;
+using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p005_ShopOp;
 
@@ -7,7 +8,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Shop (job 14): the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
-    /// items, and a single goods update from the server reaches the shown item.
+    /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
+    /// the shown item. The box shop keeps the box goods the server sends.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ShopJobTests
@@ -42,6 +44,15 @@ namespace Tests.Jobs
                 Assert.Equal("2", shown.canBuyNumText.text);
                 Assert.False(shown.SoldGo.activeSelf);
 
+                // The server's answer to a buy: the bought goods are shown as got
+                ZALSALIO_005_002_RetBuyGoods bought = new ZALSALIO_005_002_RetBuyGoods();
+                bought.setShopType((int)EWCGShopType.DAILY);
+                bought.setGoodsId(5001);
+                bought.setBuyNum(1);
+                Assert.True(GameStart.receive(bought));
+                Assert.True(GameStart.runUntil(() => WCGGGUIAddSceneGetItem.instance.isInited, 100));
+                WCGGGUIAddSceneGetItem.instance.quitScene();
+
                 // The last one bought elsewhere: the server's update marks the shown goods sold
                 goods.setBuyTimes(3);
                 ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO_005_020_OnUpdateGoodsInfo();
@@ -54,6 +65,57 @@ namespace Tests.Jobs
             finally
             {
                 WCGGGUIAddSceneShop.instance.quitScene();
+            }
+        }
+
+        [Fact]
+        public void RefusedBuyShowsTheFailureAndNoGotGoods()
+        {
+            GameStart.login("shop_refused_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            ZALSALIO_005_002_RetBuyGoods refused = new ZALSALIO_005_002_RetBuyGoods();
+            refused.setErrorCode((int)EWCGErrorType.SUCCESS + 1);
+            refused.setShopType((int)EWCGShopType.GEM);
+            refused.setGoodsId(5001);
+            refused.setBuyNum(1);
+            Assert.True(GameStart.receive(refused));
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
+            Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*failedtobuymerchandise"), WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.textLabel.text);
+            Assert.False(WCGGGUIAddSceneGetItem.instance.isEntered);
+            ExecuteEvents.Execute(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            Assert.False(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow);
+        }
+
+        [Fact]
+        public void BoxShopKeepsTheBoxGoodsTheServerSends()
+        {
+            GameStart.login("box_shop_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            WCGGGUIAddSceneBoxShop.instance.showScene();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBoxShop.instance.isShow));
+                ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+                goods.setSId(81);
+                goods.setGoodsId(5001);
+                goods.setShopType((int)EWCGShopType.BOX);
+                ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
+                info.setShopType((int)EWCGShopType.BOX);
+                info.setRemainsec(3600);
+                info.addGoodsList(goods);
+                Assert.True(GameStart.receive(info));
+                Assert.Equal(81, Assert.Single(WCGSingleton<WCGBoxShopMgr>.instance.shopGoodsList).sId);
+                Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.CountdownTime > UnityEngine.Time.realtimeSinceStartup);
+
+                goods.setBuyTimes(3);
+                ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO_005_020_OnUpdateGoodsInfo();
+                update.setGoods(goods);
+                Assert.True(GameStart.receive(update));
+                Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.getShopGoosInfoBySid(81).isSold);
+            }
+            finally
+            {
+                WCGGGUIAddSceneBoxShop.instance.quitScene();
             }
         }
     }
