@@ -8,20 +8,21 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Network battle (job 9): the matched room enters the battle stage, the server's battle init
-    /// info and start begin the battle, a card the player puts goes out as the game's message and
-    /// the battle's frames run on.
+    /// info puts the map's units and its start begins the battle, a card that the player puts goes
+    /// out as the game's message and the server's put answer deploys the card's unit; the server's
+    /// end and result open the settlement.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
     {
-        [Fact]
-        public void RoomEntersTheBattleAndAPutCardMakesTheActorAppear()
+        /// <summary>Logs _user in and hands the game a matched 1v1 room of dungeon 1 (each lineup holds actor 101), up to the battle stage's enter request.</summary>
+        private static long _enterRoom(string _user)
         {
-            GameStart.login("battle_tester", "secret");
+            GameStart.login(_user, "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
-            // The match is done: the room of two players, each with actor 101 in the lineup
+            // The match is done: the room of two players of race 1, each with actor 101 in the lineup
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
             room.setDungeonId(1);
             for (int g = 1; g <= 2; g++)
@@ -30,6 +31,7 @@ namespace Tests.Jobs
                 actor.setActorId(101);
                 actor.setLvl(1);
                 Common_Lineup lineup = new Common_Lineup();
+                lineup.setRaceId(1);
                 lineup.addActorList(actor);
                 ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
                 user.setUid(uid + g - 1);
@@ -41,13 +43,23 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(room));
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleNormal && _AWCGGStageBattle.instance.isInited, 300));
             MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_001_ReqEnterBattle>();
+            return uid;
+        }
+
+        [Fact]
+        public void RoomBattleRunsFromInitInfoToSettlement()
+        {
+            long uid = _enterRoom("battle_tester");
 
             // The server's init info and start
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(battle.GetTeam(1), 101L, actors);
+            Assert.Single(actors);
             ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
             start.setCurBattleTickTime(1000);
             Assert.True(GameStart.receive(start));
-            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > 1000, 100));
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
 
@@ -57,7 +69,66 @@ namespace Tests.Jobs
             OBLANOR.p010_BattleOp.OBLANOR_010_010_PutActor put = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_010_PutActor>();
             Assert.Equal(101, put.getActorId());
             Assert.Equal(2, put.getPutX());
+            ZALSALIO_010_010_PutActorRes res = new ZALSALIO_010_010_PutActorRes();
+            res.setGroupId(1);
+            res.setOpBattleTickTime(battle._logicTimeMS + 200);
+            res.setActorId(101);
+            res.setActorCount(1);
+            res.setPutX(put.getPutX());
+            res.setPutY(put.getPutY());
+            Assert.True(GameStart.receive(res));
+            // The server's put at its tick deploys the card's waiting unit next to the spot
+            Assert.True(GameStart.runUntil(() => actors[0].AI.opState == EWCGActorOpState.BATTLE, 100));
+            Assert.Equal(0, battle.SelfTeam.CardMgr.GetProduce(101).RealHaveCount);
+            Assert.True(Math.Abs(actors[0].CenterPos.x - 2) <= 1 && Math.Abs(actors[0].CenterPos.z - 2) <= 1);
 
+            // The server ends the battle with group 1 winning, then sends the result: the settlement opens
+            ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();
+            end.addWinGroupIds(1);
+            for (int c = 1; c <= 2; c++)
+            {
+                ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO_010_017_Inter_Camp();
+                camp.setCampID(c);
+                camp.setScore(c == 1 ? 3 : 1);
+                end.addCampList(camp);
+            }
+            Assert.True(GameStart.receive(end));
+            Assert.Equal(EWCGTeamState.WIN, battle.SelfTeam.TeamState);
+            Assert.Equal(EWCGTeamState.LOSE, battle.GetTeam(2).TeamState);
+            ZALSALIO_010_036_OnBattleResult result = new ZALSALIO_010_036_OnBattleResult();
+            result.setGrades(1);
+            Assert.True(GameStart.receive(result));
+            WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
+            Assert.True(GameStart.runUntil(() => settlement.isEntered && WCGGGUIWndBattleResult.instance.isShow, 100));
+            Assert.Equal(3, settlement.battleResult.selfCamp.score);
+            Assert.Equal(2, settlement.battleResult.enemyCamp.campId);
+
+            settlement.quitScene();
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+
+        [Fact]
+        public void LateInitInfoAsksForTheWholeBattleAndAnEndWithoutWinnersIsADraw()
+        {
+            _enterRoom("battle_late_tester");
+
+            // The start has passed: no units are put, the game asks for the current battle instead
+            ZALSALIO_010_001_RetBattleInitInfo init = new ZALSALIO_010_001_RetBattleInitInfo();
+            init.setBattleStartTimeLeftMS(-1);
+            Assert.True(GameStart.receive(init));
+            MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_002_ReqCurBattleInfo>();
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(actors);
+            Assert.Empty(actors);
+
+            // An end that names no winner leaves every team at a draw
+            Assert.True(GameStart.receive(new ZALSALIO_010_017_BattleEnd()));
+            Assert.Equal(EWCGTeamState.DRAW, battle.GetTeam(1).TeamState);
+            Assert.Equal(EWCGTeamState.DRAW, battle.GetTeam(2).TeamState);
+
+            _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance.quitScene();
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
         }
