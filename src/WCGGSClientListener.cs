@@ -79,6 +79,9 @@ public class WCGGSClientListener : _AALBasicClient
             _g_instance = null;
         }
         _g_eLoginType = EClientGSLoginType.NORMAL;
+        // A normal login starts the server's count of received messages anew, so the messages kept
+        // for a resend start anew too
+        WCGGSMsgDealer.resetMsgDealer();
         _g_instance = new WCGGSClientListener(_connectIp, _port, _g_eLoginType, _uid,_token);
         _g_instance.login();
     }
