@@ -1,5 +1,6 @@
 using Servers;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace Tests
 {
@@ -32,6 +33,21 @@ namespace Tests
             Application.persistentDataPath = Directory.CreateTempSubdirectory("wcg-start").FullName;
             loginShown = runUntil(() => WCGPlayer.isLoginShown, 3000);
             return main;
+        }
+
+        /// <summary>Runs _count frames.</summary>
+        public static void frames(int _count)
+        {
+            for (int i = 0; i < _count; i++)
+            {
+                Application.RunFrame(WCGPlayer.FRAME_TIME);
+            }
+        }
+
+        /// <summary>Clicks _btn as a tap does, through the event system's click handlers.</summary>
+        public static void click(GameObject _btn)
+        {
+            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
         /// <summary>Runs frames, giving the network threads time, until _done holds or the frames run out.</summary>

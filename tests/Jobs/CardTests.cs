@@ -1,6 +1,5 @@
 using Common;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p003_NormalOp;
 using ZALSALIO.p004_AtlasOp;
@@ -14,11 +13,6 @@ namespace Tests.Jobs
         public CardTests()
         {
             GameStart.start();
-        }
-
-        private static void _click(GameObject _btn)
-        {
-            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
         private static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips, int _upRemainSec = -1)
@@ -51,7 +45,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(_update(false, 9)));
             Assert.False(cards.isCardCanCombine(101));
 
-            _click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
             // What a card of the atlas grid does when clicked
             WCGGGUIAddSceneCardInfo.instance.enterNewState(new WCGGGUIAddSceneCardInfo.CardInfoState(cards.getCardInfo(101)));
@@ -67,10 +61,10 @@ namespace Tests.Jobs
             ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO_003_050_OnCurrencyUpdate();
             currency.setCurrency(coins);
             Assert.True(GameStart.receive(currency));
-            _click(info.rectAddChipButton.gameObject);
+            GameStart.click(info.rectAddChipButton.gameObject);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
             Assert.Equal("9/10", WCGGGUIWndBuyCard.instance.wnd.txtHasNum.text);
-            _click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
+            GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
             Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
             Assert.True(GameStart.receive(new ZALSALIO_004_004_RetBuyCardChip()));
             Assert.True(GameStart.receive(_update(false, 10)));
@@ -78,7 +72,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => "10/10" == info.txtChipProgress.text));
 
             // Combining unlocks the card; the chips now count toward its next level
-            _click(info.btnCombineCard);
+            GameStart.click(info.btnCombineCard);
             Assert.True(GameStart.receive(_update(true, 0)));
             ZALSALIO_004_003_RetCombineCard combined = new ZALSALIO_004_003_RetCombineCard();
             combined.setCardId(101);
@@ -86,9 +80,9 @@ namespace Tests.Jobs
             Assert.True(cards.isCardUnlock(101));
             Assert.True(GameStart.runUntil(() => "0/20" == info.txtChipProgress.text));
 
-            _click(info.btnClose);
+            GameStart.click(info.btnClose);
             Assert.False(WCGGGUIAddSceneCardInfo.instance.isEntered);
-            _click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndCardAtlas.instance.isShow);
 
@@ -116,9 +110,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
             Assert.Equal("25/20", info.txtChipProgress.text);
-            _click(info.btnUpgradeCrad);
+            GameStart.click(info.btnUpgradeCrad);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardItemDetail.instance.isShow));
-            _click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnComfirm);
+            GameStart.click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnComfirm);
 
             // A refused upgrade leaves the upgrade detail open; an accepted one closes it
             ZALSALIO_004_006_RetUpgradeCardLevel answer = new ZALSALIO_004_006_RetUpgradeCardLevel();
@@ -136,7 +130,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => cards.getCardInfo(101).CardState == EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE));
             Assert.Contains(cards.getCardInfo(101), cards.getAllCardUpCompleteCard());
 
-            _click(info.btnClose);
+            GameStart.click(info.btnClose);
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
@@ -161,19 +155,19 @@ namespace Tests.Jobs
 
             WCGGUISceneMain.instance.enterCardDetail(WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(101));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
-            _click(WCGGGUIWndCardInfo.instance.wnd.rectAddChipButton.gameObject);
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.rectAddChipButton.gameObject);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
             Assert.Equal("3/10", WCGGGUIWndBuyCard.instance.wnd.txtHasNum.text);
 
             // The first chip of the day costs 50 card coins (price tier 0 at the white quality's factor)
-            _click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
+            GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
             Assert.True(WCGGGUIAddSceneBuyCard.instance.isEntered);
             coins.setValue(50);
             Assert.True(GameStart.receive(currency));
-            _click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
+            GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
             Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
 
-            _click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }

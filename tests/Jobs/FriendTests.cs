@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p007_FriendOp;
 
@@ -30,7 +29,7 @@ namespace Tests.Jobs
             Assert.Equal("pal", appItem.monoPlayerIcon.txtName.text);
 
             // Agreeing asks the server, which adds the friend and drops the application
-            ExecuteEvents.Execute(appItem.btnAgres, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            GameStart.click(appItem.btnAgres);
             ZALSALIO_007_030_OnAddNewFriend friend = new ZALSALIO_007_030_OnAddNewFriend();
             friend.setUid(7001);
             friend.setName("pal");

@@ -1,7 +1,6 @@
 using Common;
 using GarvaFen;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
 using ZALSALIO.p003_NormalOp;
@@ -69,11 +68,6 @@ namespace Tests.Jobs
             return page;
         }
 
-        private static void _click(GameObject _btn)
-        {
-            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
-        }
-
         [Fact]
         public void LiveScreenShowsTheServersElitePageAndPlaysTheChosenRecord()
         {
@@ -93,7 +87,7 @@ namespace Tests.Jobs
             Assert.False(cards[1].gameObject.activeSelf);
 
             // The card's play button asks for the record; its detail is played as a replay
-            _click(cards[0].playBtn);
+            GameStart.click(cards[0].playBtn);
             Assert.True(WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(88).IsShow);
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
             room.setDungeonId(1);
@@ -127,28 +121,28 @@ namespace Tests.Jobs
             _ATWCGBasicUIScene<WCGGUISceneLive>.instance.enterScene();
             Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
             WCGGGUIMonoLive wnd = WCGGGUIWndLive.instance.wnd;
-            _click(wnd.CompetitionTypeTabList.Find(_t => _t.liveCompetitionType == EWCGLiveCompetitionType.TWO_TO_TWO).btnSelect);
+            GameStart.click(wnd.CompetitionTypeTabList.Find(_t => _t.liveCompetitionType == EWCGLiveCompetitionType.TWO_TO_TWO).btnSelect);
             List<WCGGGUIMonoLiveGridItem> cards = wnd.liveListMono.showList.Find(_s => _s.liveType == EWCGLiveCompetitionType.TWO_TO_TWO).liveItem;
             Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.TWO_TO_TWO, 1, 2, 1, 2)));
             Assert.Equal("1/2", wnd.pageText.text);
 
             // Page 2 is not cached: the server's answer is appended and shown on the first card
-            _click(wnd.nextPageBtn);
+            GameStart.click(wnd.nextPageBtn);
             Assert.Equal("1/2", wnd.pageText.text);
             Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.TWO_TO_TWO, 2, 2, 3)));
             Assert.Equal("2/2", wnd.pageText.text);
             Assert.False(cards[1].gameObject.activeSelf);
 
             // Both pages now come from the cache; the last page has no next one
-            _click(wnd.previousPageBtn);
+            GameStart.click(wnd.previousPageBtn);
             Assert.Equal("1/2", wnd.pageText.text);
             Assert.True(cards[1].gameObject.activeSelf);
-            _click(wnd.nextPageBtn);
-            _click(wnd.nextPageBtn);
+            GameStart.click(wnd.nextPageBtn);
+            GameStart.click(wnd.nextPageBtn);
             Assert.Equal("2/2", wnd.pageText.text);
             Assert.Equal(3, WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(3).LiveID);
 
-            _click(wnd.closeBtn);
+            GameStart.click(wnd.closeBtn);
             Assert.False(_ATWCGBasicUIScene<WCGGUISceneLive>.instance.isEntered);
         }
     }

@@ -1,5 +1,4 @@
 using GarvaFen;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests.Jobs
@@ -32,7 +31,7 @@ namespace Tests.Jobs
             Assert.Equal(pausedAt, battle._logicTimeMS);
             // The test battle window's start-all button lets the battle's logic run on
             Assert.True(WCGGGUIWndTestBattle.instance.isShow);
-            ExecuteEvents.Execute(WCGGGUIWndTestBattle.instance.wnd.btnStartAll, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnStartAll);
             Assert.False(battle.isPause);
             Assert.True(GameStart.runUntil(() => battle._logicTimeMS >= pausedAt + 2 * WCGBattleMgr.tickIntervalMs, 500));
 

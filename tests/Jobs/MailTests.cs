@@ -1,6 +1,5 @@
 using Common;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p006_MailOp;
 
@@ -10,11 +9,6 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class MailTests
     {
-        private static void _click(GameObject _btn)
-        {
-            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
-        }
-
         private static WCGGGUIMonoEmailItem _item(Transform _items, string _title)
         {
             for (int i = 0; i < _items.childCount; i++)
@@ -51,7 +45,7 @@ namespace Tests.Jobs
             Assert.NotNull(item);
 
             // Clicking the row asks the server for the content; its answer shows it
-            _click(item.readEmailBtn);
+            GameStart.click(item.readEmailBtn);
             ZALSALIO_MailDetails details = new ZALSALIO_MailDetails();
             details.setSId(601);
             details.setContent("Hello there");
@@ -65,7 +59,7 @@ namespace Tests.Jobs
             Assert.Equal(unread, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
 
             // The detail's delete button asks the server; its answer takes the mail off the list
-            _click(detail.deleteBtn);
+            GameStart.click(detail.deleteBtn);
             Assert.False(detail.gameObject.activeSelf);
             ZALSALIO_006_005_RetDelMail del = new ZALSALIO_006_005_RetDelMail();
             del.setMailId(601);
@@ -105,7 +99,7 @@ namespace Tests.Jobs
             Assert.Equal("For you", detail.emailInfoText.text);
 
             // The claim button asks the server; its answer takes the claimed mail off the box
-            _click(detail.ConfirmBtn);
+            GameStart.click(detail.ConfirmBtn);
             ZALSALIO_006_003_RetPickUpMail pickUp = new ZALSALIO_006_003_RetPickUpMail();
             pickUp.setMailId(602);
             Assert.True(GameStart.receive(pickUp));

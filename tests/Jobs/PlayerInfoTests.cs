@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p003_NormalOp;
 
@@ -12,11 +11,6 @@ namespace Tests.Jobs
         public PlayerInfoTests()
         {
             GameStart.start();
-        }
-
-        private static void _click(GameObject _btn)
-        {
-            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
         [Fact]
@@ -40,10 +34,10 @@ namespace Tests.Jobs
             // The rename button opens the name panel; a new name is asked of the server, whose answer sets it
             WCGGGUIMonoChangePlayerName change = details.changePlayerNameMono;
             Assert.False(change.gameObject.activeSelf);
-            _click(details.changeNameBtn);
+            GameStart.click(details.changeNameBtn);
             Assert.True(change.gameObject.activeSelf);
             change.userName.text = "Renamed";
-            _click(change.comfirmBtn);
+            GameStart.click(change.comfirmBtn);
             ZALSALIO_003_004_RetRename renamed = new ZALSALIO_003_004_RetRename();
             renamed.setNewName("Renamed");
             Assert.True(GameStart.receive(renamed));
@@ -51,7 +45,7 @@ namespace Tests.Jobs
             Assert.Equal("Renamed", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
             Assert.Equal("Renamed", details.nameText.text);
             Assert.False(change.gameObject.activeSelf);
-            _click(details.btnClose);
+            GameStart.click(details.btnClose);
             Assert.False(WCGGGUIAddScenePlayerDetailInfo.instance.isEntered);
 
             // Back to the login screen, where the game's other tests find it
@@ -74,14 +68,14 @@ namespace Tests.Jobs
             WCGGGUIMonoPlayerDetailInfo details = WCGGGUIWndPlayerDetailInfo.instance.wnd;
             WCGGGUIMonoChangePlayerName change = details.changePlayerNameMono;
             UnityEngine.UI.Text tip = WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text;
-            _click(details.changeNameBtn);
+            GameStart.click(details.changeNameBtn);
 
             // Names of 2 to 12 letters, other than the own one, go to the server
             change.userName.text = "ThirteenChars";
-            _click(change.comfirmBtn);
+            GameStart.click(change.comfirmBtn);
             Assert.Equal("#*nickname_length_does_not_match", tip.text);
             change.userName.text = "rules_tester";
-            _click(change.comfirmBtn);
+            GameStart.click(change.comfirmBtn);
             Assert.Equal("#*new_name_same_old_name", tip.text);
 
             // The server's refusal is told by its code and changes nothing
@@ -92,7 +86,7 @@ namespace Tests.Jobs
             Assert.Equal("#*rename_failed_3", tip.text);
             Assert.Equal("rules_tester", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
 
-            _click(details.btnClose);
+            GameStart.click(details.btnClose);
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }

@@ -1,7 +1,6 @@
 using Common;
 using GarvaFen;
 using SharpCompress.Compressors.LZMA;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
 using ZALSALIO.p003_NormalOp;
@@ -104,9 +103,9 @@ namespace Tests.Jobs
 
             // The replay's controls: fast forward doubles the speed, the play toggle pauses the battle
             WCGGGUIMonoBattleReplayControl control = WCGGGUIWndBattleReplayControl.instance.wnd;
-            ExecuteEvents.Execute(control.btnFastFoward, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            GameStart.click(control.btnFastFoward);
             Assert.Equal("×2", control.txtFastFoward.text);
-            ExecuteEvents.Execute(control.monoTgePlay.btnSelect, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            GameStart.click(control.monoTgePlay.btnSelect);
             Assert.True(stage.BattleMgr.isPause);
             Assert.False(control.monoTgePlay.tgeSelect.isOn);
 
@@ -145,8 +144,8 @@ namespace Tests.Jobs
             Assert.True(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.isEntered);
 
-            ExecuteEvents.Execute(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
-            ExecuteEvents.Execute(WCGGGUIWndBattleRecord.instance.wnd.btnClose, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
+            GameStart.click(WCGGGUIWndBattleRecord.instance.wnd.btnClose);
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
         }
     }

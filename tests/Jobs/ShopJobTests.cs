@@ -1,5 +1,4 @@
 using Common;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p005_ShopOp;
 
@@ -82,7 +81,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
             Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*failedtobuymerchandise"), WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.textLabel.text);
             Assert.False(WCGGGUIAddSceneGetItem.instance.isEntered);
-            ExecuteEvents.Execute(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
             Assert.False(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow);
         }
 

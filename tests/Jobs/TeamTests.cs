@@ -1,6 +1,5 @@
 using Common;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p003_NormalOp;
 
@@ -13,11 +12,6 @@ namespace Tests.Jobs
         public TeamTests()
         {
             GameStart.start();
-        }
-
-        private static void _click(GameObject _btn)
-        {
-            ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
         [Fact]
@@ -56,7 +50,7 @@ namespace Tests.Jobs
             Assert.True(team.btnSave.activeSelf);
             Assert.False(team.btnFight.activeSelf);
             // The window's return button runs the back action that the opener gave
-            _click(team.btnReturn);
+            GameStart.click(team.btnReturn);
             Assert.True(back);
             Assert.Null(done);
 

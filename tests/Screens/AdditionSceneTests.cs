@@ -1,6 +1,5 @@
 using GarvaFen;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests.Screens
@@ -14,19 +13,11 @@ namespace Tests.Screens
             GameStart.start();
         }
 
-        private static void _frames(int _count)
-        {
-            for (int i = 0; i < _count; i++)
-            {
-                Application.RunFrame(WCGPlayer.FRAME_TIME);
-            }
-        }
-
         [Fact]
         public void RuleSceneShowsItsWindowWithTheTextsAndItsCloseButtonQuitsIt()
         {
             WCGGGUIAddSceneRule.instance.EnterScene("#*rule_title", "#*rule_content");
-            _frames(3);
+            GameStart.frames(3);
 
             Assert.True(WCGGGUIAddSceneRule.instance.isEntered);
             Assert.True(WCGGGUIWndRule.instance.isShow);
@@ -35,8 +26,8 @@ namespace Tests.Screens
             Assert.Equal("#*rule_content", WCGGGUIWndRule.instance.wnd.txtContent.text);
 
             // The listener added to the close button quits the scene, which discards the window.
-            ExecuteEvents.Execute(WCGGGUIWndRule.instance.wnd.btnClose, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
-            _frames(1);
+            GameStart.click(WCGGGUIWndRule.instance.wnd.btnClose);
+            GameStart.frames(1);
             Assert.False(WCGGGUIAddSceneRule.instance.isEntered);
             Assert.Null(WCGGGUIWndRule.instance.wnd);
         }

@@ -12,19 +12,11 @@ namespace Tests.Shop
             GameStart.start();
         }
 
-        private static void _frames(int _count)
-        {
-            for (int i = 0; i < _count; i++)
-            {
-                Application.RunFrame(WCGPlayer.FRAME_TIME);
-            }
-        }
-
         [Fact]
         public void ShopOverlayShowsTheAskedShopsBarAndDropsASwitchMadeAfterItHides()
         {
             WCGGGUIAddSceneShop.instance.showScene(EWCGShopType.RECHARGE);
-            _frames(3);
+            GameStart.frames(3);
 
             Assert.True(WCGGGUIWndShop.instance.isShow);
             Assert.Equal(WCGGGUIAddSceneShop.instance.showSerializedId, WCGGGUIWndShop.instance.showSerializeId);
@@ -33,7 +25,7 @@ namespace Tests.Shop
             // A switch asked before the hide but run after it finds another serial and shows nothing.
             WCGGGUIAddSceneShop.instance.hideScene(null);
             WCGGGUIAddSceneShop.instance.switchShopView(EWCGShopType.RECHARGE);
-            _frames(2);
+            GameStart.frames(2);
             Assert.False(WCGGGUIWndShop.instance.isShow);
             Assert.False(WCGGGUIWndRechargeShopBar.instance.isShow);
             WCGGGUIAddSceneShop.instance.quitScene();
