@@ -6,10 +6,8 @@ namespace GarvaFen
     /// Eases the orthographic size to a stay size, holds it for the stay time, then hands over to
     /// an easing back to the fallback size.
     /// </summary>
-    public class ALCameraOrthographicSizeControllerTimingTransMove : _AALCameraOrthographicSizeController
+    public class ALCameraOrthographicSizeControllerTimingTransMove : ALCameraOrthographicSizeControllerTransMove
     {
-        private int _m_iPriority;
-        private ALRealTimeFloatFadeController _m_fcController;
         private float _m_fStayDoneTime;
         private float _m_fFallbackSize;
         private float _m_fFallbackTotalTime;
@@ -18,9 +16,8 @@ namespace GarvaFen
 
         public ALCameraOrthographicSizeControllerTimingTransMove(int _priority, float _startSize, float _staySize, float _srcSpeed, float _totalTime, float _accTime,
             float _stayTime, float _fallbackSize, float _fallbackTotalTime, float _fallbackAccTime)
+            : base(_priority, _startSize, _staySize, _srcSpeed, _totalTime, _accTime)
         {
-            _m_iPriority = _priority;
-            _m_fcController = new ALRealTimeFloatFadeController(_startSize, _staySize, _srcSpeed, _totalTime, _accTime);
             _m_fStayDoneTime = Time.realtimeSinceStartup + _totalTime + _stayTime;
             _m_fFallbackSize = _fallbackSize;
             _m_fFallbackTotalTime = _fallbackTotalTime;
@@ -42,29 +39,9 @@ namespace GarvaFen
             return null;
         }
 
-        public override float orthographicSize
-        {
-            get { return _m_fcController.curValue; }
-        }
-
-        public override float orthographicSizeChgSpeed
-        {
-            get { return _m_fcController.curFadeSpeed; }
-        }
-
-        public override float orthographicSizeTargetValue
-        {
-            get { return _m_fcController.targetValue; }
-        }
-
         public override bool isMoving
         {
             get { return _m_eState != EALCameraTimingTransMoveState.STAY; }
-        }
-
-        public override int priority
-        {
-            get { return _m_iPriority; }
         }
     }
 }

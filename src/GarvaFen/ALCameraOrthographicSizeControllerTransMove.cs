@@ -5,8 +5,8 @@ namespace GarvaFen
     /// </summary>
     public class ALCameraOrthographicSizeControllerTransMove : _AALCameraOrthographicSizeController
     {
-        private int _m_iPriority;
-        private ALRealTimeFloatFadeController _m_fcController;
+        protected int _m_iPriority;
+        protected ALRealTimeFloatFadeController _m_fcController;
 
         public ALCameraOrthographicSizeControllerTransMove(int _priority, float _startSize, float _targetSize, float _srcSpeed, float _totalTime, float _accTime)
         {
