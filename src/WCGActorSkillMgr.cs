@@ -262,28 +262,11 @@ public class WCGActorSkillMgr
     /// </summary>
     public void addCD(long _group, float _time)
     {
-        if (_group <= 0)
+        SkillCDObj cdObj = this._m_lCDList.Find(_cd => _cd.group == _group);
+        if (_group > 0 && null != cdObj && cdObj.time < cdObj.cdTime)
         {
+            cdObj.cdTime += _time;
             return;
-        }
-
-        SkillCDObj cdObj = null;
-        for (int i = 0; i < this._m_lCDList.Count; i++)
-        {
-            cdObj = this._m_lCDList[i];
-            if (cdObj.group == _group)
-            {
-                if (cdObj.time >= cdObj.cdTime)
-                {
-                    cdObj.time = 0;
-                    cdObj.cdTime = _time;
-                }
-                else
-                {
-                    cdObj.cdTime += _time;
-                }
-                return;
-            }
         }
         ResetCD(_group, _time);
     }
