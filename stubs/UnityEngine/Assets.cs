@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: assets (Resources, AssetBundle, TextAsset, ScriptableObject, WWW).
 // There is no art here. An asset that is not found is a blank placeholder of the asked name and
 // type (a GameObject, Texture2D, Sprite, AudioClip, ...), never null; the same name and type give
-// the same object again, as Unity's loads do.
+// the same object again, as Unity's loads do. A prefab placeholder holds the layout that
+// <dataPath>/Layouts.json gives for its name (Layouts.cs).
 //
 // Files that are read, under the folders that the start sets in Application:
 // - Resources.Load<TextAsset>("a/b"): <dataPath>/Resources/a/b.* (any extension).
@@ -190,7 +191,7 @@ namespace UnityEngine
             }
         }
 
-        static object Read(JsonElement v, Type type)
+        internal static object Read(JsonElement v, Type type)
         {
             if (v.ValueKind == JsonValueKind.Null) return type.IsValueType ? Activator.CreateInstance(type) : null;
             if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
@@ -227,7 +228,9 @@ namespace UnityEngine
 
         internal static GameObject Prefab(string name)
         {
-            return new GameObject(name, true) { m_isAsset = true, m_placeholder = true, m_prefabName = name };
+            var go = new GameObject(name, true) { m_isAsset = true, m_placeholder = true, m_prefabName = name };
+            Layouts.Apply(go, name);
+            return go;
         }
 
         static bool CanMake(Type t)

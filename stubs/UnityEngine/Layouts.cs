@@ -1,0 +1,138 @@
+// Stand-in for the Unity engine: what the game's prefabs hold (their layouts).
+// There are no prefabs here (see the prefab placeholder in Assets.cs); the layouts that the game's
+// screens read ship with the game in one file, <dataPath>/Layouts.json, an object whose keys are
+// prefab names and whose values are nodes. A prefab placeholder of such a name is built from its node.
+// A node is an object:
+// - a key naming a script of the game (a component class, e.g. "WCGGGUIMonoShop") holds that
+//   script's serialized field values: the node's object holds that script, as the prefab did;
+// - the key "children" holds the node's children, an object of nodes by child name.
+// A field value is read as in ScriptableObjects.json (numbers, strings, enum names, [Serializable]
+// classes and structs as objects, lists and arrays as arrays; a string in an engine object field
+// names an asset). In a field of a GameObject, Transform or component type (or a list or array of
+// them), an object is a blank child named like the field (a list item: the field's name and its
+// index) that holds that component with the object's values; the object may name further scripts and
+// "children" as a node does. What the layout leaves out is filled as the placeholder fills it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    static class Layouts
+    {
+        static string s_file;
+        static JsonElement s_data;
+        static readonly Dictionary<string, Type> s_scripts = new Dictionary<string, Type>();
+
+        internal static void Apply(GameObject prefab, string name)
+        {
+            string file = Path.Combine(Application.dataPath ?? "", "Layouts.json");
+            if (file != s_file)
+            {
+                s_file = file;
+                s_data = File.Exists(file) ? JsonDocument.Parse(File.ReadAllText(file)).RootElement.Clone() : default;
+            }
+            if (s_data.ValueKind == JsonValueKind.Object && s_data.TryGetProperty(name, out JsonElement node)) Node(prefab, node, null);
+        }
+
+        // The node's scripts and children on go; keys in skip are the fields of a script already read.
+        static void Node(GameObject go, JsonElement node, Type skip)
+        {
+            foreach (JsonProperty p in node.EnumerateObject())
+            {
+                if (skip != null && Array.Exists(SerializedCopy.SerializedFields(skip), f => f.Name == p.Name)) continue;
+                if (p.Name == "children")
+                {
+                    foreach (JsonProperty c in p.Value.EnumerateObject()) Node(Child(go, c.Name), c.Value, null);
+                    continue;
+                }
+                Type t = Script(p.Name);
+                if (t == null) throw new ArgumentException("Layouts.json: no script or field " + p.Name + " on " + go.name);
+                Build(go, t, p.Value);
+            }
+        }
+
+        static Component Build(GameObject go, Type type, JsonElement values)
+        {
+            Component c = go.GetComponent(type, false);
+            if (c == null)
+            {
+                // the layout's values first, then the placeholder fills what they leave out
+                go.m_placeholder = false;
+                try { c = go.AddComponent(type); } finally { go.m_placeholder = true; }
+            }
+            Fill(c, values, go);
+            Placeholder.FillFields(c);
+            Node(go, values, type);
+            return c;
+        }
+
+        static void Fill(object target, JsonElement values, GameObject owner)
+        {
+            foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
+                if (values.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, f.FieldType, owner, f.Name));
+        }
+
+        static object Read(JsonElement v, Type type, GameObject owner, string name)
+        {
+            if (v.ValueKind == JsonValueKind.Object && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
+            {
+                GameObject child = Child(owner, name);
+                if (type == typeof(GameObject) || typeof(Transform).IsAssignableFrom(type))
+                {
+                    Node(child, v, null);
+                    return type == typeof(GameObject) ? (object)child : child.transform;
+                }
+                return Build(child, Placeholder.Resolve(child, type) ?? type, v);
+            }
+            bool list = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+            if (v.ValueKind == JsonValueKind.Array && (type.IsArray || list))
+            {
+                Type et = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+                var items = new List<object>();
+                foreach (JsonElement e in v.EnumerateArray()) items.Add(Read(e, et, owner, name + items.Count));
+                if (list)
+                {
+                    var l = (IList)Activator.CreateInstance(type);
+                    foreach (object o in items) l.Add(o);
+                    return l;
+                }
+                Array a = Array.CreateInstance(et, items.Count);
+                for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i);
+                return a;
+            }
+            if (v.ValueKind == JsonValueKind.Object && !typeof(Object).IsAssignableFrom(type))
+            {
+                object obj = Activator.CreateInstance(type, true);
+                Fill(obj, v, owner);
+                return obj;
+            }
+            return Assets.Read(v, type);
+        }
+
+        static Type Script(string name)
+        {
+            if (s_scripts.TryGetValue(name, out Type hit)) return hit;
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (a.IsDynamic) continue;
+                Type t = a.GetType(name, false);
+                if (t != null && typeof(Component).IsAssignableFrom(t)) return s_scripts[name] = t;
+            }
+            return null;
+        }
+
+        // The child of that name, or a new blank one.
+        static GameObject Child(GameObject parent, string name)
+        {
+            foreach (Transform t in parent.transform.m_children) if (t.m_gameObject.m_name == name) return t.m_gameObject;
+            var go = new GameObject(name, true) { m_placeholder = true, m_prefabName = name, m_activeSelf = false };
+            go.transform.SetParent(parent.transform, false);
+            go.m_activeSelf = true;
+            return go;
+        }
+    }
+}
