@@ -10,8 +10,9 @@
 // classes and structs as objects, lists and arrays as arrays; a string in an engine object field
 // names an asset). In a field of a GameObject, Transform or component type (or a list or array of
 // them), an object is a blank child named like the field (a list item: the field's name and its
-// index) that holds that component with the object's values; the object may name further scripts and
-// "children" as a node does. What the layout leaves out is filled as the placeholder fills it.
+// index; in a [Serializable] class, the class's field or item name, a dot and the member's name, e.g.
+// "showList0.liveItem1") that holds that component with the object's values; the object may name
+// further scripts and "children" as a node does. What the layout leaves out is filled as the placeholder fills it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -64,16 +65,16 @@ namespace UnityEngine
                 go.m_placeholder = false;
                 try { c = go.AddComponent(type); } finally { go.m_placeholder = true; }
             }
-            Fill(c, values, go);
+            Fill(c, values, go, "");
             Placeholder.FillFields(c);
             Node(go, values, type);
             return c;
         }
 
-        static void Fill(object target, JsonElement values, GameObject owner)
+        static void Fill(object target, JsonElement values, GameObject owner, string prefix)
         {
             foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
-                if (values.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, f.FieldType, owner, f.Name));
+                if (values.TryGetProperty(f.Name, out JsonElement v)) f.SetValue(target, Read(v, f.FieldType, owner, prefix + f.Name));
         }
 
         static object Read(JsonElement v, Type type, GameObject owner, string name)
@@ -107,7 +108,7 @@ namespace UnityEngine
             if (v.ValueKind == JsonValueKind.Object && !typeof(Object).IsAssignableFrom(type))
             {
                 object obj = Activator.CreateInstance(type, true);
-                Fill(obj, v, owner);
+                Fill(obj, v, owner, name + ".");
                 return obj;
             }
             return Assets.Read(v, type);
