@@ -1,4 +1,5 @@
 using Common;
+using UnityEngine;
 using Xunit;
 using ZALSALIO.p016_ActivityOp;
 
@@ -7,7 +8,7 @@ namespace Tests.Jobs
     /// <summary>
     /// Activities (job 21): the activities built from their config at the login take the server's
     /// state; a step the server marks done asks for its reward (a red tip) until the server counts
-    /// it taken; the activity scene shows its window.
+    /// it taken; the activity window's tab shows the activity's page, whose button asks for the reward.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ActivitiesTests
@@ -35,16 +36,25 @@ namespace Tests.Jobs
             Assert.Equal(EWCGActivityState.REACH, mgr.getActivityInfo(301).curStepInfo.state);
             Assert.Equal(1, mgr.getActivityRedTipNum());
 
-            ZALSALIO_016_031_OnActivityDoneInfo done = new ZALSALIO_016_031_OnActivityDoneInfo();
-            done.setNewActivityInfo(_info(1, false));
-            Assert.True(GameStart.receive(done));
-            Assert.Equal(EWCGActivityState.RECEIVE, mgr.getActivityInfo(301).curStepInfo.state);
-            Assert.Equal(0, mgr.getActivityRedTipNum());
-
-            WCGGGUIAddSceneActivity.instance.showScene();
+            // The right bar's activity button: the activity's tab shows its page, whose button asks for the reward
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainRightBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnActivity);
             try
             {
-                Assert.True(GameStart.runUntil(() => WCGGGUIWndActivityWnd.instance.isShow));
+                Transform pages = WCGGGUIWndActivityWnd.instance.wnd.activityWndParentPos;
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndActivityWnd.instance.isShow && 1 == pages.childCount));
+                WCGGGUIMonoActivityItemWnd page = pages.GetChild(0).GetComponent<WCGGGUIMonoActivityItemWnd>();
+                Assert.True(page.canGetReward[0].activeSelf);
+                GameStart.click(page.getRewardBtn);
+                Assert.Equal(301, MatchTests.lastSent<OBLANOR.p016_ActivityOp.OBLANOR_016_003_ReqActivityDone>().getActivityId());
+
+                ZALSALIO_016_031_OnActivityDoneInfo done = new ZALSALIO_016_031_OnActivityDoneInfo();
+                done.setNewActivityInfo(_info(1, false));
+                Assert.True(GameStart.receive(done));
+                Assert.Equal(EWCGActivityState.RECEIVE, mgr.getActivityInfo(301).curStepInfo.state);
+                Assert.Equal(0, mgr.getActivityRedTipNum());
+                Assert.True(page.gotRewardDone[0].activeSelf);
+                Assert.False(page.canGetReward[0].activeSelf);
             }
             finally
             {

@@ -16,7 +16,7 @@ namespace Tests.Jobs
     public class BattleTests
     {
         /// <summary>Logs _user in and hands the game a matched 1v1 room of dungeon 1 (each lineup holds actor 101), up to the battle stage's enter request.</summary>
-        private static long _enterRoom(string _user)
+        internal static long _enterRoom(string _user)
         {
             GameStart.login(_user, "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;

@@ -8,15 +8,20 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class FriendTests
     {
+        private static GameObject _tab(EWCGGUIFriendTabType _type)
+        {
+            return WCGGGUIWndFriend.instance.wnd.tabMonoList.Find(_t => _t.type == _type).monoTab.btnSelect;
+        }
+
         [Fact]
         public void ApplicationIsAgreedAndTheNewFriendIsListed()
         {
             GameStart.login("friend_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
-            // What the top bar's friend button queues, then the application tab's page
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.FRIEND));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainTopBar.instance.isShow));
+            // The top bar's friend button, then the application tab's page
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
-            WCGGGUIAddSceneFriend.instance.showAddFriend();
+            GameStart.click(_tab(EWCGGUIFriendTabType.APP));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndAddFriend.instance.isShow));
 
             ZALSALIO_007_031_OnAddNewApp app = new ZALSALIO_007_031_OnAddNewApp();
@@ -41,7 +46,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => 0 == apps.childCount));
 
             // The friend tab's page
-            WCGGGUIWndFriendList.instance.showWnd();
+            GameStart.click(_tab(EWCGGUIFriendTabType.FRIEND));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndFriendList.instance.isShow));
             Transform friends = WCGGGUIWndFriendList.instance.wnd.monoFriend.itemContainer.transform;
             Assert.Equal(1, friends.childCount);

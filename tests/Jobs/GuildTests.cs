@@ -21,19 +21,23 @@ namespace Tests.Jobs
         public void PlayerWithNoGuildSeesTheRecommendedGuildsAndAfterJoiningTheGuildInfo()
         {
             GameStart.login("guild_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
-            // What the left bar's guild button queues; the join tab's page asks for the guild list
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.GUILD));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+            // The left bar's guild button; the join tab's page, shown first, asks for the guild list
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && WCGGGUIWndGuildJoin.instance.isShow));
             Assert.False(WCGGGUIWndGuildInfo.instance.isShow);
-            WCGGGUIAddSceneJoinGuild.instance.switchGuildView(EWCGGuildTabView.JOIN_GUILD);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildJoin.instance.isShow));
             ZALSALIO_014_002_RetQueryGuildList list = new ZALSALIO_014_002_RetQueryGuildList();
             list.getGuildList().Add(_guild(81, "Knights"));
             Assert.True(GameStart.receive(list));
             Transform items = WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid.itemContainer.transform;
             Assert.Equal(1, items.childCount);
             Assert.Equal("Knights", items.GetChild(0).GetComponent<WCGGGUIMonoGuildItem>().txtName.text);
+
+            // The create and search tabs' pages
+            GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow && !WCGGGUIWndGuildJoin.instance.isShow));
+            GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.SEARCH_GUILD).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSearch.instance.isShow && !WCGGGUIWndGuildCreate.instance.isShow));
 
             // The server's player guild info after a join: the join screen gives way to the guild's info
             ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
@@ -42,6 +46,17 @@ namespace Tests.Jobs
             Assert.True(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
             Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+
+            // The info's tabs: the guild chat first, then the members, shop and donations pages
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMemberChat.instance.isShow));
+            foreach ((EWCGGuildInfoTab tab, Func<bool> shown) in new (EWCGGuildInfoTab, Func<bool>)[] {
+                (EWCGGuildInfoTab.MEMBER, () => WCGGGUIWndGuildMember.instance.isShow && !WCGGGUIWndGuildMemberChat.instance.isShow),
+                (EWCGGuildInfoTab.SHOP, () => WCGGGUIWndGuildShop.instance.isShow && !WCGGGUIWndGuildMember.instance.isShow),
+                (EWCGGuildInfoTab.DONATE, () => WCGGGUIWndGuildDonate.instance.isShow && !WCGGGUIWndGuildShop.instance.isShow) })
+            {
+                GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == tab).monoTab.btnSelect);
+                Assert.True(GameStart.runUntil(shown));
+            }
 
             // No guild left behind (its info listens to the game's card chip changes), and back to
             // the login screen, where the game's other tests find it
@@ -54,18 +69,18 @@ namespace Tests.Jobs
         public void GuildRemovedByTheServerTakesTheMemberBackToTheMainViewAndTheJoinScreen()
         {
             GameStart.login("guild_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
             ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
             info.setGuildInfo(_guild(82, "Lancers"));
             Assert.True(GameStart.receive(info));
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.GUILD));
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
             Assert.Equal("Lancers", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
 
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
             Assert.False(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
-            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndMain.instance.isShow));
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.GUILD));
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainLeftBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && !WCGGGUIWndGuildInfo.instance.isShow));
 
             WCGSingleton<WCGGame>.instance.relogin();

@@ -1,6 +1,4 @@
 using Common;
-using GarvaFen;
-using UnityEngine;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
 using ZALSALIO.p003_NormalOp;
@@ -15,36 +13,6 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class LiveTests
     {
-        /// <summary>The window's prefab holds a tab and two cards for each competition type; its blank placeholder gets them once.</summary>
-        private static void _giveLivePrefabTabsAndCards()
-        {
-            WCGGameResCore.instance.loadAsset(WCGGGUIMonoLive.assetPath, (_isSuc, _bundle) =>
-            {
-                WCGGGUIMonoLive prefab = ((GameObject)_bundle.load(WCGGGUIMonoLive.objName, typeof(GameObject))).GetComponent<WCGGGUIMonoLive>();
-                T part<T>(string _name, Component _parent) where T : Component
-                {
-                    GameObject go = (GameObject)UnityEngine.Object.Instantiate(_bundle.load(_name, typeof(GameObject)));
-                    go.transform.SetParent(_parent.transform);
-                    return go.GetComponent<T>();
-                }
-                foreach (EWCGLiveCompetitionType type in new[] { EWCGLiveCompetitionType.ONE_TO_ONE, EWCGLiveCompetitionType.TWO_TO_TWO })
-                {
-                    if (prefab.liveListMono.showList.Exists(_s => _s.liveType == type))
-                    {
-                        continue;
-                    }
-                    WCGGGUIMonoCompetitionTypeTabIetm tab = part<WCGGGUIMonoCompetitionTypeTabIetm>("tab_" + type, prefab);
-                    tab.liveCompetitionType = type;
-                    prefab.CompetitionTypeTabList.Add(tab);
-                    showListforLiveType cards = new showListforLiveType { liveType = type, liveItem = new List<WCGGGUIMonoLiveGridItem>() };
-                    cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("card_1_" + type, prefab.liveListMono));
-                    cards.liveItem.Add(part<WCGGGUIMonoLiveGridItem>("card_2_" + type, prefab.liveListMono));
-                    prefab.liveListMono.showList.Add(cards);
-                }
-                prefab.defaulShowType = EWCGLiveCompetitionType.ONE_TO_ONE;
-            }, null);
-        }
-
         private static ZALSALIO_003_016_RetEliteBattleRecords _page(EWCGLiveCompetitionType _type, int _page, int _totalPage, params long[] _recordIds)
         {
             ZALSALIO_003_016_RetEliteBattleRecords page = new ZALSALIO_003_016_RetEliteBattleRecords();
@@ -73,11 +41,10 @@ namespace Tests.Jobs
         {
             GameStart.login("live_tester", "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
-            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
-            _giveLivePrefabTabsAndCards();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
             // The main window's live button enters the live scene; its window asks for page 1 of 1v1
-            _ATWCGBasicUIScene<WCGGUISceneLive>.instance.enterScene();
+            GameStart.click(WCGGGUIWndMain.instance.wnd.wonderfulVideoBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
             Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.ONE_TO_ONE, 1, 1, 88)));
 
@@ -116,9 +83,11 @@ namespace Tests.Jobs
         public void PagesComeFromTheServerOnceAndThenFromTheCache()
         {
             GameStart.login("live_pages_tester", "secret");
-            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
-            _giveLivePrefabTabsAndCards();
-            _ATWCGBasicUIScene<WCGGUISceneLive>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            // The left bar's video button opens the wonderful window on its records; its live tab shows the live list
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.wonderfulVideoBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndWonderful.instance.isShow, 30));
+            GameStart.click(WCGGGUIWndWonderful.instance.wnd.monoTabList.Find(_t => _t.type == EWCGWonderfulTab.LIVE).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
             WCGGGUIMonoLive wnd = WCGGGUIWndLive.instance.wnd;
             GameStart.click(wnd.CompetitionTypeTabList.Find(_t => _t.liveCompetitionType == EWCGLiveCompetitionType.TWO_TO_TWO).btnSelect);
@@ -142,8 +111,8 @@ namespace Tests.Jobs
             Assert.Equal("2/2", wnd.pageText.text);
             Assert.Equal(3, WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(3).LiveID);
 
-            GameStart.click(wnd.closeBtn);
-            Assert.False(_ATWCGBasicUIScene<WCGGUISceneLive>.instance.isEntered);
+            GameStart.click(WCGGGUIWndWonderful.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndLive.instance.isShow && !WCGGGUIWndWonderful.instance.isShow, 30));
         }
     }
 }

@@ -10,7 +10,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Replays and battle records (job 12): the record list from the server fills the record
-    /// manager and its window; the record's detail is unpacked and played by the replay dispatcher.
+    /// manager and its window; the record's detail is unpacked and played by the replay dispatcher;
+    /// a battle's settlement opens the data analysis of its players.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ReplayTests
@@ -147,6 +148,49 @@ namespace Tests.Jobs
             GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
             GameStart.click(WCGGGUIWndBattleRecord.instance.wnd.btnClose);
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
+        }
+
+        [Fact]
+        public void SettlementsDataButtonShowsEachPlayersRowsInTheDataAnalysis()
+        {
+            BattleTests._enterRoom("analysis_tester");
+            Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
+            Assert.True(GameStart.receive(new ZALSALIO_010_003_BattleStart()));
+
+            // The server ends the battle, group 1 winning, and sends the result (no grade change)
+            ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();
+            end.addWinGroupIds(1);
+            for (int c = 1; c <= 2; c++)
+            {
+                ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO_010_017_Inter_Camp();
+                camp.setCampID(c);
+                end.addCampList(camp);
+            }
+            Assert.True(GameStart.receive(end));
+            Assert.True(GameStart.receive(new ZALSALIO_010_036_OnBattleResult()));
+
+            // The settlement's pages: the result, the rewards, the camps, whose data button opens the analysis
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleResult.instance.isShow, 100));
+            GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 50));
+            GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementOpponent.instance.isShow, 50));
+            GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnViewData);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndDataAnalysis.instance.isShow, 50));
+
+            // A row for each player in the units grid, shown first; the hero tab shows the heroes grid
+            WCGGGUIMonoDataAnalysis wnd = WCGGGUIWndDataAnalysis.instance.wnd;
+            Assert.True(wnd.actorDataAnalysisGrid.gameObject.activeSelf);
+            Assert.False(wnd.heroDataAnalysisGrid.gameObject.activeSelf);
+            Assert.Equal(new[] { "player1", "player2" }, wnd.actorDataAnalysisGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorAnalysisItem>().Select(_i => _i.playerNameText.text));
+            GameStart.click(wnd._m_lDataAnalysisTabList.Find(_t => _t.tableType == DataAnalysisType.HERO).btnSelect);
+            Assert.True(wnd.heroDataAnalysisGrid.gameObject.activeSelf);
+            Assert.False(wnd.actorDataAnalysisGrid.gameObject.activeSelf);
+
+            GameStart.click(wnd.closeBtn);
+            Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDataAnalysis>.instance.isEntered);
+            GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
         }
     }
 }

@@ -36,7 +36,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(list));
             Assert.True(GameStart.receive(box));
 
-            WCGGGUIAddSceneDailyTask.instance.showScene();
+            // The right bar's task button
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainRightBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
             try
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
@@ -63,14 +65,17 @@ namespace Tests.Jobs
             ZALSALIO_016_011_RetAchieveData data = new ZALSALIO_016_011_RetAchieveData();
             data.addAchieveInfoList(info);
             Assert.True(GameStart.receive(data));
+            Assert.True(GameStart.receive(new ZALSALIO_020_001_RetGrowthInfo()));
             Assert.Equal(1, WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
 
-            // The main scene's achievement view
-            WCGGGUIAddSceneAchieveAndGrowUp.instance.showScene();
-            WCGGGUIAddSceneAchieveAndGrowUp.instance.showAchieve();
+            // The left bar's growth button opens the growth view; its achievement tab the achievements
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnAchievement);
             try
             {
-                Assert.True(GameStart.runUntil(() => WCGGGUIWndAchieve.instance.isShow));
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndGrowUpAndAchieve.instance.isShow && WCGGGUIWndGrowUpProgress.instance.isShow));
+                GameStart.click(WCGGGUIWndGrowUpAndAchieve.instance.wnd.topTabMonoList.Find(_t => _t.topBarType == EWCGAchievementTopBarType.ACHIEVEMENT).btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndAchieve.instance.isShow && !WCGGGUIWndGrowUpProgress.instance.isShow));
                 Assert.Single(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(),
                     _item => "#*achieve_first_win" == _item.txtName.text);
 
@@ -88,8 +93,6 @@ namespace Tests.Jobs
             }
         }
 
-        // The growth window's node strip needs its prefab's two node templates, which a placeholder
-        // prefab lacks: the growth stage is checked as the game keeps it.
         [Fact]
         public void GrowthNodeTheServerCountsDoneAsksForItsRewardUntilTheServerGivesIt()
         {
@@ -105,12 +108,32 @@ namespace Tests.Jobs
             Assert.Equal(EWCGTaskState.REACH, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
             Assert.Equal(1, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
 
-            node.setHasTookReward(true);
-            ZALSALIO_020_050_OnSubTaskUpdated update = new ZALSALIO_020_050_OnSubTaskUpdated();
-            update.setSubTask(node);
-            Assert.True(GameStart.receive(update));
-            Assert.Equal(EWCGTaskState.RECIEVED, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
-            Assert.Equal(0, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
+            // The left bar's growth button: a node for each level, and the level's task whose fetch asks for its reward
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnAchievement);
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndGrowUpProgress.instance.isShow));
+                WCGGGUIMonoGrowUpProgress wnd = WCGGGUIWndGrowUpProgress.instance.wnd;
+                Assert.Equal(1, wnd.monoNodeGrid.itemContainer.transform.childCount);
+                WCGGGUIMonoGrowUpProgressTaskItem item = wnd.monoTaskGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoGrowUpProgressTaskItem>();
+                Assert.Equal("#*grow_first_team_desc", item.txtDesc.text);
+                Assert.True(item.goFetch.activeSelf);
+                GameStart.click(item.goFetch);
+                Assert.Equal(1, MatchTests.lastSent<OBLANOR.p020_GrowthOp.OBLANOR_020_003_ReqTakeSubReward>().getSubTaskId());
+
+                node.setHasTookReward(true);
+                ZALSALIO_020_050_OnSubTaskUpdated update = new ZALSALIO_020_050_OnSubTaskUpdated();
+                update.setSubTask(node);
+                Assert.True(GameStart.receive(update));
+                Assert.Equal(EWCGTaskState.RECIEVED, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
+                Assert.Equal(0, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
+                Assert.True(item.goFetched.activeSelf);
+            }
+            finally
+            {
+                WCGGGUIAddSceneAchieveAndGrowUp.instance.quitScene();
+            }
         }
     }
 }
