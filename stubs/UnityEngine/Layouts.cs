@@ -5,7 +5,8 @@
 // A node is an object:
 // - a key naming a script of the game (a component class, e.g. "WCGGGUIMonoShop") holds that
 //   script's serialized field values: the node's object holds that script, as the prefab did;
-// - the key "children" holds the node's children, an object of nodes by child name.
+// - the key "children" holds the node's children, an object of nodes by child name;
+// - the key "active" (false) leaves the node's object inactive, as the prefab held it.
 // A field value is read as in ScriptableObjects.json (numbers, strings, enum names, [Serializable]
 // classes and structs as objects, lists and arrays as arrays; a string in an engine object field
 // names an asset). In a field of a GameObject, Transform or component type (or a list or array of
@@ -45,6 +46,11 @@ namespace UnityEngine
             foreach (JsonProperty p in node.EnumerateObject())
             {
                 if (skip != null && Array.Exists(SerializedCopy.SerializedFields(skip), f => f.Name == p.Name)) continue;
+                if (p.Name == "active")
+                {
+                    go.m_activeSelf = p.Value.GetBoolean();
+                    continue;
+                }
                 if (p.Name == "children")
                 {
                     foreach (JsonProperty c in p.Value.EnumerateObject()) Node(Child(go, c.Name), c.Value, null);
