@@ -71,22 +71,22 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type systemTypeInstance)
         {
-            return Assets.Load(path, systemTypeInstance, Path.Combine(Application.dataPath, "Resources"));
+            return Assets.Load(path, systemTypeInstance, Path.Combine(Application.dataPath, "Resources"), null);
         }
     }
 
     public class AssetBundle : Object
     {
-        string m_folder;
+        string m_folder, m_path;
 
         public static AssetBundle LoadFromFile(string path)
         {
-            return new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null) };
+            return new AssetBundle { name = Path.GetFileName(path), m_folder = Path.ChangeExtension(path, null), m_path = path };
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
-        public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder); }
+        public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder, m_path); }
         public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
         public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
     }
@@ -122,21 +122,26 @@ namespace UnityEngine
 
     static class Assets
     {
-        static readonly Dictionary<(string, string, Type), Object> s_cache = new Dictionary<(string, string, Type), Object>();
+        static readonly Dictionary<(string, string, string, Type), Object> s_cache = new Dictionary<(string, string, string, Type), Object>();
         static string s_soFile;
         static JsonElement s_soData;
 
-        internal static Object Load(string path, Type type, string folder)
+        // bundle: the path of the asset bundle that the asset is loaded from (null for Resources).
+        internal static Object Load(string path, Type type, string folder, string bundle)
         {
             if (type == typeof(Object)) type = FileFor(folder, path) != null ? typeof(TextAsset) : typeof(GameObject);
-            if (s_cache.TryGetValue((folder, path, type), out Object hit) && hit) return hit;
+            if (s_cache.TryGetValue((folder, bundle, path, type), out Object hit) && hit) return hit;
             Object asset;
             if (typeof(Component).IsAssignableFrom(type))
             {
-                var prefab = (GameObject)Load(path, typeof(GameObject), folder);
+                var prefab = (GameObject)Load(path, typeof(GameObject), folder, bundle);
                 asset = prefab.GetComponent(type, true);
             }
-            else if (type == typeof(GameObject)) asset = Placeholder.Prefab(Path.GetFileName(path));
+            else if (type == typeof(GameObject))
+            {
+                asset = Placeholder.Prefab(Path.GetFileName(path));
+                ((GameObject)asset).m_bundle = bundle;
+            }
             else if (type == typeof(TextAsset))
             {
                 string file = FileFor(folder, path);
@@ -144,7 +149,7 @@ namespace UnityEngine
             }
             else if (typeof(ScriptableObject).IsAssignableFrom(type)) asset = ReadScriptableObject(path, type);
             else asset = Placeholder.Blank(type, Path.GetFileName(path));
-            if (asset != null) s_cache[(folder, path, type)] = asset;
+            if (asset != null) s_cache[(folder, bundle, path, type)] = asset;
             return asset;
         }
 
@@ -198,7 +203,7 @@ namespace UnityEngine
             if (type.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(type, v.GetString(), true) : Enum.ToObject(type, v.GetInt64());
             if (type.IsPrimitive || type == typeof(decimal))
                 return Convert.ChangeType(v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText(), type, System.Globalization.CultureInfo.InvariantCulture);
-            if (typeof(Object).IsAssignableFrom(type)) return v.ValueKind == JsonValueKind.String ? Load(v.GetString(), type, null) : null;
+            if (typeof(Object).IsAssignableFrom(type)) return v.ValueKind == JsonValueKind.String ? Load(v.GetString(), type, null, null) : null;
             if (type.IsArray)
             {
                 var items = new List<object>();
@@ -235,16 +240,18 @@ namespace UnityEngine
             return typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface && !t.ContainsGenericParameters && !typeof(Transform).IsAssignableFrom(t);
         }
 
-        static readonly Dictionary<(Type, string), Type> s_resolved = new Dictionary<(Type, string), Type>();
+        static readonly Dictionary<(Type, string, string), Type> s_resolved = new Dictionary<(Type, string, string), Type>();
 
         // The component that a placeholder holds when asked for the given type: that type itself,
         // or, for an abstract class or an interface, its one concrete script, or else the concrete
-        // script that names the prefab in one of its own static strings (its prefab name).
+        // script that names the prefab in one of its own static strings (its prefab name); of two
+        // such, the one that names the prefab's bundle too (its asset path: a window loads the
+        // prefab from the asset path of the script that it asks for).
         internal static Type Resolve(GameObject go, Type type)
         {
             if (CanMake(type)) return type;
-            string prefab = go.m_prefabName ?? go.name;
-            if (s_resolved.TryGetValue((type, prefab), out Type hit)) return hit;
+            string prefab = go.m_prefabName ?? go.name, bundle = go.m_bundle;
+            if (s_resolved.TryGetValue((type, prefab, bundle), out Type hit)) return hit;
             var candidates = new List<Type>();
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
@@ -253,18 +260,19 @@ namespace UnityEngine
                 try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, t => t != null); }
                 foreach (Type t in types) if (type.IsAssignableFrom(t) && CanMake(t)) candidates.Add(t);
             }
-            Type found = candidates.Count == 1 ? candidates[0] : candidates.Find(t => NamesPrefab(t, prefab));
-            return s_resolved[(type, prefab)] = found;
+            Type found = candidates.Count == 1 ? candidates[0]
+                : candidates.Find(t => Names(t, s => s == prefab) && Names(t, s => null != bundle && bundle.EndsWith("/" + s))) ?? candidates.Find(t => Names(t, s => s == prefab));
+            return s_resolved[(type, prefab, bundle)] = found;
         }
 
-        static bool NamesPrefab(Type t, string prefab)
+        static bool Names(Type t, Predicate<string> match)
         {
             const BindingFlags Static = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             try
             {
-                foreach (FieldInfo f in t.GetFields(Static)) if (f.FieldType == typeof(string) && (string)f.GetValue(null) == prefab) return true;
+                foreach (FieldInfo f in t.GetFields(Static)) if (f.FieldType == typeof(string) && match((string)f.GetValue(null))) return true;
                 foreach (PropertyInfo p in t.GetProperties(Static))
-                    if (p.PropertyType == typeof(string) && p.GetIndexParameters().Length == 0 && p.GetMethod != null && (string)p.GetValue(null) == prefab) return true;
+                    if (p.PropertyType == typeof(string) && p.GetIndexParameters().Length == 0 && p.GetMethod != null && match((string)p.GetValue(null))) return true;
             }
             catch (Exception) { }
             return false;
@@ -299,16 +307,29 @@ namespace UnityEngine
 
         internal static void FillFields(Component c)
         {
-            if (c.GetType().Assembly == s_engine || s_depth >= MaxDepth) return;
+            if (c.GetType().Assembly != s_engine) Fill(c, c);
+        }
+
+        // The serialized fields of a script, or of a [Serializable] class that a script (the owner)
+        // holds: a [Serializable] class is always there, its members filled as the owner's are.
+        static void Fill(object target, Component c)
+        {
+            if (s_depth >= MaxDepth) return;
             s_depth++;
             try
             {
-                foreach (FieldInfo f in SerializedCopy.SerializedFields(c.GetType()))
+                foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
                 {
                     Type ft = f.FieldType;
-                    if (f.DeclaringType.Assembly == s_engine || ft.IsValueType || f.GetValue(c) != null) continue;
-                    object value = null;
-                    if (ft == typeof(GameObject)) value = Child(c, f.Name);
+                    if (f.DeclaringType.Assembly == s_engine || ft.IsValueType) continue;
+                    object value = f.GetValue(target);
+                    if (Plain(ft))
+                    {
+                        value = value ?? Activator.CreateInstance(ft, true);
+                        Fill(value, c);
+                    }
+                    else if (value != null) continue;
+                    else if (ft == typeof(GameObject)) value = Child(c, f.Name);
                     else if (typeof(Transform).IsAssignableFrom(ft)) value = Child(c, f.Name).transform;
                     else if (typeof(Component).IsAssignableFrom(ft))
                     {
@@ -319,10 +340,17 @@ namespace UnityEngine
                     else if (typeof(Object).IsAssignableFrom(ft)) value = Blank(ft, f.Name);
                     else if (ft.IsArray) value = Array.CreateInstance(ft.GetElementType(), 0);
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) value = Activator.CreateInstance(ft);
-                    if (value != null) f.SetValue(c, value);
+                    if (value != null) f.SetValue(target, value);
                 }
             }
             finally { s_depth--; }
+        }
+
+        // A [Serializable] class of the game's own (not an engine object, a collection or a system type).
+        static bool Plain(Type t)
+        {
+            return t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && !typeof(Object).IsAssignableFrom(t) && !typeof(IEnumerable).IsAssignableFrom(t)
+                && t.Assembly != typeof(object).Assembly && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
         }
 
         static GameObject Child(Component owner, string name)

@@ -17,6 +17,7 @@ namespace UnityEngine
         internal bool m_isAsset;      // a loaded prefab: not in the scene
         internal bool m_placeholder;  // a blank stand-in for a prefab that is not here (Assets.cs)
         internal string m_prefabName; // the name of that prefab
+        internal string m_bundle;     // the path of the asset bundle it was loaded from
 
         public string tag = "Untagged";
         public int layer;

@@ -98,6 +98,7 @@ namespace UnityEngine
             go.layer = src.layer;
             go.m_placeholder = src.m_placeholder;
             go.m_prefabName = src.m_prefabName;
+            go.m_bundle = src.m_bundle;
             map[src] = go;
             go.transform.CopyFrom(src.transform);
             map[src.transform] = go.transform;
