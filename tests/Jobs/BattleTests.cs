@@ -10,7 +10,7 @@ namespace Tests.Jobs
     /// Network battle (job 9): the matched room enters the battle stage, the server's battle init
     /// info puts the map's units and its start begins the battle, a card that the player puts goes
     /// out as the game's message and the server's put answer deploys the card's unit; the server's
-    /// end and result open the settlement.
+    /// end and result open the settlement, whose grade, reward and camp steps lead back to the main screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
@@ -103,9 +103,19 @@ namespace Tests.Jobs
             Assert.Equal(3, settlement.battleResult.selfCamp.score);
             Assert.Equal(2, settlement.battleResult.enemyCamp.campId);
 
-            settlement.quitScene();
-            _AWCGGStageBattle.instance.QuitBattle();
-            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+            // The result's confirm: the grade step (the new player's grade 0 to 1), then the reward, then
+            // the camps, whose confirm leads back to the main screen. The reference data holds no grade
+            // 0 to show a badge of, so the grade window's chain stops; the test hides it as the chain ends.
+            GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+            Assert.True(WCGGGUIWndGradeBackGroud.instance.isShow);
+            Assert.NotNull(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade);
+            Assert.False(WCGGGUIWndBattleSettlementReward.instance.isShow);
+            WCGGGUIWndGradeBackGroud.instance.hideWnd();
+            Assert.True(WCGGGUIWndBattleSettlementReward.instance.isShow);
+            GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
+            Assert.True(WCGGGUIWndBattleSettlementOpponent.instance.isShow);
+            GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
         }
 
         [Fact]

@@ -5,7 +5,7 @@ using ZALSALIO.p006_MailOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Mail (job 16): a new mail listed in the mail box of the main scene, read and deleted.</summary>
+    /// <summary>Mail (job 16): new mails counted on the main screen and listed in the mail box that its mail button opens, read and deleted.</summary>
     [Collection("ALMonoTaskMgr")]
     public class MailTests
     {
@@ -28,19 +28,25 @@ namespace Tests.Jobs
             GameStart.login("mail_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
             int unread = WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum;
-            ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
-            brief.setSId(601);
-            brief.setTitle("Welcome");
-            ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
-            add.setMailInfo(brief);
-            Assert.True(GameStart.receive(add));
-            Assert.Equal(unread + 1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            string[] titles = { "Welcome", "News" };
+            for (int i = 0; i < titles.Length; i++)
+            {
+                ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
+                brief.setSId(601 + i * 10);
+                brief.setTitle(titles[i]);
+                ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
+                add.setMailInfo(brief);
+                Assert.True(GameStart.receive(add));
+            }
+            Assert.Equal(unread + 2, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            Assert.Equal((unread + 2).ToString(), WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.unReadNumText.text);
 
-            // What the top bar's mail button queues
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.EMAIL));
+            // The main screen's mail button opens the mail box, which lists both
+            GameStart.click(WCGGGUIWndMain.instance.wnd.emailMonoInfo.mailSystemBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
             Transform items = WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform;
             int count = items.childCount;
+            Assert.NotNull(_item(items, "News"));
             WCGGGUIMonoEmailItem item = _item(items, "Welcome");
             Assert.NotNull(item);
 
@@ -56,7 +62,7 @@ namespace Tests.Jobs
             Assert.True(detail.gameObject.activeSelf);
             Assert.Equal("Welcome", detail.titleText.text);
             Assert.Equal("Hello there", detail.emailInfoText.text);
-            Assert.Equal(unread, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            Assert.Equal(unread + 1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
 
             // The detail's delete button asks the server; its answer takes the mail off the list
             GameStart.click(detail.deleteBtn);
@@ -86,7 +92,7 @@ namespace Tests.Jobs
             ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
             add.setMailInfo(brief);
             Assert.True(GameStart.receive(add));
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueMainReuseNode(EWCGUIViewType.EMAIL));
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
             ZALSALIO_MailDetails details = new ZALSALIO_MailDetails();
             details.setSId(602);

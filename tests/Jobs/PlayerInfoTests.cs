@@ -4,7 +4,7 @@ using ZALSALIO.p003_NormalOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Player info (job 24): the own player's details, and a change of name through them.</summary>
+    /// <summary>Player info (job 24): the own player's details, a change of name through them, and another player's details.</summary>
     [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {
@@ -49,6 +49,35 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIAddScenePlayerDetailInfo.instance.isEntered);
 
             // Back to the login screen, where the game's other tests find it
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void AnotherPlayersDetailsLookedUpOnTheFriendScreenShowHisName()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("other_info_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMainTopBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
+            Assert.True(GameStart.runUntil(() => WCGGGUIAddSceneFriend.instance.isEntered));
+
+            // The server's answer to a look-up opens the details window of that player
+            ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo other = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo();
+            other.setUid(7701);
+            other.setPlayerName("Looked");
+            ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo lookUp = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo();
+            lookUp.setOtherPlayerInfo(other);
+            Assert.True(GameStart.receive(lookUp));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetails.instance.isShow));
+            Assert.Equal("Looked", WCGGGUIWndPlayerDetails.instance.wnd.topBar.playerNameText.text);
+            GameStart.click(WCGGGUIWndPlayerDetails.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.isEntered));
+
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
