@@ -181,7 +181,12 @@ public class WCGGSClientListener : _AALBasicClient
         {
             return;
         }
-        WCGSingleton<WCGGSProtocolDispather>.instance.DealProtocol(this, _msg);
+        // What the game's dispatcher has no dealer for (the reconnect info and the received count)
+        // goes to the unsafe one
+        if (!WCGSingleton<WCGGSProtocolDispather>.instance.DealProtocol(this, _msg, false))
+        {
+            WCGSingleton<WCGGSUnsafeProtocolDispather>.instance.DealProtocol(this, _msg);
+        }
     }
 
     public override void InitFail()
@@ -320,6 +325,11 @@ public class WCGGSClientListener : _AALBasicClient
         if (null != instance)
         {
             instance.sendMesByLog(_mes);
+        }
+        else
+        {
+            // While the connection is down it is kept, so that the relogin sends it
+            WCGGSMsgDealer.instance.addSendBackMsg(_mes);
         }
     }
 

@@ -14,7 +14,11 @@ namespace ALBasicProtocolPack
 			dealArray[_dealer.getMainOrder()] = _dealer;
 		}
 		//-------------------------------------------------
-		public bool DealProtocol(_IALProtocolDealer _dealer, byte[] _msg)
+		/// <summary>
+		/// A message with no dealer here is logged, unless _isLogNoDealer is false (a caller that
+		/// hands it on to another dispatcher).
+		/// </summary>
+		public bool DealProtocol(_IALProtocolDealer _dealer, byte[] _msg, bool _isLogNoDealer = true)
 		{
 			if (_msg == null || _msg.Length < 2)
 			{
@@ -25,7 +29,10 @@ namespace ALBasicProtocolPack
 			ALBasicProtocolMainOrderDealer mainDealer = dealArray[mainOrder];
 			if (mainDealer == null || !mainDealer.dispathProtocol(_dealer, buf))
 			{
-				Debug.LogError("No dealer for protocol " + mainOrder + "-" + _msg[1] + "!");
+				if (_isLogNoDealer)
+				{
+					Debug.LogError("No dealer for protocol " + mainOrder + "-" + _msg[1] + "!");
+				}
 				return false;
 			}
 			return true;

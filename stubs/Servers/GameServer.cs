@@ -2,12 +2,13 @@
 // WCGGSClientListener makes with the uid and the check code that the login server handed on, the
 // relogin with the relogin key after a lost connection, and the heartbeat. After each login it
 // sends the basic info (the account's name, its resource version, which is none, and this
-// machine's time zone) and a new relogin key; after a relogin it also tells how many messages it
+// machine's time zone) and a new relogin key; after a relogin it first tells how many messages it
 // has received from the client since the uid's last normal login, so that the client sends the
-// rest again. A heartbeat is answered with the client's time tag and the server's time. It keeps
-// no game data but the client data that the client saves, so the requests of the login flow get
-// the answers of a new player: no cards, friends, mails, lineups or PVE levels, the player's uid
-// and name, no bound mail address, and idle. Other messages are counted and not answered.
+// rest again, and confirms each message of that connection with the count. A heartbeat is
+// answered with the client's time tag and the server's time. It keeps no game data but the client
+// data that the client saves, so the requests of the login flow get the answers of a new player:
+// no cards, friends, mails, lineups or PVE levels, the player's uid and name, no bound mail
+// address, and idle. Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
 using ALBasicProtocolPack;
@@ -104,15 +105,8 @@ namespace Servers
             KeyValuePair<Player, bool> session = (KeyValuePair<Player, bool>)_conn.session;
             Player player = session.Key;
 
-            ZALSALIO_001_001_RetBasicInfo basicInfo = new ZALSALIO_001_001_RetBasicInfo();
-            basicInfo.setCname(player.name);
-            basicInfo.setTimezone((int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours);
-            _conn.send(basicInfo);
-
-            ZALSALIO_001_003_RetReloginKey reloginKey = new ZALSALIO_001_003_RetReloginKey();
-            reloginKey.setReloginKey(player.reloginKey);
-            _conn.send(reloginKey);
-
+            // After a relogin the count comes first: the client sends again what the server lacks
+            // before the basic info sets its login flow going
             if (session.Value)
             {
                 ZALSALIO_001_020_RetReconnectInfo reconnectInfo = new ZALSALIO_001_020_RetReconnectInfo();
@@ -122,14 +116,32 @@ namespace Servers
                 }
                 _conn.send(reconnectInfo);
             }
+
+            ZALSALIO_001_001_RetBasicInfo basicInfo = new ZALSALIO_001_001_RetBasicInfo();
+            basicInfo.setCname(player.name);
+            basicInfo.setTimezone((int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours);
+            _conn.send(basicInfo);
+
+            ZALSALIO_001_003_RetReloginKey reloginKey = new ZALSALIO_001_003_RetReloginKey();
+            reloginKey.setReloginKey(player.reloginKey);
+            _conn.send(reloginKey);
         }
 
         protected override void onMessage(Connection _conn, byte _mainOrder, byte _subOrder, ALProtocolBuf _buf)
         {
-            Player player = ((KeyValuePair<Player, bool>)_conn.session).Key;
+            KeyValuePair<Player, bool> session = (KeyValuePair<Player, bool>)_conn.session;
+            Player player = session.Key;
+            ZALSALIO_001_021_ReceivedMsg received = new ZALSALIO_001_021_ReceivedMsg();
             lock (_m_dPlayers)
             {
                 player.receivedMesCount++;
+                received.setReceivedMesCount(player.receivedMesCount);
+            }
+            // On a relogin's connection, where the client sends its kept messages again, each
+            // message is confirmed with the count, so that the client drops what has come
+            if (session.Value)
+            {
+                _conn.send(received);
             }
             switch (_mainOrder * 1000 + _subOrder)
             {
