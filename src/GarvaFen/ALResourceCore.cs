@@ -98,6 +98,11 @@ namespace GarvaFen
             long versionNum = 0;
             _m_lRemoteVersionList = ALResourcePatchInfo.parseVersionList(_text, out versionNum);
             _m_lRemoteVersionNum = versionNum;
+            // A text with no version on its first line (an error page) is no list: the local one stands
+            if (0 == versionNum)
+            {
+                _m_lRemoteVersionList = null;
+            }
         }
 
         /// <summary>

@@ -1,0 +1,66 @@
+using GarvaFen;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Framework
+{
+    /// <summary>
+    /// Resource patching (job 30): a resource core reading the download server's version list.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class ResourceCoreTests
+    {
+        private static float _g_fTime = 19000f;
+
+        // Runs passes of the task manager until _done or a few seconds
+        private static void _waitFor(Func<bool> _done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!_done() && DateTime.Now < end)
+            {
+                _g_fTime += 0.2f;
+                ALMonoTaskMgr.instance.dealFrame(_g_fTime);
+                Thread.Sleep(5);
+            }
+        }
+
+        [Fact]
+        public void VersionListThatDoesNotParseKeepsTheLocalVersion()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "wcg_patch_" + Guid.NewGuid().ToString("N"));
+            string savedData = Application.persistentDataPath;
+            try
+            {
+                Application.persistentDataPath = Path.Combine(root, "data");
+                ALResourcePatchInfo local = new ALResourcePatchInfo("res", Application.persistentDataPath);
+                local.setVersionNum(5);
+                local.saveVersion();
+                // The download server answers the version list with an error page
+                Directory.CreateDirectory(Path.Combine(root, "remote", "res"));
+                File.WriteAllText(Path.Combine(root, "remote", "res", ALResourcePatchInfo.VERSION_FILE), "<html><body>Not Found</body></html>\n");
+
+                ALResourceCore core = new ALResourceCore("res");
+                bool inited = false;
+                core.init(() => inited = true);
+                _waitFor(() => inited);
+                bool remoteRead = false;
+                core.initRemoteResLoadMgr("file://" + Path.Combine(root, "remote"), 1, 1, true, () => remoteRead = true);
+                _waitFor(() => remoteRead);
+                bool updated = false;
+                core.updateAllRes(null, () => updated = true, null);
+                _waitFor(() => updated);
+
+                Assert.Equal(5, core.remoteVersionNum);
+                ALResourcePatchInfo reread = new ALResourcePatchInfo("res", Application.persistentDataPath);
+                reread.readVersion();
+                Assert.Equal(5, reread.versionNum);
+            }
+            finally
+            {
+                Application.persistentDataPath = savedData;
+                if (Directory.Exists(root))
+                    Directory.Delete(root, true);
+            }
+        }
+    }
+}
