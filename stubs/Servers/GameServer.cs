@@ -7,7 +7,7 @@
 // rest again, and confirms each message of that connection with the count. A heartbeat is
 // answered with the client's time tag and the server's time. It keeps no game data but the client
 // data that the client saves, so the requests of the login flow get the answers of a new player:
-// no cards, friends, mails, lineups or PVE levels, the player's uid and name, no bound mail
+// no cards, friends, mails, lineups, PVE levels or tasks, the player's uid and name, no bound mail
 // address, and idle. Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
@@ -24,6 +24,7 @@ using ZALSALIO.p006_MailOp;
 using ZALSALIO.p007_FriendOp;
 using ZALSALIO.p009_LevelOp;
 using ZALSALIO.p011_ClientDataOp;
+using ZALSALIO.p012_TaskOp;
 
 namespace Servers
 {
@@ -170,6 +171,9 @@ namespace Servers
                         playerInfo.addPlayerParams(param);
                     }
                     _conn.send(playerInfo);
+                    // The rest of the player's info in the login flow: the tasks and the active box
+                    _conn.send(_newTaskList());
+                    _conn.send(_newTaskActiveBoxInfo());
                     break;
                 case 3006:
                     _conn.send(new ZALSALIO_003_006_RetQueryLineups());
@@ -195,6 +199,12 @@ namespace Servers
                 case 9001:
                     _conn.send(new ZALSALIO_009_001_RetPVELevelList());
                     break;
+                case 12001:
+                    _conn.send(_newTaskList());
+                    break;
+                case 12003:
+                    _conn.send(_newTaskActiveBoxInfo());
+                    break;
                 case 11001:
                     OBLANOR_011_001_ReqQueryClientData query = new OBLANOR_011_001_ReqQueryClientData();
                     query.readPackage(_buf);
@@ -218,6 +228,27 @@ namespace Servers
                     _conn.send(new ZALSALIO_011_002_RetQueryClientData());
                     break;
             }
+        }
+
+        /// <summary>
+        /// A new player's daily tasks: none, refreshed at the next local midnight.
+        /// </summary>
+        private static ZALSALIO_012_001_RetTaskList _newTaskList()
+        {
+            ZALSALIO_012_001_RetTaskList taskList = new ZALSALIO_012_001_RetTaskList();
+            taskList.setReaminSec((long)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds);
+            return taskList;
+        }
+
+        /// <summary>
+        /// A new player's active boxes: none taken, the week ending at the next Monday's midnight.
+        /// </summary>
+        private static ZALSALIO_012_003_RetTaskActiveBoxInfo _newTaskActiveBoxInfo()
+        {
+            ZALSALIO_012_003_RetTaskActiveBoxInfo boxInfo = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
+            DateTime weekEnd = DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7);
+            boxInfo.setReaminWeekSec((long)(weekEnd - DateTime.Now).TotalSeconds);
+            return boxInfo;
         }
     }
 }
