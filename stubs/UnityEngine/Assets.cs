@@ -22,12 +22,14 @@
 // Resources.Load<TMono>, LoadAsset<TMono>) adds that component, as the prefab would have held it;
 // asked for an abstract class or an interface, it adds the one concrete script of that kind, or
 // else the script that names the prefab in one of its own static strings (e.g. a window script
-// whose static objName is "win_shop" is the script of the prefab "win_shop").
+// whose static objName is "win_shop" is the script of the prefab "win_shop"); of two such, the one
+// that names the prefab's bundle too (its static assetPath: a window loads its script's own bundle).
 // A script of the game that is added to a placeholder gets, before its Awake, every serialized field
 // (public or [SerializeField]) that is still null filled: a GameObject, Transform or component
 // field with a blank child named like the field that holds that component (a game script there is
 // filled the same way, a few levels deep), another engine object field with a blank object of its
-// type, a list or array with an empty one.
+// type, a list or array with an empty one; a [Serializable] class field is always created (as
+// Unity does) and its members filled the same way.
 using System;
 using System.Collections;
 using System.Collections.Generic;
