@@ -2,10 +2,12 @@
 // object with WCGMainCameraMono and its serialized settings, sets the engine's data folders and runs
 // the player loop frame by frame; the typed commands play the host's input part.
 //
-//   dotnet run --project player [-- --server HOST:PORT]
+//   dotnet run --project player [-- --server HOST:PORT] [--php URL]
 //
 // The login and game servers' address comes from --server (or the WCG_SERVER setting), and is this
-// machine (127.0.0.1:7001) unless set otherwise.
+// machine (127.0.0.1:7001) unless set otherwise. --php (or WCG_PHP) is the web back end's login
+// config address (the game's phpUrlForLogin); with it, the game downloads its login config from
+// there and takes the servers' address from that config. Unset, there is none.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +27,7 @@ public static class WCGPlayer
     /// with its cameras and settings, switched on last so that Awake sees the settings as Unity's
     /// scene loading would.
     /// </summary>
-    public static WCGMainCameraMono BuildStartScene(string _root, string _host, int _port)
+    public static WCGMainCameraMono BuildStartScene(string _root, string _host, int _port, string _phpUrlForLogin = "")
     {
         Application.dataPath = Path.Combine(_root, "src", "Assets");
         Application.streamingAssetsPath = Path.Combine(Application.dataPath, "StreamingAssets");
@@ -46,7 +48,7 @@ public static class WCGPlayer
         main.isUseSDKLogin = false;
         main.platInfoList = new List<WCGPlatLoginInfo>
         {
-            new WCGPlatLoginInfo { platType = EWCGPlatType.SELF, connectIp = _host, port = _port, platResURL = string.Empty, gameResURL = "http://" + _host + "/wcg_asset", phpUrlForLogin = string.Empty, phpADDefaultURL = string.Empty }
+            new WCGPlatLoginInfo { platType = EWCGPlatType.SELF, connectIp = _host, port = _port, platResURL = string.Empty, gameResURL = "http://" + _host + "/wcg_asset", phpUrlForLogin = _phpUrlForLogin, phpADDefaultURL = string.Empty }
         };
         main.wcgGameSetting = new WCGGameSettingInfo();
         main.followCamera = new List<Camera>();
@@ -141,9 +143,11 @@ public static class WCGPlayer
     public static int Main(string[] _args)
     {
         string server = Environment.GetEnvironmentVariable("WCG_SERVER");
+        string phpUrl = Environment.GetEnvironmentVariable("WCG_PHP");
         for (int i = 0; i + 1 < _args.Length; ++i)
         {
             if (_args[i] == "--server") server = _args[i + 1];
+            if (_args[i] == "--php") phpUrl = _args[i + 1];
         }
         if (string.IsNullOrEmpty(server)) server = "127.0.0.1:7001";
         string[] hostPort = server.Split(':');
@@ -153,7 +157,7 @@ public static class WCGPlayer
         {
             root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
         }
-        BuildStartScene(root ?? Directory.GetCurrentDirectory(), hostPort[0], int.Parse(hostPort[1]));
+        BuildStartScene(root ?? Directory.GetCurrentDirectory(), hostPort[0], int.Parse(hostPort[1]), phpUrl ?? string.Empty);
         if (!runUntilLogin(3000))
         {
             Console.WriteLine("[player] the login screen did not come up");
