@@ -31,11 +31,12 @@ public class WCGRechargeShopMgr : WCGSingleton<WCGRechargeShopMgr> {
     }
 
     /// <summary>
-    /// The download check has no effect. Calling init twice adds every config a second time,
-    /// because the list is not cleared first.
+    /// Does nothing before the goods configs are downloaded. Calling init twice adds every config
+    /// a second time, because the list is not cleared first.
     /// </summary>
     public void init() {
         if (!_m_bIsInit && !WCGSingleton<WCGPHPGoodsConfigMgr>.instance.isDownloadSuc) {
+            return;
         }
 
         _m_bIsInit = true;

@@ -196,6 +196,8 @@ public class WCGGGUIAddSceneShop : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSho
         }
         else
         {
+            // The first show: the recharge goods are listed from the downloaded goods configs
+            WCGSingleton<WCGRechargeShopMgr>.instance.init();
             WCGGGUIWndRechargeShopBar.instance.load(WCGGGUIWndRechargeShopBar.instance.showWnd);
         }
     }

@@ -93,20 +93,30 @@ public class WCGPStageLogin : _AALBasicGameStage
 
         WCGSingleton<WCGSDKMainId004ProtocalMgr>.instance.reqADMivitoPHP("", EWCGMivitoPHPEventIndex.DOWNLOAD_PHPCONFIG_SUC);
 
+        // The recharge goods come from the downloaded config's back end, once a run
+        if (!WCGSingleton<WCGPHPGoodsConfigMgr>.instance.isDownloadSuc)
+        { WCGSingleton<WCGPHPGoodsConfigMgr>.instance.reqGameGoodsInfo(null); }
+
         //获取渠道配置SDK信息 SDKConfig
         WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.reqSDKConfig(_onSDKConfigSuc);
     }
     void _onSDKConfigSuc()
     {
-        // Without SDK login, the ref data, init and update requests are skipped, and the chain
-        // goes straight to the notice.
+        // The SDK's pay settings
+        WCGSingleton<WCGSDKAPIPayMgr>.instance.init();
+        // Without SDK login, the init and update requests are skipped, and the chain goes straight
+        // to the notice; the ref data (the pay platforms) is read only from a downloaded config.
         if (WCGSingleton<WCGSDKDataMgr>.instance.isSDKLogin())
         {
             //请求 LoadSDKRefData
             WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.reqLoadSDKRefdata(_onLoadSDKRefDataSuc);
         }
         else
-        { _onReqGameBeforeNoticeData(); }
+        {
+            if (WCGSingleton<WCGPHPConfigMgr>.instance.isDownloadSuc)
+            { WCGSingleton<WCGSDKMainId001ProtocolMgr>.instance.reqLoadSDKRefdata(null); }
+            _onReqGameBeforeNoticeData();
+        }
     }
     void _onLoadSDKRefDataSuc()
     {
