@@ -7,7 +7,7 @@ namespace Tests.Jobs
     /// <summary>
     /// Recharge (job 14): with the web back end's login config address set, the login stage takes
     /// the login server's address, the notices and the recharge goods from the back end; the shop's
-    /// recharge view lists those goods, and buying one asks the SDK for a game order id and then
+    /// recharge tab lists those goods, and buying one asks the SDK for a game order id and then
     /// pays through the SDK, which answers unpaid.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -25,7 +25,7 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void RechargeViewListsTheBackEndsGoodsAndABuyEndsUnpaid()
+        public void RechargeTabListsTheBackEndsGoodsAndABuyEndsUnpaid()
         {
             GameStart.login("recharge_tester", "secret");
             Assert.True(GameStart.runUntil(() => !WCGPStageLogin.instance.isEntered));
@@ -44,7 +44,11 @@ namespace Tests.Jobs
                     GameStart.login("recharge_tester", "secret");
                     Assert.True(GameStart.runUntil(() => !WCGPStageLogin.instance.isEntered));
 
-                    WCGGGUIAddSceneShop.instance.showScene(EWCGShopType.RECHARGE);
+                    // The main scene's shop button, then the shop's recharge tab
+                    Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+                    GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+                    Assert.True(GameStart.runUntil(() => WCGGGUIWndShop.instance.isShow));
+                    GameStart.click(WCGGGUIWndShop.instance.wnd.shopTypeTabList.Single(_tab => EWCGShopType.RECHARGE == _tab.shopType).btnSelect);
                     Assert.True(GameStart.runUntil(() => WCGGGUIWndRechargeShopBar.instance.isShow));
                     // The goods items beside the grid's blank template item
                     WCGGGUIMonoRechargeShopGoodsItem[] items = WCGGGUIWndRechargeShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoRechargeShopGoodsItem>()
