@@ -6,7 +6,7 @@ using ZALSALIO.p002_MatchOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Casual match (job 7): a casual button's click, the search, and a 2v2 match found, which the
+    /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found, which the
     /// players confirm on the match confirmed screen (the battle would start after).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -25,12 +25,14 @@ namespace Tests.Jobs
         public void CasualMatchIsSearchedAndFoundPlayersConfirmOnTheConfirmScreen()
         {
             GameStart.login("casual_tester", "secret");
-            WCGPlayerInfo self = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
-            Assert.True(GameStart.runUntil(() => self.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
 
-            // The casual button's click, with the casual match that the button names
-            WCGCasualRef casual = WCGSingleton<WCGCasualMatchBtnMgr>.instance.getCasualRef(1);
-            WCGSingleton<WCGCasualMatchBtnMgr>.instance.OnBtnClick(casual, true);
+            // The arena's casual button, opened from the main screen, asks for the casual match it names
+            GameStart.click(MatchTests.mainBtn(EWCGUIViewType.ARENA_FIGHT));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
+            GameStart.frames(1);
+            GameStart.click(WCGGGUIWndArenaFight.instance.wnd.GetComponentInChildren<WCGGGUIMonoCasualMatchBtn>().matchBtn);
             Assert.Equal(1, MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_002_ReqStartCasualMatch>().getCasualMatch());
             GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMatch.instance.isShow));
@@ -38,18 +40,18 @@ namespace Tests.Jobs
             // 2v2 found: the game leaves the search for the confirm screen
             ZALSALIO_002_020_OnMatchConfirmInfoUpdate found = new ZALSALIO_002_020_OnMatchConfirmInfoUpdate();
             found.setExpiredTime(10000);
-            found.addPlayerListA(_player(self.UID + 1));
-            found.addPlayerListA(_player(self.UID));
-            found.addPlayerListB(_player(self.UID + 2));
-            found.addPlayerListB(_player(self.UID + 3));
+            found.addPlayerListA(_player(uid + 1));
+            found.addPlayerListA(_player(uid));
+            found.addPlayerListB(_player(uid + 2));
+            found.addPlayerListB(_player(uid + 3));
             GameStart.receive(found);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMatchToBeConfirmed.instance.isShow));
             Assert.False(WCGGGUIAddSceneMatch.instance.isEntered);
-            Assert.Equal(self.UID, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList[0].UID);
+            Assert.Equal(uid, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList[0].UID);
             Assert.Equal("0/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
 
             ZALSALIO_002_024_OnPlayerConfirmed confirmed = new ZALSALIO_002_024_OnPlayerConfirmed();
-            confirmed.setUid(self.UID + 2);
+            confirmed.setUid(uid + 2);
             GameStart.receive(confirmed);
             Assert.Equal("1/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
 

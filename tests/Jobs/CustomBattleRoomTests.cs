@@ -31,11 +31,14 @@ namespace Tests.Jobs
         public void CreatedRoomShowsTheReadyScreenAndTakesAJoiningPlayer()
         {
             GameStart.login("custom_tester", "secret");
-            long uid = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID;
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
 
-            // The create button of the custom battle screen, for dungeon 7
-            WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendCreatCustomTeamMsg(7);
-            Assert.Equal(7, MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_001_ReqSetupCustomTeam>().getDugeonId());
+            // The main screen's custom battle button, then the select screen's button of dungeon 1
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.customBattleBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleSelect.instance.isShow));
+            GameStart.click(WCGGGUIWndCustomBattleSelect.instance.wnd.matchBtnList[0].btn_map);
+            Assert.Equal(1, MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_001_ReqSetupCustomTeam>().getDugeonId());
             GameStart.receive(new ZALSALIO_008_001_RetSetupCustomTeam());
             MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_006_ReqQueryCustomTeamInfo>();
 
@@ -46,7 +49,7 @@ namespace Tests.Jobs
             group.addSlots(free);
             ZALSALIO_008_006_RetQueryCustomTeamInfo info = new ZALSALIO_008_006_RetQueryCustomTeamInfo();
             info.setTeamId(55);
-            info.setDungeonId(7);
+            info.setDungeonId(1);
             info.addGroups(group);
             GameStart.receive(info);
             WCGCustomBattleTeamMemberMgr room = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance;

@@ -1,11 +1,13 @@
 using GarvaFen;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Local battles with no server (job 10): the dungeon item's test battle enters the test stage
-    /// with its two players, begins paused on the test battle scene, and ticks once its start button is pressed.
+    /// Local battles with no server (job 10), from the test dungeon panel's items: the test battle
+    /// enters the test stage with its two players, begins paused on the test battle scene, and ticks
+    /// once its start button is pressed; the single battle starts with the dungeon's chosen cards.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class LocalBattleTests
@@ -17,9 +19,11 @@ namespace Tests.Jobs
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
-            WCGGStageBattleTest stage = WCGGStageBattleTest.enterBattleStage(1);
-            Assert.True(GameStart.runUntil(() => stage.isInited, 300));
-            Assert.Same(stage, _AWCGGStageBattle.instance);
+            // The test dungeon panel (Ctrl+L) and its test battle item
+            _openTestDungeonPanel();
+            GameStart.click(WCGGGUIWndTestDungeon.instance.wnd.dungeonItemList[0].btn_map);
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleTest && _AWCGGStageBattle.instance.isInited, 300));
+            WCGGStageBattleTest stage = (WCGGStageBattleTest)_AWCGGStageBattle.instance;
             Assert.True(_ATWCGBasicUIScene<WCGGUISceneTestBattle>.instance.isEntered);
             WCGBattleMgr battle = stage.BattleMgr;
             Assert.True(battle.isBattleStart && battle.isPause);
@@ -37,6 +41,35 @@ namespace Tests.Jobs
 
             stage.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+        }
+
+        [Fact]
+        public void SingleBattleStartsWithTheDungeonsChosenCards()
+        {
+            GameStart.login("local_battle_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+
+            // The test dungeon panel's item of dungeon 2, whose cards the dungeon chooses
+            _openTestDungeonPanel();
+            GameStart.click(WCGGGUIWndTestDungeon.instance.wnd.dungeonItemList[1].btn_map);
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleSingle && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            Assert.Equal(uid, battle.SelfTeam.Player.uid);
+            Assert.Equal(101, battle.SelfTeam.Player.actorIds[0].Id);
+
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+        }
+
+        private static void _openTestDungeonPanel()
+        {
+            Input.PressKey(KeyCode.LeftControl);
+            Input.PressKey(KeyCode.L);
+            GameStart.frames(1);
+            Input.ReleaseKey(KeyCode.L);
+            Input.ReleaseKey(KeyCode.LeftControl);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTestDungeon.instance.isShow));
         }
     }
 }

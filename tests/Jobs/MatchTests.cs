@@ -6,7 +6,8 @@ using ZALSALIO.p002_MatchOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Qualifying (ranked) match (job 6): the ranked window, its 1v1 button, the server's answers
+    /// Qualifying (ranked) match (job 6): the ranked window from the main screen, its 1v1 button and
+    /// 2v2 panel, the server's answers
     /// to the match request, the match found and the players' confirms, up to where the battle
     /// would start.
     /// </summary>
@@ -22,6 +23,15 @@ namespace Tests.Jobs
             return player;
         }
 
+        /// <summary>The main screen's button that opens _view.</summary>
+        internal static GameObject mainBtn(EWCGUIViewType _view)
+        {
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            // a button hooks its click in its Start, on the frame after it is shown
+            GameStart.frames(1);
+            return Array.Find(WCGGGUIWndMain.instance.wnd.GetComponentsInChildren<WCGGUIMonoMainBtn>(), _b => _b.GoToViewType == _view).Btn;
+        }
+
         /// <summary>The last request that the game sent to the game server (kept for resending until confirmed).</summary>
         internal static T lastSent<T>()
         {
@@ -33,14 +43,14 @@ namespace Tests.Jobs
         public void RankedMatchIsSearchedFoundAndConfirmed()
         {
             GameStart.login("match_tester", "secret");
-            WCGPlayerInfo player = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
-            Assert.True(GameStart.runUntil(() => player.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
-            long uid = player.UID;
-            WCGGGUIAddSceneQualifying.instance.showScene();
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+            GameStart.frames(1);
 
             // The 1v1 button's click; the server answers that the search has begun
-            WCGSingleton<WCGQualifyingMatchBtnMgr>.instance.OnBtnClick(EWCGMatchingType.LABER_1VS1, true);
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.GetComponentInChildren<WCGGGUIMonoQualifyingMatchBtn>().matchBtn);
             Assert.Equal(1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch>().getDungeonId());
             GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMatch.instance.isShow));
@@ -61,6 +71,26 @@ namespace Tests.Jobs
             GameStart.receive(confirmed);
             Assert.True(match.IsSelfReady);
             Assert.Equal(1, match.IsReadyNum);
+
+            WCGGGUIAddSceneMatch.instance.quitScene();
+            WCGGGUIAddSceneQualifying.instance.quitScene();
+            GameStart.runUntil(() => false, 3);
+        }
+
+        [Fact]
+        public void TeamMatchIsSearchedForTheRankedWindowsTeamDungeon()
+        {
+            GameStart.login("match_tester", "secret");
+            WCGPlayerInfo player = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
+            Assert.True(GameStart.runUntil(() => player.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+
+            // The 2v2 panel's random match button asks for the panel's dungeon
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.monoMultiFight.btnRandomMatch);
+            Assert.Equal(1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch>().getDungeonId());
+            GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMatch.instance.isShow));
 
             WCGGGUIAddSceneMatch.instance.quitScene();
             WCGGGUIAddSceneQualifying.instance.quitScene();

@@ -5,9 +5,10 @@ using ZALSALIO.p009_LevelOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// PVE levels and dungeons (job 11): the level list that the server sends marks the cleared
-    /// levels, the level's enter request goes out, and the server's enter answer starts the level's
-    /// dungeon as a PVE battle with the dungeon's chosen cards; its win is committed and settled.
+    /// PVE levels and dungeons (job 11): the chapter's level clicked from the main screen sends the
+    /// level's enter request, and the server's enter answer starts the level's dungeon as a PVE
+    /// battle with the dungeon's chosen cards; its win is committed and settled, and the level list
+    /// that the server sends marks the cleared levels.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class PVETests
@@ -23,15 +24,13 @@ namespace Tests.Jobs
             // A new player: the first chapter's first level is open, not cleared
             Assert.False(pve.isPass(1001));
 
-            // The server's list of cleared levels
-            ZALSALIO_009_001_RetPVELevelList list = new ZALSALIO_009_001_RetPVELevelList();
-            list.addLevelIds(1001);
-            Assert.True(GameStart.receive(list));
-            Assert.True(pve.isPass(1001));
-            Assert.True(pve.isALLPass());
-
-            // The level detail's fight button asks to enter; the server lets the player in
-            pve.sendLevelReq(1001);
+            // The main screen's PVE button, the chapter's level, then the level detail's fight button
+            // asks to enter; the server lets the player in
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].comfirmBtn);
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
             Assert.Equal(1001, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
             ZALSALIO_009_002_RetEnterPVELevel enter = new ZALSALIO_009_002_RetEnterPVELevel();
             enter.setLevelId(1001);
@@ -55,6 +54,13 @@ namespace Tests.Jobs
             settlement.quitScene();
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+
+            // The server's list of cleared levels
+            ZALSALIO_009_001_RetPVELevelList list = new ZALSALIO_009_001_RetPVELevelList();
+            list.addLevelIds(1001);
+            Assert.True(GameStart.receive(list));
+            Assert.True(pve.isPass(1001));
+            Assert.True(pve.isALLPass());
         }
     }
 }
