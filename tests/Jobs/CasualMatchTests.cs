@@ -6,8 +6,8 @@ using ZALSALIO.p002_MatchOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found, which the
-    /// players confirm on the match confirmed screen (the battle would start after).
+    /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found,
+    /// which the players confirm on the match confirmed screen (the battle would start after).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class CasualMatchTests

@@ -7,9 +7,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Qualifying (ranked) match (job 6): the ranked window from the main screen, its 1v1 button and
-    /// 2v2 panel, the server's answers
-    /// to the match request, the match found and the players' confirms, up to where the battle
-    /// would start.
+    /// 2v2 panel, the server's answers to the match request, the match found and the players'
+    /// confirms, up to where the battle would start.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MatchTests
@@ -81,8 +80,8 @@ namespace Tests.Jobs
         public void TeamMatchIsSearchedForTheRankedWindowsTeamDungeon()
         {
             GameStart.login("match_tester", "secret");
-            WCGPlayerInfo player = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
-            Assert.True(GameStart.runUntil(() => player.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
 
