@@ -136,8 +136,8 @@ public class WCGCardInfoMgr : WCGSingleton<WCGCardInfoMgr> {
 	}
 
 	public void onGetPlayerCardInfoList( List<ZALSALIO_PlayerCardInfo> _dataList ) {
-		// _init only runs on the first call. Later calls log an error and keep the existing card
-		// objects, so only their state is refreshed here.
+		// Each login's card list builds the cards anew, so another account's cards are not kept.
+		_m_bIsInited = false;
 		_init();
 		ZALSALIO_PlayerCardInfo _data = null;
 		WCGCardInfo _card = null;

@@ -214,7 +214,8 @@ public class WCGCustomBattleRoomMgr : WCGSingleton<WCGCustomBattleRoomMgr>
 			}
 		}
 
-		return null;
+		// A room found by search need not be on the list page
+		return _m_lSearchRoomList.Find(_room => _room.roomId == _roomId);
 	}
 
 	/// <summary>

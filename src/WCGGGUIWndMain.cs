@@ -214,6 +214,8 @@ public class WCGGGUIWndMain : _ATALBasicUIWnd<WCGGGUIMonoMain> {
 	}
 
 	private void _refreshWindow() {
+		//刷新玩家头像 (the account may have changed since the window was built)
+		_setPlayerIcon(WCGSingleton<WCGPlayerMgr>.instance.playerInfo);
 		//刷新玩家资源
 		_showPlayerRes();
 		//刷新好友推荐红点表

@@ -175,14 +175,11 @@ public class WCGGGUIWndSetOption : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoSetOption
         }
     }
 
-    /// <summary>
-    /// The mid-quality button sets the qualityLow toggle, not a mid toggle.
-    /// </summary>
     private void _onClickQualityMid(GameObject _go)
     {
-        if (null != wnd && null != wnd.qualityLow)
+        if (null != wnd && null != wnd.qualityMid)
         {
-            wnd.qualityLow.isOn = true;
+            wnd.qualityMid.isOn = true;
         }
     }
 

@@ -345,7 +345,8 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
             // Done fires after addDoneValue has been called once per particle.
             this._m_stStepCounter.chgTotalStepCount(_particleCount);
             this._m_stStepCounter.regAllDoneDelegate(new System.Action(this._setDone));
-            this._m_bIsDone = false;
+            // No particle comes for a task without active score: its count is done at once.
+            this._m_bIsDone = _particleCount <= 0;
             this._m_bIsItemSortShow = false;
         }
 

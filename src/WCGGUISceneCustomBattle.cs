@@ -29,6 +29,7 @@ public class WCGGUISceneCustomBattle
     protected override void _onQuitScene()
     {
         unRegBackAction();
+        WCGGGUICustomBattleWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

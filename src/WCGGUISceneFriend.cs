@@ -23,6 +23,7 @@ public class WCGGUISceneFriend
     protected override void _onQuitScene()
     {
         unRegBackAction();
+        WCGGGUIFriendWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

@@ -22,6 +22,7 @@ public class WCGGUISceneLive
     {
         // Drops any back action so it does not carry over to the next time this scene is entered.
         unRegBackAction();
+        WCGGGUILiveWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

@@ -32,6 +32,7 @@ public class WCGGUISceneQualifying
 
     protected override void _onQuitScene()
     {
+        WCGGGUIQualifyingWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

@@ -18,6 +18,7 @@ public class WCGGUISceneReplay
     }
     protected override void _onQuitScene()
     {
+        WCGGGUIReplayWndMgr.instance.discardAllObj();
     }
 
     /// <summary>

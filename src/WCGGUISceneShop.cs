@@ -28,6 +28,7 @@ public class WCGGUISceneShop
     protected override void _onQuitScene()
     {
         unRegBackAction();
+        WCGGGUIShopWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

@@ -40,6 +40,7 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
         WCGGameSetting.instance.init();
         WCGSingleton<WCGQualifyingMatchBtnDealerMgr>.instance.Init();
         WCGSingleton<WCGCasualMatchBtnDealerMgr>.instance.Init();
+        WCGSingleton<WCGGGUIButtonEventMgr>.instance.Init();
     }
 
     public void setEditorQuality() {

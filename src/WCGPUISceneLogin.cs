@@ -37,7 +37,7 @@ public class WCGPUISceneLogin : _ATWCGBasicUIScene<WCGPUISceneLogin>
 
     protected override void _onQuitScene()
     {
-        ;
+        WCGPGUILoginWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

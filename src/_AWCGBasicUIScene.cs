@@ -151,8 +151,8 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
             return;
         }
 
-        WCGGUISceneMain.instance.enterScene();
-        WCGGUISceneMain.instance.regEnterDelegate(WCGGUISceneMain.instance.enterDefaultView);
+        // The main scene's default view hides the view shown over it (e.g. the left bar's shop).
+        WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
     }
 
     public void regBackAction(System.Action _action)

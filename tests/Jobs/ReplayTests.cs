@@ -112,6 +112,9 @@ namespace Tests.Jobs
             // Leaving the replay goes back to the main stage
             stage.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+            // and leaves no replay window over the main screen
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow, 200));
+            Assert.False(WCGGGUIWndBattleReplayControl.instance.isShow || WCGGGUIWndReplayTopBar.instance.isShow);
         }
 
         [Fact]

@@ -1,0 +1,205 @@
+using Common;
+using UnityEngine;
+using Xunit;
+using ZALSALIO.p004_AtlasOp;
+using ZALSALIO.p008_CustomGameOpt;
+using ZALSALIO.p012_TaskOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// The main screen (job 2) and what it opens: main buttons with a view type, the windows left
+    /// after a scene's back button, another account after signing out, and slips seen there
+    /// (settings' quality, a task claim without active score, a searched password room).
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class MainScreenTests
+    {
+        /// <summary>
+        /// A main button as a screen layout holds it (no layout has one yet): its click opens the view
+        /// through the button event manager.
+        /// </summary>
+        private static void _clickMainBtn(EWCGUIViewType _viewType)
+        {
+            GameObject go = new GameObject("main_btn");
+            WCGGUIMonoMainBtn mainBtn = go.AddComponent<WCGGUIMonoMainBtn>();
+            mainBtn.GoToViewType = _viewType;
+            mainBtn.Btn = new GameObject("Btn");
+            mainBtn.Btn.transform.SetParent(go.transform);
+            GameStart.frames(1);
+            GameStart.click(mainBtn.Btn);
+            UnityEngine.Object.Destroy(go);
+        }
+
+        /// <summary>The windows shown in the screen's window layers (message boxes and loading aside).</summary>
+        private static string _shownWindows()
+        {
+            List<string> names = new List<string>();
+            foreach (string layer in new[] { "NORMAL", "ADDITION" })
+            {
+                Transform parent = GameObject.Find("Canvas").transform.Find(layer);
+                for (int i = 0; null != parent && i < parent.childCount; i++)
+                {
+                    if (parent.GetChild(i).gameObject.activeSelf)
+                    {
+                        names.Add(parent.GetChild(i).name);
+                    }
+                }
+            }
+            names.Sort();
+            return string.Join(",", names);
+        }
+
+        private const string MAIN_WINDOWS = "center_tips,win_main,win_main_left_bar,win_main_right_bar,win_main_top_bar";
+
+        private static void _loginToMain(string _userName)
+        {
+            GameStart.login(_userName, "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+        }
+
+        [Fact]
+        public void MainButtonWithAViewTypeOpensThatView()
+        {
+            _loginToMain("mend_main_btn_tester");
+            _clickMainBtn(EWCGUIViewType.EQUITABLE_ARENA);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
+            Assert.False(WCGGGUIWndMain.instance.isShow);
+
+            GameStart.click(WCGGGUIWndEquitableArena.instance.wnd.returnBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+        }
+
+        [Fact]
+        public void AfterTheLoginAndEachSceneBackOnlyTheMainScreenIsShown()
+        {
+            _loginToMain("mend_windows_tester");
+            Assert.Equal(MAIN_WINDOWS, _shownWindows());
+
+            // The left bar's shop, then each scene of the main window's buttons, and back
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
+            GameStart.click(WCGGGUIWndShop.instance.wnd.backBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            Assert.Equal(MAIN_WINDOWS, _shownWindows());
+
+            WCGGGUIMonoMain main = WCGGGUIWndMain.instance.wnd;
+            (GameObject, System.Func<GameObject>)[] scenes =
+            {
+                (main.shopBtn, () => WCGGGUIWndShop.instance.isShow ? WCGGGUIWndShop.instance.wnd.backBtn : null),
+                (main.btnFriend, () => WCGGGUIWndFriend.instance.isShow ? WCGGGUIWndFriend.instance.wnd.btnReturn : null),
+                (main.btnQualifying, () => WCGGGUIWndQualifying.instance.isShow ? WCGGGUIWndQualifying.instance.wnd.btnReturn : null),
+                (main.customBattleBtn, () => WCGGGUIWndCustomBattleSelect.instance.isShow ? WCGGGUIWndCustomBattleSelect.instance.wnd.backBtn : null),
+            };
+            foreach ((GameObject btn, System.Func<GameObject> back) in scenes)
+            {
+                GameStart.click(btn);
+                Assert.True(GameStart.runUntil(() => null != back()), btn.name);
+                GameStart.click(back());
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow), btn.name);
+                Assert.Equal(MAIN_WINDOWS, _shownWindows());
+            }
+        }
+
+        [Fact]
+        public void AnotherAccountAfterSigningOutSeesItsOwnNameIdAndCards()
+        {
+            _loginToMain("mend_first_account");
+            ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
+            card.setCardId(101);
+            card.setIsUnLocked(true);
+            card.setLevel(1);
+            card.setUpRemainSec(-1);
+            ZALSALIO_004_002_OnCardInfoUpdate update = new ZALSALIO_004_002_OnCardInfoUpdate();
+            update.setCard(card);
+            Assert.True(GameStart.receive(update));
+            Assert.True(WCGSingleton<WCGCardInfoMgr>.instance.isCardUnlock(101));
+
+            // The settings' sign out; the settings' mid quality on the way
+            GameStart.click(WCGGGUIWndMain.instance.wnd.settingBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndSetOption.instance.isShow));
+            WCGGGUIMonoSetOption options = WCGGGUIWndSetOption.instance.wnd;
+            GameStart.click(options.qualityMidBtn);
+            Assert.True(options.qualityMid.isOn);
+            Assert.False(options.qualityLow.isOn);
+            GameStart.click(options.btnLogout);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+
+            _loginToMain("mend_second_account");
+            WCGPlayerInfo second = WCGSingleton<WCGPlayerMgr>.instance.playerInfo;
+            Assert.True(GameStart.runUntil(() => "mend_second_account" == second.PlayerName));
+            WCGGGUIMonoPlayerIcon icon = WCGGGUIWndMain.instance.wnd.monoPlayerIcon;
+            Assert.Equal("mend_second_account", icon.txtName.text);
+            Assert.Equal("ID:" + second.UID, icon.txtId.text);
+            Assert.False(WCGSingleton<WCGCardInfoMgr>.instance.isCardUnlock(101));
+        }
+
+        // The task's reward gives no active score (the task has no reward) and the week's score is
+        // over the week's max (none in the reference data), so the claim goes on to the score motion
+        // with no particle to wait for.
+        [Fact]
+        public void ClaimOfATaskWithNoActiveScoreCompletes()
+        {
+            _loginToMain("mend_task_tester");
+            ZALSALIO_TaskInfo task = new ZALSALIO_TaskInfo();
+            task.setInstanceId(21);
+            task.setTaskRefId(7001);
+            task.setCurCounter(3);
+            ZALSALIO_012_001_RetTaskList list = new ZALSALIO_012_001_RetTaskList();
+            list.setReaminSec(3600);
+            list.addTaskInfos(task);
+            ZALSALIO_012_003_RetTaskActiveBoxInfo box = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
+            box.setReaminWeekSec(3600);
+            ZALSALIO_012_011_OnUpdateTaskActiveScore score = new ZALSALIO_012_011_OnUpdateTaskActiveScore();
+            score.setWeekActive(5);
+            Assert.True(GameStart.receive(list));
+            Assert.True(GameStart.receive(box));
+            Assert.True(GameStart.receive(score));
+            Assert.Equal(0, WCGSingleton<WCGTaskMgr>.instance.getTaskByInstanceId(21).ActiveScore);
+
+            GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
+            WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(), _item => "3/3" == _item.txtProgress.text);
+            GameStart.click(item.btnGetReward);
+            Assert.True(WCGGGUIWndDailyTask.instance.isReceivingReward);
+            ZALSALIO_012_002_RetPickUpTaskPrize prize = new ZALSALIO_012_002_RetPickUpTaskPrize();
+            prize.setTaskInstanceId(21);
+            Assert.True(GameStart.receive(prize));
+            // The claimed task leaves the list and the next claim may go
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndDailyTask.instance.isReceivingReward, 200));
+            Assert.True(GameStart.runUntil(() => null == item || !item.gameObject.activeInHierarchy, 50));
+            WCGGGUIAddSceneDailyTask.instance.quitScene();
+        }
+
+        [Fact]
+        public void RoomFoundBySearchAsksForItsPassword()
+        {
+            _loginToMain("mend_room_tester");
+            _clickMainBtn(EWCGUIViewType.CUSTON_BATTLE_VIEWTYPE_ROOM_LIST);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoom.instance.isShow));
+            // What the room screen's join tab does (the screen has no tabs yet)
+            WCGGGUIWndCustomBattleRoomList.instance.showWnd();
+            WCGGGUIMonoCustomBattleRoomList rooms = WCGGGUIWndCustomBattleRoomList.instance.wnd;
+
+            // The search answer holds a room that is on no list page; joining it needs its password
+            Common_CustomRoomListItem found = new Common_CustomRoomListItem();
+            found.setRoomId(4321);
+            found.setIsNeedPassord(true);
+            found.setMatchType((int)EWCGCustomMatchType.ONE_TO_ONE);
+            ZALSALIO_008_020_RetSearchCustomRoom search = new ZALSALIO_008_020_RetSearchCustomRoom();
+            search.addRooms(found);
+            Assert.True(GameStart.receive(search));
+            rooms.inputField.text = "4321";
+            GameStart.click(rooms.btnJoinRoomById);
+            ZALSALIO_008_022_RetJoinCustomRoom join = new ZALSALIO_008_022_RetJoinCustomRoom();
+            join.setRoomId(4321);
+            join.setErrCode(0x495);
+            Assert.True(GameStart.receive(join));
+            Assert.True(GameStart.runUntil(() => rooms.monoCheckPsw.gameObject.activeSelf, 20));
+
+            _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.DEFAULT);
+        }
+    }
+}
