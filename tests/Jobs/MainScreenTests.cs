@@ -15,22 +15,6 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class MainScreenTests
     {
-        /// <summary>
-        /// A main button as a screen layout holds it (no layout has one yet): its click opens the view
-        /// through the button event manager.
-        /// </summary>
-        private static void _clickMainBtn(EWCGUIViewType _viewType)
-        {
-            GameObject go = new GameObject("main_btn");
-            WCGGUIMonoMainBtn mainBtn = go.AddComponent<WCGGUIMonoMainBtn>();
-            mainBtn.GoToViewType = _viewType;
-            mainBtn.Btn = new GameObject("Btn");
-            mainBtn.Btn.transform.SetParent(go.transform);
-            GameStart.frames(1);
-            GameStart.click(mainBtn.Btn);
-            UnityEngine.Object.Destroy(go);
-        }
-
         /// <summary>The windows shown in the screen's window layers (message boxes and loading aside).</summary>
         private static HashSet<string> _shownWindows()
         {
@@ -59,7 +43,7 @@ namespace Tests.Jobs
         public void MainButtonWithAViewTypeOpensThatView()
         {
             _loginToMain("mend_main_btn_tester");
-            _clickMainBtn(EWCGUIViewType.EQUITABLE_ARENA);
+            GameStart.click(MatchTests.mainBtn(EWCGUIViewType.EQUITABLE_ARENA));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
             Assert.False(WCGGGUIWndMain.instance.isShow);
 
@@ -93,6 +77,7 @@ namespace Tests.Jobs
                 (main.btnFriend, () => WCGGGUIWndFriend.instance.isShow ? WCGGGUIWndFriend.instance.wnd.btnReturn : null),
                 (main.btnQualifying, () => WCGGGUIWndQualifying.instance.isShow ? WCGGGUIWndQualifying.instance.wnd.btnReturn : null),
                 (main.customBattleBtn, () => WCGGGUIWndCustomBattleSelect.instance.isShow ? WCGGGUIWndCustomBattleSelect.instance.wnd.backBtn : null),
+                (main.wonderfulVideoBtn, () => WCGGGUIWndLive.instance.isShow ? WCGGGUIWndLive.instance.wnd.closeBtn : null),
             };
             foreach ((GameObject btn, System.Func<GameObject> back) in scenes)
             {
@@ -182,7 +167,10 @@ namespace Tests.Jobs
         public void RoomFoundBySearchAsksForItsPassword()
         {
             _loginToMain("mend_room_tester");
-            _clickMainBtn(EWCGUIViewType.CUSTON_BATTLE_VIEWTYPE_ROOM_LIST);
+            // The arena fight's custom battle button opens the room screen (no team yet)
+            GameStart.click(MatchTests.mainBtn(EWCGUIViewType.ARENA_FIGHT));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
+            GameStart.click(WCGGGUIWndArenaFight.instance.wnd.customBattleBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoom.instance.isShow));
             // What the room screen's join tab does (the screen has no tabs yet)
             WCGGGUIWndCustomBattleRoomList.instance.showWnd();
