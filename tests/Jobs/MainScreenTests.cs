@@ -171,9 +171,8 @@ namespace Tests.Jobs
             GameStart.click(MatchTests.mainBtn(EWCGUIViewType.ARENA_FIGHT));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
             GameStart.click(WCGGGUIWndArenaFight.instance.wnd.customBattleBtn);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoom.instance.isShow));
-            // What the room screen's join tab does (the screen has no tabs yet)
-            WCGGGUIWndCustomBattleRoomList.instance.showWnd();
+            // The room screen opens on its join tab: the room list
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoomList.instance.isShow));
             WCGGGUIMonoCustomBattleRoomList rooms = WCGGGUIWndCustomBattleRoomList.instance.wnd;
 
             // The search answer holds a room that is on no list page; joining it needs its password
