@@ -39,6 +39,7 @@ public class WCGGUISceneBattle
             _AWCGGStageBattle.instance.BattleMgr.SelfTeam.campInfo.onSurrenderChg -= onSurrenderChg;
             _AWCGGStageBattle.instance.BattleMgr.SelfTeam.campInfo.onSurrenderDoneChg -= onSurrenderDoneChg;
         }
+        WCGGGUIBattleWndMgr.instance.discardAllObj();
     }
 
     /// <summary>

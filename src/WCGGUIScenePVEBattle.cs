@@ -27,6 +27,7 @@ public class WCGGUIScenePVEBattle
     protected override void _onQuitScene()
     {
         unRegBackAction();
+        WCGGGUIPVEWndMgr.instance.discardAllObj();
     }
 
     protected override void _onSceneInited()

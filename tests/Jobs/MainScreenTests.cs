@@ -16,7 +16,7 @@ namespace Tests.Jobs
     public class MainScreenTests
     {
         /// <summary>The windows shown in the screen's window layers (message boxes and loading aside).</summary>
-        private static HashSet<string> _shownWindows()
+        internal static HashSet<string> _shownWindows()
         {
             HashSet<string> names = new HashSet<string>();
             foreach (string layer in new[] { "NORMAL", "ADDITION" })

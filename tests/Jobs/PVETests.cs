@@ -27,6 +27,7 @@ namespace Tests.Jobs
             // The main screen's PVE button, the chapter's level, then the level detail's fight button
             // asks to enter; the server lets the player in
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            HashSet<string> mainWindows = MainScreenTests._shownWindows();
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].comfirmBtn);
@@ -54,6 +55,9 @@ namespace Tests.Jobs
             settlement.quitScene();
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+            // Only the main screen's windows: neither the battle's nor the level list stays
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            Assert.Subset(mainWindows, MainScreenTests._shownWindows());
 
             // The server's list of cleared levels
             ZALSALIO_009_001_RetPVELevelList list = new ZALSALIO_009_001_RetPVELevelList();
