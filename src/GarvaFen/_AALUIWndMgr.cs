@@ -75,14 +75,15 @@ namespace GarvaFen
         }
 
         /// <summary>
-        /// Discards every object; a load still running calls nothing.
+        /// Discards every object, those that were loaded on their own too; a load still running calls nothing.
         /// </summary>
         public void discardAllObj()
         {
             _m_lLoadSerialize++;
             if (null == _m_lLoadObjList)
             {
-                return;
+                _m_lLoadObjList = new List<_AALBasicLoadObj>();
+                _getLoadObjList(_m_lLoadObjList);
             }
             for (int i = 0; i < _m_lLoadObjList.Count; i++)
             {

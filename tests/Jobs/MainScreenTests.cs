@@ -150,8 +150,7 @@ namespace Tests.Jobs
 
             GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
-            // The newest row (a window opened before in the same run may leave its row in the grid)
-            WCGGGUIMonoTaskItem item = WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>().Last(_item => "3/3" == _item.txtProgress.text);
+            WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(), _item => "3/3" == _item.txtProgress.text);
             GameStart.click(item.btnGetReward);
             Assert.True(WCGGGUIWndDailyTask.instance.isReceivingReward);
             ZALSALIO_012_002_RetPickUpTaskPrize prize = new ZALSALIO_012_002_RetPickUpTaskPrize();
