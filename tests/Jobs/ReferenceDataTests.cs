@@ -75,5 +75,65 @@ namespace Tests.Jobs
                 _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneRanking>.instance.quitScene();
             }
         }
+        [Fact]
+        public void BagUsesTheSelectedItemFromItsUseButton()
+        {
+            _loginToMain("bag_button_tester", new List<string>());
+            ZALSALIO.p019_BagItemOp.ZALSALIO_019_001_RetBagItemList list = new ZALSALIO.p019_BagItemOp.ZALSALIO_019_001_RetBagItemList();
+            ZALSALIO_BagItemInfo potion = new ZALSALIO_BagItemInfo();
+            potion.setItemId(2001);
+            potion.setItemCount(1);
+            list.addBagItemInfoList(potion);
+            Assert.True(GameStart.receive(list));
+
+            WCGGGUIAddSceneBag.instance.showScene();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBag.instance.isShow && WCGGGUIWndBagDetailBar.instance.isShow));
+                // The first item is selected: its use button shows and asks the server to use it
+                GameObject use = WCGGGUIWndBagDetailBar.instance.wnd.useBtn;
+                Assert.True(use.activeSelf);
+                GameStart.click(use);
+                OBLANOR.p019_BagItemOp.OBLANOR_019_003_ReqBagUseItem req = MatchTests.lastSent<OBLANOR.p019_BagItemOp.OBLANOR_019_003_ReqBagUseItem>();
+                Assert.Equal(2001, req.getItemId());
+                Assert.Equal(1, req.getItemCount());
+            }
+            finally
+            {
+                WCGGGUIAddSceneBag.instance.quitScene();
+            }
+        }
+
+        [Fact]
+        public void LanguageListOffersTwoLanguagesAndTheOtherRelogsInWithItsTexts()
+        {
+            _loginToMain("language_tester", new List<string>());
+            EWCGLanguage first = WCGGameSetting.instance.getCurrentLanguage();
+            EWCGLanguage other = EWCGLanguage.EN_US == first ? EWCGLanguage.ZH_CN : EWCGLanguage.EN_US;
+            try
+            {
+                // Settings, then its language button: one button a language of the general row
+                GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow));
+                GameStart.click(WCGGGUIWndSettingsBasic.instance.wnd.languageBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndLanguageSelect.instance.isShow));
+                List<WCGGGUIMonoCommonSelectButton> buttons = new List<WCGGGUIMonoCommonSelectButton>(WCGGGUIWndLanguageSelect.instance.wnd.monoGrid.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>())
+                    .FindAll(_btn => _btn.txtTogBg.text.Length > 0);
+                Assert.Equal(new string[] { "English", "简体中文" }, buttons.ConvertAll(_btn => _btn.txtTogBg.text));
+
+                // The other language: back to the login screen, and in again with its texts
+                GameStart.click(buttons[EWCGLanguage.EN_US == other ? 0 : 1].btnSelect);
+                Assert.Equal(other, WCGGameSetting.instance.getCurrentLanguage());
+                Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+                _loginToMain("language_tester", new List<string>());
+                Assert.Equal(EWCGLanguage.ZH_CN == other ? "新兵" : "Recruit", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*grade_0"));
+            }
+            finally
+            {
+                WCGGameSetting.instance.setCurrentLanguage(first);
+                WCGSingleton<WCGGame>.instance.onLanguageChanged();
+                Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+            }
+        }
     }
 }
