@@ -135,5 +135,23 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
             }
         }
+        [Fact]
+        public void PVEChapterShowsItsLevelAtTheLevelsPlace()
+        {
+            _loginToMain("pve_chapter_tester", new List<string>());
+            try
+            {
+                // The main window's PVE button opens the first chapter with its levels in their places
+                GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
+                WCGGGUIMonoPVEFightLevelItem level = Assert.Single(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList, _item => _item.gameObject.activeSelf);
+                Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*pve_level_1"), level.levelText.text);
+                Assert.Equal(new Vector3(120, -40, 0), level.transform.localPosition);
+            }
+            finally
+            {
+                _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterScene();
+            }
+        }
     }
 }
