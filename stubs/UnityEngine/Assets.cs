@@ -7,7 +7,7 @@
 // Files that are read, under the folders that the start sets in Application:
 // - Resources.Load<TextAsset>("a/b"): <dataPath>/Resources/a/b.* (any extension).
 // - AssetBundle.LoadFromFile("x/y.unity3d") then LoadAsset<TextAsset>("n"): x/y/n.* (a folder with
-//   the bundle's name beside it holds its text assets).
+//   the bundle's name beside it holds its text assets); LoadAllAssets: every file of that folder.
 // - A ScriptableObject (the game's reference tables): one JSON file, <dataPath>/ScriptableObjects.json,
 //   an object whose keys are asset names (the name given to LoadAsset, or the Resources path) and
 //   whose values are objects of the asset's fields by name. Unity's field rules apply: public or
@@ -88,7 +88,14 @@ namespace UnityEngine
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder); }
-        public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
+        // Every file of the bundle's folder, each an asset of its name (without extension).
+        public T[] LoadAllAssets<T>() where T : Object
+        {
+            var all = new List<T>();
+            if (Directory.Exists(m_folder))
+                foreach (string f in Directory.GetFiles(m_folder)) all.Add((T)Assets.Load(Path.GetFileNameWithoutExtension(f), typeof(T), m_folder));
+            return all.ToArray();
+        }
         public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
     }
 

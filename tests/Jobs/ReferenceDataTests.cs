@@ -193,5 +193,35 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
             }
         }
+        [Fact]
+        public void TestBattleUnitsOfBothSidesFightUntilOneDies()
+        {
+            _loginToMain("fight_tester", new List<string>());
+            WCGGStageBattleTest stage = WCGGStageBattleTest.enterBattleStage(1);
+            Assert.True(GameStart.runUntil(() => stage.isInited, 300));
+            try
+            {
+                WCGBattleMgr battle = stage.BattleMgr;
+                List<WCGActorLogic> selfUnits = new List<WCGActorLogic>();
+                List<WCGActorLogic> enemyUnits = new List<WCGActorLogic>();
+                battle.GetActorList(battle.GetTeam(1), 101L, selfUnits);
+                battle.GetActorList(battle.GetTeam(2), 101L, enemyUnits);
+                WCGActorLogic self = Assert.Single(selfUnits);
+                WCGActorLogic enemy = Assert.Single(enemyUnits);
+                Assert.Equal(100, self.valueMgr.MaxHP);
+                Assert.Equal(100, enemy.valueMgr.HP);
+
+                // Started, each unit's AI attacks the other: both lose HP and one of them dies
+                GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnStartAll);
+                Assert.True(GameStart.runUntil(() => self.valueMgr.HP <= 0 || enemy.valueMgr.HP <= 0, 2000));
+                Assert.True(self.valueMgr.HP < 100 && enemy.valueMgr.HP < 100);
+                Assert.True(self.IsDeath() || enemy.IsDeath());
+            }
+            finally
+            {
+                stage.QuitBattle();
+                Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+            }
+        }
     }
 }
