@@ -72,6 +72,7 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattlePreOperationBar.instance.hideWnd();
         WCGGGUIWndBattleFriendPopulationBar.instance.hideWnd();
         WCGGGUIWndBattleWarnings.instance.hideWnd();
+        WCGGGUIWndBattleVoiceBar.instance.hideWnd();
     }
     public void refreshSceneInfo()
     {
