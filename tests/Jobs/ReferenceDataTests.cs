@@ -223,5 +223,28 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
             }
         }
+        [Fact]
+        public void DailyFirstVictoryShowsTheRewardsOfThePlayersLevel()
+        {
+            _loginToMain("first_win_tester", new List<string>());
+            // The server's first win state: not won yet today, at level 1
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward state = new ZALSALIO.p003_NormalOp.ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward();
+            state.setState((int)EWCGDailyFirstWinState.NO_FINISHED);
+            state.setFinishLvl(1);
+            Assert.True(GameStart.receive(state));
+
+            GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnDailyFirstVictory);
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyFirstVictory.instance.isShow));
+                // The grid shows the rewards of level 1's first win reward: the gems and the potion
+                Assert.Equal(2, new List<WCGGGUIMonoTaskRewardItem>(WCGGGUIWndDailyFirstVictory.instance.wnd.monoGrid.GetComponentsInChildren<WCGGGUIMonoTaskRewardItem>())
+                    .FindAll(_item => _item.monoItem.txtNum.text.Length > 0).Count);
+            }
+            finally
+            {
+                WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+            }
+        }
     }
 }
