@@ -28,6 +28,17 @@ namespace Tests.Jobs
             return update;
         }
 
+        /// <summary>Opens the atlas with the main screen's button and clicks the card of its race tab's grid.</summary>
+        private static WCGGGUIMonoCardInfo _openCardInfo()
+        {
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
+            WCGGGUIMonoCardAtlasGrid grid = WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid;
+            GameStart.click(Assert.Single(grid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>()).btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            return WCGGGUIWndCardInfo.instance.wnd;
+        }
+
         [Fact]
         public void CardChipsBoughtInTheCardInfoAreCombinedIntoAnUnlockedCard()
         {
@@ -45,12 +56,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(_update(false, 9)));
             Assert.False(cards.isCardCanCombine(101));
 
-            GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
-            // What a card of the atlas grid does when clicked
-            WCGGGUIAddSceneCardInfo.instance.enterNewState(new WCGGGUIAddSceneCardInfo.CardInfoState(cards.getCardInfo(101)));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
-            WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+            WCGGGUIMonoCardInfo info = _openCardInfo();
             Assert.Equal("#*actor_101", info.txtName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
 
@@ -106,9 +112,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(_update(true, 25)));
             Assert.Equal(EWCGCradItemState.WHOLE_CARD_NOT_CARD_UP, cards.getCardInfo(101).CardState);
 
-            WCGGUISceneMain.instance.enterCardDetail(cards.getCardInfo(101));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
-            WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+            WCGGGUIMonoCardInfo info = _openCardInfo();
             Assert.Equal("25/20", info.txtChipProgress.text);
             GameStart.click(info.btnUpgradeCrad);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardItemDetail.instance.isShow));
@@ -153,9 +157,7 @@ namespace Tests.Jobs
             currency.setCurrency(coins);
             Assert.True(GameStart.receive(currency));
 
-            WCGGUISceneMain.instance.enterCardDetail(WCGSingleton<WCGCardInfoMgr>.instance.getCardInfo(101));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
-            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.rectAddChipButton.gameObject);
+            GameStart.click(_openCardInfo().rectAddChipButton.gameObject);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
             Assert.Equal("3/10", WCGGGUIWndBuyCard.instance.wnd.txtHasNum.text);
 

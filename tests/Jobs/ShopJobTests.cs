@@ -8,7 +8,8 @@ namespace Tests.Jobs
     /// Shop (job 14): the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
-    /// the shown item. The box shop keeps the box goods the server sends.
+    /// the shown item. The shop's tabs show the gem, recharge and box shops; the box shop keeps and
+    /// shows the box goods the server sends.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ShopJobTests
@@ -17,8 +18,9 @@ namespace Tests.Jobs
         public void DailyShopShowsTheGoodsTheServerSends()
         {
             GameStart.login("shop_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
-            WCGGGUIAddSceneShop.instance.showScene(EWCGShopType.DAILY);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            // The main window's shop button: the shop scene with its first tab, the daily shop
+            GameStart.click(WCGGGUIWndMain.instance.wnd.shopBtn);
             try
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
@@ -63,7 +65,7 @@ namespace Tests.Jobs
             }
             finally
             {
-                WCGGGUIAddSceneShop.instance.quitScene();
+                GameStart.click(WCGGGUIWndShop.instance.wnd.backBtn);
             }
         }
 
@@ -86,25 +88,36 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void BoxShopKeepsTheBoxGoodsTheServerSends()
+        public void ShopTabsShowTheGemRechargeAndBoxShopsAndTheBoxGoodsTheServerSends()
         {
             GameStart.login("box_shop_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
-            WCGGGUIAddSceneBoxShop.instance.showScene();
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGGUIWndMainLeftBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
             try
             {
-                Assert.True(GameStart.runUntil(() => WCGGGUIWndBoxShop.instance.isShow));
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
+                // The tabs in the shop's order: daily, gem, box (the summon shop's boxes), recharge
+                System.Collections.Generic.List<WCGGGUIMonoShopTypeTab> tabs = WCGGGUIWndShop.instance.wnd.shopTypeTabList;
+                GameStart.click(tabs[1].btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndGemShopBar.instance.isShow && !WCGGGUIWndDailyShopBar.instance.isShow));
+                GameStart.click(tabs[3].btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndRechargeShopBar.instance.isShow && !WCGGGUIWndGemShopBar.instance.isShow));
+                GameStart.click(tabs[2].btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonShopBar.instance.isShow && !WCGGGUIWndRechargeShopBar.instance.isShow));
+
                 ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
                 goods.setSId(81);
                 goods.setGoodsId(5001);
-                goods.setShopType((int)EWCGShopType.BOX);
+                goods.setShopType((int)EWCGShopType.SUMMON);
                 ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
-                info.setShopType((int)EWCGShopType.BOX);
+                info.setShopType((int)EWCGShopType.SUMMON);
                 info.setRemainsec(3600);
                 info.addGoodsList(goods);
                 Assert.True(GameStart.receive(info));
                 Assert.Equal(81, Assert.Single(WCGSingleton<WCGBoxShopMgr>.instance.shopGoodsList).sId);
                 Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.CountdownTime > UnityEngine.Time.realtimeSinceStartup);
+                WCGGGUIMonoSummonShopGoodsItem shown = Assert.Single(WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSummonShopGoodsItem>());
+                Assert.Equal("#*item_potion", shown.txtGoodsName.text);
 
                 goods.setBuyTimes(3);
                 ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO_005_020_OnUpdateGoodsInfo();
@@ -114,7 +127,9 @@ namespace Tests.Jobs
             }
             finally
             {
-                WCGGGUIAddSceneBoxShop.instance.quitScene();
+                // Back to the main view as the window queue goes back: the shop's bars hide
+                WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
+                WCGGGUIAddSceneShop.instance.quitScene();
             }
         }
     }

@@ -46,5 +46,30 @@ namespace Tests.Jobs
             Assert.InRange(mgr.SummonStoneStateInfos[1].GetRemainUnlockingCD(), 599, 600);
             Assert.Equal(20, mgr.SummonStoneStateInfos[1].GetAKeyOpenCostNum());
         }
+
+        [Fact]
+        public void SummonResultShowsTheGainedCardsFlyingOutOfTheBook()
+        {
+            GameStart.login("summon_open_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            // The server's notice of the box items gained from summon 301, as its dealer hands it on
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList gained = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
+            gained.setBoxId(301);
+            foreach (long uniformId in new long[] { 2001, 2002 })
+            {
+                ZALSALIO_UniformItem item = new ZALSALIO_UniformItem();
+                item.setUniformId(uniformId);
+                item.setCount(1);
+                gained.addItemList(item);
+            }
+            WCGSingleton<SummonOpenMgr>.instance.CheckShowScene(gained);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow));
+            WCGGGUIMonoSummonOpen open = WCGGGUIWndSummonOpen.instance.wnd;
+            Assert.True(open.btnSkipOpenBook.activeSelf);
+            // Skipping the book's opening flies the two cards to the two places of a two card result
+            GameStart.click(open.btnSkipOpenBook);
+            Assert.True(GameStart.runUntil(() => open.goOpenTip.activeSelf));
+            Assert.False(open.btnSkipOpenBook.activeSelf);
+        }
     }
 }

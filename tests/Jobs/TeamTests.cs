@@ -2,10 +2,11 @@ using Common;
 using UnityEngine;
 using Xunit;
 using ZALSALIO.p003_NormalOp;
+using ZALSALIO.p004_AtlasOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Team and lineups (job 5): the server's lineups kept by race, and the team scene of a dungeon.</summary>
+    /// <summary>Team and lineups (job 5): the server's lineups kept by race, and the team window of a ranked fight that shows and picks their cards.</summary>
     [Collection("ALMonoTaskMgr")]
     public class TeamTests
     {
@@ -15,7 +16,7 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void LineupsOfTheServerAreKeptByRaceAndTheTeamSceneOfADungeonOpensToEditThem()
+        public void LineupsOfTheServerAreKeptByRaceAndTheTeamWindowOfARankedFightShowsAndPicksTheirCards()
         {
             // From the login screen, as a player logs in (a test before may have left the main stage)
             if (!WCGPStageLogin.instance.isEntered)
@@ -40,19 +41,37 @@ namespace Tests.Jobs
             Assert.Equal(1, teams.LastRaceTeam.RaceId);
             Assert.Equal(new System.Collections.Generic.List<long> { 101 }, teams.getTeamBattleInfo(1).ActorIds);
 
-            // The team scene of a dungeon, as the PVE levels open it
-            WCGBattleTeamInfo done = null;
-            bool back = false;
-            _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.EnterScene(WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.getRef(1), () => back = true, _team => done = _team, false);
+            // The card, unlocked, can be picked
+            ZALSALIO_004_002_OnCardInfoUpdate unlocked = new ZALSALIO_004_002_OnCardInfoUpdate();
+            ZALSALIO_PlayerCardInfo info = new ZALSALIO_PlayerCardInfo();
+            info.setCardId(101);
+            info.setIsUnLocked(true);
+            info.setLevel(1);
+            unlocked.setCard(info);
+            Assert.True(GameStart.receive(unlocked));
+
+            // The ranked window from the main screen, and its solo fight's team window
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnQualifying);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow));
             WCGGGUIMonoTeam team = WCGGGUIWndTeam.instance.wnd;
-            // Opened to edit, not to fight: the save button shows and the fight button does not
-            Assert.True(team.btnSave.activeSelf);
-            Assert.False(team.btnFight.activeSelf);
-            // The window's return button runs the back action that the opener gave
+            // Opened to fight: the fight button shows and the save button does not
+            Assert.False(team.btnSave.activeSelf);
+            Assert.True(team.btnFight.activeSelf);
+            // The last race's tab is selected; its tier 1 grid shows the lineup's card, already picked
+            Assert.True(team.raceTabList[0].tgeSelect.isOn);
+            WCGActorRefObj actor = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(101);
+            Assert.True(WCGGGUIWndTeam.instance.isArmsSelected(actor));
+            GameObject cardBtn = Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect;
+            // A click on it takes it out of the team, another puts it back
+            GameStart.click(cardBtn);
+            Assert.False(WCGGGUIWndTeam.instance.isArmsSelected(actor));
+            GameStart.click(cardBtn);
+            Assert.True(WCGGGUIWndTeam.instance.isArmsSelected(actor));
+            // The window's return button goes back to the ranked window
             GameStart.click(team.btnReturn);
-            Assert.True(back);
-            Assert.Null(done);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();
