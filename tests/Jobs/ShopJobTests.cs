@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// Shop (job 14): the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
-    /// the shown item. The shop's tabs show the gem, recharge and box shops; the box shop keeps and
+    /// the shown item. The shop's tabs show the gem and box shops; the box shop keeps and
     /// shows the box goods the server sends.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -88,7 +88,7 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void ShopTabsShowTheGemRechargeAndBoxShopsAndTheBoxGoodsTheServerSends()
+        public void ShopTabsShowTheGemAndBoxShopsAndTheBoxGoodsTheServerSends()
         {
             GameStart.login("box_shop_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGGUIWndMainLeftBar.instance.isShow));
@@ -96,14 +96,13 @@ namespace Tests.Jobs
             try
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
-                // The tabs in the shop's order: daily, gem, box (the summon shop's boxes), recharge
-                System.Collections.Generic.List<WCGGGUIMonoShopTypeTab> tabs = WCGGGUIWndShop.instance.wnd.shopTypeTabList;
-                GameStart.click(tabs[1].btnSelect);
+                // The shop's tabs by their shop type
+                System.Func<EWCGShopType, UnityEngine.GameObject> tab = _type => Assert.Single(WCGGGUIWndShop.instance.wnd.shopTypeTabList, _tab => _type == _tab.shopType).btnSelect;
+                GameStart.click(tab(EWCGShopType.GEM));
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndGemShopBar.instance.isShow && !WCGGGUIWndDailyShopBar.instance.isShow));
-                GameStart.click(tabs[3].btnSelect);
-                Assert.True(GameStart.runUntil(() => WCGGGUIWndRechargeShopBar.instance.isShow && !WCGGGUIWndGemShopBar.instance.isShow));
-                GameStart.click(tabs[2].btnSelect);
-                Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonShopBar.instance.isShow && !WCGGGUIWndRechargeShopBar.instance.isShow));
+                // The box shop: the summon shop's boxes (the recharge tab is the recharge job's)
+                GameStart.click(tab(EWCGShopType.SUMMON));
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonShopBar.instance.isShow && !WCGGGUIWndGemShopBar.instance.isShow));
 
                 ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
                 goods.setSId(81);
@@ -127,8 +126,8 @@ namespace Tests.Jobs
             }
             finally
             {
-                // Back to the main view as the window queue goes back: the shop's bars hide
-                WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
+                // Back as the window queue goes back (the shop's bars hide, the main view shows)
+                WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
                 WCGGGUIAddSceneShop.instance.quitScene();
             }
         }

@@ -7,7 +7,7 @@ namespace Tests.Jobs
     /// <summary>
     /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
-    /// the server starts its unlocking.
+    /// the server starts its unlocking. The summon result shows the gained cards.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class SummonTests
@@ -52,7 +52,8 @@ namespace Tests.Jobs
         {
             GameStart.login("summon_open_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
-            // The server's notice of the box items gained from summon 301, as its dealer hands it on
+            // The server's notice of the box items gained from summon 301, as its dealer hands it on (the
+            // dispatcher deals number 3-53 as the grades update, so the notice can't come in as a message)
             ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList gained = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
             gained.setBoxId(301);
             foreach (long uniformId in new long[] { 2001, 2002 })
