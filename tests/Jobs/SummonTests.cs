@@ -7,7 +7,7 @@ namespace Tests.Jobs
     /// <summary>
     /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
-    /// the server starts its unlocking.
+    /// the server starts its unlocking. The summon result shows the gained cards.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class SummonTests
@@ -45,6 +45,32 @@ namespace Tests.Jobs
             Assert.Equal(1, mgr.GetUnlockingPos());
             Assert.InRange(mgr.SummonStoneStateInfos[1].GetRemainUnlockingCD(), 599, 600);
             Assert.Equal(20, mgr.SummonStoneStateInfos[1].GetAKeyOpenCostNum());
+        }
+
+        [Fact]
+        public void SummonResultShowsTheGainedCardsFlyingOutOfTheBook()
+        {
+            GameStart.login("summon_open_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            // The server's notice of the box items gained from summon 301, as its dealer hands it on (the
+            // dispatcher deals number 3-53 as the grades update, so the notice can't come in as a message)
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList gained = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
+            gained.setBoxId(301);
+            foreach (long uniformId in new long[] { 2001, 2002 })
+            {
+                ZALSALIO_UniformItem item = new ZALSALIO_UniformItem();
+                item.setUniformId(uniformId);
+                item.setCount(1);
+                gained.addItemList(item);
+            }
+            WCGSingleton<SummonOpenMgr>.instance.CheckShowScene(gained);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow));
+            WCGGGUIMonoSummonOpen open = WCGGGUIWndSummonOpen.instance.wnd;
+            Assert.True(open.btnSkipOpenBook.activeSelf);
+            // Skipping the book's opening flies the two cards to the two places of a two card result
+            GameStart.click(open.btnSkipOpenBook);
+            Assert.True(GameStart.runUntil(() => open.goOpenTip.activeSelf));
+            Assert.False(open.btnSkipOpenBook.activeSelf);
         }
     }
 }
