@@ -97,21 +97,22 @@ namespace Tests.Jobs
             Assert.Equal(EWCGTeamState.LOSE, battle.GetTeam(2).TeamState);
             ZALSALIO_010_036_OnBattleResult result = new ZALSALIO_010_036_OnBattleResult();
             result.setGrades(1);
+            result.setStarhoner(1);
             Assert.True(GameStart.receive(result));
             WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
             Assert.True(GameStart.runUntil(() => settlement.isEntered && WCGGGUIWndBattleResult.instance.isShow, 100));
             Assert.Equal(3, settlement.battleResult.selfCamp.score);
             Assert.Equal(2, settlement.battleResult.enemyCamp.campId);
 
-            // The result's confirm: the grade step (the new player's grade 0 to 1), then the reward, then
-            // the camps, whose confirm leads back to the main screen. The reference data holds no grade
-            // 0 to show a badge of, so the grade window's chain stops; the test hides it as the chain ends.
+            // The result's confirm: the grade step (the new player's grade 0 badge goes up to the top
+            // grade 1's, whose score counts to its end), then the reward, then the camps, whose confirm
+            // leads back to the main screen.
             GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
             Assert.True(WCGGGUIWndGradeBackGroud.instance.isShow);
             Assert.NotNull(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade);
             Assert.False(WCGGGUIWndBattleSettlementReward.instance.isShow);
-            WCGGGUIWndGradeBackGroud.instance.hideWnd();
-            Assert.True(WCGGGUIWndBattleSettlementReward.instance.isShow);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
+            Assert.False(WCGGGUIWndGradeBackGroud.instance.isShow);
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             Assert.True(WCGGGUIWndBattleSettlementOpponent.instance.isShow);
             GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
