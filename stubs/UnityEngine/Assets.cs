@@ -2,7 +2,7 @@
 // There is no art here. An asset that is not found is a blank placeholder of the asked name and
 // type (a GameObject, Texture2D, Sprite, AudioClip, ...), never null; the same name and type give
 // the same object again, as Unity's loads do. A prefab placeholder holds the layout that
-// <dataPath>/Layouts.json gives for its name (Layouts.cs).
+// <dataPath>/Layouts.json gives for its name, or for its bundle and name (Layouts.cs).
 //
 // Files that are read, under the folders that the start sets in Application:
 // - Resources.Load<TextAsset>("a/b"): <dataPath>/Resources/a/b.* (any extension).
@@ -149,8 +149,7 @@ namespace UnityEngine
             }
             else if (type == typeof(GameObject))
             {
-                asset = Placeholder.Prefab(Path.GetFileName(path));
-                ((GameObject)asset).m_bundle = bundle;
+                asset = Placeholder.Prefab(Path.GetFileName(path), bundle);
             }
             else if (type == typeof(TextAsset))
             {
@@ -240,10 +239,10 @@ namespace UnityEngine
         static int s_depth;
         static readonly Assembly s_engine = typeof(Object).Assembly;
 
-        internal static GameObject Prefab(string name)
+        internal static GameObject Prefab(string name, string bundle)
         {
-            var go = new GameObject(name, true) { m_isAsset = true, m_placeholder = true, m_prefabName = name };
-            Layouts.Apply(go, name);
+            var go = new GameObject(name, true) { m_isAsset = true, m_placeholder = true, m_prefabName = name, m_bundle = bundle };
+            Layouts.Apply(go, name, bundle);
             return go;
         }
 

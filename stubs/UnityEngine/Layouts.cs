@@ -2,6 +2,9 @@
 // There are no prefabs here (see the prefab placeholder in Assets.cs); the layouts that the game's
 // screens read ship with the game in one file, <dataPath>/Layouts.json, an object whose keys are
 // prefab names and whose values are nodes. A prefab placeholder of such a name is built from its node.
+// Where two bundles hold prefabs of one name, a key may name the bundle too: the end of the bundle's
+// path as the game names it, a slash and the prefab name (e.g. "gui/game_gui/win_player_detail" for
+// the prefab of bundle gui/game_gui, not of gui/game_gui.unity3d); such a key comes before the plain name.
 // A node is an object:
 // - a key naming a script of the game (a component class, e.g. "WCGGGUIMonoShop") holds that
 //   script's serialized field values: the node's object holds that script, as the prefab did;
@@ -29,7 +32,8 @@ namespace UnityEngine
         static JsonElement s_data;
         static readonly Dictionary<string, Type> s_scripts = new Dictionary<string, Type>();
 
-        internal static void Apply(GameObject prefab, string name)
+        // bundle: the path of the asset bundle that the prefab is loaded from (null for Resources).
+        internal static void Apply(GameObject prefab, string name, string bundle)
         {
             string file = Path.Combine(Application.dataPath ?? "", "Layouts.json");
             if (file != s_file)
@@ -37,7 +41,15 @@ namespace UnityEngine
                 s_file = file;
                 s_data = File.Exists(file) ? JsonDocument.Parse(File.ReadAllText(file)).RootElement.Clone() : default;
             }
-            if (s_data.ValueKind == JsonValueKind.Object && s_data.TryGetProperty(name, out JsonElement node)) Node(prefab, node, null);
+            if (s_data.ValueKind != JsonValueKind.Object) return;
+            if (bundle != null)
+                foreach (JsonProperty p in s_data.EnumerateObject())
+                    if (p.Name.Contains('/') && (bundle + "/" + name).EndsWith("/" + p.Name))
+                    {
+                        Node(prefab, p.Value, null);
+                        return;
+                    }
+            if (s_data.TryGetProperty(name, out JsonElement node)) Node(prefab, node, null);
         }
 
         // The node's scripts and children on go; keys in skip are the fields of a script already read.

@@ -105,6 +105,34 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void HeadIconGridListsTheFreeAndOwnedIcons()
+        {
+            _loginToMain("head_icon_tester", new List<string>());
+            // The main screen's player icon opens the own details
+            GameStart.click(WCGGGUIWndMain.instance.wnd.monoPlayerIcon.IconBtn);
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetailInfo.instance.isShow));
+                WCGGGUIMonoHeadIconGrid grid = WCGGGUIWndPlayerDetailInfo.instance.wnd.headIconGridMono;
+                Assert.False(grid.gameObject.activeSelf);
+                // The head icon asks for the owned icons; the server's answer opens the grid: the free ones and icon 3
+                GameStart.click(WCGGGUIWndPlayerDetailInfo.instance.wnd.iconBtn);
+                MatchTests.lastSent<OBLANOR.p003_NormalOp.OBLANOR_003_010_ReqQueryOwnedIcons>();
+                ZALSALIO.p003_NormalOp.ZALSALIO_003_010_RetQueryOwnedIcons owned = new ZALSALIO.p003_NormalOp.ZALSALIO_003_010_RetQueryOwnedIcons();
+                owned.addIcons(3);
+                Assert.True(GameStart.receive(owned));
+
+                Assert.True(grid.gameObject.activeSelf);
+                // One item an icon, each showing its texture
+                Assert.True(GameStart.runUntil(() => 3 == new List<WCGGGUIMonoCommonHeadIconItem>(grid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonHeadIconItem>()).FindAll(_item => null != _item.imgArms.texture).Count, 20));
+            }
+            finally
+            {
+                WCGGGUIAddScenePlayerDetailInfo.instance.quitScene();
+            }
+        }
+
+        [Fact]
         public void LanguageListOffersTwoLanguagesAndTheOtherRelogsInWithItsTexts()
         {
             _loginToMain("language_tester", new List<string>());
