@@ -73,6 +73,7 @@ public class WCGGUISceneBattle
         WCGGGUIWndBattlePreOperationBar.instance.hideWnd();
         WCGGGUIWndBattleFriendPopulationBar.instance.hideWnd();
         WCGGGUIWndBattleWarnings.instance.hideWnd();
+        WCGGGUIWndBattleVoiceBar.instance.hideWnd();
     }
     public void refreshSceneInfo()
     {

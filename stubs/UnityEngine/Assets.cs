@@ -2,12 +2,12 @@
 // There is no art here. An asset that is not found is a blank placeholder of the asked name and
 // type (a GameObject, Texture2D, Sprite, AudioClip, ...), never null; the same name and type give
 // the same object again, as Unity's loads do. A prefab placeholder holds the layout that
-// <dataPath>/Layouts.json gives for its name (Layouts.cs).
+// <dataPath>/Layouts.json gives for its name, or for its bundle and name (Layouts.cs).
 //
 // Files that are read, under the folders that the start sets in Application:
 // - Resources.Load<TextAsset>("a/b"): <dataPath>/Resources/a/b.* (any extension).
 // - AssetBundle.LoadFromFile("x/y.unity3d") then LoadAsset<TextAsset>("n"): x/y/n.* (a folder with
-//   the bundle's name beside it holds its text assets).
+//   the bundle's name beside it holds its text assets); LoadAllAssets: every file of that folder.
 // - A ScriptableObject (the game's reference tables): one JSON file, <dataPath>/ScriptableObjects.json,
 //   an object whose keys are asset names (the name given to LoadAsset, or the Resources path) and
 //   whose values are objects of the asset's fields by name. Unity's field rules apply: public or
@@ -90,7 +90,14 @@ namespace UnityEngine
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type) { return Assets.Load(name, type, m_folder, m_path); }
-        public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
+        // Every file of the bundle's folder, each an asset of its name (without extension).
+        public T[] LoadAllAssets<T>() where T : Object
+        {
+            var all = new List<T>();
+            if (Directory.Exists(m_folder))
+                foreach (string f in Directory.GetFiles(m_folder)) all.Add((T)Assets.Load(Path.GetFileNameWithoutExtension(f), typeof(T), m_folder, m_path));
+            return all.ToArray();
+        }
         public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
     }
 
@@ -142,8 +149,7 @@ namespace UnityEngine
             }
             else if (type == typeof(GameObject))
             {
-                asset = Placeholder.Prefab(Path.GetFileName(path));
-                ((GameObject)asset).m_bundle = bundle;
+                asset = Placeholder.Prefab(Path.GetFileName(path), bundle);
             }
             else if (type == typeof(TextAsset))
             {
@@ -233,10 +239,10 @@ namespace UnityEngine
         static int s_depth;
         static readonly Assembly s_engine = typeof(Object).Assembly;
 
-        internal static GameObject Prefab(string name)
+        internal static GameObject Prefab(string name, string bundle)
         {
-            var go = new GameObject(name, true) { m_isAsset = true, m_placeholder = true, m_prefabName = name };
-            Layouts.Apply(go, name);
+            var go = new GameObject(name, true) { m_isAsset = true, m_placeholder = true, m_prefabName = name, m_bundle = bundle };
+            Layouts.Apply(go, name, bundle);
             return go;
         }
 
