@@ -61,8 +61,22 @@ namespace Tests
             return _done();
         }
 
-        /// <summary>Logs in on the login screen's path (login server, then game server) and waits for the game server's login.</summary>
+        /// <summary>
+        /// Logs in a player who has played the prologue: the account holds the client data that the
+        /// game saves once the first tutorial is done (see loginNew).
+        /// </summary>
         public static void login(string _userName, string _password)
+        {
+            start();
+            // The reference data loads on entering the game; its general row keeps the first tutorial's default id
+            Common.OutCombatTutorialData tutorialData = new Common.OutCombatTutorialData();
+            tutorialData.addFinishList(new WCGGeneralRefObj().first_tutorial_id);
+            gameServer.saveClientData(loginServer.register(_userName, _password), (int)EWCGClientDataType.OUT_COMBAT_TUTORIAL, tutorialData.makePackage());
+            loginNew(_userName, _password);
+        }
+
+        /// <summary>Logs in on the login screen's path (login server, then game server) and waits for the game server's login.</summary>
+        public static void loginNew(string _userName, string _password)
         {
             start();
             // Another account is still in: back to the login screen, as the game's relogin goes

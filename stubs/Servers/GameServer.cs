@@ -8,12 +8,13 @@
 // answered with the client's time tag and the server's time. It keeps no game data but the client
 // data that the client saves, so the requests of the login flow get the answers of a new player:
 // no cards, friends, mails, lineups, PVE levels or tasks, the player's uid and name, no bound mail
-// address, and idle. Other messages are counted and not answered.
+// address, and idle. A PVE level asked for is entered. Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
 using ALBasicProtocolPack;
 using GarvaFen;
 using OBLANOR.p001_BasicOp;
+using OBLANOR.p009_LevelOp;
 using OBLANOR.p011_ClientDataOp;
 using ZALSALIO.p001_BasicOp;
 using ZALSALIO.p001_NormalOp;
@@ -199,6 +200,13 @@ namespace Servers
                 case 9001:
                     _conn.send(new ZALSALIO_009_001_RetPVELevelList());
                     break;
+                case 9002:
+                    OBLANOR_009_002_ReqEnterPVELevel enterLevel = new OBLANOR_009_002_ReqEnterPVELevel();
+                    enterLevel.readPackage(_buf);
+                    ZALSALIO_009_002_RetEnterPVELevel enterLevelRet = new ZALSALIO_009_002_RetEnterPVELevel();
+                    enterLevelRet.setLevelId(enterLevel.getLevelId());
+                    _conn.send(enterLevelRet);
+                    break;
                 case 12001:
                     _conn.send(_newTaskList());
                     break;
@@ -227,6 +235,24 @@ namespace Servers
                     }
                     _conn.send(new ZALSALIO_011_002_RetQueryClientData());
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Keeps _data as the client data _index of _uid, as the client's save (11_002) keeps it.
+        /// </summary>
+        public void saveClientData(long _uid, int _index, byte[] _data)
+        {
+            lock (_m_dPlayers)
+            {
+                Player player;
+                if (!_m_dPlayers.TryGetValue(_uid, out player))
+                {
+                    player = new Player();
+                    player.uid = _uid;
+                    _m_dPlayers.Add(_uid, player);
+                }
+                player.clientData[_index] = _data;
             }
         }
 

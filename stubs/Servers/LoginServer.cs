@@ -50,18 +50,11 @@ namespace Servers
                 _m_dAccounts.TryGetValue(_userName, out account);
                 if (_clientType == ACCOUNT_LOGIN)
                 {
-                    if (null == account)
-                    {
-                        account = new Account();
-                        account.userName = _userName;
-                        account.password = _password;
-                        account.uid = ++_m_lLastUid;
-                        _m_dAccounts.Add(_userName, account);
-                    }
-                    else if (account.password != _password)
+                    if (0 == register(_userName, _password))
                     {
                         return false;
                     }
+                    account = _m_dAccounts[_userName];
                     account.token = Guid.NewGuid().ToString("N");
                 }
                 else if (_clientType != TOKEN_LOGIN || null == account || account.token != _password)
@@ -72,6 +65,27 @@ namespace Servers
             _conn.session = account;
             _customRetMsg = account.token;
             return true;
+        }
+
+        /// <summary>
+        /// The uid of the account _userName, registered with _password and the next uid when the
+        /// name is new; 0 when a known name comes with another password.
+        /// </summary>
+        public long register(string _userName, string _password)
+        {
+            lock (_m_dAccounts)
+            {
+                Account account;
+                if (!_m_dAccounts.TryGetValue(_userName, out account))
+                {
+                    account = new Account();
+                    account.userName = _userName;
+                    account.password = _password;
+                    account.uid = ++_m_lLastUid;
+                    _m_dAccounts.Add(_userName, account);
+                }
+                return account.password == _password ? account.uid : 0;
+            }
         }
 
         protected override void onMessage(Connection _conn, byte _mainOrder, byte _subOrder, ALProtocolBuf _buf)

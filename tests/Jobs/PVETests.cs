@@ -32,9 +32,6 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].comfirmBtn);
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
             Assert.Equal(1001, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
-            ZALSALIO_009_002_RetEnterPVELevel enter = new ZALSALIO_009_002_RetEnterPVELevel();
-            enter.setLevelId(1001);
-            Assert.True(GameStart.receive(enter));
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             Assert.Equal(uid, battle.SelfTeam.Player.uid);

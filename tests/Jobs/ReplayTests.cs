@@ -159,6 +159,7 @@ namespace Tests.Jobs
             BattleTests._enterRoom("analysis_tester");
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
             Assert.True(GameStart.receive(new ZALSALIO_010_003_BattleStart()));
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 50));
 
             // The server ends the battle, group 1 winning, and sends the result (no grade change)
             ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();

@@ -1,0 +1,50 @@
+using GarvaFen;
+using Xunit;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// Tutorials (job 26): a new account's first tutorial is not done, so its login enters the
+    /// prologue level instead of the main stage; the prologue battle shows the tutorial's in-battle
+    /// step, and back on the main screen its out-of-combat step, whose end records the tutorial done
+    /// in the client data that the game saves on the server.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class TutorialTests
+    {
+        [Fact]
+        public void NewAccountPlaysThePrologueWithItsFirstTutorialsSteps()
+        {
+            GameStart.loginNew("tutorial_tester", "secret");
+
+            // The prologue level is asked for and entered; its battle shows the in-battle step
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            long firstTutorial = WCGSingleton<WCGRefCoreMgr>.instance.general.first_tutorial_id;
+            Assert.Equal(WCGSingleton<WCGRefCoreMgr>.instance.general.first_tutorial_PVE_Level, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
+            WCGGGUIAddSceneTutorial battleTutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance;
+            Assert.True(GameStart.runUntil(() => null != battleTutorial.CurtutorialWnd && battleTutorial.CurtutorialWnd.isShow, 50));
+            GameStart.click(battleTutorial.CurtutorialWnd.wnd.stepList[0].nextStepBtn.gameObject);
+            Assert.False(battleTutorial.CurtutorialWnd.isShow);
+            Assert.False(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(firstTutorial));
+
+            // The prologue is won and left: the main screen shows the out-of-combat step
+            _AWCGGStageBattle.instance.Victory(1, _AWCGGStageBattle.instance.BattleMgr._logicTimeMS);
+            Assert.True(GameStart.receive(new ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult()));
+            WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
+            Assert.True(GameStart.runUntil(() => settlement.isEntered, 100));
+            settlement.quitScene();
+            _AWCGGStageBattle.instance.QuitBattle();
+            WCGGGUIAddSceneOutCombatTutorial tutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && null != tutorial.currentTutorialWnd && tutorial.currentTutorialWnd.isShow, 100));
+
+            // Its step's end records the first tutorial done and saves it
+            GameStart.click(tutorial.currentTutorialWnd.wnd.stepList[0].nextStepBtn.gameObject);
+            Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(firstTutorial));
+            Assert.False(tutorial.isEntered);
+            OBLANOR.p011_ClientDataOp.OBLANOR_011_002_ReqSaveClientData save = MatchTests.lastSent<OBLANOR.p011_ClientDataOp.OBLANOR_011_002_ReqSaveClientData>();
+            Common.OutCombatTutorialData saved = new Common.OutCombatTutorialData();
+            saved.readPackage(save.getData());
+            Assert.Equal(new long[] { firstTutorial }, saved.getFinishList());
+        }
+    }
+}
