@@ -25,12 +25,13 @@ public class WCGGSMainDealer_003_PlayerOp : ALBasicProtocolMainOrderDealer
         regDealer(new WCGGSSubDealer_003_014_RetBindingMail());
         regDealer(new WCGGSSubDealer_003_015_RetQueryBindingInfo());
         regDealer(new WCGGSSubDealer_003_016_RetEliteBattleRecords());
-        // Numbers 009, 013 and 055 have no dealer here.
+        // Number 013 has no dealer here.
         regDealer(new WCGGSSubDealer_003_017_RetEliteBattleRecordDetail());
         regDealer(new WCGGSSubDealer_003_050_OnCurrencyUpdate());
         regDealer(new WCGGSSubDealer_003_051_OnMMRatingUpdate());
         regDealer(new WCGGSSubDealer_003_052_OnGainItemList());
         regDealer(new WCGGSSubDealer_003_053_OnGradesInfoUpdate());
+        regDealer(new WCGGSSubDealer_003_053_OnGainBoxItemList());
         regDealer(new WCGGSSubDealer_003_054_OnPlayerGainIcon());
         regDealer(new WCGGSSubDealer_003_056_OnPlayerParamUpdated());
         regDealer(new WCGGSSubDealer_003_009_RetPickUpSeasonBalanceReward());

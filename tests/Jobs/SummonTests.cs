@@ -52,8 +52,7 @@ namespace Tests.Jobs
         {
             GameStart.login("summon_open_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
-            // The server's notice of the box items gained from summon 301, as its dealer hands it on (the
-            // dispatcher deals number 3-53 as the grades update, so the notice can't come in as a message)
+            // The server's notice of the box items gained from summon 301
             ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList gained = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
             gained.setBoxId(301);
             foreach (long uniformId in new long[] { 2001, 2002 })
@@ -63,7 +62,7 @@ namespace Tests.Jobs
                 item.setCount(1);
                 gained.addItemList(item);
             }
-            WCGSingleton<SummonOpenMgr>.instance.CheckShowScene(gained);
+            Assert.True(GameStart.receive(gained));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow));
             WCGGGUIMonoSummonOpen open = WCGGGUIWndSummonOpen.instance.wnd;
             Assert.True(open.btnSkipOpenBook.activeSelf);

@@ -20,7 +20,9 @@ namespace ZALSALIO.p003_NormalOp {
 		}
 
 		public byte getMainOrder() { return 3; }
-		public byte getSubOrder() { return 53; }
+		// 53 is the grades update's (the registered dealer); the box items take 55, the number that
+		// the player op's dealers leave free
+		public byte getSubOrder() { return 55; }
 		public long getBoxId() { return boxId; }
 		public void setBoxId(long _boxId) { boxId = _boxId; }
 		public int getGetItemSource() { return getItemSource; }
