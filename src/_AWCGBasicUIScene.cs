@@ -151,8 +151,9 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
             return;
         }
 
+        WCGGUISceneMain.instance.enterScene();
         // The main scene's default view hides the view shown over it (e.g. the left bar's shop).
-        WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT);
+        WCGGUISceneMain.instance.regEnterDelegate(() => WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT));
     }
 
     public void regBackAction(System.Action _action)
