@@ -8,7 +8,8 @@
 // answered with the client's time tag and the server's time. It keeps no game data but the client
 // data that the client saves, so the requests of the login flow get the answers of a new player:
 // no cards, friends, mails, lineups, PVE levels or tasks, the player's uid and name, no bound mail
-// address, and idle. A PVE level asked for is entered. Other messages are counted and not answered.
+// address, and idle. A PVE level asked for is entered, and a PVE battle committed gets its result
+// (no rewards, the grade unchanged). Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
 using ALBasicProtocolPack;
@@ -24,6 +25,7 @@ using ZALSALIO.p004_AtlasOp;
 using ZALSALIO.p006_MailOp;
 using ZALSALIO.p007_FriendOp;
 using ZALSALIO.p009_LevelOp;
+using ZALSALIO.p010_BattleOp;
 using ZALSALIO.p011_ClientDataOp;
 using ZALSALIO.p012_TaskOp;
 
@@ -206,6 +208,11 @@ namespace Servers
                     ZALSALIO_009_002_RetEnterPVELevel enterLevelRet = new ZALSALIO_009_002_RetEnterPVELevel();
                     enterLevelRet.setLevelId(enterLevel.getLevelId());
                     _conn.send(enterLevelRet);
+                    break;
+                case 9003:
+                    // The committed PVE battle is taken and its result sent: no rewards, the grade unchanged
+                    _conn.send(new ZALSALIO_009_003_RetCommitPVEBattle());
+                    _conn.send(new ZALSALIO_010_036_OnBattleResult());
                     break;
                 case 12001:
                     _conn.send(_newTaskList());

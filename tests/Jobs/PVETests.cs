@@ -45,7 +45,7 @@ namespace Tests.Jobs
             Assert.Equal(1001, commit.getLevelId());
             Assert.Equal((int)EWCGTeamState.WIN, commit.getRes());
             Assert.True(battle.isPause);
-            Assert.True(GameStart.receive(new ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult()));
+            // The server answers the commit with the battle's result
             WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
             Assert.True(GameStart.runUntil(() => settlement.isEntered, 100));
 

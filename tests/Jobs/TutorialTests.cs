@@ -27,13 +27,17 @@ namespace Tests.Jobs
             Assert.False(battleTutorial.CurtutorialWnd.isShow);
             Assert.False(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(firstTutorial));
 
-            // The prologue is won and left: the main screen shows the out-of-combat step
-            _AWCGGStageBattle.instance.Victory(1, _AWCGGStageBattle.instance.BattleMgr._logicTimeMS);
-            Assert.True(GameStart.receive(new ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult()));
+            // The player's unit fells the enemy unit, whose death is its team's defeat: the player's side
+            // wins, the win is committed and the server's result opens the settlement
             WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
-            Assert.True(GameStart.runUntil(() => settlement.isEntered, 100));
-            settlement.quitScene();
-            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => settlement.isEntered && WCGGGUIWndBattleResult.instance.isShow, 3000));
+            Assert.Equal(EWCGTeamState.WIN, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.TeamState);
+            Assert.Equal((int)EWCGTeamState.WIN, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_003_ReqCommitPVEBattle>().getRes());
+
+            // The result's confirm, then the reward's close: back on the main screen, the out-of-combat step shows
+            GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
+            GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             WCGGGUIAddSceneOutCombatTutorial tutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && null != tutorial.currentTutorialWnd && tutorial.currentTutorialWnd.isShow, 100));
 
