@@ -57,13 +57,7 @@ namespace Servers
         {
             lock (_m_dPlayers)
             {
-                Player player;
-                if (!_m_dPlayers.TryGetValue(_uid, out player))
-                {
-                    player = new Player();
-                    player.uid = _uid;
-                    _m_dPlayers.Add(_uid, player);
-                }
+                Player player = _player(_uid);
                 player.name = _name;
                 player.checkCode = Guid.NewGuid().ToString("N");
                 return player.checkCode;
@@ -252,15 +246,23 @@ namespace Servers
         {
             lock (_m_dPlayers)
             {
-                Player player;
-                if (!_m_dPlayers.TryGetValue(_uid, out player))
-                {
-                    player = new Player();
-                    player.uid = _uid;
-                    _m_dPlayers.Add(_uid, player);
-                }
-                player.clientData[_index] = _data;
+                _player(_uid).clientData[_index] = _data;
             }
+        }
+
+        /// <summary>
+        /// The player _uid, a new one when the uid is not known yet; called under the players' lock.
+        /// </summary>
+        private Player _player(long _uid)
+        {
+            Player player;
+            if (!_m_dPlayers.TryGetValue(_uid, out player))
+            {
+                player = new Player();
+                player.uid = _uid;
+                _m_dPlayers.Add(_uid, player);
+            }
+            return player;
         }
 
         /// <summary>
