@@ -10,7 +10,7 @@ namespace Tests.Framework
         private static float _g_fTime = 9000f;
 
         // Runs passes of the task manager until _done or a few seconds
-        private static void _waitFor(Func<bool> _done)
+        internal static void _waitFor(Func<bool> _done)
         {
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!_done() && DateTime.Now < end)

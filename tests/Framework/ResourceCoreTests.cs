@@ -10,20 +10,6 @@ namespace Tests.Framework
     [Collection("ALMonoTaskMgr")]
     public class ResourceCoreTests
     {
-        private static float _g_fTime = 19000f;
-
-        // Runs passes of the task manager until _done or a few seconds
-        private static void _waitFor(Func<bool> _done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!_done() && DateTime.Now < end)
-            {
-                _g_fTime += 0.2f;
-                ALMonoTaskMgr.instance.dealFrame(_g_fTime);
-                Thread.Sleep(5);
-            }
-        }
-
         [Fact]
         public void VersionListThatDoesNotParseKeepsTheLocalVersion()
         {
@@ -42,13 +28,13 @@ namespace Tests.Framework
                 ALResourceCore core = new ALResourceCore("res");
                 bool inited = false;
                 core.init(() => inited = true);
-                _waitFor(() => inited);
+                AutoExpandTests._waitFor(() => inited);
                 bool remoteRead = false;
                 core.initRemoteResLoadMgr("file://" + Path.Combine(root, "remote"), 1, 1, true, () => remoteRead = true);
-                _waitFor(() => remoteRead);
+                AutoExpandTests._waitFor(() => remoteRead);
                 bool updated = false;
                 core.updateAllRes(null, () => updated = true, null);
-                _waitFor(() => updated);
+                AutoExpandTests._waitFor(() => updated);
 
                 Assert.Equal(5, core.remoteVersionNum);
                 ALResourcePatchInfo reread = new ALResourcePatchInfo("res", Application.persistentDataPath);

@@ -15,17 +15,17 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
     {
-        /// <summary>Logs _user in and hands the game a matched 1v1 room of dungeon 1 (each lineup holds actor 101), up to the battle stage's enter request.</summary>
-        internal static long _enterRoom(string _user)
+        /// <summary>Logs _user in and hands the game a matched room of _players players of dungeon _dungeonId (1v1 of dungeon 1 unless given; each lineup holds actor 101), up to the battle stage's enter request.</summary>
+        internal static long _enterRoom(string _user, int _dungeonId = 1, int _players = 2)
         {
             GameStart.login(_user, "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
-            // The match is done: the room of two players of race 1, each with actor 101 in the lineup
+            // The match is done: the room of the players of race 1, each with actor 101 in the lineup
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
-            room.setDungeonId(1);
-            for (int g = 1; g <= 2; g++)
+            room.setDungeonId(_dungeonId);
+            for (int g = 1; g <= _players; g++)
             {
                 Common_ActorInfo actor = new Common_ActorInfo();
                 actor.setActorId(101);

@@ -184,28 +184,8 @@ namespace Tests.Jobs
         [Fact]
         public void TwoVersusTwoBattleTurnsTheVoiceSwitchOn()
         {
-            _loginToMain("voice_2v2_tester", new List<string>());
-            long uid = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID;
-            // The matched room of dungeon 3: two players a camp, each with actor 101 in the lineup
-            ZALSALIO.p002_MatchOp.ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO.p002_MatchOp.ZALSALIO_002_010_RetNormalRoomInfo();
-            room.setDungeonId(3);
-            for (int g = 1; g <= 4; g++)
-            {
-                Common_ActorInfo actor = new Common_ActorInfo();
-                actor.setActorId(101);
-                actor.setLvl(1);
-                Common_Lineup lineup = new Common_Lineup();
-                lineup.setRaceId(1);
-                lineup.addActorList(actor);
-                ZALSALIO.p002_MatchOp.ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO.p002_MatchOp.ZALSALIO_002_010_NormalRoomUserInfo();
-                user.setUid(uid + g - 1);
-                user.setCname("player" + g);
-                user.setGroupId(g);
-                user.setLineupInfo(lineup);
-                room.addUserInfo(user);
-            }
-            Assert.True(GameStart.receive(room));
-            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleNormal && _AWCGGStageBattle.instance.isInited, 300));
+            // The matched room of dungeon 3: two players a camp
+            BattleTests._enterRoom("voice_2v2_tester", 3, 4);
             try
             {
                 // The player's camp holds its group and its mate's; the server's init info shows the battle's windows
