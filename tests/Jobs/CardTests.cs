@@ -28,15 +28,26 @@ namespace Tests.Jobs
             return update;
         }
 
+        /// <summary>The card of the atlas grid (one card a race).</summary>
+        private static WCGGGUIMonoCardAtlasItem _atlasCard()
+        {
+            return Assert.Single(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>());
+        }
+
         /// <summary>Opens the atlas with the main screen's button and clicks the card of its race tab's grid.</summary>
         private static WCGGGUIMonoCardInfo _openCardInfo()
         {
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
-            WCGGGUIMonoCardAtlasGrid grid = WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid;
-            GameStart.click(Assert.Single(grid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>()).btnSelect);
+            GameStart.click(_atlasCard().btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             return WCGGGUIWndCardInfo.instance.wnd;
+        }
+
+        /// <summary>The names of the attribute rows of a property grid.</summary>
+        private static string[] _attributes(WCGGGUIMonoCardPropertyGrid _grid)
+        {
+            return System.Array.ConvertAll(_grid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardPropertyItem>(), _row => _row.txtPropName.text);
         }
 
         [Fact]
@@ -51,14 +62,22 @@ namespace Tests.Jobs
             GameStart.login("card_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
             WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
-            // The card list of the login holds every card of the actor table that can be had
-            Assert.Equal(1, cards.cardCount);
+            // The card list of the login holds every card of the actor table that can be had: 101 of race 1, 103 of race 2000
+            Assert.Equal(2, cards.cardCount);
             Assert.True(GameStart.receive(_update(false, 9)));
             Assert.False(cards.isCardCanCombine(101));
 
             WCGGGUIMonoCardInfo info = _openCardInfo();
             Assert.Equal("#*actor_101", info.txtName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
+            // Its attributes (the attack's name is its attack type's), and again in its view more
+            string[] attributes = { "#*property_hp", "", "#*property_move_speed" };
+            Assert.Equal(attributes, _attributes(info.monoPropertyGrid));
+            GameStart.click(info.btnViewMore);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardDetail.instance.isShow));
+            Assert.Equal(attributes, _attributes(WCGGGUIWndCardDetail.instance.wnd.monoPropertyGrid));
+            GameStart.click(WCGGGUIWndCardDetail.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndCardDetail.instance.isShow));
 
             // The add chip button opens the buy dialog of that card; buying one chip for 50 card coins sends the request and closes it
             ZALSALIO_Currency coins = new ZALSALIO_Currency();
@@ -88,6 +107,12 @@ namespace Tests.Jobs
 
             GameStart.click(info.btnClose);
             Assert.False(WCGGGUIAddSceneCardInfo.instance.isEntered);
+            // The race 2000 tab shows the other card
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
+            GameStart.click(_atlasCard().btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            Assert.Equal("#*actor_103", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndCardAtlas.instance.isShow);
@@ -116,6 +141,7 @@ namespace Tests.Jobs
             Assert.Equal("25/20", info.txtChipProgress.text);
             GameStart.click(info.btnUpgradeCrad);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardItemDetail.instance.isShow));
+            Assert.Equal("#*actor_101", WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoUpCard.monoItem.txtName.text);
             GameStart.click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnComfirm);
 
             // A refused upgrade leaves the upgrade detail open; an accepted one closes it
