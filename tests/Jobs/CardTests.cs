@@ -160,7 +160,15 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => cards.getCardInfo(101).CardState == EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE));
             Assert.Contains(cards.getCardInfo(101), cards.getAllCardUpCompleteCard());
 
+            // Back in the atlas, the server's card at level 2: its cell leaves the upgrade's state for the new level's
             GameStart.click(info.btnClose);
+            WCGGGUIMonoCardAtlasItem cell = _atlasCard();
+            Assert.True(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE).enableGo[0].activeSelf);
+            ZALSALIO_004_002_OnCardInfoUpdate levelTwo = _update(true, 5);
+            levelTwo.getCard().setLevel(2);
+            Assert.True(GameStart.receive(levelTwo));
+            Assert.False(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE).enableGo[0].activeSelf);
+            Assert.True(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CAN_NOT_CARD_UP).enableGo[0].activeSelf);
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
