@@ -80,6 +80,47 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void ANewAccountWithNoLineupSavesARace2000LineupAndFights()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("team_new_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            LANRARIABattleTeamSetting teams = WCGSingleton<LANRARIABattleTeamSetting>.instance;
+            Assert.Null(teams.LastRaceTeam);
+            // Race 2000's card, unlocked
+            ZALSALIO_004_002_OnCardInfoUpdate unlocked = new ZALSALIO_004_002_OnCardInfoUpdate();
+            ZALSALIO_PlayerCardInfo info = new ZALSALIO_PlayerCardInfo();
+            info.setCardId(103);
+            info.setIsUnLocked(true);
+            info.setLevel(1);
+            unlocked.setCard(info);
+            Assert.True(GameStart.receive(unlocked));
+
+            // With no saved lineup the team window of the ranked solo fight opens on race 2000's tab
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnQualifying);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow));
+            WCGGGUIMonoTeam team = WCGGGUIWndTeam.instance.wnd;
+            Assert.True(team.raceTabList[1].tgeSelect.isOn);
+            GameStart.click(Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
+            // Fight: a lineup short of the dungeon's maximum asks first; OK saves it and fights, back to the main screen
+            GameStart.click(team.btnFight);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Assert.Equal(2000, teams.LastRaceTeam.RaceId);
+            Assert.Equal(new System.Collections.Generic.List<long> { 103 }, teams.LastRaceTeam.ActorIds);
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
         public void RandomCardsDraftKeepsTheChoicesAndTheCardsTheServerGives()
         {
             if (!WCGPStageLogin.instance.isEntered)
