@@ -7,7 +7,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
-    /// the server starts its unlocking. The summon result shows the gained cards.
+    /// the server starts its unlocking. A summon bought in the shop's summon tab shows its gained
+    /// cards and closes back to the shop.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class SummonTests
@@ -48,14 +49,42 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void SummonResultShowsTheGainedCardsFlyingOutOfTheBook()
+        public void SummonBoughtInTheShopShowsItsCardsAndClosesBackToTheShop()
         {
             GameStart.login("summon_open_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
-            // The server's notice of the box items gained from summon 301
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGGUIWndMainLeftBar.instance.isShow));
+            ZALSALIO_Currency gems = new ZALSALIO_Currency();
+            gems.setType((int)EWCGCurrency.GEM);
+            gems.setValue(100);
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
+            currency.setCurrency(gems);
+            Assert.True(GameStart.receive(currency));
+            // The shop's summon tab and the server's summon goods: summon 301 for 100 gems
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndShop.instance.isShow));
+            GameStart.click(Assert.Single(WCGGGUIWndShop.instance.wnd.shopTypeTabList, _tab => EWCGShopType.SUMMON == _tab.shopType).btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonShopBar.instance.isShow));
+            ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+            goods.setSId(82);
+            goods.setGoodsId(5002);
+            goods.setShopType((int)EWCGShopType.SUMMON);
+            ZALSALIO.p005_ShopOp.ZALSALIO_005_001_RetShopInfo shop = new ZALSALIO.p005_ShopOp.ZALSALIO_005_001_RetShopInfo();
+            shop.setShopType((int)EWCGShopType.SUMMON);
+            shop.setRemainsec(3600);
+            shop.addGoodsList(goods);
+            Assert.True(GameStart.receive(shop));
+            GameStart.click(Assert.Single(WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSummonShopGoodsItem>()).goodsBtn);
+            // Its popup lists the summon's random items, the two cards; buying it asks the server
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
+            WCGGGUIMonoShopSummonGoodsBuyBar popup = WCGGGUIWndShopSummonGoodsBuyBar.instance.wnd;
+            Assert.Equal(new[] { "#*actor_101", "#*actor_103" }, System.Array.ConvertAll(popup.randomItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopBoxGoodsRandomGridItem>(), _item => _item.itemName.text));
+            GameStart.click(popup.goodsBtn);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
+
+            // The server's notice of the summon's gained cards: the result loads the summon's book and a card for each
             ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList gained = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
             gained.setBoxId(301);
-            foreach (long uniformId in new long[] { 2001, 2002 })
+            foreach (long uniformId in new long[] { 101, 103 })
             {
                 ZALSALIO_UniformItem item = new ZALSALIO_UniformItem();
                 item.setUniformId(uniformId);
@@ -65,11 +94,25 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(gained));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow));
             WCGGGUIMonoSummonOpen open = WCGGGUIWndSummonOpen.instance.wnd;
+            Assert.NotNull(open.parentBook.GetComponentInChildren<WCGGGUIMonoSummonOpenBook>());
             Assert.True(open.btnSkipOpenBook.activeSelf);
             // Skipping the book's opening flies the two cards to the two places of a two card result
             GameStart.click(open.btnSkipOpenBook);
             Assert.True(GameStart.runUntil(() => open.goOpenTip.activeSelf));
             Assert.False(open.btnSkipOpenBook.activeSelf);
+            WCGGGUIMonoSummonOpenCard[] cards = open.parentCard.GetComponentsInChildren<WCGGGUIMonoSummonOpenCard>();
+            Assert.Equal(2, cards.Length);
+            // Each card turned, the close button shows and leads back to the shop
+            foreach (WCGGGUIMonoSummonOpenCard card in cards)
+            {
+                GameStart.click(card.btnTurn);
+            }
+            Assert.True(GameStart.runUntil(() => open.btnClose.activeSelf));
+            GameStart.click(open.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndSummonOpen.instance.isShow && WCGGGUIWndSummonShopBar.instance.isShow));
+
+            WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+            WCGGGUIAddSceneShop.instance.quitScene();
         }
     }
 }
