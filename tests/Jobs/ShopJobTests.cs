@@ -9,21 +9,36 @@ namespace Tests.Jobs
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
     /// the shown item. The shop's tabs show the gem and box shops; the box shop keeps and
-    /// shows the box goods the server sends.
+    /// shows the box goods the server sends. The shop and the overlay's currency bar show the
+    /// player's gems, which the server's currency update after a buy changes.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ShopJobTests
     {
+        private static ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate _gems(long _count)
+        {
+            ZALSALIO_Currency gems = new ZALSALIO_Currency();
+            gems.setType((int)EWCGCurrency.GEM);
+            gems.setValue(_count);
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate update = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
+            update.setCurrency(gems);
+            return update;
+        }
+
         [Fact]
         public void DailyShopShowsTheGoodsTheServerSends()
         {
             GameStart.login("shop_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            Assert.True(GameStart.receive(_gems(500)));
             // The main window's shop button: the shop scene with its first tab, the daily shop
             GameStart.click(WCGGGUIWndMain.instance.wnd.shopBtn);
             try
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
+                // The shop shows the player's gems
+                UnityEngine.UI.Text gems = Assert.Single(WCGGGUIWndShop.instance.wnd.resourcesList, _res => EWCGCurrency.GEM == _res.resType).monoResItem.txtResCount;
+                Assert.Equal("500", gems.text);
                 ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
                 goods.setSId(71);
                 goods.setGoodsId(5001);
@@ -45,7 +60,11 @@ namespace Tests.Jobs
                 Assert.Equal("2", shown.canBuyNumText.text);
                 Assert.False(shown.SoldGo.activeSelf);
 
-                // The server's answer to a buy: the bought goods are shown as got
+                // A buy from the goods' buy window; the server's answer shows the bought goods as got, and its currency update the gems left
+                GameStart.click(shown.goodsBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow));
+                GameStart.click(WCGGGUIWndShopGoodsBuyBar.instance.wnd.buyBtn);
+                Assert.False(WCGGGUIAddSceneBuyGoods.instance.isEntered);
                 ZALSALIO_005_002_RetBuyGoods bought = new ZALSALIO_005_002_RetBuyGoods();
                 bought.setShopType((int)EWCGShopType.DAILY);
                 bought.setGoodsId(5001);
@@ -53,6 +72,8 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(bought));
                 Assert.True(GameStart.runUntil(() => WCGGGUIAddSceneGetItem.instance.isInited, 100));
                 WCGGGUIAddSceneGetItem.instance.quitScene();
+                Assert.True(GameStart.receive(_gems(490)));
+                Assert.Equal("490", gems.text);
 
                 // The last one bought elsewhere: the server's update marks the shown goods sold
                 goods.setBuyTimes(3);
@@ -92,10 +113,13 @@ namespace Tests.Jobs
         {
             GameStart.login("box_shop_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGGUIWndMainLeftBar.instance.isShow));
+            Assert.True(GameStart.receive(_gems(300)));
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
             try
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
+                // The shop overlay's currency bar shows the player's gems
+                Assert.Equal("300", Assert.Single(WCGGGUIWndBagCurrencyBar.instance.wnd.monoResList, _res => EWCGCurrency.GEM == _res.resType).monoResItem.txtResCount.text);
                 // The shop's tabs by their shop type
                 System.Func<EWCGShopType, UnityEngine.GameObject> tab = _type => Assert.Single(WCGGGUIWndShop.instance.wnd.shopTypeTabList, _tab => _type == _tab.shopType).btnSelect;
                 GameStart.click(tab(EWCGShopType.GEM));
