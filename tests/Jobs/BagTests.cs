@@ -38,7 +38,8 @@ namespace Tests.Jobs
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndBag.instance.isShow));
                 WCGGGUIMonoBagGridItem shown = Assert.Single(WCGGGUIWndBag.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBagGridItem>(),
-                    _cell => "#*item_potion" == _cell.item.txtName.text);
+                    _cell => "Potion" == _cell.item.txtName.text);
+                Assert.Equal("x5", shown.item.txtNum.text);
 
                 ZALSALIO_019_004_RetUpdateBagItem update = new ZALSALIO_019_004_RetUpdateBagItem();
                 update.setBagItemInfo(_item(2001, 1200));

@@ -62,6 +62,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(start));
             Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > 1000, 100));
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
+            // The battle bar shows the card's stock
+            Assert.Equal("x1", Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>()).txtArmsNum.text);
 
             // The player puts the card: the game sends the put with the card and the spot
             WCGActorRefObj actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(101);

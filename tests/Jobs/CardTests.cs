@@ -57,7 +57,7 @@ namespace Tests.Jobs
             Assert.False(cards.isCardCanCombine(101));
 
             WCGGGUIMonoCardInfo info = _openCardInfo();
-            Assert.Equal("#*actor_101", info.txtName.text);
+            Assert.Equal("Footman", info.txtName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
 
             // The add chip button opens the buy dialog of that card; buying one chip for 50 card coins sends the request and closes it
@@ -164,6 +164,10 @@ namespace Tests.Jobs
             // The first chip of the day costs 50 card coins (price tier 0 at the white quality's factor)
             GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
             Assert.True(WCGGGUIAddSceneBuyCard.instance.isEntered);
+            // 49 coins: the tip says so, and its button closes it
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
+            Assert.Equal("Not enough card coins.", WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.textLabel.text);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
             coins.setValue(50);
             Assert.True(GameStart.receive(currency));
             GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);

@@ -29,6 +29,7 @@ namespace Tests.Jobs
                 campA.addPlayers(star);
                 ZALSALIO_EliteBattleRecordInfo info = new ZALSALIO_EliteBattleRecordInfo();
                 info.setRecordId(id);
+                info.setViewCount((int)id * 10);
                 info.setCampA(campA);
                 info.setCampB(new ZALSALIO_EliteBattleRecordCamp());
                 page.addRecords(info);
@@ -51,6 +52,7 @@ namespace Tests.Jobs
             Assert.Equal("1/1", WCGGGUIWndLive.instance.wnd.pageText.text);
             List<WCGGGUIMonoLiveGridItem> cards = WCGGGUIWndLive.instance.wnd.liveListMono.showList.Find(_s => _s.liveType == EWCGLiveCompetitionType.ONE_TO_ONE).liveItem;
             Assert.True(cards[0].gameObject.activeSelf);
+            Assert.Equal("880 views", cards[0].playTime.text);
             Assert.False(cards[1].gameObject.activeSelf);
 
             // The card's play button asks for the record; its detail is played as a replay

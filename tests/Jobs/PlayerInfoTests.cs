@@ -102,17 +102,17 @@ namespace Tests.Jobs
             // Names of 2 to 12 letters, other than the own one, go to the server
             change.userName.text = "ThirteenChars";
             GameStart.click(change.comfirmBtn);
-            Assert.Equal("#*nickname_length_does_not_match", tip.text);
+            Assert.Equal("The name is too short or too long.", tip.text);
             change.userName.text = "rules_tester";
             GameStart.click(change.comfirmBtn);
-            Assert.Equal("#*new_name_same_old_name", tip.text);
+            Assert.Equal("The new name is the same as the old one.", tip.text);
 
             // The server's refusal is told by its code and changes nothing
             ZALSALIO_003_004_RetRename refused = new ZALSALIO_003_004_RetRename();
             refused.setErrCode(3);
             refused.setNewName("Taken");
             Assert.True(GameStart.receive(refused));
-            Assert.Equal("#*rename_failed_3", tip.text);
+            Assert.Equal("That name is taken.", tip.text);
             Assert.Equal("rules_tester", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
 
             GameStart.click(details.btnClose);

@@ -43,6 +43,8 @@ namespace Tests.Jobs
                 WCGGGUIMonoShopGoods shown = Assert.Single(WCGGGUIWndDailyShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoShopGoods>(),
                     _item => "#*goods_potion" == _item.detailsText.text);
                 Assert.Equal("2", shown.canBuyNumText.text);
+                // The countdown from the server's 3600 seconds, as hours, minutes and seconds
+                Assert.Matches("^(01:00:00|00:59:5[0-9])$", WCGGGUIWndDailyShopBar.instance.wnd.countdownTxt.text);
                 Assert.False(shown.SoldGo.activeSelf);
 
                 // The server's answer to a buy: the bought goods are shown as got
@@ -116,7 +118,7 @@ namespace Tests.Jobs
                 Assert.Equal(81, Assert.Single(WCGSingleton<WCGBoxShopMgr>.instance.shopGoodsList).sId);
                 Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.CountdownTime > UnityEngine.Time.realtimeSinceStartup);
                 WCGGGUIMonoSummonShopGoodsItem shown = Assert.Single(WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSummonShopGoodsItem>());
-                Assert.Equal("#*item_potion", shown.txtGoodsName.text);
+                Assert.Equal("Potion", shown.txtGoodsName.text);
 
                 goods.setBuyTimes(3);
                 ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO_005_020_OnUpdateGoodsInfo();

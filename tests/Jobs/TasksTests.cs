@@ -45,7 +45,7 @@ namespace Tests.Jobs
                 Assert.Equal(EWCGTaskState.REACH, WCGSingleton<WCGTaskMgr>.instance.getTaskByInstanceId(11).state);
                 Assert.Equal(1, WCGSingleton<WCGTaskMgr>.instance.taskCount);
                 WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(),
-                    _item => "#*task_win_games" == _item.txtTaskName.text);
+                    _item => "Win Games" == _item.txtTaskName.text);
                 Assert.Equal("3/3", item.txtProgress.text);
             }
             finally
@@ -77,7 +77,7 @@ namespace Tests.Jobs
                 GameStart.click(WCGGGUIWndGrowUpAndAchieve.instance.wnd.topTabMonoList.Find(_t => _t.topBarType == EWCGAchievementTopBarType.ACHIEVEMENT).btnSelect);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndAchieve.instance.isShow && !WCGGGUIWndGrowUpProgress.instance.isShow));
                 Assert.Single(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(),
-                    _item => "#*achieve_first_win" == _item.txtName.text);
+                    _item => "First Win" == _item.txtName.text);
 
                 // The reward taken
                 info.setCurServerDoneState(true);
@@ -117,7 +117,7 @@ namespace Tests.Jobs
                 WCGGGUIMonoGrowUpProgress wnd = WCGGGUIWndGrowUpProgress.instance.wnd;
                 Assert.Equal(1, wnd.monoNodeGrid.itemContainer.transform.childCount);
                 WCGGGUIMonoGrowUpProgressTaskItem item = wnd.monoTaskGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoGrowUpProgressTaskItem>();
-                Assert.Equal("#*grow_first_team_desc", item.txtDesc.text);
+                Assert.Equal("Build your first team.", item.txtDesc.text);
                 Assert.True(item.goFetch.activeSelf);
                 GameStart.click(item.goFetch);
                 Assert.Equal(1, MatchTests.lastSent<OBLANOR.p020_GrowthOp.OBLANOR_020_003_ReqTakeSubReward>().getSubTaskId());

@@ -43,6 +43,13 @@ namespace Tests.Servers
 
             Assert.True(GameStart.runUntil(() => null == WCGLSClientListener.instance));
             Assert.True(string.IsNullOrEmpty(WCGLoginTokenSetting.instance.GetLoginToken()));
+            // Its tip and button read as texts
+            WCGPGUIMonoMesItem_OneBtn tip = WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd;
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
+            Assert.Equal("Wrong user name or password.", tip.textLabel.text);
+            Assert.Equal("OK", tip.btnTxt.text);
+            GameStart.click(tip.btn);
+            Assert.False(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow);
         }
 
         [Fact]
