@@ -71,7 +71,7 @@ namespace Tests.Jobs
             Assert.Equal("Footman", info.txtName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
             // Its attributes (the attack's name is its attack type's), and again in its view more
-            string[] attributes = { "#*property_hp", "", "#*property_move_speed" };
+            string[] attributes = { "HP", "", "Move Speed" };
             Assert.Equal(attributes, _attributes(info.monoPropertyGrid));
             GameStart.click(info.btnViewMore);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardDetail.instance.isShow));
@@ -111,7 +111,7 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
             GameStart.click(_atlasCard().btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
-            Assert.Equal("#*actor_103", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
+            Assert.Equal("Archer", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
@@ -141,7 +141,7 @@ namespace Tests.Jobs
             Assert.Equal("25/20", info.txtChipProgress.text);
             GameStart.click(info.btnUpgradeCrad);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardItemDetail.instance.isShow));
-            Assert.Equal("#*actor_101", WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoUpCard.monoItem.txtName.text);
+            Assert.Equal("Footman", WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoUpCard.monoItem.txtName.text);
             GameStart.click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnComfirm);
 
             // A refused upgrade leaves the upgrade detail open; an accepted one closes it

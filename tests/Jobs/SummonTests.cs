@@ -77,7 +77,7 @@ namespace Tests.Jobs
             // Its popup lists the summon's random items, the two cards; buying it asks the server
             Assert.True(GameStart.runUntil(() => WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
             WCGGGUIMonoShopSummonGoodsBuyBar popup = WCGGGUIWndShopSummonGoodsBuyBar.instance.wnd;
-            Assert.Equal(new[] { "#*actor_101", "#*actor_103" }, System.Array.ConvertAll(popup.randomItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopBoxGoodsRandomGridItem>(), _item => _item.itemName.text));
+            Assert.Equal(new[] { "Footman", "Archer" }, System.Array.ConvertAll(popup.randomItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopBoxGoodsRandomGridItem>(), _item => _item.itemName.text));
             GameStart.click(popup.goodsBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
 
