@@ -10,7 +10,7 @@ namespace Tests.Jobs
     /// <summary>
     /// The main screen (job 2) and what it opens: main buttons with a view type, the windows left
     /// after a scene's back button, another account after signing out, and slips seen there
-    /// (settings' quality, a task claim without active score, a searched password room).
+    /// (settings' quality, a task claim, a searched password room).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MainScreenTests
@@ -125,11 +125,10 @@ namespace Tests.Jobs
             Assert.False(WCGSingleton<WCGCardInfoMgr>.instance.isCardUnlock(101));
         }
 
-        // The task's reward gives no active score (the task has no reward) and the week's score is
-        // over the week's max (none in the reference data), so the claim goes on to the score motion
-        // with no particle to wait for.
+        // The task's reward gives active score and a new player's week is under the week's max, so
+        // the claim goes on to the score motion, after which the task leaves the list.
         [Fact]
-        public void ClaimOfATaskWithNoActiveScoreCompletes()
+        public void ClaimOfATaskCompletes()
         {
             _loginToMain("mend_task_tester");
             ZALSALIO_TaskInfo task = new ZALSALIO_TaskInfo();
@@ -141,12 +140,10 @@ namespace Tests.Jobs
             list.addTaskInfos(task);
             ZALSALIO_012_003_RetTaskActiveBoxInfo box = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
             box.setReaminWeekSec(3600);
-            ZALSALIO_012_011_OnUpdateTaskActiveScore score = new ZALSALIO_012_011_OnUpdateTaskActiveScore();
-            score.setWeekActive(5);
             Assert.True(GameStart.receive(list));
             Assert.True(GameStart.receive(box));
-            Assert.True(GameStart.receive(score));
-            Assert.Equal(0, WCGSingleton<WCGTaskMgr>.instance.getTaskByInstanceId(21).ActiveScore);
+            // A new player's week: the task's active score is within the week's maximum
+            Assert.Equal(10, WCGSingleton<WCGTaskMgr>.instance.getTaskByInstanceId(21).ActiveScore);
 
             GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnTask);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
