@@ -7,8 +7,8 @@
 // rest again, and confirms each message of that connection with the count. A heartbeat is
 // answered with the client's time tag and the server's time. It keeps no game data but the client
 // data that the client saves, so the requests of the login flow get the answers of a new player:
-// no cards, friends, mails, lineups, PVE levels or tasks, the player's uid and name, no bound mail
-// address, and idle. A PVE level asked for is entered, and a PVE battle committed gets its result
+// no cards, friends, mails, lineups, PVE levels or tasks, the first growth stage, the player's uid
+// and name, no bound mail address, and idle. A PVE level asked for is entered, and a PVE battle committed gets its result
 // (no rewards, the grade unchanged). Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
@@ -28,6 +28,7 @@ using ZALSALIO.p009_LevelOp;
 using ZALSALIO.p010_BattleOp;
 using ZALSALIO.p011_ClientDataOp;
 using ZALSALIO.p012_TaskOp;
+using ZALSALIO.p020_GrowthOp;
 
 namespace Servers
 {
@@ -168,9 +169,11 @@ namespace Servers
                         playerInfo.addPlayerParams(param);
                     }
                     _conn.send(playerInfo);
-                    // The rest of the player's info in the login flow: the tasks and the active box
+                    // The rest of the player's info in the login flow: the tasks, the active box and the growth
                     _conn.send(_newTaskList());
                     _conn.send(_newTaskActiveBoxInfo());
+                    // A new player's growth: the first stage, its reward not taken, no step counted
+                    _conn.send(new ZALSALIO_020_001_RetGrowthInfo());
                     break;
                 case 3006:
                     _conn.send(new ZALSALIO_003_006_RetQueryLineups());

@@ -65,7 +65,9 @@ namespace Tests.Jobs
             ZALSALIO_016_011_RetAchieveData data = new ZALSALIO_016_011_RetAchieveData();
             data.addAchieveInfoList(info);
             Assert.True(GameStart.receive(data));
-            Assert.True(GameStart.receive(new ZALSALIO_020_001_RetGrowthInfo()));
+            // The server's growth info of a new player: the first stage, its reward not taken
+            WCGGrowUpProgressMgr growth = WCGSingleton<WCGGrowUpProgressMgr>.instance;
+            Assert.True(GameStart.runUntil(() => null != growth.CurProgressInfo && !growth.CurProgressInfo.IsFetched));
             Assert.Equal(1, WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
 
             // The left bar's growth button opens the growth view; its achievement tab the achievements
