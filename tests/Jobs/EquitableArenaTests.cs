@@ -30,6 +30,12 @@ namespace Tests.Jobs
             state.setRemainSec(-1);
             ZALSALIO_015_001_RetQueryEquitableArenaInfo info = new ZALSALIO_015_001_RetQueryEquitableArenaInfo();
             info.addEquitableArenaList(state);
+            // The second arena: not started, a free try left
+            Common_EquitableArenaInfo super = new Common_EquitableArenaInfo();
+            super.setArenatype((long)EWCGEquitableArenaType.SUPER);
+            super.setFreeTimes(1);
+            super.setRemainSec(-1);
+            info.addEquitableArenaList(super);
             GameStart.receive(info);
             WCGEquitableArenaInfo arena = WCGSingleton<WCGEquitableArenaMgr>.instance.CurEquitableArenaInfo;
             Assert.Equal(EWCGEquitableArenaType.NORMAL, arena.EquitableArenaType);
@@ -39,6 +45,14 @@ namespace Tests.Jobs
             // The main window's arena button, then the detail's challenge button
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.EQUITABLE_ARENA);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
+            // The second arena's fight button opens its confirm, whose fight button signs up
+            WCGGGUIMonoEquitableArena screen = WCGGGUIWndEquitableArena.instance.wnd;
+            WCGGGUIMonoEquitableArenaItem item = screen.equitableArenaGridMono.itemContainer.transform.GetChild(1).GetComponent<WCGGGUIMonoEquitableArenaItem>();
+            Assert.Equal("#*equitable_arena_super", item.equitableArenaName.text);
+            GameStart.click(item.fightBtn);
+            Assert.True(GameStart.runUntil(() => screen.equitableArenaConfirmFightMono.gameObject.activeSelf, 20));
+            GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);
+            Assert.Equal((int)EWCGEquitableArenaType.SUPER, MatchTests.lastSent<OBLANOR.p015_EquitableArenaOp.OBLANOR_015_004_ReqOpenNewEquitableArena>().getArenaType());
             WCGSingleton<WCGEquitableArenaMgr>.instance.reqChanllenge(arena.EquitableArenaType);
             Assert.Equal((int)EWCGEquitableArenaType.NORMAL, MatchTests.lastSent<OBLANOR.p015_EquitableArenaOp.OBLANOR_015_005_ReqJoinEquitableArenaMatch>().getArenaType());
             GameStart.receive(new ZALSALIO_015_005_RetJoinEquitableArenaMatch());
