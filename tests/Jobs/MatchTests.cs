@@ -47,6 +47,9 @@ namespace Tests.Jobs
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
             GameStart.frames(1);
+            // The player's grade badge shows
+            Transform gradePos = WCGGGUIWndQualifying.instance.wnd.gradePos;
+            Assert.True(GameStart.runUntil(() => 1 == gradePos.childCount && gradePos.GetChild(0).gameObject.activeSelf, 50));
 
             // The 1v1 button's click; the server answers that the search has begun
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.GetComponentInChildren<WCGGGUIMonoQualifyingMatchBtn>().matchBtn);
