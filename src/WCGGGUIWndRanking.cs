@@ -79,7 +79,8 @@ public class WCGGGUIWndRanking : _ATALBasicUIWnd<WCGGGUIMonoRanking>
     {
         if (null != _m_wRankingGrid)
         {
-            _m_wRankingGrid.setItemList(WCGSingleton<WCGSeasonMgr>.instance.rankList);
+            // A copy: the grid clears its list when it hides, and the season manager still reads its own
+            _m_wRankingGrid.setItemList(new System.Collections.Generic.List<WCGRankInfo>(WCGSingleton<WCGSeasonMgr>.instance.rankList));
         }
     }
 

@@ -112,7 +112,14 @@ namespace Tests.Jobs
                 rank.setUid(player);
                 ranks.addRankList(rank);
             }
+            // The qualifying screen's ranking list is opened with the ranks and closed
+            GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnRanking);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndRanking.instance.isShow));
             GameStart.receive(ranks);
+            GameStart.click(WCGGGUIWndRanking.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndRanking.instance.isShow));
 
             // The season ends: the game picks up the settlement reward, then shows it with the rank it had
             GameStart.receive(new ZALSALIO.p003_NormalOp.ZALSALIO_003_057_OnUpdateSeasonBalance());
@@ -122,6 +129,7 @@ namespace Tests.Jobs
             Assert.Equal(3, WCGGGUIAddSceneQualifyingSeasonSettlement.instance.seasonResult.lastRanking);
 
             WCGGGUIAddSceneQualifyingSeasonSettlement.instance.quitScene();
+            WCGGGUIAddSceneQualifying.instance.quitScene();
         }
 
         [Fact]
