@@ -1,4 +1,6 @@
 using GarvaFen;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p009_LevelOp;
 
@@ -7,7 +9,8 @@ namespace Tests.Jobs
     /// <summary>
     /// PVE levels and dungeons (job 11): the chapter's level clicked from the main screen sends the
     /// level's enter request, and the server's enter answer starts the level's dungeon as a PVE
-    /// battle with the dungeon's chosen cards; its win is committed and settled, and the level list
+    /// battle with the dungeon's chosen cards, whose card the player drags from the bar onto the map;
+    /// its win is committed and settled, and the level list
     /// that the server sends marks the cleared levels.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -38,6 +41,25 @@ namespace Tests.Jobs
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
             Assert.Equal(101, battle.SelfTeam.Player.actorIds[0].Id);
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.isEntered);
+
+            // The bar holds the level's card with its unit; the player drags the card onto the map and puts it
+            Assert.True(GameStart.runUntil(() => 1 == WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.transform.childCount, 50));
+            WCGActorCardMgr.CardProduce card = battle.SelfTeam.CardMgr[0];
+            Assert.Equal(1, card.RealHaveCount);
+            GameObject drag = WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoBattleGridActorItem>().dragOpGo;
+            // From the card up to the screen's middle, over the map
+            Vector3 target = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+            PointerEventData pointer = new PointerEventData(EventSystem.current);
+            pointer.position = new Vector2(100, 50);
+            ExecuteEvents.Execute(drag, pointer, ExecuteEvents.pointerDownHandler);
+            Input.mousePosition = new Vector3(100, 51, 0);
+            GameStart.frames(1);
+            Input.mousePosition = target;
+            GameStart.frames(1);
+            pointer.position = target;
+            ExecuteEvents.Execute(drag, pointer, ExecuteEvents.pointerUpHandler);
+            Input.mousePosition = Vector3.zero;
+            Assert.True(GameStart.runUntil(() => 0 == card.RealHaveCount, 50));
 
             // The player's group wins: the result goes to the server with the level and the settlement opens
             _AWCGGStageBattle.instance.Victory(1, battle._logicTimeMS);
