@@ -8,8 +8,9 @@
 // answered with the client's time tag and the server's time. It keeps no game data but the client
 // data that the client saves, so the requests of the login flow get the answers of a new player:
 // no cards, friends, mails, lineups, PVE levels or tasks, the first growth stage, the player's uid
-// and name, no bound mail address, and idle. A PVE level asked for is entered, and a PVE battle committed gets its result
-// (no rewards, the grade unchanged). Other messages are counted and not answered.
+// and name, no bound mail address, and idle. A PVE level asked for is entered, and a PVE battle
+// committed gets its result (no rewards, the grade unchanged) and, when won, its level passed.
+// Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
 using ALBasicProtocolPack;
@@ -207,9 +208,18 @@ namespace Servers
                     _conn.send(enterLevelRet);
                     break;
                 case 9003:
-                    // The committed PVE battle is taken and its result sent: no rewards, the grade unchanged
+                    // The committed PVE battle is taken and its result sent: no rewards, the grade unchanged;
+                    // a won level is passed
+                    OBLANOR_009_003_ReqCommitPVEBattle commit = new OBLANOR_009_003_ReqCommitPVEBattle();
+                    commit.readPackage(_buf);
                     _conn.send(new ZALSALIO_009_003_RetCommitPVEBattle());
                     _conn.send(new ZALSALIO_010_036_OnBattleResult());
+                    if (commit.getRes() == (int)EWCGTeamState.WIN)
+                    {
+                        ZALSALIO_009_010_OnUpdatePVELevel passed = new ZALSALIO_009_010_OnUpdatePVELevel();
+                        passed.setLevelId(commit.getLevelId());
+                        _conn.send(passed);
+                    }
                     break;
                 case 12001:
                     _conn.send(_newTaskList());

@@ -10,8 +10,8 @@ namespace Tests.Jobs
     /// PVE levels and dungeons (job 11): the chapter's level clicked from the main screen sends the
     /// level's enter request, and the server's enter answer starts the level's dungeon as a PVE
     /// battle with the dungeon's chosen cards, whose card the player drags from the bar onto the map;
-    /// its win is committed and settled, and the level list
-    /// that the server sends marks the cleared levels.
+    /// its win is committed and settled, the server passes the won level, which the level list then
+    /// refuses to enter again, and the level list that the server sends marks the cleared levels.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class PVETests
@@ -77,6 +77,18 @@ namespace Tests.Jobs
             // Only the main screen's windows: neither the battle's nor the level list stays
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             Assert.Subset(mainWindows, MainScreenTests._shownWindows());
+
+            // The server passed the won level: the list shows it cleared and refuses a second try
+            Assert.True(pve.isPass(1001));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
+            int kept = WCGGSMsgDealer.instance.sendBackMsgCount;
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].comfirmBtn);
+            Assert.Equal("#*challenge_has_been_fulfilled", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            Assert.False(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.gameObject.activeSelf);
+            Assert.Equal(kept, WCGGSMsgDealer.instance.sendBackMsgCount);
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.returnBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
 
             // The server's list of cleared levels
             ZALSALIO_009_001_RetPVELevelList list = new ZALSALIO_009_001_RetPVELevelList();
