@@ -44,6 +44,8 @@ namespace Tests.Jobs
                 Transform pages = WCGGGUIWndActivityWnd.instance.wnd.activityWndParentPos;
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndActivityWnd.instance.isShow && 1 == pages.childCount));
                 WCGGGUIMonoActivityItemWnd page = pages.GetChild(0).GetComponent<WCGGGUIMonoActivityItemWnd>();
+                // The step's reward: the gems and the potion
+                Assert.Equal(2, page.taskRewardGrid.itemContainer.transform.childCount);
                 Assert.True(page.canGetReward[0].activeSelf);
                 GameStart.click(page.getRewardBtn);
                 Assert.Equal(301, MatchTests.lastSent<OBLANOR.p016_ActivityOp.OBLANOR_016_003_ReqActivityDone>().getActivityId());
