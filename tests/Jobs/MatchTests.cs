@@ -47,6 +47,9 @@ namespace Tests.Jobs
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
             GameStart.frames(1);
+            // The player's grade badge shows
+            Transform gradePos = WCGGGUIWndQualifying.instance.wnd.gradePos;
+            Assert.True(GameStart.runUntil(() => 1 == gradePos.childCount && gradePos.GetChild(0).gameObject.activeSelf, 50));
 
             // The 1v1 button's click; the server answers that the search has begun
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.GetComponentInChildren<WCGGGUIMonoQualifyingMatchBtn>().matchBtn);
@@ -109,7 +112,14 @@ namespace Tests.Jobs
                 rank.setUid(player);
                 ranks.addRankList(rank);
             }
+            // The qualifying screen's ranking list is opened with the ranks and closed
+            GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnRanking);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndRanking.instance.isShow));
             GameStart.receive(ranks);
+            GameStart.click(WCGGGUIWndRanking.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndRanking.instance.isShow));
 
             // The season ends: the game picks up the settlement reward, then shows it with the rank it had
             GameStart.receive(new ZALSALIO.p003_NormalOp.ZALSALIO_003_057_OnUpdateSeasonBalance());
@@ -119,6 +129,7 @@ namespace Tests.Jobs
             Assert.Equal(3, WCGGGUIAddSceneQualifyingSeasonSettlement.instance.seasonResult.lastRanking);
 
             WCGGGUIAddSceneQualifyingSeasonSettlement.instance.quitScene();
+            WCGGGUIAddSceneQualifying.instance.quitScene();
         }
 
         [Fact]
