@@ -133,6 +133,9 @@ public class WCGGGUIWndEmail : _ATALBasicUIWnd<WCGGGUIMonoEmail>
     void _onCloseBtnClick(GameObject go)
     {
         hideWnd();
+        // Opened through the view queue (the top bar's mail button), its node goes too and the
+        // main view comes back; shown over the main window (its own mail button), no node is left.
+        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ using ZALSALIO.p006_MailOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Mail (job 16): new mails counted on the main screen and listed in the mail box that its mail button opens, read and deleted.</summary>
+    /// <summary>Mail (job 16): new mails counted on the main screen and listed in the mail box that its mail button opens, read and deleted; the box closes back to the main screen.</summary>
     [Collection("ALMonoTaskMgr")]
     public class MailTests
     {
@@ -112,6 +112,10 @@ namespace Tests.Jobs
             Assert.DoesNotContain(WCGSingleton<WCGEmailMgr>.instance.EmailInfo, _mail => _mail.EmailID == 602);
             Assert.False(detail.gameObject.activeSelf);
             Assert.Null(_item(WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform, "Gift"));
+
+            // The box that the top bar opened in the main window's place closes back to the main screen
+            GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndEmail.instance.isShow && WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainTopBar.instance.isShow));
 
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
