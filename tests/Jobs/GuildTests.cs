@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds; once the server has him join one, the guild's info shows.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one, whose info then shows.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -18,7 +18,7 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void PlayerWithNoGuildSeesTheRecommendedGuildsAndAfterJoiningTheGuildInfo()
+        public void PlayerWithNoGuildSeesTheRecommendedGuildsAndAfterCreatingOneItsInfo()
         {
             GameStart.login("guild_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
@@ -33,13 +33,23 @@ namespace Tests.Jobs
             Assert.Equal(1, items.childCount);
             Assert.Equal("Knights", items.GetChild(0).GetComponent<WCGGGUIMonoGuildItem>().txtName.text);
 
-            // The create and search tabs' pages
-            GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow && !WCGGGUIWndGuildJoin.instance.isShow));
+            // The search and create tabs' pages
             GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.SEARCH_GUILD).monoTab.btnSelect);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSearch.instance.isShow && !WCGGGUIWndGuildCreate.instance.isShow));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSearch.instance.isShow && !WCGGGUIWndGuildJoin.instance.isShow));
+            GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow && !WCGGGUIWndGuildSearch.instance.isShow));
 
-            // The server's player guild info after a join: the join screen gives way to the guild's info
+            // Create refuses an empty name; with a name it asks the server, with the first emblem and flag
+            WCGGGUIMonoGuildCreate create = WCGGGUIWndGuildCreate.instance.wnd;
+            GameStart.click(create.btnConfirm);
+            Assert.Equal("#*guild_can_not_be_null", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            create.inputName.text = "Knights";
+            GameStart.click(create.btnConfirm);
+            Common.OBLANOR_GuildBaseInfo asked = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_006_ReqCreateGuild>().getGuildBaseInfo();
+            Assert.Equal(("Knights", 1L, 1L), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational()));
+            Assert.True(GameStart.receive(new ZALSALIO_014_006_RetCreateGuild()));
+
+            // The server's player guild info after the create: the join screen gives way to the guild's info
             ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
             info.setGuildInfo(_guild(81, "Knights"));
             Assert.True(GameStart.receive(info));
