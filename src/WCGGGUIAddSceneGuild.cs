@@ -33,7 +33,7 @@ public class WCGGGUIAddSceneGuild : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGu
             return;
         }
         WCGGGUIAddSceneJoinGuild.instance.hideScene(null);
-        WCGGGUIWndGuildInfo.instance.hideWnd();
+        WCGGGUIAddSceneGuildInfo.instance.hideScene(null);
         if (null != _delegate)
         {
             _delegate();
@@ -66,7 +66,7 @@ public class WCGGGUIAddSceneGuild : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGu
             if (WCGSingleton<WCGGuildMgr>.instance.HasGuild())
             {
 
-                WCGGGUIWndGuildInfo.instance.showWnd();
+                WCGGGUIAddSceneGuildInfo.instance.showScene(EWCGGuildInfoTab.CHAT);
                 WCGGGUIAddSceneJoinGuild.instance.hideScene(null);
             }
             else

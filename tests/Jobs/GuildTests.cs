@@ -68,6 +68,11 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(shown));
             }
 
+            // The info's return leads back to the main screen, with no guild window left over it
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            Assert.DoesNotContain(MainScreenTests._shownWindows(), _name => _name.StartsWith("win_guild"));
+
             // No guild left behind (its info listens to the game's card chip changes), and back to
             // the login screen, where the game's other tests find it
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
@@ -90,6 +95,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
             Assert.False(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainLeftBar.instance.isShow));
+            Assert.DoesNotContain(MainScreenTests._shownWindows(), _name => _name.StartsWith("win_guild"));
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && !WCGGGUIWndGuildInfo.instance.isShow));
 
