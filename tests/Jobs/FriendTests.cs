@@ -4,7 +4,7 @@ using ZALSALIO.p007_FriendOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Friends (job 17): an application shown on the friend screen, agreed, and the new friend listed.</summary>
+    /// <summary>Friends (job 17): an application shown on the friend screen, agreed by a player with two friends, and the new friend listed.</summary>
     [Collection("ALMonoTaskMgr")]
     public class FriendTests
     {
@@ -24,6 +24,14 @@ namespace Tests.Jobs
             GameStart.click(_tab(EWCGGUIFriendTabType.APP));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndAddFriend.instance.isShow));
 
+            // The player has two friends already
+            foreach ((long uid, string name) in new[] { (7002L, "ally"), (7003L, "buddy") })
+            {
+                ZALSALIO_007_030_OnAddNewFriend had = new ZALSALIO_007_030_OnAddNewFriend();
+                had.setUid(uid);
+                had.setName(name);
+                Assert.True(GameStart.receive(had));
+            }
             ZALSALIO_007_031_OnAddNewApp app = new ZALSALIO_007_031_OnAddNewApp();
             app.setUid(7001);
             app.setName("pal");
@@ -35,6 +43,7 @@ namespace Tests.Jobs
 
             // Agreeing asks the server, which adds the friend and drops the application
             GameStart.click(appItem.btnAgres);
+            Assert.Equal(7001, MatchTests.lastSent<OBLANOR.p007_FriendOp.OBLANOR_007_003_ReqAcceptFriendApp>().getUid());
             ZALSALIO_007_030_OnAddNewFriend friend = new ZALSALIO_007_030_OnAddNewFriend();
             friend.setUid(7001);
             friend.setName("pal");
@@ -49,8 +58,8 @@ namespace Tests.Jobs
             GameStart.click(_tab(EWCGGUIFriendTabType.FRIEND));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndFriendList.instance.isShow));
             Transform friends = WCGGGUIWndFriendList.instance.wnd.monoFriend.itemContainer.transform;
-            Assert.Equal(1, friends.childCount);
-            Assert.Equal("pal", friends.GetChild(0).GetComponent<WCGGGUIMonoFriendItem>().monoPlayerIcon.txtName.text);
+            Assert.Equal(3, friends.childCount);
+            Assert.Contains(friends.GetComponentsInChildren<WCGGGUIMonoFriendItem>(), _item => "pal" == _item.monoPlayerIcon.txtName.text);
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();
