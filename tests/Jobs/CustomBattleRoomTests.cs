@@ -7,7 +7,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
-    /// ready screen, and another player joining a slot (the battle would start after).
+    /// ready screen, and another player joining a slot (the battle would start after); the room
+    /// screen's join of a locked room and its create tab, with passwords.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class CustomBattleRoomTests
@@ -64,7 +65,55 @@ namespace Tests.Jobs
             GameStart.receive(added);
             Assert.Equal(uid + 1, room.getSlotInfoBySlotID(1).TeamMemberInfo.UID);
 
-            // Back to the login screen that the other tests start from
+            // The server takes the player out of the room (no room left for the other tests), and
+            // back to the login screen that the other tests start from
+            GameStart.receive(new ZALSALIO_008_035_OnLeaveCustomTeam());
+            Assert.Empty(room.GroupInfoList);
+            _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void RoomScreenJoinsALockedRoomWithItsPasswordAndCreatesOneWithAPassword()
+        {
+            GameStart.login("custom_room_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+            // The arena fight's custom battle button opens the room screen on its join tab
+            GameStart.click(MatchTests.mainBtn(EWCGUIViewType.ARENA_FIGHT));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
+            GameStart.click(WCGGGUIWndArenaFight.instance.wnd.customBattleBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoomList.instance.isShow));
+
+            // The server's list holds a locked room; its join asks for the password, which is
+            // refused when too short and sent when good
+            Common_CustomRoomListItem locked = new Common_CustomRoomListItem();
+            locked.setRoomId(4321);
+            locked.setIsNeedPassord(true);
+            locked.setRoomState((int)EWCGCustomRoomState.CAN_FIGHT);
+            ZALSALIO_008_018_RetCustomRoomList list = new ZALSALIO_008_018_RetCustomRoomList();
+            list.addRooms(locked);
+            Assert.True(GameStart.receive(list));
+            WCGGGUIMonoCustomBattleRoomList rooms = WCGGGUIWndCustomBattleRoomList.instance.wnd;
+            GameStart.click(rooms.monoRoomGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleRoomItem>().btnJoin);
+            Assert.True(rooms.monoCheckPsw.gameObject.activeSelf);
+            rooms.monoCheckPsw.inputPassWord.text = "ab1";
+            GameStart.click(rooms.monoCheckPsw.btnConfirm);
+            Assert.Equal("#*room_password_length_not_match", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            Assert.True(rooms.monoCheckPsw.gameObject.activeSelf);
+            rooms.monoCheckPsw.inputPassWord.text = "abcd1";
+            GameStart.click(rooms.monoCheckPsw.btnConfirm);
+            OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom join = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom>();
+            Assert.Equal((4321L, "abcd1"), (join.getRoomId(), join.getPassword()));
+            Assert.False(rooms.monoCheckPsw.gameObject.activeSelf);
+
+            // The create tab's page creates a room of its first map with a password
+            GameStart.click(WCGGGUIWndCustomBattleRoom.instance.wnd.monoTabList.Find(_t => _t.type == EWCGCustomBattleRoomTab.CREATE).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoomCreate.instance.isShow && !WCGGGUIWndCustomBattleRoomList.instance.isShow));
+            WCGGGUIWndCustomBattleRoomCreate.instance.wnd.inputPassWord.text = "wxyz9";
+            GameStart.click(WCGGGUIWndCustomBattleRoomCreate.instance.wnd.btnCreate);
+            OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom config = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom>();
+            Assert.Equal((1L, "wxyz9"), (config.getDungeonId(), config.getPassword()));
+
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
