@@ -22,6 +22,8 @@ namespace Tests.Jobs
         {
             GameStart.login("guild_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             // The left bar's guild button; the join tab's page, shown first, asks for the guild list
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && WCGGGUIWndGuildJoin.instance.isShow));

@@ -84,6 +84,8 @@ namespace Tests.Jobs
         {
             GameStart.login("mail_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
             brief.setSId(602);
             brief.setTitle("Gift");
