@@ -39,6 +39,15 @@ namespace Tests.Jobs
             Assert.False(battle.isPause);
             Assert.True(GameStart.runUntil(() => battle._logicTimeMS >= pausedAt + 2 * WCGBattleMgr.tickIntervalMs, 500));
 
+            // The group's unit picker offers race 1's test units; the one picked is the group's unit
+            GameStart.click(WCGGGUIWndTestBattle.instance.wnd.testBatteGroup1.actorItem.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTestBattleArms.instance.isShow, 50));
+            WCGGGUIMonoCommonActorItem unit = WCGGGUIWndTestBattleArms.instance.wnd.armsGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>().First(_u => _u.txtID.text == "101");
+            GameStart.click(unit.btnSelect);
+            OpponentUIGroupOpData group = WCGSingleton<WCGTestBattleOpMgr>.instance.opDataList[0];
+            Assert.True(group.raceId == 1 && group.actorRef.id == 101);
+            Assert.False(WCGGGUIWndTestBattleArms.instance.isShow);
+
             stage.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
         }
