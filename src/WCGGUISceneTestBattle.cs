@@ -46,7 +46,7 @@ public class WCGGUISceneTestBattle : _ATWCGBasicUIScene<WCGGUISceneTestBattle>
 	 */
 	protected override void _onQuitScene()
 	{
-
+		WCGGGUITestBattleWndMgr.instance.discardAllObj();
 	}
 	
 	// 初始化完成后显示窗口

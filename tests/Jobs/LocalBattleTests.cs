@@ -48,8 +48,10 @@ namespace Tests.Jobs
             Assert.True(group.raceId == 1 && group.actorRef.id == 101);
             Assert.False(WCGGGUIWndTestBattleArms.instance.isShow);
 
-            stage.QuitBattle();
-            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+            // The return button goes back to the main screen, and only its windows are shown
+            GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
+            Assert.False(WCGGGUIWndTestBattle.instance.isShow || WCGGGUIWndBlood.instance.isShow || WCGGGUIWndBattleDragCancel.instance.isShow);
         }
 
         [Fact]
