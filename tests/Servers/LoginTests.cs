@@ -35,6 +35,31 @@ namespace Tests.Servers
         }
 
         [Fact]
+        public void SavedAccountIsPickedFromTheListAndLogsIn()
+        {
+            GameStart.login("saved_tester", "secret");
+            GameStart.login("other_saved_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGStageMain.instance.isEntered && "other_saved_tester" == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName));
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown && WCGPGUIWndLoginedSelect.instance.isShow));
+
+            // The saved accounts list, dragged to its end (the accounts saved last); a row picks its account
+            GameStart.click(WCGPGUIWndLoginedSelect.instance.wnd.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGPGUIWndAcountGrid.instance.isShow, 50));
+            WCGPGUIWndAcountGrid grid = WCGPGUIWndAcountGrid.instance;
+            grid.wnd.gridAreaUIObj.anchoredPosition = new Vector2(0, grid.scrollBarHeight);
+            GameStart.frames(2);
+            GameStart.click(grid.wnd.gridAreaUIObj.GetComponentsInChildren<WCGPGUIMonoAcountGridItem>().First(_i => _i.txtAcount.text == "saved_tester").btnAcount);
+            Assert.False(grid.isShow);
+            Assert.Equal("saved_tester", WCGPGUIWndLoginedSelect.instance.wnd.txtSelectAcount.text);
+
+            // The login button logs the picked account in
+            WCGGSClientListener old = WCGGSClientListener.instance;
+            GameStart.click(WCGPGUIWndLoginedSelect.instance.wnd.btnLogin);
+            Assert.True(GameStart.runUntil(() => GameStart.isInGameServer(old) && "saved_tester" == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName));
+        }
+
+        [Fact]
         public void WrongPasswordIsRefusedAndClearsTheSavedToken()
         {
             GameStart.login("refused_tester", "right");
