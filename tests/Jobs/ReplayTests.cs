@@ -39,15 +39,24 @@ namespace Tests.Jobs
             return System.Convert.ToBase64String(properties.Concat(System.BitConverter.GetBytes((long)plain.getBuf().Length)).Concat(coded.ToArray()).ToArray());
         }
 
-        private static ZALSALIO_NormalBattleRecordCamp _camp(long _uid, int _score)
+        private static ZALSALIO_NormalBattleRecordCamp _camp(int _score, params long[] _uids)
         {
-            ZALSALIO_NormalBattleRecordPlayerInfo player = new ZALSALIO_NormalBattleRecordPlayerInfo();
-            player.setUid(_uid);
-            player.setLineup(new Common_Lineup());
             ZALSALIO_NormalBattleRecordCamp camp = new ZALSALIO_NormalBattleRecordCamp();
-            camp.addPlayers(player);
+            foreach (long uid in _uids)
+            {
+                ZALSALIO_NormalBattleRecordPlayerInfo player = new ZALSALIO_NormalBattleRecordPlayerInfo();
+                player.setUid(uid);
+                player.setPlayerName("player" + uid);
+                player.setLineup(new Common_Lineup());
+                camp.addPlayers(player);
+            }
             camp.setScore(_score);
             return camp;
+        }
+
+        private static IEnumerable<string> _names(IEnumerable<WCGGGUIMonoRecordOpponent> _self, IEnumerable<WCGGGUIMonoRecordOpponent> _enemy)
+        {
+            return _self.Concat(_enemy).Select(_o => _o.monoPlayerIcon.txtName.text);
         }
 
         [Fact]
@@ -57,23 +66,43 @@ namespace Tests.Jobs
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
-            // The record button asks for the list; the server answers with one won 1v1 record
+            // The record button asks for the list; the server answers with a won 1v1 record and an older lost 2v2 one
             WCGSingleton<WCGBattleRecordMgr>.instance.reqBattleRecordList();
             ZALSALIO_NormalBattleRecordInfo info = new ZALSALIO_NormalBattleRecordInfo();
             info.setRecordId(77);
             info.setDungeonId(1);
-            info.addCamps(_camp(uid + 1, 1));
-            info.addCamps(_camp(uid, 3));
+            info.setEndTimeSec(2000);
+            info.addCamps(_camp(1, uid + 1));
+            info.addCamps(_camp(3, uid));
             info.setWinCampIndex(1);
+            ZALSALIO_NormalBattleRecordInfo info2v2 = new ZALSALIO_NormalBattleRecordInfo();
+            info2v2.setRecordId(78);
+            info2v2.setDungeonId(1);
+            info2v2.setEndTimeSec(1000);
+            info2v2.addCamps(_camp(2, uid, uid + 2));
+            info2v2.addCamps(_camp(4, uid + 3, uid + 4));
+            info2v2.setWinCampIndex(1);
             ZALSALIO_003_001_RetNormalBattleRecords list = new ZALSALIO_003_001_RetNormalBattleRecords();
             list.addRecords(info);
+            list.addRecords(info2v2);
             Assert.True(GameStart.receive(list));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleRecord.instance.isShow, 50));
             BattleRecordInfo record = WCGSingleton<WCGBattleRecordMgr>.instance.getRecordByIndex(0);
             Assert.Equal(77, record.id);
             Assert.Equal(EWCGBattleResult.WIN, record.eResult);
             Assert.Equal(EWCGLiveCompetitionType.ONE_TO_ONE, record.type);
-            Assert.Contains(WCGGGUIWndBattleRecord.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBattleRecordItem>(), _i => _i.monoRecordBase.txtSelfScore.text == "3" && _i.monoRecordBase.txtEnemyScore.text == "1");
+            // Each row shows its record's scores and players; the 2v2 row's detail button shows both camps
+            WCGGGUIMonoBattleRecordItem[] rows = WCGGGUIWndBattleRecord.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBattleRecordItem>();
+            WCGGGUIMonoBattleRecordItem row1v1 = rows.First(_i => _i.monoRecordBase.txtSelfScore.text == "3" && _i.monoRecordBase.txtEnemyScore.text == "1");
+            Assert.Equal(new[] { "player" + uid, "player" + (uid + 1) }, _names(row1v1.monoOneToOne.monoSelfCampList, row1v1.monoOneToOne.monoEnemyCampList));
+            WCGGGUIMonoBattleRecordItem row2v2 = rows.First(_i => _i.monoRecordBase.txtSelfScore.text == "2" && _i.monoRecordBase.txtEnemyScore.text == "4");
+            string[] players2v2 = { "player" + uid, "player" + (uid + 2), "player" + (uid + 3), "player" + (uid + 4) };
+            Assert.Equal(players2v2, row2v2.monoTWoToTwo.monoSelfCampList.Concat(row2v2.monoTWoToTwo.monoEnemyCampList).Select(_o => _o.monoPlayerIcon.txtName.text));
+            GameStart.click(row2v2.monoRecordBase.btnViewDetail);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTwoToTwoOpponentDetail.instance.isShow, 50));
+            Assert.Equal(players2v2, _names(WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.monoSelfCampList, WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.monoEnemyCampList));
+            GameStart.click(WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.btnClose);
+            Assert.False(WCGGGUIWndTwoToTwoOpponentDetail.instance.isShow);
 
             // The detail: the room info, then the battle's operations as the server sent them
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
@@ -130,7 +159,7 @@ namespace Tests.Jobs
                 ZALSALIO_NormalBattleRecordInfo info = new ZALSALIO_NormalBattleRecordInfo();
                 info.setRecordId(i);
                 info.setEndTimeSec(1000 * i);
-                info.addCamps(_camp(uid, 0));
+                info.addCamps(_camp(0, uid));
                 info.setWinCampIndex(-1);
                 list.addRecords(info);
             }
