@@ -31,6 +31,8 @@ public class WCGGGUIAddSceneLive : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLiv
     protected override void _onQuitScene()
     {
         WCGGGUILiveWndMgr.instance.discardAllObj();
+        WCGGGUIWndWonderful.instance.discard();
+        WCGGGUIWndBattleRecord.instance.discard();
 
         if (_m_scStep != null)
         {

@@ -19,8 +19,9 @@ public class WCGGSSubDealer_003_017_RetEliteBattleRecordDetail : WCGSubDealer<ZA
             return;
         }
 
-        // Unlike the normal detail handler, no record list screen is closed before the loading
-        // mist opens.
+        // As the normal detail handler closes its record list, the wonderful window's scene (its
+        // live tab) is closed before the loading mist opens.
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLive>.instance.quitScene();
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.enterScene();
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.regInitDelegate(() =>
         {

@@ -36,6 +36,25 @@ namespace Tests.Jobs
             return page;
         }
 
+        /// <summary>The server's record of a 1v1 battle on dungeon 1 between the two players after _uid.</summary>
+        private static ZALSALIO_003_017_RetEliteBattleRecordDetail _detail(long _recordId, long _uid)
+        {
+            ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
+            room.setDungeonId(1);
+            for (int g = 1; g <= 2; g++)
+            {
+                ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
+                user.setUid(_uid + g);
+                user.setGroupId(g);
+                user.setLineupInfo(new Common_Lineup());
+                room.addUserInfo(user);
+            }
+            ZALSALIO_003_017_RetEliteBattleRecordDetail detail = new ZALSALIO_003_017_RetEliteBattleRecordDetail();
+            detail.setRecordId(_recordId);
+            detail.setSRecord(ReplayTests.packRecord(room.makePackage(), new ZALSALIO_010_001_RetBattleInitInfo().makeFullPackage(), new ZALSALIO_010_003_BattleStart().makeFullPackage()));
+            return detail;
+        }
+
         [Fact]
         public void LiveScreenShowsTheServersElitePageAndPlaysTheChosenRecord()
         {
@@ -56,20 +75,7 @@ namespace Tests.Jobs
             // The card's play button asks for the record; its detail is played as a replay
             GameStart.click(cards[0].playBtn);
             Assert.True(WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(88).IsShow);
-            ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
-            room.setDungeonId(1);
-            for (int g = 1; g <= 2; g++)
-            {
-                ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
-                user.setUid(uid + g);
-                user.setGroupId(g);
-                user.setLineupInfo(new Common_Lineup());
-                room.addUserInfo(user);
-            }
-            ZALSALIO_003_017_RetEliteBattleRecordDetail detail = new ZALSALIO_003_017_RetEliteBattleRecordDetail();
-            detail.setRecordId(88);
-            detail.setSRecord(ReplayTests.packRecord(room.makePackage(), new ZALSALIO_010_001_RetBattleInitInfo().makeFullPackage(), new ZALSALIO_010_003_BattleStart().makeFullPackage()));
-            Assert.True(GameStart.receive(detail));
+            Assert.True(GameStart.receive(_detail(88, uid)));
 
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
             Assert.Equal(88, _AWCGGStageBattle.instance.BattleMgr.battleId);
@@ -80,9 +86,10 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void PagesComeFromTheServerOnceAndThenFromTheCache()
+        public void PagesComeFromTheServerOnceThenFromTheCacheAndAPlayedRecordLeavesTheWonderfulWindow()
         {
             GameStart.login("live_pages_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
             // The left bar's video button opens the wonderful window on its records; its live tab shows the live list
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.wonderfulVideoBtn);
@@ -111,8 +118,14 @@ namespace Tests.Jobs
             Assert.Equal("2/2", wnd.pageText.text);
             Assert.Equal(3, WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(3).LiveID);
 
-            GameStart.click(WCGGGUIWndWonderful.instance.wnd.closeBtn);
-            Assert.True(GameStart.runUntil(() => !WCGGGUIWndLive.instance.isShow && !WCGGGUIWndWonderful.instance.isShow, 30));
+            // The card plays its record: the wonderful and live windows are not shown over the replay, nor over the main screen after it
+            GameStart.click(cards[0].playBtn);
+            Assert.True(GameStart.receive(_detail(3, uid)));
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleReplay && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            Assert.False(WCGGGUIWndWonderful.instance.isShow || WCGGGUIWndLive.instance.isShow);
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
+            Assert.False(WCGGGUIWndWonderful.instance.isShow || WCGGGUIWndLive.instance.isShow);
         }
     }
 }
