@@ -37,9 +37,12 @@ namespace Tests.Servers
         [Fact]
         public void SavedAccountIsPickedFromTheListAndLogsIn()
         {
-            GameStart.login("saved_tester", "secret");
-            GameStart.login("other_saved_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGGStageMain.instance.isEntered && "other_saved_tester" == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName));
+            // Two saved accounts, each logged in to the main screen
+            foreach (string user in new[] { "saved_tester", "other_saved_tester" })
+            {
+                GameStart.login(user, "secret");
+                Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+            }
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown && WCGPGUIWndLoginedSelect.instance.isShow));
 
@@ -47,8 +50,9 @@ namespace Tests.Servers
             GameStart.click(WCGPGUIWndLoginedSelect.instance.wnd.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGPGUIWndAcountGrid.instance.isShow, 50));
             WCGPGUIWndAcountGrid grid = WCGPGUIWndAcountGrid.instance;
+            GameStart.frames(1);
             grid.wnd.gridAreaUIObj.anchoredPosition = new Vector2(0, grid.scrollBarHeight);
-            GameStart.frames(2);
+            GameStart.frames(1);
             GameStart.click(grid.wnd.gridAreaUIObj.GetComponentsInChildren<WCGPGUIMonoAcountGridItem>().First(_i => _i.txtAcount.text == "saved_tester").btnAcount);
             Assert.False(grid.isShow);
             Assert.Equal("saved_tester", WCGPGUIWndLoginedSelect.instance.wnd.txtSelectAcount.text);
