@@ -15,6 +15,18 @@ namespace Tests.Jobs
             GameStart.start();
         }
 
+        /// <summary>The server's update of an unlocked level 1 card.</summary>
+        private static ZALSALIO_004_002_OnCardInfoUpdate _unlocked(int _cardId)
+        {
+            ZALSALIO_PlayerCardInfo info = new ZALSALIO_PlayerCardInfo();
+            info.setCardId(_cardId);
+            info.setIsUnLocked(true);
+            info.setLevel(1);
+            ZALSALIO_004_002_OnCardInfoUpdate unlocked = new ZALSALIO_004_002_OnCardInfoUpdate();
+            unlocked.setCard(info);
+            return unlocked;
+        }
+
         [Fact]
         public void LineupsOfTheServerAreKeptByRaceAndTheTeamWindowOfARankedFightShowsAndPicksTheirCards()
         {
@@ -42,13 +54,7 @@ namespace Tests.Jobs
             Assert.Equal(new System.Collections.Generic.List<long> { 101 }, teams.getTeamBattleInfo(1).ActorIds);
 
             // The card, unlocked, can be picked
-            ZALSALIO_004_002_OnCardInfoUpdate unlocked = new ZALSALIO_004_002_OnCardInfoUpdate();
-            ZALSALIO_PlayerCardInfo info = new ZALSALIO_PlayerCardInfo();
-            info.setCardId(101);
-            info.setIsUnLocked(true);
-            info.setLevel(1);
-            unlocked.setCard(info);
-            Assert.True(GameStart.receive(unlocked));
+            Assert.True(GameStart.receive(_unlocked(101)));
 
             // The ranked window from the main screen, and its solo fight's team window
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnQualifying);
@@ -92,13 +98,7 @@ namespace Tests.Jobs
             LANRARIABattleTeamSetting teams = WCGSingleton<LANRARIABattleTeamSetting>.instance;
             Assert.Null(teams.LastRaceTeam);
             // Race 2000's card, unlocked
-            ZALSALIO_004_002_OnCardInfoUpdate unlocked = new ZALSALIO_004_002_OnCardInfoUpdate();
-            ZALSALIO_PlayerCardInfo info = new ZALSALIO_PlayerCardInfo();
-            info.setCardId(103);
-            info.setIsUnLocked(true);
-            info.setLevel(1);
-            unlocked.setCard(info);
-            Assert.True(GameStart.receive(unlocked));
+            Assert.True(GameStart.receive(_unlocked(103)));
 
             // With no saved lineup the team window of the ranked solo fight opens on race 2000's tab
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnQualifying);
