@@ -15,9 +15,7 @@ namespace Tests.Jobs
         [Fact]
         public void TestBattleStartsPausedAndTicksWhenStarted()
         {
-            GameStart.login("local_battle_tester", "secret");
-            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
-            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            long uid = _loginToMain();
 
             // The test dungeon panel (Ctrl+L) and its test battle item
             _openTestDungeonPanel();
@@ -57,9 +55,7 @@ namespace Tests.Jobs
         [Fact]
         public void SingleBattleStartsWithTheDungeonsChosenCards()
         {
-            GameStart.login("local_battle_tester", "secret");
-            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
-            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            long uid = _loginToMain();
 
             // The test dungeon panel's item of dungeon 2, whose cards the dungeon chooses
             _openTestDungeonPanel();
@@ -71,6 +67,15 @@ namespace Tests.Jobs
 
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+        }
+
+        /// <summary>Logs the tester in and waits for the main stage with the dungeons loaded; the player's uid.</summary>
+        private static long _loginToMain()
+        {
+            GameStart.login("local_battle_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            return uid;
         }
 
         private static void _openTestDungeonPanel()

@@ -38,12 +38,19 @@ namespace Tests.Jobs
             return Assert.IsType<T>(kept[kept.Count - 1]);
         }
 
-        [Fact]
-        public void RankedMatchIsSearchedFoundAndConfirmed()
+        /// <summary>Logs the match tester in and waits until the player is idle; the player's uid.</summary>
+        private static long _loginIdle()
         {
             GameStart.login("match_tester", "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            return uid;
+        }
+
+        [Fact]
+        public void RankedMatchIsSearchedFoundAndConfirmed()
+        {
+            long uid = _loginIdle();
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
             GameStart.frames(1);
@@ -82,9 +89,7 @@ namespace Tests.Jobs
         [Fact]
         public void TeamMatchIsSearchedForTheRankedWindowsTeamDungeon()
         {
-            GameStart.login("match_tester", "secret");
-            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.playerStateMachine.curState.state == EWCGUserClientState.IDLE));
+            long uid = _loginIdle();
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
 
