@@ -9,8 +9,8 @@ public class WCGGSSubDealer_003_014_RetBindingMail : WCGSubDealer<ZALSALIO_003_0
     {
         if (_msg.getErrCode() != 0)
         {
-            // The error code is appended to the key without going through translation; for
-            // example, code 2 shows "#*Email_adress_binding2".
+            // The error code is appended to the key, which the tip's label translates; for
+            // example, code 2 shows the text of "#*Email_adress_binding2".
             WCGGGUIWndCenterTips.instance.showTextInfo("#*Email_adress_binding" + _msg.getErrCode());
             return;
         }

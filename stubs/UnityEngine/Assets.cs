@@ -20,10 +20,12 @@
 // that name (with a RectTransform), marked as a placeholder. Asking such an object, or a copy that
 // Instantiate made of it, for a component that it lacks (GetComponent, GetComponentInChildren,
 // Resources.Load<TMono>, LoadAsset<TMono>) adds that component, as the prefab would have held it;
-// asked for an abstract class or an interface, it adds the one concrete script of that kind, or
-// else the script that names the prefab in one of its own static strings (e.g. a window script
-// whose static objName is "win_shop" is the script of the prefab "win_shop"); of two such, the one
-// that names the prefab's bundle too (its static assetPath: a window loads its script's own bundle).
+// asked for an engine component that one script of the game extends (e.g. a Text, which the game's
+// own label extends), it adds that script, as the game's prefabs hold it; asked for an abstract
+// class or an interface, it adds the one concrete script of that kind, or else the script that
+// names the prefab in one of its own static strings (e.g. a window script whose static objName is
+// "win_shop" is the script of the prefab "win_shop"); of two such, the one that names the prefab's
+// bundle too (its static assetPath: a window loads its script's own bundle).
 // A script of the game that is added to a placeholder gets, before its Awake, every serialized field
 // (public or [SerializeField]) that is still null filled: a GameObject, Transform or component
 // field with a blank child named like the field that holds that component (a game script there is
@@ -257,21 +259,24 @@ namespace UnityEngine
         // or, for an abstract class or an interface, its one concrete script, or else the concrete
         // script that names the prefab in one of its own static strings (its prefab name); of two
         // such, the one that names the prefab's bundle too (its asset path: a window loads the
-        // prefab from the asset path of the script that it asks for).
+        // prefab from the asset path of the script that it asks for). An engine component is
+        // itself, or the one script that extends it (the game's own label for a Text).
         internal static Type Resolve(GameObject go, Type type)
         {
-            if (CanMake(type)) return type;
-            string prefab = go.m_prefabName ?? go.name, bundle = go.m_bundle;
+            bool engine = CanMake(type);
+            if (engine && type.Assembly != s_engine) return type;
+            string prefab = engine ? null : go.m_prefabName ?? go.name, bundle = engine ? null : go.m_bundle;
             if (s_resolved.TryGetValue((type, prefab, bundle), out Type hit)) return hit;
             var candidates = new List<Type>();
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
-                if (a.IsDynamic || a.GetName().Name.StartsWith("System")) continue;
+                if (a.IsDynamic || a.GetName().Name.StartsWith("System") || (engine && a == s_engine)) continue;
                 Type[] types;
                 try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, t => t != null); }
                 foreach (Type t in types) if (type.IsAssignableFrom(t) && CanMake(t)) candidates.Add(t);
             }
-            Type found = candidates.Count == 1 ? candidates[0]
+            Type found = engine ? (candidates.Count == 1 ? candidates[0] : type)
+                : candidates.Count == 1 ? candidates[0]
                 : candidates.Find(t => Names(t, s => s == prefab) && Names(t, s => null != bundle && bundle.EndsWith("/" + s))) ?? candidates.Find(t => Names(t, s => s == prefab));
             return s_resolved[(type, prefab, bundle)] = found;
         }

@@ -7,7 +7,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Equitable arena (job 22): the main window asks for the arenas' state, the arena screen shows
-    /// it, and a challenge joins the arena's match queue (the battle would start after).
+    /// it, an arena's confirm tells of missing gems or a run already started, and a challenge joins
+    /// the arena's match queue (the battle would start after).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class EquitableArenaTests
@@ -30,13 +31,13 @@ namespace Tests.Jobs
             state.setRemainSec(-1);
             ZALSALIO_015_001_RetQueryEquitableArenaInfo info = new ZALSALIO_015_001_RetQueryEquitableArenaInfo();
             info.addEquitableArenaList(state);
-            // The second arena: not started, a free try left
+            // The second arena: not started, no free try, and no gems for its cost
             Common_EquitableArenaInfo super = new Common_EquitableArenaInfo();
             super.setArenatype((long)EWCGEquitableArenaType.SUPER);
-            super.setFreeTimes(1);
             super.setRemainSec(-1);
             info.addEquitableArenaList(super);
             GameStart.receive(info);
+            GameStart.receive(ShopJobTests._gems(0));
             WCGEquitableArenaInfo arena = WCGSingleton<WCGEquitableArenaMgr>.instance.CurEquitableArenaInfo;
             Assert.Equal(EWCGEquitableArenaType.NORMAL, arena.EquitableArenaType);
             Assert.Equal(2, arena.CurWinNum);
@@ -45,10 +46,25 @@ namespace Tests.Jobs
             // The main window's arena button, then the detail's challenge button
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.EQUITABLE_ARENA);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
-            // The second arena's fight button opens its confirm, whose fight button signs up
+            // The second arena's fight button opens its confirm, whose fight button tells of the
+            // missing gems, then of a run started elsewhere, and with a free try signs up
             WCGGGUIMonoEquitableArena screen = WCGGGUIWndEquitableArena.instance.wnd;
             WCGGGUIMonoEquitableArenaItem item = screen.equitableArenaGridMono.itemContainer.transform.GetChild(1).GetComponent<WCGGGUIMonoEquitableArenaItem>();
             Assert.Equal("Super Equitable Arena", item.equitableArenaName.text);
+            GameStart.click(item.fightBtn);
+            Assert.True(GameStart.runUntil(() => screen.equitableArenaConfirmFightMono.gameObject.activeSelf, 20));
+            GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);
+            UnityEngine.UI.Text tip = WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text;
+            Assert.Equal("Not enough gems.", tip.text);
+            super.setFreeTimes(1);
+            super.setIsChallenge(true);
+            ZALSALIO_015_050_OnUpdateEquitableArenaInfo update = new ZALSALIO_015_050_OnUpdateEquitableArenaInfo();
+            update.setEquitableArenaInfo(super);
+            GameStart.receive(update);
+            GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);
+            Assert.Equal("The arena run has already started.", tip.text);
+            super.setIsChallenge(false);
+            GameStart.receive(update);
             GameStart.click(item.fightBtn);
             Assert.True(GameStart.runUntil(() => screen.equitableArenaConfirmFightMono.gameObject.activeSelf, 20));
             GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);

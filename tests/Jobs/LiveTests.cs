@@ -111,13 +111,14 @@ namespace Tests.Jobs
             Assert.Equal("2/2", wnd.pageText.text);
             Assert.False(cards[1].gameObject.activeSelf);
 
-            // Both pages now come from the cache; the last page has no next one
+            // Both pages now come from the cache; the last page has no next one, its tip says so
             GameStart.click(wnd.previousPageBtn);
             Assert.Equal("1/2", wnd.pageText.text);
             Assert.True(cards[1].gameObject.activeSelf);
             GameStart.click(wnd.nextPageBtn);
             GameStart.click(wnd.nextPageBtn);
             Assert.Equal("2/2", wnd.pageText.text);
+            Assert.Equal("This is the last page.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             Assert.Equal(3, WCGSingleton<WCGLiveMgr>.instance.getLiveInfoWithID(3).LiveID);
 
             // The card plays its record: the wonderful and live windows are not shown over the replay, nor over the main screen after it

@@ -10,7 +10,8 @@ namespace Tests.Jobs
     /// <summary>
     /// The main screen (job 2) and what it opens: main buttons with a view type, the windows left
     /// after a scene's back button, another account after signing out, and slips seen there
-    /// (settings' quality, a task claim, a searched password room).
+    /// (settings' quality, a task claim, a searched password room); the email binding's refusal
+    /// (job 28).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MainScreenTests
@@ -88,6 +89,16 @@ namespace Tests.Jobs
                 Assert.Subset(mainWindows, _shownWindows());
                 Assert.Null(back());
             }
+
+            // The email binding's confirm sends the address; the server's refusal shows its reason
+            GameStart.click(main.emailBindingBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmailBinding.instance.isShow));
+            WCGGGUIWndEmailBinding.instance.wnd.inputField.text = "someone@example.com";
+            GameStart.click(WCGGGUIWndEmailBinding.instance.wnd.comfirmBtn);
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_014_RetBindingMail refused = new ZALSALIO.p003_NormalOp.ZALSALIO_003_014_RetBindingMail();
+            refused.setErrCode(2);
+            Assert.True(GameStart.receive(refused));
+            Assert.Equal("This email address is already bound.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class ShopJobTests
     {
-        private static ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate _gems(long _count)
+        internal static ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate _gems(long _count)
         {
             ZALSALIO_Currency gems = new ZALSALIO_Currency();
             gems.setType((int)EWCGCurrency.GEM);
@@ -56,7 +56,7 @@ namespace Tests.Jobs
                 // Two more bought at the price list's last step: 10 + 10
                 Assert.Equal(20, kept.getGoodsPriceInfo(2).num);
                 WCGGGUIMonoShopGoods shown = Assert.Single(WCGGGUIWndDailyShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoShopGoods>(),
-                    _item => "#*goods_potion" == _item.detailsText.text);
+                    _item => "A potion for your troops." == _item.detailsText.text);
                 Assert.Equal("2", shown.canBuyNumText.text);
                 // The countdown from the server's 3600 seconds, as hours, minutes and seconds
                 Assert.Matches("^(01:00:00|00:59:5[0-9])$", WCGGGUIWndDailyShopBar.instance.wnd.countdownTxt.text);
