@@ -49,6 +49,13 @@ namespace Tests.Jobs
                 Assert.True(page.canGetReward[0].activeSelf);
                 GameStart.click(page.getRewardBtn);
                 Assert.Equal(301, MatchTests.lastSent<OBLANOR.p016_ActivityOp.OBLANOR_016_003_ReqActivityDone>().getActivityId());
+                // A refusal's message reads its text
+                ZALSALIO_016_003_RetActivityDone refused = new ZALSALIO_016_003_RetActivityDone();
+                refused.setErrCode((int)EWCGErrorType.BATTLE_SYS_NOTOPEN);
+                Assert.True(GameStart.receive(refused));
+                Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
+                Assert.Equal("This event is not open now.", WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.textLabel.text);
+                GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
 
                 ZALSALIO_016_031_OnActivityDoneInfo done = new ZALSALIO_016_031_OnActivityDoneInfo();
                 done.setNewActivityInfo(_info(1, false));

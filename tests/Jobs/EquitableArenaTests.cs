@@ -53,6 +53,11 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => screen.equitableArenaConfirmFightMono.gameObject.activeSelf, 20));
             GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);
             Assert.Equal((int)EWCGEquitableArenaType.SUPER, MatchTests.lastSent<OBLANOR.p015_EquitableArenaOp.OBLANOR_015_004_ReqOpenNewEquitableArena>().getArenaType());
+            // A refusal's tip reads its text
+            ZALSALIO_015_004_RetOpenEquitableArena refused = new ZALSALIO_015_004_RetOpenEquitableArena();
+            refused.setErrCode((int)EWCGErrorType.MATCH_READY_TIME_EXPIRED);
+            Assert.True(GameStart.receive(refused));
+            Assert.Equal("The time to get ready ran out.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             WCGSingleton<WCGEquitableArenaMgr>.instance.reqChanllenge(arena.EquitableArenaType);
             Assert.Equal((int)EWCGEquitableArenaType.NORMAL, MatchTests.lastSent<OBLANOR.p015_EquitableArenaOp.OBLANOR_015_005_ReqJoinEquitableArenaMatch>().getArenaType());
             GameStart.receive(new ZALSALIO_015_005_RetJoinEquitableArenaMatch());

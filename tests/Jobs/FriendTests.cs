@@ -53,6 +53,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(removeApp));
             Assert.Empty(WCGSingleton<WCGFriendMgr>.instance.appList);
             Assert.True(GameStart.runUntil(() => 0 == apps.childCount));
+            Assert.Equal("The friend request from pal was handled.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
 
             // The friend tab's page
             GameStart.click(_tab(EWCGGUIFriendTabType.FRIEND));

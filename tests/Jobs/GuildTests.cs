@@ -93,6 +93,16 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
             Assert.Equal("Lancers", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+            // The members page: a member's row reads the member's ID
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.MEMBER).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMember.instance.isShow));
+            Common_GuildMemberInfo member = new Common_GuildMemberInfo();
+            member.setUid(7010);
+            member.setPlayerName("lancer");
+            ZALSALIO_014_008_RetGuildMemberList members = new ZALSALIO_014_008_RetGuildMemberList();
+            members.addMemberList(member);
+            Assert.True(GameStart.receive(members));
+            Assert.Equal("ID:7010", Assert.Single(WCGGGUIWndGuildMember.instance.wnd.GetComponentsInChildren<WCGGGUIMonoGuildMemberItem>(), _row => "lancer" == _row.monoPlayerIcon.txtName.text).monoPlayerIcon.txtId.text);
 
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
             Assert.False(WCGSingleton<WCGGuildMgr>.instance.HasGuild());

@@ -53,7 +53,7 @@ namespace Tests.Jobs
                     // The goods items beside the grid's blank template item
                     WCGGGUIMonoRechargeShopGoodsItem[] items = WCGGGUIWndRechargeShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoRechargeShopGoodsItem>()
                         .Where(_item => !string.IsNullOrEmpty(_item.txtGoodsName.text)).ToArray();
-                    Assert.Equal(new[] { "#*recharge_gems_60", "#*recharge_gems_330" }, items.Select(_item => _item.txtGoodsName.text));
+                    Assert.Equal(new[] { "60 Gems", "330 Gems" }, items.Select(_item => _item.txtGoodsName.text));
                     Assert.Equal("0.99", items[0].txtPrice.text);
 
                     sdk = GameStart.main.gameObject.AddComponent<SDKAnswers>();
