@@ -48,5 +48,52 @@ namespace Tests.Framework
                     Directory.Delete(root, true);
             }
         }
+
+        [Fact]
+        public void PatchListingTheShippedLanguageDatabaseFetchesNothingForIt()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "wcg_patch_" + Guid.NewGuid().ToString("N"));
+            string savedData = Application.persistentDataPath;
+            string savedStreaming = Application.streamingAssetsPath;
+            try
+            {
+                string project = AppContext.BaseDirectory;
+                while (!File.Exists(Path.Combine(project, "WCG.slnx")))
+                {
+                    project = Path.GetDirectoryName(project.TrimEnd(Path.DirectorySeparatorChar));
+                }
+                Application.streamingAssetsPath = Path.Combine(project, "src", "Assets", "StreamingAssets");
+                Application.persistentDataPath = Path.Combine(root, "data");
+                // A first start unpacks the shipped package into the game core's folder
+                long unpacked = -1;
+                new ALAutoExpandPack(0, "wcg_auto_expand", "wcg_game", new ALResourcePatchInfo("wcg_game", Application.persistentDataPath)).init(null, 0.1f, null, _version => unpacked = _version);
+                AutoExpandTests._waitFor(() => unpacked >= 0);
+                // The download server's list holds the shipped database with its own hash
+                string shipped = Path.Combine(Application.streamingAssetsPath, "wcg_auto_expand", "language", "game_language", "game_language.bytes");
+                Directory.CreateDirectory(Path.Combine(root, "remote", "wcg_game"));
+                File.WriteAllText(Path.Combine(root, "remote", "wcg_game", ALResourcePatchInfo.VERSION_FILE), "1\nlanguage/game_language/game_language.bytes|"
+                    + Convert.ToHexStringLower(System.Security.Cryptography.MD5.HashData(File.ReadAllBytes(shipped))) + "|1|" + new FileInfo(shipped).Length + "\n");
+
+                ALResourceCore core = new ALResourceCore("wcg_game");
+                bool inited = false;
+                core.init(() => inited = true);
+                AutoExpandTests._waitFor(() => inited);
+                bool remoteRead = false;
+                core.initRemoteResLoadMgr("file://" + Path.Combine(root, "remote"), 1, 1, true, () => remoteRead = true);
+                AutoExpandTests._waitFor(() => remoteRead);
+                long fetchSize = 0;
+                bool updated = false;
+                core.updateAllRes(null, () => updated = true, (_size, _start) => fetchSize = _size);
+                Assert.Equal(0, fetchSize);
+                Assert.True(updated);
+            }
+            finally
+            {
+                Application.persistentDataPath = savedData;
+                Application.streamingAssetsPath = savedStreaming;
+                if (Directory.Exists(root))
+                    Directory.Delete(root, true);
+            }
+        }
     }
 }
