@@ -23,7 +23,8 @@ namespace Tests.Jobs
             Assert.Equal(WCGSingleton<WCGRefCoreMgr>.instance.general.first_tutorial_PVE_Level, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
             WCGGGUIAddSceneTutorial battleTutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance;
             Assert.True(GameStart.runUntil(() => null != battleTutorial.CurtutorialWnd && battleTutorial.CurtutorialWnd.isShow, 50));
-            GameStart.click(battleTutorial.CurtutorialWnd.wnd.stepList[0].nextStepBtn.gameObject);
+            // Its skip ends the step
+            GameStart.click(battleTutorial.CurtutorialWnd.wnd.skipBtn);
             Assert.False(battleTutorial.CurtutorialWnd.isShow);
             Assert.False(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(firstTutorial));
 
