@@ -8,7 +8,10 @@
 // A node is an object:
 // - a key naming a script of the game (a component class, e.g. "WCGGGUIMonoShop") holds that
 //   script's serialized field values: the node's object holds that script, as the prefab did;
-// - the key "children" holds the node's children, an object of nodes by child name;
+// - the key "children" holds the node's children, an object of nodes by child name, made after the
+//   node's scripts and their fields; a child named like an object beside the node (a field's object,
+//   which the layout makes a child of the script's object) is that object, held under the node as the
+//   prefab held it (e.g. "children": {"GoEnableVoice": {"children": {"btnMicroOn": {}}}});
 // - the key "active" (false) leaves the node's object inactive, as the prefab held it.
 // A field value is read as in ScriptableObjects.json (numbers, strings, enum names, [Serializable]
 // classes and structs as objects, lists and arrays as arrays; a string in an engine object field
@@ -63,15 +66,13 @@ namespace UnityEngine
                     go.m_activeSelf = p.Value.GetBoolean();
                     continue;
                 }
-                if (p.Name == "children")
-                {
-                    foreach (JsonProperty c in p.Value.EnumerateObject()) Node(Child(go, c.Name), c.Value, null);
-                    continue;
-                }
+                if (p.Name == "children") continue;
                 Type t = Script(p.Name);
                 if (t == null) throw new ArgumentException("Layouts.json: no script or field " + p.Name + " on " + go.name);
                 Build(go, t, p.Value);
             }
+            if (node.TryGetProperty("children", out JsonElement children))
+                foreach (JsonProperty c in children.EnumerateObject()) Node(Child(go, c.Name, true), c.Value, null);
         }
 
         static Component Build(GameObject go, Type type, JsonElement values)
@@ -144,10 +145,18 @@ namespace UnityEngine
             return null;
         }
 
-        // The child of that name, or a new blank one.
-        static GameObject Child(GameObject parent, string name)
+        // The child of that name; or, beside, the object of that name beside the parent, moved under it; or a new blank one.
+        static GameObject Child(GameObject parent, string name, bool beside = false)
         {
             foreach (Transform t in parent.transform.m_children) if (t.m_gameObject.m_name == name) return t.m_gameObject;
+            Transform up = parent.transform.m_parent;
+            if (beside && up != null)
+                foreach (Transform t in up.m_children)
+                    if (t.m_gameObject.m_name == name && t != parent.transform)
+                    {
+                        t.SetParent(parent.transform, false);
+                        return t.m_gameObject;
+                    }
             var go = new GameObject(name, true) { m_placeholder = true, m_prefabName = name, m_activeSelf = false };
             go.transform.SetParent(parent.transform, false);
             go.m_activeSelf = true;

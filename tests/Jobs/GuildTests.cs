@@ -89,11 +89,34 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
             ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
             info.setGuildInfo(_guild(82, "Lancers"));
+            info.setGuildPost((int)EWCGGuildPost.MEMBER);
             Assert.True(GameStart.receive(info));
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
             Assert.Equal("Lancers", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
 
+            // The members page's master, looked up by a click and shown by the next: a plain member sees no kick or set master
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.MEMBER).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMember.instance.isShow));
+            Common_GuildMemberInfo master = new Common_GuildMemberInfo();
+            master.setUid(8201);
+            master.setGuildPost((int)EWCGGuildPost.MASTER);
+            ZALSALIO_014_106_OnAddMember added = new ZALSALIO_014_106_OnAddMember();
+            added.setNewMember(master);
+            Assert.True(GameStart.receive(added));
+            GameObject row = Assert.Single(WCGGGUIWndGuildMember.instance.wnd.monoMemGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoGuildMemberItem>()).btnSelect;
+            GameStart.click(row);
+            ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo other = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo();
+            other.setUid(8201);
+            ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo lookUp = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo();
+            lookUp.setOtherPlayerInfo(other);
+            Assert.True(GameStart.receive(lookUp));
+            GameStart.click(row);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMemberDetail.instance.isShow));
+            WCGGGUIMonoGuildMemberDetail detail = WCGGGUIWndGuildMemberDetail.instance.wnd;
+            Assert.False(detail.btnKickOutGuild.activeInHierarchy || detail.btnSetGuildMaster.activeInHierarchy);
+
+            // The guild's removal closes the detail with the guild's windows
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
             Assert.False(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainLeftBar.instance.isShow));
