@@ -169,6 +169,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(levelTwo));
             Assert.False(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE).enableGo[0].activeSelf);
             Assert.True(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CAN_NOT_CARD_UP).enableGo[0].activeSelf);
+            // Its upgrade countdown, under the upgrade's state, is no longer shown
+            Assert.False(cell.cardUpCountDownText.gameObject.activeInHierarchy);
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
