@@ -51,8 +51,10 @@ namespace Tests.Jobs
         {
             long uid = _enterRoom("battle_tester");
 
-            // The server's init info and start
+            // The server's init info and start; the 1v1 battle's voice switch is off, and the mic and speaker buttons under it are not shown
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
+            WCGGGUIMonoCommonVoice voice = WCGGGUIWndBattleVoiceBar.instance.wnd.voice;
+            Assert.False(voice.btnMicroOff.activeInHierarchy || voice.btnSpeakerOff.activeInHierarchy);
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             List<WCGActorLogic> actors = new List<WCGActorLogic>();
             battle.GetActorList(battle.GetTeam(1), 101L, actors);
