@@ -106,15 +106,13 @@ namespace Tests.Jobs
             Assert.Equal("ID:7010", Assert.Single(WCGGGUIWndGuildMember.instance.wnd.GetComponentsInChildren<WCGGGUIMonoGuildMemberItem>(), _row => "lancer" == _row.monoPlayerIcon.txtName.text).monoPlayerIcon.txtId.text);
 
             // The members page's master, looked up by a click and shown by the next: a plain member sees no kick or set master
-            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.MEMBER).monoTab.btnSelect);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMember.instance.isShow));
             Common_GuildMemberInfo master = new Common_GuildMemberInfo();
             master.setUid(8201);
             master.setGuildPost((int)EWCGGuildPost.MASTER);
             ZALSALIO_014_106_OnAddMember added = new ZALSALIO_014_106_OnAddMember();
             added.setNewMember(master);
             Assert.True(GameStart.receive(added));
-            GameObject row = Assert.Single(WCGGGUIWndGuildMember.instance.wnd.monoMemGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoGuildMemberItem>()).btnSelect;
+            GameObject row = Assert.Single(WCGGGUIWndGuildMember.instance.wnd.monoMemGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoGuildMemberItem>(), _row => "ID:8201" == _row.monoPlayerIcon.txtId.text).btnSelect;
             GameStart.click(row);
             ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo other = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo();
             other.setUid(8201);
