@@ -241,6 +241,7 @@ namespace GarvaFen
             long unzipSize = 0;
             bool isDownloading = false;
             bool allDone = true;
+            bool anyFail = false;
             for (int i = 0; i < _m_lDelegateList.Count; i++)
             {
                 ALResourcePatchUpdateWWWDelegate loadDelegate = _m_lDelegateList[i];
@@ -248,6 +249,7 @@ namespace GarvaFen
                 unzipSize += loadDelegate.unzipSize;
                 isDownloading |= loadDelegate.progress < 1;
                 allDone &= loadDelegate.isDone;
+                anyFail |= loadDelegate.isFail;
             }
             if (null != _m_dProgressDelegate)
             {
@@ -258,7 +260,11 @@ namespace GarvaFen
                 ALMonoTaskMgr.instance.addNextFrameTask(this);
                 return;
             }
-            _m_rcResourceCore._finishUpdate();
+            // A bundle that failed stays old, so the set keeps its version
+            if (!anyFail)
+            {
+                _m_rcResourceCore._finishUpdate();
+            }
             if (null != _m_dDoneDelegate)
             {
                 _m_dDoneDelegate();

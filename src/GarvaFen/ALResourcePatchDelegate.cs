@@ -140,8 +140,7 @@ namespace GarvaFen
         {
             if (_wwwObj == null)
             {
-                // A missing download is reported as done, not failed.
-                setDealDone();
+                setDealFail();
                 return;
             }
             _m_bWWWBytes = _wwwObj.bytes;

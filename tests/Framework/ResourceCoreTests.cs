@@ -11,7 +11,7 @@ namespace Tests.Framework
     public class ResourceCoreTests
     {
         [Fact]
-        public void VersionListThatDoesNotParseKeepsTheLocalVersion()
+        public void VersionListThatDoesNotParseOrABundleThatFailsKeepsTheLocalVersion()
         {
             string root = Path.Combine(Path.GetTempPath(), "wcg_patch_" + Guid.NewGuid().ToString("N"));
             string savedData = Application.persistentDataPath;
@@ -38,6 +38,17 @@ namespace Tests.Framework
 
                 Assert.Equal(5, core.remoteVersionNum);
                 ALResourcePatchInfo reread = new ALResourcePatchInfo("res", Application.persistentDataPath);
+                reread.readVersion();
+                Assert.Equal(5, reread.versionNum);
+
+                // A list of version 6 whose one bundle the server lacks: the bundle stays old, so does the set
+                File.WriteAllText(Path.Combine(root, "remote", "res", ALResourcePatchInfo.VERSION_FILE), "6\nui/main|h6|6|12\n");
+                remoteRead = false;
+                core.initRemoteResLoadMgr("file://" + Path.Combine(root, "remote"), 1, 1, true, () => remoteRead = true);
+                AutoExpandTests._waitFor(() => remoteRead);
+                updated = false;
+                core.updateAllRes(null, () => updated = true, null);
+                AutoExpandTests._waitFor(() => updated);
                 reread.readVersion();
                 Assert.Equal(5, reread.versionNum);
             }
