@@ -126,9 +126,9 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
     }
 
     /// <summary>
-    /// Logs out first when a client listener exists, then switches to the empty scene and closes
-    /// every addition scene before entering the login stage, so nothing from the old session stays
-    /// open over the login screen.
+    /// Logs out first when a client listener exists, then switches to the empty scene, closes
+    /// every addition scene and drops the view queue before entering the login stage, so nothing
+    /// from the old session stays open over the login screen or comes back after the next login.
     /// </summary>
     public void relogin() {
         if (WCGGSClientListener.instance != null) {
@@ -137,6 +137,7 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
 
         _ATWCGBasicUIScene<WCGGUISceneEmpty>.instance.enterScene();
         _AWCGBasicAdditionUIScene.quitAllWCGAddtionScene();
+        WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
         WCGPStageLogin.instance.enterStage();
     }
 

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests.Jobs
 {
-    /// <summary>Settings (job 25): the settings window from the main screen's top bar, and its quick messages tab.</summary>
+    /// <summary>Settings (job 25): the settings window from the main screen's top bar, its quick messages tab and its sign out.</summary>
     [Collection("ALMonoTaskMgr")]
     public class SettingsTests
     {
@@ -19,6 +19,21 @@ namespace Tests.Jobs
             // The return button goes back as the window queue does: the settings close
             GameStart.click(WCGGGUIWndSettings.instance.wnd.returnBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndSettings.instance.isShow && !WCGGGUIWndEditQuickMessage.instance.isShow));
+
+            // The basic tab's sign out, confirmed, goes to the login screen; after a new login the top bar's
+            // mailbox closes to the main screen, not to the earlier session's settings
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow));
+            GameStart.click(WCGGGUIWndSettingsBasic.instance.wnd.signOutbtn);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.leftBtn);
+            Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+            GameStart.loginNew("settings_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMainTopBar.instance.isShow));
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndEmail.instance.isShow && WCGGGUIWndMain.instance.isShow));
+            Assert.False(WCGGGUIWndSettings.instance.isShow);
         }
     }
 }
