@@ -22,9 +22,11 @@ public class WCGGUISceneMatchConfirmed
     {
         _m_eComfirmingState = _state;
         // Registered before the stage's own init delegate, so the stage is still told the scene is
-        // inited after the random-cards scene has taken its place.
+        // inited after the random-cards scene has taken its place. A scene already shown is quit
+        // first: its init delegate would run at once, before the stage's node enters it again.
         if (_state == EWCGComfirmingStateType.CASUAL_MATCH)
         {
+            quitScene();
             regInitDelegate(_enterRandomCardsTeam);
         }
     }

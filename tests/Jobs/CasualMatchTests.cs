@@ -7,7 +7,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found,
-    /// which the players confirm on the match confirmed screen (the battle would start after).
+    /// which the players confirm on the match confirmed screen, and the casual draft's choices.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class CasualMatchTests
@@ -54,6 +54,20 @@ namespace Tests.Jobs
             confirmed.setUid(uid + 2);
             GameStart.receive(confirmed);
             Assert.Equal("1/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
+
+            // The confirm type (casual) comes while the confirm screen is up: the draft is entered and shows its choices
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType type = new ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType();
+            type.setConfirmType((int)EWCGComfirmingStateType.CASUAL_MATCH);
+            Assert.True(GameStart.receive(type));
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = new OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices();
+            choices.setSelectedRace(1);
+            Common_ActorInfo card = new Common_ActorInfo();
+            card.setActorId(101);
+            choices.addPendingSelectItems(card);
+            choices.setCurState((int)ECardRandSelectStep.SELECTING_CARD);
+            Assert.True(GameStart.receive(choices));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
+            Assert.Equal(1, WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.transform.childCount);
 
             // Back to the login screen that the other tests start from
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
