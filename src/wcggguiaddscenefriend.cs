@@ -36,6 +36,7 @@ public class WCGGGUIAddSceneFriend : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneF
         }
 
         WCGGGUIWndFriend.instance.hideWnd();
+        WCGGGUIWndFriendList.instance.hideWnd();
         WCGGGUIWndAddFriend.instance.hideWnd();
 
         if (_delegate != null)

@@ -4,7 +4,7 @@ using ZALSALIO.p007_FriendOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Friends (job 17): an application shown on the friend screen, agreed by a player with two friends, and the new friend listed.</summary>
+    /// <summary>Friends (job 17): an application shown on the friend screen, agreed by a player with two friends, and the new friend listed; the screen's return leads back to the main screen.</summary>
     [Collection("ALMonoTaskMgr")]
     public class FriendTests
     {
@@ -18,6 +18,8 @@ namespace Tests.Jobs
         {
             GameStart.login("friend_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainTopBar.instance.isShow));
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             // The top bar's friend button, then the application tab's page
             GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
@@ -60,6 +62,15 @@ namespace Tests.Jobs
             Transform friends = WCGGGUIWndFriendList.instance.wnd.monoFriend.itemContainer.transform;
             Assert.Equal(3, friends.childCount);
             Assert.Contains(friends.GetComponentsInChildren<WCGGGUIMonoFriendItem>(), _item => "pal" == _item.monoPlayerIcon.txtName.text);
+
+            // The return shows only the main screen's windows and takes its view queue node: the top bar's mailbox then closes back to them
+            GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainTopBar.instance.isShow));
+            Assert.False(WCGGGUIWndFriend.instance.isShow || WCGGGUIWndFriendList.instance.isShow);
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndEmail.instance.isShow));
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();

@@ -55,6 +55,8 @@ namespace Tests.Jobs
         public void AfterTheLoginAndEachSceneBackOnlyTheMainScreenIsShown()
         {
             _loginToMain("mend_windows_tester");
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             // No login window stays under the main screen (on a fresh start the main screen's are
             // center_tips and win_main with its three bars; windows other tests leave aside); after
             // each back no window but these
