@@ -26,10 +26,10 @@ public class WCGGUISceneMain
     }
     protected override void _onQuitScene()
     {
-        // Only the main window and its bars are hidden here; the other windows are left to their
-        // manager.
+        // The main window, its bars and the view shown in the main window's place are hidden here.
         WCGGGUIWndMain.instance.hideWnd();
         _showMainBars(false);
+        _hideView(_m_eShowingView, delegate () { });
     }
 
     /// <summary>

@@ -8,7 +8,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
     /// ready screen, and another player joining a slot (the battle would start after); the room
-    /// screen's join of a locked room and its create tab, with passwords.
+    /// screen's join of a locked room and its create tab, with passwords, and the created room's
+    /// ready screen left back to the main screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class CustomBattleRoomTests
@@ -28,6 +29,21 @@ namespace Tests.Jobs
             return slot;
         }
 
+        /// <summary>The server's info of room 55 on dungeon 1: _uid hosts in slot 0, slot 1 is free.</summary>
+        private static ZALSALIO_008_006_RetQueryCustomTeamInfo _roomInfo(long _uid)
+        {
+            ZALSALIO_CustomSlotGroup group = new ZALSALIO_CustomSlotGroup();
+            group.addSlots(_slot(0, _uid, true));
+            ZALSALIO_CustomRoomSlot free = new ZALSALIO_CustomRoomSlot();
+            free.setSlotId(1);
+            group.addSlots(free);
+            ZALSALIO_008_006_RetQueryCustomTeamInfo info = new ZALSALIO_008_006_RetQueryCustomTeamInfo();
+            info.setTeamId(55);
+            info.setDungeonId(1);
+            info.addGroups(group);
+            return info;
+        }
+
         [Fact]
         public void CreatedRoomShowsTheReadyScreenAndTakesAJoiningPlayer()
         {
@@ -43,16 +59,7 @@ namespace Tests.Jobs
             GameStart.receive(new ZALSALIO_008_001_RetSetupCustomTeam());
             MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_006_ReqQueryCustomTeamInfo>();
 
-            ZALSALIO_CustomSlotGroup group = new ZALSALIO_CustomSlotGroup();
-            group.addSlots(_slot(0, uid, true));
-            ZALSALIO_CustomRoomSlot free = new ZALSALIO_CustomRoomSlot();
-            free.setSlotId(1);
-            group.addSlots(free);
-            ZALSALIO_008_006_RetQueryCustomTeamInfo info = new ZALSALIO_008_006_RetQueryCustomTeamInfo();
-            info.setTeamId(55);
-            info.setDungeonId(1);
-            info.addGroups(group);
-            GameStart.receive(info);
+            GameStart.receive(_roomInfo(uid));
             WCGCustomBattleTeamMemberMgr room = WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance;
             Assert.Equal(uid, room.HostID);
             Assert.Equal(uid, room.SelfSlotInfo.TeamMemberInfo.UID);
@@ -113,6 +120,16 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCustomBattleRoomCreate.instance.wnd.btnCreate);
             OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom config = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom>();
             Assert.Equal((1L, "wxyz9"), (config.getDungeonId(), config.getPassword()));
+
+            // The created room's info shows the ready screen alone; left, the select screen's back leads to the main screen with no room window
+            Assert.True(GameStart.receive(_roomInfo(WCGSingleton<WCGAccountMgr>.instance.UID)));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleReady.instance.isShow));
+            Assert.False(WCGGGUIWndCustomBattleRoom.instance.isShow || WCGGGUIWndCustomBattleRoomCreate.instance.isShow);
+            Assert.True(GameStart.receive(new ZALSALIO_008_035_OnLeaveCustomTeam()));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleSelect.instance.isShow));
+            GameStart.click(WCGGGUIWndCustomBattleSelect.instance.wnd.backBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            Assert.False(WCGGGUIWndCustomBattleRoom.instance.isShow || WCGGGUIWndCustomBattleRoomCreate.instance.isShow);
 
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
