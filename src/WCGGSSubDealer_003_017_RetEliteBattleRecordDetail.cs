@@ -20,8 +20,9 @@ public class WCGGSSubDealer_003_017_RetEliteBattleRecordDetail : WCGSubDealer<ZA
         }
 
         // As the normal detail handler closes its record list, the wonderful window's scene (its
-        // live tab) is closed before the loading mist opens.
+        // live tab) and its view queue node are closed before the loading mist opens.
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLive>.instance.quitScene();
+        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.enterScene();
         _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLoadingMist>.instance.regInitDelegate(() =>
         {

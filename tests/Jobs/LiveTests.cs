@@ -8,7 +8,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Live (job 13): the live screen asks for the elite records of its type, shows the server's
-    /// page on its cards, and a card's play button plays the record through the replay dispatcher.
+    /// page on its cards, and a card's play button plays the record through the replay dispatcher,
+    /// after which the wonderful window opens and closes back to the main screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class LiveTests
@@ -93,6 +94,8 @@ namespace Tests.Jobs
             GameStart.login("live_pages_tester", "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             // The left bar's video button opens the wonderful window on its records; its live tab shows the live list
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.wonderfulVideoBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndWonderful.instance.isShow, 30));
@@ -128,6 +131,12 @@ namespace Tests.Jobs
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
             Assert.False(WCGGGUIWndWonderful.instance.isShow || WCGGGUIWndLive.instance.isShow);
+            // Opened again, the wonderful window closes back to the main screen
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.wonderfulVideoBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndWonderful.instance.isShow, 30));
+            GameStart.click(WCGGGUIWndWonderful.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow, 50));
+            Assert.False(WCGGGUIWndWonderful.instance.isShow || WCGGGUIWndBattleRecord.instance.isShow);
         }
     }
 }
