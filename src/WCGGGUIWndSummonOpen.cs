@@ -140,7 +140,7 @@ public class WCGGGUIWndSummonOpen : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoSummonOp
         for (int i = 0; i < itemInfos.Count; ++i)
         {
             uniformItemChg = itemInfos[i];
-            itemData = new ItemData(uniformItemChg.getUniformId(), uniformItemChg.getCount());
+            itemData = new ItemData(uniformItemChg.getUniformId(), uniformItemChg.getCount(), uniformItemChg.getCount());
             _m_itemInfos.Add(itemData);
         }
 

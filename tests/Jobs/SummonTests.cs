@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
     /// the server starts its unlocking. A summon bought in the shop's summon tab shows its gained
-    /// cards and closes back to the shop.
+    /// cards with their counts and closes back to the shop.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class SummonTests
@@ -102,6 +102,7 @@ namespace Tests.Jobs
             Assert.False(open.btnSkipOpenBook.activeSelf);
             WCGGGUIMonoSummonOpenCard[] cards = open.parentCard.GetComponentsInChildren<WCGGGUIMonoSummonOpenCard>();
             Assert.Equal(2, cards.Length);
+            Assert.All(cards, _card => Assert.Equal("x1", _card.txtNum.text));
             // Each card turned, the close button shows and leads back to the shop
             foreach (WCGGGUIMonoSummonOpenCard card in cards)
             {
