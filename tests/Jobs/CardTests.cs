@@ -44,10 +44,10 @@ namespace Tests.Jobs
             return WCGGGUIWndCardInfo.instance.wnd;
         }
 
-        /// <summary>The names of the attribute rows of a property grid.</summary>
-        private static string[] _attributes(WCGGGUIMonoCardPropertyGrid _grid)
+        /// <summary>The names (or the _text of each) of the attribute rows of a property grid.</summary>
+        private static string[] _attributes(WCGGGUIMonoCardPropertyGrid _grid, System.Converter<WCGGGUIMonoCardPropertyItem, string> _text = null)
         {
-            return System.Array.ConvertAll(_grid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardPropertyItem>(), _row => _row.txtPropName.text);
+            return System.Array.ConvertAll(_grid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardPropertyItem>(), _text ?? (_row => _row.txtPropName.text));
         }
 
         [Fact]
@@ -71,7 +71,7 @@ namespace Tests.Jobs
             Assert.Equal("Footman", info.txtName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
             // Its attributes (the attack's name is its attack type's), and again in its view more
-            string[] attributes = { "HP", "", "Move Speed" };
+            string[] attributes = { "HP", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*attack_type_normal"), "Move Speed" };
             Assert.Equal(attributes, _attributes(info.monoPropertyGrid));
             GameStart.click(info.btnViewMore);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardDetail.instance.isShow));
@@ -142,6 +142,8 @@ namespace Tests.Jobs
             GameStart.click(info.btnUpgradeCrad);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardItemDetail.instance.isShow));
             Assert.Equal("Footman", WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoUpCard.monoItem.txtName.text);
+            // What the next level adds to the attributes it changes (HP 100 to 120, attack 20 to 24)
+            Assert.Equal(new[] { "+20", "+4" }, _attributes(WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoPropertyGrid, _row => _row.txtPropPlus.text));
             GameStart.click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnComfirm);
 
             // A refused upgrade leaves the upgrade detail open; an accepted one closes it
@@ -169,6 +171,10 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(levelTwo));
             Assert.False(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE).enableGo[0].activeSelf);
             Assert.True(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CAN_NOT_CARD_UP).enableGo[0].activeSelf);
+            // Its info lists the level 2 attributes
+            GameStart.click(cell.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            Assert.Equal(new[] { "120", "24", "2.0 m/s" }, _attributes(WCGGGUIWndCardInfo.instance.wnd.monoPropertyGrid, _row => _row.txtPropValue.text));
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
