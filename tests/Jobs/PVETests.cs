@@ -11,7 +11,8 @@ namespace Tests.Jobs
     /// level's enter request, and the server's enter answer starts the level's dungeon as a PVE
     /// battle with the dungeon's chosen cards, whose card the player drags from the bar onto the map;
     /// its win is committed and settled, the server passes the won level, which the level list then
-    /// refuses to enter again, and the level list that the server sends marks the cleared levels.
+    /// refuses to enter again while the chapter's next level enters its battle, and the level list
+    /// that the server sends marks the cleared levels.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class PVETests
@@ -90,11 +91,23 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.returnBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
 
+            // The chapter's next level is open: its detail's fight button enters its battle
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[1].comfirmBtn);
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
+            Assert.Equal(1002, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            _AWCGGStageBattle.instance.QuitBattle();
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
+
             // The server's list of cleared levels
             ZALSALIO_009_001_RetPVELevelList list = new ZALSALIO_009_001_RetPVELevelList();
             list.addLevelIds(1001);
+            list.addLevelIds(1002);
             Assert.True(GameStart.receive(list));
             Assert.True(pve.isPass(1001));
+            Assert.True(pve.isPass(1002));
             Assert.True(pve.isALLPass());
         }
     }

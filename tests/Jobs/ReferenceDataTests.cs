@@ -172,9 +172,12 @@ namespace Tests.Jobs
                 // The main window's PVE button opens the first chapter with its levels in their places
                 GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
-                WCGGGUIMonoPVEFightLevelItem level = Assert.Single(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList, _item => _item.gameObject.activeSelf);
-                Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*pve_level_1"), level.levelText.text);
-                Assert.Equal(new Vector3(120, -40, 0), level.transform.localPosition);
+                List<WCGGGUIMonoPVEFightLevelItem> levels = WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList.FindAll(_item => _item.gameObject.activeSelf);
+                Assert.Equal(2, levels.Count);
+                Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*pve_level_1"), levels[0].levelText.text);
+                Assert.Equal(new Vector3(120, -40, 0), levels[0].transform.localPosition);
+                Assert.Equal(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*pve_level_2"), levels[1].levelText.text);
+                Assert.Equal(new Vector3(240, -40, 0), levels[1].transform.localPosition);
             }
             finally
             {
