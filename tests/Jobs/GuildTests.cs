@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one, whose info then shows.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems, whose info then shows; a member's leave asks first.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -41,14 +41,25 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow && !WCGGGUIWndGuildSearch.instance.isShow));
 
-            // Create refuses an empty name; with a name it asks the server, with the first emblem and flag
+            // Create refuses an empty name, and a name without the 100 gems it costs; with the gems it
+            // asks the server, with the first emblem and flag and the default manifesto
             WCGGGUIMonoGuildCreate create = WCGGGUIWndGuildCreate.instance.wnd;
             GameStart.click(create.btnConfirm);
             Assert.Equal("Enter a guild name.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             create.inputName.text = "Knights";
+            ZALSALIO_Currency gems = new ZALSALIO_Currency();
+            gems.setType((int)EWCGCurrency.GEM);
+            gems.setValue(99);
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
+            currency.setCurrency(gems);
+            Assert.True(GameStart.receive(currency));
+            GameStart.click(create.btnConfirm);
+            Assert.Equal("Not enough to create a guild.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            gems.setValue(100);
+            Assert.True(GameStart.receive(currency));
             GameStart.click(create.btnConfirm);
             Common.OBLANOR_GuildBaseInfo asked = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_006_ReqCreateGuild>().getGuildBaseInfo();
-            Assert.Equal(("Knights", 1L, 1L), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational()));
+            Assert.Equal(("Knights", 1L, 1L, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*guild_default_manifesto")), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational(), asked.getManifesto()));
             Assert.True(GameStart.receive(new ZALSALIO_014_006_RetCreateGuild()));
 
             // The server's player guild info after the create: the join screen gives way to the guild's info
@@ -89,10 +100,18 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
             ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
             info.setGuildInfo(_guild(82, "Lancers"));
+            info.setGuildPost((int)EWCGGuildPost.MEMBER);
             Assert.True(GameStart.receive(info));
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
             Assert.Equal("Lancers", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+            // The settings' leave button asks the member first, naming the hours before another guild can be joined
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow));
+            GameStart.click(WCGGGUIWndGuildSetting.instance.wnd.btnQuitGuild);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+            Assert.Equal("Leave the guild? You can't join another guild for 24 hours.", WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.textLabel.text);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.leftBtn);
 
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
             Assert.False(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
