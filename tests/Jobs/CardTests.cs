@@ -71,7 +71,7 @@ namespace Tests.Jobs
             Assert.Equal("Footman", info.txtName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
             // Its attributes (the attack's name is its attack type's), and again in its view more
-            string[] attributes = { "HP", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*attack_type_normal"), "Move Speed" };
+            string[] attributes = { "HP", "Normal Attack", "Move Speed" };
             Assert.Equal(attributes, _attributes(info.monoPropertyGrid));
             GameStart.click(info.btnViewMore);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardDetail.instance.isShow));

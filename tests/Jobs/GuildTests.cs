@@ -59,7 +59,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(currency));
             GameStart.click(create.btnConfirm);
             Common.OBLANOR_GuildBaseInfo asked = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_006_ReqCreateGuild>().getGuildBaseInfo();
-            Assert.Equal(("Knights", 1L, 1L, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*guild_default_manifesto")), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational(), asked.getManifesto()));
+            Assert.Equal(("Knights", 1L, 1L, "Welcome to our guild!"), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational(), asked.getManifesto()));
             Assert.True(GameStart.receive(new ZALSALIO_014_006_RetCreateGuild()));
 
             // The server's player guild info after the create: the join screen gives way to the guild's info
