@@ -51,6 +51,7 @@ public class WCGGUISceneMatchConfirmed
 
     protected override void _onQuitScene()
     {
+        WCGGGUIWndMatchToBeConfirmed.instance.hideWnd();
     }
 
     protected override void _onSceneInited()

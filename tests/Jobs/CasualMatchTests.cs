@@ -68,6 +68,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(choices));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
             Assert.Equal(1, WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.transform.childCount);
+            Assert.DoesNotContain(WCGGGUIMonoMatchToBeConfirmed.objName, MainScreenTests._shownWindows());
 
             // Back to the login screen that the other tests start from
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
