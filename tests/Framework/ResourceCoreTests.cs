@@ -10,6 +10,24 @@ namespace Tests.Framework
     [Collection("ALMonoTaskMgr")]
     public class ResourceCoreTests
     {
+        /// <summary>A resource core of _name, inited from the local data.</summary>
+        private static ALResourceCore _newCore(string _name)
+        {
+            ALResourceCore core = new ALResourceCore(_name);
+            bool inited = false;
+            core.init(() => inited = true);
+            AutoExpandTests._waitFor(() => inited);
+            return core;
+        }
+
+        /// <summary>Has _core read the download server's version list, served from _root/remote.</summary>
+        private static void _readRemote(ALResourceCore _core, string _root)
+        {
+            bool remoteRead = false;
+            _core.initRemoteResLoadMgr("file://" + Path.Combine(_root, "remote"), 1, 1, true, () => remoteRead = true);
+            AutoExpandTests._waitFor(() => remoteRead);
+        }
+
         [Fact]
         public void VersionListThatDoesNotParseOrABundleThatFailsKeepsTheLocalVersion()
         {
@@ -25,13 +43,8 @@ namespace Tests.Framework
                 Directory.CreateDirectory(Path.Combine(root, "remote", "res"));
                 File.WriteAllText(Path.Combine(root, "remote", "res", ALResourcePatchInfo.VERSION_FILE), "<html><body>Not Found</body></html>\n");
 
-                ALResourceCore core = new ALResourceCore("res");
-                bool inited = false;
-                core.init(() => inited = true);
-                AutoExpandTests._waitFor(() => inited);
-                bool remoteRead = false;
-                core.initRemoteResLoadMgr("file://" + Path.Combine(root, "remote"), 1, 1, true, () => remoteRead = true);
-                AutoExpandTests._waitFor(() => remoteRead);
+                ALResourceCore core = _newCore("res");
+                _readRemote(core, root);
                 bool updated = false;
                 core.updateAllRes(null, () => updated = true, null);
                 AutoExpandTests._waitFor(() => updated);
@@ -43,9 +56,7 @@ namespace Tests.Framework
 
                 // A list of version 6 whose one bundle the server lacks: the bundle stays old, so does the set
                 File.WriteAllText(Path.Combine(root, "remote", "res", ALResourcePatchInfo.VERSION_FILE), "6\nui/main|h6|6|12\n");
-                remoteRead = false;
-                core.initRemoteResLoadMgr("file://" + Path.Combine(root, "remote"), 1, 1, true, () => remoteRead = true);
-                AutoExpandTests._waitFor(() => remoteRead);
+                _readRemote(core, root);
                 updated = false;
                 core.updateAllRes(null, () => updated = true, null);
                 AutoExpandTests._waitFor(() => updated);
@@ -85,13 +96,8 @@ namespace Tests.Framework
                 File.WriteAllText(Path.Combine(root, "remote", "wcg_game", ALResourcePatchInfo.VERSION_FILE), "1\nlanguage/game_language/game_language.bytes|"
                     + Convert.ToHexStringLower(System.Security.Cryptography.MD5.HashData(File.ReadAllBytes(shipped))) + "|1|" + new FileInfo(shipped).Length + "\n");
 
-                ALResourceCore core = new ALResourceCore("wcg_game");
-                bool inited = false;
-                core.init(() => inited = true);
-                AutoExpandTests._waitFor(() => inited);
-                bool remoteRead = false;
-                core.initRemoteResLoadMgr("file://" + Path.Combine(root, "remote"), 1, 1, true, () => remoteRead = true);
-                AutoExpandTests._waitFor(() => remoteRead);
+                ALResourceCore core = _newCore("wcg_game");
+                _readRemote(core, root);
                 long fetchSize = 0;
                 bool updated = false;
                 core.updateAllRes(null, () => updated = true, (_size, _start) => fetchSize = _size);

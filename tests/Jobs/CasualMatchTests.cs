@@ -59,12 +59,7 @@ namespace Tests.Jobs
             ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType type = new ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType();
             type.setConfirmType((int)EWCGComfirmingStateType.CASUAL_MATCH);
             Assert.True(GameStart.receive(type));
-            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = new OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices();
-            choices.setSelectedRace(1);
-            Common_ActorInfo card = new Common_ActorInfo();
-            card.setActorId(101);
-            choices.addPendingSelectItems(card);
-            choices.setCurState((int)ECardRandSelectStep.SELECTING_CARD);
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = TeamTests._cardChoices();
             Assert.True(GameStart.receive(choices));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
             Assert.Equal(1, WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.transform.childCount);

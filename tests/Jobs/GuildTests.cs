@@ -47,16 +47,10 @@ namespace Tests.Jobs
             GameStart.click(create.btnConfirm);
             Assert.Equal("Enter a guild name.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             create.inputName.text = "Knights";
-            ZALSALIO_Currency gems = new ZALSALIO_Currency();
-            gems.setType((int)EWCGCurrency.GEM);
-            gems.setValue(99);
-            ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
-            currency.setCurrency(gems);
-            Assert.True(GameStart.receive(currency));
+            Assert.True(GameStart.receive(ShopJobTests._gems(99)));
             GameStart.click(create.btnConfirm);
             Assert.Equal("Not enough to create a guild.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
-            gems.setValue(100);
-            Assert.True(GameStart.receive(currency));
+            Assert.True(GameStart.receive(ShopJobTests._gems(100)));
             GameStart.click(create.btnConfirm);
             Common.OBLANOR_GuildBaseInfo asked = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_006_ReqCreateGuild>().getGuildBaseInfo();
             Assert.Equal(("Knights", 1L, 1L, "Welcome to our guild!"), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational(), asked.getManifesto()));

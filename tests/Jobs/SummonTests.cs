@@ -53,12 +53,7 @@ namespace Tests.Jobs
         {
             GameStart.login("summon_open_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGGUIWndMainLeftBar.instance.isShow));
-            ZALSALIO_Currency gems = new ZALSALIO_Currency();
-            gems.setType((int)EWCGCurrency.GEM);
-            gems.setValue(100);
-            ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
-            currency.setCurrency(gems);
-            Assert.True(GameStart.receive(currency));
+            Assert.True(GameStart.receive(ShopJobTests._gems(100)));
             // The shop's summon tab and the server's summon goods: summon 301 for 100 gems
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndShop.instance.isShow));

@@ -10,6 +10,18 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class TeamTests
     {
+        /// <summary>The draft's choices as the server gives them: race 1, card 101 to choose.</summary>
+        internal static OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices _cardChoices()
+        {
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = new OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices();
+            choices.setSelectedRace(1);
+            Common_ActorInfo card = new Common_ActorInfo();
+            card.setActorId(101);
+            choices.addPendingSelectItems(card);
+            choices.setCurState((int)ECardRandSelectStep.SELECTING_CARD);
+            return choices;
+        }
+
         public TeamTests()
         {
             GameStart.start();
@@ -132,12 +144,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
             WCGRandomCardsMgr draft = WCGSingleton<WCGRandomCardsMgr>.instance;
             // The draft as the server tells it when the random cards team opens: race 1, card 101 to choose
-            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = new OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices();
-            choices.setSelectedRace(1);
-            Common_ActorInfo card = new Common_ActorInfo();
-            card.setActorId(101);
-            choices.addPendingSelectItems(card);
-            choices.setCurState((int)ECardRandSelectStep.SELECTING_CARD);
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = _cardChoices();
             Assert.True(GameStart.receive(choices));
             Assert.Equal(1, draft.SelectedRace);
             Assert.Equal(101, draft.PendingSelectItems[0].getActorId());
@@ -145,7 +152,7 @@ namespace Tests.Jobs
 
             // The chosen card comes as an added card (an army card, so not a hero), then the draft ends
             OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded added = new OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded();
-            added.setActorInfo(card);
+            added.setActorInfo(draft.PendingSelectItems[0]);
             Assert.True(GameStart.receive(added));
             Assert.Equal(101, Assert.Single(draft.CurSelectedCards).getActorId());
             Assert.Empty(draft.CurSelectedHeroes);
