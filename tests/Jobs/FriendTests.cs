@@ -68,10 +68,7 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainTopBar.instance.isShow));
             Assert.False(WCGGGUIWndFriend.instance.isShow || WCGGGUIWndFriendList.instance.isShow);
-            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
-            GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndEmail.instance.isShow));
+            MainScreenTests._mailboxClosesToTheMainScreen();
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();

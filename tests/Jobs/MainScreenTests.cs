@@ -34,6 +34,17 @@ namespace Tests.Jobs
             return names;
         }
 
+        /// <summary>The top bar's mailbox, opened over the main screen, closes back to the main screen (not to a view whose queue node was left).</summary>
+        internal static void _mailboxClosesToTheMainScreen()
+        {
+            HashSet<string> mainWindows = _shownWindows();
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.mailSystemBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndEmail.instance.isShow));
+            Assert.Subset(mainWindows, _shownWindows());
+        }
+
         private static void _loginToMain(string _userName)
         {
             GameStart.login(_userName, "secret");

@@ -10,7 +10,8 @@ namespace Tests.Jobs
     /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
     /// the shown item. The shop's tabs show the gem and box shops; the box shop keeps and
     /// shows the box goods the server sends. The shop and the overlay's currency bar show the
-    /// player's gems, which the server's currency update after a buy changes.
+    /// player's gems, which the server's currency update after a buy changes. The left bar's shop's
+    /// back leads to the main screen, which the top bar's mailbox then closes back to.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ShopJobTests
@@ -115,6 +116,8 @@ namespace Tests.Jobs
         {
             GameStart.login("box_shop_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGGUIWndMainLeftBar.instance.isShow));
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             Assert.True(GameStart.receive(_gems(300)));
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
             try
@@ -152,10 +155,11 @@ namespace Tests.Jobs
             }
             finally
             {
-                // Back as the window queue goes back (the shop's bars hide, the main view shows)
-                WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
+                // The shop's back: the shop's bars hide, the main view shows and the shop's view queue node goes
+                GameStart.click(WCGGGUIWndShop.instance.wnd.backBtn);
                 WCGGGUIAddSceneShop.instance.quitScene();
             }
+            MainScreenTests._mailboxClosesToTheMainScreen();
         }
     }
 }
