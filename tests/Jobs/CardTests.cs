@@ -6,7 +6,7 @@ using ZALSALIO.p004_AtlasOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Card atlas and cards (job 4): the atlas of the main scene, a card's info, chips bought and combined into an unlocked card.</summary>
+    /// <summary>Card atlas and cards (job 4): the atlas of the main scene, a card's info, chips bought and combined into an unlocked card; the atlas's return leads back to the main screen.</summary>
     [Collection("ALMonoTaskMgr")]
     public class CardTests
     {
@@ -61,6 +61,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             GameStart.login("card_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
             // The card list of the login holds every card of the actor table that can be had: 101 of race 1, 103 of race 2000
             Assert.Equal(2, cards.cardCount);
@@ -116,6 +118,12 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndCardAtlas.instance.isShow);
+            // The left bar's atlas (through the view queue) returns the same way and takes its node: the top bar's mailbox then closes back to the main screen
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndCardAtlas.instance.isShow));
+            MainScreenTests._mailboxClosesToTheMainScreen();
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();
