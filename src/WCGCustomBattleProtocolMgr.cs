@@ -210,6 +210,11 @@ public class WCGCustomBattleProtocolMgr : WCGSingleton<WCGCustomBattleProtocolMg
         // The member data must be refreshed before entering the scene so the ready view draws from
         // the new room state.
         WCGSingleton<WCGCustomBattleTeamMemberMgr>.instance.refreshCustomBattleRoomInfo(_groups,_teamId,_dungeonId);
+        // The room screen that the arena screen opened through the view queue is left for this
+        // scene, whose back leads to the main screen: its node and the arena screen's under it go
+        // (entered by the main window's own custom battle button, no such node is left).
+        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
+        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
         _ATWCGBasicUIScene<WCGGUISceneCustomBattle>.instance.EnterScene(EWCGCustomBattleViewType.CustomBattleViewType_Ready,
         delegate()
         {

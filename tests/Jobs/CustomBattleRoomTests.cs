@@ -85,6 +85,8 @@ namespace Tests.Jobs
         {
             GameStart.login("custom_room_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             // The arena fight's custom battle button opens the room screen on its join tab
             GameStart.click(MatchTests.mainBtn(EWCGUIViewType.ARENA_FIGHT));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
@@ -121,7 +123,8 @@ namespace Tests.Jobs
             OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom config = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom>();
             Assert.Equal((1L, "wxyz9"), (config.getDungeonId(), config.getPassword()));
 
-            // The created room's info shows the ready screen alone; left, the select screen's back leads to the main screen with no room window
+            // The created room's info shows the ready screen alone; left, the select screen's back leads to the main screen with no room window,
+            // and the room screen's view queue node (and the arena screen's) is gone: the top bar's mailbox closes back to the main screen
             Assert.True(GameStart.receive(_roomInfo(WCGSingleton<WCGAccountMgr>.instance.UID)));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleReady.instance.isShow));
             Assert.False(WCGGGUIWndCustomBattleRoom.instance.isShow || WCGGGUIWndCustomBattleRoomCreate.instance.isShow);
@@ -130,6 +133,7 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCustomBattleSelect.instance.wnd.backBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndCustomBattleRoom.instance.isShow || WCGGGUIWndCustomBattleRoomCreate.instance.isShow);
+            MainScreenTests._mailboxClosesToTheMainScreen();
 
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
