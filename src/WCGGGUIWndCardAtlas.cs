@@ -138,9 +138,6 @@ public class WCGGGUIWndCardAtlas : _ATALBasicUIWnd<WCGGGUIMonoCardAtlas>
     private void _onClickReturnBtn(GameObject _go)
     {
         _ATWCGBasicUIScene<WCGGGUISceneCardAtlas>.instance.executeBackAction();
-        // Opened through the view queue (the left bar's card atlas button), its node goes too;
-        // opened by the main window's own card atlas button, no node is left.
-        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
     }
 
     private void _onClickLockRaceTipBtn(GameObject _go)

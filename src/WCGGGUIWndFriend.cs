@@ -257,8 +257,5 @@ public class WCGGGUIWndFriend : _ATALBasicUIWnd<WCGGGUIMonoFriend>
     private void _onClickReturn(GameObject _gp)
     {
         _ATWCGBasicUIScene<WCGGUISceneFriend>.instance.executeBackAction();
-        // Opened through the view queue (the top bar's friend button), its node goes too; opened
-        // by the main window's own friend button, no node is left.
-        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
     }
 }

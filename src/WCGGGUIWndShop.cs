@@ -208,9 +208,6 @@ public class WCGGGUIWndShop : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoShop>
     private void _onClickBackBtn(GameObject _go)
     {
         _ATWCGBasicUIScene<WCGGUISceneShop>.instance.executeBackAction();
-        // Opened through the view queue (the left bar's shop button), its node goes too; opened
-        // by the main window's own shop button, no node is left.
-        WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
     }
 
     private void _onClickAddResBtn(EWCGCurrency _resType)
