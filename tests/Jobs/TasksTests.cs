@@ -17,7 +17,8 @@ namespace Tests.Jobs
         public void DailyTasksShowTheListTheServerSends()
         {
             GameStart.login("tasks_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            // The login's own task list comes before the battle state that enters the main scene
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
             ZALSALIO_TaskInfo task = new ZALSALIO_TaskInfo();
             task.setInstanceId(11);
             task.setTaskRefId(7001);
@@ -99,7 +100,8 @@ namespace Tests.Jobs
         public void GrowthNodeTheServerCountsDoneAsksForItsRewardUntilTheServerGivesIt()
         {
             GameStart.login("growth_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            // The login's own growth comes before the battle state that enters the main scene
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
             ZALSALIO_GrowthTaskInfo node = new ZALSALIO_GrowthTaskInfo();
             node.setTaskRefId(1);
             node.setCurCounter(3);
