@@ -84,7 +84,10 @@ namespace Tests.Servers
         [Fact]
         public void LostConnectionLogsInAgainWithTheReloginKey()
         {
+            string lastKey = WCGGSClientListener.ReloginKey;
             GameStart.login("reconnect_tester", "secret");
+            // The server gives this login's key after its login answer
+            Assert.True(GameStart.runUntil(() => WCGGSClientListener.ReloginKey != lastKey));
             WCGGSClientListener first = WCGGSClientListener.instance;
             string firstKey = WCGGSClientListener.ReloginKey;
 
