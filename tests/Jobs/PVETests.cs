@@ -79,8 +79,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             Assert.Subset(mainWindows, MainScreenTests._shownWindows());
 
-            // The server passed the won level: the list shows it cleared and refuses a second try
-            Assert.True(pve.isPass(1001));
+            // The server passed the won level (its update comes after the result): the list shows it cleared and refuses a second try
+            Assert.True(GameStart.runUntil(() => pve.isPass(1001)));
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
             int kept = WCGGSMsgDealer.instance.sendBackMsgCount;
