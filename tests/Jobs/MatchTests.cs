@@ -31,11 +31,11 @@ namespace Tests.Jobs
             return Array.Find(WCGGGUIWndMain.instance.wnd.GetComponentsInChildren<WCGGUIMonoMainBtn>(), _b => _b.GoToViewType == _view).Btn;
         }
 
-        /// <summary>The last request that the game sent to the game server (kept for resending until confirmed).</summary>
+        /// <summary>The last request that the game sent to the game server (kept for resending until confirmed), leaving out the heartbeats, which go every 5 seconds of real time and so may follow the request once frames have run.</summary>
         internal static T lastSent<T>()
         {
             List<ALBasicProtocolPack._IALProtocolStructure> kept = WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize());
-            return Assert.IsType<T>(kept[kept.Count - 1]);
+            return Assert.IsType<T>(kept.FindLast(_msg => !(_msg is OBLANOR.p001_BasicOp.OBLANOR_001_002_HeartPack)));
         }
 
         /// <summary>Logs the match tester in and waits until the player is idle; the player's uid.</summary>
