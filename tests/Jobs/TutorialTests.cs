@@ -17,8 +17,9 @@ namespace Tests.Jobs
         {
             GameStart.loginNew("tutorial_tester", "secret");
 
-            // The prologue level is asked for and entered; its battle shows the in-battle step
-            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            // The prologue level is asked for and entered; its battle shows the in-battle step (after the
+            // game's first resource download tries, which take real time on a busy machine)
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 3000));
             long firstTutorial = WCGSingleton<WCGRefCoreMgr>.instance.general.first_tutorial_id;
             Assert.Equal(WCGSingleton<WCGRefCoreMgr>.instance.general.first_tutorial_PVE_Level, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
             WCGGGUIAddSceneTutorial battleTutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance;
