@@ -108,7 +108,7 @@ namespace Tests.Jobs
         public void SeasonSettlementKeepsThePlayersRankAndShowsItsReward()
         {
             GameStart.login("match_tester", "secret");
-            long uid = WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID;
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             ZALSALIO.p003_NormalOp.ZALSALIO_003_008_RetSeasonRankList ranks = new ZALSALIO.p003_NormalOp.ZALSALIO_003_008_RetSeasonRankList();
             foreach (long player in new long[] { uid + 1, uid + 2, uid })
             {
