@@ -17,6 +17,20 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class PVETests
     {
+        /// <summary>
+        /// The main window's PVE button, the level at _index in the chapter's list, then its detail's
+        /// fight button: the game asks to enter _levelId, and the level's battle starts.
+        /// </summary>
+        private static void _fightLevel(int _index, long _levelId)
+        {
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[_index].comfirmBtn);
+            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
+            Assert.Equal(_levelId, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+        }
+
         [Fact]
         public void LevelListMarksTheLevelAndEnteringItStartsItsBattle()
         {
@@ -32,12 +46,7 @@ namespace Tests.Jobs
             // asks to enter; the server lets the player in
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             HashSet<string> mainWindows = MainScreenTests._shownWindows();
-            GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
-            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].comfirmBtn);
-            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
-            Assert.Equal(1001, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
-            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            _fightLevel(0, 1001);
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
             Assert.Equal(101, battle.SelfTeam.Player.actorIds[0].Id);
@@ -92,12 +101,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
 
             // The chapter's next level is open: its detail's fight button enters its battle
-            GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
-            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[1].comfirmBtn);
-            GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
-            Assert.Equal(1002, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
-            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
+            _fightLevel(1, 1002);
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
 
