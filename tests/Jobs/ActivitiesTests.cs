@@ -38,12 +38,16 @@ namespace Tests.Jobs
 
             // The right bar's activity button: the activity's tab shows its page, whose button asks for the reward
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainRightBar.instance.isShow));
+            // The activity's dates are checked against the server's time, which the answer to the first heartbeat gives
+            Assert.True(GameStart.runUntil(() => WCGFpsAndPingMgr.instance.serverTimeTag > 0));
             GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnActivity);
             try
             {
                 Transform pages = WCGGGUIWndActivityWnd.instance.wnd.activityWndParentPos;
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndActivityWnd.instance.isShow && 1 == pages.childCount));
                 WCGGGUIMonoActivityItemWnd page = pages.GetChild(0).GetComponent<WCGGGUIMonoActivityItemWnd>();
+                // Its dates: the activity's join times
+                Assert.Equal("01/01/2024 to 12/31/2099", page.txtActivityTime.text);
                 // The step's reward: the gems and the potion
                 Assert.Equal(2, page.taskRewardGrid.itemContainer.transform.childCount);
                 Assert.True(page.canGetReward[0].activeSelf);

@@ -40,6 +40,8 @@ namespace Tests.Jobs
                 WCGGGUIMonoBagGridItem shown = Assert.Single(WCGGGUIWndBag.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBagGridItem>(),
                     _cell => "Potion" == _cell.item.txtName.text);
                 Assert.Equal("x5", shown.item.txtNum.text);
+                // The detail of the item, selected first
+                Assert.Equal("A potion. Use it from the bag.", WCGGGUIWndBagDetailBar.instance.wnd.itemDes.text);
 
                 ZALSALIO_019_004_RetUpdateBagItem update = new ZALSALIO_019_004_RetUpdateBagItem();
                 update.setBagItemInfo(_item(2001, 1200));

@@ -46,6 +46,9 @@ namespace Tests.Jobs
             // The main window's arena button, then the detail's challenge button
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.EQUITABLE_ARENA);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
+            // The started arena's detail: the next win's reward and what its 2 wins have won (the gems and the potion each)
+            WCGGGUIMonoEquitableArenaDetail detail = WCGGGUIWndEquitableArena.instance.wnd.equitableArenaDetailMono;
+            Assert.Equal((2, 2), (detail.nextWinRewardGridMono.itemContainer.transform.childCount, detail.alreadyHaveRewardGridMono.itemContainer.transform.childCount));
             // The second arena's fight button opens its confirm, whose fight button tells of the
             // missing gems, then of a run started elsewhere, and with a free try signs up
             WCGGGUIMonoEquitableArena screen = WCGGGUIWndEquitableArena.instance.wnd;
@@ -53,6 +56,8 @@ namespace Tests.Jobs
             Assert.Equal("Super Equitable Arena", item.equitableArenaName.text);
             GameStart.click(item.fightBtn);
             Assert.True(GameStart.runUntil(() => screen.equitableArenaConfirmFightMono.gameObject.activeSelf, 20));
+            // Its win and lose rewards
+            Assert.Equal((2, 2), (screen.equitableArenaConfirmFightMono.maxRewardGridMono.itemContainer.transform.childCount, screen.equitableArenaConfirmFightMono.minRewardGridMono.itemContainer.transform.childCount));
             GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);
             UnityEngine.UI.Text tip = WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text;
             Assert.Equal("Not enough gems.", tip.text);

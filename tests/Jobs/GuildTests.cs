@@ -29,11 +29,16 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && WCGGGUIWndGuildJoin.instance.isShow));
             Assert.False(WCGGGUIWndGuildInfo.instance.isShow);
             ZALSALIO_014_002_RetQueryGuildList list = new ZALSALIO_014_002_RetQueryGuildList();
-            list.getGuildList().Add(_guild(81, "Knights"));
+            Common_GuildInfo knights = _guild(81, "Knights");
+            knights.setLevel(1);
+            knights.setMemberCnt(3);
+            list.getGuildList().Add(knights);
             Assert.True(GameStart.receive(list));
             Transform items = WCGGGUIWndGuildJoin.instance.wnd.monoGuildGrid.itemContainer.transform;
             Assert.Equal(1, items.childCount);
             Assert.Equal("Knights", items.GetChild(0).GetComponent<WCGGGUIMonoGuildItem>().txtName.text);
+            // Its 3 members of its level's 30
+            Assert.Equal("3/30", items.GetChild(0).GetComponent<WCGGGUIMonoGuildItem>().txtMemCount.text);
 
             // The search and create tabs' pages
             GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.SEARCH_GUILD).monoTab.btnSelect);

@@ -106,6 +106,8 @@ namespace Tests.Jobs
             // The email binding's confirm sends the address; the server's refusal shows its reason
             GameStart.click(main.emailBindingBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEmailBinding.instance.isShow));
+            // Its reward: the gems and the potion
+            Assert.Equal(2, WCGGGUIWndEmailBinding.instance.wnd.pveLevelRewardGridMono.itemContainer.transform.childCount);
             WCGGGUIWndEmailBinding.instance.wnd.inputField.text = "someone@example.com";
             GameStart.click(WCGGGUIWndEmailBinding.instance.wnd.comfirmBtn);
             ZALSALIO.p003_NormalOp.ZALSALIO_003_014_RetBindingMail refused = new ZALSALIO.p003_NormalOp.ZALSALIO_003_014_RetBindingMail();

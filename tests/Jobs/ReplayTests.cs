@@ -130,6 +130,13 @@ namespace Tests.Jobs
             Assert.True(stage.BattleMgr._logicTimeMS >= 5000);
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleRecord>.instance.isEntered);
             Assert.True(_ATWCGBasicUIScene<WCGGUISceneReplay>.instance.isEntered);
+            // The resource panel: each side's row shows its gold and rough
+            WCGGGUIMonoBattleReplayRes res = WCGGGUIWndBattleReplayRes.instance.wnd;
+            foreach (WCGGGUIMonoOpponentResGrid side in new[] { res.monoOpponentResGrid_left, res.monoOpponentResGrid_right })
+            {
+                WCGGGUIMonoOpponentResItem row = Assert.Single(side.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentResItem>());
+                Assert.Equal(("0", "0"), (row.monoGoldRes.txtResCount.text, row.monoRoughRes.txtResCount.text));
+            }
 
             // The replay's controls: fast forward doubles the speed, the play toggle pauses the battle
             WCGGGUIMonoBattleReplayControl control = WCGGGUIWndBattleReplayControl.instance.wnd;
