@@ -37,7 +37,8 @@ public class WCGGUIAddQueueSummonOpenNode : WCGUIQueueBaseNode {
     }
 
     public override void QuitNode() {
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSummonOpen>.instance.hideScene(WCGSingleton<SummonOpenMgr>.instance.CheckNext);
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSummonOpen>.instance.quitScene();
+        WCGSingleton<SummonOpenMgr>.instance.CheckNext();
     }
 
     public override void onRollBackQuit() {

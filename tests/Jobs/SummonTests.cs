@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
     /// the server starts its unlocking. A summon bought in the shop's summon tab shows its gained
-    /// cards with their counts and closes back to the shop.
+    /// cards with their counts and closes back to the shop, each time when two are bought in a row.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class SummonTests
@@ -68,44 +68,48 @@ namespace Tests.Jobs
             shop.setRemainsec(3600);
             shop.addGoodsList(goods);
             Assert.True(GameStart.receive(shop));
-            GameStart.click(Assert.Single(WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSummonShopGoodsItem>()).goodsBtn);
-            // Its popup lists the summon's random items, the two cards; buying it asks the server
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
-            WCGGGUIMonoShopSummonGoodsBuyBar popup = WCGGGUIWndShopSummonGoodsBuyBar.instance.wnd;
-            Assert.Equal(new[] { "Footman", "Archer" }, System.Array.ConvertAll(popup.randomItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopBoxGoodsRandomGridItem>(), _item => _item.itemName.text));
-            GameStart.click(popup.goodsBtn);
-            Assert.True(GameStart.runUntil(() => !WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
+            // Two summons in a row, the second with other counts: each shows its own cards
+            foreach (int count in new[] { 1, 2 })
+            {
+                GameStart.click(Assert.Single(WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSummonShopGoodsItem>()).goodsBtn);
+                // Its popup lists the summon's random items, the two cards; buying it asks the server
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
+                WCGGGUIMonoShopSummonGoodsBuyBar popup = WCGGGUIWndShopSummonGoodsBuyBar.instance.wnd;
+                Assert.Equal(new[] { "Footman", "Archer" }, System.Array.ConvertAll(popup.randomItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopBoxGoodsRandomGridItem>(), _item => _item.itemName.text));
+                GameStart.click(popup.goodsBtn);
+                Assert.True(GameStart.runUntil(() => !WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
 
-            // The server's notice of the summon's gained cards: the result loads the summon's book and a card for each
-            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList gained = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
-            gained.setBoxId(301);
-            foreach (long uniformId in new long[] { 101, 103 })
-            {
-                ZALSALIO_UniformItem item = new ZALSALIO_UniformItem();
-                item.setUniformId(uniformId);
-                item.setCount(1);
-                gained.addItemList(item);
+                // The server's notice of the summon's gained cards: the result loads the summon's book and a card for each
+                ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList gained = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
+                gained.setBoxId(301);
+                foreach (long uniformId in new long[] { 101, 103 })
+                {
+                    ZALSALIO_UniformItem item = new ZALSALIO_UniformItem();
+                    item.setUniformId(uniformId);
+                    item.setCount(count);
+                    gained.addItemList(item);
+                }
+                Assert.True(GameStart.receive(gained));
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow));
+                WCGGGUIMonoSummonOpen open = WCGGGUIWndSummonOpen.instance.wnd;
+                Assert.NotNull(open.parentBook.GetComponentInChildren<WCGGGUIMonoSummonOpenBook>());
+                Assert.True(open.btnSkipOpenBook.activeSelf);
+                // Skipping the book's opening flies the two cards to the two places of a two card result
+                GameStart.click(open.btnSkipOpenBook);
+                Assert.True(GameStart.runUntil(() => open.goOpenTip.activeSelf));
+                Assert.False(open.btnSkipOpenBook.activeSelf);
+                WCGGGUIMonoSummonOpenCard[] cards = open.parentCard.GetComponentsInChildren<WCGGGUIMonoSummonOpenCard>();
+                Assert.Equal(2, cards.Length);
+                Assert.All(cards, _card => Assert.Equal("x" + count, _card.txtNum.text));
+                // Each card turned, the close button shows and leads back to the shop
+                foreach (WCGGGUIMonoSummonOpenCard card in cards)
+                {
+                    GameStart.click(card.btnTurn);
+                }
+                Assert.True(GameStart.runUntil(() => open.btnClose.activeSelf));
+                GameStart.click(open.btnClose);
+                Assert.True(GameStart.runUntil(() => !WCGGGUIWndSummonOpen.instance.isShow && WCGGGUIWndSummonShopBar.instance.isShow));
             }
-            Assert.True(GameStart.receive(gained));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow));
-            WCGGGUIMonoSummonOpen open = WCGGGUIWndSummonOpen.instance.wnd;
-            Assert.NotNull(open.parentBook.GetComponentInChildren<WCGGGUIMonoSummonOpenBook>());
-            Assert.True(open.btnSkipOpenBook.activeSelf);
-            // Skipping the book's opening flies the two cards to the two places of a two card result
-            GameStart.click(open.btnSkipOpenBook);
-            Assert.True(GameStart.runUntil(() => open.goOpenTip.activeSelf));
-            Assert.False(open.btnSkipOpenBook.activeSelf);
-            WCGGGUIMonoSummonOpenCard[] cards = open.parentCard.GetComponentsInChildren<WCGGGUIMonoSummonOpenCard>();
-            Assert.Equal(2, cards.Length);
-            Assert.All(cards, _card => Assert.Equal("x1", _card.txtNum.text));
-            // Each card turned, the close button shows and leads back to the shop
-            foreach (WCGGGUIMonoSummonOpenCard card in cards)
-            {
-                GameStart.click(card.btnTurn);
-            }
-            Assert.True(GameStart.runUntil(() => open.btnClose.activeSelf));
-            GameStart.click(open.btnClose);
-            Assert.True(GameStart.runUntil(() => !WCGGGUIWndSummonOpen.instance.isShow && WCGGGUIWndSummonShopBar.instance.isShow));
 
             WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
             WCGGGUIAddSceneShop.instance.quitScene();
