@@ -132,6 +132,15 @@ namespace Tests.Jobs
             }
         }
 
+        /// <summary>No text shown holds a language key (#*... or $*...).</summary>
+        private static void _assertNoKeyShown()
+        {
+            foreach (UnityEngine.UI.Text text in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>())
+            {
+                Assert.DoesNotMatch(@"[#$]\*", text.text);
+            }
+        }
+
         [Fact]
         public void LanguageListOffersTwoLanguagesAndTheOtherRelogsInWithItsTexts()
         {
@@ -155,6 +164,24 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
                 _loginToMain("language_tester", new List<string>());
                 Assert.Equal(EWCGLanguage.ZH_CN == other ? "新兵" : "Recruit", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*grade_0"));
+
+                // The main screen, each settings tab and the sign out box show its texts, no key
+                _assertNoKeyShown();
+                GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow));
+                Assert.Equal(EWCGLanguage.ZH_CN == other ? "简体中文" : "English", WCGGGUIWndSettingsBasic.instance.wnd.languageText.text);
+                foreach ((EWCGSettingsType type, Func<bool> isShow) in new (EWCGSettingsType, Func<bool>)[] { (EWCGSettingsType.PUSH, () => WCGGGUIWndSettingsPush.instance.isShow),
+                    (EWCGSettingsType.QUICK_MSG, () => WCGGGUIWndEditQuickMessage.instance.isShow), (EWCGSettingsType.BASIC, () => WCGGGUIWndSettingsBasic.instance.isShow) })
+                {
+                    GameStart.click(Assert.Single(WCGGGUIWndSettings.instance.wnd.tabList, _tab => type == _tab.type).clickBtn);
+                    Assert.True(GameStart.runUntil(isShow));
+                    _assertNoKeyShown();
+                }
+                GameStart.click(WCGGGUIWndSettingsBasic.instance.wnd.signOutbtn);
+                Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+                Assert.Equal(EWCGLanguage.ZH_CN == other ? "确定要退出登录吗？" : "Log out?", WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.textLabel.text);
+                _assertNoKeyShown();
+                GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
             }
             finally
             {
