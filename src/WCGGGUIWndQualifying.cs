@@ -311,6 +311,13 @@ public class WCGGGUIWndQualifying : _ATALBasicUIWnd<WCGGGUIMonoQualifying>
             return;
         }
 
+        // The badge of an earlier showing goes first, so a showing never adds a second one under
+        // gradePos.
+        if (_m_gradeLoadInfo != null)
+        {
+            _m_gradeLoadInfo.discard();
+        }
+
         // The badge prefab loads asynchronously; _showDetail is passed as the callback that runs
         // once the show animation completes.
         _m_gradeLoadInfo = new WCGGGradeLoadInfo(ref2.grade_prefab, wnd.gradePos);

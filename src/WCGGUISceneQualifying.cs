@@ -14,8 +14,11 @@ public class WCGGUISceneQualifying
             () => 
             {
                 _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterScene();
-                // The enter delegate resets the main menu to its default view after it loads.
-                _ATWCGBasicUIScene<WCGGUISceneMain>.instance.regEnterDelegate(_ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterDefaultView);
+                // The enter delegate resets the main menu to its default view after it loads, which
+                // hides the ranked view shown over it (the main window's ranked main button), and
+                // the view's queue node goes with it (none is left when the main window opened it).
+                _ATWCGBasicUIScene<WCGGUISceneMain>.instance.regEnterDelegate(() => _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.DEFAULT));
+                WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
             }
             );
     }

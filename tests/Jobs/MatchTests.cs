@@ -6,9 +6,9 @@ using ZALSALIO.p002_MatchOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Qualifying (ranked) match (job 6): the ranked window from the main screen, its 1v1 button and
-    /// 2v2 panel, the server's answers to the match request, the match found and the players'
-    /// confirms, up to where the battle would start.
+    /// Qualifying (ranked) match (job 6): the ranked window from the main screen (whose return leads
+    /// back to the main screen), its 1v1 button and 2v2 panel, the server's answers to the match
+    /// request, the match found and the players' confirms, up to where the battle would start.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MatchTests
@@ -51,10 +51,22 @@ namespace Tests.Jobs
         public void RankedMatchIsSearchedFoundAndConfirmed()
         {
             long uid = _loginIdle();
+            // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            HashSet<string> mainWindows = MainScreenTests._shownWindows();
+            // The ranked main button's screen returns to the main screen's windows alone and takes its
+            // view queue node: the top bar's mailbox then closes back to the main screen
+            GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            Assert.Subset(mainWindows, MainScreenTests._shownWindows());
+            MainScreenTests._mailboxClosesToTheMainScreen();
+
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
             GameStart.frames(1);
-            // The player's grade badge shows
+            // The player's grade badge shows, one for the second showing too
             Transform gradePos = WCGGGUIWndQualifying.instance.wnd.gradePos;
             Assert.True(GameStart.runUntil(() => 1 == gradePos.childCount && gradePos.GetChild(0).gameObject.activeSelf, 50));
 
