@@ -108,12 +108,15 @@ namespace Tests.Jobs
             Assert.Equal(3, settlement.battleResult.selfCamp.score);
             Assert.Equal(2, settlement.battleResult.enemyCamp.campId);
 
-            // The result's confirm: the grade step (the new player's grade 0 badge goes up to the top
-            // grade 1's, whose score counts to its end), then the reward, then the camps, whose confirm
-            // leads back to the main screen.
+            // The result's confirm: the grade step (the new player's Recruit badge goes up to Bronze's,
+            // which shows its name and fills its stars, Bronze being no legend grade, whose badge
+            // shows a score), then the reward, then the camps, whose confirm leads back to the main
+            // screen.
             GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
             Assert.True(WCGGGUIWndGradeBackGroud.instance.isShow);
-            Assert.NotNull(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade);
+            WCGGGUIMonoGrade bronze = null;
+            Assert.True(GameStart.runUntil(() => null != (bronze = Array.Find(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade.GetComponentsInChildren<WCGGGUIMonoGrade>(), _g => "Bronze" == _g.txtGradeName.text)), 300));
+            Assert.True(bronze.starGo.activeSelf && !bronze.legendGo.activeSelf);
             Assert.False(WCGGGUIWndBattleSettlementReward.instance.isShow);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
             Assert.False(WCGGGUIWndGradeBackGroud.instance.isShow);
