@@ -15,7 +15,9 @@
 // - the key "active" (false) leaves the node's object inactive, as the prefab held it.
 // A field value is read as in ScriptableObjects.json (numbers, strings, enum names, [Serializable]
 // classes and structs as objects, lists and arrays as arrays; a string in an engine object field
-// names an asset). In a field of a GameObject, Transform or component type (or a list or array of
+// names an asset; in a GameObject field, first an object of that name that the layout made before
+// under the script's object, as a prefab holds one object in two places, e.g. two states' lists:
+// "enableGo": [{}, "cardStateInfoList0.enableGo0"]). In a field of a GameObject, Transform or component type (or a list or array of
 // them), an object is a blank child named like the field (a list item: the field's name and its
 // index; in a [Serializable] class, the class's field or item name, a dot and the member's name, e.g.
 // "showList0.liveItem1") that holds that component with the object's values; the object may name
@@ -124,6 +126,7 @@ namespace UnityEngine
                 for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i);
                 return a;
             }
+            if (v.ValueKind == JsonValueKind.String && type == typeof(GameObject) && owner.transform.Find(v.GetString()) is Transform held) return held.gameObject;
             if (v.ValueKind == JsonValueKind.Object && !typeof(Object).IsAssignableFrom(type))
             {
                 object obj = Activator.CreateInstance(type, true);

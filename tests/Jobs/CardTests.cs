@@ -97,6 +97,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(_update(false, 10)));
             Assert.True(cards.isCardCanCombine(101));
             Assert.True(GameStart.runUntil(() => "10/10" == info.txtChipProgress.text));
+            // The atlas cell (under the info) keeps its count shown in the can combine state, as in the other chip state
+            Assert.True(_atlasCard().txtChipProgress.transform.parent.gameObject.activeSelf);
 
             // Combining unlocks the card; the chips now count toward its next level
             GameStart.click(info.btnCombineCard);
@@ -181,6 +183,8 @@ namespace Tests.Jobs
             Assert.True(cell.getCardItemStateInfo(EWCGCradItemState.WHOLE_CARD_CAN_NOT_CARD_UP).enableGo[0].activeSelf);
             // Its upgrade countdown, under the upgrade's state, is no longer shown
             Assert.False(cell.cardUpCountDownText.gameObject.activeInHierarchy);
+            // nor its chip count, under the chip states'
+            Assert.False(cell.txtChipProgress.gameObject.activeInHierarchy || cell.txtLeftUseTimes.gameObject.activeInHierarchy);
             // Its info lists the level 2 attributes
             GameStart.click(cell.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
