@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems, whose info then shows; a member's leave asks first.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems, whose info then shows and signs; a member's leave asks first.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -63,6 +63,14 @@ namespace Tests.Jobs
             Assert.True(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
             Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+
+            // The daily sign: the server's answer shows the signed state
+            WCGGGUIMonoGuildInfo guildInfo = WCGGGUIWndGuildInfo.instance.wnd;
+            Assert.True(guildInfo.unSignShow[0].activeSelf && !guildInfo.signedShow[0].activeSelf);
+            GameStart.click(guildInfo.btnSign);
+            MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_030_ReqGuildDailySign>();
+            Assert.True(GameStart.receive(new ZALSALIO_014_030_RetGuildDailySign()));
+            Assert.True(guildInfo.signedShow[0].activeSelf && !guildInfo.unSignShow[0].activeSelf);
 
             // The info's tabs: the guild chat first, then the members, shop and donations pages
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMemberChat.instance.isShow));

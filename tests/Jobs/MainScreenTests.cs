@@ -11,7 +11,7 @@ namespace Tests.Jobs
     /// The main screen (job 2) and what it opens: main buttons with a view type, the windows left
     /// after a scene's back button, another account after signing out, and slips seen there
     /// (settings' quality, a task claim, a searched password room); the email binding's refusal
-    /// (job 28).
+    /// and wait (job 28).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MainScreenTests
@@ -112,6 +112,11 @@ namespace Tests.Jobs
             refused.setErrCode(2);
             Assert.True(GameStart.receive(refused));
             Assert.Equal("This email address is already bound.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            // Opened again, the sent binding shows its wait
+            GameStart.click(main.emailBindingBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmailBinding.instance.isShow));
+            Assert.True(WCGGGUIWndEmailBinding.instance.wnd.unableShow[0].activeSelf);
+            GameStart.click(WCGGGUIWndEmailBinding.instance.wnd.quiteBtn);
         }
 
         [Fact]

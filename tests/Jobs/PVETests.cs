@@ -92,6 +92,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => pve.isPass(1001)));
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
+            Assert.True(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].clearanceShowGo[0].activeInHierarchy);
             int kept = WCGGSMsgDealer.instance.sendBackMsgCount;
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].comfirmBtn);
             Assert.Equal("You have already cleared this challenge.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
