@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
     /// ready screen, and another player joining a slot (the battle would start after); the room
-    /// screen's join of a locked room and its create tab, with passwords, and the created room's
+    /// screen's join of a locked room and its create tab, with passwords, its 2v2 mode's rooms, and the created room's
     /// ready screen left back to the main screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -114,6 +114,19 @@ namespace Tests.Jobs
             OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom join = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_022_ReqJoinCustomRoom>();
             Assert.Equal((4321L, "abcd1"), (join.getRoomId(), join.getPassword()));
             Assert.False(rooms.monoCheckPsw.gameObject.activeSelf);
+
+            // The mode list's 2v2 asks for that mode's rooms; a 2v2 room names its map
+            GameStart.click(rooms.btnMatchMode);
+            GameStart.click(rooms.monoBattleModeList.monoBattleModeButtonList.Find(_b => _b.type == EWCGCustomMatchType.TWO_TO_TWO).monoModeSelectButton.btnSelect);
+            Assert.Equal((int)EWCGCustomMatchType.TWO_TO_TWO, MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_018_ReqCustomRoomList>().getType());
+            Common_CustomRoomListItem pair = new Common_CustomRoomListItem();
+            pair.setRoomId(4322);
+            pair.setMatchType((int)EWCGCustomMatchType.TWO_TO_TWO);
+            pair.setDungeonId(3);
+            ZALSALIO_008_018_RetCustomRoomList twos = new ZALSALIO_008_018_RetCustomRoomList();
+            twos.addRooms(pair);
+            Assert.True(GameStart.receive(twos));
+            Assert.Equal("2 vs 2", rooms.monoRoomGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleRoomItem>().txtMapName.text);
 
             // The create tab's page creates a room of its first map with a password
             GameStart.click(WCGGGUIWndCustomBattleRoom.instance.wnd.monoTabList.Find(_t => _t.type == EWCGCustomBattleRoomTab.CREATE).monoTab.btnSelect);
