@@ -57,7 +57,8 @@ public class WCGGGUIWndFriend : _ATALBasicUIWnd<WCGGGUIMonoFriend>
         WinMsg.RegisterMsg(WinMsgType.ON_REMOVE_APP, _onRemoveFriendApp);
 
         // The friend tab is selected on every show. If it is already selected nothing happens, so
-        // its page is not shown again.
+        // its page is not shown again; a friend scene left discards this window, so the next
+        // opening selects the tab anew.
         setSelectTab(EWCGGUIFriendTabType.FRIEND);
         _refreshWindow();
     }

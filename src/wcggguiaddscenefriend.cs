@@ -14,8 +14,11 @@ public class WCGGGUIAddSceneFriend : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneF
 
     protected override void _onQuitScene()
     {
-        // Discarding through the manager also frees the add-friend window if it was loaded.
-        WCGGGUIFriendWndMgr.instance.discardAllObj();
+        // The friend windows only: the center tips that the manager also holds stay loaded for the
+        // main scene, which this scene is shown over.
+        WCGGGUIWndFriend.instance.discard();
+        WCGGGUIWndFriendList.instance.discard();
+        WCGGGUIWndAddFriend.instance.discard();
     }
 
     protected override void _onSceneInited()
@@ -38,6 +41,7 @@ public class WCGGGUIAddSceneFriend : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneF
         WCGGGUIWndFriend.instance.hideWnd();
         WCGGGUIWndFriendList.instance.hideWnd();
         WCGGGUIWndAddFriend.instance.hideWnd();
+        quitScene();
 
         if (_delegate != null)
         {

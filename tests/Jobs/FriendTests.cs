@@ -4,7 +4,7 @@ using ZALSALIO.p007_FriendOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Friends (job 17): an application shown on the friend screen, agreed by a player with two friends, and the new friend listed; the screen's return leads back to the main screen.</summary>
+    /// <summary>Friends (job 17): an application shown on the friend screen, agreed by a player with two friends, and the new friend listed; the screen's return leads back to the main screen, and the screen opened again lists the friends.</summary>
     [Collection("ALMonoTaskMgr")]
     public class FriendTests
     {
@@ -64,11 +64,22 @@ namespace Tests.Jobs
             Assert.Equal(3, friends.childCount);
             Assert.Contains(friends.GetComponentsInChildren<WCGGGUIMonoFriendItem>(), _item => "pal" == _item.monoPlayerIcon.txtName.text);
 
-            // The return shows only the main screen's windows and takes its view queue node: the top bar's mailbox then closes back to them
+            // The return shows only the main screen's windows (its tips' too) and takes its view queue node: the top bar's mailbox then closes back to them
             GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainTopBar.instance.isShow));
             Assert.False(WCGGGUIWndFriend.instance.isShow || WCGGGUIWndFriendList.instance.isShow);
+            Assert.Contains("center_tips", MainScreenTests._shownWindows());
             MainScreenTests._mailboxClosesToTheMainScreen();
+
+            // Opened again, by the top bar and then by the main window's own friend button, the screen lists the friends each time
+            foreach (GameObject friendBtn in new[] { WCGGGUIWndMainTopBar.instance.wnd.btnFriend, WCGGGUIWndMain.instance.wnd.btnFriend })
+            {
+                GameStart.click(friendBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndFriendList.instance.isShow));
+                Assert.Equal(3, WCGGGUIWndFriendList.instance.wnd.monoFriend.itemContainer.transform.childCount);
+                GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndFriend.instance.isShow));
+            }
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();

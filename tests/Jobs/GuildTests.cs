@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems, whose info then shows; a member's leave asks first.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems, whose info then shows; a member's leave asks first; after a visit to the friend screen, a member's look-up opens the guild member detail.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -96,6 +96,12 @@ namespace Tests.Jobs
             info.setGuildInfo(_guild(82, "Lancers"));
             info.setGuildPost((int)EWCGGuildPost.MEMBER);
             Assert.True(GameStart.receive(info));
+            // A visit to the friend screen first (from an empty view queue): the top bar's friend button and the screen's return
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
+            GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
             Assert.Equal("Lancers", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
@@ -117,7 +123,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(members));
             Assert.Equal("ID:7010", Assert.Single(WCGGGUIWndGuildMember.instance.wnd.GetComponentsInChildren<WCGGGUIMonoGuildMemberItem>(), _row => "lancer" == _row.monoPlayerIcon.txtName.text).monoPlayerIcon.txtId.text);
 
-            // The members page's master, looked up by a click and shown by the next: a plain member sees no kick or set master
+            // The members page's master, looked up by a click and shown by the next in the guild member detail (not in the friend
+            // screen's player window): a plain member sees no kick or set master
             Common_GuildMemberInfo master = new Common_GuildMemberInfo();
             master.setUid(8201);
             master.setGuildPost((int)EWCGGuildPost.MASTER);
@@ -133,6 +140,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(lookUp));
             GameStart.click(row);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMemberDetail.instance.isShow));
+            Assert.False(WCGGGUIWndPlayerDetails.instance.isShow);
             WCGGGUIMonoGuildMemberDetail detail = WCGGGUIWndGuildMemberDetail.instance.wnd;
             Assert.False(detail.btnKickOutGuild.activeInHierarchy || detail.btnSetGuildMaster.activeInHierarchy);
 
