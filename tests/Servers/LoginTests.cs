@@ -17,10 +17,18 @@ namespace Tests.Servers
             GameStart.start();
         }
 
+        /// <summary>Logs the account in and waits for this login's relogin key, which the server gives after its login answer (a new one each login).</summary>
+        private static void _loginWithItsKey(string _userName)
+        {
+            string lastKey = WCGGSClientListener.ReloginKey;
+            GameStart.login(_userName, "secret");
+            Assert.True(GameStart.runUntil(() => WCGGSClientListener.ReloginKey != lastKey));
+        }
+
         [Fact]
         public void AccountLoginReachesTheGameServerAndGetsHeartbeatAnswers()
         {
-            GameStart.login("login_tester", "secret");
+            _loginWithItsKey("login_tester");
 
             Assert.True(WCGSingleton<WCGAccountMgr>.instance.UID > 0);
             Assert.Equal(WCGSingleton<WCGAccountMgr>.instance.UID, WCGGSClientListener.instance.UID);
@@ -84,10 +92,7 @@ namespace Tests.Servers
         [Fact]
         public void LostConnectionLogsInAgainWithTheReloginKey()
         {
-            string lastKey = WCGGSClientListener.ReloginKey;
-            GameStart.login("reconnect_tester", "secret");
-            // The server gives this login's key after its login answer
-            Assert.True(GameStart.runUntil(() => WCGGSClientListener.ReloginKey != lastKey));
+            _loginWithItsKey("reconnect_tester");
             WCGGSClientListener first = WCGGSClientListener.instance;
             string firstKey = WCGGSClientListener.ReloginKey;
 
