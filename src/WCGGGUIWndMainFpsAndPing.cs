@@ -38,8 +38,6 @@ public class WCGGGUIWndMainFpsAndPing : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattleF
 
     protected override void _onWndInitDone()
     {
-        // Translated once at init and reused on every ping update.
-        _m_strPing = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ping");
     }
 
     //event
@@ -63,6 +61,8 @@ public class WCGGGUIWndMainFpsAndPing : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBattleF
     {
         if (wnd == null)
             return;
+        // Translated on each update: the window stays loaded across a language change's relogin.
+        _m_strPing = WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*ping");
         wnd.ChgPing(_pingState,_ping,_m_strPing);
     }
 }

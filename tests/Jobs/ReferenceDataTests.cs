@@ -167,6 +167,8 @@ namespace Tests.Jobs
 
                 // The main screen, each settings tab and the sign out box show its texts, no key
                 _assertNoKeyShown();
+                // The top bar's ping, loaded before the change, at its next update
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndMainTopBar.instance.wnd.monoFpsAndPingSubWnd.pingText.text.StartsWith(EWCGLanguage.ZH_CN == other ? "延迟" : "Ping"), 4000));
                 GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow));
                 Assert.Equal(EWCGLanguage.ZH_CN == other ? "简体中文" : "English", WCGGGUIWndSettingsBasic.instance.wnd.languageText.text);
