@@ -115,7 +115,8 @@ namespace Tests.Jobs
             Assert.Equal((4321L, "abcd1"), (join.getRoomId(), join.getPassword()));
             Assert.False(rooms.monoCheckPsw.gameObject.activeSelf);
 
-            // The mode list's 2v2 asks for that mode's rooms; a 2v2 room names its map
+            // The mode list, closed on all modes until its button, and its 2v2 asks for that mode's rooms; a 2v2 room names its map
+            Assert.Equal(("All modes", false), (rooms.txtMatchType.text, rooms.monoBattleModeList.gameObject.activeSelf));
             GameStart.click(rooms.btnMatchMode);
             GameStart.click(rooms.monoBattleModeList.monoBattleModeButtonList.Find(_b => _b.type == EWCGCustomMatchType.TWO_TO_TWO).monoModeSelectButton.btnSelect);
             Assert.Equal((int)EWCGCustomMatchType.TWO_TO_TWO, MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_018_ReqCustomRoomList>().getType());

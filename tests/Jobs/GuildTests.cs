@@ -74,7 +74,10 @@ namespace Tests.Jobs
             Assert.True(guildInfo.unSignShow[0].activeSelf && !guildInfo.signedShow[0].activeSelf);
             GameStart.click(guildInfo.btnSign);
             MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_030_ReqGuildDailySign>();
-            Assert.True(GameStart.receive(new ZALSALIO_014_030_RetGuildDailySign()));
+            ZALSALIO_014_030_RetGuildDailySign signed = new ZALSALIO_014_030_RetGuildDailySign();
+            signed.setNextSignRemainSec(3600);
+            Assert.True(GameStart.receive(signed));
+            GameStart.frames(1);
             Assert.True(guildInfo.signedShow[0].activeSelf && !guildInfo.unSignShow[0].activeSelf);
 
             // The info's tabs: the guild chat first, then the members, shop and donations pages
