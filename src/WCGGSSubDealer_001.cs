@@ -30,8 +30,9 @@ public class WCGGSSubDealer_001_006_ReqLookUpOtherPlayerInfo : WCGSubDealer<ZALS
       // If addOtherPlayer gives back null, no UI node is queued.
       if (otherInfo == null) return;
 
-      // The friend scene is checked first. When neither scene is entered, the info is only stored.
-      if (WCGGGUIAddSceneFriend.instance.isEntered)
+      // The friend scenes (the top bar's over the main scene, the main window's own) are checked
+      // first. When no such scene is entered, the info is only stored.
+      if (WCGGGUIAddSceneFriend.instance.isEntered || _ATWCGBasicUIScene<WCGGUISceneFriend>.instance.isEntered)
       {
          WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueueFriendDetailsNode(otherInfo));
       }

@@ -63,20 +63,26 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             GameStart.login("other_info_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMainTopBar.instance.isShow));
-            GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
-            Assert.True(GameStart.runUntil(() => WCGGGUIAddSceneFriend.instance.isEntered));
+            // The friend screen of the top bar's button and that of the main window's own button
+            foreach (UnityEngine.GameObject friendBtn in new[] { WCGGGUIWndMainTopBar.instance.wnd.btnFriend, WCGGGUIWndMain.instance.wnd.btnFriend })
+            {
+                GameStart.click(friendBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
 
-            // The server's answer to a look-up opens the details window of that player
-            ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo other = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo();
-            other.setUid(7701);
-            other.setPlayerName("Looked");
-            ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo lookUp = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo();
-            lookUp.setOtherPlayerInfo(other);
-            Assert.True(GameStart.receive(lookUp));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetails.instance.isShow));
-            Assert.Equal("Looked", WCGGGUIWndPlayerDetails.instance.wnd.topBar.playerNameText.text);
-            GameStart.click(WCGGGUIWndPlayerDetails.instance.wnd.closeBtn);
-            Assert.True(GameStart.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.isEntered));
+                // The server's answer to a look-up opens the details window of that player
+                ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo other = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo();
+                other.setUid(7701);
+                other.setPlayerName("Looked");
+                ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo lookUp = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo();
+                lookUp.setOtherPlayerInfo(other);
+                Assert.True(GameStart.receive(lookUp));
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetails.instance.isShow));
+                Assert.Equal("Looked", WCGGGUIWndPlayerDetails.instance.wnd.topBar.playerNameText.text);
+                GameStart.click(WCGGGUIWndPlayerDetails.instance.wnd.closeBtn);
+                Assert.True(GameStart.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.isEntered));
+                GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndFriend.instance.isShow));
+            }
 
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
