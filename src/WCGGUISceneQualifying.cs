@@ -10,17 +10,9 @@ public class WCGGUISceneQualifying
     // override
     public WCGGUISceneQualifying()
     {
-        regBackAction(
-            () => 
-            {
-                _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterScene();
-                // The enter delegate resets the main menu to its default view after it loads, which
-                // hides the ranked view shown over it (the main window's ranked main button), and
-                // the view's queue node goes with it (none is left when the main window opened it).
-                _ATWCGBasicUIScene<WCGGUISceneMain>.instance.regEnterDelegate(() => _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.DEFAULT));
-                WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
-            }
-            );
+        // The default back to the main scene's default view, which hides the ranked view shown
+        // over it (the main window's ranked main button) and closes its queue node.
+        regBackAction(_backToMainDefaultView);
     }
 
     protected override void _onEnterScene()

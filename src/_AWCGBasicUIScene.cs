@@ -151,9 +151,17 @@ public abstract class _AWCGBasicUIScene : GarvaFen._AALBasicScene
             return;
         }
 
+        _backToMainDefaultView();
+    }
+
+    /// <summary>
+    /// The default back: the main scene's default view hides the view shown over it (e.g. the left
+    /// bar's shop), and the view's queue node goes with it (none is left when the main window
+    /// opened it).
+    /// </summary>
+    protected static void _backToMainDefaultView()
+    {
         WCGGUISceneMain.instance.enterScene();
-        // The main scene's default view hides the view shown over it (e.g. the left bar's shop),
-        // and the view's queue node goes with it (none is left when the main window opened it).
         WCGGUISceneMain.instance.regEnterDelegate(() => WCGGUISceneMain.instance.enterView(EWCGUIViewType.DEFAULT));
         WCGSingleton<WCGGUIQueueMgr>.instance.forceCloseLastNodeByType(typeof(WCGGUIWndQueueMainReuseNode));
     }
