@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems, whose info then shows and signs; a member's leave asks first; after a visit to the friend screen, a member's look-up opens the guild member detail.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; after a visit to the friend screen, a member's look-up opens the guild member detail.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -15,6 +15,11 @@ namespace Tests.Jobs
             guild.setGuildId(_id);
             guild.setGuildName(_name);
             return guild;
+        }
+
+        private static bool _changePanelOpen(WCGGGUIMonoGuildSetting _setting)
+        {
+            return _setting.monoChangeName.gameObject.activeSelf || _setting.monoChangeIcon.gameObject.activeSelf || _setting.monoChangeNational.gameObject.activeSelf || _setting.monoChangeManifesto.gameObject.activeSelf;
         }
 
         [Fact]
@@ -49,6 +54,15 @@ namespace Tests.Jobs
             // Create refuses an empty name, and a name without the 100 gems it costs; with the gems it
             // asks the server, with the first emblem and flag and the default manifesto
             WCGGGUIMonoGuildCreate create = WCGGGUIWndGuildCreate.instance.wnd;
+            // The emblem and flag pickers are closed until their buttons open them
+            Assert.False(create.monoGuildIconList.gameObject.activeSelf || create.monoGuildNationalList.gameObject.activeSelf);
+            GameStart.click(create.btnReplaceIcon);
+            Assert.True(create.monoGuildIconList.gameObject.activeSelf && !create.monoGuildNationalList.gameObject.activeSelf);
+            GameStart.click(create.monoGuildIconList.btnClose);
+            GameStart.click(create.btnReplaceNational);
+            Assert.True(create.monoGuildNationalList.gameObject.activeSelf && !create.monoGuildIconList.gameObject.activeSelf);
+            GameStart.click(create.monoGuildNationalList.btnClose);
+            Assert.False(create.monoGuildNationalList.gameObject.activeSelf);
             GameStart.click(create.btnConfirm);
             Assert.Equal("Enter a guild name.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             create.inputName.text = "Knights";
@@ -64,10 +78,20 @@ namespace Tests.Jobs
             // The server's player guild info after the create: the join screen gives way to the guild's info
             ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
             info.setGuildInfo(_guild(81, "Knights"));
+            info.setGuildPost((int)EWCGGuildPost.MASTER);
             Assert.True(GameStart.receive(info));
             Assert.True(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
             Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+
+            // The master's settings: the change buttons, the limit and condition arrows and dismiss, no leave, no change panel open
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow));
+            WCGGGUIMonoGuildSetting setting = WCGGGUIWndGuildSetting.instance.wnd;
+            Assert.True(setting.btnChangeName.activeInHierarchy && setting.btnNextLimit.activeInHierarchy && setting.btnDismiss.activeInHierarchy);
+            Assert.False(setting.btnQuitGuild.activeInHierarchy || _changePanelOpen(setting));
+            GameStart.click(setting.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildSetting.instance.isShow && WCGGGUIWndGuildInfo.instance.isShow));
 
             // The daily sign: the server's answer shows the signed state
             WCGGGUIMonoGuildInfo guildInfo = WCGGGUIWndGuildInfo.instance.wnd;
@@ -124,7 +148,10 @@ namespace Tests.Jobs
             // The settings' leave button asks the member first, naming the hours before another guild can be joined
             GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow));
-            GameStart.click(WCGGGUIWndGuildSetting.instance.wnd.btnQuitGuild);
+            // A member's settings show none of the master's changes, arrows or dismiss, and no change panel
+            WCGGGUIMonoGuildSetting setting = WCGGGUIWndGuildSetting.instance.wnd;
+            Assert.False(setting.btnChangeName.activeInHierarchy || setting.btnChangeManifesto.activeInHierarchy || setting.btnLastCondition.activeInHierarchy || setting.btnDismiss.activeInHierarchy || _changePanelOpen(setting));
+            GameStart.click(setting.btnQuitGuild);
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
             Assert.Equal("Leave the guild? You can't join another guild for 24 hours.", WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.textLabel.text);
             GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.leftBtn);
