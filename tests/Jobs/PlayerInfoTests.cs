@@ -4,7 +4,7 @@ using ZALSALIO.p003_NormalOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Player info (job 24): the own player's details, a change of name through them, and another player's details.</summary>
+    /// <summary>Player info (job 24): the own player's details, a change of name through them, and another player's details, with only the buttons for whom they show.</summary>
     [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {
@@ -63,6 +63,14 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             GameStart.login("other_info_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMainTopBar.instance.isShow));
+            // The own details, as the player info window's icon opens them: the rename and head buttons, no guild member's kick or set master
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueuePlayerDetailsNode());
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetails.instance.isShow));
+            WCGGGUIMonoPlayerDetailsTopBar bar = WCGGGUIWndPlayerDetails.instance.wnd.topBar;
+            Assert.True(bar.changeNameBtn.activeInHierarchy && bar.playerHeadBtn.activeInHierarchy);
+            Assert.False(bar.kickGuildMemberBtn.activeInHierarchy || bar.setAsGuildMaster.activeInHierarchy);
+            GameStart.click(WCGGGUIWndPlayerDetails.instance.wnd.closeBtn);
+            Assert.True(GameStart.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.isEntered));
             // The friend screen of the top bar's button and that of the main window's own button
             foreach (UnityEngine.GameObject friendBtn in new[] { WCGGGUIWndMainTopBar.instance.wnd.btnFriend, WCGGGUIWndMain.instance.wnd.btnFriend })
             {
@@ -78,6 +86,9 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(lookUp));
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetails.instance.isShow));
                 Assert.Equal("Looked", WCGGGUIWndPlayerDetails.instance.wnd.topBar.playerNameText.text);
+                // Another's details: no rename, kick or leave
+                bar = WCGGGUIWndPlayerDetails.instance.wnd.topBar;
+                Assert.False(bar.changeNameBtn.activeInHierarchy || bar.kickGuildMemberBtn.activeInHierarchy || bar.quitGuildBtnOfSelfDetails.activeInHierarchy || bar.quitGuildBtnOfMemberDetails.activeInHierarchy);
                 GameStart.click(WCGGGUIWndPlayerDetails.instance.wnd.closeBtn);
                 Assert.True(GameStart.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.isEntered));
                 GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
