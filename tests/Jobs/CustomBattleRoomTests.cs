@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
     /// ready screen, and another player joining a slot (the battle would start after); the room
-    /// screen's join of a locked room and its create tab, with passwords, its 2v2 mode's rooms, and the created room's
+    /// screen's join of a locked room and its create tab, with passwords, its 2v2 mode's rooms and a 2v2 room created, and the created room's
     /// ready screen left back to the main screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -129,17 +129,24 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(twos));
             Assert.Equal("2 vs 2", rooms.monoRoomGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleRoomItem>().txtMapName.text);
 
-            // The create tab's page creates a room of its first map with a password
+            // The create tab's page: its 2v2 tab lists the 2v2 map, whose room is created with a password
             GameStart.click(WCGGGUIWndCustomBattleRoom.instance.wnd.monoTabList.Find(_t => _t.type == EWCGCustomBattleRoomTab.CREATE).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoomCreate.instance.isShow && !WCGGGUIWndCustomBattleRoomList.instance.isShow));
-            WCGGGUIWndCustomBattleRoomCreate.instance.wnd.inputPassWord.text = "wxyz9";
-            GameStart.click(WCGGGUIWndCustomBattleRoomCreate.instance.wnd.btnCreate);
+            WCGGGUIMonoCustomBattleRoomCreate create = WCGGGUIWndCustomBattleRoomCreate.instance.wnd;
+            GameStart.click(create.monoTabList.Find(_t => _t.type == EWCGCustomMatchType.TWO_TO_TWO).monoTab.btnSelect);
+            WCGGGUIMonoCustomBattleDungeonItem map = create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>();
+            Assert.Equal("2 vs 2", map.txtTogBg.text);
+            GameStart.click(map.btnSelect);
+            create.inputPassWord.text = "wxyz9";
+            GameStart.click(create.btnCreate);
             OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom config = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom>();
-            Assert.Equal((1L, "wxyz9"), (config.getDungeonId(), config.getPassword()));
+            Assert.Equal((3L, "wxyz9"), (config.getDungeonId(), config.getPassword()));
 
             // The created room's info shows the ready screen alone; left, the select screen's back leads to the main screen with no room window,
             // and the room screen's view queue node (and the arena screen's) is gone: the top bar's mailbox closes back to the main screen
-            Assert.True(GameStart.receive(_roomInfo(WCGSingleton<WCGAccountMgr>.instance.UID)));
+            ZALSALIO_008_006_RetQueryCustomTeamInfo created = _roomInfo(WCGSingleton<WCGAccountMgr>.instance.UID);
+            created.setDungeonId(3);
+            Assert.True(GameStart.receive(created));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleReady.instance.isShow));
             Assert.False(WCGGGUIWndCustomBattleRoom.instance.isShow || WCGGGUIWndCustomBattleRoomCreate.instance.isShow);
             Assert.True(GameStart.receive(new ZALSALIO_008_035_OnLeaveCustomTeam()));
