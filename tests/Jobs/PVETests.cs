@@ -19,13 +19,15 @@ namespace Tests.Jobs
     {
         /// <summary>
         /// The main window's PVE button, the level at _index in the chapter's list, then its detail's
-        /// fight button: the game asks to enter _levelId, and the level's battle starts.
+        /// fight button (the detail reading the level's _intro): the game asks to enter _levelId, and
+        /// the level's battle starts.
         /// </summary>
-        private static void _fightLevel(int _index, long _levelId)
+        private static void _fightLevel(int _index, long _levelId, string _intro)
         {
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[_index].comfirmBtn);
+            Assert.Equal(_intro, WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.levelDetailIntorduce.text);
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
             Assert.Equal(_levelId, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));
@@ -46,7 +48,7 @@ namespace Tests.Jobs
             // asks to enter; the server lets the player in
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             HashSet<string> mainWindows = MainScreenTests._shownWindows();
-            _fightLevel(0, 1001);
+            _fightLevel(0, 1001, "Your first battle: put your unit on the field and defeat the enemy's unit.");
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
             Assert.Equal(101, battle.SelfTeam.Player.actorIds[0].Id);
@@ -102,7 +104,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
 
             // The chapter's next level is open: its detail's fight button enters its battle
-            _fightLevel(1, 1002);
+            _fightLevel(1, 1002, "The enemy is back: defeat its unit once more to clear the chapter.");
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
 
