@@ -7,10 +7,11 @@
 // rest again, and confirms each message of that connection with the count. A heartbeat is
 // answered with the client's time tag and the server's time. It keeps no game data but the client
 // data that the client saves, so the requests of the login flow get the answers of a new player:
-// no cards, friends, mails, lineups, PVE levels or tasks, the first growth stage, the player's uid
-// and name, no bound mail address, and idle. A PVE level asked for is entered, and a PVE battle
-// committed gets its result (no rewards, the grade unchanged) and, when won, its level passed.
-// Other messages are counted and not answered.
+// no cards, friends, mails, lineups, PVE levels or tasks, the first growth stage, level 1, the
+// player's uid and name, no bound mail address, and idle. A PVE level asked for is entered, and a
+// PVE battle committed gets its result (no rewards, the grade unchanged) and, when won, its level
+// passed. The battle records asked for are the account's: none. Other messages are counted and not
+// answered.
 using System;
 using System.Collections.Generic;
 using ALBasicProtocolPack;
@@ -158,15 +159,21 @@ namespace Servers
                     battleState.setBattleState((int)EWCGUserState.IDLE);
                     _conn.send(battleState);
                     break;
+                case 3001:
+                    // The account's battle records: none kept
+                    _conn.send(new ZALSALIO_003_001_RetNormalBattleRecords());
+                    break;
                 case 3003:
                     ZALSALIO_003_003_RetPlayerInfo playerInfo = new ZALSALIO_003_003_RetPlayerInfo();
                     playerInfo.setUid(player.uid);
                     playerInfo.setPlayerName(player.name);
-                    // A new player: each profile param (0 to 14, the head among them) at its start value
+                    // A new player: each profile param (0 to 14, the head among them) at its start value,
+                    // the level at the exp table's first
                     for (int i = 0; i <= 14; ++i)
                     {
                         Common.ZALSALIO_PlayerParam param = new Common.ZALSALIO_PlayerParam();
                         param.setParamIndex(i);
+                        param.setValue(i == (int)EWCGPlayerParam.LEVEL ? 1 : 0);
                         playerInfo.addPlayerParams(param);
                     }
                     _conn.send(playerInfo);

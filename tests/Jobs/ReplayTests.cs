@@ -9,7 +9,8 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Replays and battle records (job 12): the record list from the server fills the record
+    /// Replays and battle records (job 12): the main screen's record button opens the record
+    /// window, empty while the server holds no record; the record list from the server fills the record
     /// manager and its window; the record's detail is unpacked and played by the replay dispatcher;
     /// a battle's settlement opens the data analysis of its players.
     /// </summary>
@@ -66,8 +67,14 @@ namespace Tests.Jobs
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
-            // The record button asks for the list; the server answers with a won 1v1 record and an older lost 2v2 one
-            WCGSingleton<WCGBattleRecordMgr>.instance.reqBattleRecordList();
+            // The main screen's record button asks for the list; the server stand-in holds none: the record screen's empty state
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.battleRecordBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleRecord.instance.isShow, 50));
+            Assert.True(WCGGGUIWndBattleRecord.instance.wnd.monoBattleRecordGrid.goNoRecordTip.activeSelf);
+            GameStart.click(WCGGGUIWndBattleRecord.instance.wnd.btnClose);
+
+            // A server that holds records answers with a won 1v1 record and an older lost 2v2 one
             ZALSALIO_NormalBattleRecordInfo info = new ZALSALIO_NormalBattleRecordInfo();
             info.setRecordId(77);
             info.setDungeonId(1);

@@ -36,9 +36,12 @@ namespace Tests.Jobs
             Assert.Equal(EWCGTeamState.WIN, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.TeamState);
             Assert.Equal((int)EWCGTeamState.WIN, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_003_ReqCommitPVEBattle>().getRes());
 
-            // The result's confirm, then the reward's close: back on the main screen, the out-of-combat step shows
+            // The result's confirm, then the reward (the new player's level 1 and its exp), whose close leads back
+            // to the main screen, where the out-of-combat step shows
             GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
+            WCGGGUIMonoPlayerLevel level = WCGGGUIWndBattleSettlementReward.instance.wnd.monoPlayer;
+            Assert.Equal(("Lv.1", "0/100"), (level.textPlayerLevel.text, level.textPlayerExp.text));
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             WCGGGUIAddSceneOutCombatTutorial tutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && null != tutorial.currentTutorialWnd && tutorial.currentTutorialWnd.isShow, 100));
