@@ -168,6 +168,8 @@ namespace Tests.Jobs
             // The server's card: 5 chips left, 2 seconds of upgrade to go; the game counts them down
             Assert.True(GameStart.receive(_update(true, 5, 2)));
             Assert.Equal(EWCGCradItemState.WHOLE_CARD_ON_CARD_UP, cards.getCardInfo(101).CardState);
+            // The atlas cell (under the info) shows the countdown, not the chips toward the next level ("25/20"), which its whole card states hold
+            Assert.False(_atlasCard().txtCardProgress.transform.parent.gameObject.activeSelf);
             Assert.Contains(cards.getCardInfo(101), cards.getAllOnCardUpStateCardList());
             Assert.True(GameStart.runUntil(() => cards.getCardInfo(101).CardState == EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE));
             Assert.Contains(cards.getCardInfo(101), cards.getAllCardUpCompleteCard());
@@ -185,6 +187,18 @@ namespace Tests.Jobs
             Assert.False(cell.cardUpCountDownText.gameObject.activeInHierarchy);
             // nor its chip count, under the chip states'
             Assert.False(cell.txtChipProgress.gameObject.activeInHierarchy || cell.txtLeftUseTimes.gameObject.activeInHierarchy);
+            // but its max level
+            Assert.True(cell.txtCardProgress.gameObject.activeInHierarchy);
+            Assert.Equal("Max level", cell.txtCardProgress.text);
+            // The race 2000 tab takes the cell for its locked card: its chip count, and no max level
+            ZALSALIO_004_002_OnCardInfoUpdate archer = _update(false, 3);
+            archer.getCard().setCardId(103);
+            Assert.True(GameStart.receive(archer));
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
+            Assert.Same(cell, _atlasCard());
+            Assert.True(cell.txtChipProgress.gameObject.activeInHierarchy);
+            Assert.False(cell.txtCardProgress.gameObject.activeInHierarchy);
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[0].btnSelect);
             // Its info lists the level 2 attributes
             GameStart.click(cell.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
