@@ -64,6 +64,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(start));
             Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > 1000, 100));
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
+            // Nobody on the top bar's camps is marked as given up
+            WCGGGUIMonoBattleTopBar topBar = WCGGGUIWndBattleTopBar.instance.wnd;
+            Assert.False(topBar.selfPlayerDate.giveUpPic.activeSelf || topBar.enemyPlayerDate.giveUpPic.activeSelf);
             // The battle bar shows the card's stock
             Assert.Equal("x1", Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>()).txtArmsNum.text);
 
@@ -94,6 +97,9 @@ namespace Tests.Jobs
                 ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO_010_017_Inter_Camp();
                 camp.setCampID(c);
                 camp.setScore(c == 1 ? 3 : 1);
+                ZALSALIO_010_017_Inter_Group group = new ZALSALIO_010_017_Inter_Group();
+                group.setGroupId(c);
+                camp.addGroups(group);
                 end.addCampList(camp);
             }
             Assert.True(GameStart.receive(end));
@@ -122,6 +128,12 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIWndGradeBackGroud.instance.isShow);
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             Assert.True(WCGGGUIWndBattleSettlementOpponent.instance.isShow);
+            // Each camp's row, none marked as given up
+            WCGGGUIMonoBattleSettlementOpponent camps = WCGGGUIWndBattleSettlementOpponent.instance.wnd;
+            foreach (WCGGGUIMonoBattleSettlementPlayerGrid camp in new[] { camps.selfCamMono, camps.enemyCamMono })
+            {
+                Assert.False(Assert.Single(camp.itemContainer.GetComponentsInChildren<WCGGGUIMonoPlayerData>()).giveUpPic.activeSelf);
+            }
             GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
         }
