@@ -132,7 +132,7 @@ namespace GarvaFen
                 _T_ITEM_WND itemWnd = _m_lItemList[i];
                 if (i >= _m_iTotalCount)
                 {
-                    itemWnd.resetWnd();
+                    itemWnd.hideWnd();
                     continue;
                 }
                 itemWnd.setItemIdx(i);

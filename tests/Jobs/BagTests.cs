@@ -20,6 +20,20 @@ namespace Tests.Jobs
             return item;
         }
 
+        private static ZALSALIO_019_005_RetRemoveBagItem _removed(long _id)
+        {
+            ZALSALIO_019_005_RetRemoveBagItem removed = new ZALSALIO_019_005_RetRemoveBagItem();
+            removed.setItemId(_id);
+            return removed;
+        }
+
+        /// <summary>The one bag cell whose item is shown with that name.</summary>
+        private static void _shown(string _name)
+        {
+            Assert.Single(WCGGGUIWndBag.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBagGridItem>(),
+                _cell => _cell.item.gameObject.activeInHierarchy && _name == _cell.item.txtName.text);
+        }
+
         [Fact]
         public void BagShowsTheItemsTheServerSendsAndTheirNewCounts()
         {
@@ -49,6 +63,23 @@ namespace Tests.Jobs
                 Assert.Equal(1200, kept.count);
                 // More than the cell shows
                 Assert.Equal("999+", shown.itemCount.text);
+
+                // A chest added, removed and added again: the cell used again shows its item, as a potion's does after
+                // the bag emptied, also when the bag is opened again
+                ZALSALIO_019_004_RetUpdateBagItem chest = new ZALSALIO_019_004_RetUpdateBagItem();
+                chest.setBagItemInfo(_item(2002, 1));
+                Assert.True(GameStart.receive(chest));
+                Assert.True(GameStart.receive(_removed(2002)));
+                Assert.True(GameStart.receive(chest));
+                _shown("Chest");
+                Assert.True(GameStart.receive(_removed(2002)));
+                Assert.True(GameStart.receive(_removed(2001)));
+                update.setBagItemInfo(_item(2001, 5));
+                Assert.True(GameStart.receive(update));
+                WCGGGUIAddSceneBag.instance.hideScene(null);
+                WCGGGUIAddSceneBag.instance.showScene();
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBag.instance.isShow));
+                _shown("Potion");
             }
             finally
             {
