@@ -145,6 +145,10 @@ namespace Tests.Jobs
                 Assert.Equal(("0", "0"), (row.monoGoldRes.txtResCount.text, row.monoRoughRes.txtResCount.text));
             }
 
+            // Nobody is marked as given up on the replay's top bar
+            WCGGGUIMonoReplayTopBar topBar = WCGGGUIWndReplayTopBar.instance.wnd;
+            Assert.False(topBar.selfPlayerDate.giveUpPic.activeSelf || topBar.enemyPlayerDate.giveUpPic.activeSelf);
+
             // The replay's controls: fast forward doubles the speed, the play toggle pauses the battle
             WCGGGUIMonoBattleReplayControl control = WCGGGUIWndBattleReplayControl.instance.wnd;
             GameStart.click(control.btnFastFoward);
