@@ -40,6 +40,9 @@ namespace Tests.Jobs
             }
             Assert.Equal(unread + 2, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
             Assert.Equal((unread + 2).ToString(), WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.unReadNumText.text);
+            // The badge of unread mails shows, on the main window and the top bar
+            Assert.True(WCGGGUIWndMain.instance.wnd.emailMonoInfo.unReadNumText.gameObject.activeInHierarchy);
+            Assert.True(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.unReadNumText.gameObject.activeInHierarchy);
 
             // The main screen's mail button opens the mail box, which lists both
             GameStart.click(WCGGGUIWndMain.instance.wnd.emailMonoInfo.mailSystemBtn);
@@ -49,6 +52,11 @@ namespace Tests.Jobs
             Assert.NotNull(_item(items, "News"));
             WCGGGUIMonoEmailItem item = _item(items, "Welcome");
             Assert.NotNull(item);
+            Assert.True(item.unReadGoList[0].activeSelf);
+
+            // Quick delete with only unread mails deletes nothing and says so
+            GameStart.click(WCGGGUIWndEmail.instance.wnd.quickDeleteBtn);
+            Assert.Equal("No mail to delete.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
 
             // Clicking the row asks the server for the content; its answer shows it
             GameStart.click(item.readEmailBtn);
@@ -63,6 +71,8 @@ namespace Tests.Jobs
             Assert.Equal("Welcome", detail.titleText.text);
             Assert.Equal("Hello there", detail.emailInfoText.text);
             Assert.Equal(unread + 1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            Assert.False(item.unReadGoList[0].activeSelf);
+            Assert.True(_item(items, "News").unReadGoList[0].activeSelf);
 
             // The detail's delete button asks the server; its answer takes the mail off the list
             GameStart.click(detail.deleteBtn);
@@ -105,6 +115,8 @@ namespace Tests.Jobs
             WCGGGUIMonoRewardEmailDetail detail = WCGGGUIWndEmail.instance.wnd.rewardEmailDetailMono;
             Assert.True(detail.gameObject.activeSelf);
             Assert.Equal("For you", detail.emailInfoText.text);
+            // A read mail's row has no unread mark
+            Assert.False(_item(WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform, "Gift").unReadGoList[0].activeSelf);
 
             // The claim button asks the server; its answer takes the claimed mail off the box
             GameStart.click(detail.ConfirmBtn);
@@ -118,6 +130,10 @@ namespace Tests.Jobs
             // The box that the top bar opened in the main window's place closes back to the main screen
             GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndEmail.instance.isShow && WCGGGUIWndMain.instance.isShow && WCGGGUIWndMainTopBar.instance.isShow));
+            // With no unread mail neither badge shows
+            Assert.Equal(0, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            Assert.False(WCGGGUIWndMain.instance.wnd.emailMonoInfo.unReadNumText.gameObject.activeInHierarchy);
+            Assert.False(WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.unReadNumText.gameObject.activeInHierarchy);
 
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
