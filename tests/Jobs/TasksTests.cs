@@ -33,8 +33,13 @@ namespace Tests.Jobs
             list.getTaskInfos().Add(unknown);
             ZALSALIO_012_003_RetTaskActiveBoxInfo box = new ZALSALIO_012_003_RetTaskActiveBoxInfo();
             box.setReaminWeekSec(3600);
+            // The day's active score reaches the first box's 20
+            ZALSALIO_012_011_OnUpdateTaskActiveScore score = new ZALSALIO_012_011_OnUpdateTaskActiveScore();
+            score.setDayActive(20);
+            score.setWeekActive(20);
             // What the server sends after the login, before the player opens the tasks
             Assert.True(GameStart.receive(list));
+            Assert.True(GameStart.receive(score));
             Assert.True(GameStart.receive(box));
 
             // The right bar's task button
@@ -48,6 +53,22 @@ namespace Tests.Jobs
                 WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(),
                     _item => "Win Games" == _item.txtTaskName.text);
                 Assert.Equal("3/3", item.txtProgress.text);
+
+                // The active box is ready to open: it looks ready, not unreached nor received
+                WCGGGUIMonoTaskActiveBoxItem activeBox = WCGGGUIWndDailyTask.instance.wnd.monoTaskActive.monoActiveBox;
+                Assert.True(activeBox.reachStateShow[0].activeSelf);
+                Assert.False(activeBox.unReachStateShow[0].activeSelf || activeBox.goReceivedMark.activeSelf);
+                // Opened, the server's next box (50) is not reached
+                GameStart.click(activeBox.btnSelect);
+                MatchTests.lastSent<OBLANOR.p012_TaskOp.OBLANOR_012_004_ReqPickUpTaskActiveBoxPrize>();
+                ZALSALIO_012_004_RetPickUpTaskActiveBoxPrize prize = new ZALSALIO_012_004_RetPickUpTaskActiveBoxPrize();
+                prize.setBoxId(1);
+                Assert.True(GameStart.receive(prize));
+                box.setFetchedNum(1);
+                Assert.True(GameStart.receive(box));
+                Assert.Equal("50", activeBox.txtNeedScore.text);
+                Assert.True(activeBox.unReachStateShow[0].activeSelf);
+                Assert.False(activeBox.reachStateShow[0].activeSelf || activeBox.goReceivedMark.activeSelf);
             }
             finally
             {
