@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Jobs
@@ -14,8 +15,10 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndSettings.instance.isShow && WCGGGUIWndSettingsBasic.instance.isShow));
             Assert.Equal("English", WCGGGUIWndSettingsBasic.instance.wnd.languageText.text);
+            _assertSelectedTab(EWCGSettingsType.BASIC);
             GameStart.click(Assert.Single(WCGGGUIWndSettings.instance.wnd.tabList, _tab => EWCGSettingsType.QUICK_MSG == _tab.type).clickBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEditQuickMessage.instance.isShow && !WCGGGUIWndSettingsBasic.instance.isShow));
+            _assertSelectedTab(EWCGSettingsType.QUICK_MSG);
             // The return button goes back as the window queue does: the settings close
             GameStart.click(WCGGGUIWndSettings.instance.wnd.returnBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndSettings.instance.isShow && !WCGGGUIWndEditQuickMessage.instance.isShow));
@@ -34,6 +37,16 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndEmail.instance.isShow && WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndSettings.instance.isShow);
+        }
+
+        /// <summary>Only the tab of _type shows its selected face, the others their normal face.</summary>
+        private static void _assertSelectedTab(EWCGSettingsType _type)
+        {
+            foreach (WCGGGUIMonoSettingsTab tab in WCGGGUIWndSettings.instance.wnd.tabList)
+            {
+                Assert.Equal(_type == tab.type ? Vector3.one : Vector3.zero, tab.highlight.transform.localScale);
+                Assert.Equal(_type == tab.type ? Vector3.zero : Vector3.one, tab.normal.transform.localScale);
+            }
         }
     }
 }
