@@ -19,6 +19,13 @@ namespace Tests.Jobs
             GameStart.click(Assert.Single(WCGGGUIWndSettings.instance.wnd.tabList, _tab => EWCGSettingsType.QUICK_MSG == _tab.type).clickBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEditQuickMessage.instance.isShow && !WCGGGUIWndSettingsBasic.instance.isShow));
             _assertSelectedTab(EWCGSettingsType.QUICK_MSG);
+            // The editor opens on its defense tab; each type's tab lists that type's messages
+            WCGGGUIMonoEditQuickMessage editor = WCGGGUIWndEditQuickMessage.instance.wnd;
+            Assert.Equal(new[] { "Defend our main city!", "I need help!", "Fall back!" }, quickMessages(editor.monoQuickMessageGrid));
+            GameStart.click(Assert.Single(editor.monoTabList, _tab => EWCGQuickMessageType.ATTACK == _tab.type).monoTab.btnSelect);
+            Assert.Equal(new[] { "Attack now!", "Follow me!", "Hit their main city!" }, quickMessages(editor.monoQuickMessageGrid));
+            GameStart.click(Assert.Single(editor.monoTabList, _tab => EWCGQuickMessageType.COMMUNICATION == _tab.type).monoTab.btnSelect);
+            Assert.Equal(new[] { "Good game!", "Thank you!", "Sorry!" }, quickMessages(editor.monoQuickMessageGrid));
             // The return button goes back as the window queue does: the settings close
             GameStart.click(WCGGGUIWndSettings.instance.wnd.returnBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndSettings.instance.isShow && !WCGGGUIWndEditQuickMessage.instance.isShow));
@@ -47,6 +54,12 @@ namespace Tests.Jobs
                 Assert.Equal(_type == tab.type ? Vector3.one : Vector3.zero, tab.highlight.transform.localScale);
                 Assert.Equal(_type == tab.type ? Vector3.zero : Vector3.one, tab.normal.transform.localScale);
             }
+        }
+
+        /// <summary>The texts of the shown messages of a quick message grid.</summary>
+        internal static string[] quickMessages(WCGGGUIMonoCommonSelectButtonGrid _grid)
+        {
+            return _grid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>().Select(_item => _item.txtTogBg.text).ToArray();
         }
     }
 }
