@@ -29,7 +29,7 @@
 // A script of the game that is added to a placeholder gets, before its Awake, every serialized field
 // (public or [SerializeField]) that is still null filled: a GameObject, Transform or component
 // field with a blank child named like the field that holds that component (a game script there is
-// filled the same way, a few levels deep), another engine object field with a blank object of its
+// filled the same way, down to the bottom as a prefab holds it whole), another engine object field with a blank object of its
 // type, a list or array with an empty one; a [Serializable] class field is always created (as
 // Unity does) and its members filled the same way.
 using System;
@@ -237,8 +237,7 @@ namespace UnityEngine
 
     static class Placeholder
     {
-        const int MaxDepth = 4;
-        static int s_depth;
+        static readonly List<Type> s_filling = new List<Type>();  // the scripts and classes being filled, outermost first
         static readonly Assembly s_engine = typeof(Object).Assembly;
 
         internal static GameObject Prefab(string name, string bundle)
@@ -327,11 +326,13 @@ namespace UnityEngine
         }
 
         // The serialized fields of a script, or of a [Serializable] class that a script (the owner)
-        // holds: a [Serializable] class is always there, its members filled as the owner's are.
+        // holds: a [Serializable] class is always there, its members filled as the owner's are. The
+        // fill goes down to the bottom, as a prefab holds its objects whole; only a script or class
+        // that would make its own kind again below itself (a fill without end) is left unfilled there.
         static void Fill(object target, Component c)
         {
-            if (s_depth >= MaxDepth) return;
-            s_depth++;
+            if (s_filling.Contains(target.GetType())) return;
+            s_filling.Add(target.GetType());
             try
             {
                 foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
@@ -359,7 +360,7 @@ namespace UnityEngine
                     if (value != null) f.SetValue(target, value);
                 }
             }
-            finally { s_depth--; }
+            finally { s_filling.RemoveAt(s_filling.Count - 1); }
         }
 
         // A [Serializable] class of the game's own (not an engine object, a collection or a system type).

@@ -54,6 +54,9 @@ namespace Tests.Jobs
             WCGGGUIMonoEquitableArena screen = WCGGGUIWndEquitableArena.instance.wnd;
             WCGGGUIMonoEquitableArenaItem item = screen.equitableArenaGridMono.itemContainer.transform.GetChild(1).GetComponent<WCGGGUIMonoEquitableArenaItem>();
             Assert.Equal("Super Equitable Arena", item.equitableArenaName.text);
+            // Its row's reward cells: the gems and the potion
+            Transform rewards = item.maxRewardGridMono.itemContainer.transform;
+            Assert.Equal(("Gem", "Potion"), (rewards.GetChild(0).GetComponent<WCGGGUIMonoCommonItem>().txtName.text, rewards.GetChild(1).GetComponent<WCGGGUIMonoCommonItem>().txtName.text));
             GameStart.click(item.fightBtn);
             Assert.True(GameStart.runUntil(() => screen.equitableArenaConfirmFightMono.gameObject.activeSelf, 20));
             // Its win and lose rewards

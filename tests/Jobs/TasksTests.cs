@@ -48,6 +48,8 @@ namespace Tests.Jobs
                 WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(),
                     _item => "Win Games" == _item.txtTaskName.text);
                 Assert.Equal("3/3", item.txtProgress.text);
+                // Its reward cell: the task's 10 active points
+                Assert.Equal("x10", item.monoRewardItemGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoTaskRewardItem>().monoItem.txtNum.text);
             }
             finally
             {
