@@ -64,6 +64,12 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
             Assert.Equal(1, WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.transform.childCount);
             Assert.DoesNotContain(WCGGGUIMonoMatchToBeConfirmed.objName, MainScreenTests._shownWindows());
+            // The chosen card joins the player's own lineup in the team grid of the draft's team screen
+            OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded added = new OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded();
+            added.setActorInfo(choices.getPendingSelectItems()[0]);
+            Assert.True(GameStart.receive(added));
+            WCGGGUIMonoTeamMemberItem mine = WCGGGUIWndRandomCardsTeam.instance.wnd.myTeamGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>();
+            Assert.Equal(1, mine.armsGrid.itemContainer.transform.childCount);
 
             // Back to the login screen that the other tests start from
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();

@@ -59,6 +59,8 @@ namespace Tests.Jobs
                 WCGGGUIMonoShopGoods shown = Assert.Single(WCGGGUIWndDailyShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoShopGoods>(),
                     _item => "A potion for your troops." == _item.detailsText.text);
                 Assert.Equal("2", shown.canBuyNumText.text);
+                // The goods' icon
+                Assert.NotNull(shown.monoItem.icon.sprite);
                 // The countdown from the server's 3600 seconds, as hours, minutes and seconds
                 Assert.Matches("^(01:00:00|00:59:5[0-9])$", WCGGGUIWndDailyShopBar.instance.wnd.countdownTxt.text);
                 Assert.False(shown.SoldGo.activeSelf);
