@@ -7,7 +7,8 @@
 // the prefab of bundle gui/game_gui, not of gui/game_gui.unity3d); such a key comes before the plain name.
 // A node is an object:
 // - a key naming a script of the game (a component class, e.g. "WCGGGUIMonoShop") holds that
-//   script's serialized field values: the node's object holds that script, as the prefab did;
+//   script's serialized field values: the node's object holds that script, as the prefab did (an
+//   engine component by its full name, e.g. "UnityEngine.UI.Toggle", with its own fields' names);
 // - the key "children" holds the node's children, an object of nodes by child name, made after the
 //   node's scripts and their fields; a child named like an object beside the node (a field's object,
 //   which the layout makes a child of the script's object) is that object, held under the node as the
@@ -17,7 +18,11 @@
 // classes and structs as objects, lists and arrays as arrays; a string in an engine object field
 // names an asset; in a GameObject field, first an object of that name that the layout made before
 // under the script's object, as a prefab holds one object in two places, e.g. two states' lists:
-// "enableGo": [{}, "cardStateInfoList0.enableGo0"]). In a field of a GameObject, Transform or component type (or a list or array of
+// "enableGo": [{}, "cardStateInfoList0.enableGo0"]; in a component field, first that component of an
+// object that the layout made before, by its path from the prefab's top object, as a prefab's component
+// refers to another object's, e.g. toggles' one group, made as a child node before them: "children":
+// {"qualityGroup": {"UnityEngine.UI.ToggleGroup": {}}, "qualityLow": {"UnityEngine.UI.Toggle": {"m_Group": "qualityGroup"}}}).
+// In a field of a GameObject, Transform or component type (or a list or array of
 // them), an object is a blank child named like the field (a list item: the field's name and its
 // index; in a [Serializable] class, the class's field or item name, a dot and the member's name, e.g.
 // "showList0.liveItem1") that holds that component with the object's values; the object may name
@@ -127,6 +132,12 @@ namespace UnityEngine
                 return a;
             }
             if (v.ValueKind == JsonValueKind.String && type == typeof(GameObject) && owner.transform.Find(v.GetString()) is Transform held) return held.gameObject;
+            if (v.ValueKind == JsonValueKind.String && typeof(Component).IsAssignableFrom(type))
+            {
+                Transform top = owner.transform;
+                while (top.parent != null) top = top.parent;
+                if (top.Find(v.GetString()) is Transform part) return part.GetComponent(type);
+            }
             if (v.ValueKind == JsonValueKind.Object && !typeof(Object).IsAssignableFrom(type))
             {
                 object obj = Activator.CreateInstance(type, true);

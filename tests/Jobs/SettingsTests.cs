@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests.Jobs
 {
-    /// <summary>Settings (job 25): the settings window from the main screen's top bar, its quick messages tab and its sign out.</summary>
+    /// <summary>Settings (job 25): the main window's options and their quality toggles, the settings window from the main screen's top bar, its quick messages tab and its sign out.</summary>
     [Collection("ALMonoTaskMgr")]
     public class SettingsTests
     {
@@ -11,6 +11,20 @@ namespace Tests.Jobs
         {
             GameStart.login("settings_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            // The main window's options: of the quality toggles only the one clicked is on
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.settingBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndSetOption.instance.isShow));
+            WCGGGUIMonoSetOption options = WCGGGUIWndSetOption.instance.wnd;
+            UnityEngine.UI.Toggle[] quality = { options.qualityLow, options.qualityMid, options.qualityHight };
+            UnityEngine.GameObject[] qualityBtns = { options.qualityLowBtn, options.qualityMidBtn, options.qualityHightBtn };
+            for (int i = 0; i < quality.Length; i++)
+            {
+                GameStart.click(qualityBtns[i]);
+                Assert.Equal(new[] { quality[i] }, System.Array.FindAll(quality, _toggle => _toggle.isOn));
+            }
+            GameStart.click(options.closeBtn);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndSetOption.instance.isShow));
             GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndSettings.instance.isShow && WCGGGUIWndSettingsBasic.instance.isShow));
             Assert.Equal("English", WCGGGUIWndSettingsBasic.instance.wnd.languageText.text);
