@@ -53,6 +53,8 @@ namespace Tests.Jobs
             long uid = _loginIdle();
             // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            // The main screen's windows, once the login's are gone
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
             HashSet<string> mainWindows = MainScreenTests._shownWindows();
             // The ranked main button's screen returns to the main screen's windows alone and takes its
             // view queue node: the top bar's mailbox then closes back to the main screen
