@@ -38,6 +38,13 @@ namespace Tests.Jobs
             return Assert.IsType<T>(kept.FindLast(_msg => !(_msg is OBLANOR.p001_BasicOp.OBLANOR_001_002_HeartPack)));
         }
 
+        /// <summary>Whether _t is shown as far as scale goes: no object from it up to the root is scaled to nothing (as the game hides by scale).</summary>
+        internal static bool scaledIn(Transform _t)
+        {
+            for (; _t != null; _t = _t.parent) if (_t.localScale == Vector3.zero) return false;
+            return true;
+        }
+
         /// <summary>Logs the match tester in and waits until the player is idle; the player's uid.</summary>
         private static long _loginIdle()
         {
@@ -104,6 +111,19 @@ namespace Tests.Jobs
             long uid = _loginIdle();
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+
+            // 2v2 opens, closes and opens again (each time with the seconds to its next change):
+            // the panel shows the one time text of the state it is in
+            WCGGGUIMonoQualifyingMulti multi = WCGGGUIWndQualifying.instance.wnd.monoMultiFight;
+            foreach (bool open in new bool[] { true, false, true })
+            {
+                ZALSALIO.p001_NormalOp.ZALSALIO_001_011_Ret2v2OpenState state = new ZALSALIO.p001_NormalOp.ZALSALIO_001_011_Ret2v2OpenState();
+                state.setIsOpen(open);
+                state.setTime2NextState(open ? 300 : 200);
+                GameStart.receive(state);
+                Assert.True(GameStart.runUntil(() => !scaledIn(open ? multi.goDisable.transform : multi.goEnable.transform), 10));
+            }
+            Assert.True(scaledIn(multi.txtEnableTime.transform) && !scaledIn(multi.txtDisableTime.transform));
 
             // The 2v2 panel's random match button asks for the panel's dungeon
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.monoMultiFight.btnRandomMatch);
