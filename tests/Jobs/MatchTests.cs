@@ -60,6 +60,8 @@ namespace Tests.Jobs
             long uid = _loginIdle();
             // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            // the main screen's windows once they are up (the player is idle before they show)
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             HashSet<string> mainWindows = MainScreenTests._shownWindows();
             // The ranked main button's screen returns to the main screen's windows alone and takes its
             // view queue node: the top bar's mailbox then closes back to the main screen
