@@ -94,6 +94,12 @@ namespace Tests.Jobs
                 ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO_010_017_Inter_Camp();
                 camp.setCampID(c);
                 camp.setScore(c == 1 ? 3 : 1);
+                // each camp's player, at Bronze with one star
+                ZALSALIO_010_017_Inter_Group group = new ZALSALIO_010_017_Inter_Group();
+                group.setGroupId(c);
+                group.setGrades(1);
+                group.setStarhoner(1);
+                camp.addGroups(group);
                 end.addCampList(camp);
             }
             Assert.True(GameStart.receive(end));
@@ -108,20 +114,28 @@ namespace Tests.Jobs
             Assert.Equal(3, settlement.battleResult.selfCamp.score);
             Assert.Equal(2, settlement.battleResult.enemyCamp.campId);
 
-            // The result's confirm: the grade step (the new player's Recruit badge goes up to Bronze's,
-            // which shows its name and fills its stars, Bronze being no legend grade, whose badge
-            // shows a score), then the reward, then the camps, whose confirm leads back to the main
-            // screen.
+            // The result's confirm: the grade step (the new player's Recruit badge fills its one star
+            // and goes up to Bronze's, which shows its name and rises to one of its two stars; neither
+            // being a legend grade, whose badge shows a score, neither shows a score or an arrow),
+            // then the reward, then the camps (the player's row with Bronze's icon and its star),
+            // whose confirm leads back to the main screen.
             GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
             Assert.True(WCGGGUIWndGradeBackGroud.instance.isShow);
-            WCGGGUIMonoGrade bronze = null;
+            WCGGGUIMonoGrade recruit = Assert.Single(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade.GetComponentsInChildren<WCGGGUIMonoGrade>()), bronze = null;
+            Assert.True(MatchTests.noScore(recruit));
+            Assert.True(GameStart.runUntil(() => "Recruit" == recruit.txtGradeName.text && 1 == MatchTests.starsPlayed(recruit, EWCGGradeStarAnim.UP), 300));
             Assert.True(GameStart.runUntil(() => null != (bronze = Array.Find(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade.GetComponentsInChildren<WCGGGUIMonoGrade>(), _g => "Bronze" == _g.txtGradeName.text)), 300));
             Assert.True(bronze.starGo.activeSelf && !bronze.legendGo.activeSelf);
+            Assert.True(GameStart.runUntil(() => 1 == MatchTests.starsPlayed(bronze, EWCGGradeStarAnim.UP), 10));
+            Assert.True(MatchTests.noScore(bronze));
             Assert.False(WCGGGUIWndBattleSettlementReward.instance.isShow);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
             Assert.False(WCGGGUIWndGradeBackGroud.instance.isShow);
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             Assert.True(WCGGGUIWndBattleSettlementOpponent.instance.isShow);
+            WCGGGUIMonoGradeIcon icon = WCGGGUIWndBattleSettlementOpponent.instance.wnd.selfCamMono.itemContainer.GetComponentInChildren<WCGGGUIMonoGradeIcon>();
+            Assert.Equal(2, icon.starBgList.FindAll(MatchTests.scaledIn).Count);
+            Assert.Single(icon.starList.FindAll(MatchTests.scaledIn));
             GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
         }

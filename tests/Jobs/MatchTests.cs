@@ -45,6 +45,19 @@ namespace Tests.Jobs
             return true;
         }
 
+        /// <summary>How many of a grade badge's stars have played its star animation _anim (the show or the rise that shows a star).</summary>
+        internal static int starsPlayed(WCGGGUIMonoGrade _badge, EWCGGradeStarAnim _anim)
+        {
+            string played = _badge.getStarAnimData(_anim).animName;
+            return _badge.monoStarList.FindAll(_s => null != _s.anim.GetClip(played)).Count;
+        }
+
+        /// <summary>Whether a grade badge shows no score and no arrow, as one below the legend does.</summary>
+        internal static bool noScore(WCGGGUIMonoGrade _badge)
+        {
+            return !(_badge.upArrowMark.activeInHierarchy || _badge.downArrowMark.activeInHierarchy || _badge.txtScore.gameObject.activeInHierarchy || _badge.txtDeltaScore.gameObject.activeInHierarchy);
+        }
+
         /// <summary>Logs the match tester in and waits until the player is idle; the player's uid.</summary>
         private static long _loginIdle()
         {
@@ -72,12 +85,22 @@ namespace Tests.Jobs
             Assert.Subset(mainWindows, MainScreenTests._shownWindows());
             MainScreenTests._mailboxClosesToTheMainScreen();
 
+            // The server raises the player to Bronze with one star
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate bronze = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate();
+            bronze.setGrades(1);
+            bronze.setStarhoner(1);
+            GameStart.receive(bronze);
             GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
             GameStart.frames(1);
-            // The player's grade badge shows, one for the second showing too
+            // The player's grade badge shows, one for the second showing too: Bronze's, with one of
+            // its two stars and no score
             Transform gradePos = WCGGGUIWndQualifying.instance.wnd.gradePos;
             Assert.True(GameStart.runUntil(() => 1 == gradePos.childCount && gradePos.GetChild(0).gameObject.activeSelf, 50));
+            WCGGGUIMonoGrade badge = gradePos.GetChild(0).GetComponent<WCGGGUIMonoGrade>();
+            Assert.True(GameStart.runUntil(() => "Bronze" == badge.txtGradeName.text, 100));
+            Assert.Equal(1, starsPlayed(badge, EWCGGradeStarAnim.SHOW));
+            Assert.True(noScore(badge));
 
             // The 1v1 button's click; the server answers that the search has begun
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.GetComponentInChildren<WCGGGUIMonoQualifyingMatchBtn>().matchBtn);
@@ -149,6 +172,8 @@ namespace Tests.Jobs
                 ZALSALIO_RankInfo rank = new ZALSALIO_RankInfo();
                 rank.setRank(ranks.getRankList().Count + 1);
                 rank.setUid(player);
+                rank.setGrades(1);
+                rank.setStarhoner(1);
                 ranks.addRankList(rank);
             }
             // The qualifying screen's ranking list is opened with the ranks and closed
@@ -157,6 +182,11 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnRanking);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndRanking.instance.isShow));
             GameStart.receive(ranks);
+            // Each row's grade icon: Bronze's two star places, one of them with its star
+            WCGGGUIMonoGradeIcon icon = null;
+            Assert.True(GameStart.runUntil(() => null != (icon = WCGGGUIWndRanking.instance.wnd.monoGrid.gridAreaUIObj.GetComponentInChildren<WCGGGUIMonoGradeIcon>()), 10));
+            Assert.Equal(2, icon.starBgList.FindAll(scaledIn).Count);
+            Assert.Single(icon.starList.FindAll(scaledIn));
             GameStart.click(WCGGGUIWndRanking.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndRanking.instance.isShow));
 
