@@ -129,14 +129,13 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(twos));
             Assert.Equal("2 vs 2", rooms.monoRoomGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleRoomItem>().txtMapName.text);
 
-            // The create tab's page: its 2v2 tab lists the 2v2 map, whose room is created with a password
+            // The create tab's page: its 2v2 tab lists the 2v2 map, preselected, whose room is created with a password
             GameStart.click(WCGGGUIWndCustomBattleRoom.instance.wnd.monoTabList.Find(_t => _t.type == EWCGCustomBattleRoomTab.CREATE).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoomCreate.instance.isShow && !WCGGGUIWndCustomBattleRoomList.instance.isShow));
             WCGGGUIMonoCustomBattleRoomCreate create = WCGGGUIWndCustomBattleRoomCreate.instance.wnd;
             GameStart.click(create.monoTabList.Find(_t => _t.type == EWCGCustomMatchType.TWO_TO_TWO).monoTab.btnSelect);
             WCGGGUIMonoCustomBattleDungeonItem map = create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>();
             Assert.Equal("2 vs 2", map.txtTogBg.text);
-            GameStart.click(map.btnSelect);
             create.inputPassWord.text = "wxyz9";
             GameStart.click(create.btnCreate);
             OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom config = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom>();

@@ -150,9 +150,11 @@ namespace Tests.Jobs
             }
             Assert.True(scaledIn(multi.txtEnableTime.transform) && !scaledIn(multi.txtDisableTime.transform));
 
-            // The 2v2 panel's random match button asks for the panel's dungeon
+            // The 2v2 panel's team-up and random match buttons ask for the panel's dungeon, the 2v2 one
+            GameStart.click(multi.btnTeamFriend);
+            Assert.Equal(3, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_007_ReqSetupMatchTeam>().getDungeonId());
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.monoMultiFight.btnRandomMatch);
-            Assert.Equal(1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch>().getDungeonId());
+            Assert.Equal(3, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch>().getDungeonId());
             GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMatch.instance.isShow));
 
