@@ -7,8 +7,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Recharge (job 14): with the web back end's login config address set, the login stage takes
     /// the login server's address, the notices and the recharge goods from the back end; the shop's
-    /// recharge tab lists those goods, and buying one asks the SDK for a game order id and then
-    /// pays through the SDK, which answers unpaid.
+    /// recharge tab lists those goods (with no lock mark), and buying one asks the SDK for a game
+    /// order id and then pays through the SDK, which answers unpaid.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class RechargeJobTests
@@ -55,6 +55,7 @@ namespace Tests.Jobs
                         .Where(_item => !string.IsNullOrEmpty(_item.txtGoodsName.text)).ToArray();
                     Assert.Equal(new[] { "60 Gems", "330 Gems" }, items.Select(_item => _item.txtGoodsName.text));
                     Assert.Equal("0.99", items[0].txtPrice.text);
+                    Assert.DoesNotContain(items, _item => _item.goLockMark.activeInHierarchy);
 
                     sdk = GameStart.main.gameObject.AddComponent<SDKAnswers>();
                     GameStart.click(items[0].btnBuy);

@@ -7,9 +7,9 @@ namespace Tests.Jobs
     /// <summary>
     /// Shop (job 14): the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
-    /// items; a buy's answer shows the got goods, and a single goods update from the server reaches
-    /// the shown item. The shop's tabs show the gem and box shops; the box shop keeps and
-    /// shows the box goods the server sends. The shop and the overlay's currency bar show the
+    /// items, with no lock; a buy's answer shows the got goods, and a single goods update from the
+    /// server reaches the shown item. The shop's tabs show the gem shop, its goods with no lock, and
+    /// the box shop, which keeps and shows the box goods the server sends. The shop and the overlay's currency bar show the
     /// player's gems, which the server's currency update after a buy changes. The left bar's shop's
     /// back leads to the main screen, which the top bar's mailbox then closes back to.
     /// </summary>
@@ -59,6 +59,8 @@ namespace Tests.Jobs
                 WCGGGUIMonoShopGoods shown = Assert.Single(WCGGGUIWndDailyShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoShopGoods>(),
                     _item => "A potion for your troops." == _item.detailsText.text);
                 Assert.Equal("2", shown.canBuyNumText.text);
+                // The goods' cell shows no lock
+                Assert.False(shown.GetComponentInParent<WCGGGUIMonoShopGoodsItem>().goLock.activeInHierarchy);
                 // The goods' icon
                 Assert.NotNull(shown.monoItem.icon.sprite);
                 // The countdown from the server's 3600 seconds, as hours, minutes and seconds
@@ -129,20 +131,25 @@ namespace Tests.Jobs
                 Assert.Equal("300", Assert.Single(WCGGGUIWndBagCurrencyBar.instance.wnd.monoResList, _res => EWCGCurrency.GEM == _res.resType).monoResItem.txtResCount.text);
                 // The shop's tabs by their shop type
                 System.Func<EWCGShopType, UnityEngine.GameObject> tab = _type => Assert.Single(WCGGGUIWndShop.instance.wnd.shopTypeTabList, _tab => _type == _tab.shopType).btnSelect;
+                ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+                goods.setSId(81);
+                goods.setGoodsId(5001);
+                goods.setShopType((int)EWCGShopType.GEM);
+                ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
+                info.setShopType((int)EWCGShopType.GEM);
+                info.setRemainsec(3600);
+                info.addGoodsList(goods);
                 GameStart.click(tab(EWCGShopType.GEM));
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndGemShopBar.instance.isShow && !WCGGGUIWndDailyShopBar.instance.isShow));
+                // The gem shop's goods, which show no lock
+                Assert.True(GameStart.receive(info));
+                Assert.False(Assert.Single(WCGGGUIWndGemShopBar.instance.wnd.gemShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopGoodsItem>()).goLock.activeInHierarchy);
                 // The box shop: the summon shop's boxes (the recharge tab is the recharge job's)
                 GameStart.click(tab(EWCGShopType.SUMMON));
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonShopBar.instance.isShow && !WCGGGUIWndGemShopBar.instance.isShow));
 
-                ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
-                goods.setSId(81);
-                goods.setGoodsId(5001);
                 goods.setShopType((int)EWCGShopType.SUMMON);
-                ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
                 info.setShopType((int)EWCGShopType.SUMMON);
-                info.setRemainsec(3600);
-                info.addGoodsList(goods);
                 Assert.True(GameStart.receive(info));
                 Assert.Equal(81, Assert.Single(WCGSingleton<WCGBoxShopMgr>.instance.shopGoodsList).sId);
                 Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.CountdownTime > UnityEngine.Time.realtimeSinceStartup);
