@@ -6,12 +6,13 @@
 // has received from the client since the uid's last normal login, so that the client sends the
 // rest again, and confirms each message of that connection with the count. A heartbeat is
 // answered with the client's time tag and the server's time. It keeps no game data but the client
-// data that the client saves, so the requests of the login flow get the answers of a new player:
-// no cards, friends, mails, lineups, PVE levels or tasks, the first growth stage, level 1, the
-// player's uid and name, no bound mail address, and idle. A PVE level asked for is entered, and a
-// PVE battle committed gets its result (no rewards, the grade unchanged) and, when won, its level
-// passed. The battle records asked for are the account's: none. Other messages are counted and not
-// answered.
+// data and the battle quick messages that the client saves, so the requests of the login flow get
+// the answers of a new player: no cards, friends, mails, lineups, PVE levels or tasks, the first
+// growth stage, level 1, the player's uid and name, no bound mail address, and idle. A PVE level
+// asked for is entered, and a PVE battle committed gets its result (no rewards, the grade
+// unchanged) and, when won, its level passed. The battle records asked for are the account's:
+// none. The battle quick messages asked for are the account's list (a new account's: none); a
+// change sent is kept and answered with that list. Other messages are counted and not answered.
 using System;
 using System.Collections.Generic;
 using ALBasicProtocolPack;
@@ -19,6 +20,7 @@ using GarvaFen;
 using OBLANOR.p001_BasicOp;
 using OBLANOR.p009_LevelOp;
 using OBLANOR.p011_ClientDataOp;
+using OBLANOR.p013_ChatOp;
 using ZALSALIO.p001_BasicOp;
 using ZALSALIO.p001_NormalOp;
 using ZALSALIO.p002_MatchOp;
@@ -30,6 +32,7 @@ using ZALSALIO.p009_LevelOp;
 using ZALSALIO.p010_BattleOp;
 using ZALSALIO.p011_ClientDataOp;
 using ZALSALIO.p012_TaskOp;
+using ZALSALIO.p013_ChatOp;
 using ZALSALIO.p020_GrowthOp;
 
 namespace Servers
@@ -44,6 +47,7 @@ namespace Servers
             public string reloginKey;
             public int receivedMesCount;
             public Dictionary<int, byte[]> clientData = new Dictionary<int, byte[]>();
+            public List<long> quickMessageIds = new List<long>();
         }
 
         private Dictionary<long, Player> _m_dPlayers = new Dictionary<long, Player>();
@@ -255,6 +259,25 @@ namespace Servers
                         player.clientData[save.getIndex()] = save.getData();
                     }
                     _conn.send(new ZALSALIO_011_002_RetQueryClientData());
+                    break;
+                case 13020:
+                    ZALSALIO_013_020_RetBattleQuickMessageInfo quickInfo = new ZALSALIO_013_020_RetBattleQuickMessageInfo();
+                    lock (_m_dPlayers)
+                    {
+                        quickInfo.setIdList(player.quickMessageIds);
+                    }
+                    _conn.send(quickInfo);
+                    break;
+                case 13021:
+                    OBLANOR_013_021_ReqChangeBattleQuickMessageInfo change = new OBLANOR_013_021_ReqChangeBattleQuickMessageInfo();
+                    change.readPackage(_buf);
+                    lock (_m_dPlayers)
+                    {
+                        player.quickMessageIds = change.getIdList();
+                    }
+                    ZALSALIO_013_021_RetChangeBattleQuickMessageInfo changeRet = new ZALSALIO_013_021_RetChangeBattleQuickMessageInfo();
+                    changeRet.setIdList(change.getIdList());
+                    _conn.send(changeRet);
                     break;
             }
         }

@@ -70,22 +70,6 @@ namespace Tests.Jobs
             // The battle bar shows the card's stock
             Assert.Equal("x1", Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>()).txtArmsNum.text);
 
-            // The player's quick messages (the server's list of the defaults): the top bar's quick chat
-            // offers them on its text tab, and the one clicked goes out
-            ZALSALIO.p013_ChatOp.ZALSALIO_013_020_RetBattleQuickMessageInfo quick = new ZALSALIO.p013_ChatOp.ZALSALIO_013_020_RetBattleQuickMessageInfo();
-            foreach (long id in new long[] { 101, 102, 201, 202, 301, 302 })
-            {
-                quick.addIdList(id);
-            }
-            Assert.True(GameStart.receive(quick));
-            GameStart.click(WCGGGUIWndBattleTopBar.instance.wnd.communicationBtn);
-            WCGGGUIMonoBattleCommunication chat = WCGGGUIWndBattleCommunication.instance.wnd;
-            GameStart.click(Assert.Single(chat.monoTabList, _tab => EWCGBattleCommunicationType.TEXT_MESSAGE == _tab.type).monoTab.btnSelect);
-            Assert.Equal(new[] { "Attack now!", "Follow me!", "Defend our main city!", "I need help!", "Good game!", "Thank you!" }, SettingsTests.quickMessages(chat.monoQuickMessageGrid));
-            GameStart.click(chat.monoQuickMessageGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>()[4].btnSelect);
-            Assert.Equal(301, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_039_SendBattleQuickMessage>().getMessageId());
-            Assert.False(WCGGGUIWndBattleCommunication.instance.isShow);
-
             // The player puts the card: the game sends the put with the card and the spot
             WCGActorRefObj actorRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(101);
             Assert.True(WCGSingleton<WCGBattleInteract>.instance.PutActor(new DLMapPos(2, 2), actorRef, actorRef.GetLevelInfo(1), battle.SelfTeam, 1));

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests.Jobs
 {
-    /// <summary>Settings (job 25): the main window's options and their quality toggles, the settings window from the main screen's top bar, its quick messages tab and its sign out.</summary>
+    /// <summary>Settings (job 25): the main window's options and their quality toggles, the settings window from the main screen's top bar, its quick messages tab (the reset to the defaults, kept by the game server and offered in a 2v2 battle's quick chat) and its sign out.</summary>
     [Collection("ALMonoTaskMgr")]
     public class SettingsTests
     {
@@ -40,6 +40,12 @@ namespace Tests.Jobs
             Assert.Equal(new[] { "Attack now!", "Follow me!", "Hit their main city!" }, quickMessages(editor.monoQuickMessageGrid));
             GameStart.click(Assert.Single(editor.monoTabList, _tab => EWCGQuickMessageType.COMMUNICATION == _tab.type).monoTab.btnSelect);
             Assert.Equal(new[] { "Good game!", "Thank you!", "Sorry!" }, quickMessages(editor.monoQuickMessageGrid));
+            // A new account's six slots stand empty; the reset to the defaults, confirmed, fills them with
+            // the list that the game server keeps
+            Assert.Equal(6, editor.monoSelectedGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSelectedQuickMessageItem>().Count(_slot => string.IsNullOrEmpty(_slot.txtMessage.text)));
+            GameStart.click(editor.btnReset);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Assert.True(GameStart.runUntil(() => "Thank you!" == editor.monoSelectedGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSelectedQuickMessageItem>()[5].txtMessage.text));
             // The return button goes back as the window queue does: the settings close
             GameStart.click(WCGGGUIWndSettings.instance.wnd.returnBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndSettings.instance.isShow && !WCGGGUIWndEditQuickMessage.instance.isShow));
@@ -58,6 +64,26 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndEmail.instance.isShow && WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndSettings.instance.isShow);
+
+            // In a 2v2 battle, after a new login, the quick chat's text tab offers the kept messages, and
+            // the one clicked goes out
+            BattleTests._enterRoom("settings_tester", 3, 4);
+            try
+            {
+                Assert.True(GameStart.receive(new ZALSALIO.p010_BattleOp.ZALSALIO_010_001_RetBattleInitInfo()));
+                GameStart.click(WCGGGUIWndBattleTopBar.instance.wnd.communicationBtn);
+                WCGGGUIMonoBattleCommunication chat = WCGGGUIWndBattleCommunication.instance.wnd;
+                GameStart.click(Assert.Single(chat.monoTabList, _tab => EWCGBattleCommunicationType.TEXT_MESSAGE == _tab.type).monoTab.btnSelect);
+                Assert.Equal(new[] { "Attack now!", "Follow me!", "Defend our main city!", "I need help!", "Good game!", "Thank you!" }, quickMessages(chat.monoQuickMessageGrid));
+                GameStart.click(chat.monoQuickMessageGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>()[4].btnSelect);
+                Assert.Equal(301, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_039_SendBattleQuickMessage>().getMessageId());
+                Assert.False(WCGGGUIWndBattleCommunication.instance.isShow);
+            }
+            finally
+            {
+                _AWCGGStageBattle.instance.QuitBattle();
+                Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+            }
         }
 
         /// <summary>Only the tab of _type shows its selected face, the others their normal face.</summary>
