@@ -55,13 +55,24 @@ namespace Tests.Jobs
             GameStart.receive(confirmed);
             Assert.Equal("1/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
 
-            // The confirm type (casual) comes while the confirm screen is up: the draft is entered and shows its choices
+            // The confirm type (casual) comes while the confirm screen is up: the draft is entered and, no race chosen yet, offers the races 1 and 2000
             ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType type = new ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType();
             type.setConfirmType((int)EWCGComfirmingStateType.CASUAL_MATCH);
             Assert.True(GameStart.receive(type));
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices races = new OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices();
+            races.setCurState((int)ECardRandSelectStep.NONE);
+            Assert.True(GameStart.receive(races));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
+            WCGGGUIMonoRandomCardsGridItem[] raceCells = WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.GetComponentsInChildren<WCGGGUIMonoRandomCardsGridItem>();
+            Assert.Equal(2, raceCells.Length);
+            GameStart.click(raceCells[1].btn);
+            Assert.Equal(2000, MatchTests.lastSent<OBLANOR.p017_CasualOp.OBLANOR_017_005_ReqChooseRace>().getRace());
+            GameStart.click(raceCells[0].btn);
+            Assert.Equal(1, MatchTests.lastSent<OBLANOR.p017_CasualOp.OBLANOR_017_005_ReqChooseRace>().getRace());
+
+            // Then the card choices
             OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = TeamTests._cardChoices();
             Assert.True(GameStart.receive(choices));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
             Assert.Equal(1, WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.transform.childCount);
             Assert.DoesNotContain(WCGGGUIMonoMatchToBeConfirmed.objName, MainScreenTests._shownWindows());
             // The chosen card joins the player's own lineup in the team grid of the draft's team screen
