@@ -228,6 +228,7 @@ public class WCGRefCoreMgr : WCGSingleton<WCGRefCoreMgr>
 		_m_lLoadList.Add( attackTypeMap );
 		_m_lLoadList.Add( defenceTypeMap );
 		_m_lLoadList.Add( dungeonMap );
+		_m_lLoadList.Add( fastChatMap );
 		_m_lLoadList.Add( teamPropertyMap );
 		_m_lLoadList.Add( audioMap );
 		_m_lLoadList.Add( hitAudioMap );

@@ -7,7 +7,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found,
-    /// which the players confirm on the match confirmed screen, and the casual draft's choices.
+    /// which the players confirm on the match confirmed screen, and the casual draft's choices and quick chat.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class CasualMatchTests
@@ -69,6 +69,29 @@ namespace Tests.Jobs
             Assert.Equal(2000, MatchTests.lastSent<OBLANOR.p017_CasualOp.OBLANOR_017_005_ReqChooseRace>().getRace());
             GameStart.click(raceCells[0].btn);
             Assert.Equal(1, MatchTests.lastSent<OBLANOR.p017_CasualOp.OBLANOR_017_005_ReqChooseRace>().getRace());
+
+            // The draft's quick chat, voice off: no speaker or microphone button, both chat type tabs (2v2), the fastchat phrases and a teammate's line with the name;
+            // a phrase clicked on the room tab is sent as room chat from the draft's view and closes the chat
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQuickChat.instance.isShow));
+            WCGGGUIMonoQuickChat chat = WCGGGUIWndQuickChat.instance.wnd;
+            Assert.False(chat.voice.btnSpeakerOn.activeInHierarchy || chat.voice.btnSpeakerOff.activeInHierarchy || chat.voice.btnMicroOn.activeInHierarchy || chat.voice.btnMicroOff.activeInHierarchy);
+            Assert.Equal(2, chat.chatTypeTabList.FindAll(_tab => _tab.gameObject.activeInHierarchy).Count);
+            WCGGGUIMonoCommonQuickChatItem[] phrases = chat.quickChatGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonQuickChatItem>();
+            Assert.Equal(new[] { "Hello!", "Good luck!", "Well played!" }, System.Array.ConvertAll(phrases, _item => _item.chatText.text));
+            ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify line = new ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify();
+            line.setLocation((int)EWCGChatUIView.QUALIFYING_CHAT);
+            line.setUid(uid + 1);
+            line.setType((int)EWCGChatType.TEAM);
+            line.setText("Go left!");
+            Assert.True(GameStart.receive(line));
+            Assert.Equal("p" + (uid + 1) + ": Go left!", chat.chatText.context.text);
+            GameStart.click(chat.chatTypeTabList.Find(_tab => _tab.chatType == EWCGChatType.ROOM).btnSelect);
+            GameStart.click(phrases[1].btnGameObject);
+            OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat said = MatchTests.lastSent<OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat>();
+            Assert.Equal("Good luck!", said.getText());
+            Assert.Equal((int)EWCGChatType.ROOM, said.getType());
+            Assert.Equal((int)EWCGChatUIView.QUALIFYING_CHAT, said.getLocation());
+            Assert.False(WCGGGUIAddSceneQuickChat.instance.isEntered);
 
             // Then the card choices
             OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = TeamTests._cardChoices();
