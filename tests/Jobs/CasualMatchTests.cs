@@ -7,7 +7,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found,
-    /// which the players confirm on the match confirmed screen, and the casual draft's choices.
+    /// which the players confirm on the match confirmed screen, and the casual draft's choices and quick chat.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class CasualMatchTests
@@ -55,13 +55,47 @@ namespace Tests.Jobs
             GameStart.receive(confirmed);
             Assert.Equal("1/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
 
-            // The confirm type (casual) comes while the confirm screen is up: the draft is entered and shows its choices
+            // The confirm type (casual) comes while the confirm screen is up: the draft is entered and, no race chosen yet, offers the races 1 and 2000
             ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType type = new ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType();
             type.setConfirmType((int)EWCGComfirmingStateType.CASUAL_MATCH);
             Assert.True(GameStart.receive(type));
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices races = new OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices();
+            races.setCurState((int)ECardRandSelectStep.NONE);
+            Assert.True(GameStart.receive(races));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
+            WCGGGUIMonoRandomCardsGridItem[] raceCells = WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.GetComponentsInChildren<WCGGGUIMonoRandomCardsGridItem>();
+            Assert.Equal(2, raceCells.Length);
+            GameStart.click(raceCells[1].btn);
+            Assert.Equal(2000, MatchTests.lastSent<OBLANOR.p017_CasualOp.OBLANOR_017_005_ReqChooseRace>().getRace());
+            GameStart.click(raceCells[0].btn);
+            Assert.Equal(1, MatchTests.lastSent<OBLANOR.p017_CasualOp.OBLANOR_017_005_ReqChooseRace>().getRace());
+
+            // The draft's quick chat, voice off: no speaker or microphone button, both chat type tabs (2v2), the fastchat phrases and a teammate's line with the name;
+            // a phrase clicked on the room tab is sent as room chat from the draft's view and closes the chat
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQuickChat.instance.isShow));
+            WCGGGUIMonoQuickChat chat = WCGGGUIWndQuickChat.instance.wnd;
+            Assert.False(chat.voice.btnSpeakerOn.activeInHierarchy || chat.voice.btnSpeakerOff.activeInHierarchy || chat.voice.btnMicroOn.activeInHierarchy || chat.voice.btnMicroOff.activeInHierarchy);
+            Assert.Equal(2, chat.chatTypeTabList.FindAll(_tab => _tab.gameObject.activeInHierarchy).Count);
+            WCGGGUIMonoCommonQuickChatItem[] phrases = chat.quickChatGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonQuickChatItem>();
+            Assert.Equal(new[] { "Hello!", "Good luck!", "Well played!" }, System.Array.ConvertAll(phrases, _item => _item.chatText.text));
+            ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify line = new ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify();
+            line.setLocation((int)EWCGChatUIView.QUALIFYING_CHAT);
+            line.setUid(uid + 1);
+            line.setType((int)EWCGChatType.TEAM);
+            line.setText("Go left!");
+            Assert.True(GameStart.receive(line));
+            Assert.Equal("p" + (uid + 1) + ": Go left!", chat.chatText.context.text);
+            GameStart.click(chat.chatTypeTabList.Find(_tab => _tab.chatType == EWCGChatType.ROOM).btnSelect);
+            GameStart.click(phrases[1].btnGameObject);
+            OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat said = MatchTests.lastSent<OBLANOR.p013_ChatOp.OBLANOR_013_001_ReqTeamChat>();
+            Assert.Equal("Good luck!", said.getText());
+            Assert.Equal((int)EWCGChatType.ROOM, said.getType());
+            Assert.Equal((int)EWCGChatUIView.QUALIFYING_CHAT, said.getLocation());
+            Assert.False(WCGGGUIAddSceneQuickChat.instance.isEntered);
+
+            // Then the card choices
             OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = TeamTests._cardChoices();
             Assert.True(GameStart.receive(choices));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsSelect.instance.isShow));
             Assert.Equal(1, WCGGGUIWndRandomCardsSelect.instance.wnd.selectCards.itemContainer.transform.childCount);
             Assert.DoesNotContain(WCGGGUIMonoMatchToBeConfirmed.objName, MainScreenTests._shownWindows());
             // The chosen card joins the player's own lineup in the team grid of the draft's team screen
