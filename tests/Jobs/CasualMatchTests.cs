@@ -7,7 +7,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found,
-    /// which the players confirm on the match confirmed screen, and the casual draft's choices.
+    /// which the players confirm on the match confirmed screen, and the casual draft's choices; a team's
+    /// casual draft's map screen, its dungeon's details and, once the player is ready, its tip.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class CasualMatchTests
@@ -72,6 +73,81 @@ namespace Tests.Jobs
             Assert.Equal(1, mine.armsGrid.itemContainer.transform.childCount);
 
             // Back to the login screen that the other tests start from
+            _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void TeamsCasualMapScreenShowsItsDungeonDetailAndOnceReadyATip()
+        {
+            GameStart.login("casual_map_tester", "secret");
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGGGUIWndMain.instance.isShow));
+
+            // A friend's invite to a team of two, accepted: the server's team info names the team's dungeon, 3
+            ZALSALIO_002_009_OnMatchInvite invite = new ZALSALIO_002_009_OnMatchInvite();
+            invite.setInviterUid(uid + 1);
+            invite.setInviterName("p" + (uid + 1));
+            invite.setDungeonId(3);
+            invite.setTeamPlayerNum(2);
+            Assert.True(GameStart.receive(invite));
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Assert.True(MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_011_ReqJoinMatchTeam>().getIsAccept());
+            ZALSALIO_002_014_OnMatchTeamInfoUpdate team = new ZALSALIO_002_014_OnMatchTeamInfoUpdate();
+            team.setTeamId(77);
+            team.setDungeonId(3);
+            team.setMaxPlayerNum(2);
+            foreach (long member in new long[] { uid + 1, uid })
+            {
+                ZALSALIO_MatchTeamMember info = new ZALSALIO_MatchTeamMember();
+                info.setUid(member);
+                info.setLineup(new Common_Lineup());
+                team.addMembers(info);
+            }
+            Assert.True(GameStart.receive(team));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeamMember.instance.isShow));
+
+            // The team's match begins and is found; the casual draft shows the map screen, its tip box hidden
+            Assert.True(GameStart.receive(new ZALSALIO_002_012_OnMatchBegin()));
+            ZALSALIO_002_020_OnMatchConfirmInfoUpdate found = new ZALSALIO_002_020_OnMatchConfirmInfoUpdate();
+            found.setExpiredTime(10000);
+            found.addPlayerListA(_player(uid));
+            found.addPlayerListA(_player(uid + 1));
+            found.addPlayerListB(_player(uid + 2));
+            found.addPlayerListB(_player(uid + 3));
+            Assert.True(GameStart.receive(found));
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType type = new ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType();
+            type.setConfirmType((int)EWCGComfirmingStateType.CASUAL_MATCH);
+            Assert.True(GameStart.receive(type));
+            OBLANOR.p017_CasualOp.ZALSALIO_017_003_RetQueryCardChoices choices = TeamTests._cardChoices();
+            Assert.True(GameStart.receive(choices));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMatchMap.instance.isShow && WCGGGUIWndRandomCardsSelect.instance.isShow));
+            WCGGGUIMonoMatchMap map = WCGGGUIWndMatchMap.instance.wnd;
+            Assert.False(map.monoLoadingTip.gameObject.activeSelf);
+
+            // The map details button opens the dungeon detail window of the team's dungeon
+            GameStart.click(map.btnMapDetails);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndDungeonDetail.instance.isShow));
+            Assert.Equal("Team Field", WCGGGUIWndDungeonDetail.instance.wnd.txtName.text);
+            GameStart.click(WCGGGUIWndDungeonDetail.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndDungeonDetail.instance.isShow));
+
+            // The card chosen and the draft done, the player's ready confirmed: the tip box shows a tip
+            OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded added = new OBLANOR.p017_CasualOp.ZALSALIO_017_051_OnRandCardAdded();
+            added.setActorInfo(choices.getPendingSelectItems()[0]);
+            Assert.True(GameStart.receive(added));
+            OBLANOR.p017_CasualOp.ZALSALIO_017_053_OnRandSelectStateChged finished = new OBLANOR.p017_CasualOp.ZALSALIO_017_053_OnRandSelectStateChged();
+            finished.setNewState((int)ECardRandSelectStep.FINISHED);
+            Assert.True(GameStart.receive(finished));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsTeamReady.instance.isShow));
+            GameStart.click(WCGGGUIWndRandomCardsTeamReady.instance.wnd.btnReady);
+            MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_006_ReqConfirmMatchReady>();
+            ZALSALIO_002_024_OnPlayerConfirmed ready = new ZALSALIO_002_024_OnPlayerConfirmed();
+            ready.setUid(uid);
+            Assert.True(GameStart.receive(ready));
+            Assert.True(GameStart.runUntil(() => map.monoLoadingTip.gameObject.activeSelf));
+            Assert.Equal("Upgrade your cards to make your units stronger.", map.monoLoadingTip.txtTip.text);
+
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }

@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
     /// ready screen, and another player joining a slot (the battle would start after); the room
-    /// screen's join of a locked room and its create tab, with passwords, its 2v2 mode's rooms and a 2v2 room created, and the created room's
+    /// screen's join of a locked room and its create tab, with passwords, its maps' details, its 2v2 mode's rooms and a 2v2 room created, and the created room's
     /// ready screen left back to the main screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -42,6 +42,17 @@ namespace Tests.Jobs
             info.setDungeonId(1);
             info.addGroups(group);
             return info;
+        }
+
+        /// <summary>A map's detail button opens the dungeon detail window of its map (the spawn and team skill boxes closed), which its close button closes.</summary>
+        private static void _detailShows(WCGGGUIMonoCustomBattleDungeonItem _map, string _name, string _type)
+        {
+            GameStart.click(_map.btnDetail);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndDungeonDetail.instance.isShow));
+            WCGGGUIMonoDungeonDetail detail = WCGGGUIWndDungeonDetail.instance.wnd;
+            Assert.Equal((_name, _type, false, false), (detail.txtName.text, detail.txtType.text, detail.monoCreepsPointDetail.gameObject.activeSelf, detail.monoTeamSkillDetail.gameObject.activeSelf));
+            GameStart.click(detail.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndDungeonDetail.instance.isShow));
         }
 
         [Fact]
@@ -133,9 +144,11 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCustomBattleRoom.instance.wnd.monoTabList.Find(_t => _t.type == EWCGCustomBattleRoomTab.CREATE).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoomCreate.instance.isShow && !WCGGGUIWndCustomBattleRoomList.instance.isShow));
             WCGGGUIMonoCustomBattleRoomCreate create = WCGGGUIWndCustomBattleRoomCreate.instance.wnd;
+            _detailShows(create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>(), "Duel Field", "1 vs 1");
             GameStart.click(create.monoTabList.Find(_t => _t.type == EWCGCustomMatchType.TWO_TO_TWO).monoTab.btnSelect);
             WCGGGUIMonoCustomBattleDungeonItem map = create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>();
             Assert.Equal("2 vs 2", map.txtTogBg.text);
+            _detailShows(map, "Team Field", "2 vs 2");
             create.inputPassWord.text = "wxyz9";
             GameStart.click(create.btnCreate);
             OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom config = MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_019_ReqConfigCustomRoom>();
