@@ -4,7 +4,7 @@ using ZALSALIO.p003_NormalOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Player info (job 24): the own player's details, a change of name through them, and another player's details, with only the buttons for whom they show.</summary>
+    /// <summary>Player info (job 24): the own player's details, a change of name through them (a random one in 简体中文), and another player's details, with only the buttons for whom they show.</summary>
     [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {
@@ -51,6 +51,58 @@ namespace Tests.Jobs
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void RandomNameInSimplifiedChineseFillsTheNameThatIsThenTaken()
+        {
+            GameStart.login("random_name_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMainTopBar.instance.isShow));
+            EWCGLanguage first = WCGGameSetting.instance.getCurrentLanguage();
+            try
+            {
+                // The settings' language list, 简体中文: back to the login screen, and in again
+                GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow));
+                GameStart.click(WCGGGUIWndSettingsBasic.instance.wnd.languageBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndLanguageSelect.instance.isShow));
+                GameStart.click(Assert.Single(WCGGGUIWndLanguageSelect.instance.wnd.monoGrid.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>(), _btn => "简体中文" == _btn.txtTogBg.text).btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+                GameStart.loginNew("random_name_tester", "secret");
+                Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+
+                // The main window's player icon, then the rename button: Random fills the name, not always the same
+                GameStart.click(WCGGGUIWndMain.instance.wnd.monoPlayerIcon.IconBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetailInfo.instance.isShow));
+                WCGGGUIMonoPlayerDetailInfo details = WCGGGUIWndPlayerDetailInfo.instance.wnd;
+                WCGGGUIMonoChangePlayerName change = details.changePlayerNameMono;
+                GameStart.click(details.changeNameBtn);
+                Assert.True(change.randomBtn.activeInHierarchy);
+                HashSet<string> names = new HashSet<string>();
+                for (int i = 0; i < 10; i++)
+                {
+                    GameStart.click(change.randomBtn);
+                    Assert.False(string.IsNullOrEmpty(change.userName.text));
+                    names.Add(change.userName.text);
+                }
+                Assert.True(names.Count > 1);
+
+                // The name passes the rules and is asked of the server, whose answer sets it
+                string name = change.userName.text;
+                GameStart.click(change.comfirmBtn);
+                Assert.Equal(name, MatchTests.lastSent<OBLANOR.p003_NormalOp.OBLANOR_003_004_ReqRename>().getNewName());
+                ZALSALIO_003_004_RetRename renamed = new ZALSALIO_003_004_RetRename();
+                renamed.setNewName(name);
+                Assert.True(GameStart.receive(renamed));
+                Assert.Equal(name, details.nameText.text);
+                GameStart.click(details.btnClose);
+            }
+            finally
+            {
+                WCGGameSetting.instance.setCurrentLanguage(first);
+                WCGSingleton<WCGGame>.instance.onLanguageChanged();
+                Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+            }
         }
 
         [Fact]
