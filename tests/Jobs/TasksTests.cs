@@ -104,6 +104,10 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndAchieve.instance.isShow && !WCGGGUIWndGrowUpProgress.instance.isShow));
                 Assert.Single(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(),
                     _item => "First Win" == _item.txtName.text);
+                // The category's tab, selected, shows its points: none before the reward is taken
+                WCGGGUIMonoAchievementLeftTabItem tab = Assert.Single(WCGGGUIWndAchieve.instance.wnd.monoLeftTabList, _tab => EWCGAchieveType.COMMON == _tab.type);
+                Assert.True(tab.tgeSelect.isOn);
+                Assert.Equal("0", tab.txtPoint.text);
 
                 // The reward taken
                 info.setCurServerDoneState(true);
@@ -112,6 +116,7 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(done));
                 Assert.Equal(EWCGActivityState.RECEIVE, WCGSingleton<WCGAchieveMgr>.instance.getAchimentInfo(401).CurStepInfo.GetState());
                 Assert.Equal(0, WCGSingleton<WCGAchieveMgr>.instance.getAchievementRedTipNum());
+                Assert.Equal("10", tab.txtPoint.text);
             }
             finally
             {
