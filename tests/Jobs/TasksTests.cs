@@ -108,6 +108,13 @@ namespace Tests.Jobs
                 WCGGGUIMonoAchievementLeftTabItem tab = Assert.Single(WCGGGUIWndAchieve.instance.wnd.monoLeftTabList, _tab => EWCGAchieveType.COMMON == _tab.type);
                 Assert.True(tab.tgeSelect.isOn);
                 Assert.Equal("0", tab.txtPoint.text);
+                // Another category's tab, clicked, is the one selected and shows no row; COMMON's again shows the row
+                WCGGGUIMonoAchievementLeftTabItem ne = Assert.Single(WCGGGUIWndAchieve.instance.wnd.monoLeftTabList, _tab => EWCGAchieveType.NE == _tab.type);
+                GameStart.click(ne.btnSelect);
+                Assert.Same(ne, Assert.Single(WCGGGUIWndAchieve.instance.wnd.monoLeftTabList, _tab => _tab.tgeSelect.isOn));
+                Assert.DoesNotContain(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(), _item => "First Win" == _item.txtName.text);
+                GameStart.click(tab.btnSelect);
+                Assert.Single(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(), _item => "First Win" == _item.txtName.text);
 
                 // The reward taken
                 info.setCurServerDoneState(true);
