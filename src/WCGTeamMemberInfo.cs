@@ -34,9 +34,10 @@ public class WCGTeamMemberLineUpInfo
             for (int n = 0; n < _actorList.Count; n++)
             {
                 _actor = new WCGTeamMemberLineUpActorInfo(_actorList[n]);
-                // Houses and bow towers are dropped here, so they never count toward the actor
-                // total that IsLegal checks.
-                if (_actor == null || _actor.ActorRefObj.actor_unit_type == EWCGActorUnitType.HOUSE || _actor.ActorRefObj.actor_unit_type == EWCGActorUnitType.BOW_TOWER) { continue; }
+                // Houses and bow towers are dropped here, and actors with no ref (a lineup's empty
+                // house or bow tower slot, id 0), so they never count toward the actor total that
+                // IsLegal checks.
+                if (_actor.ActorRefObj == null || _actor.ActorRefObj.actor_unit_type == EWCGActorUnitType.HOUSE || _actor.ActorRefObj.actor_unit_type == EWCGActorUnitType.BOW_TOWER) { continue; }
                 _m_lActorList.Add(_actor);
             }
         }

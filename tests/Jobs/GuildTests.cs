@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; after a visit to the friend screen, a member's look-up opens the guild member detail.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -178,6 +178,8 @@ namespace Tests.Jobs
             GameStart.click(row);
             ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo other = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo();
             other.setUid(8201);
+            other.addLineups(PlayerInfoTests._lineup(1, 101, 102));
+            other.addLineups(PlayerInfoTests._lineup(2000, 103));
             ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo lookUp = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo();
             lookUp.setOtherPlayerInfo(other);
             Assert.True(GameStart.receive(lookUp));
@@ -186,6 +188,13 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIWndPlayerDetails.instance.isShow);
             WCGGGUIMonoGuildMemberDetail detail = WCGGGUIWndGuildMemberDetail.instance.wnd;
             Assert.False(detail.btnKickOutGuild.activeInHierarchy || detail.btnSetGuildMaster.activeInHierarchy);
+            // His race tabs, the first chosen with its lineup's two cards; race 2000's tab shows its one card
+            Assert.Equal(new long[] { 1, 2000 }, detail.raceTabList.ConvertAll(_t => _t.raceId));
+            Assert.True(detail.raceTabList[0].tgeSelect.isOn);
+            Assert.Equal(2, detail.monoTeamLineUpActor.itemContainer.transform.childCount);
+            GameStart.click(detail.raceTabList[1].btnSelect);
+            Assert.True(GameStart.runUntil(() => 1 == detail.monoTeamLineUpActor.itemContainer.transform.childCount));
+            Assert.False(detail.raceTabList[0].tgeSelect.isOn);
 
             // The guild's removal closes the detail with the guild's windows
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));

@@ -4,7 +4,7 @@ using ZALSALIO.p003_NormalOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Player info (job 24): the own player's details, a change of name through them, and another player's details, with only the buttons for whom they show.</summary>
+    /// <summary>Player info (job 24): the own player's details, a change of name through them, and another player's details, with only the buttons for whom they show, his lineups by race and his race win rates.</summary>
     [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {
@@ -53,8 +53,23 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
 
+        /// <summary>A saved lineup of team config 1 as the server gives it: the race and its cards.</summary>
+        internal static Common.ZALSALIO_PlayerCommonLineup _lineup(long _raceId, params long[] _cards)
+        {
+            Common.ZALSALIO_PlayerCommonLineup saved = new Common.ZALSALIO_PlayerCommonLineup();
+            saved.setTeamConfigID(1);
+            saved.getLineUp().setRaceId(_raceId);
+            foreach (long id in _cards)
+            {
+                Common.Common_ActorInfo card = new Common.Common_ActorInfo();
+                card.setActorId(id);
+                saved.getLineUp().addActorList(card);
+            }
+            return saved;
+        }
+
         [Fact]
-        public void AnotherPlayersDetailsLookedUpOnTheFriendScreenShowHisName()
+        public void AnotherPlayersDetailsLookedUpOnTheFriendScreenShowHisNameLineupsAndRaceWinRates()
         {
             if (!WCGPStageLogin.instance.isEntered)
             {
@@ -78,9 +93,17 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
 
                 // The server's answer to a look-up opens the details window of that player
+                // (his lineups of team config 1: race 1 two cards, race 2000 one, and his orc 3v3 record: 3 wins, 1 loss)
                 ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo other = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_Inter_PlayerInfo();
                 other.setUid(7701);
                 other.setPlayerName("Looked");
+                other.addLineups(_lineup(1, 101, 102));
+                other.addLineups(_lineup(2000, 103));
+                Common.ZALSALIO_BattleStatInfo orcs = new Common.ZALSALIO_BattleStatInfo();
+                orcs.setStatType((int)EBattleStastic.LADDER_THREE2THREE_ORC);
+                orcs.setWin(3);
+                orcs.setLose(1);
+                other.addStatList(orcs);
                 ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo lookUp = new ZALSALIO.p001_BasicOp.ZALSALIO_001_006_RetLookUpOtherPlayerInfo();
                 lookUp.setOtherPlayerInfo(other);
                 Assert.True(GameStart.receive(lookUp));
@@ -89,6 +112,24 @@ namespace Tests.Jobs
                 // Another's details: no rename, kick or leave
                 bar = WCGGGUIWndPlayerDetails.instance.wnd.topBar;
                 Assert.False(bar.changeNameBtn.activeInHierarchy || bar.kickGuildMemberBtn.activeInHierarchy || bar.quitGuildBtnOfSelfDetails.activeInHierarchy || bar.quitGuildBtnOfMemberDetails.activeInHierarchy);
+                // The season record, lineup and race win rate tabs (no gift key), the season record's selected
+                WCGGGUIMonoPlayerDetails details = WCGGGUIWndPlayerDetails.instance.wnd;
+                Assert.Equal(new[] { EPlayerDetailsTabType.SEASON_RECORD, EPlayerDetailsTabType.LINEUP, EPlayerDetailsTabType.RACE_WIN_RATE }, details.tabList.FindAll(_t => _t.gameObject.activeInHierarchy).ConvertAll(_t => _t.tabType));
+                Assert.Equal(new[] { EPlayerDetailsTabType.SEASON_RECORD }, details.tabList.FindAll(_t => 1 == _t.highlight.transform.localScale.x).ConvertAll(_t => _t.tabType));
+                // The lineup tab: 1 vs 1 and 3 vs 3 each select race 1's tab, showing its two cards; race 2000's tab its one card
+                GameStart.click(details.tabList.Find(_t => EPlayerDetailsTabType.LINEUP == _t.tabType).clickBtn);
+                Assert.True(GameStart.runUntil(() => null != details.subPrefabRoot.GetComponentInChildren<WCGGGUIMonoPlayerDetailsLineupBar>()));
+                WCGGGUIMonoPlayerDetailsLineupBar lineups = details.subPrefabRoot.GetComponentInChildren<WCGGGUIMonoPlayerDetailsLineupBar>();
+                Assert.Equal(new long[] { 1 }, lineups.raceTabList_1_VS_1.FindAll(_t => 1 == _t.highlight.transform.localScale.x).ConvertAll(_t => _t.raceId));
+                Assert.Equal(new long[] { 1 }, lineups.raceTabList_3_VS_3.FindAll(_t => 1 == _t.highlight.transform.localScale.x).ConvertAll(_t => _t.raceId));
+                Assert.Equal(2, lineups._m_wActorGrid_1_VS_1.itemContainer.transform.childCount);
+                Assert.Equal(2, lineups._m_wActorGrid_3_VS_3.itemContainer.transform.childCount);
+                GameStart.click(lineups.raceTabList_1_VS_1.Find(_t => 2000 == _t.raceId).clickBtn);
+                Assert.True(GameStart.runUntil(() => 1 == lineups._m_wActorGrid_1_VS_1.itemContainer.transform.childCount));
+                // The race win rate tab: the orc row 4 games at 75%, the others none
+                GameStart.click(details.tabList.Find(_t => EPlayerDetailsTabType.RACE_WIN_RATE == _t.tabType).clickBtn);
+                Assert.True(GameStart.runUntil(() => null != details.subPrefabRoot.GetComponentInChildren<WCGGGUIMonoPlayerDetailsRaceRecordBar>()));
+                Assert.Equal(new[] { "4 75.0%", "0 0.0%", "0 0.0%" }, details.subPrefabRoot.GetComponentInChildren<WCGGGUIMonoPlayerDetailsRaceRecordBar>().raceItemList.ConvertAll(_row => _row.totalCount.text + " " + _row.winRate.text));
                 GameStart.click(WCGGGUIWndPlayerDetails.instance.wnd.closeBtn);
                 Assert.True(GameStart.runUntil(() => !_ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.isEntered));
                 GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
