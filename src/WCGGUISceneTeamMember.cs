@@ -44,6 +44,7 @@ public class WCGGUISceneTeamMember : _ATWCGBasicUIScene<WCGGUISceneTeamMember>
 	{
 		// Clears the back action that EnterScene registered, so quitting drops it.
 		unRegBackAction();
+		WCGGGUITeamMemberWndMgr.instance.discardAllObj();
 	}
 	
 	// 初始化完成后显示窗口

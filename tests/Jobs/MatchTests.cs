@@ -164,6 +164,64 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void TeamWithAFriendShowsBothMembersAndTheLeadersButtonsAct()
+        {
+            long uid = _loginIdle();
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+            ZALSALIO.p007_FriendOp.ZALSALIO_007_030_OnAddNewFriend friend = new ZALSALIO.p007_FriendOp.ZALSALIO_007_030_OnAddNewFriend();
+            friend.setUid(uid + 1);
+            friend.setName("pal");
+            friend.setIsOnline(true);
+            GameStart.receive(friend);
+            // The server's team after the 2v2 team-up: the player leads it alone
+            ZALSALIO_002_014_OnMatchTeamInfoUpdate team = new ZALSALIO_002_014_OnMatchTeamInfoUpdate();
+            team.setTeamId(uid);
+            team.setDungeonId(3);
+            team.setMaxPlayerNum(2);
+            team.addMembers(new ZALSALIO_MatchTeamMember());
+            team.getMembers()[0].setUid(uid);
+            team.getMembers()[0].setCname("match_tester");
+            GameStart.receive(team);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeamMember.instance.isShow && WCGGGUIWndFriendInviteListBar.instance.isShow));
+
+            // The invite bar's friend is invited and joins
+            GameStart.click(WCGGGUIWndFriendInviteListBar.instance.wnd.friendListGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoFriendInviteListGridItem>().btnInvite);
+            Assert.Equal(uid + 1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_008_ReqInvitePlayer>().getInvitedUid());
+            ZALSALIO_002_023_OnMatchTeamMemberAdded joined = new ZALSALIO_002_023_OnMatchTeamMemberAdded();
+            joined.setMember(new ZALSALIO_MatchTeamMember());
+            joined.getMember().setUid(uid + 1);
+            joined.getMember().setCname("pal");
+            GameStart.receive(joined);
+            // Both show, the leader in the first slot with its lineup change, the friend with its kick
+            List<WCGGGUIMonoTeamMemberItem> slots = WCGGGUIWndTeamMember.instance.wnd.teamMemberList;
+            Assert.Equal(("match_tester", "pal"), (slots[0].txtTeamMemberName.text, slots[1].txtTeamMemberName.text));
+            Assert.True(slots[0].btnChange.activeSelf && slots[1].btnKick.activeSelf);
+            // With both ready the leader's game starts the match
+            foreach (long member in new[] { uid, uid + 1 })
+            {
+                ZALSALIO_002_028_OnTeamMemberSetReady ready = new ZALSALIO_002_028_OnTeamMemberSetReady();
+                ready.setUid(member);
+                ready.setIsReady(true);
+                GameStart.receive(ready);
+            }
+            Assert.Equal(uid, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_018_ReqTeamStartMatch>().getTeamId());
+            GameStart.click(slots[1].btnKick);
+            Assert.Equal(uid + 1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_019_ReqTeamKickMember>().getMemberUid());
+            // The lineup change opens the team window in the team's place
+            GameStart.click(slots[0].btnChange);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow && !WCGGGUIWndTeamMember.instance.isShow));
+
+            // Back to the team, which the server then breaks up: the main screen, with no team or invite bar left
+            GameStart.click(WCGGGUIWndTeam.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeamMember.instance.isShow));
+            GameStart.receive(new ZALSALIO_002_015_OnLeaveMatchTeam());
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            Assert.False(WCGGGUIWndTeamMember.instance.isShow || WCGGGUIWndFriendInviteListBar.instance.isShow);
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
         public void SeasonSettlementKeepsThePlayersRankAndShowsItsReward()
         {
             GameStart.login("match_tester", "secret");
