@@ -44,6 +44,12 @@ namespace Tests.Jobs
             return WCGGGUIWndCardInfo.instance.wnd;
         }
 
+        /// <summary>The amount of _type that a window's currency list shows.</summary>
+        internal static string _amount(List<WCGGGUIMonoResData> _list, EWCGCurrency _type)
+        {
+            return _list.Find(_r => _type == _r.resType)?.monoResItem.txtResCount.text;
+        }
+
         /// <summary>The names (or the _text of each) of the attribute rows of a property grid.</summary>
         private static string[] _attributes(WCGGGUIMonoCardPropertyGrid _grid, System.Converter<WCGGGUIMonoCardPropertyItem, string> _text = null)
         {
@@ -88,12 +94,18 @@ namespace Tests.Jobs
             ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO_003_050_OnCurrencyUpdate();
             currency.setCurrency(coins);
             Assert.True(GameStart.receive(currency));
+            Assert.Equal("60", _amount(info.monoResDataList, EWCGCurrency.CARD_COIN));
             GameStart.click(info.rectAddChipButton.gameObject);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
             Assert.Equal("9/10", WCGGGUIWndBuyCard.instance.wnd.txtHasNum.text);
+            // Its price, in gems or in card coins
+            Assert.Equal(("2", "50"), (_amount(WCGGGUIWndBuyCard.instance.wnd.monoResDataList, EWCGCurrency.GEM), _amount(WCGGGUIWndBuyCard.instance.wnd.monoResDataList, EWCGCurrency.CARD_COIN)));
             GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
             Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
             Assert.True(GameStart.receive(new ZALSALIO_004_004_RetBuyCardChip()));
+            coins.setValue(10);
+            Assert.True(GameStart.receive(currency));
+            Assert.Equal("10", _amount(info.monoResDataList, EWCGCurrency.CARD_COIN));
             Assert.True(GameStart.receive(_update(false, 10)));
             Assert.True(cards.isCardCanCombine(101));
             Assert.True(GameStart.runUntil(() => "10/10" == info.txtChipProgress.text));
@@ -120,6 +132,8 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndCardAtlas.instance.isShow);
+            // The top bar shows the coins left after the buy
+            Assert.Equal("10", _amount(WCGGGUIWndMainTopBar.instance.wnd.monoResList, EWCGCurrency.CARD_COIN));
             // The left bar's atlas (through the view queue) returns the same way and takes its node: the top bar's mailbox then closes back to the main screen
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnCardAtlas);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));

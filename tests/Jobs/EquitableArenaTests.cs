@@ -46,6 +46,8 @@ namespace Tests.Jobs
             // The main window's arena button, then the detail's challenge button
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.EQUITABLE_ARENA);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
+            // The gems that its entry costs
+            Assert.Equal("0", CardTests._amount(WCGGGUIWndEquitableArena.instance.wnd.monoResList, EWCGCurrency.GEM));
             // The started arena's detail: the next win's reward and what its 2 wins have won (the gems and the potion each)
             WCGGGUIMonoEquitableArenaDetail detail = WCGGGUIWndEquitableArena.instance.wnd.equitableArenaDetailMono;
             Assert.Equal((2, 2), (detail.nextWinRewardGridMono.itemContainer.transform.childCount, detail.alreadyHaveRewardGridMono.itemContainer.transform.childCount));
@@ -85,6 +87,9 @@ namespace Tests.Jobs
             WCGSingleton<WCGEquitableArenaMgr>.instance.reqChanllenge(arena.EquitableArenaType);
             Assert.Equal((int)EWCGEquitableArenaType.NORMAL, MatchTests.lastSent<OBLANOR.p015_EquitableArenaOp.OBLANOR_015_005_ReqJoinEquitableArenaMatch>().getArenaType());
             GameStart.receive(new ZALSALIO_015_005_RetJoinEquitableArenaMatch());
+            // The gems after a buy in the shop
+            GameStart.receive(ShopJobTests._gems(20));
+            Assert.Equal("20", CardTests._amount(WCGGGUIWndEquitableArena.instance.wnd.monoResList, EWCGCurrency.GEM));
             // The continue button hides while the player waits in the queue
             Assert.Equal(Vector3.zero, WCGGGUIWndEquitableArena.instance.wnd.equitableArenaDetailMono.contineFightBtn.transform.localScale);
 

@@ -83,6 +83,10 @@ namespace Tests.Jobs
             Assert.True(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
             Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+            // Its gems, and none once the server takes the create's 100
+            Assert.Equal("100", CardTests._amount(WCGGGUIWndGuildInfo.instance.wnd.monoResList, EWCGCurrency.GEM));
+            Assert.True(GameStart.receive(ShopJobTests._gems(0)));
+            Assert.Equal("0", CardTests._amount(WCGGGUIWndGuildInfo.instance.wnd.monoResList, EWCGCurrency.GEM));
 
             // The master's settings: the change buttons, the limit and condition arrows and dismiss, no leave, no change panel open
             GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
