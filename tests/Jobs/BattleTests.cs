@@ -8,7 +8,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Network battle (job 9): the matched room enters the battle stage, the server's battle init
-    /// info puts the map's units and its start begins the battle, a card that the player puts goes
+    /// info puts the map's units and its start begins the battle, an emote picked in the quick chat goes
+    /// out and one handed in shows over its sender's side, a card that the player puts goes
     /// out as the game's message and the server's put answer deploys the card's unit; the server's
     /// end and result open the settlement, whose grade, reward and camp steps lead back to the main screen.
     /// </summary>
@@ -55,6 +56,23 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
             WCGGGUIMonoCommonVoice voice = WCGGGUIWndBattleVoiceBar.instance.wnd.voice;
             Assert.False(voice.btnMicroOff.activeInHierarchy || voice.btnSpeakerOff.activeInHierarchy);
+            // The quick chat's face tab lists the player's race's three emotes, and the one clicked goes out
+            GameStart.click(WCGGGUIWndBattleTopBar.instance.wnd.communicationBtn);
+            WCGGGUIMonoBattleCommunication chat = WCGGGUIWndBattleCommunication.instance.wnd;
+            GameStart.click(Assert.Single(chat.monoTabList, _tab => EWCGBattleCommunicationType.FACE == _tab.type).monoTab.btnSelect);
+            WCGGGUIMonoCommonSelectButton[] faces = chat.monoFaceWnd.monoFaceGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>();
+            Assert.Equal(3, faces.Length);
+            GameStart.click(faces[1].btnSelect);
+            Assert.Equal(2, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_035_SendBattleFace>().getFaceId());
+            // The enemy's emote shows over the enemy's side
+            ZALSALIO_010_035_SendBattleFace face = new ZALSALIO_010_035_SendBattleFace();
+            face.setGroupId(2);
+            face.setFaceId(3);
+            face.setRaceId(1);
+            Assert.True(GameStart.receive(face));
+            WCGGGUIMonoBattleFace shown = WCGGGUIWndBattleFace.instance.wnd;
+            Assert.True(GameStart.runUntil(() => shown.monoEnemyCampFaceList.Exists(_slot => _slot.gameObject.activeSelf), 30));
+            Assert.DoesNotContain(shown.monoSelfCampFaceList, _slot => _slot.gameObject.activeSelf);
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             List<WCGActorLogic> actors = new List<WCGActorLogic>();
             battle.GetActorList(battle.GetTeam(1), 101L, actors);
