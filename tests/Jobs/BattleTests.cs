@@ -64,14 +64,14 @@ namespace Tests.Jobs
             Assert.Equal(3, faces.Length);
             GameStart.click(faces[1].btnSelect);
             Assert.Equal(2, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_035_SendBattleFace>().getFaceId());
-            // The enemy's emote shows over the enemy's side
+            // The enemy's emote shows in the enemy side's first slot
             ZALSALIO_010_035_SendBattleFace face = new ZALSALIO_010_035_SendBattleFace();
             face.setGroupId(2);
             face.setFaceId(3);
             face.setRaceId(1);
             Assert.True(GameStart.receive(face));
             WCGGGUIMonoBattleFace shown = WCGGGUIWndBattleFace.instance.wnd;
-            Assert.True(GameStart.runUntil(() => shown.monoEnemyCampFaceList.Exists(_slot => _slot.gameObject.activeSelf), 30));
+            Assert.True(GameStart.runUntil(() => shown.monoEnemyCampFaceList[0].gameObject.activeSelf, 30));
             Assert.DoesNotContain(shown.monoSelfCampFaceList, _slot => _slot.gameObject.activeSelf);
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             List<WCGActorLogic> actors = new List<WCGActorLogic>();
