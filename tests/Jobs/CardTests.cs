@@ -242,6 +242,10 @@ namespace Tests.Jobs
             GameStart.click(_openCardInfo().rectAddChipButton.gameObject);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
             Assert.Equal("3/10", WCGGGUIWndBuyCard.instance.wnd.txtHasNum.text);
+            // Two chips are priced at tiers 0 and 1 of the day's purchases; then back to one
+            GameStart.click(WCGGGUIWndBuyCard.instance.wnd.monoSelectNun.btnAddOne);
+            Assert.Equal(("4", "100"), (_amount(WCGGGUIWndBuyCard.instance.wnd.monoResDataList, EWCGCurrency.GEM), _amount(WCGGGUIWndBuyCard.instance.wnd.monoResDataList, EWCGCurrency.CARD_COIN)));
+            GameStart.click(WCGGGUIWndBuyCard.instance.wnd.monoSelectNun.btnLessOne);
 
             // The first chip of the day costs 50 card coins (price tier 0 at the white quality's factor)
             GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
