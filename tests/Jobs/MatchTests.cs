@@ -196,6 +196,10 @@ namespace Tests.Jobs
             List<WCGGGUIMonoTeamMemberItem> slots = WCGGGUIWndTeamMember.instance.wnd.teamMemberList;
             Assert.Equal(("match_tester", "pal"), (slots[0].txtTeamMemberName.text, slots[1].txtTeamMemberName.text));
             Assert.True(slots[0].btnChange.activeSelf && slots[1].btnKick.activeSelf);
+            // Only the marks that fit show: no robot's texts on a player, the own team's grade badge alone, no offline mark on the empty third slot
+            Assert.False(slots[0].txtRobotName.gameObject.activeInHierarchy || slots[1].txtRobotName.gameObject.activeInHierarchy);
+            Assert.True(slots[1].monoTeamMemberGrade.gameObject.activeInHierarchy && !slots[1].monoEnemyMemberGrade.gameObject.activeInHierarchy);
+            Assert.False(slots[2].GoIsOffLine.activeInHierarchy);
             // With both ready the leader's game starts the match
             foreach (long member in new[] { uid, uid + 1 })
             {
