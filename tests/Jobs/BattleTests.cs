@@ -1,5 +1,7 @@
 using Common;
 using GarvaFen;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
 using ZALSALIO.p010_BattleOp;
@@ -11,6 +13,8 @@ namespace Tests.Jobs
     /// info puts the map's units and its start begins the battle, a card that the player puts goes
     /// out as the game's message and the server's put answer deploys the card's unit; the server's
     /// end and result open the settlement, whose grade, reward and camp steps lead back to the main screen.
+    /// In the battle the units show their health bars, the minimap zooms and sends its markers, the tech
+    /// button shows the tech tree's rows and a card's long press its unit's stats.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
@@ -148,6 +152,112 @@ namespace Tests.Jobs
             Assert.Single(icon.starList.FindAll(MatchTests.scaledIn));
             GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
+        }
+
+        /// <summary>_enterRoom, then the server's init info and start: the battle is on.</summary>
+        private static WCGBattleMgr _startBattle(string _user)
+        {
+            _enterRoom(_user);
+            Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
+            ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
+            start.setCurBattleTickTime(1000);
+            Assert.True(GameStart.receive(start));
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > 1000, 100));
+            return battle;
+        }
+
+        /// <summary>Whether _unit's health bar shows over it in the bar window, at its health.</summary>
+        internal static bool bloodBarShows(WCGActorLogic _unit)
+        {
+            WCGGGUIWndBloodBar bar = null == _unit.ActorView ? null : _unit.ActorView._m_bbBloodBar;
+            return null != bar && bar.wnd.transform.parent == WCGGGUIWndBloodNoOp.instance.wnd.transform && bar.wnd.gameObject.activeInHierarchy
+                && MatchTests.scaledIn(bar.wnd.transform) && bar.wnd.sldBlood.value == _unit.valueMgr.HpRate;
+        }
+
+        [Fact]
+        public void UnitsShowHealthBarsThatFallWhenHit()
+        {
+            WCGBattleMgr battle = _startBattle("battle_blood_tester");
+
+            // The server puts each side's unit into the battle: both show their bars
+            List<WCGActorLogic> units = new List<WCGActorLogic>();
+            battle.GetActorList(units);
+            for (int g = 1; g <= 2; g++)
+            {
+                ZALSALIO_010_010_PutActorRes put = new ZALSALIO_010_010_PutActorRes();
+                put.setGroupId(g);
+                put.setOpBattleTickTime(battle._logicTimeMS + 200);
+                put.setActorId(101);
+                put.setActorCount(1);
+                put.setPutX(2 * g - 1);
+                put.setPutY(4);
+                Assert.True(GameStart.receive(put));
+            }
+            Assert.Equal(2, units.Count);
+            Assert.True(GameStart.runUntil(() => units.TrueForAll(_u => _u.AI.opState == EWCGActorOpState.BATTLE && bloodBarShows(_u)), 100));
+            // They fight: a hit unit's bar falls with its health
+            Assert.True(GameStart.runUntil(() => units.Exists(_u => _u.valueMgr.HP < _u.valueMgr.MaxHP) && units.TrueForAll(bloodBarShows), 300));
+        }
+
+        [Fact]
+        public void MiniMapZoomsAndSendsItsMarkers()
+        {
+            _startBattle("battle_minimap_tester");
+            WCGGGUIMonoBattle wnd = WCGGGUIWndBattle.instance.wnd;
+            Transform map = wnd.miniMap.parentGo.transform;
+
+            // The zoom button zooms the minimap in, and out again
+            GameObject zoom = wnd.monoMapRemarkList.Find(_r => _r.remarkType == EWCGMapRemark.SCALE).btnSelect;
+            GameStart.click(zoom);
+            Assert.Equal(2f, map.localScale.x);
+            GameStart.click(zoom);
+            Assert.Equal(1f, map.localScale.x);
+
+            // A marker zooms in and is picked; a tap on the minimap sends it and zooms out
+            foreach (EWCGMapRemark type in new[] { EWCGMapRemark.ATTACK, EWCGMapRemark.DEFENSE })
+            {
+                WCGGGUIMonoMapRemarkItem marker = wnd.monoMapRemarkList.Find(_r => _r.remarkType == type);
+                GameStart.click(marker.btnSelect);
+                Assert.True(marker.tgeSelect.isOn);
+                Assert.Equal(2f, map.localScale.x);
+                PointerEventData tap = new PointerEventData(EventSystem.current);
+                ExecuteEvents.Execute(wnd.miniMap.miniMapRawImage.gameObject, tap, ExecuteEvents.pointerDownHandler);
+                ExecuteEvents.Execute(wnd.miniMap.miniMapRawImage.gameObject, tap, ExecuteEvents.pointerUpHandler);
+                Assert.Equal((int)type, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_029_MapRemark>().getRemarkType());
+                Assert.Equal(1f, map.localScale.x);
+            }
+        }
+
+        [Fact]
+        public void TechButtonOpensTheTreeWithItsRows()
+        {
+            _startBattle("battle_tech_tester");
+
+            // The tech button opens the tree on its tab, which shows the race's city row
+            GameStart.click(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
+            WCGGGUIMonoBattleTechnologyTrees trees = WCGGGUIWndBattleTechnologyTrees.instance.wnd;
+            Assert.True(WCGGGUIWndBattleTechnologyTrees.instance.isShow);
+            Assert.True(Assert.Single(trees.raceTabList).tgeSelect.isOn);
+            Assert.Single(trees.technologyGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleTechnologyGridSubItem>());
+        }
+
+        [Fact]
+        public void CardTooltipShowsTheUnitsHpAndAttack()
+        {
+            _startBattle("battle_tooltip_tester");
+
+            // A long press on the battle bar's card shows its tooltip with the unit's HP and attack; the release hides it
+            GameObject card = Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>()).btnSelect;
+            PointerEventData press = new PointerEventData(EventSystem.current);
+            ExecuteEvents.Execute(card, press, ExecuteEvents.pointerDownHandler);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndActorToolTip.instance.isShow, 60));
+            List<WCGGGUIMonoActorPropItem> rows = WCGGGUIWndActorToolTip.instance.wnd.propList;
+            Assert.Equal("100.00", rows.Find(_r => _r.prop == EWCGPropertyType.HP).txtPropValue.text);
+            Assert.Equal("20.00", rows.Find(_r => _r.prop == EWCGPropertyType.ATK).txtPropValue.text);
+            Assert.True(rows.TrueForAll(_r => _r.parent.activeInHierarchy));
+            ExecuteEvents.Execute(card, press, ExecuteEvents.pointerUpHandler);
+            Assert.False(WCGGGUIWndActorToolTip.instance.isShow);
         }
 
         [Fact]

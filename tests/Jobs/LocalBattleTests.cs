@@ -7,7 +7,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Local battles with no server (job 10), from the test dungeon panel's items: the test battle
     /// enters the test stage with its two players, begins paused on the test battle scene, and ticks
-    /// once its start button is pressed; the single battle starts with the dungeon's chosen cards.
+    /// once its start button is pressed, and its units show their health bars; the single battle starts
+    /// with the dungeon's chosen cards.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class LocalBattleTests
@@ -50,6 +51,32 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
             Assert.False(WCGGGUIWndTestBattle.instance.isShow || WCGGGUIWndBlood.instance.isShow || WCGGGUIWndBattleDragCancel.instance.isShow);
+        }
+
+        [Fact]
+        public void TestBattleUnitsShowHealthBarsThatFallWhenHit()
+        {
+            _enterTestBattle();
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            List<WCGActorLogic> units = new List<WCGActorLogic>();
+            battle.GetActorList(units);
+            Assert.Equal(2, units.Count);
+
+            // The map's units, started, fight: each shows its bar (the player's, held back at full health, once hit), which falls with its health
+            GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnStartAll);
+            Assert.True(GameStart.runUntil(() => units.Exists(_u => _u.valueMgr.HP < _u.valueMgr.MaxHP) && units.TrueForAll(BattleTests.bloodBarShows), 300));
+
+            GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
+        }
+
+        /// <summary>Logs in and enters the test battle from the test dungeon panel's item (its battle begins paused).</summary>
+        private static void _enterTestBattle()
+        {
+            _loginToMain();
+            _openTestDungeonPanel();
+            GameStart.click(WCGGGUIWndTestDungeon.instance.wnd.dungeonItemList[0].btn_map);
+            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleTest && _AWCGGStageBattle.instance.isInited && WCGGGUIWndTestBattle.instance.isShow, 300));
         }
 
         [Fact]
