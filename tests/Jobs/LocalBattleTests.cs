@@ -7,8 +7,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Local battles with no server (job 10), from the test dungeon panel's items: the test battle
     /// enters the test stage with its two players, begins paused on the test battle scene, and ticks
-    /// once its start button is pressed, and its units show their health bars; the single battle starts
-    /// with the dungeon's chosen cards.
+    /// once its start button is pressed, its units show their health bars and each group's toggles switch
+    /// its modes; the single battle starts with the dungeon's chosen cards.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class LocalBattleTests
@@ -68,6 +68,49 @@ namespace Tests.Jobs
 
             GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
+        }
+
+        [Fact]
+        public void TestBattleTogglesSwitchTheirModes()
+        {
+            _enterTestBattle();
+            WCGGGUIMonoTestBattle wnd = WCGGGUIWndTestBattle.instance.wnd;
+            WCGTestBattleOpMgr ops = WCGSingleton<WCGTestBattleOpMgr>.instance;
+            OpponentUIGroupOpData group1 = ops.opDataList[0], group2 = ops.opDataList[1];
+            WCGGGUIMonoCommonToggle battleMode = _toggle(wnd.testBatteGroup1, EWCGTestBattleToggle.BATTLE_MODE);
+            WCGGGUIMonoCommonToggle infiniteHp = _toggle(wnd.testBatteGroup1, EWCGTestBattleToggle.INFINITE_HP);
+            WCGGGUIMonoCommonToggle nonAi = _toggle(wnd.testBatteGroup1, EWCGTestBattleToggle.CREATE_NON_AI_ACTOR);
+            List<WCGActorLogic> units = new List<WCGActorLogic>();
+            _AWCGGStageBattle.instance.BattleMgr.GetActorList(group1.team, 101L, units);
+            WCGActorLogic unit = Assert.Single(units);
+
+            // Battle mode, on at first: off holds the group's units back, on sends them to battle
+            Assert.True(battleMode.tgeSelect.isOn);
+            GameStart.click(battleMode.btnSelect);
+            Assert.False(battleMode.tgeSelect.isOn || group1.isBattleMode);
+            Assert.Equal(EWCGActorOpState.DEFENCE, unit.AI.opState);
+            GameStart.click(battleMode.btnSelect);
+            Assert.True(battleMode.tgeSelect.isOn && group1.isBattleMode);
+            Assert.Equal(EWCGActorOpState.BATTLE, unit.AI.opState);
+            // Infinite HP on and off
+            GameStart.click(infiniteHp.btnSelect);
+            Assert.True(infiniteHp.tgeSelect.isOn && group1.isInfiniteHp);
+            GameStart.click(infiniteHp.btnSelect);
+            Assert.False(infiniteHp.tgeSelect.isOn || group1.isInfiniteHp);
+            // Create without AI: on for group 1, then group 2's turns it on there and off here
+            GameStart.click(nonAi.btnSelect);
+            Assert.True(nonAi.tgeSelect.isOn && group1.getTgeState(EWCGTestBattleToggle.CREATE_NON_AI_ACTOR));
+            GameStart.click(_toggle(wnd.testBatteGroup2, EWCGTestBattleToggle.CREATE_NON_AI_ACTOR).btnSelect);
+            Assert.True(group2.getTgeState(EWCGTestBattleToggle.CREATE_NON_AI_ACTOR));
+            Assert.False(nonAi.tgeSelect.isOn || group1.getTgeState(EWCGTestBattleToggle.CREATE_NON_AI_ACTOR));
+
+            GameStart.click(wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
+        }
+
+        private static WCGGGUIMonoCommonToggle _toggle(WCGGGUIMonoTestBatteGroupItem _group, EWCGTestBattleToggle _type)
+        {
+            return _group.monoTgeList.Find(_t => _t.toggleType == _type).monoTge;
         }
 
         /// <summary>Logs in and enters the test battle from the test dungeon panel's item (its battle begins paused).</summary>
