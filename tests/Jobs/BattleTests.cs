@@ -16,23 +16,23 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
     {
-        /// <summary>Logs _user in and hands the game a matched room of _players players of dungeon _dungeonId (1v1 of dungeon 1 unless given; each lineup holds actor 101), up to the battle stage's enter request.</summary>
-        internal static long _enterRoom(string _user, int _dungeonId = 1, int _players = 2)
+        /// <summary>Logs _user in and hands the game a matched room of _players players of dungeon _dungeonId (1v1 of dungeon 1 unless given; the player's lineup of race _race with actor _actorId, race 1 with actor 101 unless given, as every other's), up to the battle stage's enter request.</summary>
+        internal static long _enterRoom(string _user, int _dungeonId = 1, int _players = 2, int _race = 1, int _actorId = 101)
         {
             GameStart.login(_user, "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 
-            // The match is done: the room of the players of race 1, each with actor 101 in the lineup
+            // The match is done: the room of the players, the player's lineup of race _race with actor _actorId, the others' of race 1 with actor 101
             ZALSALIO_002_010_RetNormalRoomInfo room = new ZALSALIO_002_010_RetNormalRoomInfo();
             room.setDungeonId(_dungeonId);
             for (int g = 1; g <= _players; g++)
             {
                 Common_ActorInfo actor = new Common_ActorInfo();
-                actor.setActorId(101);
+                actor.setActorId(1 == g ? _actorId : 101);
                 actor.setLvl(1);
                 Common_Lineup lineup = new Common_Lineup();
-                lineup.setRaceId(1);
+                lineup.setRaceId(1 == g ? _race : 1);
                 lineup.addActorList(actor);
                 ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
                 user.setUid(uid + g - 1);
@@ -166,6 +166,20 @@ namespace Tests.Jobs
             Assert.Single(icon.starList.FindAll(MatchTests.scaledIn));
             GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
+        }
+
+        [Fact]
+        public void OrcPlayersBattleStarts()
+        {
+            // The player is of race 2000 (Orcs) with its actor 103: the stage inits with the race's city and the battle starts
+            _enterRoom("battle_orc_tester", _race: 2000, _actorId: 103);
+            Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
+            ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
+            start.setCurBattleTickTime(1000);
+            Assert.True(GameStart.receive(start));
+            WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
+            Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > 1000, 100));
+            Assert.Equal(2000, battle.SelfTeam.Player.raceId);
         }
 
         [Fact]
