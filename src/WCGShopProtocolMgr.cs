@@ -23,6 +23,8 @@ public class WCGShopProtocolMgr : WCGSingleton<WCGShopProtocolMgr> {
 			WCGSingleton<WCGDailyShopMgr>.instance.refreshShopInfo(_countdownTime, _isHaveFlashIcon);
 		} else if (_shopTyp == EWCGShopType.GEM) {
 			WCGSingleton<WCGGemShopMgr>.instance.refreshShopInfo(_countdownTime, _isHaveFlashIcon);
+		} else if (_shopTyp == EWCGShopType.GUILD) {
+			WCGSingleton<WCGGuildShopMgr>.instance.refreshShopInfo(_countdownTime, _isHaveFlashIcon);
 		}
 	}
 	
@@ -45,6 +47,10 @@ public class WCGShopProtocolMgr : WCGSingleton<WCGShopProtocolMgr> {
 			// clears the shop info, which comes after it
 			WCGSingleton<WCGBoxShopMgr>.instance.refreshShopGoodsList(_goodsList);
 			WCGSingleton<WCGBoxShopMgr>.instance.refreshShopInfo(_countdownTime, _isHaveFlashIcon);
+		} else if (_shopTyp == EWCGShopType.GUILD) {
+			// The guild shop's list clears its shop info too, so the info comes after it
+			WCGSingleton<WCGGuildShopMgr>.instance.refreshShopGoodsList(_goodsList);
+			WCGSingleton<WCGGuildShopMgr>.instance.refreshShopInfo(_countdownTime, _isHaveFlashIcon);
 		}
 	}
 	
@@ -89,6 +95,9 @@ public class WCGShopProtocolMgr : WCGSingleton<WCGShopProtocolMgr> {
 		}
 		if (_goodsInfo != null && (_goodsInfo.getShopType() == (int)EWCGShopType.BOX || _goodsInfo.getShopType() == (int)EWCGShopType.SUMMON)) {
 			WCGSingleton<WCGBoxShopMgr>.instance.refreshShopGoodsByGoodsInfo(_goodsInfo);
+		}
+		if (_goodsInfo != null && _goodsInfo.getShopType() == (int)EWCGShopType.GUILD) {
+			WCGSingleton<WCGGuildShopMgr>.instance.refreshShopGoodsByGoodsInfo(_goodsInfo);
 		}
 	}
 }

@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -126,6 +126,52 @@ namespace Tests.Jobs
 
             // No guild left behind (its info listens to the game's card chip changes), and back to
             // the login screen, where the game's other tests find it
+            Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void GuildShopShowsTheServersGoods()
+        {
+            GameStart.login("guild_shop_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+            ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
+            info.setGuildInfo(_guild(83, "Archers"));
+            info.setGuildPost((int)EWCGGuildPost.MEMBER);
+            Assert.True(GameStart.receive(info));
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
+            // The shop tab asks for the guild shop's goods; the server's answer shows them, with no lock
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.SHOP).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildShop.instance.isShow));
+            Assert.Equal((int)EWCGShopType.GUILD, MatchTests.lastSent<OBLANOR.p005_ShopOp.OBLANOR_005_001_ReqShopInfo>().getShopType());
+            ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+            goods.setSId(91);
+            goods.setGoodsId(5001);
+            goods.setShopType((int)EWCGShopType.GUILD);
+            goods.setBuyTimes(1);
+            ZALSALIO.p005_ShopOp.ZALSALIO_005_001_RetShopInfo shop = new ZALSALIO.p005_ShopOp.ZALSALIO_005_001_RetShopInfo();
+            shop.setShopType((int)EWCGShopType.GUILD);
+            shop.setRemainsec(3600);
+            shop.addGoodsList(goods);
+            Assert.True(GameStart.receive(shop));
+            WCGGGUIMonoShopGoodsItem shown = Assert.Single(WCGGGUIWndGuildShop.instance.wnd.monoGoodsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopGoodsItem>());
+            Assert.Equal("A potion for your troops.", shown.goods.detailsText.text);
+            Assert.False(shown.goLock.activeSelf || shown.goods.SoldGo.activeSelf);
+            // The server's update of the goods marks them sold; another opening of the tab still shows them
+            goods.setBuyTimes(3);
+            ZALSALIO.p005_ShopOp.ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO.p005_ShopOp.ZALSALIO_005_020_OnUpdateGoodsInfo();
+            update.setGoods(goods);
+            Assert.True(GameStart.receive(update));
+            Assert.True(shown.goods.SoldGo.activeSelf);
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.MEMBER).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildShop.instance.isShow));
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.SHOP).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildShop.instance.isShow));
+            Assert.Equal("A potion for your troops.", Assert.Single(WCGGGUIWndGuildShop.instance.wnd.monoGoodsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopGoodsItem>()).goods.detailsText.text);
+
             Assert.True(GameStart.receive(new ZALSALIO_014_101_OnRemoveGuild()));
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
