@@ -14,14 +14,15 @@ namespace Tests.Jobs
     /// out and one handed in shows over its sender's side, a card that the player puts goes
     /// out as the game's message and the server's put answer deploys the card's unit; the server's
     /// end and result open the settlement, whose grade, reward and camp steps lead back to the main screen.
-    /// In the battle the units show their health bars, the minimap zooms and sends its markers, the tech
-    /// button shows the tech tree's rows and a card's long press its unit's stats.
+    /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
+    /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
+    /// press its unit's stats.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
     {
-        /// <summary>Logs _user in and hands the game a matched room of _players players of dungeon _dungeonId (1v1 of dungeon 1 unless given; the player's lineup of race _race with actor _actorId, race 1 with actor 101 unless given, as every other's), up to the battle stage's enter request.</summary>
-        internal static long _enterRoom(string _user, int _dungeonId = 1, int _players = 2, int _race = 1, int _actorId = 101)
+        /// <summary>Logs _user in and hands the game a matched room of _players players of dungeon _dungeonId (1v1 of dungeon 1 unless given; the player's lineup of race _race with actor _actorId, race 1 with actor 101 unless given, as every other's; each lineup with hero _heroId if given), up to the battle stage's enter request.</summary>
+        internal static long _enterRoom(string _user, int _dungeonId = 1, int _players = 2, int _race = 1, int _actorId = 101, long _heroId = 0)
         {
             GameStart.login(_user, "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
@@ -38,6 +39,13 @@ namespace Tests.Jobs
                 Common_Lineup lineup = new Common_Lineup();
                 lineup.setRaceId(1 == g ? _race : 1);
                 lineup.addActorList(actor);
+                if (0 != _heroId)
+                {
+                    Common_ActorInfo hero = new Common_ActorInfo();
+                    hero.setActorId(_heroId);
+                    hero.setLvl(1);
+                    lineup.addHeroActorList(hero);
+                }
                 ZALSALIO_002_010_NormalRoomUserInfo user = new ZALSALIO_002_010_NormalRoomUserInfo();
                 user.setUid(uid + g - 1);
                 user.setCname("player" + g);
@@ -173,9 +181,9 @@ namespace Tests.Jobs
         }
 
         /// <summary>_enterRoom, then the server's init info and start: the battle is on.</summary>
-        private static WCGBattleMgr _startBattle(string _user, int _race = 1, int _actorId = 101)
+        private static WCGBattleMgr _startBattle(string _user, int _race = 1, int _actorId = 101, long _heroId = 0)
         {
-            _enterRoom(_user, _race: _race, _actorId: _actorId);
+            _enterRoom(_user, _race: _race, _actorId: _actorId, _heroId: _heroId);
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
             ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
             start.setCurBattleTickTime(1000);
@@ -196,11 +204,17 @@ namespace Tests.Jobs
         [Fact]
         public void UnitsShowHealthBarsThatFallWhenHit()
         {
-            WCGBattleMgr battle = _startBattle("battle_blood_tester");
+            // Each lineup holds hero 105, which comes in beside its side's city on the map
+            WCGBattleMgr battle = _startBattle("battle_blood_tester", _heroId: 105);
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(actors);
+            List<WCGActorLogic> units = actors.FindAll(_a => EWCGActorType.NORMAL == _a.ActorRef.actor_type);
+            List<WCGActorLogic> others = actors.FindAll(_a => EWCGActorType.NORMAL != _a.ActorRef.actor_type);
+            // The enemy's city and hero show their bars at once (the player's, at full health, once hit)
+            Assert.Equal(4, others.Count);
+            Assert.True(GameStart.runUntil(() => others.FindAll(_a => 2 == _a.BelongTeam.GroupObj.id).TrueForAll(bloodBarShows), 10));
 
             // The server puts each side's unit into the battle: both show their bars
-            List<WCGActorLogic> units = new List<WCGActorLogic>();
-            battle.GetActorList(units);
             for (int g = 1; g <= 2; g++)
             {
                 ZALSALIO_010_010_PutActorRes put = new ZALSALIO_010_010_PutActorRes();
@@ -214,8 +228,12 @@ namespace Tests.Jobs
             }
             Assert.Equal(2, units.Count);
             Assert.True(GameStart.runUntil(() => units.TrueForAll(_u => _u.AI.opState == EWCGActorOpState.BATTLE && bloodBarShows(_u)), 100));
-            // They fight: a hit unit's bar falls with its health
+            // They fight: a hit unit's bar falls with its health, and a hit city's and hero's too
             Assert.True(GameStart.runUntil(() => units.Exists(_u => _u.valueMgr.HP < _u.valueMgr.MaxHP) && units.TrueForAll(bloodBarShows), 300));
+            foreach (EWCGActorType type in new[] { EWCGActorType.BUILDING, EWCGActorType.HERO })
+            {
+                Assert.True(GameStart.runUntil(() => others.Exists(_a => type == _a.ActorRef.actor_type && _a.valueMgr.HP < _a.valueMgr.MaxHP && bloodBarShows(_a)), 2000));
+            }
         }
 
         [Fact]

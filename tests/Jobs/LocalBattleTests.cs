@@ -7,8 +7,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Local battles with no server (job 10), from the test dungeon panel's items: the test battle
     /// enters the test stage with its two players, begins paused on the test battle scene, and ticks
-    /// once its start button is pressed, its units show their health bars and each group's toggles switch
-    /// its modes; the single battle starts with the dungeon's chosen cards.
+    /// once its start button is pressed, its units and the map's cities show their health bars and each
+    /// group's toggles switch its modes; the single battle starts with the dungeon's chosen cards.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class LocalBattleTests
@@ -58,13 +58,16 @@ namespace Tests.Jobs
         {
             _enterTestBattle();
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
-            List<WCGActorLogic> units = new List<WCGActorLogic>();
-            battle.GetActorList(units);
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(actors);
+            List<WCGActorLogic> units = actors.FindAll(_a => EWCGActorType.NORMAL == _a.ActorRef.actor_type);
             Assert.Equal(2, units.Count);
 
             // The map's units, started, fight: each shows its bar (the player's, held back at full health, once hit), which falls with its health
             GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnStartAll);
             Assert.True(GameStart.runUntil(() => units.Exists(_u => _u.valueMgr.HP < _u.valueMgr.MaxHP) && units.TrueForAll(BattleTests.bloodBarShows), 300));
+            // The one left goes for the other side's city on the map: the city's bar shows and falls
+            Assert.True(GameStart.runUntil(() => actors.Exists(_a => EWCGActorType.BUILDING == _a.ActorRef.actor_type && _a.valueMgr.HP < _a.valueMgr.MaxHP && BattleTests.bloodBarShows(_a)), 2000));
 
             GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 200));
