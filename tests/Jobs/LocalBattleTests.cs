@@ -16,12 +16,7 @@ namespace Tests.Jobs
         [Fact]
         public void TestBattleStartsPausedAndTicksWhenStarted()
         {
-            long uid = _loginToMain();
-
-            // The test dungeon panel (Ctrl+L) and its test battle item
-            _openTestDungeonPanel();
-            GameStart.click(WCGGGUIWndTestDungeon.instance.wnd.dungeonItemList[0].btn_map);
-            Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleTest && _AWCGGStageBattle.instance.isInited, 300));
+            long uid = _enterTestBattle();
             WCGGStageBattleTest stage = (WCGGStageBattleTest)_AWCGGStageBattle.instance;
             Assert.True(_ATWCGBasicUIScene<WCGGUISceneTestBattle>.instance.isEntered);
             WCGBattleMgr battle = stage.BattleMgr;
@@ -116,13 +111,14 @@ namespace Tests.Jobs
             return _group.monoTgeList.Find(_t => _t.toggleType == _type).monoTge;
         }
 
-        /// <summary>Logs in and enters the test battle from the test dungeon panel's item (its battle begins paused).</summary>
-        private static void _enterTestBattle()
+        /// <summary>Logs in and enters the test battle from the test dungeon panel's (Ctrl+L) item (its battle begins paused); the player's uid.</summary>
+        private static long _enterTestBattle()
         {
-            _loginToMain();
+            long uid = _loginToMain();
             _openTestDungeonPanel();
             GameStart.click(WCGGGUIWndTestDungeon.instance.wnd.dungeonItemList[0].btn_map);
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattleTest && _AWCGGStageBattle.instance.isInited && WCGGGUIWndTestBattle.instance.isShow, 300));
+            return uid;
         }
 
         [Fact]
