@@ -17,6 +17,14 @@ namespace Tests.Jobs
             return guild;
         }
 
+        private static ZALSALIO_014_001_RetPlayerGuildInfo _playerGuildInfo(long _id, string _name, EWCGGuildPost _post)
+        {
+            ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
+            info.setGuildInfo(_guild(_id, _name));
+            info.setGuildPost((int)_post);
+            return info;
+        }
+
         private static bool _changePanelOpen(WCGGGUIMonoGuildSetting _setting)
         {
             return _setting.monoChangeName.gameObject.activeSelf || _setting.monoChangeIcon.gameObject.activeSelf || _setting.monoChangeNational.gameObject.activeSelf || _setting.monoChangeManifesto.gameObject.activeSelf;
@@ -76,9 +84,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(new ZALSALIO_014_006_RetCreateGuild()));
 
             // The server's player guild info after the create: the join screen gives way to the guild's info
-            ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
-            info.setGuildInfo(_guild(81, "Knights"));
-            info.setGuildPost((int)EWCGGuildPost.MASTER);
+            ZALSALIO_014_001_RetPlayerGuildInfo info = _playerGuildInfo(81, "Knights", EWCGGuildPost.MASTER);
             Assert.True(GameStart.receive(info));
             Assert.True(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
@@ -136,9 +142,7 @@ namespace Tests.Jobs
         {
             GameStart.login("guild_shop_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
-            ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
-            info.setGuildInfo(_guild(83, "Archers"));
-            info.setGuildPost((int)EWCGGuildPost.MEMBER);
+            ZALSALIO_014_001_RetPlayerGuildInfo info = _playerGuildInfo(83, "Archers", EWCGGuildPost.MEMBER);
             Assert.True(GameStart.receive(info));
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
@@ -182,9 +186,7 @@ namespace Tests.Jobs
         {
             GameStart.login("guild_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
-            ZALSALIO_014_001_RetPlayerGuildInfo info = new ZALSALIO_014_001_RetPlayerGuildInfo();
-            info.setGuildInfo(_guild(82, "Lancers"));
-            info.setGuildPost((int)EWCGGuildPost.MEMBER);
+            ZALSALIO_014_001_RetPlayerGuildInfo info = _playerGuildInfo(82, "Lancers", EWCGGuildPost.MEMBER);
             Assert.True(GameStart.receive(info));
             // A visit to the friend screen first (from an empty view queue): the top bar's friend button and the screen's return
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
