@@ -181,9 +181,9 @@ namespace Tests.Jobs
         }
 
         /// <summary>_enterRoom, then the server's init info and start: the battle is on.</summary>
-        private static WCGBattleMgr _startBattle(string _user, int _race = 1, int _actorId = 101, long _heroId = 0)
+        internal static WCGBattleMgr _startBattle(string _user, int _race = 1, int _actorId = 101, long _heroId = 0, int _dungeonId = 1, int _players = 2)
         {
-            _enterRoom(_user, _race: _race, _actorId: _actorId, _heroId: _heroId);
+            _enterRoom(_user, _dungeonId, _players, _race, _actorId, _heroId);
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
             ZALSALIO_010_003_BattleStart start = new ZALSALIO_010_003_BattleStart();
             start.setCurBattleTickTime(1000);
