@@ -627,7 +627,12 @@ public class WCGActorLogic
 
     public void discardData()
     {
-        _m_sPosMechine.discard();
+        // A map's unit pre-created for a battle that is left before its start has no position
+        // machine yet (nor AI): it is made when the battle begins.
+        if (_m_sPosMechine != null)
+        {
+            _m_sPosMechine.discard();
+        }
 
         if (AI != null)
         {

@@ -15,8 +15,9 @@ namespace Tests.Jobs
     /// out as the game's message and the server's put answer deploys the card's unit; the server's
     /// end and result open the settlement, whose grade, reward and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
-    /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
-    /// press its unit's stats.
+    /// minimap zooms, sends its markers with the tapped spot, shows their echoes for a while and each side's
+    /// units, cities and heroes in their camp's colour, the tech button shows the tech tree's rows and a card's
+    /// long press its unit's stats; a race 2000 player's map and the 2v2 map give each side its race's unit and city.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
@@ -239,9 +240,25 @@ namespace Tests.Jobs
         [Fact]
         public void MiniMapZoomsAndSendsItsMarkers()
         {
-            _startBattle("battle_minimap_tester");
+            WCGBattleMgr battle = _startBattle("battle_minimap_tester", _heroId: 105);
             WCGGGUIMonoBattle wnd = WCGGGUIWndBattle.instance.wnd;
             Transform map = wnd.miniMap.parentGo.transform;
+            // The emote toggle beside the minimap shows no red badge: nothing is new
+            Assert.False(wnd.monoRaceFace.monoRedTip.gameObject.activeInHierarchy);
+            RectTransform image = wnd.miniMap.miniMapRawImage.rectTransform;
+            // Where a spot of the 8x8 map lies on the minimap's image, whose centre is the map's
+            Func<Vector3, Vector2> onMiniMap = _p => new Vector2((_p.x / 8 - 0.5f) * image.rect.width, (_p.z / 8 - 0.5f) * image.rect.height);
+
+            // Each side's unit, city and hero shows on the minimap at its spot, in its camp's colour (the player's, the enemy's)
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(actors);
+            Assert.Equal(6, actors.Count);
+            Func<WCGActorLogic, bool> iconShows = _a => Array.Exists(wnd.miniMap.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapIcon>(), _i => _i.gameObject.activeInHierarchy && MatchTests.scaledIn(_i.transform)
+                && Vector2.Distance(onMiniMap(_a.ActorView.RealPos), ((RectTransform)_i.transform).anchoredPosition) < 0.01f && _i.iconImage.color == wnd.miniMap.colorList.ElementAtOrDefault(1 == _a.BelongTeam.GroupObj.id ? 0 : 2));
+            Assert.True(GameStart.runUntil(() => actors.TrueForAll(_a => iconShows(_a)), 10));
+            // The heroes go for the other side: a moving one's icon moves with it
+            Dictionary<WCGActorLogic, Vector3> from = actors.ToDictionary(_a => _a, _a => _a.ActorView.RealPos);
+            Assert.True(GameStart.runUntil(() => actors.Exists(_a => null != _a.ActorView && Vector3.Distance(from[_a], _a.ActorView.RealPos) > 1 && iconShows(_a)), 300));
 
             // The zoom button zooms the minimap in, and out again
             GameObject zoom = wnd.monoMapRemarkList.Find(_r => _r.remarkType == EWCGMapRemark.SCALE).btnSelect;
@@ -250,7 +267,7 @@ namespace Tests.Jobs
             GameStart.click(zoom);
             Assert.Equal(1f, map.localScale.x);
 
-            // A marker zooms in and is picked; a tap on the minimap sends it and zooms out
+            // A marker zooms in and is picked; a tap on the minimap sends it with the tapped map spot, and zooms out
             foreach (EWCGMapRemark type in new[] { EWCGMapRemark.ATTACK, EWCGMapRemark.DEFENSE })
             {
                 WCGGGUIMonoMapRemarkItem marker = wnd.monoMapRemarkList.Find(_r => _r.remarkType == type);
@@ -258,11 +275,30 @@ namespace Tests.Jobs
                 Assert.True(marker.tgeSelect.isOn);
                 Assert.Equal(2f, map.localScale.x);
                 PointerEventData tap = new PointerEventData(EventSystem.current);
+                tap.position = RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, image.TransformPoint(onMiniMap(new Vector3(6.5f, 0, 3.5f))));
                 ExecuteEvents.Execute(wnd.miniMap.miniMapRawImage.gameObject, tap, ExecuteEvents.pointerDownHandler);
                 ExecuteEvents.Execute(wnd.miniMap.miniMapRawImage.gameObject, tap, ExecuteEvents.pointerUpHandler);
-                Assert.Equal((int)type, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_029_MapRemark>().getRemarkType());
+                OBLANOR.p010_BattleOp.OBLANOR_010_029_MapRemark sent = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_029_MapRemark>();
+                Assert.Equal(new[] { (int)type, 6, 3 }, new[] { sent.getRemarkType(), sent.getPosX(), sent.getPosZ() });
                 Assert.Equal(1f, map.localScale.x);
             }
+
+            // The server's echo of the player's mark and of the enemy's shows each at its spot on the minimap, until its delay is up
+            for (int g = 1; g <= 2; g++)
+            {
+                ZALSALIO_010_029_MapRemark echo = new ZALSALIO_010_029_MapRemark();
+                echo.setGroupId(g);
+                echo.setOpBattleTickTime(battle._logicTimeMS + 200);
+                echo.setPosX(3 * g);
+                echo.setPosZ(3);
+                echo.setRemarkType((int)(1 == g ? EWCGMapRemark.ATTACK : EWCGMapRemark.DEFENSE));
+                Assert.True(GameStart.receive(echo));
+            }
+            Func<List<WCGGGUIMonoBattleMiniMapRemark>> marks = () => new List<WCGGGUIMonoBattleMiniMapRemark>(wnd.miniMap.remarkParentGo.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapRemark>()).FindAll(_m => MatchTests.scaledIn(_m.transform));
+            Assert.True(GameStart.runUntil(() => 2 == marks().Count, 100));
+            Assert.Contains(marks(), _m => EWCGMapRemark.ATTACK == _m.remarkType && onMiniMap(new Vector3(3, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
+            Assert.Contains(marks(), _m => EWCGMapRemark.DEFENSE == _m.remarkType && onMiniMap(new Vector3(6, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
+            Assert.True(GameStart.runUntil(() => 0 == marks().Count, 200));
         }
 
         [Fact]
@@ -299,9 +335,32 @@ namespace Tests.Jobs
         [Fact]
         public void OrcPlayersBattleStarts()
         {
-            // The player is of race 2000 (Orcs) with its actor 103: the stage inits with the race's city and the battle starts
+            // The player is of race 2000 (Orcs) with its actor 103: the map gives each side its race's waiting unit and city, and the bar shows the card's unit
             WCGBattleMgr battle = _startBattle("battle_orc_tester", 2000, 103);
             Assert.Equal(2000, battle.SelfTeam.Player.raceId);
+            Assert.Equal(new long[] { 103, 104, 101, 100 }, _mapUnits(battle, 2));
+            Assert.Equal("x1", Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>()).txtArmsNum.text);
+
+            // A 2v2 battle (dungeon 3), the player of race 2000 and the others of race 1: each of the four has its unit and city, and the bar its card's unit
+            battle = _startBattle("battle_2v2_tester", 2000, 103, 0, 3, 4);
+            Assert.Equal(new long[] { 103, 104, 101, 100, 101, 100, 101, 100 }, _mapUnits(battle, 4));
+            Assert.Equal("x1", Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>()).txtArmsNum.text);
+        }
+
+        /// <summary>The actor ids of each group's unit and building, group by group, each shown and alive.</summary>
+        static long[] _mapUnits(WCGBattleMgr _battle, int _groups)
+        {
+            List<long> ids = new List<long>();
+            List<WCGActorLogic> all = new List<WCGActorLogic>();
+            _battle.GetActorList(all);
+            for (int g = 1; g <= _groups; g++)
+            {
+                List<WCGActorLogic> actors = all.FindAll(_a => g == _a.BelongTeam.GroupObj.id);
+                Assert.All(actors, _a => Assert.True(null != _a.ActorView && _a.valueMgr.HP > 0));
+                ids.Add(Assert.Single(actors, _a => EWCGActorType.NORMAL == _a.ActorRef.actor_type).ActorRef.id);
+                ids.Add(Assert.Single(actors, _a => EWCGActorType.BUILDING == _a.ActorRef.actor_type).ActorRef.id);
+            }
+            return ids.ToArray();
         }
 
         [Fact]

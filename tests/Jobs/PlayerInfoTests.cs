@@ -168,12 +168,15 @@ namespace Tests.Jobs
                 WCGGGUIMonoPlayerDetails details = WCGGGUIWndPlayerDetails.instance.wnd;
                 Assert.Equal(new[] { EPlayerDetailsTabType.SEASON_RECORD, EPlayerDetailsTabType.LINEUP, EPlayerDetailsTabType.RACE_WIN_RATE }, details.tabList.FindAll(_t => _t.gameObject.activeInHierarchy).ConvertAll(_t => _t.tabType));
                 Assert.Equal(new[] { EPlayerDetailsTabType.SEASON_RECORD }, details.tabList.FindAll(_t => 1 == _t.highlight.transform.localScale.x).ConvertAll(_t => _t.tabType));
+                // Nothing new to tell: no tab shows a red badge, nor any race tab of the lineups below
+                Assert.DoesNotContain(details.tabList, _t => _t.redTip.gameObject.activeInHierarchy);
                 // The lineup tab: 1 vs 1 and 3 vs 3 each select race 1's tab, showing its two cards; race 2000's tab its one card
                 GameStart.click(details.tabList.Find(_t => EPlayerDetailsTabType.LINEUP == _t.tabType).clickBtn);
                 Assert.True(GameStart.runUntil(() => null != details.subPrefabRoot.GetComponentInChildren<WCGGGUIMonoPlayerDetailsLineupBar>()));
                 WCGGGUIMonoPlayerDetailsLineupBar lineups = details.subPrefabRoot.GetComponentInChildren<WCGGGUIMonoPlayerDetailsLineupBar>();
                 Assert.Equal(new long[] { 1 }, lineups.raceTabList_1_VS_1.FindAll(_t => 1 == _t.highlight.transform.localScale.x).ConvertAll(_t => _t.raceId));
                 Assert.Equal(new long[] { 1 }, lineups.raceTabList_3_VS_3.FindAll(_t => 1 == _t.highlight.transform.localScale.x).ConvertAll(_t => _t.raceId));
+                Assert.DoesNotContain(lineups.raceTabList_1_VS_1.Concat(lineups.raceTabList_3_VS_3), _t => _t.redTip.gameObject.activeInHierarchy);
                 Assert.Equal(2, lineups._m_wActorGrid_1_VS_1.itemContainer.transform.childCount);
                 Assert.Equal(2, lineups._m_wActorGrid_3_VS_3.itemContainer.transform.childCount);
                 GameStart.click(lineups.raceTabList_1_VS_1.Find(_t => 2000 == _t.raceId).clickBtn);
