@@ -15,9 +15,8 @@ namespace Tests.Jobs
     /// out as the game's message and the server's put answer deploys the card's unit; the server's
     /// end and result open the settlement, whose grade, reward and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
-    /// minimap zooms, sends its markers with the tapped spot, shows their echoes for a while and each side's
-    /// units, cities and heroes in their camp's colour, the tech button shows the tech tree's rows and a card's
-    /// long press its unit's stats; a race 2000 player's map and the 2v2 map give each side its race's unit and city.
+    /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
+    /// press its unit's stats.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
@@ -345,22 +344,22 @@ namespace Tests.Jobs
             battle = _startBattle("battle_2v2_tester", 2000, 103, 0, 3, 4);
             Assert.Equal(new long[] { 103, 104, 101, 100, 101, 100, 101, 100 }, _mapUnits(battle, 4));
             Assert.Equal("x1", Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>()).txtArmsNum.text);
-        }
 
-        /// <summary>The actor ids of each group's unit and building, group by group, each shown and alive.</summary>
-        static long[] _mapUnits(WCGBattleMgr _battle, int _groups)
-        {
-            List<long> ids = new List<long>();
-            List<WCGActorLogic> all = new List<WCGActorLogic>();
-            _battle.GetActorList(all);
-            for (int g = 1; g <= _groups; g++)
+            // The actor ids of each group's unit and building, group by group, each shown and alive
+            long[] _mapUnits(WCGBattleMgr _battle, int _groups)
             {
-                List<WCGActorLogic> actors = all.FindAll(_a => g == _a.BelongTeam.GroupObj.id);
-                Assert.All(actors, _a => Assert.True(null != _a.ActorView && _a.valueMgr.HP > 0));
-                ids.Add(Assert.Single(actors, _a => EWCGActorType.NORMAL == _a.ActorRef.actor_type).ActorRef.id);
-                ids.Add(Assert.Single(actors, _a => EWCGActorType.BUILDING == _a.ActorRef.actor_type).ActorRef.id);
+                List<WCGActorLogic> all = new List<WCGActorLogic>();
+                _battle.GetActorList(all);
+                List<long> ids = new List<long>();
+                for (int g = 1; g <= _groups; g++)
+                {
+                    List<WCGActorLogic> actors = all.FindAll(_a => g == _a.BelongTeam.GroupObj.id);
+                    Assert.All(actors, _a => Assert.True(null != _a.ActorView && _a.valueMgr.HP > 0));
+                    ids.Add(Assert.Single(actors, _a => EWCGActorType.NORMAL == _a.ActorRef.actor_type).ActorRef.id);
+                    ids.Add(Assert.Single(actors, _a => EWCGActorType.BUILDING == _a.ActorRef.actor_type).ActorRef.id);
+                }
+                return ids.ToArray();
             }
-            return ids.ToArray();
         }
 
         [Fact]
