@@ -71,7 +71,7 @@ namespace Tests.Jobs
             battle.GetActorList(battle.GetTeam(2), 100L, cities);
             WCGActorLogic city = Assert.Single(cities);
 
-            // The player presses the skill button and drags toward the enemy's city (300 points reach the skill's range of 5)
+            // The player presses the skill button and drags toward the enemy's city (a drag of 300 points reaches the skill's range of 5 cells: 60 a cell)
             GameObject skill = _heroItem().btnUseSkill;
             Vector3 toCity = city.ViewPos - hero.actorLogic.ViewPos;
             Vector2 from = new Vector2(400, 100), to = from + new Vector2(toCity.x, toCity.z) * 60;
