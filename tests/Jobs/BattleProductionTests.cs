@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using ZALSALIO.p010_BattleOp;
+
+namespace Tests.Jobs
+{
+    /// <summary>
+    /// A battle's production and buildings (network battle, job 9): a lineup card's condition building
+    /// comes in and the card's + and - queue and unqueue its units there, which come in when produced;
+    /// the battle bar's building grid offers the building that a card still needs, and a drag puts it;
+    /// a building's card is replaced by another of the race.
+    /// </summary>
+    [Collection("ALMonoTaskMgr")]
+    public class BattleProductionTests
+    {
+        /// <summary>Whether the battle tips show the text of language key _key.</summary>
+        static bool _tipShows(string _key)
+        {
+            string text = WCGSingleton<WCGTextTranslate>.instance.getLanguage(_key);
+            return Array.Exists(WCGGGUIWndBattleTips.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBattleTipsTxtInfo>(), _t => _t.gameObject.activeInHierarchy && text == _t.text.text);
+        }
+
+        [Fact]
+        public void CardQueuesItsUnitsAtItsBuilding()
+        {
+            WCGBattleMgr battle = BattleTests._startBattle("prod_card_tester");
+            WCGActorCardMgr.CardProduce card = battle.SelfTeam.CardMgr.GetProduce(101);
+            WCGGGUIMonoBattleGridActorItem item = Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>());
+            // The card shows its price in the two battle resources
+            Assert.Equal(new[] { "40", "10" }, item.costResList.ConvertAll(_r => _r.txtResCount.text));
+
+            // The server puts the card's barracks, which comes in as the card's building
+            ZALSALIO_010_011_PutPreBuilding put = new ZALSALIO_010_011_PutPreBuilding();
+            put.setGroupId(1);
+            put.setOpBattleTickTime(battle._logicTimeMS + 200);
+            put.setActorId(101);
+            put.setPutX(2);
+            put.setPutY(5);
+            Assert.True(GameStart.receive(put));
+            Assert.True(GameStart.runUntil(() => null != card.ConditionActor, 100));
+
+            // + sends the production and lights one queue pip; - sends its cancel
+            GameStart.click(item.btnMore);
+            OBLANOR.p010_BattleOp.OBLANOR_010_015_AddProduceActor add = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_015_AddProduceActor>();
+            Assert.Equal(101, add.getActorId());
+            Assert.True(GameStart.runUntil(() => MatchTests.scaledIn(item.pendingProduceTipList[0]) && !MatchTests.scaledIn(item.pendingProduceTipList[1]), 10));
+            GameStart.click(item.btnLess);
+            Assert.Equal(101, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_016_ReduceProduceActor>().getActorId());
+            // Both +'s gold stays held back until the server answers, so with a second + a third finds too little gold and queues nothing
+            GameStart.click(item.btnMore);
+            GameStart.click(item.btnMore);
+            Assert.True(_tipShows("#*LACKGOLD"));
+            Assert.Equal(1, card.ViewProduceCount);
+
+            // The server's production: the unit comes in at the barracks, in stock
+            ZALSALIO_010_015_AddProduceActor added = new ZALSALIO_010_015_AddProduceActor();
+            added.setGroupId(1);
+            added.setOpBattleTickTime(battle._logicTimeMS + 200);
+            added.setActorId(101);
+            added.setNum(1);
+            Assert.True(GameStart.receive(added));
+            List<WCGActorLogic> units = new List<WCGActorLogic>();
+            Assert.True(GameStart.runUntil(() =>
+            {
+                battle.GetActorList(battle.SelfTeam, 101L, units);
+                return units.Exists(_u => EWCGActorOpState.DEFENCE == _u.AI.opState && Math.Abs(_u.CenterPos.z - 5) <= 1 && Math.Abs(_u.CenterPos.x - 2) <= 1);
+            }, 600));
+        }
+    }
+}
