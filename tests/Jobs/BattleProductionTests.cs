@@ -33,7 +33,7 @@ namespace Tests.Jobs
             // The card shows its price in the two battle resources
             Assert.Equal(new[] { "40", "10" }, item.costResList.ConvertAll(_r => _r.txtResCount.text));
 
-            // The server puts the card's barracks, which comes in as the card's building
+            // The server puts the card's barracks, which comes in as the card's building with its supplies
             ZALSALIO_010_011_PutPreBuilding put = new ZALSALIO_010_011_PutPreBuilding();
             put.setGroupId(1);
             put.setOpBattleTickTime(battle._logicTimeMS + 200);
@@ -41,7 +41,7 @@ namespace Tests.Jobs
             put.setPutX(2);
             put.setPutY(5);
             Assert.True(GameStart.receive(put));
-            Assert.True(GameStart.runUntil(() => null != card.ConditionActor, 100));
+            Assert.True(GameStart.runUntil(() => null != card.ConditionActor && 100 == battle.SelfTeam.ResourceMgr.GetValue(EWCGResouceType.GOLD), 100));
 
             // + sends the production and lights one queue pip; - sends its cancel
             GameStart.click(item.btnMore);
@@ -69,6 +69,58 @@ namespace Tests.Jobs
                 battle.GetActorList(battle.SelfTeam, 101L, units);
                 return units.Exists(_u => EWCGActorOpState.DEFENCE == _u.AI.opState && Math.Abs(_u.CenterPos.z - 5) <= 1 && Math.Abs(_u.CenterPos.x - 2) <= 1);
             }, 600));
+        }
+
+        /// <summary>Drags _item as a finger does: pressed at the bottom of the screen, moved to screen point _to over some frames, let go.</summary>
+        static void _drag(GameObject _item, Vector2 _to)
+        {
+            Vector2 from = new Vector2(_to.x, 20);
+            Input.mousePosition = from;
+            Input.SetMouseButton(0, true);
+            ExecuteEvents.ExecuteHierarchy(_item, new PointerEventData(EventSystem.current) { position = from, pressPosition = from }, ExecuteEvents.pointerDownHandler);
+            for (int i = 1; i <= 5; ++i)
+            {
+                Input.mousePosition = from + (_to - from) * (i / 5f);
+                GameStart.frames(1);
+            }
+            Input.SetMouseButton(0, false);
+            ExecuteEvents.ExecuteHierarchy(_item, new PointerEventData(EventSystem.current) { position = _to, pressPosition = from }, ExecuteEvents.pointerUpHandler);
+            GameStart.frames(1);
+        }
+
+        [Fact]
+        public void BuildingGridPutsTheCardsBuilding()
+        {
+            WCGBattleMgr battle = BattleTests._startBattle("prod_building_tester");
+            WCGGGUIMonoCreateBuildingOpBar opBar = WCGGGUIWndBlood.instance.wnd.create_building_op_bar;
+            Assert.False(opBar.gameObject.activeInHierarchy);
+            // The grid offers the barracks of the lineup's card
+            WCGGGUIMonoBattleGridBuildingItem item = Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoBuildingGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridBuildingItem>());
+            Assert.Equal(106, WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(106).ActorRefObj.id);
+
+            // Dropped off the map, it can't be put there
+            _drag(item.dragOpGo, new Vector2(Screen.width * 10, Screen.height * 10));
+            Assert.True(_tipShows("#*CANNOTBELOCATED"));
+            // Dropped on the field, it goes out as the card's pre-building, and comes in on the server's put
+            _drag(item.dragOpGo, new Vector2(Screen.width / 2, Screen.height / 2));
+            OBLANOR.p010_BattleOp.OBLANOR_010_011_PutPreBuilding sent = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_011_PutPreBuilding>();
+            Assert.Equal(101, sent.getActorId());
+            Assert.False(opBar.gameObject.activeInHierarchy);
+            ZALSALIO_010_011_PutPreBuilding put = new ZALSALIO_010_011_PutPreBuilding();
+            put.setGroupId(1);
+            put.setOpBattleTickTime(battle._logicTimeMS + 200);
+            put.setActorId(101);
+            put.setPutX(sent.getPutX());
+            put.setPutY(sent.getPutY());
+            Assert.True(GameStart.receive(put));
+            WCGActorCardMgr.CardProduce card = battle.SelfTeam.CardMgr.GetProduce(101);
+            Assert.True(GameStart.runUntil(() => null != card.ConditionActor, 100));
+            Assert.Equal(sent.getPutX(), card.ConditionActor.CenterPos.x);
+            // Its supplies come in with it, shown as the gold gained over it
+            Assert.True(GameStart.runUntil(() => Array.Exists(WCGGGUIWndBloodNoOp.instance.wnd.GetComponentsInChildren<WCGGGUIMonoResourceTipInfo>(), _t => _t.gameObject.activeInHierarchy && MatchTests.scaledIn(_t.transform) && "100" == _t.monoResItem.txtResCount.text), 50), string.Join(";", Array.ConvertAll(WCGGGUIWndBloodNoOp.instance.wnd.GetComponentsInChildren<WCGGGUIMonoResourceTipInfo>(), _t => _t.gameObject.activeInHierarchy + "/" + MatchTests.scaledIn(_t.transform) + "/" + _t.monoResItem.txtResCount.text)));
+            Assert.Equal(100, battle.SelfTeam.ResourceMgr.GetValue(EWCGResouceType.GOLD));
+            // The grid offers it no more
+            Assert.True(GameStart.runUntil(() => null == WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(106), 100));
         }
     }
 }
