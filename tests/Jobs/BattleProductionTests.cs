@@ -122,5 +122,33 @@ namespace Tests.Jobs
             // The grid offers it no more
             Assert.True(GameStart.runUntil(() => null == WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(106), 100));
         }
+
+        [Fact]
+        public void BuildingsCardIsReplacedByAnotherOfTheRace()
+        {
+            WCGBattleMgr battle = BattleTests._startBattle("prod_replace_tester");
+            WCGGGUIMonoBattleGridBuildingItem item = Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoBuildingGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridBuildingItem>());
+            // The barracks picked is placed with its bar; its replace button lists the race's other card
+            GameStart.click(item.btnSelect);
+            Assert.True(WCGGGUIWndBlood.instance.wnd.create_building_op_bar.gameObject.activeInHierarchy);
+            GameStart.click(item.btnReplace);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBuildingReplace.instance.isShow, 50));
+            WCGGGUIMonoCommonActorItem other = Assert.Single(WCGGGUIWndBuildingReplace.instance.wnd.monoRaceArmsGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>());
+            GameStart.click(other.btnSelect);
+            OBLANOR.p010_BattleOp.OBLANOR_010_028_ExchangeCard sent = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_028_ExchangeCard>();
+            Assert.Equal(101, sent.getSrcId());
+            Assert.Equal(108, sent.getTargetId());
+            Assert.False(WCGGGUIWndBuildingReplace.instance.isShow || WCGGGUIWndBlood.instance.wnd.create_building_op_bar.gameObject.activeInHierarchy);
+
+            // The server's exchange puts the new card in the lineup, in the old one's place
+            ZALSALIO_010_028_ExchangeCard exchange = new ZALSALIO_010_028_ExchangeCard();
+            exchange.setGroupId(1);
+            exchange.setOpBattleTickTime(battle._logicTimeMS + 200);
+            exchange.setSrcId(101);
+            exchange.setTargetId(108);
+            Assert.True(GameStart.receive(exchange));
+            Assert.True(GameStart.runUntil(() => null != battle.SelfTeam.CardMgr.GetProduce(108), 100));
+            Assert.Null(battle.SelfTeam.CardMgr.GetProduce(101));
+        }
     }
 }

@@ -70,8 +70,8 @@ namespace Tests.Jobs
             // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
-            // The card list of the login holds every card of the actor table that can be had: 101 of race 1, 103 of race 2000
-            Assert.Equal(2, cards.cardCount);
+            // The card list of the login holds every card of the actor table that can be had: 101 and 108 of race 1, 103 of race 2000
+            Assert.Equal(3, cards.cardCount);
             Assert.True(GameStart.receive(_update(false, 9)));
             Assert.False(cards.isCardCanCombine(101));
 
