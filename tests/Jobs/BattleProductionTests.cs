@@ -140,7 +140,7 @@ namespace Tests.Jobs
             Assert.Equal(108, sent.getTargetId());
             Assert.False(WCGGGUIWndBuildingReplace.instance.isShow || WCGGGUIWndBlood.instance.wnd.create_building_op_bar.gameObject.activeInHierarchy);
 
-            // The server's exchange puts the new card in the lineup, in the old one's place
+            // The server's exchange puts the new card in the lineup, in the old one's place, and the grid offers the new card's stable
             ZALSALIO_010_028_ExchangeCard exchange = new ZALSALIO_010_028_ExchangeCard();
             exchange.setGroupId(1);
             exchange.setOpBattleTickTime(battle._logicTimeMS + 200);
@@ -149,6 +149,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(exchange));
             Assert.True(GameStart.runUntil(() => null != battle.SelfTeam.CardMgr.GetProduce(108), 100));
             Assert.Null(battle.SelfTeam.CardMgr.GetProduce(101));
+            Assert.True(GameStart.runUntil(() => null != WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(109), 10));
+            Assert.Equal(108, WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(109).ProduceActorRefObj.id);
         }
     }
 }
