@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GarvaFen;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -56,7 +55,7 @@ namespace Tests.Jobs
             Assert.True(_tipShows("#*LACKGOLD"));
             Assert.Equal(1, card.ViewProduceCount);
 
-            // The server's production: the unit comes in at the barracks, in stock
+            // The server's production: the unit comes in at the barracks, waiting to be put
             ZALSALIO_010_015_AddProduceActor added = new ZALSALIO_010_015_AddProduceActor();
             added.setGroupId(1);
             added.setOpBattleTickTime(battle._logicTimeMS + 200);
@@ -117,7 +116,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => null != card.ConditionActor, 100));
             Assert.Equal(sent.getPutX(), card.ConditionActor.CenterPos.x);
             // Its supplies come in with it, shown as the gold gained over it
-            Assert.True(GameStart.runUntil(() => Array.Exists(WCGGGUIWndBloodNoOp.instance.wnd.GetComponentsInChildren<WCGGGUIMonoResourceTipInfo>(), _t => _t.gameObject.activeInHierarchy && MatchTests.scaledIn(_t.transform) && "100" == _t.monoResItem.txtResCount.text), 50), string.Join(";", Array.ConvertAll(WCGGGUIWndBloodNoOp.instance.wnd.GetComponentsInChildren<WCGGGUIMonoResourceTipInfo>(), _t => _t.gameObject.activeInHierarchy + "/" + MatchTests.scaledIn(_t.transform) + "/" + _t.monoResItem.txtResCount.text)));
+            Assert.True(GameStart.runUntil(() => Array.Exists(WCGGGUIWndBloodNoOp.instance.wnd.GetComponentsInChildren<WCGGGUIMonoResourceTipInfo>(), _t => _t.gameObject.activeInHierarchy && MatchTests.scaledIn(_t.transform) && "100" == _t.monoResItem.txtResCount.text), 50));
             Assert.Equal(100, battle.SelfTeam.ResourceMgr.GetValue(EWCGResouceType.GOLD));
             // The grid offers it no more
             Assert.True(GameStart.runUntil(() => null == WCGGGUIWndBattleBar.instance.BuildingSubWnd.getItemWithID(106), 100));
@@ -140,7 +139,7 @@ namespace Tests.Jobs
             Assert.Equal(108, sent.getTargetId());
             Assert.False(WCGGGUIWndBuildingReplace.instance.isShow || WCGGGUIWndBlood.instance.wnd.create_building_op_bar.gameObject.activeInHierarchy);
 
-            // The server's exchange puts the new card in the lineup, in the old one's place, and the grid offers the new card's stable
+            // The server's exchange puts the new card in the lineup in the old one's stead, and the grid offers the new card's stable
             ZALSALIO_010_028_ExchangeCard exchange = new ZALSALIO_010_028_ExchangeCard();
             exchange.setGroupId(1);
             exchange.setOpBattleTickTime(battle._logicTimeMS + 200);
