@@ -448,9 +448,9 @@ public class WCGBattleTeamRecOpMgr
 
             if (_checkRepeatOperation(_recInfo))
             {
-                // A duplicate of an already chosen actor and operation pair also ends the scan
-                // early and skips the bar update.
-                return;
+                // A duplicate of an already chosen actor and operation pair (the city's operation,
+                // found again through a lineup actor whose condition actor is the city) is skipped.
+                continue;
             }
 
             if (!_checkRecState(_recInfo))
