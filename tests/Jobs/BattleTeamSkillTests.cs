@@ -61,6 +61,30 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void TeamSkillDraggedOntoTheFieldGoesOut()
+        {
+            BattleTests._startBattle("team_skill_drag_tester", _dungeonId: 3, _players: 4);
+            WCGGGUIMonoTeamSkillGridItem item = Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoSkillGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamSkillGridItem>());
+
+            // The player presses the skill's item, drags it onto the field and lets go there: the skill goes out
+            Vector2 from = new Vector2(1100, 80), to = new Vector2(800, 450);
+            UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+            pointer.position = from;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(item.btnSkill, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+            for (int i = 1; i <= 4; i++)
+            {
+                Input.mousePosition = from + (to - from) * (i / 4f);
+                GameStart.frames(1);
+            }
+            pointer.position = to;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(item.btnSkill, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+            Input.mousePosition = Vector3.zero;
+            Assert.Equal(1, _sentCount<OBLANOR.p010_BattleOp.OBLANOR_010_026_UseTeamSkillToPos>());
+            Assert.Equal(3001, ((OBLANOR.p010_BattleOp.OBLANOR_010_026_UseTeamSkillToPos)WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize())
+                .FindLast(_msg => _msg is OBLANOR.p010_BattleOp.OBLANOR_010_026_UseTeamSkillToPos)).getSkillId());
+        }
+
+        [Fact]
         public void MatesSurrenderVoteShowsItsBarWhoseAcceptAndDeclineGoOut()
         {
             foreach (bool accept in new[] { false, true })
