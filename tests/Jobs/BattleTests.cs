@@ -255,6 +255,8 @@ namespace Tests.Jobs
             Func<WCGActorLogic, bool> iconShows = _a => Array.Exists(wnd.miniMap.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapIcon>(), _i => _i.gameObject.activeInHierarchy && MatchTests.scaledIn(_i.transform)
                 && Vector2.Distance(onMiniMap(_a.ActorView.RealPos), ((RectTransform)_i.transform).anchoredPosition) < 0.01f && _i.iconImage.color == wnd.miniMap.colorList.ElementAtOrDefault(1 == _a.BelongTeam.GroupObj.id ? 0 : 2));
             Assert.True(GameStart.runUntil(() => actors.TrueForAll(_a => iconShows(_a)), 10));
+            // So has every actor of the tables: each has an icon type of the minimap's (the knight a unit's, the scholar and the champion a hero's, the barracks, the stable and the hero altar a building's)
+            WCGSingleton<WCGRefCoreMgr>.instance.actorMap.dealAllRef(_ref => Assert.Contains(wnd.miniMap.iconList, _i => _ref.minimap_icon_type == _i.iconType));
             // The heroes go for the other side: a moving one's icon moves with it
             Dictionary<WCGActorLogic, Vector3> from = actors.ToDictionary(_a => _a, _a => _a.ActorView.RealPos);
             Assert.True(GameStart.runUntil(() => actors.Exists(_a => null != _a.ActorView && Vector3.Distance(from[_a], _a.ActorView.RealPos) > 1 && iconShows(_a)), 300));

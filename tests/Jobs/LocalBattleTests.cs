@@ -133,6 +133,11 @@ namespace Tests.Jobs
             WCGBattleMgr battle = _AWCGGStageBattle.instance.BattleMgr;
             Assert.Equal(uid, battle.SelfTeam.Player.uid);
             Assert.Equal(101, battle.SelfTeam.Player.actorIds[0].Id);
+            // The minimap shows an icon for each of the battle's three actors: the two units and the player's barracks, a building's
+            WCGGGUIMonoBattleMiniMap miniMap = WCGGGUIWndBattle.instance.wnd.miniMap;
+            Func<List<WCGGGUIMonoBattleMiniMapIcon>> icons = () => new List<WCGGGUIMonoBattleMiniMapIcon>(miniMap.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapIcon>()).FindAll(_i => _i.gameObject.activeInHierarchy && MatchTests.scaledIn(_i.transform));
+            Assert.True(GameStart.runUntil(() => 3 == icons().Count, 10));
+            Assert.Single(icons(), _i => EWCGMiniMapIconType.BUILDING_MID == _i.iconType);
 
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
