@@ -32,10 +32,13 @@ namespace Tests.Jobs
             Assert.Equal(2, self.campInfo.teamCount);
             Assert.True(self.campInfo.ShareTeam.IsShareTeam && null == self.campInfo.ShareTeam.Player);
 
-            // No template of the blood window and the operation bars stands shown
-            bool _templateShown(Component _wnd) => _wnd.GetComponentsInChildren<Transform>().Any(_t => _t.gameObject.activeInHierarchy && !_t.name.Contains("(Clone)")
+            // No template of the blood window, the operation bars and the battle bar's grids stands shown (active and scaled in), beside the bar's own items
+            bool _templateShown(Component _wnd) => _wnd.GetComponentsInChildren<Transform>().Any(_t => _t.gameObject.activeInHierarchy && MatchTests.scaledIn(_t) && !_t.name.Contains("(Clone)")
                 && (_t.name.EndsWith("itemTemplate") || _t.name.EndsWith("operation_grid_mono") || _t.name == "operation_progress" || _t.name == "skillReleaseGridMono"));
             Assert.False(_templateShown(WCGGGUIWndBlood.instance.wnd) || _templateShown(WCGGGUIWndBattleRecOperationBar.instance.wnd) || _templateShown(WCGGGUIWndBattlePreOperationBar.instance.wnd));
+            WCGGGUIMonoBattleBar bar = WCGGGUIWndBattleBar.instance.wnd;
+            Assert.False(_templateShown(bar));
+            Assert.True(new Component[] { bar.monoArmsGrid, bar.monoHeroGrid, bar.monoBuildingGrid }.All(_g => _g.GetComponentsInChildren<Transform>().Any(_t => _t.name.Contains("(Clone)") && MatchTests.scaledIn(_t))));
 
             // The tech window: the city's row lists its upgrade and research, the science actor's row the research
             GameStart.click(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
