@@ -32,12 +32,14 @@ namespace Tests.Jobs
             Assert.Equal(2, self.campInfo.teamCount);
             Assert.True(self.campInfo.ShareTeam.IsShareTeam && null == self.campInfo.ShareTeam.Player);
 
-            // No template of the blood window, the operation bars and the battle bar's grids stands shown (active and scaled in), beside the bar's own items
-            bool _templateShown(Component _wnd) => _wnd.GetComponentsInChildren<Transform>().Any(_t => _t.gameObject.activeInHierarchy && MatchTests.scaledIn(_t) && !_t.name.Contains("(Clone)")
-                && (_t.name.EndsWith("itemTemplate") || _t.name.EndsWith("operation_grid_mono") || _t.name == "operation_progress" || _t.name == "skillReleaseGridMono"));
-            Assert.False(_templateShown(WCGGGUIWndBlood.instance.wnd) || _templateShown(WCGGGUIWndBattleRecOperationBar.instance.wnd) || _templateShown(WCGGGUIWndBattlePreOperationBar.instance.wnd));
+            // No template of the battle's windows stands shown (active and scaled in within its window, shown or not yet), while the battle bar's grids show their items
+            bool _shownIn(Transform _t, Transform _wnd) { for (; _t != _wnd; _t = _t.parent) if (!_t.gameObject.activeSelf || _t.localScale == Vector3.zero) return false; return true; }
+            bool _templateShown(Component _wnd) => _wnd.gameObject.GetComponentsInChildren<Transform>(true).Any(_t => !_t.name.Contains("(Clone)") && _shownIn(_t, _wnd.transform)
+                && (_t.name.EndsWith("itemTemplate") || _t.name.EndsWith("operation_grid_mono") || new[] { "operation_progress", "skillReleaseGridMono", "tipObj", "monoTempleteNoticeItem" }.Contains(_t.name)));
             WCGGGUIMonoBattleBar bar = WCGGGUIWndBattleBar.instance.wnd;
-            Assert.False(_templateShown(bar));
+            Assert.False(new Component[] { WCGGGUIWndBlood.instance.wnd, WCGGGUIWndBattleRecOperationBar.instance.wnd, WCGGGUIWndBattlePreOperationBar.instance.wnd, bar,
+                WCGGGUIWndBattleAnimTips.instance.wnd, WCGGGUIWndBattleCommunication.instance.wnd, WCGGGUIWndFaceList.instance.wnd, WCGGGUIWndBattleFriendPopulationBar.instance.wnd,
+                WCGGGUIWndBattlePlayerDetail.instance.wnd, WCGGGUIWndBattleTask.instance.wnd, WCGGGUIWndBattleContinueKillBar.instance.wnd, WCGGGUIWndBattleQuickMessageNotice.instance.wnd }.Any(_templateShown));
             Assert.True(new Component[] { bar.monoArmsGrid, bar.monoHeroGrid, bar.monoBuildingGrid }.All(_g => _g.GetComponentsInChildren<Transform>().Any(_t => _t.name.Contains("(Clone)") && MatchTests.scaledIn(_t))));
 
             // The tech window: the city's row lists its upgrade and research, the science actor's row the research
@@ -97,6 +99,13 @@ namespace Tests.Jobs
             GameStart.click(upgrade.btnOperation);
             _answer(battle, MatchTests.lastSent<OBLANOR_010_013_DoActorOperation>().getClientOpSerialize(), city.Sid, 1201);
             Assert.True(GameStart.runUntil(() => 2 == self.mainCityLvl, 3000));
+
+            // The quick chat opened: its faces and, on its message tab, its message grid show no template
+            WCGGGUIMonoBattleCommunication chat = WCGGGUIWndBattleCommunication.instance.wnd;
+            GameStart.click(WCGGGUIWndBattleTopBar.instance.wnd.communicationBtn);
+            Assert.True(chat.monoFaceWnd.monoFaceGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>().Length > 0 && !_templateShown(chat));
+            GameStart.click(chat.monoTabList[1].monoTab.btnSelect);
+            Assert.True(chat.monoQuickMessageGrid.gameObject.activeInHierarchy && !_templateShown(chat));
         }
 
         /// <summary>Hands in the server's answer to the operation the game sent: its accept and, to every client, the operation (or its cancel).</summary>
