@@ -23,6 +23,8 @@ namespace Tests.Jobs
             // The top bar's friend button, then the application tab's page
             GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.btnFriend);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
+            // The friend list tab shows no red badge (only the application tab's counts)
+            Assert.False(WCGGGUIWndFriend.instance.wnd.tabMonoList.Find(_t => _t.type == EWCGGUIFriendTabType.FRIEND).monoTab.monoRedTip.gameObject.activeInHierarchy);
             GameStart.click(_tab(EWCGGUIFriendTabType.APP));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndAddFriend.instance.isShow));
 

@@ -41,6 +41,8 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && WCGGGUIWndGuildJoin.instance.isShow));
             Assert.False(WCGGGUIWndGuildInfo.instance.isShow);
+            // No tab shows a red badge (nothing counts for them)
+            Assert.DoesNotContain(WCGGGUIWndGuild.instance.wnd.monoTabList, _t => _t.monoTab.monoRedTip.gameObject.activeInHierarchy);
             ZALSALIO_014_002_RetQueryGuildList list = new ZALSALIO_014_002_RetQueryGuildList();
             Common_GuildInfo knights = _guild(81, "Knights");
             knights.setLevel(1);

@@ -75,6 +75,9 @@ namespace Tests.Jobs
             HashSet<string> mainWindows = _shownWindows();
             Assert.Subset(mainWindows, new HashSet<string> { "win_main", "win_main_left_bar", "win_main_right_bar", "win_main_top_bar" });
             Assert.DoesNotContain("win_sdk_logining", mainWindows);
+            // The left bar's box shop and epigraph buttons show no red badge (nothing counts for them)
+            WCGGGUIMonoMainLeftBar leftBar = WCGGGUIWndMainLeftBar.instance.wnd;
+            Assert.False(leftBar.monoBoxShopRedTip.gameObject.activeInHierarchy || leftBar.monoEpigraphRedTip.gameObject.activeInHierarchy);
 
             // The left bar's shop, then each scene of the main window's buttons, and back
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);

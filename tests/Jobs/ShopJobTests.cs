@@ -129,6 +129,8 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
                 // The shop overlay's currency bar shows the player's gems
                 Assert.Equal("300", Assert.Single(WCGGGUIWndBagCurrencyBar.instance.wnd.monoResList, _res => EWCGCurrency.GEM == _res.resType).monoResItem.txtResCount.text);
+                // No shop tab shows a red badge (the shop window counts none for them)
+                Assert.DoesNotContain(WCGGGUIWndShop.instance.wnd.shopTypeTabList, _tab => _tab.monoRedTip.gameObject.activeInHierarchy);
                 // The shop's tabs by their shop type
                 System.Func<EWCGShopType, UnityEngine.GameObject> tab = _type => Assert.Single(WCGGGUIWndShop.instance.wnd.shopTypeTabList, _tab => _type == _tab.shopType).btnSelect;
                 ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();

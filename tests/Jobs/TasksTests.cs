@@ -50,6 +50,8 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
                 Assert.Equal(EWCGTaskState.REACH, WCGSingleton<WCGTaskMgr>.instance.getTaskByInstanceId(11).state);
                 Assert.Equal(1, WCGSingleton<WCGTaskMgr>.instance.taskCount);
+                // The new task button's red badge is not shown (nothing counts for it)
+                Assert.False(WCGGGUIWndDailyTask.instance.wnd.monoNewTaskRedTip.gameObject.activeInHierarchy);
                 WCGGGUIMonoTaskItem item = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(),
                     _item => "Win Games" == _item.txtTaskName.text);
                 Assert.Equal("3/3", item.txtProgress.text);
