@@ -91,6 +91,8 @@ namespace Tests.Jobs
             Assert.True(WCGSingleton<WCGGuildMgr>.instance.HasGuild());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && !WCGGGUIWndGuild.instance.isShow));
             Assert.Equal("Knights", WCGGGUIWndGuildInfo.instance.wnd.txtName.text);
+            // The chat and member tabs show no red badge (nothing counts for them)
+            Assert.DoesNotContain(WCGGGUIWndGuildInfo.instance.wnd.monoTabList, _t => (EWCGGuildInfoTab.CHAT == _t.type || EWCGGuildInfoTab.MEMBER == _t.type) && _t.monoTab.monoRedTip.gameObject.activeInHierarchy);
             // Its gems, and none once the server takes the create's 100
             Assert.Equal("100", CardTests._amount(WCGGGUIWndGuildInfo.instance.wnd.monoResList, EWCGCurrency.GEM));
             Assert.True(GameStart.receive(ShopJobTests._gems(0)));
