@@ -71,6 +71,8 @@ namespace Tests.Jobs
             // The quick chat's face tab lists the player's race's three emotes, and the one clicked goes out
             GameStart.click(WCGGGUIWndBattleTopBar.instance.wnd.communicationBtn);
             WCGGGUIMonoBattleCommunication chat = WCGGGUIWndBattleCommunication.instance.wnd;
+            // Its tabs show no red badge (nothing counts for them)
+            Assert.DoesNotContain(chat.monoTabList, _tab => _tab.monoTab.monoRedTip.gameObject.activeInHierarchy);
             GameStart.click(Assert.Single(chat.monoTabList, _tab => EWCGBattleCommunicationType.FACE == _tab.type).monoTab.btnSelect);
             WCGGGUIMonoCommonSelectButton[] faces = chat.monoFaceWnd.monoFaceGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>();
             Assert.Equal(3, faces.Length);
