@@ -293,7 +293,11 @@ public class WCGGGUIWndBattlePlayerDetailItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
             }
         }
 
-        // A new header is built on every call, and the earlier one is not discarded here.
+        // A new header is built on every call; the earlier one is discarded so a rebuilt row shows one.
+        if (_m_dPlayerDetailGroupViewInfo != null)
+        {
+            _m_dPlayerDetailGroupViewInfo.discard();
+        }
         _m_dPlayerDetailGroupViewInfo = new WCGGGUIPlayerDetailGroupPrefab(_pathInfo, wnd.prefabRectParent);
         _m_dPlayerDetailGroupViewInfo.load(delegate
         {
@@ -302,6 +306,7 @@ public class WCGGGUIWndBattlePlayerDetailItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMon
             // exists.
             _m_dPlayerDetailGroupViewInfo.setText(_team.Player == null ? string.Empty : _team.Player.playerName);
         });
+        _voiceSettingRefresh();
     }
 
     public void refreshStateInfo()

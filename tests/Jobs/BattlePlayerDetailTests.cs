@@ -1,12 +1,16 @@
 using System.Linq;
+using Common;
 using Xunit;
+using ZALSALIO.p002_MatchOp;
 
 namespace Tests.Jobs
 {
     /// <summary>
     /// Network battle (job 9), the player detail: the top bar's player detail button opens a row for
     /// each camp's player, the own camp's on the left and the enemy's on the right, each with its
-    /// player's name in its group's header, its hero and its resources; the close hides it.
+    /// player's name in its group's header, its hero and its resources; the close hides it. In a 2v2
+    /// the mate's row has the friend header, and a player's voice switches told while it shows show
+    /// on its row, which keeps one header.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattlePlayerDetailTests
@@ -31,6 +35,30 @@ namespace Tests.Jobs
 
             GameStart.click(wnd.closeBtn);
             Assert.False(WCGGGUIWndBattlePlayerDetail.instance.isShow);
+        }
+
+        [Fact]
+        public void TwoVersusTwoDetailShowsTheMateAndItsVoice()
+        {
+            // Dungeon 3: the player's mate (group 3) is in the player's camp
+            BattleTests._startBattle("player_detail_2v2_tester", _dungeonId: 3, _players: 4);
+            long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
+            GameStart.click(WCGGGUIWndBattleTopBar.instance.wnd.playerDetailBtn);
+            WCGGGUIMonoBattlePlayerDetailItem[] rows = WCGGGUIWndBattlePlayerDetail.instance.wnd.monoTeamGrid_self.GetComponentsInChildren<WCGGGUIMonoBattlePlayerDetailItem>().Where(_r => _r.gameObject.activeInHierarchy).ToArray();
+            Assert.Equal(2, rows.Length);
+            WCGGGUIMonoBattlePlayerDetailItem mate = rows[1];
+            WCGGGUIMonoBattlePlayerDetailGroupPrefab header() => Assert.Single(mate.prefabRectParent.GetComponentsInChildren<WCGGGUIMonoBattlePlayerDetailGroupPrefab>(), _h => _h.gameObject.activeInHierarchy);
+            Assert.True(GameStart.runUntil(() => header().name.StartsWith("player_detail_friend") && "player3" == header().playerNameText.text, 20));
+            Assert.False(mate.GoEnableVOice.activeSelf);
+
+            // The server tells that the mate's speaker is on: its row shows its voice, the speaker on, under one header
+            Common_VoiceSetting voice = new Common_VoiceSetting();
+            voice.setIsSpeakerOn(true);
+            ZALSALIO_002_045_OnVocieSettingChgedBattling chg = new ZALSALIO_002_045_OnVocieSettingChgedBattling();
+            chg.setUid(uid + 2);
+            chg.setVoiceSetting(voice);
+            Assert.True(GameStart.receive(chg));
+            Assert.True(GameStart.runUntil(() => mate.GoEnableVOice.activeSelf && mate.GoSpeakerOn.activeSelf && !mate.GoMicroOn.activeSelf && "player3" == header().playerNameText.text, 20));
         }
     }
 }
