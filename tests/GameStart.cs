@@ -97,6 +97,16 @@ namespace Tests
             return null != cur && cur != _old && cur.stat == GarvaFen.ClientStat.LOGIN;
         }
 
+        /// <summary>
+        /// Whether a template under _wnd (not a clone: an item template, or an object named in _names)
+        /// stands shown: it and each parent up to _wnd active and not scaled to 0, shown or not yet.
+        /// </summary>
+        public static bool templateShown(Component _wnd, params string[] _names)
+        {
+            bool _shownIn(Transform _t) { for (; _t != _wnd.transform; _t = _t.parent) if (!_t.gameObject.activeSelf || _t.localScale == Vector3.zero) return false; return true; }
+            return _wnd.gameObject.GetComponentsInChildren<Transform>(true).Any(_t => !_t.name.Contains("(Clone)") && (_t.name.EndsWith("itemTemplate") || _names.Contains(_t.name)) && _shownIn(_t));
+        }
+
         /// <summary>Hands a message to the game as the game server's connection hands what it receives.</summary>
         public static bool receive(ALBasicProtocolPack._IALProtocolStructure _msg)
         {

@@ -33,9 +33,8 @@ namespace Tests.Jobs
             Assert.True(self.campInfo.ShareTeam.IsShareTeam && null == self.campInfo.ShareTeam.Player);
 
             // No template of the battle's windows stands shown (active and scaled in within its window, shown or not yet), while the battle bar's grids show their items
-            bool _shownIn(Transform _t, Transform _wnd) { for (; _t != _wnd; _t = _t.parent) if (!_t.gameObject.activeSelf || _t.localScale == Vector3.zero) return false; return true; }
-            bool _templateShown(Component _wnd) => _wnd.gameObject.GetComponentsInChildren<Transform>(true).Any(_t => !_t.name.Contains("(Clone)") && _shownIn(_t, _wnd.transform)
-                && (_t.name.EndsWith("itemTemplate") || _t.name.EndsWith("operation_grid_mono") || new[] { "operation_progress", "skillReleaseGridMono", "tipObj", "monoTempleteNoticeItem" }.Contains(_t.name)));
+            string[] named = { "operation_grid_ui_list0.operation_grid_mono", "operation_progress", "skillReleaseGridMono", "tipObj", "monoTempleteNoticeItem" };
+            bool _templateShown(Component _wnd) => GameStart.templateShown(_wnd, named);
             WCGGGUIMonoBattleBar bar = WCGGGUIWndBattleBar.instance.wnd;
             Assert.False(new Component[] { WCGGGUIWndBlood.instance.wnd, WCGGGUIWndBattleRecOperationBar.instance.wnd, WCGGGUIWndBattlePreOperationBar.instance.wnd, bar,
                 WCGGGUIWndBattleAnimTips.instance.wnd, WCGGGUIWndBattleCommunication.instance.wnd, WCGGGUIWndFaceList.instance.wnd, WCGGGUIWndBattleFriendPopulationBar.instance.wnd,
