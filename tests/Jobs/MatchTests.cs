@@ -181,11 +181,13 @@ namespace Tests.Jobs
             team.addMembers(new ZALSALIO_MatchTeamMember());
             team.getMembers()[0].setUid(uid);
             team.getMembers()[0].setCname("match_tester");
+            team.getMembers()[0].setLineup(new Common_Lineup());
+            team.getMembers()[0].getLineup().addActorList(TeamTests._cardChoices().getPendingSelectItems()[0]);
             GameStart.receive(team);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndTeamMember.instance.isShow && WCGGGUIWndFriendInviteListBar.instance.isShow));
 
             // The invite bar's friend is invited and joins
-            GameStart.click(WCGGGUIWndFriendInviteListBar.instance.wnd.friendListGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoFriendInviteListGridItem>().btnInvite);
+            GameStart.click(Assert.Single(WCGGGUIWndFriendInviteListBar.instance.wnd.friendListGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoFriendInviteListGridItem>()).btnInvite);
             Assert.Equal(uid + 1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_008_ReqInvitePlayer>().getInvitedUid());
             ZALSALIO_002_023_OnMatchTeamMemberAdded joined = new ZALSALIO_002_023_OnMatchTeamMemberAdded();
             joined.setMember(new ZALSALIO_MatchTeamMember());
@@ -200,6 +202,9 @@ namespace Tests.Jobs
             Assert.False(slots[0].txtRobotName.gameObject.activeInHierarchy || slots[1].txtRobotName.gameObject.activeInHierarchy);
             Assert.True(slots[1].monoTeamMemberGrade.gameObject.activeInHierarchy && !slots[1].monoEnemyMemberGrade.gameObject.activeInHierarchy);
             Assert.False(slots[2].GoIsOffLine.activeInHierarchy);
+            // The leader's lineup shows its one card; no list's template shows, nor the invite bar's
+            Assert.Single(slots[0].armsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>());
+            Assert.False(GameStart.templateShown(WCGGGUIWndTeamMember.instance.wnd) || GameStart.templateShown(WCGGGUIWndFriendInviteListBar.instance.wnd));
             // With both ready the leader's game starts the match
             foreach (long member in new[] { uid, uid + 1 })
             {

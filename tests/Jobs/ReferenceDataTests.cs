@@ -65,10 +65,11 @@ namespace Tests.Jobs
                 }
                 Assert.True(GameStart.receive(ranks));
 
-                // One row a player, the grid's template aside
+                // One row a player, and no template shown beside them
                 List<string> names = new List<WCGGGUIMonoRankingItem>(WCGGGUIWndRanking.instance.wnd.GetComponentsInChildren<WCGGGUIMonoRankingItem>())
-                    .ConvertAll(_row => _row.monoPlayerIcon.txtName.text).FindAll(_name => _name.Length > 0);
+                    .ConvertAll(_row => _row.monoPlayerIcon.txtName.text);
                 Assert.Equal(new string[] { "player" + (uid + 1), "player" + (uid + 2), "player" + uid }, names);
+                Assert.False(GameStart.templateShown(WCGGGUIWndRanking.instance.wnd));
             }
             finally
             {

@@ -82,6 +82,9 @@ namespace Tests.Jobs
             WCGActorRefObj actor = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(101);
             Assert.True(WCGGGUIWndTeam.instance.isArmsSelected(actor));
             GameObject cardBtn = Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect;
+            // The team's grid shows the card too, and no list's template shows
+            Assert.Single(team.teamArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>());
+            Assert.False(GameStart.templateShown(team));
             // A click on it takes it out of the team, another puts it back
             GameStart.click(cardBtn);
             Assert.False(WCGGGUIWndTeam.instance.isArmsSelected(actor));
