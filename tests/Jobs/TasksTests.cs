@@ -57,6 +57,9 @@ namespace Tests.Jobs
                 Assert.Equal("3/3", item.txtProgress.text);
                 // Its reward cell: the task's 10 active points
                 Assert.Equal("x10", item.monoRewardItemGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoTaskRewardItem>().monoItem.txtNum.text);
+                // No template stands shown: only the task's item and its one reward cell
+                Assert.False(GameStart.templateShown(WCGGGUIWndDailyTask.instance.wnd, "particlePrefab"));
+                Assert.Equal(1, item.monoRewardItemGrid.itemContainer.transform.childCount);
 
                 // The active box is ready to open: it looks ready, not unreached nor received
                 WCGGGUIMonoTaskActiveBoxItem activeBox = WCGGGUIWndDailyTask.instance.wnd.monoTaskActive.monoActiveBox;
@@ -73,6 +76,11 @@ namespace Tests.Jobs
                 Assert.Equal("50", activeBox.txtNeedScore.text);
                 Assert.True(activeBox.unReachStateShow[0].activeSelf);
                 Assert.False(activeBox.reachStateShow[0].activeSelf || activeBox.goReceivedMark.activeSelf);
+                // Clicked, the unreached box shows its detail: its rewards and no template
+                GameStart.click(activeBox.btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBoxDetail.instance.isShow));
+                Assert.Equal(WCGSingleton<WCGTaskMgr>.instance.activeBox.itemList.Count, WCGGGUIWndBoxDetail.instance.wnd.monoRewardGrid.itemContainer.transform.childCount);
+                Assert.False(GameStart.templateShown(WCGGGUIWndBoxDetail.instance.wnd));
             }
             finally
             {
@@ -106,6 +114,7 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndAchieve.instance.isShow && !WCGGGUIWndGrowUpProgress.instance.isShow));
                 Assert.Single(WCGGGUIWndAchieve.instance.wnd.GetComponentsInChildren<WCGGGUIMonoAchievementContentItem>(),
                     _item => "First Win" == _item.txtName.text);
+                Assert.False(GameStart.templateShown(WCGGGUIWndAchieve.instance.wnd));
                 // The category's tab, selected, shows its points: none before the reward is taken
                 WCGGGUIMonoAchievementLeftTabItem tab = Assert.Single(WCGGGUIWndAchieve.instance.wnd.monoLeftTabList, _tab => EWCGAchieveType.COMMON == _tab.type);
                 Assert.True(tab.tgeSelect.isOn);
@@ -157,6 +166,7 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndGrowUpProgress.instance.isShow));
                 WCGGGUIMonoGrowUpProgress wnd = WCGGGUIWndGrowUpProgress.instance.wnd;
                 Assert.Equal(1, wnd.monoNodeGrid.itemContainer.transform.childCount);
+                Assert.False(GameStart.templateShown(wnd, "monoTempList0", "monoTempList1"));
                 WCGGGUIMonoGrowUpProgressTaskItem item = wnd.monoTaskGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoGrowUpProgressTaskItem>();
                 Assert.Equal("Build your first team.", item.txtDesc.text);
                 Assert.True(item.goFetch.activeSelf);
