@@ -50,6 +50,7 @@ namespace Tests.Jobs
                 Assert.Equal("01/01/2024 to 12/31/2099", page.txtActivityTime.text);
                 // The step's reward: the gems and the potion
                 Assert.Equal(2, page.taskRewardGrid.itemContainer.transform.childCount);
+                Assert.False(GameStart.templateShown(WCGGGUIWndActivityWnd.instance.wnd));
                 Assert.True(page.canGetReward[0].activeSelf);
                 GameStart.click(page.getRewardBtn);
                 Assert.Equal(301, MatchTests.lastSent<OBLANOR.p016_ActivityOp.OBLANOR_016_003_ReqActivityDone>().getActivityId());

@@ -111,6 +111,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEmailBinding.instance.isShow));
             // Its reward: the gems and the potion
             Assert.Equal(2, WCGGGUIWndEmailBinding.instance.wnd.pveLevelRewardGridMono.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndEmailBinding.instance.wnd));
             WCGGGUIWndEmailBinding.instance.wnd.inputField.text = "someone@example.com";
             GameStart.click(WCGGGUIWndEmailBinding.instance.wnd.comfirmBtn);
             ZALSALIO.p003_NormalOp.ZALSALIO_003_014_RetBindingMail refused = new ZALSALIO.p003_NormalOp.ZALSALIO_003_014_RetBindingMail();

@@ -28,6 +28,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[_index].comfirmBtn);
             Assert.Equal(_intro, WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.levelDetailIntorduce.text);
+            Assert.False(GameStart.templateShown(WCGGGUIWndPVEFight.instance.wnd));
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.levelDetailMono.comfirmBtn);
             Assert.Equal(_levelId, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 300));

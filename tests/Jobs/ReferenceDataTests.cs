@@ -280,6 +280,7 @@ namespace Tests.Jobs
                 // The grid shows the rewards of level 1's first win reward: the gems and the potion
                 Assert.Equal(2, new List<WCGGGUIMonoTaskRewardItem>(WCGGGUIWndDailyFirstVictory.instance.wnd.monoGrid.GetComponentsInChildren<WCGGGUIMonoTaskRewardItem>())
                     .FindAll(_item => _item.monoItem.txtNum.text.Length > 0).Count);
+                Assert.False(GameStart.templateShown(WCGGGUIWndDailyFirstVictory.instance.wnd));
             }
             finally
             {

@@ -42,6 +42,10 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
             WCGGGUIMonoPlayerLevel level = WCGGGUIWndBattleSettlementReward.instance.wnd.monoPlayer;
             Assert.Equal(("Lv.1", "0/100"), (level.textPlayerLevel.text, level.textPlayerExp.text));
+            // The prologue gives no item: the reward grid shows none, and no blank template
+            GameStart.frames(10);
+            Assert.Equal(0, WCGGGUIWndBattleSettlementReward.instance.wnd.monoRewardItemGrid.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndBattleSettlementReward.instance.wnd));
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             WCGGGUIAddSceneOutCombatTutorial tutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && null != tutorial.currentTutorialWnd && tutorial.currentTutorialWnd.isShow, 100));
