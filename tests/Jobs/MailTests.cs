@@ -109,12 +109,20 @@ namespace Tests.Jobs
             ZALSALIO_MailDetails details = new ZALSALIO_MailDetails();
             details.setSId(602);
             details.setContent("For you");
+            ZALSALIO_UniformItem gems = new ZALSALIO_UniformItem();
+            gems.setUniformId(1);
+            gems.setCount(20);
+            details.getUniformPack().addItems(gems);
             ZALSALIO_006_002_RetReadMail read = new ZALSALIO_006_002_RetReadMail();
             read.setMailInfo(details);
             Assert.True(GameStart.receive(read));
             WCGGGUIMonoRewardEmailDetail detail = WCGGGUIWndEmail.instance.wnd.rewardEmailDetailMono;
             Assert.True(detail.gameObject.activeSelf);
             Assert.Equal("For you", detail.emailInfoText.text);
+            // The box shows a row for each mail and the detail its one reward, no item template beside them
+            Assert.Equal(WCGSingleton<WCGEmailMgr>.instance.EmailInfo.Count, WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform.childCount);
+            Assert.Equal(1, detail.emailRewardItemMono.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndEmail.instance.wnd));
             // A read mail's row has no unread mark
             Assert.False(_item(WCGGGUIWndEmail.instance.wnd.emailGridMono.itemContainer.transform, "Gift").unReadGoList[0].activeSelf);
 
