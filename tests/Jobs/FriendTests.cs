@@ -25,6 +25,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
             // The friend list tab shows no red badge (only the application tab's counts)
             Assert.False(WCGGGUIWndFriend.instance.wnd.tabMonoList.Find(_t => _t.type == EWCGGUIFriendTabType.FRIEND).monoTab.monoRedTip.gameObject.activeInHierarchy);
+            // Nor its chat pool's template
+            Assert.False(GameStart.templateShown(WCGGGUIWndFriend.instance.wnd, "monoChatItem"));
             GameStart.click(_tab(EWCGGUIFriendTabType.APP));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndAddFriend.instance.isShow));
 
@@ -44,6 +46,13 @@ namespace Tests.Jobs
             Assert.Equal(1, apps.childCount);
             WCGGGUIMonoFriendAppItem appItem = apps.GetChild(0).GetComponent<WCGGGUIMonoFriendAppItem>();
             Assert.Equal("pal", appItem.monoPlayerIcon.txtName.text);
+            // A suggested player: each list shows its one item, no item template beside it
+            ZALSALIO_007_032_OnAddNewRecommend recommend = new ZALSALIO_007_032_OnAddNewRecommend();
+            recommend.setUid(7004);
+            recommend.setName("stranger");
+            Assert.True(GameStart.receive(recommend));
+            Assert.Equal(1, WCGGGUIWndAddFriend.instance.wnd.monoRecommand.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndAddFriend.instance.wnd));
 
             // Agreeing asks the server, which adds the friend and drops the application
             GameStart.click(appItem.btnAgres);
@@ -64,6 +73,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndFriendList.instance.isShow));
             Transform friends = WCGGGUIWndFriendList.instance.wnd.monoFriend.itemContainer.transform;
             Assert.Equal(3, friends.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndFriendList.instance.wnd));
             Assert.Contains(friends.GetComponentsInChildren<WCGGGUIMonoFriendItem>(), _item => "pal" == _item.monoPlayerIcon.txtName.text);
 
             // The return shows only the main screen's windows (its tips' too) and takes its view queue node: the top bar's mailbox then closes back to them
