@@ -24,6 +24,11 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
             GameStart.login("info_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            // The lineups the game asks for at login: race 1 of two cards, the selected race
+            ZALSALIO_003_006_RetQueryLineups lineups = new ZALSALIO_003_006_RetQueryLineups();
+            lineups.addLineups(_lineup(1, 101, 102).getLineUp());
+            lineups.setSelectedRace(1);
+            Assert.True(GameStart.receive(lineups));
 
             // What the player icon of the battle window calls
             WCGSingleton<WCGPlayerMgr>.instance.showPlayerInfoDetail();
@@ -45,6 +50,15 @@ namespace Tests.Jobs
             Assert.Equal("Renamed", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
             Assert.Equal("Renamed", details.nameText.text);
             Assert.False(change.gameObject.activeSelf);
+            // The head button asks for the owned icons; the answer (icon 3 and the two free ones) lists three, the race setting
+            // its two cards, no item template beside them
+            GameStart.click(details.iconBtn);
+            ZALSALIO_003_010_RetQueryOwnedIcons icons = new ZALSALIO_003_010_RetQueryOwnedIcons();
+            icons.addIcons(3);
+            Assert.True(GameStart.receive(icons));
+            Assert.Equal(3, details.headIconGridMono.GetComponentsInChildren<WCGGGUIMonoCommonHeadIconItem>().Length);
+            Assert.Equal(2, details.playerRaceSettingGridMono.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(details));
             GameStart.click(details.btnClose);
             Assert.False(WCGGGUIAddScenePlayerDetailInfo.instance.isEntered);
 
@@ -179,6 +193,7 @@ namespace Tests.Jobs
                 Assert.DoesNotContain(lineups.raceTabList_1_VS_1.Concat(lineups.raceTabList_3_VS_3), _t => _t.redTip.gameObject.activeInHierarchy);
                 Assert.Equal(2, lineups._m_wActorGrid_1_VS_1.itemContainer.transform.childCount);
                 Assert.Equal(2, lineups._m_wActorGrid_3_VS_3.itemContainer.transform.childCount);
+                Assert.False(GameStart.templateShown(lineups));
                 GameStart.click(lineups.raceTabList_1_VS_1.Find(_t => 2000 == _t.raceId).clickBtn);
                 Assert.True(GameStart.runUntil(() => 1 == lineups._m_wActorGrid_1_VS_1.itemContainer.transform.childCount));
                 // The race win rate tab: the orc row 4 games at 75%, the others none
