@@ -95,6 +95,9 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow));
                 GameStart.click(WCGGGUIWndSettingsBasic.instance.wnd.languageBtn);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndLanguageSelect.instance.isShow));
+                // A button for each language shown, no item template beside them
+                Assert.Equal(WCGSingleton<WCGRefCoreMgr>.instance.general.show_lang_list.Count, WCGGGUIWndLanguageSelect.instance.wnd.monoGrid.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>().Length);
+                Assert.False(GameStart.templateShown(WCGGGUIWndLanguageSelect.instance.wnd));
                 GameStart.click(Assert.Single(WCGGGUIWndLanguageSelect.instance.wnd.monoGrid.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>(), _btn => "简体中文" == _btn.txtTogBg.text).btnSelect);
                 Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
                 GameStart.loginNew("random_name_tester", "secret");

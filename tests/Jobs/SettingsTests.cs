@@ -30,6 +30,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndSettings.instance.isShow && WCGGGUIWndSettingsBasic.instance.isShow));
             Assert.Equal("English", WCGGGUIWndSettingsBasic.instance.wnd.languageText.text);
             _assertSelectedTab(EWCGSettingsType.BASIC);
+            // No tab has anything to count: none shows a red badge
+            Assert.DoesNotContain(WCGGGUIWndSettings.instance.wnd.tabList, _tab => _tab.redTip.gameObject.activeInHierarchy);
             GameStart.click(Assert.Single(WCGGGUIWndSettings.instance.wnd.tabList, _tab => EWCGSettingsType.QUICK_MSG == _tab.type).clickBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEditQuickMessage.instance.isShow && !WCGGGUIWndSettingsBasic.instance.isShow));
             _assertSelectedTab(EWCGSettingsType.QUICK_MSG);
@@ -40,6 +42,9 @@ namespace Tests.Jobs
             Assert.Equal(new[] { "Attack now!", "Follow me!", "Hit their main city!" }, quickMessages(editor.monoQuickMessageGrid));
             GameStart.click(Assert.Single(editor.monoTabList, _tab => EWCGQuickMessageType.COMMUNICATION == _tab.type).monoTab.btnSelect);
             Assert.Equal(new[] { "Good game!", "Thank you!", "Sorry!" }, quickMessages(editor.monoQuickMessageGrid));
+            // Its tabs show no red badge, its lists no item template
+            Assert.DoesNotContain(editor.monoTabList, _tab => _tab.monoTab.monoRedTip.gameObject.activeInHierarchy);
+            Assert.False(GameStart.templateShown(editor));
             // A new account's six slots stand empty; the reset to the defaults, confirmed, fills them with
             // the list that the game server keeps
             Assert.Equal(6, editor.monoSelectedGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSelectedQuickMessageItem>().Count(_slot => string.IsNullOrEmpty(_slot.txtMessage.text)));
