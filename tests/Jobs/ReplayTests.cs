@@ -49,6 +49,9 @@ namespace Tests.Jobs
                 player.setUid(uid);
                 player.setPlayerName("player" + uid);
                 player.setLineup(new Common_Lineup());
+                Common_ActorInfo actor = new Common_ActorInfo();
+                actor.setActorId(101);
+                player.getLineup().addActorList(actor);
                 camp.addPlayers(player);
             }
             camp.setScore(_score);
@@ -105,9 +108,15 @@ namespace Tests.Jobs
             WCGGGUIMonoBattleRecordItem row2v2 = rows.First(_i => _i.monoRecordBase.txtSelfScore.text == "2" && _i.monoRecordBase.txtEnemyScore.text == "4");
             string[] players2v2 = { "player" + uid, "player" + (uid + 2), "player" + (uid + 3), "player" + (uid + 4) };
             Assert.Equal(players2v2, row2v2.monoTWoToTwo.monoSelfCampList.Concat(row2v2.monoTWoToTwo.monoEnemyCampList).Select(_o => _o.monoPlayerIcon.txtName.text));
+            // Each row shows only its own block, 1v1 or 2v2, and no template stands shown
+            Assert.True(GameStart.templateShown(row1v1, "monoOneToOne") && GameStart.templateShown(row2v2, "monoTWoToTwo"));
+            Assert.False(GameStart.templateShown(row1v1, "monoTWoToTwo") || GameStart.templateShown(row2v2, "monoOneToOne") || GameStart.templateShown(WCGGGUIWndBattleRecord.instance.wnd));
             GameStart.click(row2v2.monoRecordBase.btnViewDetail);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndTwoToTwoOpponentDetail.instance.isShow, 50));
             Assert.Equal(players2v2, _names(WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.monoSelfCampList, WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.monoEnemyCampList));
+            // each player's unit grid shows its one unit, and no template
+            Assert.All(WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.monoSelfCampList.Concat(WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.monoEnemyCampList), _o => Assert.Single(_o.normalActorGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoLivePlayerInfoActorGridItem>()));
+            Assert.False(GameStart.templateShown(WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd));
             GameStart.click(WCGGGUIWndTwoToTwoOpponentDetail.instance.wnd.btnClose);
             Assert.False(WCGGGUIWndTwoToTwoOpponentDetail.instance.isShow);
 
