@@ -74,6 +74,9 @@ namespace Tests.Jobs
             Assert.True(cards[0].gameObject.activeSelf);
             Assert.Equal("880 views", cards[0].playTime.text);
             Assert.False(cards[1].gameObject.activeSelf);
+            // The card's left side shows its one player, and no template stands shown
+            Assert.Equal(new[] { "star" }, cards[0].leftPalyerGridInfo.itemContainer.GetComponentsInChildren<WCGGGUIMonoLivePlayerInfo>().Select(_p => _p.txtName.text));
+            Assert.False(GameStart.templateShown(WCGGGUIWndLive.instance.wnd));
 
             // The card's play button asks for the record; its detail is played as a replay
             GameStart.click(cards[0].playBtn);
@@ -99,6 +102,8 @@ namespace Tests.Jobs
             // The left bar's video button opens the wonderful window on its records; its live tab shows the live list
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.wonderfulVideoBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndWonderful.instance.isShow, 30));
+            // Its tabs show no badge: nothing counts them
+            Assert.DoesNotContain(WCGGGUIWndWonderful.instance.wnd.monoTabList, _t => _t.monoTab.monoRedTip.gameObject.activeInHierarchy);
             GameStart.click(WCGGGUIWndWonderful.instance.wnd.monoTabList.Find(_t => _t.type == EWCGWonderfulTab.LIVE).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndLive.instance.isShow, 30));
             WCGGGUIMonoLive wnd = WCGGGUIWndLive.instance.wnd;
@@ -106,6 +111,7 @@ namespace Tests.Jobs
             List<WCGGGUIMonoLiveGridItem> cards = wnd.liveListMono.showList.Find(_s => _s.liveType == EWCGLiveCompetitionType.TWO_TO_TWO).liveItem;
             Assert.True(GameStart.receive(_page(EWCGLiveCompetitionType.TWO_TO_TWO, 1, 2, 1, 2)));
             Assert.Equal("1/2", wnd.pageText.text);
+            Assert.False(GameStart.templateShown(wnd));
 
             // Page 2 is not cached: the server's answer is appended and shown on the first card
             GameStart.click(wnd.nextPageBtn);
