@@ -29,18 +29,19 @@ namespace Tests.Jobs
             return slot;
         }
 
-        /// <summary>The server's info of room 55 on dungeon 1: _uid hosts in slot 0, slot 1 is free.</summary>
+        /// <summary>The server's info of room 55 on dungeon 1: _uid hosts in slot 0 of the first camp, slot 1 of the second is free.</summary>
         private static ZALSALIO_008_006_RetQueryCustomTeamInfo _roomInfo(long _uid)
         {
-            ZALSALIO_CustomSlotGroup group = new ZALSALIO_CustomSlotGroup();
+            ZALSALIO_CustomSlotGroup group = new ZALSALIO_CustomSlotGroup(), other = new ZALSALIO_CustomSlotGroup();
             group.addSlots(_slot(0, _uid, true));
             ZALSALIO_CustomRoomSlot free = new ZALSALIO_CustomRoomSlot();
             free.setSlotId(1);
-            group.addSlots(free);
+            other.addSlots(free);
             ZALSALIO_008_006_RetQueryCustomTeamInfo info = new ZALSALIO_008_006_RetQueryCustomTeamInfo();
             info.setTeamId(55);
             info.setDungeonId(1);
             info.addGroups(group);
+            info.addGroups(other);
             return info;
         }
 
@@ -51,6 +52,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndDungeonDetail.instance.isShow));
             WCGGGUIMonoDungeonDetail detail = WCGGGUIWndDungeonDetail.instance.wnd;
             Assert.Equal((_name, _type, false, false), (detail.txtName.text, detail.txtType.text, detail.monoCreepsPointDetail.gameObject.activeSelf, detail.monoTeamSkillDetail.gameObject.activeSelf));
+            Assert.False(GameStart.templateShown(detail));
             GameStart.click(detail.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndDungeonDetail.instance.isShow));
         }
@@ -82,6 +84,10 @@ namespace Tests.Jobs
             added.setSlot(_slot(1, uid + 1, false));
             GameStart.receive(added);
             Assert.Equal(uid + 1, room.getSlotInfoBySlotID(1).TeamMemberInfo.UID);
+            // The versus bar shows one member a camp, the other player's in the second, and no template
+            WCGGGUIMonoCustomBattlePKBar pk = WCGGGUIWndCustomBattlePKBar.instance.wnd;
+            Assert.Equal((1, "p" + (uid + 1)), (pk.team1.itemContainer.transform.childCount, pk.team2.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>().txtEnemyMemberName.text));
+            Assert.False(GameStart.templateShown(pk));
 
             // The server takes the player out of the room (no room left for the other tests), and
             // back to the login screen that the other tests start from
@@ -114,6 +120,9 @@ namespace Tests.Jobs
             list.addRooms(locked);
             Assert.True(GameStart.receive(list));
             WCGGGUIMonoCustomBattleRoomList rooms = WCGGGUIWndCustomBattleRoomList.instance.wnd;
+            // One room listed, no template shown; the room screen's tabs show no badge
+            Assert.Equal((1, false), (rooms.monoRoomGrid.itemContainer.transform.childCount, GameStart.templateShown(rooms)));
+            Assert.DoesNotContain(WCGGGUIWndCustomBattleRoom.instance.wnd.monoTabList, _t => _t.monoTab.monoRedTip.gameObject.activeInHierarchy);
             GameStart.click(rooms.monoRoomGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleRoomItem>().btnJoin);
             Assert.True(rooms.monoCheckPsw.gameObject.activeSelf);
             rooms.monoCheckPsw.inputPassWord.text = "ab1";
@@ -148,6 +157,8 @@ namespace Tests.Jobs
             GameStart.click(create.monoTabList.Find(_t => _t.type == EWCGCustomMatchType.TWO_TO_TWO).monoTab.btnSelect);
             WCGGGUIMonoCustomBattleDungeonItem map = create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>();
             Assert.Equal("2 vs 2", map.txtTogBg.text);
+            Assert.Equal((1, false), (create.monoDungeonGrid.itemContainer.transform.childCount, GameStart.templateShown(create)));
+            Assert.DoesNotContain(create.monoTabList, _t => _t.monoTab.monoRedTip.gameObject.activeInHierarchy);
             _detailShows(map, "Team Field", "2 vs 2");
             create.inputPassWord.text = "wxyz9";
             GameStart.click(create.btnCreate);
