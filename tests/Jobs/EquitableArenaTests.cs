@@ -59,10 +59,12 @@ namespace Tests.Jobs
             // Its row's reward cells: the gems and the potion
             Transform rewards = item.maxRewardGridMono.itemContainer.transform;
             Assert.Equal(("Gem", "Potion"), (rewards.GetChild(0).GetComponent<WCGGGUIMonoCommonItem>().txtName.text, rewards.GetChild(1).GetComponent<WCGGGUIMonoCommonItem>().txtName.text));
+            Assert.False(GameStart.templateShown(screen));
             GameStart.click(item.fightBtn);
             Assert.True(GameStart.runUntil(() => screen.equitableArenaConfirmFightMono.gameObject.activeSelf, 20));
             // Its win and lose rewards
             Assert.Equal((2, 2), (screen.equitableArenaConfirmFightMono.maxRewardGridMono.itemContainer.transform.childCount, screen.equitableArenaConfirmFightMono.minRewardGridMono.itemContainer.transform.childCount));
+            Assert.False(GameStart.templateShown(screen));
             GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);
             UnityEngine.UI.Text tip = WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text;
             Assert.Equal("Not enough gems.", tip.text);
