@@ -79,6 +79,7 @@ namespace Tests.Jobs
             Assert.Equal(2, chat.chatTypeTabList.FindAll(_tab => _tab.gameObject.activeInHierarchy).Count);
             WCGGGUIMonoCommonQuickChatItem[] phrases = chat.quickChatGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonQuickChatItem>();
             Assert.Equal(new[] { "Hello!", "Good luck!", "Well played!" }, System.Array.ConvertAll(phrases, _item => _item.chatText.text));
+            Assert.False(GameStart.templateShown(chat));
             ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify line = new ZALSALIO.p013_ChatOp.ZALSALIO_013_011_OnTeamChatNotify();
             line.setLocation((int)EWCGChatUIView.QUALIFYING_CHAT);
             line.setUid(uid + 1);
