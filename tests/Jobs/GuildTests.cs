@@ -54,10 +54,19 @@ namespace Tests.Jobs
             Assert.Equal("Knights", items.GetChild(0).GetComponent<WCGGGUIMonoGuildItem>().txtName.text);
             // Its 3 members of its level's 30
             Assert.Equal("3/30", items.GetChild(0).GetComponent<WCGGGUIMonoGuildItem>().txtMemCount.text);
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildJoin.instance.wnd));
 
             // The search and create tabs' pages
             GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.SEARCH_GUILD).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSearch.instance.isShow && !WCGGGUIWndGuildJoin.instance.isShow));
+            // A search's answer shows its one guild
+            WCGGGUIWndGuildSearch.instance.wnd.inputText.text = "Kni";
+            GameStart.click(WCGGGUIWndGuildSearch.instance.wnd.btnSearch);
+            ZALSALIO_014_007_RetSearchGuild found = new ZALSALIO_014_007_RetSearchGuild();
+            found.addGuildList(knights);
+            Assert.True(GameStart.receive(found));
+            Assert.Equal(1, WCGGGUIWndGuildSearch.instance.wnd.monoGuildGrid.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildSearch.instance.wnd));
             GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow && !WCGGGUIWndGuildSearch.instance.isShow));
 
@@ -68,9 +77,14 @@ namespace Tests.Jobs
             Assert.False(create.monoGuildIconList.gameObject.activeSelf || create.monoGuildNationalList.gameObject.activeSelf);
             GameStart.click(create.btnReplaceIcon);
             Assert.True(create.monoGuildIconList.gameObject.activeSelf && !create.monoGuildNationalList.gameObject.activeSelf);
+            // Each picker shows one button for each emblem (flag) of the reference data
+            Assert.Equal(WCGSingleton<WCGRefCoreMgr>.instance.guildIconList.Count, create.monoGuildIconList.monoIconGrid.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(create));
             GameStart.click(create.monoGuildIconList.btnClose);
             GameStart.click(create.btnReplaceNational);
             Assert.True(create.monoGuildNationalList.gameObject.activeSelf && !create.monoGuildIconList.gameObject.activeSelf);
+            Assert.Equal(WCGSingleton<WCGRefCoreMgr>.instance.nationalIconList.Count, create.monoGuildNationalList.monoFlagGrid.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(create));
             GameStart.click(create.monoGuildNationalList.btnClose);
             Assert.False(create.monoGuildNationalList.gameObject.activeSelf);
             GameStart.click(create.btnConfirm);
