@@ -132,8 +132,29 @@ namespace Tests.Jobs
             GameStart.frames(1);
             Assert.True(guildInfo.signedShow[0].activeSelf && !guildInfo.unSignShow[0].activeSelf);
 
-            // The info's tabs: the guild chat first, then the members, shop and donations pages
+            // The applications (the info's review button): the server's one application
+            GameStart.click(guildInfo.btnApplyReview);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildApply.instance.isShow));
+            Common_GuildApplyInfo application = new Common_GuildApplyInfo();
+            application.setUid(7020);
+            ZALSALIO_014_015_RetGuildApplyList applications = new ZALSALIO_014_015_RetGuildApplyList();
+            applications.addApplyList(application);
+            Assert.True(GameStart.receive(applications));
+            Assert.Single(WCGGGUIWndGuildApply.instance.wnd.monoApplyGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoGuildApplyItem>());
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildApply.instance.wnd));
+            GameStart.click(WCGGGUIWndGuildApply.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildApply.instance.isShow));
+
+            // The info's tabs: the guild chat first (its one message), then the members, shop and donations pages
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildMemberChat.instance.isShow));
+            Common_GuildChatInfo chat = new Common_GuildChatInfo();
+            chat.setUid(7010);
+            chat.setContent("hello");
+            ZALSALIO_014_017_RetLoadGuildChatList chats = new ZALSALIO_014_017_RetLoadGuildChatList();
+            chats.addChatList(chat);
+            Assert.True(GameStart.receive(chats));
+            Assert.Equal(1, WCGGGUIWndGuildMemberChat.instance.wnd.monoMemChatGrid.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildMemberChat.instance.wnd));
             foreach ((EWCGGuildInfoTab tab, Func<bool> shown) in new (EWCGGuildInfoTab, Func<bool>)[] {
                 (EWCGGuildInfoTab.MEMBER, () => WCGGGUIWndGuildMember.instance.isShow && !WCGGGUIWndGuildMemberChat.instance.isShow),
                 (EWCGGuildInfoTab.SHOP, () => WCGGGUIWndGuildShop.instance.isShow && !WCGGGUIWndGuildMember.instance.isShow),
@@ -142,6 +163,30 @@ namespace Tests.Jobs
                 GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == tab).monoTab.btnSelect);
                 Assert.True(GameStart.runUntil(shown));
             }
+            // A member's donation request, and its log (asked for with the guild's info) in the log window
+            Common_GuildMemberInfo lancer = new Common_GuildMemberInfo();
+            lancer.setUid(7010);
+            Common_GuildReqDonateInfo request = new Common_GuildReqDonateInfo();
+            request.setId(1);
+            request.setReqGuildMemberInfo(lancer);
+            request.setCardId(101);
+            ZALSALIO_014_031_RetGuildReqDonateList requests = new ZALSALIO_014_031_RetGuildReqDonateList();
+            requests.addGuildReqDonateList(request);
+            Assert.True(GameStart.receive(requests));
+            Assert.Equal(1, WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildDonate.instance.wnd));
+            Common_GuildDonateInfo donated = new Common_GuildDonateInfo();
+            donated.setGuildMemberInfo(lancer);
+            donated.setCardId(101);
+            ZALSALIO_014_032_RetGuildDonateLogList log = new ZALSALIO_014_032_RetGuildDonateLogList();
+            log.addGuildDonateList(donated);
+            Assert.True(GameStart.receive(log));
+            GameStart.click(WCGGGUIWndGuildDonate.instance.wnd.btnDonateLog);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildDonateLog.instance.isShow));
+            Assert.Single(WCGGGUIWndGuildDonateLog.instance.wnd.monoDonateLogGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoGuildDonateLogItem>());
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildDonateLog.instance.wnd));
+            GameStart.click(WCGGGUIWndGuildDonateLog.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildDonateLog.instance.isShow));
 
             // The info's return leads back to the main screen, with no guild window left over it
             GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnReturn);
@@ -181,7 +226,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(shop));
             WCGGGUIMonoShopGoodsItem shown = Assert.Single(WCGGGUIWndGuildShop.instance.wnd.monoGoodsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopGoodsItem>());
             Assert.Equal("A potion for your troops.", shown.goods.detailsText.text);
-            Assert.False(shown.goLock.activeSelf || shown.goods.SoldGo.activeSelf);
+            Assert.False(shown.goLock.activeSelf || shown.goods.SoldGo.activeSelf || GameStart.templateShown(WCGGGUIWndGuildShop.instance.wnd));
             // The server's update of the goods marks them sold; another opening of the tab still shows them
             goods.setBuyTimes(3);
             ZALSALIO.p005_ShopOp.ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO.p005_ShopOp.ZALSALIO_005_020_OnUpdateGoodsInfo();
@@ -235,6 +280,7 @@ namespace Tests.Jobs
             members.addMemberList(member);
             Assert.True(GameStart.receive(members));
             Assert.Equal("ID:7010", Assert.Single(WCGGGUIWndGuildMember.instance.wnd.GetComponentsInChildren<WCGGGUIMonoGuildMemberItem>(), _row => "lancer" == _row.monoPlayerIcon.txtName.text).monoPlayerIcon.txtId.text);
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildMember.instance.wnd));
 
             // The members page's master, looked up by a click and shown by the next in the guild member detail (not in the friend
             // screen's player window): a plain member sees no kick or set master
@@ -262,6 +308,9 @@ namespace Tests.Jobs
             Assert.Equal(new long[] { 1, 2000 }, detail.raceTabList.ConvertAll(_t => _t.raceId));
             Assert.True(detail.raceTabList[0].tgeSelect.isOn);
             Assert.Equal(2, detail.monoTeamLineUpActor.itemContainer.transform.childCount);
+            Assert.False(GameStart.templateShown(detail));
+            // The race tabs show no red badge (nothing counts for them here)
+            Assert.DoesNotContain(detail.raceTabList, _t => _t.monoRedTip.gameObject.activeInHierarchy);
             GameStart.click(detail.raceTabList[1].btnSelect);
             Assert.True(GameStart.runUntil(() => 1 == detail.monoTeamLineUpActor.itemContainer.transform.childCount));
             Assert.False(detail.raceTabList[0].tgeSelect.isOn);
