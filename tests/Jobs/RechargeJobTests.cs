@@ -56,6 +56,7 @@ namespace Tests.Jobs
                     Assert.Equal(new[] { "60 Gems", "330 Gems" }, items.Select(_item => _item.txtGoodsName.text));
                     Assert.Equal("0.99", items[0].txtPrice.text);
                     Assert.DoesNotContain(items, _item => _item.goLockMark.activeInHierarchy);
+                    Assert.False(GameStart.templateShown(WCGGGUIWndRechargeShopBar.instance.wnd));
 
                     sdk = GameStart.main.gameObject.AddComponent<SDKAnswers>();
                     GameStart.click(items[0].btnBuy);

@@ -59,6 +59,8 @@ namespace Tests.Jobs
                 WCGGGUIMonoShopGoods shown = Assert.Single(WCGGGUIWndDailyShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoShopGoods>(),
                     _item => "A potion for your troops." == _item.detailsText.text);
                 Assert.Equal("2", shown.canBuyNumText.text);
+                // and no blank template cell beside it
+                Assert.False(GameStart.templateShown(WCGGGUIWndDailyShopBar.instance.wnd));
                 // The goods' cell shows no lock
                 Assert.False(shown.GetComponentInParent<WCGGGUIMonoShopGoodsItem>().goLock.activeInHierarchy);
                 // The goods' icon
@@ -78,6 +80,9 @@ namespace Tests.Jobs
                 bought.setBuyNum(1);
                 Assert.True(GameStart.receive(bought));
                 Assert.True(GameStart.runUntil(() => WCGGGUIAddSceneGetItem.instance.isInited, 100));
+                // The got goods alone (no blank template)
+                Assert.True(GameStart.runUntil(() => 1 == WCGGGUIWndGetItem.instance.wnd.monoRewardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonItem>().Length));
+                Assert.False(GameStart.templateShown(WCGGGUIWndGetItem.instance.wnd));
                 WCGGGUIAddSceneGetItem.instance.quitScene();
                 Assert.True(GameStart.receive(_gems(490)));
                 Assert.Equal("490", gems.text);
@@ -146,6 +151,7 @@ namespace Tests.Jobs
                 // The gem shop's goods, which show no lock
                 Assert.True(GameStart.receive(info));
                 Assert.False(Assert.Single(WCGGGUIWndGemShopBar.instance.wnd.gemShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopGoodsItem>()).goLock.activeInHierarchy);
+                Assert.False(GameStart.templateShown(WCGGGUIWndGemShopBar.instance.wnd));
                 // The box shop: the summon shop's boxes (the recharge tab is the recharge job's)
                 GameStart.click(tab(EWCGShopType.SUMMON));
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonShopBar.instance.isShow && !WCGGGUIWndGemShopBar.instance.isShow));
@@ -157,6 +163,7 @@ namespace Tests.Jobs
                 Assert.True(WCGSingleton<WCGBoxShopMgr>.instance.CountdownTime > UnityEngine.Time.realtimeSinceStartup);
                 WCGGGUIMonoSummonShopGoodsItem shown = Assert.Single(WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSummonShopGoodsItem>());
                 Assert.Equal("Potion", shown.txtGoodsName.text);
+                Assert.False(GameStart.templateShown(WCGGGUIWndSummonShopBar.instance.wnd));
 
                 goods.setBuyTimes(3);
                 ZALSALIO_005_020_OnUpdateGoodsInfo update = new ZALSALIO_005_020_OnUpdateGoodsInfo();

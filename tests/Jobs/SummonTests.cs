@@ -76,6 +76,7 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
                 WCGGGUIMonoShopSummonGoodsBuyBar popup = WCGGGUIWndShopSummonGoodsBuyBar.instance.wnd;
                 Assert.Equal(new[] { "Footman", "Archer" }, System.Array.ConvertAll(popup.randomItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopBoxGoodsRandomGridItem>(), _item => _item.itemName.text));
+                Assert.False(GameStart.templateShown(popup));
                 GameStart.click(popup.goodsBtn);
                 Assert.True(GameStart.runUntil(() => !WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
 
