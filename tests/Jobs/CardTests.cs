@@ -81,9 +81,11 @@ namespace Tests.Jobs
             // Its attributes (the attack's name is its attack type's), and again in its view more
             string[] attributes = { "HP", "Normal Attack", "Move Speed" };
             Assert.Equal(attributes, _attributes(info.monoPropertyGrid));
+            Assert.False(GameStart.templateShown(info));
             GameStart.click(info.btnViewMore);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardDetail.instance.isShow));
             Assert.Equal(attributes, _attributes(WCGGGUIWndCardDetail.instance.wnd.monoPropertyGrid));
+            Assert.False(GameStart.templateShown(WCGGGUIWndCardDetail.instance.wnd));
             GameStart.click(WCGGGUIWndCardDetail.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndCardDetail.instance.isShow));
 
@@ -168,6 +170,7 @@ namespace Tests.Jobs
             Assert.Equal("Footman", WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoUpCard.monoItem.txtName.text);
             // What the next level adds to the attributes it changes (HP 100 to 120, attack 20 to 24)
             Assert.Equal(new[] { "+20", "+4" }, _attributes(WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoPropertyGrid, _row => _row.txtPropPlus.text));
+            Assert.False(GameStart.templateShown(WCGGGUIWndCanUpCardItemDetail.instance.wnd));
             GameStart.click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnComfirm);
 
             // A refused upgrade leaves the upgrade detail open; an accepted one closes it
@@ -217,6 +220,16 @@ namespace Tests.Jobs
             GameStart.click(cell.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             Assert.Equal(new[] { "120", "24", "2.0 m/s" }, _attributes(WCGGGUIWndCardInfo.instance.wnd.monoPropertyGrid, _row => _row.txtPropValue.text));
+            // Upgrading again when the atlas opens: the upgrade queue lists the card, and neither list a blank template
+            Assert.True(GameStart.receive(_update(true, 5, 600)));
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardUpQueue.instance.isShow));
+            Assert.Single(WCGGGUIWndCardUpQueue.instance.wnd.cardUpQueueGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardUpQueueItem>());
+            Assert.False(GameStart.templateShown(WCGGGUIWndCardUpQueue.instance.wnd));
+            Assert.False(GameStart.templateShown(WCGGGUIWndCardAtlas.instance.wnd));
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
