@@ -54,6 +54,7 @@ namespace Tests.Jobs
                 WCGGGUIMonoBagGridItem shown = Assert.Single(WCGGGUIWndBag.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBagGridItem>(),
                     _cell => "Potion" == _cell.item.txtName.text);
                 Assert.Equal("x5", shown.item.txtNum.text);
+                Assert.False(GameStart.templateShown(WCGGGUIWndBag.instance.wnd));
                 // The detail of the item, selected first
                 Assert.Equal("A potion. Use it from the bag.", WCGGGUIWndBagDetailBar.instance.wnd.itemDes.text);
 
