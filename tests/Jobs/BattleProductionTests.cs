@@ -133,6 +133,7 @@ namespace Tests.Jobs
             GameStart.click(item.btnReplace);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuildingReplace.instance.isShow, 50));
             WCGGGUIMonoCommonActorItem other = Assert.Single(WCGGGUIWndBuildingReplace.instance.wnd.monoRaceArmsGrid.gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>());
+            Assert.False(GameStart.templateShown(WCGGGUIWndBuildingReplace.instance.wnd));
             GameStart.click(other.btnSelect);
             OBLANOR.p010_BattleOp.OBLANOR_010_028_ExchangeCard sent = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_028_ExchangeCard>();
             Assert.Equal(101, sent.getSrcId());

@@ -76,6 +76,7 @@ namespace Tests.Jobs
             GameStart.click(Assert.Single(chat.monoTabList, _tab => EWCGBattleCommunicationType.FACE == _tab.type).monoTab.btnSelect);
             WCGGGUIMonoCommonSelectButton[] faces = chat.monoFaceWnd.monoFaceGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>();
             Assert.Equal(3, faces.Length);
+            Assert.False(chat.monoFaceWnd.monoDisableReceive.monoRedTip.gameObject.activeInHierarchy);
             GameStart.click(faces[1].btnSelect);
             Assert.Equal(2, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_035_SendBattleFace>().getFaceId());
             // The enemy's emote shows in the enemy side's first slot
@@ -246,6 +247,12 @@ namespace Tests.Jobs
             Transform map = wnd.miniMap.parentGo.transform;
             // The emote toggle beside the minimap shows no red badge: nothing is new
             Assert.False(wnd.monoRaceFace.monoRedTip.gameObject.activeInHierarchy);
+            // It opens the emote list, whose refuse-emotes toggle shows no badge either
+            GameStart.click(wnd.monoRaceFace.btnSelect);
+            WCGGGUIMonoFaceList faceList = WCGGGUIWndFaceList.instance.wnd;
+            Assert.True(faceList.gameObject.activeInHierarchy && faceList.monoDisableReceive.gameObject.activeInHierarchy);
+            Assert.False(faceList.monoDisableReceive.monoRedTip.gameObject.activeInHierarchy);
+            GameStart.click(wnd.monoRaceFace.btnSelect);
             RectTransform image = wnd.miniMap.miniMapRawImage.rectTransform;
             // Where a spot of the 8x8 map lies on the minimap's image, whose centre is the map's
             Func<Vector3, Vector2> onMiniMap = _p => new Vector2((_p.x / 8 - 0.5f) * image.rect.width, (_p.z / 8 - 0.5f) * image.rect.height);
