@@ -270,20 +270,22 @@ namespace Tests.Jobs
             Dictionary<WCGActorLogic, Vector3> from = actors.ToDictionary(_a => _a, _a => _a.ActorView.RealPos);
             Assert.True(GameStart.runUntil(() => actors.Exists(_a => null != _a.ActorView && Vector3.Distance(from[_a], _a.ActorView.RealPos) > 1 && iconShows(_a)), 300));
 
-            // The zoom button zooms the minimap in, and out again
+            // The zoom button zooms the minimap in, its picture and icons with it (their shown size against the minimap's), and out again
             GameObject zoom = wnd.monoMapRemarkList.Find(_r => _r.remarkType == EWCGMapRemark.SCALE).btnSelect;
+            Func<Transform, float> zoomOf = _t => _t.lossyScale.x / wnd.miniMap.transform.lossyScale.x;
+            Transform icon = Array.Find(wnd.miniMap.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapIcon>(), _i => MatchTests.scaledIn(_i.transform)).transform;
             GameStart.click(zoom);
-            Assert.Equal(2f, map.localScale.x);
+            Assert.Equal(new[] { 2f, 2f, 2f }, new[] { map.localScale.x, zoomOf(image), zoomOf(icon) });
             GameStart.click(zoom);
             Assert.Equal(1f, map.localScale.x);
 
-            // A marker zooms in and is picked; a tap on the minimap sends it with the tapped map spot, and zooms out
+            // A marker zooms in and is picked; a tap on the zoomed minimap sends it with the tapped map spot, and zooms out
             foreach (EWCGMapRemark type in new[] { EWCGMapRemark.ATTACK, EWCGMapRemark.DEFENSE })
             {
                 WCGGGUIMonoMapRemarkItem marker = wnd.monoMapRemarkList.Find(_r => _r.remarkType == type);
                 GameStart.click(marker.btnSelect);
                 Assert.True(marker.tgeSelect.isOn);
-                Assert.Equal(2f, map.localScale.x);
+                Assert.Equal(new[] { 2f, 2f }, new[] { map.localScale.x, zoomOf(image) });
                 PointerEventData tap = new PointerEventData(EventSystem.current);
                 tap.position = RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, image.TransformPoint(onMiniMap(new Vector3(6.5f, 0, 3.5f))));
                 ExecuteEvents.Execute(wnd.miniMap.miniMapRawImage.gameObject, tap, ExecuteEvents.pointerDownHandler);
@@ -306,6 +308,10 @@ namespace Tests.Jobs
             }
             Func<List<WCGGGUIMonoBattleMiniMapRemark>> marks = () => new List<WCGGGUIMonoBattleMiniMapRemark>(wnd.miniMap.remarkParentGo.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapRemark>()).FindAll(_m => MatchTests.scaledIn(_m.transform));
             Assert.True(GameStart.runUntil(() => 2 == marks().Count, 100));
+            // The zoom zooms the marks too
+            GameStart.click(zoom);
+            Assert.True(marks().TrueForAll(_m => 2f == zoomOf(_m.transform)));
+            GameStart.click(zoom);
             Assert.Contains(marks(), _m => EWCGMapRemark.ATTACK == _m.remarkType && onMiniMap(new Vector3(3, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
             Assert.Contains(marks(), _m => EWCGMapRemark.DEFENSE == _m.remarkType && onMiniMap(new Vector3(6, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
             Assert.True(GameStart.runUntil(() => 0 == marks().Count, 200));
