@@ -76,6 +76,7 @@ namespace Tests.Jobs
             GameStart.click(Assert.Single(chat.monoTabList, _tab => EWCGBattleCommunicationType.FACE == _tab.type).monoTab.btnSelect);
             WCGGGUIMonoCommonSelectButton[] faces = chat.monoFaceWnd.monoFaceGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>();
             Assert.Equal(3, faces.Length);
+            Assert.False(chat.monoFaceWnd.monoDisableReceive.monoRedTip.gameObject.activeInHierarchy);
             GameStart.click(faces[1].btnSelect);
             Assert.Equal(2, MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_035_SendBattleFace>().getFaceId());
             // The enemy's emote shows in the enemy side's first slot
@@ -246,6 +247,12 @@ namespace Tests.Jobs
             Transform map = wnd.miniMap.parentGo.transform;
             // The emote toggle beside the minimap shows no red badge: nothing is new
             Assert.False(wnd.monoRaceFace.monoRedTip.gameObject.activeInHierarchy);
+            // It opens the emote list, whose refuse-emotes toggle shows no badge either
+            GameStart.click(wnd.monoRaceFace.btnSelect);
+            WCGGGUIMonoFaceList faceList = WCGGGUIWndFaceList.instance.wnd;
+            Assert.True(faceList.gameObject.activeInHierarchy && faceList.monoDisableReceive.gameObject.activeInHierarchy);
+            Assert.False(faceList.monoDisableReceive.monoRedTip.gameObject.activeInHierarchy);
+            GameStart.click(wnd.monoRaceFace.btnSelect);
             RectTransform image = wnd.miniMap.miniMapRawImage.rectTransform;
             // Where a spot of the 8x8 map lies on the minimap's image, whose centre is the map's
             Func<Vector3, Vector2> onMiniMap = _p => new Vector2((_p.x / 8 - 0.5f) * image.rect.width, (_p.z / 8 - 0.5f) * image.rect.height);
@@ -263,20 +270,22 @@ namespace Tests.Jobs
             Dictionary<WCGActorLogic, Vector3> from = actors.ToDictionary(_a => _a, _a => _a.ActorView.RealPos);
             Assert.True(GameStart.runUntil(() => actors.Exists(_a => null != _a.ActorView && Vector3.Distance(from[_a], _a.ActorView.RealPos) > 1 && iconShows(_a)), 300));
 
-            // The zoom button zooms the minimap in, and out again
+            // The zoom button zooms the minimap in, its picture and icons with it (their shown size against the minimap's), and out again
             GameObject zoom = wnd.monoMapRemarkList.Find(_r => _r.remarkType == EWCGMapRemark.SCALE).btnSelect;
+            Func<Transform, float> zoomOf = _t => _t.lossyScale.x / wnd.miniMap.transform.lossyScale.x;
+            Transform icon = Array.Find(wnd.miniMap.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapIcon>(), _i => MatchTests.scaledIn(_i.transform)).transform;
             GameStart.click(zoom);
-            Assert.Equal(2f, map.localScale.x);
+            Assert.Equal(new[] { 2f, 2f, 2f }, new[] { map.localScale.x, zoomOf(image), zoomOf(icon) });
             GameStart.click(zoom);
             Assert.Equal(1f, map.localScale.x);
 
-            // A marker zooms in and is picked; a tap on the minimap sends it with the tapped map spot, and zooms out
+            // A marker zooms in and is picked; a tap on the zoomed minimap sends it with the tapped map spot, and zooms out
             foreach (EWCGMapRemark type in new[] { EWCGMapRemark.ATTACK, EWCGMapRemark.DEFENSE })
             {
                 WCGGGUIMonoMapRemarkItem marker = wnd.monoMapRemarkList.Find(_r => _r.remarkType == type);
                 GameStart.click(marker.btnSelect);
                 Assert.True(marker.tgeSelect.isOn);
-                Assert.Equal(2f, map.localScale.x);
+                Assert.Equal(new[] { 2f, 2f }, new[] { map.localScale.x, zoomOf(image) });
                 PointerEventData tap = new PointerEventData(EventSystem.current);
                 tap.position = RectTransformUtility.WorldToScreenPoint(WCGSingleton<WCGGame>.instance.mainCamera.fullCanvas.worldCamera, image.TransformPoint(onMiniMap(new Vector3(6.5f, 0, 3.5f))));
                 ExecuteEvents.Execute(wnd.miniMap.miniMapRawImage.gameObject, tap, ExecuteEvents.pointerDownHandler);
@@ -299,6 +308,10 @@ namespace Tests.Jobs
             }
             Func<List<WCGGGUIMonoBattleMiniMapRemark>> marks = () => new List<WCGGGUIMonoBattleMiniMapRemark>(wnd.miniMap.remarkParentGo.GetComponentsInChildren<WCGGGUIMonoBattleMiniMapRemark>()).FindAll(_m => MatchTests.scaledIn(_m.transform));
             Assert.True(GameStart.runUntil(() => 2 == marks().Count, 100));
+            // The zoom zooms the marks too
+            GameStart.click(zoom);
+            Assert.True(marks().TrueForAll(_m => 2f == zoomOf(_m.transform)));
+            GameStart.click(zoom);
             Assert.Contains(marks(), _m => EWCGMapRemark.ATTACK == _m.remarkType && onMiniMap(new Vector3(3, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
             Assert.Contains(marks(), _m => EWCGMapRemark.DEFENSE == _m.remarkType && onMiniMap(new Vector3(6, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
             Assert.True(GameStart.runUntil(() => 0 == marks().Count, 200));
