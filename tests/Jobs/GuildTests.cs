@@ -174,6 +174,8 @@ namespace Tests.Jobs
             requests.addGuildReqDonateList(request);
             Assert.True(GameStart.receive(requests));
             Assert.Equal(1, WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.transform.childCount);
+            // Its card tile names the requested card
+            Assert.Equal("Footman", WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoGuildDonateReqItem>().monoOtherDonateReq.monoCardItem.txtName.text);
             Assert.False(GameStart.templateShown(WCGGGUIWndGuildDonate.instance.wnd));
             Common_GuildDonateInfo donated = new Common_GuildDonateInfo();
             donated.setGuildMemberInfo(lancer);
