@@ -48,10 +48,10 @@ namespace Tests.Jobs
             found.getPlayerListA()[0].getLineup().addActorList(TeamTests._cardChoices().getPendingSelectItems()[0]);
             GameStart.receive(found);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMatchToBeConfirmed.instance.isShow));
-            // Two rows a side, the mate's with its card, and no list's template shown
+            // Two rows a side, the mate's with its card, and no list's template shown, nor a robot's pickers on the players' rows
             WCGGGUIMonoMatchToBeConfirmed confirm = WCGGGUIWndMatchToBeConfirmed.instance.wnd;
             Assert.Equal((2, 2, 1), (confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberGridItem>().Length, confirm.opponentGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentItem>().Length, confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>().Length));
-            Assert.False(GameStart.templateShown(confirm));
+            Assert.False(GameStart.templateShown(confirm, "raceSelect", "difficultySelect"));
             Assert.False(WCGGGUIAddSceneMatch.instance.isEntered);
             Assert.Equal(uid, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList[0].UID);
             Assert.Equal("0/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
@@ -111,9 +111,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(added));
             WCGGGUIMonoTeamMemberItem mine = WCGGGUIWndRandomCardsTeam.instance.wnd.myTeamGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>();
             Assert.Equal(1, mine.armsGrid.itemContainer.transform.childCount);
-            // The mate's row (its card) beside it, and no list's template shown on the draft's screens
+            // The mate's row (its card) beside it, and no list's template shown on the draft's screens, nor a robot's pickers on the players' rows
             Assert.Single(Assert.Single(WCGGGUIWndRandomCardsTeamMember.instance.wnd.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberItem>()).armsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>());
-            Assert.False(GameStart.templateShown(WCGGGUIWndRandomCardsSelect.instance.wnd) || GameStart.templateShown(WCGGGUIWndRandomCardsTeam.instance.wnd) || GameStart.templateShown(WCGGGUIWndRandomCardsTeamMember.instance.wnd));
+            Assert.False(GameStart.templateShown(WCGGGUIWndRandomCardsSelect.instance.wnd) || GameStart.templateShown(WCGGGUIWndRandomCardsTeam.instance.wnd, "raceSelect", "difficultySelect") || GameStart.templateShown(WCGGGUIWndRandomCardsTeamMember.instance.wnd, "raceSelect", "difficultySelect"));
 
             // Back to the login screen that the other tests start from
             _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.enterScene();
@@ -184,10 +184,10 @@ namespace Tests.Jobs
             finished.setNewState((int)ECardRandSelectStep.FINISHED);
             Assert.True(GameStart.receive(finished));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndRandomCardsTeamReady.instance.isShow));
-            // Two rows a side, the player's and the mate's each with its card, and no list's template shown
+            // Two rows a side, the player's and the mate's each with its card, and no list's template shown, nor a robot's pickers on the players' rows
             WCGGGUIMonoRandomCardsTeamReady teamReady = WCGGGUIWndRandomCardsTeamReady.instance.wnd;
             Assert.Equal((2, 2, 2), (teamReady.myTeamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberGridItem>().Length, teamReady.opponentGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentItem>().Length, teamReady.myTeamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>().Length));
-            Assert.False(GameStart.templateShown(teamReady));
+            Assert.False(GameStart.templateShown(teamReady, "raceSelect", "difficultySelect"));
             GameStart.click(WCGGGUIWndRandomCardsTeamReady.instance.wnd.btnReady);
             MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_006_ReqConfirmMatchReady>();
             ZALSALIO_002_024_OnPlayerConfirmed ready = new ZALSALIO_002_024_OnPlayerConfirmed();

@@ -7,7 +7,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
-    /// ready screen, and another player joining a slot (the battle would start after); the room
+    /// ready screen, and another player joining a slot, then a robot in it (the battle would start after); the room
     /// screen's join of a locked room and its create tab, with passwords, its maps' details, its 2v2 mode's rooms and a 2v2 room created, and the created room's
     /// ready screen left back to the main screen.
     /// </summary>
@@ -84,10 +84,19 @@ namespace Tests.Jobs
             added.setSlot(_slot(1, uid + 1, false));
             GameStart.receive(added);
             Assert.Equal(uid + 1, room.getSlotInfoBySlotID(1).TeamMemberInfo.UID);
-            // The versus bar shows one member a camp, the other player's in the second, and no template
+            // The versus bar shows one member a camp, the other player's in the second, and no template, nor a robot's pickers on the players' rows
             WCGGGUIMonoCustomBattlePKBar pk = WCGGGUIWndCustomBattlePKBar.instance.wnd;
             Assert.Equal((1, "p" + (uid + 1)), (pk.team1.itemContainer.transform.childCount, pk.team2.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>().txtEnemyMemberName.text));
-            Assert.False(GameStart.templateShown(pk));
+            Assert.False(GameStart.templateShown(pk, "raceSelect", "difficultySelect"));
+            // The player leaves and a robot takes slot 1: its row shows its pickers and no grade
+            ZALSALIO_008_031_OnCustomTeamMemberLeaved left = new ZALSALIO_008_031_OnCustomTeamMemberLeaved();
+            left.setSlotId(1);
+            GameStart.receive(left);
+            added.setSlot(_slot(1, uid + 2, false));
+            added.getSlot().getPlayer().setIsAI(true);
+            GameStart.receive(added);
+            WCGGGUIMonoTeamMemberItem robot = pk.team2.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>();
+            Assert.Equal((true, true, false), (robot.raceSelect.gameObject.activeInHierarchy, robot.difficultySelect.gameObject.activeInHierarchy, robot.monoEnemyMemberGrade.gameObject.activeInHierarchy));
 
             // The server takes the player out of the room (no room left for the other tests), and
             // back to the login screen that the other tests start from
