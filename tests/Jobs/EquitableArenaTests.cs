@@ -65,6 +65,11 @@ namespace Tests.Jobs
             // Its win and lose rewards
             Assert.Equal((2, 2), (screen.equitableArenaConfirmFightMono.maxRewardGridMono.itemContainer.transform.childCount, screen.equitableArenaConfirmFightMono.minRewardGridMono.itemContainer.transform.childCount));
             Assert.False(GameStart.templateShown(screen));
+            // Their pop-ups start hidden; a reward button's click shows its own
+            WCGGGUIMonoEquitableArenaConfirmFight confirm = screen.equitableArenaConfirmFightMono;
+            Assert.False(confirm.btnPressMaxRewardGridMono.gameObject.activeSelf || confirm.btnPressMinRewardGridMono.gameObject.activeSelf);
+            GameStart.click(confirm.btnClickMaxReward);
+            Assert.True(confirm.btnPressMaxRewardGridMono.gameObject.activeSelf);
             GameStart.click(screen.equitableArenaConfirmFightMono.FightBtn);
             UnityEngine.UI.Text tip = WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text;
             Assert.Equal("Not enough gems.", tip.text);
