@@ -193,7 +193,7 @@ public class WCGGGUIWndMatchToBeConfirmed : _ATALBasicUIWnd<WCGGGUIMonoMatchToBe
 			{
 				_m_wRightSubWnd.setItemsList(WCGSingleton<WCGMatchMgr>.instance.enemyCamp.playerList);
 			}
-			ALUGUICommon.setButtonEnable(wnd.btnReady, !WCGSingleton<WCGMatchMgr>.instance.IsSelfReady);
+			ALUGUICommon.setGameObjEnable(wnd.btnReady, !WCGSingleton<WCGMatchMgr>.instance.IsSelfReady);
 			// Ready count over the total of both camps, such as 3/6.
 			ALUGUICommon.setLabelTxt(wnd.txtState, string.Format("{0}/{1}", WCGSingleton<WCGMatchMgr>.instance.IsReadyNum, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count + WCGSingleton<WCGMatchMgr>.instance.enemyCamp.playerList.Count));
 		}
@@ -255,7 +255,6 @@ public class WCGGGUIWndMatchToBeConfirmed : _ATALBasicUIWnd<WCGGGUIMonoMatchToBe
 					}
 				}
 			}
-			// Here the ready button is hidden, while _refreshWnd only disables it.
 			ALUGUICommon.setGameObjEnable(wnd.btnReady, !WCGSingleton<WCGMatchMgr>.instance.IsSelfReady);
 			ALUGUICommon.setLabelTxt(wnd.txtState, string.Format("{0}/{1}", WCGSingleton<WCGMatchMgr>.instance.IsReadyNum, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList.Count + WCGSingleton<WCGMatchMgr>.instance.enemyCamp.playerList.Count));
 		}

@@ -46,11 +46,16 @@ namespace Tests.Jobs
             found.addPlayerListB(_player(uid + 2));
             found.addPlayerListB(_player(uid + 3));
             found.getPlayerListA()[0].getLineup().addActorList(TeamTests._cardChoices().getPendingSelectItems()[0]);
+            // The player's own lineup: a card and a hero, as readying needs
+            Common_ActorInfo hero = new Common_ActorInfo();
+            hero.setActorId(105);
+            found.getPlayerListA()[1].getLineup().addHeroActorList(hero);
+            found.getPlayerListA()[1].getLineup().addActorList(TeamTests._cardChoices().getPendingSelectItems()[0]);
             GameStart.receive(found);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMatchToBeConfirmed.instance.isShow));
-            // Two rows a side, the mate's with its card, and no list's template shown
+            // Two rows a side, the mate's and the player's each with its card, and no list's template shown
             WCGGGUIMonoMatchToBeConfirmed confirm = WCGGGUIWndMatchToBeConfirmed.instance.wnd;
-            Assert.Equal((2, 2, 1), (confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberGridItem>().Length, confirm.opponentGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentItem>().Length, confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>().Length));
+            Assert.Equal((2, 2, 2), (confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberGridItem>().Length, confirm.opponentGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentItem>().Length, confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>().Length));
             Assert.False(GameStart.templateShown(confirm));
             Assert.False(WCGGGUIAddSceneMatch.instance.isEntered);
             Assert.Equal(uid, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList[0].UID);
@@ -60,6 +65,24 @@ namespace Tests.Jobs
             confirmed.setUid(uid + 2);
             GameStart.receive(confirmed);
             Assert.Equal("1/4", WCGGGUIWndMatchToBeConfirmed.instance.wnd.txtState.text);
+
+            // The player readies and its button hides; the room fails to fill, its message leads back
+            // to the main screen, and the next match found shows the button again, which readies again
+            GameStart.click(confirm.btnReady);
+            MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_006_ReqConfirmMatchReady>();
+            confirmed.setUid(uid);
+            GameStart.receive(confirmed);
+            Assert.False(confirm.btnReady.activeSelf);
+            ZALSALIO_002_002_NormalMatchingResult failed = new ZALSALIO_002_002_NormalMatchingResult();
+            failed.setErrCode((int)EErrWCGPlayerMatchingErr.MATCH_READY_TIME_EXPIRED);
+            GameStart.receive(failed);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            GameStart.receive(found);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMatchToBeConfirmed.instance.isShow));
+            Assert.True(confirm.btnReady.activeInHierarchy);
+            GameStart.click(confirm.btnReady);
+            MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_006_ReqConfirmMatchReady>();
 
             // The confirm type (casual) comes while the confirm screen is up: the draft is entered and, no race chosen yet, offers the races 1 and 2000
             ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType type = new ZALSALIO.p003_NormalOp.ZALSALIO_003_021_RetQueryConfirmType();
