@@ -50,13 +50,18 @@ namespace Tests
             ExecuteEvents.Execute(_btn, new PointerEventData(null), ExecuteEvents.pointerClickHandler);
         }
 
-        /// <summary>Runs frames, giving the network threads time, until _done holds or the frames run out.</summary>
+        /// <summary>
+        /// Runs frames, giving the network threads time, until _done holds or both the frames and the
+        /// wall time they stand for (the battle's clock follows the wall) have run out; frames past the
+        /// count wait a frame's time each, so that the game's frame clock runs no faster than the wall.
+        /// </summary>
         public static bool runUntil(Func<bool> _done, int _maxFrames = 1000)
         {
-            for (int i = 0; i < _maxFrames && !_done(); ++i)
+            DateTime end = DateTime.UtcNow.AddSeconds(_maxFrames * WCGPlayer.FRAME_TIME);
+            for (int i = 0; (i < _maxFrames || DateTime.UtcNow < end) && !_done(); ++i)
             {
                 Application.RunFrame(WCGPlayer.FRAME_TIME);
-                Thread.Sleep(2);
+                Thread.Sleep(i < _maxFrames ? 2 : (int)(WCGPlayer.FRAME_TIME * 1000));
             }
             return _done();
         }

@@ -38,8 +38,11 @@ namespace Tests.Jobs
 
             // The right bar's activity button: the activity's tab shows its page, whose button asks for the reward
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainRightBar.instance.isShow));
-            // The activity's dates are checked against the server's time, which the answer to the first heartbeat gives
-            Assert.True(GameStart.runUntil(() => WCGFpsAndPingMgr.instance.serverTimeTag > 0));
+            // The activity's dates are checked against the server's time, which a heartbeat's answer gives
+            ZALSALIO.p001_BasicOp.ZALSALIO_001_002_HeartPack heart = new ZALSALIO.p001_BasicOp.ZALSALIO_001_002_HeartPack();
+            heart.setClientTimeTag(GarvaFen.ALCommon.getNowTimeMill());
+            heart.setServerTimeTag(GarvaFen.ALCommon.getNowTimeMill());
+            Assert.True(GameStart.receive(heart));
             GameStart.click(WCGGGUIWndMainRightBar.instance.wnd.btnActivity);
             try
             {

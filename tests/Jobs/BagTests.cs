@@ -92,7 +92,8 @@ namespace Tests.Jobs
         public void UsingAnItemAsksTheServerOnlyWhenItsCostIsPaid()
         {
             GameStart.login("bag_use_tester", "secret");
-            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            // The main screen, which loads the tips' window (a test before may leave the game at the login screen, which lets it go)
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
             ZALSALIO_019_001_RetBagItemList list = new ZALSALIO_019_001_RetBagItemList();
             list.addBagItemInfoList(_item(2001, 5));
             list.addBagItemInfoList(_item(2002, 1));
@@ -109,7 +110,7 @@ namespace Tests.Jobs
             // A cost the player cannot pay: its tip, and no request
             bag.useItems(bag.getItemListByType(EWCGBagItemType.BOX)[0], 1);
             Assert.Same(use, MatchTests.lastSent<OBLANOR.p019_BagItemOp.OBLANOR_019_003_ReqBagUseItem>());
-            Assert.True(WCGGGUIWndCenterTips.instance.isShow);
+            Assert.Equal("Not enough gems to open the chest.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
         }
     }
 }

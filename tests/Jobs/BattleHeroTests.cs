@@ -140,8 +140,7 @@ namespace Tests.Jobs
             reliveRes.setHeroActorId(105);
             _handBack(relive.getClientOpSerialize(), tick, reliveRes);
             Assert.True(GameStart.runUntil(() => EWCGHeroState.RELIVE_ING == hero.heroState, 200));
-            GameStart.frames(100);
-            Assert.Equal(EWCGHeroState.RELIVE_ING, hero.heroState);
+            Assert.False(GameStart.runUntil(() => EWCGHeroState.RELIVE_ING != hero.heroState, 100));
 
             // Its cancel goes out; handed back, the hero is dead again
             GameStart.click(item.btnCancelRelive);

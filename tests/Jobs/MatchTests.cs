@@ -31,11 +31,11 @@ namespace Tests.Jobs
             return Array.Find(WCGGGUIWndMain.instance.wnd.GetComponentsInChildren<WCGGUIMonoMainBtn>(), _b => _b.GoToViewType == _view).Btn;
         }
 
-        /// <summary>The last request that the game sent to the game server (kept for resending until confirmed), leaving out the heartbeats, which go every 5 seconds of real time and so may follow the request once frames have run.</summary>
+        /// <summary>The last request that the game sent to the game server (kept for resending until confirmed), leaving out the heartbeats (the connection's and the battle's), which go every 5 seconds of real time and so may follow the request once frames have run.</summary>
         internal static T lastSent<T>()
         {
             List<ALBasicProtocolPack._IALProtocolStructure> kept = WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize());
-            return Assert.IsType<T>(kept.FindLast(_msg => !(_msg is OBLANOR.p001_BasicOp.OBLANOR_001_002_HeartPack)));
+            return Assert.IsType<T>(kept.FindLast(_msg => !(_msg is OBLANOR.p001_BasicOp.OBLANOR_001_002_HeartPack || _msg is OBLANOR.p010_BattleOp.OBLANOR_010_006_BattleHeartPack)));
         }
 
         /// <summary>Whether _t is shown as far as scale goes: no object from it up to the root is scaled to nothing (as the game hides by scale).</summary>

@@ -168,8 +168,11 @@ namespace Tests.Jobs
 
                 // The main screen, each settings tab and the sign out box show its texts, no key
                 _assertNoKeyShown();
-                // The top bar's ping, loaded before the change, at its next update
-                Assert.True(GameStart.runUntil(() => WCGGGUIWndMainTopBar.instance.wnd.monoFpsAndPingSubWnd.pingText.text.StartsWith(EWCGLanguage.ZH_CN == other ? "延迟" : "Ping"), 4000));
+                // The top bar's ping, loaded before the change, at its next update: the server's heartbeat answer
+                ZALSALIO.p001_BasicOp.ZALSALIO_001_002_HeartPack heart = new ZALSALIO.p001_BasicOp.ZALSALIO_001_002_HeartPack();
+                heart.setClientTimeTag(GarvaFen.ALCommon.getNowTimeMill());
+                Assert.True(GameStart.receive(heart));
+                Assert.StartsWith(EWCGLanguage.ZH_CN == other ? "延迟" : "Ping", WCGGGUIWndMainTopBar.instance.wnd.monoFpsAndPingSubWnd.pingText.text);
                 GameStart.click(WCGGGUIWndMainTopBar.instance.wnd.settingsBtn);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndSettingsBasic.instance.isShow));
                 Assert.Equal(EWCGLanguage.ZH_CN == other ? "简体中文" : "English", WCGGGUIWndSettingsBasic.instance.wnd.languageText.text);
