@@ -212,18 +212,25 @@ namespace Tests.Jobs
         [Fact]
         public void SettlementsDataButtonShowsEachPlayersRowsInTheDataAnalysis()
         {
-            BattleTests._enterRoom("analysis_tester");
+            BattleTests._enterRoom("analysis_tester", 3, 4);
             Assert.True(GameStart.receive(new ZALSALIO_010_001_RetBattleInitInfo()));
             Assert.True(GameStart.receive(new ZALSALIO_010_003_BattleStart()));
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 50));
 
-            // The server ends the battle, group 1 winning, and sends the result (no grade change)
+            // The server ends the 2v2 battle, camp 1 (groups 1 and 3) winning, and sends the result (no grade change)
             ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();
             end.addWinGroupIds(1);
+            end.addWinGroupIds(3);
             for (int c = 1; c <= 2; c++)
             {
                 ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO_010_017_Inter_Camp();
                 camp.setCampID(c);
+                for (int g = c; g <= 4; g += 2)
+                {
+                    ZALSALIO_010_017_Inter_Group group = new ZALSALIO_010_017_Inter_Group();
+                    group.setGroupId(g);
+                    camp.addGroups(group);
+                }
                 end.addCampList(camp);
             }
             Assert.True(GameStart.receive(end));
@@ -235,17 +242,26 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 50));
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementOpponent.instance.isShow, 50));
-            GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnViewData);
+            // The camps list their players' rows and no template stands shown
+            WCGGGUIMonoBattleSettlementOpponent camps = WCGGGUIWndBattleSettlementOpponent.instance.wnd;
+            Assert.Equal(new[] { "player1", "player3", "player2", "player4" }, camps.selfCamMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoPlayerData>().Concat(camps.enemyCamMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoPlayerData>()).Select(_r => _r.monoPlayerIcon.txtName.text));
+            Assert.False(GameStart.templateShown(camps));
+            GameStart.click(camps.btnViewData);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndDataAnalysis.instance.isShow, 50));
 
-            // A row for each player in the units grid, shown first; the hero tab shows the heroes grid
+            // A row for each player in the units grid, shown first; the hero tab shows the heroes grid, the resource tab the resources grid; no tab shows a template
             WCGGGUIMonoDataAnalysis wnd = WCGGGUIWndDataAnalysis.instance.wnd;
             Assert.True(wnd.actorDataAnalysisGrid.gameObject.activeSelf);
             Assert.False(wnd.heroDataAnalysisGrid.gameObject.activeSelf);
-            Assert.Equal(new[] { "player1", "player2" }, wnd.actorDataAnalysisGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorAnalysisItem>().Select(_i => _i.playerNameText.text));
+            Assert.Equal(new[] { "player1", "player2", "player3", "player4" }, wnd.actorDataAnalysisGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorAnalysisItem>().Select(_i => _i.playerNameText.text));
+            Assert.False(GameStart.templateShown(wnd));
             GameStart.click(wnd._m_lDataAnalysisTabList.Find(_t => _t.tableType == DataAnalysisType.HERO).btnSelect);
             Assert.True(wnd.heroDataAnalysisGrid.gameObject.activeSelf);
             Assert.False(wnd.actorDataAnalysisGrid.gameObject.activeSelf);
+            Assert.False(GameStart.templateShown(wnd));
+            GameStart.click(wnd._m_lDataAnalysisTabList.Find(_t => _t.tableType == DataAnalysisType.RESOURCE).btnSelect);
+            Assert.Equal(4, wnd.resourceDataAnalysisGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonResourceAnalysisItem>().Length);
+            Assert.False(GameStart.templateShown(wnd));
 
             GameStart.click(wnd.closeBtn);
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDataAnalysis>.instance.isEntered);
