@@ -259,14 +259,36 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndRanking.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndRanking.instance.isShow));
 
-            // The season ends: the game picks up the settlement reward, then shows it with the rank it had
+            // The season ends: the game picks up the settlement reward (10 gems for the rank, a potion for the grade), then shows it with the rank it had
             GameStart.receive(new ZALSALIO.p003_NormalOp.ZALSALIO_003_057_OnUpdateSeasonBalance());
             lastSent<OBLANOR.p003_NormalOp.OBLANOR_003_009_ReqPickUpSeasonBalanceReward>();
-            GameStart.receive(new ZALSALIO.p003_NormalOp.ZALSALIO_003_009_RetPickUpSeasonBalanceReward());
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_009_RetPickUpSeasonBalanceReward rewards = new ZALSALIO.p003_NormalOp.ZALSALIO_003_009_RetPickUpSeasonBalanceReward();
+            ZALSALIO_UniformItem gems = new ZALSALIO_UniformItem(), potion = new ZALSALIO_UniformItem();
+            gems.setUniformId(1);
+            gems.setCount(10);
+            rewards.addRankRewards(gems);
+            potion.setUniformId(2001);
+            potion.setCount(1);
+            rewards.addGradesRewards(potion);
+            GameStart.receive(rewards);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifyingSettlement.instance.isShow));
             Assert.Equal(3, WCGGGUIAddSceneQualifyingSeasonSettlement.instance.seasonResult.lastRanking);
-
-            WCGGGUIAddSceneQualifyingSeasonSettlement.instance.quitScene();
+            // Its pages in turn: the rank, its reward's card, the grade (Recruit's one star place), the grade's reward card, the new season's grade (Recruit)
+            WCGGGUIMonoQualifyingSettlement pages = WCGGGUIWndQualifyingSettlement.instance.wnd;
+            GameStart.click(pages.monoRankingSettlement.btnClose);
+            GameStart.click(pages.monoRankingReward.btnGetReward);
+            Assert.Equal("x10", Assert.Single(pages.monoRankingReward.monoRewardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonItem>()).txtNum.text);
+            Assert.False(GameStart.templateShown(pages));
+            GameStart.click(pages.monoRankingReward.btnClose);
+            Assert.Single(pages.monoGradeSettlement.monoGradeIcon.starBgList.FindAll(scaledIn));
+            GameStart.click(pages.monoGradeSettlement.btnClose);
+            GameStart.click(pages.monoGradeReward.btnGetReward);
+            Assert.Equal("x1", Assert.Single(pages.monoGradeReward.monoRewardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonItem>()).txtNum.text);
+            Assert.False(GameStart.templateShown(pages));
+            GameStart.click(pages.monoGradeReward.btnClose);
+            Assert.Single(pages.monoSeasonReset.monoGradeIcon.starBgList.FindAll(scaledIn));
+            GameStart.click(pages.monoSeasonReset.btnClose);
+            Assert.False(WCGGGUIAddSceneQualifyingSeasonSettlement.instance.isEntered);
             WCGGGUIAddSceneQualifying.instance.quitScene();
         }
 
