@@ -50,6 +50,12 @@ namespace Tests.Jobs
             return _list.Find(_r => _type == _r.resType)?.monoResItem.txtResCount.text;
         }
 
+        /// <summary>The amounts that a card face's cost slots show.</summary>
+        internal static List<string> _costs(List<WCGGGUIMonoCommonBattleResItem> _slots)
+        {
+            return _slots.ConvertAll(_slot => _slot.txtResCount.text);
+        }
+
         /// <summary>The names (or the _text of each) of the attribute rows of a property grid.</summary>
         private static string[] _attributes(WCGGGUIMonoCardPropertyGrid _grid, System.Converter<WCGGGUIMonoCardPropertyItem, string> _text = null)
         {
@@ -78,6 +84,10 @@ namespace Tests.Jobs
             WCGGGUIMonoCardInfo info = _openCardInfo();
             Assert.Equal("Footman", info.txtName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
+            // Its face's gold and rough cost, as its atlas cell's, and its description
+            Assert.Equal(new[] { "40", "10" }, _costs(info.monoBaseActorItem.costResList));
+            Assert.Equal(new[] { "40", "10" }, _costs(_atlasCard().monoBaseActor.costResList));
+            Assert.Equal("A sturdy foot soldier trained at the Barracks.", info.txtDesc.text);
             // Its attributes (the attack's name is its attack type's), and again in its view more
             string[] attributes = { "HP", "Normal Attack", "Move Speed" };
             Assert.Equal(attributes, _attributes(info.monoPropertyGrid));
@@ -88,6 +98,18 @@ namespace Tests.Jobs
             Assert.False(GameStart.templateShown(WCGGGUIWndCardDetail.instance.wnd));
             GameStart.click(WCGGGUIWndCardDetail.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndCardDetail.instance.isShow));
+            // The attack's icon opens its factor against each defence type; the building's detail shows its armor row and its description
+            GameObject atkIcon = info.monoPropertyGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardPropertyItem>()[1].btnIcon;
+            Assert.True(atkIcon.activeSelf);
+            GameStart.click(atkIcon);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardPropertyDetail.instance.isShow));
+            Assert.Equal(new[] { "No Armor", "Light Armor", "Heavy Armor", "Wall", "Hero" }, System.Array.ConvertAll(WCGGGUIWndCardPropertyDetail.instance.wnd.atk_def_factor_list, _row => _row.txtPropertyName.text));
+            GameStart.click(WCGGGUIWndCardPropertyDetail.instance.wnd.btnClose);
+            GameStart.click(info.btnBuilding);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBuildingDetail.instance.isShow));
+            Assert.Equal(("Wall", "Trains Footmen and houses more troops."), (WCGGGUIWndBuildingDetail.instance.wnd.monoArmor.txtResName.text, WCGGGUIWndBuildingDetail.instance.wnd.txtDesc.text));
+            GameStart.click(WCGGGUIWndBuildingDetail.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndBuildingDetail.instance.isShow));
 
             // The add chip button opens the buy dialog of that card; buying one chip for 50 card coins sends the request and closes it
             ZALSALIO_Currency coins = new ZALSALIO_Currency();
@@ -142,6 +164,15 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndCardAtlas.instance.isShow));
             MainScreenTests._mailboxClosesToTheMainScreen();
+            // A whole card gained shows its unlock window, the card's face with its cost
+            ZALSALIO_UniformItem gainedCard = new ZALSALIO_UniformItem();
+            gainedCard.setUniformId(101);
+            gainedCard.setCount(1);
+            ZALSALIO_003_052_OnGainItemList gained = new ZALSALIO_003_052_OnGainItemList();
+            gained.addItemList(gainedCard);
+            Assert.True(GameStart.receive(gained));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardUnlock.instance.isShow));
+            Assert.Equal(new[] { "40", "10" }, _costs(WCGGGUIWndCardUnlock.instance.wnd.card.costResList));
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();
@@ -273,8 +304,24 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
 
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
-            WCGSingleton<WCGGame>.instance.relogin();
-            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+
+            // In the other language the card info's description is in its text
+            WCGGameSetting.instance.setCurrentLanguage(EWCGLanguage.ZH_CN);
+            try
+            {
+                WCGSingleton<WCGGame>.instance.onLanguageChanged();
+                Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+                GameStart.login("card_coin_tester", "secret");
+                Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+                Assert.Equal("在兵营训练的坚实步兵。", _openCardInfo().txtDesc.text);
+                GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+            }
+            finally
+            {
+                WCGGameSetting.instance.setCurrentLanguage(EWCGLanguage.EN_US);
+                WCGSingleton<WCGGame>.instance.onLanguageChanged();
+                Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
+            }
         }
     }
 }

@@ -81,9 +81,11 @@ namespace Tests.Jobs
             Assert.True(team.raceTabList[0].tgeSelect.isOn);
             WCGActorRefObj actor = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(101);
             Assert.True(WCGGGUIWndTeam.instance.isArmsSelected(actor));
-            GameObject cardBtn = Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect;
-            // The team's grid shows the card too, and no list's template shows
-            Assert.Single(team.teamArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>());
+            WCGGGUIMonoCommonActorItem cardFace = Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>());
+            GameObject cardBtn = cardFace.btnSelect;
+            // The team's grid shows the card too, each face with its gold and rough cost, and no list's template shows
+            Assert.Equal(new[] { "40", "10" }, CardTests._costs(cardFace.costResList));
+            Assert.Equal(new[] { "40", "10" }, CardTests._costs(Assert.Single(team.teamArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).costResList));
             Assert.False(GameStart.templateShown(team));
             // A click on it takes it out of the team, another puts it back
             GameStart.click(cardBtn);
