@@ -192,7 +192,7 @@ namespace UnityEngine
         }
 
         // As Unity's loading does, a serialized string, list or array that the data leaves out is
-        // empty, never null.
+        // empty, never null, and a [Serializable] class is there with its members so filled.
         static void Populate(object target, JsonElement data)
         {
             foreach (FieldInfo f in SerializedCopy.SerializedFields(target.GetType()))
@@ -203,6 +203,7 @@ namespace UnityEngine
                 else if (ft == typeof(string)) f.SetValue(target, "");
                 else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
+                else if (Placeholder.Plain(ft)) f.SetValue(target, Read(default, ft));
             }
         }
 
@@ -364,7 +365,7 @@ namespace UnityEngine
         }
 
         // A [Serializable] class of the game's own (not an engine object, a collection or a system type).
-        static bool Plain(Type t)
+        internal static bool Plain(Type t)
         {
             return t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && !typeof(Object).IsAssignableFrom(t) && !typeof(IEnumerable).IsAssignableFrom(t)
                 && t.Assembly != typeof(object).Assembly && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;

@@ -53,9 +53,9 @@ namespace Tests.Jobs
             found.getPlayerListA()[1].getLineup().addActorList(TeamTests._cardChoices().getPendingSelectItems()[0]);
             GameStart.receive(found);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMatchToBeConfirmed.instance.isShow));
-            // Two rows a side, the mate's and the player's each with its card, and no list's template shown, nor a robot's pickers on the players' rows
+            // Two rows a side, the mate's and the player's each with its card and the player's with its hero, and no list's template shown, nor a robot's pickers on the players' rows
             WCGGGUIMonoMatchToBeConfirmed confirm = WCGGGUIWndMatchToBeConfirmed.instance.wnd;
-            Assert.Equal((2, 2, 2), (confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberGridItem>().Length, confirm.opponentGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentItem>().Length, confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>().Length));
+            Assert.Equal((2, 2, 3), (confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberGridItem>().Length, confirm.opponentGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentItem>().Length, confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>().Length));
             Assert.False(GameStart.templateShown(confirm, "raceSelect", "difficultySelect"));
             Assert.False(WCGGGUIAddSceneMatch.instance.isEntered);
             Assert.Equal(uid, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList[0].UID);

@@ -8,7 +8,8 @@ namespace Tests.Jobs
     /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
     /// the server starts its unlocking. A summon bought in the shop's summon tab shows its gained
-    /// cards with their counts and closes back to the shop, each time when two are bought in a row.
+    /// cards with their counts and closes back to the shop, each time when two are bought in a row;
+    /// a summoned chip that completes a card shows the card's first unlock.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class SummonTests
@@ -111,6 +112,27 @@ namespace Tests.Jobs
                 GameStart.click(open.btnClose);
                 Assert.True(GameStart.runUntil(() => !WCGGGUIWndSummonOpen.instance.isShow && WCGGGUIWndSummonShopBar.instance.isShow));
             }
+
+            // A summon's chip that completes card 101 (no chip held before): its turn shows the card's first unlock with its
+            // body and its skill window filled (a card of no hero: no active skill; no talent row's template), whose close turns the card
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList chip = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGainBoxItemList();
+            chip.setBoxId(301);
+            ZALSALIO_UniformItem chipItem = new ZALSALIO_UniformItem();
+            chipItem.setUniformId(1101);
+            chipItem.setCount(1);
+            chip.addItemList(chipItem);
+            Assert.True(GameStart.receive(chip));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonOpen.instance.isShow));
+            WCGGGUIMonoSummonOpen reveal = WCGGGUIWndSummonOpen.instance.wnd;
+            GameStart.click(reveal.btnSkipOpenBook);
+            Assert.True(GameStart.runUntil(() => reveal.goOpenTip.activeSelf));
+            GameStart.click(Assert.Single(reveal.parentCard.GetComponentsInChildren<WCGGGUIMonoSummonOpenCard>()).btnTurn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardFirstUnlockSkillInfo.instance.isShow && null != WCGGGUIWndCardFirstUnlock.instance.wnd.actorBodyPos.GetComponentInChildren<WCGGGUIMonoBodyActorItem>()));
+            Assert.False(WCGGGUIWndCardFirstUnlockSkillInfo.instance.wnd.activeSkill.activeSelf || GameStart.templateShown(WCGGGUIWndCardFirstUnlockSkillInfo.instance.wnd));
+            GameStart.click(WCGGGUIWndCardFirstUnlock.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => reveal.btnClose.activeSelf));
+            GameStart.click(reveal.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndSummonOpen.instance.isShow && WCGGGUIWndSummonShopBar.instance.isShow));
 
             WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
             WCGGGUIAddSceneShop.instance.quitScene();
