@@ -78,6 +78,15 @@ namespace Tests.Jobs
             // The left bar's box shop and epigraph buttons show no red badge (nothing counts for them)
             WCGGGUIMonoMainLeftBar leftBar = WCGGGUIWndMainLeftBar.instance.wnd;
             Assert.False(leftBar.monoBoxShopRedTip.gameObject.activeInHierarchy || leftBar.monoEpigraphRedTip.gameObject.activeInHierarchy);
+            // The right bar's first-victory button shows the object of the state the server gives, and only that
+            WCGGGUIMonoMainRightBar rightBar = WCGGGUIWndMainRightBar.instance.wnd;
+            foreach (EWCGDailyFirstWinState state in new[] { EWCGDailyFirstWinState.FINISHED, EWCGDailyFirstWinState.NO_FINISHED, EWCGDailyFirstWinState.REWARDED, EWCGDailyFirstWinState.NONE })
+            {
+                ZALSALIO.p003_NormalOp.ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward firstWin = new ZALSALIO.p003_NormalOp.ZALSALIO_003_025_RetDailyMatchFirstWinLvlReward();
+                firstWin.setState((int)state);
+                Assert.True(GameStart.receive(firstWin));
+                Assert.Equal(new[] { state }, rightBar.dailiyFirstVictoryStateInfoList.FindAll(_info => _info.goShow.activeInHierarchy && _info.goShow.transform.parent == rightBar.btnDailyFirstVictory.transform).ConvertAll(_info => _info.state));
+            }
 
             // The left bar's shop, then each scene of the main window's buttons, and back
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
