@@ -108,10 +108,13 @@ namespace UnityEngine
         public bool TryGetComponent<T>(out T component) { component = (T)(object)GetComponent(typeof(T), false); return component != null; }
         public T[] GetComponents<T>() { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c); }
         public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
-        public Component[] GetComponents(Type type)
+        public Component[] GetComponents(Type type) { return GetComponents(type, m_placeholder); }
+        // A placeholder prefab has the component that the code asks of it, as GetComponent makes it.
+        internal Component[] GetComponents(Type type, bool orMake)
         {
             var list = new List<Component>();
             foreach (Component c in m_components) if (type.IsInstanceOfType(c) && !c.m_destroyed) list.Add(c);
+            if (list.Count == 0 && orMake && GetComponent(type, true) is Component made) list.Add(made);
             return list.ToArray();
         }
 
@@ -137,7 +140,7 @@ namespace UnityEngine
         static void Collect(GameObject go, Type type, bool includeInactive, List<Component> list)
         {
             if (!includeInactive && !go.m_activeSelf) return;
-            list.AddRange(go.GetComponents(type));
+            list.AddRange(go.GetComponents(type, false));
             foreach (Transform c in go.transform.m_children) Collect(c.m_gameObject, type, includeInactive, list);
         }
 

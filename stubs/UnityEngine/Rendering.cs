@@ -198,7 +198,7 @@ namespace UnityEngine
             foreach (GameObject go in GameObject.s_all.ToArray())
             {
                 if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
-                foreach (Collider c in go.GetComponents<Collider>())
+                foreach (Collider c in go.GetComponents(typeof(Collider), false))
                     if (c.enabled && c.Raycast(ray, out RaycastHit h, maxDistance)) hits.Add(h);
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));

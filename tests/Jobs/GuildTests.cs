@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -155,6 +155,10 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(chats));
             Assert.Equal(1, WCGGGUIWndGuildMemberChat.instance.wnd.monoMemChatGrid.itemContainer.transform.childCount);
             Assert.False(GameStart.templateShown(WCGGGUIWndGuildMemberChat.instance.wnd));
+            // The server's guild info again, with the donation request's cooldown running (an hour)
+            ZALSALIO_014_001_RetPlayerGuildInfo cooling = _playerGuildInfo(81, "Knights", EWCGGuildPost.MASTER);
+            cooling.setNextDonateReqRemainSec(3600);
+            Assert.True(GameStart.receive(cooling));
             foreach ((EWCGGuildInfoTab tab, Func<bool> shown) in new (EWCGGuildInfoTab, Func<bool>)[] {
                 (EWCGGuildInfoTab.MEMBER, () => WCGGGUIWndGuildMember.instance.isShow && !WCGGGUIWndGuildMemberChat.instance.isShow),
                 (EWCGGuildInfoTab.SHOP, () => WCGGGUIWndGuildShop.instance.isShow && !WCGGGUIWndGuildMember.instance.isShow),
@@ -163,6 +167,13 @@ namespace Tests.Jobs
                 GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == tab).monoTab.btnSelect);
                 Assert.True(GameStart.runUntil(shown));
             }
+            // The donate tab's request button refuses its first click while the cooldown runs
+            GameStart.click(WCGGGUIWndGuildDonate.instance.wnd.btnReqDonate);
+            Assert.False(GameStart.runUntil(() => WCGGGUIWndDonateSelectCard.instance.isShow, 30));
+            // The cooldown over: the server's guild info without it (which shows the chat page again), and the donate tab again
+            Assert.True(GameStart.receive(info));
+            GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.DONATE).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildDonate.instance.isShow));
             // A member's donation request, and its log (asked for with the guild's info) in the log window
             Common_GuildMemberInfo lancer = new Common_GuildMemberInfo();
             lancer.setUid(7010);
