@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs and otherwise opens the card picker, whose pick is sent as the request; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -200,6 +200,39 @@ namespace Tests.Jobs
             Assert.False(GameStart.templateShown(WCGGGUIWndGuildDonateLog.instance.wnd));
             GameStart.click(WCGGGUIWndGuildDonateLog.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildDonateLog.instance.isShow));
+
+            // The request button opens the card picker: the race tabs, the first chosen, with the player's cards of its race
+            // (the card list: 101 and 108 of race 1, a grid each, and 103 of race 2000)
+            ZALSALIO.p004_AtlasOp.ZALSALIO_004_001_RetCardList cards = new ZALSALIO.p004_AtlasOp.ZALSALIO_004_001_RetCardList();
+            foreach (long id in new long[] { 101, 108, 103 })
+            {
+                ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
+                card.setCardId(id);
+                card.setIsUnLocked(true);
+                card.setLevel(1);
+                cards.addCards(card);
+            }
+            Assert.True(GameStart.receive(cards));
+            GameStart.click(WCGGGUIWndGuildDonate.instance.wnd.btnReqDonate);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndDonateSelectCard.instance.isShow));
+            WCGGGUIMonoDonateSelectRaceCard picker = WCGGGUIWndDonateSelectCard.instance.wnd.monoRaceCard;
+            Func<int, WCGGGUIMonoCardAtlasItem[]> grid = _i => picker.raceCardGridList[_i].monoCardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>();
+            Assert.Equal(new long[] { 1, 2000 }, picker.monoRaceTabList.ConvertAll(_t => _t.raceId));
+            Assert.True(picker.monoRaceTabList[0].tgeSelect.isOn);
+            Assert.Equal((1, 1), (grid(0).Length, grid(1).Length));
+            Assert.False(GameStart.templateShown(picker));
+            Assert.DoesNotContain(picker.monoRaceTabList, _t => _t.monoRedTip.gameObject.activeInHierarchy);
+            // Its confirm with no card picked sends nothing and keeps the picker
+            GameStart.click(picker.btnConfirmDonate);
+            Assert.Throws<Xunit.Sdk.IsTypeException>(() => MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_033_ReqSendGuildDonate>());
+            Assert.True(WCGGGUIWndDonateSelectCard.instance.isShow);
+            // Race 2000's card picked and confirmed: the request goes with it and the picker closes
+            GameStart.click(picker.monoRaceTabList[1].btnSelect);
+            GameStart.click(Assert.Single(grid(0)).btnSelect);
+            Assert.True(picker.selectCardShow[0].activeSelf && !picker.unSelectCardShow[0].activeSelf);
+            GameStart.click(picker.btnConfirmDonate);
+            Assert.Equal(103, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_033_ReqSendGuildDonate>().getCardId());
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndDonateSelectCard.instance.isShow));
 
             // The info's return leads back to the main screen, with no guild window left over it
             GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnReturn);
