@@ -57,11 +57,12 @@ namespace GarvaFen
         }
 
         /// <summary>
-        /// True once the client has logged out or lost its connection; it does not connect again.
+        /// True until the client has logged in, as nothing can be sent before, and once it has logged
+        /// out or lost its connection; it does not connect again.
         /// </summary>
         public bool isExit
         {
-            get { return _m_bIsExit; }
+            get { return _m_bIsExit || null == _m_nsSendStream; }
         }
 
         public string getConnectIP() { return _m_sConnectIp; }

@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 
 namespace Tests.Servers
@@ -29,6 +31,24 @@ namespace Tests.Servers
             Assert.True(GameStart.runUntil(() => GameStart.isInGameServer(first)));
             Assert.True(GameStart.runUntil(() => 0 == kept.sendBackMsgCount && kept.getListFirstSendedMsgSerialize() > sentCount));
             Assert.Same(kept, WCGGSMsgDealer.instance);
+
+            // The game server stops (a login that it took and never answers for longer than a
+            // heartbeat's 5 s, then none) until the tries give up: the heartbeats that fall due
+            // meanwhile wait for a login, so after the player's login from the tip they get answers
+            TcpListener stopped = new TcpListener(IPAddress.Loopback, 0);
+            stopped.Start();
+            WCGGSClientListener.login(GameStart.gameServer.ip, ((IPEndPoint)stopped.LocalEndpoint).Port, first.UID, first.Token);
+            GameStart.frames(160);
+            stopped.AcceptTcpClient().Close();
+            stopped.Stop();
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 1200));
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
+            int answers = 0;
+            Action<EWCGPingState, long, long> onAnswer = (_state, _ping, _avgPing) => ++answers;
+            WCGFpsAndPingMgr.instance.pingChgDelegate += onAnswer;
+            GameStart.loginNew("resend_tester", "secret");
+            Assert.True(GameStart.runUntil(() => answers >= 2, 400));
+            WCGFpsAndPingMgr.instance.pingChgDelegate -= onAnswer;
         }
     }
 }
