@@ -153,6 +153,12 @@ namespace Tests.Jobs
             cancelRes.setHeroActorId(105);
             _handBack(cancel.getClientOpSerialize(), tick, cancelRes);
             Assert.True(GameStart.runUntil(() => EWCGHeroState.DEATH == hero.heroState, 200));
+
+            // Relived again and left to run its time, the hero is back and its alert shows
+            GameStart.click(item.btnRelive);
+            reliveRes.setOpBattleTickTime(tick = battle._logicTimeMS + 300);
+            _handBack(MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_021_ReliveHero>().getClientOpSerialize(), tick, reliveRes);
+            Assert.True(GameStart.runUntil(() => EWCGHeroState.CAN_DISPATCH == hero.heroState && BattleTests.alertShows(EWCGEventType.HERO_RELIVE), 400));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using OBLANOR.p010_BattleOp;
 using ZALSALIO.p010_BattleOp;
@@ -78,6 +79,16 @@ namespace Tests.Jobs
                 .GetComponentsInChildren<WCGGGUIMonoActorOperationItem>().Single();
             Assert.Equal("Upgrade the city", upgrade.txtName.text);
             Assert.Equal("100", upgrade.monoBattleResItemList[0].txtResCount.text);
+            // A long press on it shows its tooltip with its price; the release hides it
+            PointerEventData press = new PointerEventData(EventSystem.current);
+            ExecuteEvents.Execute(upgrade.btnOperation, press, ExecuteEvents.pointerDownHandler);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndActorOperationToolTip.instance.isShow, 60));
+            Assert.Equal(new[] { "100" }, WCGGGUIWndActorOperationToolTip.instance.wnd.costResList.FindAll(_r => _r.gameObject.activeInHierarchy).ConvertAll(_r => _r.txtResCount.text));
+            ExecuteEvents.Execute(upgrade.btnOperation, press, ExecuteEvents.pointerUpHandler);
+            Assert.False(WCGGGUIWndActorOperationToolTip.instance.isShow);
+            // Tapped (a new press, its release and the click), it goes out
+            ExecuteEvents.Execute(upgrade.btnOperation, press, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.Execute(upgrade.btnOperation, press, ExecuteEvents.pointerUpHandler);
             GameStart.click(upgrade.btnOperation);
             OBLANOR_010_013_DoActorOperation up = MatchTests.lastSent<OBLANOR_010_013_DoActorOperation>();
             Assert.Equal((city.Sid, 1201), (up.getActorSerialize(), up.getOperationId()));

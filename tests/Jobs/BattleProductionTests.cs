@@ -62,6 +62,8 @@ namespace Tests.Jobs
             added.setActorId(101);
             added.setNum(1);
             Assert.True(GameStart.receive(added));
+            // Its alert shows
+            Assert.True(GameStart.runUntil(() => BattleTests.alertShows(EWCGEventType.UNIT_PRODUCED), 600));
             List<WCGActorLogic> units = new List<WCGActorLogic>();
             Assert.True(GameStart.runUntil(() =>
             {

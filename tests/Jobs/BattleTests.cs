@@ -204,6 +204,13 @@ namespace Tests.Jobs
                 && MatchTests.scaledIn(bar.wnd.transform) && bar.wnd.sldBlood.value == _unit.valueMgr.HpRate;
         }
 
+        /// <summary>Whether the battle's alerts show one alone, of event _type (no template stands shown beside it).</summary>
+        internal static bool alertShows(EWCGEventType _type)
+        {
+            WCGGGUIMonoBattleWarningItem[] shown = Array.FindAll(WCGGGUIWndBattleWarnings.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBattleWarningItem>(), _a => _a.gameObject.activeInHierarchy && MatchTests.scaledIn(_a.transform));
+            return 1 == shown.Length && _type == shown[0].eventType;
+        }
+
         [Fact]
         public void UnitsShowHealthBarsThatFallWhenHit()
         {
