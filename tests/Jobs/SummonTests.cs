@@ -7,7 +7,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
-    /// the server starts its unlocking. A summon bought in the shop's summon tab shows its gained
+    /// the server starts its unlocking. A summon goods' box shows its fixed item's count, in the
+    /// shop and in its buy popup. A summon bought in the shop's summon tab shows its gained
     /// cards with their counts and closes back to the shop, each time when two are bought in a row;
     /// a summoned chip that completes a card shows the card's first unlock.
     /// </summary>
@@ -69,6 +70,10 @@ namespace Tests.Jobs
             shop.setRemainsec(3600);
             shop.addGoodsList(goods);
             Assert.True(GameStart.receive(shop));
+            // The goods' box (its quality's, white) shows the count of the summon's fixed item, 10 chips
+            System.Func<UnityEngine.Transform, string> boxCount = _parent => Assert.Single(_parent.GetComponentsInChildren<WCGGGUIMonoBoxSubPrefab>()).txtFixItemCount.text;
+            Assert.True(GameStart.runUntil(() => 1 == WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBoxSubPrefab>().Length));
+            Assert.Equal("x10", boxCount(Assert.Single(WCGGGUIWndSummonShopBar.instance.wnd.boxShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoSummonShopGoodsItem>()).parentBox));
             // Two summons in a row, the second with other counts: each shows its own cards
             foreach (int count in new[] { 1, 2 })
             {
@@ -78,6 +83,9 @@ namespace Tests.Jobs
                 WCGGGUIMonoShopSummonGoodsBuyBar popup = WCGGGUIWndShopSummonGoodsBuyBar.instance.wnd;
                 Assert.Equal(new[] { "Footman", "Archer" }, System.Array.ConvertAll(popup.randomItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopBoxGoodsRandomGridItem>(), _item => _item.itemName.text));
                 Assert.False(GameStart.templateShown(popup));
+                // and the goods' box with the fixed item's count
+                Assert.True(GameStart.runUntil(() => 1 == popup.parentBox.GetComponentsInChildren<WCGGGUIMonoBoxSubPrefab>().Length));
+                Assert.Equal("x10", boxCount(popup.parentBox));
                 GameStart.click(popup.goodsBtn);
                 Assert.True(GameStart.runUntil(() => !WCGGGUIWndShopSummonGoodsBuyBar.instance.isShow));
 
