@@ -96,7 +96,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(ShopJobTests._gems(100)));
             GameStart.click(create.btnConfirm);
             Common.OBLANOR_GuildBaseInfo asked = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_006_ReqCreateGuild>().getGuildBaseInfo();
-            Assert.Equal(("Knights", 1L, 1L, "Welcome to our guild!"), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational(), asked.getManifesto()));
+            // (and the lowest join grade, which admits every player)
+            Assert.Equal(("Knights", 1L, 1L, "Welcome to our guild!", 0L), (asked.getGuildName(), asked.getGuildIcon(), asked.getNational(), asked.getManifesto(), asked.getJoinGrades()));
             Assert.True(GameStart.receive(new ZALSALIO_014_006_RetCreateGuild()));
 
             // The server's player guild info after the create: the join screen gives way to the guild's info
@@ -118,6 +119,21 @@ namespace Tests.Jobs
             WCGGGUIMonoGuildSetting setting = WCGGGUIWndGuildSetting.instance.wnd;
             Assert.True(setting.btnChangeName.activeInHierarchy && setting.btnNextLimit.activeInHierarchy && setting.btnDismiss.activeInHierarchy);
             Assert.False(setting.btnQuitGuild.activeInHierarchy || _changePanelOpen(setting));
+            // Each condition arrow asks for the next (previous) grade of the list, the lowest's previous the highest; the
+            // server's update and answer show it
+            Assert.Equal("Needs Recruit", setting.txtJoinCondition.text);
+            foreach ((GameObject arrow, long grade, string shown) in new (GameObject, long, string)[] {
+                (setting.btnNextCondition, 1, "Needs Bronze"), (setting.btnLastCondition, 0, "Needs Recruit"), (setting.btnLastCondition, 4, "Needs Legend") })
+            {
+                GameStart.click(arrow);
+                Assert.Equal(grade, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_022_ReqChangeGuildJoinGrades>().getJoinGrades());
+                Common_GuildInfo changed = _guild(81, "Knights");
+                changed.setJoinGrades(grade);
+                ZALSALIO_014_100_OnUpdateGuildInfo update = new ZALSALIO_014_100_OnUpdateGuildInfo();
+                update.setGuildInfo(changed);
+                Assert.True(GameStart.receive(update) && GameStart.receive(new ZALSALIO_014_022_RetChangeGuildJoinGrades()));
+                Assert.Equal(shown, setting.txtJoinCondition.text);
+            }
             GameStart.click(setting.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildSetting.instance.isShow && WCGGGUIWndGuildInfo.instance.isShow));
 
@@ -167,13 +183,19 @@ namespace Tests.Jobs
                 GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == tab).monoTab.btnSelect);
                 Assert.True(GameStart.runUntil(shown));
             }
-            // The donate tab's request button refuses its first click while the cooldown runs
+            // The donate tab's request button refuses its first click while the cooldown runs, which counts down beside it
             GameStart.click(WCGGGUIWndGuildDonate.instance.wnd.btnReqDonate);
             Assert.False(GameStart.runUntil(() => WCGGGUIWndDonateSelectCard.instance.isShow, 30));
+            UnityEngine.UI.Text countdown = WCGGGUIWndGuildDonate.instance.wnd.txtReqDonateCDTime;
+            Assert.True(countdown.gameObject.activeInHierarchy);
+            Assert.Matches("^(01:00:00|00:59:[0-5][0-9])$", countdown.text);
             // The cooldown over: the server's guild info without it (which shows the chat page again), and the donate tab again
             Assert.True(GameStart.receive(info));
             GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.DONATE).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildDonate.instance.isShow));
+            // The countdown hidden, the button enabled
+            Assert.False(countdown.gameObject.activeInHierarchy);
+            Assert.True(WCGGGUIWndGuildDonate.instance.wnd.btnReqDonate.TryGetComponent(out UnityEngine.UI.Selectable requestButton) && requestButton.interactable);
             // A member's donation request, and its log (asked for with the guild's info) in the log window
             Common_GuildMemberInfo lancer = new Common_GuildMemberInfo();
             lancer.setUid(7010);
