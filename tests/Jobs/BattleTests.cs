@@ -21,10 +21,10 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
     {
-        /// <summary>Logs _user in and hands the game a matched room of _players players of dungeon _dungeonId (1v1 of dungeon 1 unless given; the player's lineup of race _race with actor _actorId, race 1 with actor 101 unless given, as every other's; each lineup with hero _heroId if given), up to the battle stage's enter request.</summary>
+        /// <summary>Logs _user in (null: the player logged in) and hands the game a matched room of _players players of dungeon _dungeonId (1v1 of dungeon 1 unless given; the player's lineup of race _race with actor _actorId, race 1 with actor 101 unless given, as every other's; each lineup with hero _heroId if given), up to the battle stage's enter request.</summary>
         internal static long _enterRoom(string _user, int _dungeonId = 1, int _players = 2, int _race = 1, int _actorId = 101, long _heroId = 0)
         {
-            GameStart.login(_user, "secret");
+            if (null != _user) GameStart.login(_user, "secret");
             long uid = WCGSingleton<WCGAccountMgr>.instance.UID;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == uid && WCGSingleton<WCGRefCoreMgr>.instance.dungeonMap.isInited));
 

@@ -8,7 +8,8 @@ namespace Tests.Jobs
     /// <summary>
     /// Qualifying (ranked) match (job 6): the ranked window from the main screen (whose return leads
     /// back to the main screen), its 1v1 button and 2v2 panel, the server's answers to the match
-    /// request, the match found and the players' confirms, up to where the battle would start.
+    /// request, the match found and the players' confirms, and the matched battle lost with a grade drop
+    /// (the result's grade step shows the new grade's badge).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MatchTests
@@ -124,6 +125,38 @@ namespace Tests.Jobs
             GameStart.receive(confirmed);
             Assert.True(match.IsSelfReady);
             Assert.Equal(1, match.IsReadyNum);
+
+            // The matched battle is lost and its result drops the player from Bronze to Recruit: the
+            // result's confirm shows the grade step, where Bronze's badge drains its star and Recruit's
+            // badge then shows, its one star drained to the result's none, before the reward; nothing
+            // is logged as an error. The reward and the camps lead back to the main screen.
+            BattleTests._startBattle(null);
+            ZALSALIO.p010_BattleOp.ZALSALIO_010_017_BattleEnd end = new ZALSALIO.p010_BattleOp.ZALSALIO_010_017_BattleEnd();
+            end.addWinGroupIds(2);
+            for (int c = 1; c <= 2; c++)
+            {
+                ZALSALIO.p010_BattleOp.ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO.p010_BattleOp.ZALSALIO_010_017_Inter_Camp();
+                camp.setCampID(c);
+                end.addCampList(camp);
+            }
+            Assert.True(GameStart.receive(end));
+            ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult result = new ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult();
+            result.setGrades(0);
+            Assert.True(GameStart.receive(result));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleResult.instance.isShow, 100));
+            List<string> errors = new List<string>();
+            Application.LogCallback keep = (_text, _stack, _type) => { if (LogType.Error == _type) errors.Add(_text); };
+            Application.logMessageReceived += keep;
+            GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+            WCGGGUIMonoGrade recruit = null;
+            Assert.True(GameStart.runUntil(() => null != (recruit = Array.Find(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade.GetComponentsInChildren<WCGGGUIMonoGrade>(), _g => "Recruit" == _g.txtGradeName.text && _g.gameObject.activeSelf)), 300));
+            Assert.True(GameStart.runUntil(() => 1 == starsPlayed(recruit, EWCGGradeStarAnim.DOWN), 100));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
+            Application.logMessageReceived -= keep;
+            Assert.Empty(errors);
+            GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
+            GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
 
             WCGGGUIAddSceneMatch.instance.quitScene();
             WCGGGUIAddSceneQualifying.instance.quitScene();
