@@ -76,8 +76,8 @@ namespace Tests.Jobs
             // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
-            // The card list of the login holds every card of the actor table that can be had: 101 and 108 of race 1, 103 of race 2000
-            Assert.Equal(3, cards.cardCount);
+            // The card list of the login holds every card of the actor table that can be had: 101, 108 and the heroes 105, 130, 140 of race 1, 103 of race 2000
+            Assert.Equal(6, cards.cardCount);
             Assert.True(GameStart.receive(_update(false, 9)));
             Assert.False(cards.isCardCanCombine(101));
 

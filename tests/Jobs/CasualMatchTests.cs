@@ -56,6 +56,8 @@ namespace Tests.Jobs
             // Two rows a side, the mate's and the player's each with its card and the player's with its hero, and no list's template shown, nor a robot's pickers on the players' rows
             WCGGGUIMonoMatchToBeConfirmed confirm = WCGGGUIWndMatchToBeConfirmed.instance.wnd;
             Assert.Equal((2, 2, 3), (confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberGridItem>().Length, confirm.opponentGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoOpponentItem>().Length, confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>().Length));
+            // The player's row (the first) shows hero 105's icon in its hero slot
+            Assert.Equal("tex_1_105", Assert.Single(confirm.teamMemberGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamMemberItem>()[0].hearGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>()).icon.texture?.name);
             Assert.False(GameStart.templateShown(confirm, "raceSelect", "difficultySelect"));
             Assert.False(WCGGGUIAddSceneMatch.instance.isEntered);
             Assert.Equal(uid, WCGSingleton<WCGMatchMgr>.instance.selfCamp.playerList[0].UID);

@@ -103,7 +103,7 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void ANewAccountWithNoLineupSavesARace2000LineupAndFights()
+        public void ANewAccountWithNoLineupIsAskedForAHeroAndSavesAUnitAndAHeroAndFights()
         {
             if (!WCGPStageLogin.instance.isEntered)
             {
@@ -114,8 +114,10 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
             LANRARIABattleTeamSetting teams = WCGSingleton<LANRARIABattleTeamSetting>.instance;
             Assert.Null(teams.LastRaceTeam);
-            // Race 2000's card, unlocked
+            // Race 2000's card, and race 1's card and hero 105, unlocked
             Assert.True(GameStart.receive(_unlocked(103)));
+            Assert.True(GameStart.receive(_unlocked(101)));
+            Assert.True(GameStart.receive(_unlocked(105)));
 
             // With no saved lineup the team window of the ranked solo fight opens on race 2000's tab
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnQualifying);
@@ -125,12 +127,26 @@ namespace Tests.Jobs
             WCGGGUIMonoTeam team = WCGGGUIWndTeam.instance.wnd;
             Assert.True(team.raceTabList[1].tgeSelect.isOn);
             GameStart.click(Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
-            // Fight: a lineup short of the dungeon's maximum asks first; OK saves it and fights, back to the main screen
+            // Fight: the ranked fight takes a hero, so a lineup with none is refused with the tip and nothing is saved
+            GameStart.click(team.btnFight);
+            Assert.Equal("Select a hero.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            Assert.False(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow);
+            Assert.Null(teams.LastRaceTeam);
+            // Race 1's tab: its hero grid lists its heroes, 105 first (by their icons); the Footman and hero 105 picked, the hero into the team's hero grid
+            GameStart.click(team.raceTabList[0].btnSelect);
+            WCGGGUIMonoCommonActorItem[] heroFaces = team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>();
+            Assert.Equal(new[] { "tex_1_105", "tex_1_130", "tex_1_140" }, System.Array.ConvertAll(heroFaces, _face => _face.imgArms.texture?.name));
+            Assert.Equal(new[] { "0/10", "0/10" }, new[] { heroFaces[1].txtChipProgress.text, heroFaces[2].txtChipProgress.text });
+            GameStart.click(Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
+            GameStart.click(heroFaces[0].btnSelect);
+            Assert.Equal("tex_1_105", Assert.Single(team.teamHeroGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).imgArms.texture?.name);
+            // Fight: a lineup short of the dungeon's maximum asks first; OK saves it, the unit and the hero, and fights, back to the main screen
             GameStart.click(team.btnFight);
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
             GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
-            Assert.Equal(2000, teams.LastRaceTeam.RaceId);
-            Assert.Equal(new System.Collections.Generic.List<long> { 103 }, teams.LastRaceTeam.ActorIds);
+            Assert.Equal(1, teams.LastRaceTeam.RaceId);
+            Assert.Equal(new System.Collections.Generic.List<long> { 101 }, teams.LastRaceTeam.ActorIds);
+            Assert.Equal(new System.Collections.Generic.List<long> { 105 }, teams.LastRaceTeam.HeroIds);
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
 
             WCGSingleton<WCGGame>.instance.relogin();
