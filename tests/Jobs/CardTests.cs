@@ -57,7 +57,7 @@ namespace Tests.Jobs
         }
 
         /// <summary>The names (or the _text of each) of the attribute rows of a property grid.</summary>
-        private static string[] _attributes(WCGGGUIMonoCardPropertyGrid _grid, System.Converter<WCGGGUIMonoCardPropertyItem, string> _text = null)
+        internal static string[] _attributes(WCGGGUIMonoCardPropertyGrid _grid, System.Converter<WCGGGUIMonoCardPropertyItem, string> _text = null)
         {
             return System.Array.ConvertAll(_grid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardPropertyItem>(), _text ?? (_row => _row.txtPropName.text));
         }

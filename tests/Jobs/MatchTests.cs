@@ -216,9 +216,14 @@ namespace Tests.Jobs
             Assert.Equal(uid, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_018_ReqTeamStartMatch>().getTeamId());
             GameStart.click(slots[1].btnKick);
             Assert.Equal(uid + 1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_019_ReqTeamKickMember>().getMemberUid());
-            // The lineup change opens the team window in the team's place
+            // The lineup change opens the team window in the team's place; the 2v2 takes a hero: race 1's hero 105, unlocked and picked, joins the team's hero grid
             GameStart.click(slots[0].btnChange);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow && !WCGGGUIWndTeamMember.instance.isShow));
+            Assert.True(GameStart.receive(TeamTests._unlocked(105)));
+            WCGGGUIMonoTeam lineup = WCGGGUIWndTeam.instance.wnd;
+            GameStart.click(lineup.raceTabList[0].btnSelect);
+            GameStart.click(lineup.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()[0].btnSelect);
+            Assert.Equal("tex_1_105", Assert.Single(lineup.teamHeroGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).imgArms.texture?.name);
 
             // Back to the team, which the server then breaks up: the main screen, with no team or invite bar left
             GameStart.click(WCGGGUIWndTeam.instance.wnd.btnReturn);

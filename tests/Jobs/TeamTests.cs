@@ -28,7 +28,7 @@ namespace Tests.Jobs
         }
 
         /// <summary>The server's update of an unlocked level 1 card.</summary>
-        private static ZALSALIO_004_002_OnCardInfoUpdate _unlocked(int _cardId)
+        internal static ZALSALIO_004_002_OnCardInfoUpdate _unlocked(int _cardId)
         {
             ZALSALIO_PlayerCardInfo info = new ZALSALIO_PlayerCardInfo();
             info.setCardId(_cardId);
@@ -81,6 +81,8 @@ namespace Tests.Jobs
             Assert.True(team.raceTabList[0].tgeSelect.isOn);
             WCGActorRefObj actor = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(101);
             Assert.True(WCGGGUIWndTeam.instance.isArmsSelected(actor));
+            // Its hero grid lists the race's three heroes, locked, each with its chips toward the card
+            Assert.Equal(new[] { "0/10", "0/10", "0/10" }, System.Array.ConvertAll(team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>(), _face => _face.txtChipProgress.text));
             WCGGGUIMonoCommonActorItem cardFace = Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>());
             GameObject cardBtn = cardFace.btnSelect;
             // The team's grid shows the card too, each face with its gold and rough cost, and no list's template shows
@@ -136,9 +138,18 @@ namespace Tests.Jobs
             GameStart.click(team.raceTabList[0].btnSelect);
             WCGGGUIMonoCommonActorItem[] heroFaces = team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>();
             Assert.Equal(new[] { "tex_1_105", "tex_1_130", "tex_1_140" }, System.Array.ConvertAll(heroFaces, _face => _face.imgArms.texture?.name));
-            Assert.Equal(new[] { "0/10", "0/10" }, new[] { heroFaces[1].txtChipProgress.text, heroFaces[2].txtChipProgress.text });
+            // Hero 105's detail button opens its card info: its name, its attributes (the attack's named by its attack type) and its chips toward level 2; closed, the team window shows again, on its last race's tab (2000) as it opened
+            GameStart.click(heroFaces[0].btnDetail);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            WCGGGUIMonoCardInfo info = WCGGGUIWndCardInfo.instance.wnd;
+            Assert.Equal(("Hero", "0/20"), (info.txtName.text, info.txtChipProgress.text));
+            Assert.Equal(new[] { "HP", "Normal Attack", "Move Speed" }, CardTests._attributes(info.monoPropertyGrid));
+            GameStart.click(info.btnClose);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow));
+            Assert.True(team.raceTabList[1].tgeSelect.isOn);
+            GameStart.click(team.raceTabList[0].btnSelect);
             GameStart.click(Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
-            GameStart.click(heroFaces[0].btnSelect);
+            GameStart.click(team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()[0].btnSelect);
             Assert.Equal("tex_1_105", Assert.Single(team.teamHeroGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).imgArms.texture?.name);
             // Fight: a lineup short of the dungeon's maximum asks first; OK saves it, the unit and the hero, and fights, back to the main screen
             GameStart.click(team.btnFight);
