@@ -725,7 +725,7 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
             _m_wBuildingWnd.setActorRef(new WCGCardInfo(refActorInfo, refCardInfo.level));
         }
 
-        ALUGUICommon.setLabelTxt(wnd.txtBuildingName, WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_ciCardInfo.actorRef.name));
+        ALUGUICommon.setLabelTxt(wnd.txtBuildingName, WCGSingleton<WCGTextTranslate>.instance.getLanguage(refActorInfo.name));
 
     }
 

@@ -28,10 +28,10 @@ namespace Tests.Jobs
             return update;
         }
 
-        /// <summary>The card of the atlas grid (one card a race).</summary>
-        private static WCGGGUIMonoCardAtlasItem _atlasCard()
+        /// <summary>The card of the atlas's tier 1 grid (one card a race), or of its _grid-th grid.</summary>
+        private static WCGGGUIMonoCardAtlasItem _atlasCard(int _grid = 0)
         {
-            return Assert.Single(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[0].monoCardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>());
+            return Assert.Single(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[_grid].monoCardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>());
         }
 
         /// <summary>Opens the atlas with the main screen's button and clicks the card of its race tab's grid.</summary>
@@ -83,6 +83,7 @@ namespace Tests.Jobs
 
             WCGGGUIMonoCardInfo info = _openCardInfo();
             Assert.Equal("Footman", info.txtName.text);
+            Assert.Equal("Barracks", info.txtBuildingName.text);
             Assert.Equal("9/10", info.txtChipProgress.text);
             // Its face's gold and rough cost, as its atlas cell's, and its description
             Assert.Equal(new[] { "40", "10" }, _costs(info.monoBaseActorItem.costResList));
@@ -147,6 +148,11 @@ namespace Tests.Jobs
 
             GameStart.click(info.btnClose);
             Assert.False(WCGGGUIAddSceneCardInfo.instance.isEntered);
+            // Race 1's tier 2 grid shows the Knight, whose card info opens
+            GameStart.click(_atlasCard(1).btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            Assert.Equal("Knight", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             // The race 2000 tab shows the other card
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
             GameStart.click(_atlasCard().btnSelect);
