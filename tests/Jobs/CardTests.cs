@@ -153,6 +153,13 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             Assert.Equal("Knight", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+            // Its hero grid lists its heroes, 105 first (by their icons), and hero 105's card info opens
+            WCGGGUIMonoCardAtlasItem[] heroes = WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[2].monoCardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>();
+            Assert.Equal(new[] { "tex_1_105", "tex_1_130", "tex_1_140" }, System.Array.ConvertAll(heroes, _cell => _cell.monoBaseActor.imgArms.texture?.name));
+            GameStart.click(heroes[0].btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            Assert.Equal("Hero", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             // The race 2000 tab shows the other card
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
             GameStart.click(_atlasCard().btnSelect);
