@@ -257,6 +257,15 @@ namespace Tests.Jobs
             GameStart.click(lineup.raceTabList[0].btnSelect);
             GameStart.click(lineup.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()[0].btnSelect);
             Assert.Equal("tex_1_105", Assert.Single(lineup.teamHeroGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).imgArms.texture?.name);
+            // and the Footman, unlocked and picked, joins the team's arms grid; Save, OK sends the lineup with both (the unit first)
+            Assert.True(GameStart.receive(TeamTests._unlocked(101)));
+            GameStart.click(Assert.Single(lineup.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
+            Assert.Single(lineup.teamArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>());
+            GameStart.click(lineup.btnSave);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Common_Lineup saved = lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_016_ReqSetTeamLineup>().getLineupInfo();
+            Assert.Equal((101L, 105L), (saved.getActorList()[0].getActorId(), Assert.Single(saved.getHeroActorList()).getActorId()));
 
             // Back to the team, which the server then breaks up: the main screen, with no team or invite bar left
             GameStart.click(WCGGGUIWndTeam.instance.wnd.btnReturn);
