@@ -84,6 +84,9 @@ namespace Tests.Jobs
             WCGGGUIMonoCardInfo info = _openCardInfo();
             Assert.Equal("Footman", info.txtName.text);
             Assert.Equal("Barracks", info.txtBuildingName.text);
+            // Its building's name shown, and no active skill's image, text or button (a unit has none)
+            Assert.True(info.txtBuildingName.gameObject.activeInHierarchy);
+            Assert.Equal((false, false, false), (info.imgActiveSkill.gameObject.activeInHierarchy, info.txtActiveSkill.gameObject.activeInHierarchy, info.btnActiveSkill.activeInHierarchy));
             Assert.Equal("9/10", info.txtChipProgress.text);
             // Its face's gold and rough cost, as its atlas cell's, and its description
             Assert.Equal(new[] { "40", "10" }, _costs(info.monoBaseActorItem.costResList));
@@ -159,6 +162,9 @@ namespace Tests.Jobs
             GameStart.click(heroes[0].btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             Assert.Equal("Hero", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
+            // A hero has no building: its cell, name and button are not shown
+            WCGGGUIMonoCardInfo hero = WCGGGUIWndCardInfo.instance.wnd;
+            Assert.Equal((false, false, false), (hero.monoBuildItem.gameObject.activeInHierarchy, hero.txtBuildingName.gameObject.activeInHierarchy, hero.btnBuilding.activeInHierarchy));
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             // The race 2000 tab shows the other card
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
