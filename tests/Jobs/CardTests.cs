@@ -159,6 +159,13 @@ namespace Tests.Jobs
             GameStart.click(heroes[0].btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             Assert.Equal("Hero", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
+            // Its active skill, whose button opens the skill's description; that closed, the card info shows again
+            Assert.Equal("Shockwave", WCGGGUIWndCardInfo.instance.wnd.txtActiveSkill.text);
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnActiveSkill);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndHeroSkillDetail.instance.isShow));
+            Assert.Equal("Strikes the chosen spot with a shockwave that damages every enemy in a circle around it.", WCGGGUIWndHeroSkillDetail.instance.wnd.txtDesc.text);
+            GameStart.click(WCGGGUIWndHeroSkillDetail.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndHeroSkillDetail.instance.isShow && WCGGGUIWndCardInfo.instance.isShow));
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             // The race 2000 tab shows the other card
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
