@@ -165,6 +165,13 @@ namespace Tests.Jobs
             // A hero has no building: its cell, name and button are not shown
             WCGGGUIMonoCardInfo hero = WCGGGUIWndCardInfo.instance.wnd;
             Assert.Equal((false, false, false), (hero.monoBuildItem.gameObject.activeInHierarchy, hero.txtBuildingName.gameObject.activeInHierarchy, hero.btnBuilding.activeInHierarchy));
+            // Its active skill, whose button opens the skill's description; that closed, the card info shows again
+            Assert.Equal(("Shockwave", true), (hero.txtActiveSkill.text, hero.btnActiveSkill.activeInHierarchy));
+            GameStart.click(hero.btnActiveSkill);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndHeroSkillDetail.instance.isShow));
+            Assert.Equal("Strikes the chosen spot with a shockwave that damages every enemy in a circle around it.", WCGGGUIWndHeroSkillDetail.instance.wnd.txtDesc.text);
+            GameStart.click(WCGGGUIWndHeroSkillDetail.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIWndHeroSkillDetail.instance.isShow && WCGGGUIWndCardInfo.instance.isShow));
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             // The race 2000 tab shows the other card
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
