@@ -183,6 +183,8 @@ namespace Tests.Jobs
                 GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == tab).monoTab.btnSelect);
                 Assert.True(GameStart.runUntil(shown));
             }
+            // The day's donation points against the cap of the player's level (1)
+            Assert.Equal("Donation points today: 0/50", WCGGGUIWndGuildDonate.instance.wnd.txtDonatePoint.text);
             // The donate tab's request button refuses its first click while the cooldown runs, which counts down beside it
             GameStart.click(WCGGGUIWndGuildDonate.instance.wnd.btnReqDonate);
             Assert.False(GameStart.runUntil(() => WCGGGUIWndDonateSelectCard.instance.isShow, 30));
