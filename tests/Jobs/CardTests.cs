@@ -76,8 +76,8 @@ namespace Tests.Jobs
             // A started game's empty view queue (the game keeps the earlier tests' nodes across logins)
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
-            // The card list of the login holds every card of the actor table that can be had: 101, 108 and the heroes 105, 130, 140 of race 1, 103 of race 2000
-            Assert.Equal(6, cards.cardCount);
+            // The card list of the login holds every card of the actor table that can be had: 101, 108 and the heroes 105, 130, 140 of race 1, 103 and the hero 110 of race 2000
+            Assert.Equal(7, cards.cardCount);
             Assert.True(GameStart.receive(_update(false, 9)));
             Assert.False(cards.isCardCanCombine(101));
 
@@ -165,6 +165,13 @@ namespace Tests.Jobs
             GameStart.click(_atlasCard().btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             Assert.Equal("Archer", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
+            GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+            // and (again: the atlas is back on race 1's tab) its hero grid its hero 110 (by its icon), whose card info names it; none of its two cards unlocked
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[1].btnSelect);
+            Assert.Equal(("0/2", "tex_1_110"), (WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.txtUnlockCardNum.text, _atlasCard(2).monoBaseActor.imgArms.texture?.name));
+            GameStart.click(_atlasCard(2).btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+            Assert.Equal("Warlord", WCGGGUIWndCardInfo.instance.wnd.txtName.text);
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));

@@ -116,8 +116,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
             LANRARIABattleTeamSetting teams = WCGSingleton<LANRARIABattleTeamSetting>.instance;
             Assert.Null(teams.LastRaceTeam);
-            // Race 2000's card, and race 1's card and hero 105, unlocked
+            // Race 2000's card and hero 110, and race 1's card and hero 105, unlocked
             Assert.True(GameStart.receive(_unlocked(103)));
+            Assert.True(GameStart.receive(_unlocked(110)));
             Assert.True(GameStart.receive(_unlocked(101)));
             Assert.True(GameStart.receive(_unlocked(105)));
 
@@ -128,6 +129,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow));
             WCGGGUIMonoTeam team = WCGGGUIWndTeam.instance.wnd;
             Assert.True(team.raceTabList[1].tgeSelect.isOn);
+            // Its hero grid lists its hero 110 (by its icon)
+            Assert.Equal("tex_1_110", Assert.Single(team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).imgArms.texture?.name);
             GameStart.click(Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
             // Fight: the ranked fight takes a hero, so a lineup with none is refused with the tip and nothing is saved
             GameStart.click(team.btnFight);
@@ -158,6 +161,22 @@ namespace Tests.Jobs
             Assert.Equal(1, teams.LastRaceTeam.RaceId);
             Assert.Equal(new System.Collections.Generic.List<long> { 101 }, teams.LastRaceTeam.ActorIds);
             Assert.Equal(new System.Collections.Generic.List<long> { 105 }, teams.LastRaceTeam.HeroIds);
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+            // Again on race 2000's tab: the Archer and hero 110 picked are saved and sent to fight, both in the match request
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnQualifying);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnFightList[0].btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow));
+            team = WCGGGUIWndTeam.instance.wnd;
+            GameStart.click(team.raceTabList[1].btnSelect);
+            GameStart.click(Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
+            GameStart.click(Assert.Single(team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
+            GameStart.click(team.btnFight);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Common_Lineup sent = ((OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch)WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize()).FindLast(_msg => _msg is OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch)).getLineupInfo();
+            Assert.Equal((2000L, 103L, 110L), (sent.getRaceId(), Assert.Single(sent.getActorList()).getActorId(), Assert.Single(sent.getHeroActorList()).getActorId()));
+            Assert.Equal((2000L, 103L, 110L), (teams.LastRaceTeam.RaceId, Assert.Single(teams.LastRaceTeam.ActorIds), Assert.Single(teams.LastRaceTeam.HeroIds)));
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
 
             WCGSingleton<WCGGame>.instance.relogin();
