@@ -116,8 +116,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
             LANRARIABattleTeamSetting teams = WCGSingleton<LANRARIABattleTeamSetting>.instance;
             Assert.Null(teams.LastRaceTeam);
-            // Race 2000's card, and race 1's card and hero 105, unlocked
+            // Race 2000's card and hero 110, and race 1's card and hero 105, unlocked
             Assert.True(GameStart.receive(_unlocked(103)));
+            Assert.True(GameStart.receive(_unlocked(110)));
             Assert.True(GameStart.receive(_unlocked(101)));
             Assert.True(GameStart.receive(_unlocked(105)));
 
@@ -147,17 +148,17 @@ namespace Tests.Jobs
             GameStart.click(info.btnClose);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndTeam.instance.isShow));
             Assert.True(team.raceTabList[1].tgeSelect.isOn);
-            GameStart.click(team.raceTabList[0].btnSelect);
+            // There the Archer and its race's hero 110 picked, the hero into the team's hero grid
             GameStart.click(Assert.Single(team.raceArmsGridList[0].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
-            GameStart.click(team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()[0].btnSelect);
-            Assert.Equal("tex_1_105", Assert.Single(team.teamHeroGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).imgArms.texture?.name);
-            // Fight: a lineup short of the dungeon's maximum asks first; OK saves it, the unit and the hero, and fights, back to the main screen
+            GameStart.click(Assert.Single(team.raceArmsGridList[3].gridAreaUIObj.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).btnSelect);
+            Assert.Equal("tex_1_110", Assert.Single(team.teamHeroGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonActorItem>()).imgArms.texture?.name);
+            // Fight: a lineup short of the dungeon's maximum asks first; OK saves it, the unit and the hero, and fights with both in the match request, back to the main screen
             GameStart.click(team.btnFight);
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
             GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
-            Assert.Equal(1, teams.LastRaceTeam.RaceId);
-            Assert.Equal(new System.Collections.Generic.List<long> { 101 }, teams.LastRaceTeam.ActorIds);
-            Assert.Equal(new System.Collections.Generic.List<long> { 105 }, teams.LastRaceTeam.HeroIds);
+            Common_Lineup sent = ((OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch)WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize()).FindLast(_msg => _msg is OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch)).getLineupInfo();
+            Assert.Equal((2000L, 103L, 110L), (sent.getRaceId(), Assert.Single(sent.getActorList()).getActorId(), Assert.Single(sent.getHeroActorList()).getActorId()));
+            Assert.Equal((2000L, 103L, 110L), (teams.LastRaceTeam.RaceId, Assert.Single(teams.LastRaceTeam.ActorIds), Assert.Single(teams.LastRaceTeam.HeroIds)));
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
 
             WCGSingleton<WCGGame>.instance.relogin();
