@@ -80,8 +80,7 @@ namespace Tests.Jobs
             UnityEngine.EventSystems.ExecuteEvents.Execute(item.btnSkill, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
             Input.mousePosition = Vector3.zero;
             Assert.Equal(1, _sentCount<OBLANOR.p010_BattleOp.OBLANOR_010_026_UseTeamSkillToPos>());
-            Assert.Equal(3001, ((OBLANOR.p010_BattleOp.OBLANOR_010_026_UseTeamSkillToPos)WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize())
-                .FindLast(_msg => _msg is OBLANOR.p010_BattleOp.OBLANOR_010_026_UseTeamSkillToPos)).getSkillId());
+            Assert.Equal(3001, MatchTests.lastSentOf<OBLANOR.p010_BattleOp.OBLANOR_010_026_UseTeamSkillToPos>().getSkillId());
         }
 
         [Fact]

@@ -39,6 +39,12 @@ namespace Tests.Jobs
             return Assert.IsType<T>(kept.FindLast(_msg => !(_msg is OBLANOR.p001_BasicOp.OBLANOR_001_002_HeartPack || _msg is OBLANOR.p010_BattleOp.OBLANOR_010_006_BattleHeartPack)));
         }
 
+        /// <summary>The last request of type T that the game sent to the game server, whatever was sent after it.</summary>
+        internal static T lastSentOf<T>()
+        {
+            return Assert.IsType<T>(WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize()).FindLast(_msg => _msg is T));
+        }
+
         /// <summary>Whether _t is shown as far as scale goes: no object from it up to the root is scaled to nothing (as the game hides by scale).</summary>
         internal static bool scaledIn(Transform _t)
         {

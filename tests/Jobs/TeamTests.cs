@@ -156,7 +156,7 @@ namespace Tests.Jobs
             GameStart.click(team.btnFight);
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
             GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
-            Common_Lineup sent = ((OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch)WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize()).FindLast(_msg => _msg is OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch)).getLineupInfo();
+            Common_Lineup sent = MatchTests.lastSentOf<OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch>().getLineupInfo();
             Assert.Equal((2000L, 103L, 110L), (sent.getRaceId(), Assert.Single(sent.getActorList()).getActorId(), Assert.Single(sent.getHeroActorList()).getActorId()));
             Assert.Equal((2000L, 103L, 110L), (teams.LastRaceTeam.RaceId, Assert.Single(teams.LastRaceTeam.ActorIds), Assert.Single(teams.LastRaceTeam.HeroIds)));
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
