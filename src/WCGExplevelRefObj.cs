@@ -11,7 +11,7 @@ public class WCGExplevelRefObj : GarvaFen._IALBasicRefObj {
 	public long reward_id;
 	public long daily_first_win_reward_id;
 	public long daily_donate_point_max_num;
-	public List<int> quality_donate_num_list;	// guild donations allowed a day, by card quality
+	public List<int> quality_donate_num_list;	// cards one member may donate to one guild request, by card quality
 
 	public int getQualiyDonateNum(EWCGQuality _quality) {
 		int index = (int)_quality;
