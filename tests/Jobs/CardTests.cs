@@ -294,6 +294,20 @@ namespace Tests.Jobs
             Assert.Single(WCGGGUIWndCardUpQueue.instance.wnd.cardUpQueueGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardUpQueueItem>());
             Assert.False(GameStart.templateShown(WCGGGUIWndCardUpQueue.instance.wnd));
             Assert.False(GameStart.templateShown(WCGGGUIWndCardAtlas.instance.wnd));
+            // The Knight's (tier 2 grid) and hero 105's (hero grid, first) upgrade details name their card too, once unlocked with 25 chips
+            foreach ((int grid, long cardId, string name) in new[] { (1, 108L, "Knight"), (2, 105L, "Hero") })
+            {
+                ZALSALIO_004_002_OnCardInfoUpdate other = _update(true, 25);
+                other.getCard().setCardId(cardId);
+                Assert.True(GameStart.receive(other));
+                GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.raceCardGridList[grid].monoCardGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardAtlasItem>()[0].btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
+                GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnUpgradeCrad);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardItemDetail.instance.isShow));
+                Assert.Equal(name, WCGGGUIWndCanUpCardItemDetail.instance.wnd.monoUpCard.monoItem.txtName.text);
+                GameStart.click(WCGGGUIWndCanUpCardItemDetail.instance.wnd.btnClose);
+                GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
+            }
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
