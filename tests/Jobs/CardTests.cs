@@ -15,7 +15,7 @@ namespace Tests.Jobs
             GameStart.start();
         }
 
-        private static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips, int _upRemainSec = -1)
+        internal static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips, int _upRemainSec = -1)
         {
             ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
             card.setCardId(101);

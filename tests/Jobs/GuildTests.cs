@@ -225,6 +225,27 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndGuildDonateLog.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildDonateLog.instance.isShow));
 
+            // With 2 chips of the Footman, the tile's donate button sends a donation to the request, logged by the server, twice;
+            // the second reaches the donations his level (1) may give a request for a WHITE card (2), and both donate buttons hide
+            WCGGGUIMonoGuildDonateReqContent tile = WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoGuildDonateReqItem>().monoOtherDonateReq;
+            Assert.True(GameStart.receive(CardTests._update(true, 2)));
+            Common_GuildMemberInfo self = new Common_GuildMemberInfo();
+            self.setUid(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID);
+            Common_GuildDonateInfo mine = new Common_GuildDonateInfo();
+            mine.setReqId(1);
+            mine.setGuildMemberInfo(self);
+            mine.setDonateCount(1);
+            ZALSALIO_014_036_RetGuildDonateLog given = new ZALSALIO_014_036_RetGuildDonateLog();
+            given.setGuildDonate(mine);
+            for (int i = 0; i < 2; ++i)
+            {
+                Assert.True(tile.btnDonate.activeInHierarchy);
+                GameStart.click(tile.btnDonate);
+                Assert.Equal(1, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_034_ReqDoGuildDonate>().getReqDonateId());
+                Assert.True(GameStart.receive(given));
+            }
+            Assert.False(tile.btnDonate.activeSelf || tile.btnDonateDisable.activeSelf);
+
             // The request button opens the card picker: the race tabs, the first chosen, with the player's cards of its race
             // (the card list: 101 and 108 of race 1, a grid each, and 103 of race 2000)
             ZALSALIO.p004_AtlasOp.ZALSALIO_004_001_RetCardList cards = new ZALSALIO.p004_AtlasOp.ZALSALIO_004_001_RetCardList();
