@@ -226,9 +226,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildDonateLog.instance.isShow));
 
             // The request button opens the card picker: the race tabs, the first chosen, with the player's cards of its race
-            // (the card list: 101 and 108 of race 1, a grid each, and 103 of race 2000)
+            // (the card list: 101 and 108 of race 1, a grid each, its hero 105, and 103 of race 2000)
             ZALSALIO.p004_AtlasOp.ZALSALIO_004_001_RetCardList cards = new ZALSALIO.p004_AtlasOp.ZALSALIO_004_001_RetCardList();
-            foreach (long id in new long[] { 101, 108, 103 })
+            foreach (long id in new long[] { 101, 108, 105, 103 })
             {
                 ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
                 card.setCardId(id);
@@ -244,6 +244,8 @@ namespace Tests.Jobs
             Assert.Equal(new long[] { 1, 2000 }, picker.monoRaceTabList.ConvertAll(_t => _t.raceId));
             Assert.True(picker.monoRaceTabList[0].tgeSelect.isOn);
             Assert.Equal((1, 1), (grid(0).Length, grid(1).Length));
+            // and the hero grid its hero 105 (by his icon)
+            Assert.Equal("tex_1_105", Assert.Single(grid(2)).monoBaseActor.imgArms.texture?.name);
             Assert.False(GameStart.templateShown(picker));
             Assert.DoesNotContain(picker.monoRaceTabList, _t => _t.monoRedTip.gameObject.activeInHierarchy);
             // Its confirm with no card picked sends nothing and keeps the picker
@@ -257,6 +259,10 @@ namespace Tests.Jobs
             GameStart.click(picker.btnConfirmDonate);
             Assert.Equal(103, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_033_ReqSendGuildDonate>().getCardId());
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndDonateSelectCard.instance.isShow));
+            // A member's request for hero 105: its tile names the hero
+            request.setCardId(105);
+            Assert.True(GameStart.receive(requests));
+            Assert.Equal("Hero", WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoGuildDonateReqItem>().monoOtherDonateReq.monoCardItem.txtName.text);
 
             // The info's return leads back to the main screen, with no guild window left over it
             GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnReturn);
