@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs and otherwise opens the card picker, whose pick is sent as the request; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs and otherwise opens the card picker (heroes too), whose pick is sent as the request; a member's request takes the player's donations up to his level's count; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -237,11 +237,14 @@ namespace Tests.Jobs
             mine.setDonateCount(1);
             ZALSALIO_014_036_RetGuildDonateLog given = new ZALSALIO_014_036_RetGuildDonateLog();
             given.setGuildDonate(mine);
+            OBLANOR.p014_GuildOp.OBLANOR_014_034_ReqDoGuildDonate sent = null;
             for (int i = 0; i < 2; ++i)
             {
                 Assert.True(tile.btnDonate.activeInHierarchy);
                 GameStart.click(tile.btnDonate);
-                Assert.Equal(1, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_034_ReqDoGuildDonate>().getReqDonateId());
+                // (a new request each click)
+                Assert.NotSame(sent, sent = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_034_ReqDoGuildDonate>());
+                Assert.Equal(1, sent.getReqDonateId());
                 Assert.True(GameStart.receive(given));
             }
             Assert.False(tile.btnDonate.activeSelf || tile.btnDonateDisable.activeSelf);
