@@ -210,7 +210,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(requests));
             Assert.Equal(1, WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.transform.childCount);
             // Its card tile names the requested card
-            Assert.Equal("Footman", WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoGuildDonateReqItem>().monoOtherDonateReq.monoCardItem.txtName.text);
+            WCGGGUIMonoGuildDonateReqContent tile = WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoGuildDonateReqItem>().monoOtherDonateReq;
+            Assert.Equal("Footman", tile.monoCardItem.txtName.text);
             Assert.False(GameStart.templateShown(WCGGGUIWndGuildDonate.instance.wnd));
             Common_GuildDonateInfo donated = new Common_GuildDonateInfo();
             donated.setGuildMemberInfo(lancer);
@@ -227,7 +228,6 @@ namespace Tests.Jobs
 
             // With 2 chips of the Footman, the tile's donate button sends a donation to the request, logged by the server, twice;
             // the second reaches the donations his level (1) may give a request for a WHITE card (2), and both donate buttons hide
-            WCGGGUIMonoGuildDonateReqContent tile = WCGGGUIWndGuildDonate.instance.wnd.monoDonateReqGrid.itemContainer.GetComponentInChildren<WCGGGUIMonoGuildDonateReqItem>().monoOtherDonateReq;
             Assert.True(GameStart.receive(CardTests._update(true, 2)));
             Common_GuildMemberInfo self = new Common_GuildMemberInfo();
             self.setUid(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID);
