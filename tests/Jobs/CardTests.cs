@@ -284,16 +284,30 @@ namespace Tests.Jobs
             GameStart.click(cell.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardInfo.instance.isShow));
             Assert.Equal(new[] { "120", "24", "2.0 m/s" }, _attributes(WCGGGUIWndCardInfo.instance.wnd.monoPropertyGrid, _row => _row.txtPropValue.text));
-            // Upgrading again when the atlas opens: the upgrade queue lists the card, and neither list a blank template
+            // Upgrading again, with two queue slots, when the atlas opens: the upgrade queue lists the card and an empty slot, and neither list a blank template
             Assert.True(GameStart.receive(_update(true, 5, 600)));
+            ZALSALIO_003_056_OnPlayerParamUpdated slots = new ZALSALIO_003_056_OnPlayerParamUpdated();
+            slots.setIndex((int)EWCGPlayerParam.CARD_UPQUEUE_COUNT);
+            slots.setParamValue(2);
+            Assert.True(GameStart.receive(slots));
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardUpQueue.instance.isShow));
-            Assert.Single(WCGGGUIWndCardUpQueue.instance.wnd.cardUpQueueGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardUpQueueItem>());
+            WCGGGUIMonoCardUpQueueItem[] queue = WCGGGUIWndCardUpQueue.instance.wnd.cardUpQueueGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardUpQueueItem>();
+            Assert.Equal(2, queue.Length);
             Assert.False(GameStart.templateShown(WCGGGUIWndCardUpQueue.instance.wnd));
             Assert.False(GameStart.templateShown(WCGGGUIWndCardAtlas.instance.wnd));
+            // The card's slot opens its speed-up, the empty one the cards to upgrade: no blank template in either
+            GameStart.click(queue[0].detailBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardSpeedUp.instance.isShow));
+            Assert.False(GameStart.templateShown(WCGGGUIWndCanUpCardSpeedUp.instance.wnd));
+            GameStart.click(WCGGGUIWndCanUpCardSpeedUp.instance.wnd.quitBtn);
+            GameStart.click(queue[1].detailBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardList.instance.isShow));
+            Assert.False(GameStart.templateShown(WCGGGUIWndCanUpCardList.instance.wnd));
+            GameStart.click(WCGGGUIWndCanUpCardList.instance.wnd.btnClose);
             // The Knight's (tier 2 grid) and hero 105's (hero grid, first) upgrade details name their card too, once unlocked with 25 chips
             foreach ((int grid, long cardId, string name) in new[] { (1, 108L, "Knight"), (2, 105L, "Hero") })
             {

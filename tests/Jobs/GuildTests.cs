@@ -134,6 +134,13 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(update) && GameStart.receive(new ZALSALIO_014_022_RetChangeGuildJoinGrades()));
                 Assert.Equal(shown, setting.txtJoinCondition.text);
             }
+            // The emblem and flag change panels show no blank template
+            GameStart.click(setting.btnChangeIcon);
+            Assert.True(setting.monoChangeIcon.gameObject.activeSelf && !GameStart.templateShown(setting));
+            GameStart.click(setting.monoChangeIcon.btnClose);
+            GameStart.click(setting.btnChangeNationalIcon);
+            Assert.True(setting.monoChangeNational.gameObject.activeSelf && !GameStart.templateShown(setting));
+            GameStart.click(setting.monoChangeNational.btnClose);
             GameStart.click(setting.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildSetting.instance.isShow && WCGGGUIWndGuildInfo.instance.isShow));
 
@@ -307,9 +314,19 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
             ZALSALIO_014_001_RetPlayerGuildInfo info = _playerGuildInfo(83, "Archers", EWCGGuildPost.MEMBER);
             Assert.True(GameStart.receive(info));
+            // A donation logged since the last look: the guild's info opens with its notice, which shows no blank template
+            Common_GuildDonateInfo donated = new Common_GuildDonateInfo();
+            donated.setGuildMemberInfo(new Common_GuildMemberInfo());
+            donated.setCardId(101);
+            donated.setTimeTag(1);
+            ZALSALIO_014_032_RetGuildDonateLogList log = new ZALSALIO_014_032_RetGuildDonateLogList();
+            log.addGuildDonateList(donated);
+            Assert.True(GameStart.receive(log));
             WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow && WCGGGUIWndGuildDonateNotice.instance.isShow));
+            Assert.False(GameStart.templateShown(WCGGGUIWndGuildDonateNotice.instance.wnd));
+            GameStart.click(WCGGGUIWndGuildDonateNotice.instance.wnd.btnClose);
             // The shop tab asks for the guild shop's goods; the server's answer shows them, with no lock
             GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildInfoTab.SHOP).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildShop.instance.isShow));

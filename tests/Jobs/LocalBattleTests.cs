@@ -29,6 +29,7 @@ namespace Tests.Jobs
             Assert.Equal(pausedAt, battle._logicTimeMS);
             // The test battle window's start-all button lets the battle's logic run on
             Assert.True(WCGGGUIWndTestBattle.instance.isShow);
+            Assert.False(GameStart.templateShown(WCGGGUIWndTestBattle.instance.wnd));
             GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnStartAll);
             Assert.False(battle.isPause);
             Assert.True(GameStart.runUntil(() => battle._logicTimeMS >= pausedAt + 2 * WCGBattleMgr.tickIntervalMs, 500));
@@ -41,6 +42,12 @@ namespace Tests.Jobs
             OpponentUIGroupOpData group = WCGSingleton<WCGTestBattleOpMgr>.instance.opDataList[0];
             Assert.True(group.raceId == 1 && group.actorRef.id == 101);
             Assert.False(WCGGGUIWndTestBattleArms.instance.isShow);
+            // Its battle info button opens the log, with no blank template; a click beside it closes it
+            GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnBattleInfo);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTestBattleLog.instance.isShow, 50));
+            Assert.False(GameStart.templateShown(WCGGGUIWndTestBattleLog.instance.wnd));
+            GameStart.click(WCGPGUIWndTransparentBk.instance.wnd.bkClickGo);
+            Assert.False(WCGGGUIWndTestBattleLog.instance.isShow);
 
             // The return button goes back to the main screen, and only its windows are shown
             GameStart.click(WCGGGUIWndTestBattle.instance.wnd.btnReturn);

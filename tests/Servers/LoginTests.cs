@@ -59,6 +59,7 @@ namespace Tests.Servers
             Assert.True(GameStart.runUntil(() => WCGPGUIWndAcountGrid.instance.isShow, 50));
             WCGPGUIWndAcountGrid grid = WCGPGUIWndAcountGrid.instance;
             GameStart.frames(1);
+            Assert.False(GameStart.templateShown(grid.wnd));
             grid.wnd.gridAreaUIObj.anchoredPosition = new Vector2(0, grid.scrollBarHeight);
             GameStart.frames(1);
             GameStart.click(grid.wnd.gridAreaUIObj.GetComponentsInChildren<WCGPGUIMonoAcountGridItem>().First(_i => _i.txtAcount.text == "saved_tester").btnAcount);
