@@ -166,7 +166,8 @@ namespace Tests.Jobs
             GameStart.click(create.monoTabList.Find(_t => _t.type == EWCGCustomMatchType.TWO_TO_TWO).monoTab.btnSelect);
             WCGGGUIMonoCustomBattleDungeonItem map = create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>();
             Assert.Equal("2 vs 2", map.txtTogBg.text);
-            Assert.Equal((1, false), (create.monoDungeonGrid.itemContainer.transform.childCount, GameStart.templateShown(create)));
+            // (nor the open map a lock tip)
+            Assert.Equal((1, false), (create.monoDungeonGrid.itemContainer.transform.childCount, GameStart.templateShown(create, "btnLockTip", "txtUnlockTip")));
             Assert.DoesNotContain(create.monoTabList, _t => _t.monoTab.monoRedTip.gameObject.activeInHierarchy);
             _detailShows(map, "Team Field", "2 vs 2");
             create.inputPassWord.text = "wxyz9";
