@@ -7,8 +7,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Equitable arena (job 22): the main window asks for the arenas' state, the arena screen shows
-    /// it, an arena's confirm tells of missing gems or a run already started, and a challenge joins
-    /// the arena's match queue (the battle would start after).
+    /// it and its rule button the rule, an arena's confirm tells of missing gems or a run already
+    /// started, and a challenge joins the arena's match queue (the battle would start after).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class EquitableArenaTests
@@ -48,6 +48,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndEquitableArena.instance.isShow));
             // The gems that its entry costs
             Assert.Equal("0", CardTests._amount(WCGGGUIWndEquitableArena.instance.wnd.monoResList, EWCGCurrency.GEM));
+            // Its rule button tells the arena's rule
+            TeamTests.ruleOpens(WCGGGUIWndEquitableArena.instance.wnd.monoRuleButton.btnRule, "Arena Rules", "Pay the entry cost");
             // The started arena's detail: the next win's reward and what its 2 wins have won (the gems and the potion each)
             WCGGGUIMonoEquitableArenaDetail detail = WCGGGUIWndEquitableArena.instance.wnd.equitableArenaDetailMono;
             Assert.Equal((2, 2), (detail.nextWinRewardGridMono.itemContainer.transform.childCount, detail.alreadyHaveRewardGridMono.itemContainer.transform.childCount));

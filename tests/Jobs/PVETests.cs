@@ -12,7 +12,7 @@ namespace Tests.Jobs
     /// battle with the dungeon's chosen cards, whose card the player drags from the bar onto the map;
     /// its win is committed and settled, the server passes the won level, which the level list then
     /// refuses to enter again while the chapter's next level enters its battle, and the level list
-    /// that the server sends marks the cleared levels.
+    /// that the server sends marks the cleared levels; its rule button tells the chapters' rule.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class PVETests
@@ -96,6 +96,8 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
             Assert.True(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].clearanceShowGo[0].activeInHierarchy);
+            // Its rule button tells the chapters' rule
+            TeamTests.ruleOpens(WCGGGUIWndPVEFight.instance.wnd.monoRuleButton.btnRule, "Adventure Rules", "Clear each chapter's levels");
             int kept = WCGGSMsgDealer.instance.sendBackMsgCount;
             GameStart.click(WCGGGUIWndPVEFight.instance.wnd.pveLevelItemList[0].comfirmBtn);
             Assert.Equal("You have already cleared this challenge.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);

@@ -6,7 +6,7 @@ using ZALSALIO.p004_AtlasOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Team and lineups (job 5): the server's lineups kept by race, and the team window of a ranked fight that shows and picks their cards.</summary>
+    /// <summary>Team and lineups (job 5): the server's lineups kept by race, and the team window of a ranked fight that shows and picks their cards and tells its rule.</summary>
     [Collection("ALMonoTaskMgr")]
     public class TeamTests
     {
@@ -37,6 +37,17 @@ namespace Tests.Jobs
             ZALSALIO_004_002_OnCardInfoUpdate unlocked = new ZALSALIO_004_002_OnCardInfoUpdate();
             unlocked.setCard(info);
             return unlocked;
+        }
+
+        /// <summary>A window's rule button opens the rule pop-up with _title and a rule that starts with _rule; its close closes it.</summary>
+        internal static void ruleOpens(GameObject _btn, string _title, string _rule)
+        {
+            GameStart.click(_btn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndRule.instance.isShow));
+            Assert.Equal(_title, WCGGGUIWndRule.instance.wnd.txtTitle.text);
+            Assert.StartsWith(_rule, WCGGGUIWndRule.instance.wnd.txtContent.text);
+            GameStart.click(WCGGGUIWndRule.instance.wnd.btnClose);
+            Assert.True(GameStart.runUntil(() => !WCGGGUIAddSceneRule.instance.isEntered));
         }
 
         [Fact]
@@ -94,6 +105,8 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIWndTeam.instance.isArmsSelected(actor));
             GameStart.click(cardBtn);
             Assert.True(WCGGGUIWndTeam.instance.isArmsSelected(actor));
+            // Its rule button tells the lineup's rule
+            ruleOpens(team.monoRuleButton.btnRule, "Lineup Rules", "Pick a race");
             // The window's return button goes back to the ranked window
             GameStart.click(team.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
