@@ -7,8 +7,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Qualifying (ranked) match (job 6): the ranked window from the main screen (whose return leads
-    /// back to the main screen), its 1v1 button and 2v2 panel, the server's answers to the match
-    /// request, the match found and the players' confirms, and the matched battle lost with a grade drop
+    /// back to the main screen), its 1v1 button and 2v2 panel, the arena's team-with-a-friend button,
+    /// the server's answers to the match request, the match found and the players' confirms, and the matched battle lost with a grade drop
     /// (the result's grade step shows the new grade's badge).
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -212,6 +212,13 @@ namespace Tests.Jobs
             friend.setName("pal");
             friend.setIsOnline(true);
             GameStart.receive(friend);
+            // The arena's team-with-a-friend button, with no unlock button standing on it, asks for a team of the 2v2 dungeon
+            GameStart.click(mainBtn(EWCGUIViewType.ARENA_FIGHT));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
+            WCGGGUIMonoMatchMultiItem teamUp = Assert.Single(WCGGGUIWndArenaFight.instance.wnd.monoMultiFight.multiQualifyGoList);
+            Assert.False(teamUp.goEnableMonoLock.unlockSoonClickBtn.activeInHierarchy);
+            GameStart.click(teamUp.BtnTeamFriend);
+            Assert.Equal(3, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_007_ReqSetupMatchTeam>().getDungeonId());
             // The server's team after the 2v2 team-up: the player leads it alone
             ZALSALIO_002_014_OnMatchTeamInfoUpdate team = new ZALSALIO_002_014_OnMatchTeamInfoUpdate();
             team.setTeamId(uid);
