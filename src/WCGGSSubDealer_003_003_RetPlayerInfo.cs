@@ -17,6 +17,10 @@ public class WCGGSSubDealer_003_003_RetPlayerInfo : WCGSubDealer<ZALSALIO_003_00
         WCGSingleton<WCGPlayerResourceMgr>.instance.setData(_msg.getCurrencys());
         // The activities are built from their config once the player (his create time) is known.
         WCGSingleton<WCGActivityMgr>.instance.init();
+        // So are the function unlocks, anew for each login, from the player's level.
+        WCGSingleton<WCGUnlockFuncMgr>.instance.clear();
+        WCGSingleton<WCGUnlockFuncMgr>.instance.init();
+        WCGSingleton<WCGUnlockFuncMgr>.instance.updateUnlockState();
 
         WCGGStageMain.instance.RequestBattleState();
     }

@@ -81,6 +81,14 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndBoxDetail.instance.isShow));
                 Assert.Equal(WCGSingleton<WCGTaskMgr>.instance.activeBox.itemList.Count, WCGGGUIWndBoxDetail.instance.wnd.monoRewardGrid.itemContainer.transform.childCount);
                 Assert.False(GameStart.templateShown(WCGGGUIWndBoxDetail.instance.wnd));
+
+                // The day's countdown over, the new task button (daily tasks open) shows and asks for a new task, under the most tasks held
+                list.setReaminSec(0);
+                Assert.True(GameStart.receive(list));
+                Assert.True(WCGGGUIWndDailyTask.instance.wnd.btnGetNewTask.activeInHierarchy);
+                GameStart.click(WCGGGUIWndDailyTask.instance.wnd.btnGetNewTask);
+                MatchTests.lastSent<OBLANOR.p012_TaskOp.OBLANOR_012_007_ReqRefreshTask>();
+                Assert.NotEqual("You have the most daily tasks you can hold.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             }
             finally
             {
@@ -167,6 +175,8 @@ namespace Tests.Jobs
                 WCGGGUIMonoGrowUpProgress wnd = WCGGGUIWndGrowUpProgress.instance.wnd;
                 Assert.Equal(1, wnd.monoNodeGrid.itemContainer.transform.childCount);
                 Assert.False(GameStart.templateShown(wnd, "monoTempList0", "monoTempList1"));
+                // The level's go-to panel shows its one function, small, by its name
+                Assert.Equal("Daily Tasks", Assert.Single(wnd.monoNodeGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoGrowUpProgressNodeGoToPanelItem>()).txtName.text);
                 WCGGGUIMonoGrowUpProgressTaskItem item = wnd.monoTaskGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoGrowUpProgressTaskItem>();
                 Assert.Equal("Build your first team.", item.txtDesc.text);
                 Assert.True(item.goFetch.activeSelf);
