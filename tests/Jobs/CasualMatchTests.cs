@@ -33,6 +33,9 @@ namespace Tests.Jobs
             GameStart.click(MatchTests.mainBtn(EWCGUIViewType.ARENA_FIGHT));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
             GameStart.frames(1);
+            // No unlock button stands over it (casual 1v1 open)
+            WCGGGUIMonoBaseUnlockFuncItem unlock = WCGGGUIWndArenaFight.instance.wnd.GetComponentInChildren<WCGGGUIMonoCasualMatchBtn>().unlockBehaviourItem;
+            Assert.False(unlock.unlockSoonClickBtn.activeInHierarchy || unlock.firstUnlockClickBtn.activeInHierarchy);
             GameStart.click(WCGGGUIWndArenaFight.instance.wnd.GetComponentInChildren<WCGGGUIMonoCasualMatchBtn>().matchBtn);
             Assert.Equal(1, MatchTests.lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_002_ReqStartCasualMatch>().getCasualMatch());
             GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());

@@ -168,6 +168,8 @@ namespace Tests.Jobs
             Assert.Equal("2 vs 2", map.txtTogBg.text);
             Assert.Equal((1, false), (create.monoDungeonGrid.itemContainer.transform.childCount, GameStart.templateShown(create)));
             Assert.DoesNotContain(create.monoTabList, _t => _t.monoTab.monoRedTip.gameObject.activeInHierarchy);
+            // nor an unlock button
+            Assert.DoesNotContain(create.monoTabList, _t => _t.monoTab.unlockItem.unlockSoonClickBtn.activeInHierarchy || _t.monoTab.unlockItem.firstUnlockClickBtn.activeInHierarchy);
             _detailShows(map, "Team Field", "2 vs 2");
             create.inputPassWord.text = "wxyz9";
             GameStart.click(create.btnCreate);

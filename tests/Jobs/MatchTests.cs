@@ -109,7 +109,9 @@ namespace Tests.Jobs
             Assert.Equal(1, starsPlayed(badge, EWCGGradeStarAnim.SHOW));
             Assert.True(noScore(badge));
 
-            // The 1v1 button's click; the server answers that the search has begun
+            // No unlock button stands over the 1v1 button (ranked 1v1 open); its click, and the server answers that the search has begun
+            WCGGGUIMonoBaseUnlockFuncItem unlock = WCGGGUIWndQualifying.instance.wnd.GetComponentInChildren<WCGGGUIMonoQualifyingMatchBtn>().unlockBehaviourItem;
+            Assert.False(unlock.unlockSoonClickBtn.activeInHierarchy || unlock.firstUnlockClickBtn.activeInHierarchy);
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.GetComponentInChildren<WCGGGUIMonoQualifyingMatchBtn>().matchBtn);
             Assert.Equal(1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_001_ReqStartNormalMatch>().getDungeonId());
             GameStart.receive(new ZALSALIO_002_001_ReqStartNormalMatchResult());
