@@ -286,12 +286,40 @@ namespace Tests.Jobs
             Assert.Equal(new[] { "120", "24", "2.0 m/s" }, _attributes(WCGGGUIWndCardInfo.instance.wnd.monoPropertyGrid, _row => _row.txtPropValue.text));
             // Upgrading again when the atlas opens: the upgrade queue lists the card, and neither list a blank template
             Assert.True(GameStart.receive(_update(true, 5, 600)));
+            // Its speed-up costs a gem a started minute of the 10 left: asked, refused with 9 gems, sent with 60
+            WCGGGUIMonoCardInfo upgrading = WCGGGUIWndCardInfo.instance.wnd;
+            WCGPGUIWndMes_TwoBtn ask = WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance;
+            string _confirmed(GameObject _btn) { GameStart.click(_btn); Assert.True(GameStart.runUntil(() => ask.isShow)); string asked = ask.wnd.textLabel.text; GameStart.click(ask.wnd.rightBtn); return asked; }
+            Assert.True(GameStart.runUntil(() => "10" == upgrading.priceText.text));
+            Assert.True(GameStart.receive(ShopJobTests._gems(9)));
+            Assert.Equal("Finish the upgrade now for 10 Gems?", _confirmed(upgrading.speedUpBtn));
+            Assert.Equal("Not enough Gems.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
+            Assert.True(GameStart.receive(ShopJobTests._gems(60)));
+            _confirmed(upgrading.speedUpBtn);
+            Assert.Equal(101, MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_008_ReqReduceCardUpNeedTime>().getCardid());
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardUpQueue.instance.isShow));
-            Assert.Single(WCGGGUIWndCardUpQueue.instance.wnd.cardUpQueueGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardUpQueueItem>());
+            // The card's slot and a locked one (the count 0 under the maximum 1): the locked one asks its price and, bought with the server's count 1, is an empty slot that lists the cards to upgrade
+            WCGGGUIMonoCardUpQueueItem[] slots = WCGGGUIWndCardUpQueue.instance.wnd.cardUpQueueGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardUpQueueItem>();
+            Assert.Equal(2, slots.Length);
+            Assert.Equal("Buy an upgrade slot for 50 Gems?", _confirmed(slots[1].detailBtn));
+            MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_007_ReqBuyCardUpQueue>();
+            ZALSALIO_003_056_OnPlayerParamUpdated count = new ZALSALIO_003_056_OnPlayerParamUpdated();
+            count.setIndex((int)EWCGPlayerParam.CARD_UPQUEUE_COUNT);
+            count.setParamValue(1);
+            Assert.True(GameStart.receive(count));
+            Assert.True(GameStart.receive(new ZALSALIO_004_007_RetBuyCardUpQueue()));
+            GameStart.click(slots[1].detailBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardList.instance.isShow));
+            // The card's slot opens the speed-up window at the same price, which sends the speed-up
+            GameStart.click(slots[0].detailBtn);
+            Assert.True(GameStart.runUntil(() => "10" == WCGGGUIWndCanUpCardSpeedUp.instance.wnd?.priceText.text));
+            GameStart.click(WCGGGUIWndCanUpCardSpeedUp.instance.wnd.speedUpBtn);
+            Assert.Equal(101, MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_008_ReqReduceCardUpNeedTime>().getCardid());
+            GameStart.click(WCGGGUIWndCanUpCardSpeedUp.instance.wnd.quitBtn);
             Assert.False(GameStart.templateShown(WCGGGUIWndCardUpQueue.instance.wnd));
             Assert.False(GameStart.templateShown(WCGGGUIWndCardAtlas.instance.wnd));
             // The Knight's (tier 2 grid) and hero 105's (hero grid, first) upgrade details name their card too, once unlocked with 25 chips

@@ -50,6 +50,20 @@ namespace Tests.Jobs
             Assert.Equal("Renamed", WCGSingleton<WCGPlayerMgr>.instance.playerInfo.PlayerName);
             Assert.Equal("Renamed", details.nameText.text);
             Assert.False(change.gameObject.activeSelf);
+            // Counted by the server, the first rename was the free one: a second shows its gem price, asks it and, confirmed, is asked of the server
+            ZALSALIO_003_056_OnPlayerParamUpdated count = new ZALSALIO_003_056_OnPlayerParamUpdated();
+            count.setIndex((int)EWCGPlayerParam.RENAME_COUNT);
+            count.setParamValue(1);
+            Assert.True(GameStart.receive(count));
+            Assert.True(GameStart.receive(ShopJobTests._gems(100)));
+            GameStart.click(details.changeNameBtn);
+            Assert.Equal("100", change.changeNameText.text);
+            change.userName.text = "Again";
+            GameStart.click(change.comfirmBtn);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+            Assert.Equal("Pay 100 Gems?", WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.textLabel.text);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Assert.Equal("Again", MatchTests.lastSent<OBLANOR.p003_NormalOp.OBLANOR_003_004_ReqRename>().getNewName());
             // The head button asks for the owned icons; the answer (icon 3 and the two free ones) lists three, the race setting
             // its two cards, no item template beside them
             GameStart.click(details.iconBtn);

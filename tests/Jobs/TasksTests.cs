@@ -60,6 +60,28 @@ namespace Tests.Jobs
                 // No template stands shown: only the task's item and its one reward cell
                 Assert.False(GameStart.templateShown(WCGGGUIWndDailyTask.instance.wnd, "particlePrefab"));
                 Assert.Equal(1, item.monoRewardItemGrid.itemContainer.transform.childCount);
+                // A second task, unfinished: while the one free swap remains, its replace asks and sends the swap; that swap counted by the server, it opens the price window of the first paid one
+                ZALSALIO_TaskInfo open = new ZALSALIO_TaskInfo();
+                open.setInstanceId(13);
+                open.setTaskRefId(7001);
+                open.setCurCounter(1);
+                list.getTaskInfos().Add(open);
+                Assert.True(GameStart.receive(list));
+                WCGGGUIMonoTaskItem unfinished = Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(), _item => "1/3" == _item.txtProgress.text);
+                Assert.Equal("Free changes: 1", WCGGGUIWndDailyTask.instance.wnd.txtFreeChangeTaskTimes.text);
+                GameStart.click(unfinished.btnReplace);
+                Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
+                Assert.Equal("Replace this task?", WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.textLabel.text);
+                GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+                Assert.Equal(13, MatchTests.lastSent<OBLANOR.p012_TaskOp.OBLANOR_012_005_ReqSwitchTask>().getInstanceId());
+                ZALSALIO.p003_NormalOp.ZALSALIO_003_056_OnPlayerParamUpdated count = new ZALSALIO.p003_NormalOp.ZALSALIO_003_056_OnPlayerParamUpdated();
+                count.setIndex((int)EWCGPlayerParam.TASK_SWITCH_NUM);
+                count.setParamValue(1);
+                Assert.True(GameStart.receive(count));
+                GameStart.click(unfinished.btnReplace);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndTaskReplaceTimesCheck.instance.isShow));
+                Assert.Equal("Replace the task for 10 gems?", WCGGGUIWndTaskReplaceTimesCheck.instance.wnd.textLabel.text);
+                WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
 
                 // The active box is ready to open: it looks ready, not unreached nor received
                 WCGGGUIMonoTaskActiveBoxItem activeBox = WCGGGUIWndDailyTask.instance.wnd.monoTaskActive.monoActiveBox;
