@@ -253,11 +253,11 @@ namespace Tests.Jobs
             // The leader's lineup shows its one card; no list's template shows, nor the invite bar's
             Assert.Single(slots[0].armsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamLineupGridItem>());
             Assert.False(GameStart.templateShown(WCGGGUIWndTeamMember.instance.wnd) || GameStart.templateShown(WCGGGUIWndFriendInviteListBar.instance.wnd));
-            // The invite bar's close hides its friend's row and invite button, its open shows them again
+            // The invite bar's close hides its friend's row, invite button and itself, its open shows them again
             WCGGGUIMonoFriendInviteListBar bar = WCGGGUIWndFriendInviteListBar.instance.wnd;
             GameObject invite = Assert.Single(bar.friendListGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoFriendInviteListGridItem>()).btnInvite;
             GameStart.click(bar.btnCloseFriendList);
-            Assert.False(invite.activeInHierarchy);
+            Assert.False(invite.activeInHierarchy || bar.btnCloseFriendList.activeInHierarchy);
             GameStart.click(bar.btnOpenFriendList);
             Assert.True(invite.activeInHierarchy);
             // With both ready the leader's game starts the match
