@@ -148,6 +148,8 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
 
     protected override void _onDiscard()
     {
+        // The countdown goes with the window; a card shown upgrading again starts it anew.
+        WinMsg.UnregisterMsg(WinMsgType.UPDATE, new BroadcastCallBack(_update));
         if (null != _m_wActorSubWnd)
         {
             _m_wActorSubWnd.discard();
@@ -363,9 +365,8 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
     {
         _m_lCountdownTime = _countDownTiem;
         isStopTime = false;
-        // Registers a new UPDATE callback on every call, and cardStateRefresh calls this on every
-        // setCardInfo while the card is upgrading; the only unregister is when the countdown
-        // reaches zero, not in _onHideWnd.
+        // cardStateRefresh calls this on every setCardInfo while the card is upgrading; the callback
+        // is unregistered when the countdown reaches zero or the window is discarded.
         WinMsg.RegisterMsg(WinMsgType.UPDATE, new BroadcastCallBack(_update));
     }
 

@@ -300,6 +300,13 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+            // Closed, the card info's countdown stops with it: two seconds log no exception
+            int thrown = 0;
+            Application.LogCallback count = (_text, _stack, _type) => thrown += LogType.Exception == _type ? 1 : 0;
+            Application.logMessageReceived += count;
+            GameStart.frames(60);
+            Application.logMessageReceived -= count;
+            Assert.Equal(0, thrown);
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardUpQueue.instance.isShow));
             // The card's slot and a locked one (the count 0 under the maximum 1): the locked one asks its price and, bought with the server's count 1, is an empty slot that lists the cards to upgrade
@@ -307,10 +314,10 @@ namespace Tests.Jobs
             Assert.Equal(2, slots.Length);
             Assert.Equal("Buy an upgrade slot for 50 Gems?", _confirmed(slots[1].detailBtn));
             MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_007_ReqBuyCardUpQueue>();
-            ZALSALIO_003_056_OnPlayerParamUpdated count = new ZALSALIO_003_056_OnPlayerParamUpdated();
-            count.setIndex((int)EWCGPlayerParam.CARD_UPQUEUE_COUNT);
-            count.setParamValue(1);
-            Assert.True(GameStart.receive(count));
+            ZALSALIO_003_056_OnPlayerParamUpdated slotCount = new ZALSALIO_003_056_OnPlayerParamUpdated();
+            slotCount.setIndex((int)EWCGPlayerParam.CARD_UPQUEUE_COUNT);
+            slotCount.setParamValue(1);
+            Assert.True(GameStart.receive(slotCount));
             Assert.True(GameStart.receive(new ZALSALIO_004_007_RetBuyCardUpQueue()));
             GameStart.click(slots[1].detailBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardList.instance.isShow));
