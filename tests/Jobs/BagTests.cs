@@ -7,7 +7,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Bag (job 20): the items the server sends are kept by the bag manager and shown in the bag
-    /// scene's grid; an update from the server changes the kept and shown count.
+    /// scene's grid; a potion's use asks how many; an update from the server changes the kept and shown count.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BagTests
@@ -57,6 +57,15 @@ namespace Tests.Jobs
                 Assert.False(GameStart.templateShown(WCGGGUIWndBag.instance.wnd));
                 // The detail of the item, selected first
                 Assert.Equal("A potion. Use it from the bag.", WCGGGUIWndBagDetailBar.instance.wnd.itemDes.text);
+                // Its use asks how many of the 5: the counter's max, then one fewer, and its confirm sends that count
+                GameStart.click(WCGGGUIWndBagDetailBar.instance.wnd.useBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBagPopUseItem.instance.isShow));
+                WCGGGUIMonoBagPopCounter counter = WCGGGUIWndBagPopUseItem.instance.wnd.counter;
+                GameStart.click(counter.maxBtn);
+                GameStart.click(counter.decreaseBtn);
+                Assert.Equal("4/5", counter.countInfo.text);
+                GameStart.click(WCGGGUIWndBagPopUseItem.instance.wnd.popComm.confirmBtn);
+                Assert.Equal(4, MatchTests.lastSent<OBLANOR.p019_BagItemOp.OBLANOR_019_003_ReqBagUseItem>().getItemCount());
 
                 ZALSALIO_019_004_RetUpdateBagItem update = new ZALSALIO_019_004_RetUpdateBagItem();
                 update.setBagItemInfo(_item(2001, 1200));

@@ -197,15 +197,21 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndCardAtlas.instance.isShow));
             MainScreenTests._mailboxClosesToTheMainScreen();
-            // A whole card gained shows its unlock window, the card's face with its cost
+            // A whole card gained shows its unlock window, the card's face with its cost, and the 50 card coins the server converts it to by name
             ZALSALIO_UniformItem gainedCard = new ZALSALIO_UniformItem();
             gainedCard.setUniformId(101);
             gainedCard.setCount(1);
             ZALSALIO_003_052_OnGainItemList gained = new ZALSALIO_003_052_OnGainItemList();
             gained.addItemList(gainedCard);
+            ZALSALIO_UniformItemTranform converted = new ZALSALIO_UniformItemTranform();
+            converted.setFromId(101);
+            converted.setToId(2);
+            converted.setToNum(50);
+            gained.addTransformList(converted);
             Assert.True(GameStart.receive(gained));
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardUnlock.instance.isShow));
             Assert.Equal(new[] { "40", "10" }, _costs(WCGGGUIWndCardUnlock.instance.wnd.card.costResList));
+            Assert.Equal(("50", "Card Coins"), (WCGGGUIWndCardUnlock.instance.wnd.monoRecycleReward.txtNum.text, WCGGGUIWndCardUnlock.instance.wnd.monoRecycleReward.txtName.text));
 
             // Back to the login screen, where the game's other tests find it
             WCGSingleton<WCGGame>.instance.relogin();

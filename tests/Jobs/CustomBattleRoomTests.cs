@@ -7,8 +7,8 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
-    /// ready screen, and another player joining a slot, then a robot in it (the battle would start after); the room
-    /// screen's join of a locked room and its create tab, with passwords, its maps' details, its 2v2 mode's rooms and a 2v2 room created, and the created room's
+    /// ready screen, and another player joining a slot, then a robot in it, whose race picker steps through the races (the battle would start after); the room
+    /// screen's join of a locked room and its create tab, with passwords and join grades, its maps' details, its 2v2 mode's rooms and a 2v2 room created, and the created room's
     /// ready screen left back to the main screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -97,6 +97,12 @@ namespace Tests.Jobs
             GameStart.receive(added);
             WCGGGUIMonoTeamMemberItem robot = pk.team2.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>();
             Assert.Equal((true, true, false), (robot.raceSelect.gameObject.activeInHierarchy, robot.difficultySelect.gameObject.activeInHierarchy, robot.monoEnemyMemberGrade.gameObject.activeInHierarchy));
+            // Its race picker, after Humans, steps through Orcs, Random and Humans, each sent
+            foreach ((string race, long raceId) in new[] { ("Orcs", 2000L), ("Random", 0L), ("Humans", 1L) })
+            {
+                GameStart.click(robot.raceSelect.changeBtn);
+                Assert.Equal((race, raceId), (robot.raceSelect.textShow.text, MatchTests.lastSent<OBLANOR.p008_CustomGameOpt.OBLANOR_008_016_ReqChangeRobotSetting>().getRace()));
+            }
 
             // The server takes the player out of the room (no room left for the other tests), and
             // back to the login screen that the other tests start from
@@ -162,6 +168,12 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndCustomBattleRoom.instance.wnd.monoTabList.Find(_t => _t.type == EWCGCustomBattleRoomTab.CREATE).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCustomBattleRoomCreate.instance.isShow && !WCGGGUIWndCustomBattleRoomList.instance.isShow));
             WCGGGUIMonoCustomBattleRoomCreate create = WCGGGUIWndCustomBattleRoomCreate.instance.wnd;
+            // Its join grade arrows step from Recruit up to Legend
+            foreach (string grade in new[] { "Bronze", "Silver", "Gold", "Legend" })
+            {
+                GameStart.click(create.btnNextGrade);
+                Assert.Equal(grade, create.monoGradeIcon.txtGradesDesc.text);
+            }
             _detailShows(create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>(), "Duel Field", "1 vs 1");
             GameStart.click(create.monoTabList.Find(_t => _t.type == EWCGCustomMatchType.TWO_TO_TWO).monoTab.btnSelect);
             WCGGGUIMonoCustomBattleDungeonItem map = create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>();

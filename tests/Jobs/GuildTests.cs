@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs and otherwise opens the card picker (heroes too), whose pick is sent as the request; a member's request takes the player's donations up to his level's count; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
+    /// <summary>Guild (job 18): a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes (the emblem and flag pickers' second sent) and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs and otherwise opens the card picker (heroes too), whose pick is sent as the request; a member's request takes the player's donations up to his level's count; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -14,6 +14,8 @@ namespace Tests.Jobs
             Common_GuildInfo guild = new Common_GuildInfo();
             guild.setGuildId(_id);
             guild.setGuildName(_name);
+            guild.setGuildIcon(1);
+            guild.setNational(1);
             return guild;
         }
 
@@ -134,6 +136,17 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(update) && GameStart.receive(new ZALSALIO_014_022_RetChangeGuildJoinGrades()));
                 Assert.Equal(shown, setting.txtJoinCondition.text);
             }
+            // The emblem picker's and the flag picker's second, picked, shows the change button, which sends it (the server's answer after each)
+            GameStart.click(setting.btnChangeIcon);
+            GameStart.click(setting.monoChangeIcon.monoIconGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>()[1].btnSelect);
+            GameStart.click(setting.monoChangeIcon.btnChanged);
+            Assert.Equal(2, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_020_ReqChangeGuildIcon>().getIcon());
+            Assert.True(GameStart.receive(new ZALSALIO_014_020_RetChangeGuildIcon()));
+            GameStart.click(setting.btnChangeNationalIcon);
+            GameStart.click(setting.monoChangeNational.monoIconGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>()[1].btnSelect);
+            GameStart.click(setting.monoChangeNational.btnChanged);
+            Assert.Equal(2, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_021_ReqChangeGuildNational>().getNational());
+            Assert.True(GameStart.receive(new ZALSALIO_014_021_RetChangeGuildNational()));
             GameStart.click(setting.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildSetting.instance.isShow && WCGGGUIWndGuildInfo.instance.isShow));
 

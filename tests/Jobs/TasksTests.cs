@@ -8,7 +8,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Daily tasks (job 19): the daily task scene (what the main scene's task view shows) opens the
-    /// daily task window; the server's task list is kept by the task manager and shown as task items.
+    /// daily task window; the server's task list is kept by the task manager and shown as task items. A task's and a growth node's go button open the qualifying screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class TasksTests
@@ -81,6 +81,15 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndBoxDetail.instance.isShow));
                 Assert.Equal(WCGSingleton<WCGTaskMgr>.instance.activeBox.itemList.Count, WCGGGUIWndBoxDetail.instance.wnd.monoRewardGrid.itemContainer.transform.childCount);
                 Assert.False(GameStart.templateShown(WCGGGUIWndBoxDetail.instance.wnd));
+
+                // The detail closed, the server's next list, a new task under its target: its go button opens the view its goal is played in, the qualifying screen
+                GameStart.click(WCGGGUIWndBoxDetail.instance.wnd.btnClose);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyTask.instance.isShow));
+                task.setInstanceId(13);
+                task.setCurCounter(1);
+                Assert.True(GameStart.receive(list));
+                GameStart.click(Assert.Single(WCGGGUIWndDailyTask.instance.wnd.GetComponentsInChildren<WCGGGUIMonoTaskItem>(), _item => "1/3" == _item.txtProgress.text).btnGoTo);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
             }
             finally
             {
@@ -180,6 +189,13 @@ namespace Tests.Jobs
                 Assert.Equal(EWCGTaskState.RECIEVED, WCGSingleton<WCGGrowUpProgressMgr>.instance.CurProgressInfo.NodeList[0].GetState());
                 Assert.Equal(0, WCGSingleton<WCGGrowUpProgressMgr>.instance.GetRedTipNum());
                 Assert.True(item.goFetched.activeSelf);
+
+                // Handed in under its target, the node shows its go button, which opens the view its goal is played in: the qualifying screen, where a team is made
+                node.setCurCounter(1);
+                node.setHasTookReward(false);
+                Assert.True(GameStart.receive(update));
+                GameStart.click(item.goGoTo);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow));
             }
             finally
             {
