@@ -174,6 +174,9 @@ namespace Tests.Jobs
                 GameStart.click(create.btnNextGrade);
                 Assert.Equal(grade, create.monoGradeIcon.txtGradesDesc.text);
             }
+            // and on round to Recruit, whose badge hides Legend's score again
+            GameStart.click(create.btnNextGrade);
+            Assert.Equal(("Recruit", 0f), (create.monoGradeIcon.txtGradesDesc.text, create.monoGradeIcon.txtLegendScore.transform.lossyScale.x));
             _detailShows(create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>(), "Duel Field", "1 vs 1");
             GameStart.click(create.monoTabList.Find(_t => _t.type == EWCGCustomMatchType.TWO_TO_TWO).monoTab.btnSelect);
             WCGGGUIMonoCustomBattleDungeonItem map = create.monoDungeonGrid.itemContainer.transform.GetChild(0).GetComponent<WCGGGUIMonoCustomBattleDungeonItem>();
