@@ -165,6 +165,12 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
                 _loginToMain("language_tester", new List<string>());
                 Assert.Equal(EWCGLanguage.ZH_CN == other ? "新兵" : "Recruit", WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*grade_0"));
+                // The PVE chapters' rule in them
+                GameStart.click(WCGGGUIWndMain.instance.wnd.btnPVE);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndPVEFight.instance.isShow));
+                TeamTests.ruleOpens(WCGGGUIWndPVEFight.instance.wnd.monoRuleButton.btnRule, EWCGLanguage.ZH_CN == other ? "冒险规则" : "Adventure Rules", EWCGLanguage.ZH_CN == other ? "按顺序通关" : "Clear each");
+                GameStart.click(WCGGGUIWndPVEFight.instance.wnd.returnBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
 
                 // The main screen, each settings tab and the sign out box show its texts, no key
                 _assertNoKeyShown();
