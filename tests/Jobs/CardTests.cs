@@ -312,6 +312,8 @@ namespace Tests.Jobs
             // The card's slot and a locked one (the count 0 under the maximum 1): the locked one asks its price and, bought with the server's count 1, is an empty slot that lists the cards to upgrade
             WCGGGUIMonoCardUpQueueItem[] slots = WCGGGUIWndCardUpQueue.instance.wnd.cardUpQueueGridMono.itemContainer.GetComponentsInChildren<WCGGGUIMonoCardUpQueueItem>();
             Assert.Equal(2, slots.Length);
+            // Each slot shows only its own state's objects: the card's slot no price, the locked one no upgrade time
+            Assert.False(slots[0].priceText.gameObject.activeInHierarchy || slots[1].onCardUpTimeText.gameObject.activeInHierarchy);
             Assert.Equal("Buy an upgrade slot for 50 Gems?", _confirmed(slots[1].detailBtn));
             MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_007_ReqBuyCardUpQueue>();
             ZALSALIO_003_056_OnPlayerParamUpdated slotCount = new ZALSALIO_003_056_OnPlayerParamUpdated();
