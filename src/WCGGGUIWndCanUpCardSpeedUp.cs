@@ -84,7 +84,10 @@ public class WCGGGUIWndCanUpCardSpeedUp : _ATALBasicUIWnd<WCGGGUIMonoCanUpCardSp
     }
 
     protected override void _onHideWnd()
-    { }
+    {
+        // The countdown that _onShowWnd starts stops with the window.
+        WinMsg.UnregisterMsg(WinMsgType.UPDATE, _update);
+    }
 
     protected override void _onReset()
     {
@@ -176,15 +179,14 @@ public class WCGGGUIWndCanUpCardSpeedUp : _ATALBasicUIWnd<WCGGGUIMonoCanUpCardSp
         ALUGUICommon.setLabelTxt(wnd.priceText, _m_aRrice.priceInfoObj.num * _m_aRrice.num);
         if (wnd.priceText != null)
         {
-            // The red tint and the check in _speedUp both test only priceInfoObj.num, not the
-            // product shown on the label.
-            wnd.priceText.color = WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)_m_aRrice.priceInfoObj.subId, _m_aRrice.priceInfoObj.num) ? _m_cRefColor : Color.red;
+            // Red marks a price, the product shown on the label, that the player cannot afford.
+            wnd.priceText.color = WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)_m_aRrice.priceInfoObj.subId, _m_aRrice.priceInfoObj.num * _m_aRrice.num) ? _m_cRefColor : Color.red;
         }
     }
 
     private void _changeCountDownTime(long _countDownTiem)
     {
-        // Each call registers _update again; only reaching zero in _update removes the handler.
+        // Each call registers _update again; reaching zero in _update or hiding the window removes it.
         _m_lCountdownTime = _countDownTiem;
         isStopTime = false;
         WinMsg.RegisterMsg(WinMsgType.UPDATE, _update);
@@ -258,7 +260,7 @@ public class WCGGGUIWndCanUpCardSpeedUp : _ATALBasicUIWnd<WCGGGUIMonoCanUpCardSp
         }
 
         // Without enough currency a tip names the missing currency and no request is sent.
-        if (!WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)_m_aRrice.priceInfoObj.subId, _m_aRrice.priceInfoObj.num))
+        if (!WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)_m_aRrice.priceInfoObj.subId, _m_aRrice.priceInfoObj.num * _m_aRrice.num))
         {
             WCGGGUIWndCenterTips.instance.showTextInfo(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*not_enough"), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*" + (EWCGCurrency)_m_aRrice.priceInfoObj.subId)));
             return;

@@ -355,9 +355,9 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
         ALUGUICommon.setLabelTxt(wnd.priceText, _m_aRrice.priceInfoObj.num * _m_aRrice.num);
         if (wnd.priceText != null)
         {
-            // Red marks a price the player cannot afford; the affordability check here passes only
-            // the unit num, while the purchase confirmation checks unit num times count.
-            wnd.priceText.color = WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)_m_aRrice.priceInfoObj.subId, _m_aRrice.priceInfoObj.num, false) ? _m_cRefColor : Color.red;
+            // Red marks a price the player cannot afford: unit num times count, as the purchase
+            // confirmation checks.
+            wnd.priceText.color = WCGSingleton<WCGPlayerResourceMgr>.instance.isResourceEnough((EWCGCurrency)_m_aRrice.priceInfoObj.subId, _m_aRrice.priceInfoObj.num * _m_aRrice.num, false) ? _m_cRefColor : Color.red;
         }
     }
 

@@ -298,21 +298,21 @@ namespace Tests.Jobs
             string _confirmed(GameObject _btn) { GameStart.click(_btn); Assert.True(GameStart.runUntil(() => ask.isShow)); string asked = ask.wnd.textLabel.text; GameStart.click(ask.wnd.rightBtn); return asked; }
             Assert.True(GameStart.runUntil(() => "10" == upgrading.priceText.text));
             Assert.True(GameStart.receive(ShopJobTests._gems(9)));
+            GameStart.frames(40);
+            Assert.Equal(Color.red, upgrading.priceText.color);
             Assert.Equal("Finish the upgrade now for 10 Gems?", _confirmed(upgrading.speedUpBtn));
             Assert.Equal("Not enough Gems.", WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text);
             Assert.True(GameStart.receive(ShopJobTests._gems(60)));
             _confirmed(upgrading.speedUpBtn);
             Assert.Equal(101, MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_008_ReqReduceCardUpNeedTime>().getCardid());
             GameStart.click(WCGGGUIWndCardInfo.instance.wnd.btnClose);
-            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
-            // Closed, the card info's countdown stops with it: two seconds log no exception
+            // From here on a closed window's countdown stops with it: no exception is logged (counted to the end)
             int thrown = 0;
             Application.LogCallback count = (_text, _stack, _type) => thrown += LogType.Exception == _type ? 1 : 0;
             Application.logMessageReceived += count;
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             GameStart.frames(60);
-            Application.logMessageReceived -= count;
-            Assert.Equal(0, thrown);
             GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCardUpQueue.instance.isShow));
             // The card's slot and a locked one (the count 0 under the maximum 1): the locked one asks its price and, bought with the server's count 1, is an empty slot that lists the cards to upgrade
@@ -331,10 +331,15 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardList.instance.isShow));
             Assert.False(GameStart.templateShown(WCGGGUIWndCanUpCardList.instance.wnd));
             GameStart.click(WCGGGUIWndCanUpCardList.instance.wnd.btnClose);
-            // The card's slot opens the speed-up window at the same price, which sends the speed-up
+            // The card's slot opens the speed-up window at the same price, which refuses it with 9 gems and sends it with 60
+            Assert.True(GameStart.receive(ShopJobTests._gems(9)));
             GameStart.click(slots[0].detailBtn);
-            Assert.True(GameStart.runUntil(() => "10" == WCGGGUIWndCanUpCardSpeedUp.instance.wnd?.priceText.text));
+            Assert.True(GameStart.runUntil(() => "10" == WCGGGUIWndCanUpCardSpeedUp.instance.wnd?.priceText.text && Color.red == WCGGGUIWndCanUpCardSpeedUp.instance.wnd.priceText.color));
             Assert.False(GameStart.templateShown(WCGGGUIWndCanUpCardSpeedUp.instance.wnd));
+            int sent = WCGGSMsgDealer.instance.sendBackMsgCount;
+            GameStart.click(WCGGGUIWndCanUpCardSpeedUp.instance.wnd.speedUpBtn);
+            Assert.Equal(("Not enough Gems.", sent), (WCGGGUIWndCenterTips.instance.wnd.txtInfoObj.text.text, WCGGSMsgDealer.instance.sendBackMsgCount));
+            Assert.True(GameStart.receive(ShopJobTests._gems(60)));
             GameStart.click(WCGGGUIWndCanUpCardSpeedUp.instance.wnd.speedUpBtn);
             Assert.Equal(101, MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_008_ReqReduceCardUpNeedTime>().getCardid());
             GameStart.click(WCGGGUIWndCanUpCardSpeedUp.instance.wnd.quitBtn);
@@ -356,6 +361,9 @@ namespace Tests.Jobs
             }
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.frames(60);
+            Application.logMessageReceived -= count;
+            Assert.Equal(0, thrown);
         }
 
         [Fact]
