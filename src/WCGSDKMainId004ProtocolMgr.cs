@@ -208,16 +208,12 @@ public class WCGSDKMainId004ProtocolMgr : WCGSingleton<WCGSDKMainId004ProtocolMg
     #region ==============private==================
     private void _onSetTutorialDone(params System.Object[] _objs)
     {
-        // The direct cast throws if the first argument is not a List<long>, and an empty argument
-        // array throws on the index.
-        List<long> IDs = (List<long>)_objs[0];
-        if (null == IDs)
-        {
-            return;
-        }
+        // The senders (SetTutorialDone, WCGAITriggerDealerSetTutorialDone) give one boxed long, the
+        // tutorial id; an empty argument array throws on the index.
+        long ID = (long)_objs[0];
         // Only tutorial id 60 counts as guide finished; after it fires once the listener
         // unregisters, so the event is not sent twice.
-        if (IDs.Contains(60L))
+        if (60L == ID)
         {
             //引导完成的打点统计
             WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(),

@@ -22,6 +22,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => _AWCGGStageBattle.instance is WCGGStageBattlePVE && _AWCGGStageBattle.instance.isInited && _AWCGGStageBattle.instance.BattleMgr.isBattleStart, 3000));
             long firstTutorial = WCGSingleton<WCGRefCoreMgr>.instance.general.first_tutorial_id;
             Assert.Equal(WCGSingleton<WCGRefCoreMgr>.instance.general.first_tutorial_PVE_Level, MatchTests.lastSent<OBLANOR.p009_LevelOp.OBLANOR_009_002_ReqEnterPVELevel>().getLevelId());
+            // The login's guild info (no guild) makes the SDK statistics manager, which listens for the tutorial's end too
+            Assert.True(GameStart.receive(new ZALSALIO.p014_GuildOp.ZALSALIO_014_001_RetPlayerGuildInfo()));
             WCGGGUIAddSceneTutorial battleTutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance;
             Assert.True(GameStart.runUntil(() => null != battleTutorial.CurtutorialWnd && battleTutorial.CurtutorialWnd.isShow, 50));
             // Its skip ends the step
