@@ -322,10 +322,7 @@ namespace Tests.Jobs
             Assert.False(slots[0].priceText.gameObject.activeInHierarchy || slots[1].onCardUpTimeText.gameObject.activeInHierarchy);
             Assert.Equal("Buy an upgrade slot for 50 Gems?", _confirmed(slots[1].detailBtn));
             MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_007_ReqBuyCardUpQueue>();
-            ZALSALIO_003_056_OnPlayerParamUpdated slotCount = new ZALSALIO_003_056_OnPlayerParamUpdated();
-            slotCount.setIndex((int)EWCGPlayerParam.CARD_UPQUEUE_COUNT);
-            slotCount.setParamValue(1);
-            Assert.True(GameStart.receive(slotCount));
+            Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.CARD_UPQUEUE_COUNT, 1)));
             Assert.True(GameStart.receive(new ZALSALIO_004_007_RetBuyCardUpQueue()));
             GameStart.click(slots[1].detailBtn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndCanUpCardList.instance.isShow));

@@ -51,10 +51,7 @@ namespace Tests.Jobs
             Assert.Equal("Renamed", details.nameText.text);
             Assert.False(change.gameObject.activeSelf);
             // Counted by the server, the first rename was the free one: a second shows its gem price, asks it and, confirmed, is asked of the server
-            ZALSALIO_003_056_OnPlayerParamUpdated count = new ZALSALIO_003_056_OnPlayerParamUpdated();
-            count.setIndex((int)EWCGPlayerParam.RENAME_COUNT);
-            count.setParamValue(1);
-            Assert.True(GameStart.receive(count));
+            Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.RENAME_COUNT, 1)));
             Assert.True(GameStart.receive(ShopJobTests._gems(100)));
             GameStart.click(details.changeNameBtn);
             Assert.Equal("100", change.changeNameText.text);

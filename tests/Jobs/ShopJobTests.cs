@@ -26,6 +26,15 @@ namespace Tests.Jobs
             return update;
         }
 
+        /// <summary>The server's update of the player parameter _param to _value.</summary>
+        internal static ZALSALIO.p003_NormalOp.ZALSALIO_003_056_OnPlayerParamUpdated _paramUpdate(EWCGPlayerParam _param, long _value)
+        {
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_056_OnPlayerParamUpdated update = new ZALSALIO.p003_NormalOp.ZALSALIO_003_056_OnPlayerParamUpdated();
+            update.setIndex((int)_param);
+            update.setParamValue(_value);
+            return update;
+        }
+
         [Fact]
         public void DailyShopShowsTheGoodsTheServerSends()
         {

@@ -74,10 +74,7 @@ namespace Tests.Jobs
                 Assert.Equal("Replace this task?", WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.textLabel.text);
                 GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
                 Assert.Equal(13, MatchTests.lastSent<OBLANOR.p012_TaskOp.OBLANOR_012_005_ReqSwitchTask>().getInstanceId());
-                ZALSALIO.p003_NormalOp.ZALSALIO_003_056_OnPlayerParamUpdated count = new ZALSALIO.p003_NormalOp.ZALSALIO_003_056_OnPlayerParamUpdated();
-                count.setIndex((int)EWCGPlayerParam.TASK_SWITCH_NUM);
-                count.setParamValue(1);
-                Assert.True(GameStart.receive(count));
+                Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.TASK_SWITCH_NUM, 1)));
                 GameStart.click(unfinished.btnReplace);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndTaskReplaceTimesCheck.instance.isShow));
                 Assert.Equal("Replace the task for 10 gems?", WCGGGUIWndTaskReplaceTimesCheck.instance.wnd.textLabel.text);
