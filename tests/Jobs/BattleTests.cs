@@ -13,7 +13,8 @@ namespace Tests.Jobs
     /// info puts the map's units and its start begins the battle, an emote picked in the quick chat goes
     /// out and one handed in shows over its sender's side, a card that the player puts goes
     /// out as the game's message and the server's put answer deploys the card's unit; the server's
-    /// end and result open the settlement, whose grade, reward and camp steps lead back to the main screen.
+    /// end and result open the settlement, whose grade, reward (the result's experience runs the player's
+    /// level bar, its other items show as tiles) and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
     /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
     /// press its unit's stats.
@@ -122,6 +123,15 @@ namespace Tests.Jobs
             Assert.Equal(0, battle.SelfTeam.CardMgr.GetProduce(101).RealHaveCount);
             Assert.True(Math.Abs(actors[0].CenterPos.x - 2) <= 1 && Math.Abs(actors[0].CenterPos.z - 2) <= 1);
 
+            // The player at level 1 with 40 of its 100 experience
+            Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.LEVEL, 1)));
+            ZALSALIO_Currency exp = new ZALSALIO_Currency();
+            exp.setType((int)EWCGCurrency.P_EXP);
+            exp.setValue(40);
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate expUpdate = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
+            expUpdate.setCurrency(exp);
+            Assert.True(GameStart.receive(expUpdate));
+
             // The server ends the battle with group 1 winning, then sends the result: the settlement opens
             ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();
             end.addWinGroupIds(1);
@@ -144,6 +154,17 @@ namespace Tests.Jobs
             ZALSALIO_010_036_OnBattleResult result = new ZALSALIO_010_036_OnBattleResult();
             result.setGrades(1);
             result.setStarhoner(1);
+            // It carries 150 experience and 10 gems; nothing is logged from here until the reward's bar has run
+            foreach (long[] item in new[] { new long[] { 4, 150 }, new long[] { 1, 10 } })
+            {
+                ZALSALIO_UniformItemChg chg = new ZALSALIO_UniformItemChg();
+                chg.setUniformId(item[0]);
+                chg.setCount((int)item[1]);
+                result.addItemList(chg);
+            }
+            List<string> errors = new List<string>();
+            Application.LogCallback keep = (_text, _stack, _type) => { if (LogType.Error == _type || LogType.Exception == _type) errors.Add(_text); };
+            Application.logMessageReceived += keep;
             Assert.True(GameStart.receive(result));
             WCGGGUIAddSceneBattleSettlement settlement = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBattleSettlement>.instance;
             Assert.True(GameStart.runUntil(() => settlement.isEntered && WCGGGUIWndBattleResult.instance.isShow, 100));
@@ -167,6 +188,13 @@ namespace Tests.Jobs
             Assert.False(WCGGGUIWndBattleSettlementReward.instance.isShow);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
             Assert.False(WCGGGUIWndGradeBackGroud.instance.isShow);
+            // The experience runs the player's bar from Lv.1 40/100 to Lv.2 90/200, and the reward's one tile is the gems
+            WCGGGUIMonoBattleSettlementReward reward = WCGGGUIWndBattleSettlementReward.instance.wnd;
+            Assert.True(GameStart.runUntil(() => "Lv.2" == reward.monoPlayer.textPlayerLevel.text && "90/200" == reward.monoPlayer.textPlayerExp.text, 300));
+            WCGGGUIMonoCommonItem tile = Assert.Single(reward.monoRewardItemGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonItem>());
+            Assert.Equal(("Gem", "x10"), (tile.txtName.text, tile.txtNum.text));
+            Application.logMessageReceived -= keep;
+            Assert.Empty(errors);
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             Assert.True(WCGGGUIWndBattleSettlementOpponent.instance.isShow);
             // Each camp's row, none marked as given up
