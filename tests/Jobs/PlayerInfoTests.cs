@@ -4,7 +4,7 @@ using ZALSALIO.p003_NormalOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Player info (job 24): the own player's details, a change of name through them (a random one in 简体中文), and another player's details, with only the buttons for whom they show, his lineups by race and his race win rates.</summary>
+    /// <summary>Player info (job 24): the own player's details and their rule (in English and 简体中文), a change of name through them (a random one in 简体中文), and another player's details, with only the buttons for whom they show, his lineups by race and his race win rates.</summary>
     [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {
@@ -35,6 +35,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetailInfo.instance.isShow));
             WCGGGUIMonoPlayerDetailInfo details = WCGGGUIWndPlayerDetailInfo.instance.wnd;
             Assert.Equal("info_tester", details.nameText.text);
+            // Its rule button tells the screen's rule
+            TeamTests.ruleOpens(details.monoRuleButton.btnRule, "Profile Rules", "Battles give EXP");
 
             // The rename button opens the name panel; a new name is asked of the server, whose answer sets it
             WCGGGUIMonoChangePlayerName change = details.changePlayerNameMono;
@@ -118,6 +120,8 @@ namespace Tests.Jobs
                 GameStart.click(WCGGGUIWndMain.instance.wnd.monoPlayerIcon.IconBtn);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetailInfo.instance.isShow));
                 WCGGGUIMonoPlayerDetailInfo details = WCGGGUIWndPlayerDetailInfo.instance.wnd;
+                // Its rule button tells the screen's rule in 简体中文
+                TeamTests.ruleOpens(details.monoRuleButton.btnRule, "个人资料规则", "战斗可获得经验");
                 WCGGGUIMonoChangePlayerName change = details.changePlayerNameMono;
                 GameStart.click(details.changeNameBtn);
                 Assert.True(change.randomBtn.activeInHierarchy);
