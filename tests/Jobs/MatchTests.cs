@@ -260,6 +260,14 @@ namespace Tests.Jobs
             Assert.False(invite.activeInHierarchy || bar.btnCloseFriendList.activeInHierarchy);
             GameStart.click(bar.btnOpenFriendList);
             Assert.True(invite.activeInHierarchy);
+            // With the friend removed the bar tells of no friend; its close hides that too, its open shows it again
+            ZALSALIO.p007_FriendOp.ZALSALIO_007_033_OnRemoveOneFriend removed = new ZALSALIO.p007_FriendOp.ZALSALIO_007_033_OnRemoveOneFriend();
+            removed.setUid(uid + 1);
+            GameStart.receive(removed);
+            GameStart.click(bar.btnCloseFriendList);
+            Assert.False(bar.goNoFriend.activeInHierarchy);
+            GameStart.click(bar.btnOpenFriendList);
+            Assert.True(bar.goNoFriend.activeInHierarchy);
             // With both ready the leader's game starts the match
             foreach (long member in new[] { uid, uid + 1 })
             {
