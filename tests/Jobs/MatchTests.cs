@@ -219,6 +219,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndArenaFight.instance.isShow));
             WCGGGUIMonoMatchMultiItem teamUp = Assert.Single(WCGGGUIWndArenaFight.instance.wnd.monoMultiFight.multiQualifyGoList);
             Assert.False(teamUp.goEnableMonoLock.unlockSoonClickBtn.activeInHierarchy);
+            // With no open state for 2v2 known, neither its open nor its closed panel shows
+            Assert.False(scaledIn(teamUp.goEnable.transform) || scaledIn(teamUp.goDisable.transform));
             GameStart.click(teamUp.BtnTeamFriend);
             Assert.Equal(3, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_007_ReqSetupMatchTeam>().getDungeonId());
             // The server's team after the 2v2 team-up: the player leads it alone
