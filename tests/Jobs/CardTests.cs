@@ -320,7 +320,9 @@ namespace Tests.Jobs
             Assert.Equal(2, slots.Length);
             // Each slot shows only its own state's objects: the card's slot no price, the locked one no upgrade time
             Assert.False(slots[0].priceText.gameObject.activeInHierarchy || slots[1].onCardUpTimeText.gameObject.activeInHierarchy);
-            Assert.Equal("Buy an upgrade slot for 50 Gems?", _confirmed(slots[1].detailBtn));
+            // The locked slot's label names the price its click asks, which 100 gems pay
+            Assert.True(GameStart.receive(ShopJobTests._gems(100)));
+            Assert.Equal(("100", "Buy an upgrade slot for 100 Gems?"), (slots[1].priceText.text, _confirmed(slots[1].detailBtn)));
             MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_007_ReqBuyCardUpQueue>();
             Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.CARD_UPQUEUE_COUNT, 1)));
             Assert.True(GameStart.receive(new ZALSALIO_004_007_RetBuyCardUpQueue()));
