@@ -125,12 +125,7 @@ namespace Tests.Jobs
 
             // The player at level 1 with 40 of its 100 experience
             Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.LEVEL, 1)));
-            ZALSALIO_Currency exp = new ZALSALIO_Currency();
-            exp.setType((int)EWCGCurrency.P_EXP);
-            exp.setValue(40);
-            ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate expUpdate = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
-            expUpdate.setCurrency(exp);
-            Assert.True(GameStart.receive(expUpdate));
+            Assert.True(GameStart.receive(ShopJobTests._currency(EWCGCurrency.P_EXP, 40)));
 
             // The server ends the battle with group 1 winning, then sends the result: the settlement opens
             ZALSALIO_010_017_BattleEnd end = new ZALSALIO_010_017_BattleEnd();

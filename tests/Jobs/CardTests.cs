@@ -116,12 +116,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndBuildingDetail.instance.isShow));
 
             // The add chip button opens the buy dialog of that card; buying one chip for 50 card coins sends the request and closes it
-            ZALSALIO_Currency coins = new ZALSALIO_Currency();
-            coins.setType((int)EWCGCurrency.CARD_COIN);
-            coins.setValue(60);
-            ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO_003_050_OnCurrencyUpdate();
-            currency.setCurrency(coins);
-            Assert.True(GameStart.receive(currency));
+            Assert.True(GameStart.receive(ShopJobTests._currency(EWCGCurrency.CARD_COIN, 60)));
             Assert.Equal("60", _amount(info.monoResDataList, EWCGCurrency.CARD_COIN));
             GameStart.click(info.rectAddChipButton.gameObject);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
@@ -131,8 +126,7 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
             Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
             Assert.True(GameStart.receive(new ZALSALIO_004_004_RetBuyCardChip()));
-            coins.setValue(10);
-            Assert.True(GameStart.receive(currency));
+            Assert.True(GameStart.receive(ShopJobTests._currency(EWCGCurrency.CARD_COIN, 10)));
             Assert.Equal("10", _amount(info.monoResDataList, EWCGCurrency.CARD_COIN));
             Assert.True(GameStart.receive(_update(false, 10)));
             Assert.True(cards.isCardCanCombine(101));
@@ -376,12 +370,7 @@ namespace Tests.Jobs
             GameStart.login("card_coin_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
             Assert.True(GameStart.receive(_update(false, 3)));
-            ZALSALIO_Currency coins = new ZALSALIO_Currency();
-            coins.setType((int)EWCGCurrency.CARD_COIN);
-            coins.setValue(49);
-            ZALSALIO_003_050_OnCurrencyUpdate currency = new ZALSALIO_003_050_OnCurrencyUpdate();
-            currency.setCurrency(coins);
-            Assert.True(GameStart.receive(currency));
+            Assert.True(GameStart.receive(ShopJobTests._currency(EWCGCurrency.CARD_COIN, 49)));
 
             GameStart.click(_openCardInfo().rectAddChipButton.gameObject);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBuyCard.instance.isShow));
@@ -398,8 +387,7 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.isShow, 20));
             Assert.Equal("Not enough card coins.", WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.textLabel.text);
             GameStart.click(WCGSingleton<WCGPGUIWndMes_OneBtn>.instance.wnd.btn);
-            coins.setValue(50);
-            Assert.True(GameStart.receive(currency));
+            Assert.True(GameStart.receive(ShopJobTests._currency(EWCGCurrency.CARD_COIN, 50)));
             GameStart.click(WCGGGUIWndBuyCard.instance.wnd.btnBuyUseCardCoin);
             Assert.False(WCGGGUIAddSceneBuyCard.instance.isEntered);
 

@@ -18,11 +18,17 @@ namespace Tests.Jobs
     {
         internal static ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate _gems(long _count)
         {
-            ZALSALIO_Currency gems = new ZALSALIO_Currency();
-            gems.setType((int)EWCGCurrency.GEM);
-            gems.setValue(_count);
+            return _currency(EWCGCurrency.GEM, _count);
+        }
+
+        /// <summary>The server's update of the player's currency _type to _count.</summary>
+        internal static ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate _currency(EWCGCurrency _type, long _count)
+        {
+            ZALSALIO_Currency currency = new ZALSALIO_Currency();
+            currency.setType((int)_type);
+            currency.setValue(_count);
             ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate update = new ZALSALIO.p003_NormalOp.ZALSALIO_003_050_OnCurrencyUpdate();
-            update.setCurrency(gems);
+            update.setCurrency(currency);
             return update;
         }
 
