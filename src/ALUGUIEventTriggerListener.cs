@@ -29,7 +29,15 @@ public class ALUGUIEventTriggerListener : MonoBehaviour, IPointerDownHandler, IP
         // cancels it.
         if (_m_bIsPointerDown && !_m_bIsMove && !_m_bLongPressTriggered)
         {
-            if (Time.unscaledTime >= _m_fLongPressTriggerTime)
+            // The pointer's move is read here: a drag event would make this object the drag target
+            // and take the drag from a scroll view above it.
+            _m_vTempMovDis = (Vector2)Input.mousePosition - _m_vPressPos;
+            //move dis great than 1/10 of the width and height of the screen
+            if (Math.Abs(_m_vTempMovDis.x) > Screen.width / 10 || Math.Abs(_m_vTempMovDis.y) > Screen.height / 10)
+            {
+                _m_bIsMove = true;
+            }
+            else if (Time.unscaledTime >= _m_fLongPressTriggerTime)
             {
                 
                 _m_bLongPressTriggered = true;
@@ -211,7 +219,7 @@ public class ALUGUIEventTriggerListener : MonoBehaviour, IPointerDownHandler, IP
         _m_fLongPressTriggerTime = Time.unscaledTime + _m_fLongPressDuration;
         _m_bIsPointerDown = true;
         _m_bLongPressTriggered = false;
-        _m_vPressPos = eventData.pressPosition;
+        _m_vPressPos = Input.mousePosition;
         if(null != _m_dOnPress)
         {
             _m_dOnPress(true, eventData);
