@@ -35,6 +35,8 @@ public class UseTeamSkillToActorCommand : _ABasicCommand
             return;
 
         TeamSkillObj skill = btTeam.SkillMgr.GetSkill(_m_lSkillId);
+        if (skill == null)
+            return;
         if (!skill.isCdEnable())
             return;
         bool isFreeUse = skill.CanFreeUse();
