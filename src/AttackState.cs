@@ -44,7 +44,7 @@ public class AttackState : AWCGActionState {
         if (null != this._m_soSkillRefObj) {
             this._m_soSkillLevelObj = this._m_soSkillRefObj.getLevelInfo(_skillLevel);
         }
-        this._m_factionSpeed = this._m_lActionTime > 0 ? this._m_soSkillLevelObj.action_time * (1.0f) / this._m_lActionTime : 1;
+        this._m_factionSpeed = (this._m_lActionTime > 0 && null != this._m_soSkillLevelObj) ? this._m_soSkillLevelObj.action_time * (1.0f) / this._m_lActionTime : 1;
 
         // -1 marks a state restored from a buffer: on the first CheckState the cursors skip to the
         // point reached, so audio and sfx already past are not all replayed at once.
