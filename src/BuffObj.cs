@@ -280,11 +280,11 @@ public class BuffObj
 			return false;
 		}
 		float lShield = this._m_lShield;
-		// The shield is reduced first, and the new value is used for the damage left over. With
-		// shield 30 and damage 50, the shield drops to 0 and 50 damage remains; with shield 80 and
-		// damage 50, the shield drops to 30 and the damage becomes 20.
+		// The shield is reduced first, and the prior value is used for the damage left over. With
+		// shield 30 and damage 50, the shield drops to 0 and 20 damage remains; with shield 80 and
+		// damage 50, the shield drops to 30 and the damage becomes 0.
 		this._m_lShield = Math.Max(0f, this._m_lShield - _value);
-		_value = Math.Max(0f, _value - this._m_lShield);
+		_value = Math.Max(0f, _value - lShield);
 		this._m_sBuffMgr._onShieldChg(this, this._m_lShield - lShield);
 		return true;
 	}
