@@ -70,7 +70,16 @@ namespace GarvaFen
         /// </summary>
         protected void _writeFileThread()
         {
-            _m_rcResourceCore._addPatchFile(_m_viVersionInfo, _m_bWWWBytes, this);
+            try
+            {
+                _m_rcResourceCore._addPatchFile(_m_viVersionInfo, _m_bWWWBytes, this);
+            }
+            catch (System.Exception)
+            {
+                _m_bWWWBytes = null;
+                ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(setDealFail));
+                return;
+            }
             // Set to the full size once unpacking returns, so progress reads complete even if the
             // last report fell short.
             _m_lUnzipSize = _m_viVersionInfo.fileSize;
