@@ -200,6 +200,8 @@ namespace GarvaFen {
         public void setItemCount(int _count) {
             _m_iTotalCount = _count;
             _m_bNeedForceRefresh = true;
+            // Zeroing the size makes the next checkWndSize recompute line count and content size.
+            _m_fWidth = 0;
             
             refreshAllItem(_refreshItemwnd);
         }
@@ -209,9 +211,11 @@ namespace GarvaFen {
                 return;
             }
 
-            // Slot i is bound to entry i + _m_iStartItemIdx. Nothing here checks that index
-            // against totalCount.
+            // Slot i is bound to entry i + _m_iStartItemIdx. Slots past totalCount are skipped.
             for (int i = 0; i < _m_lShowItemList.Count; ++i) {
+                if (i + _m_iStartItemIdx >= _m_iTotalCount) {
+                    break;
+                }
                 _refreshAction(_m_lShowItemList[i], i + _m_iStartItemIdx);
             }
         }
@@ -344,7 +348,11 @@ namespace GarvaFen {
                 // Pool size is per-line count × shown lines, e.g. 2 × 6 = 12 cells.
                 int _needTotalItemCount = _m_iPerUnitItemCount * _m_iShowLineCount;
                 while (_m_lTotalItemList.Count < _needTotalItemCount) {
+                    int _preCount = _m_lTotalItemList.Count;
                     _addItemWnd();
+                    if (_m_lTotalItemList.Count == _preCount) {
+                        break;
+                    }
                 }
                 while (_m_lTotalItemList.Count > _needTotalItemCount) {
                     _removeItemWnd(_m_lTotalItemList[_m_lTotalItemList.Count - 1]);
@@ -353,6 +361,9 @@ namespace GarvaFen {
                 // needs at least that many slots.
                 while (_m_lShowItemList.Count < _needTotalItemCount) {
                     _m_lShowItemList.Add(null);
+                }
+                while (_m_lShowItemList.Count > _needTotalItemCount) {
+                    _m_lShowItemList.RemoveAt(_m_lShowItemList.Count - 1);
                 }
 
                 _m_bNeedForceRefresh = true;
@@ -433,12 +444,15 @@ namespace GarvaFen {
             }
 
             _m_iTmpi2 = 0;
-            // Empty slots take free cells in pool order. This relies on there being at least as
-            // many free cells as empty slots.
+            // Empty slots take free cells in pool order. Slots left when free cells run out stay
+            // empty.
             for (_m_iTmpi = 0; _m_iTmpi < _m_lShowItemList.Count; ++_m_iTmpi) {
                 if (null == _m_lShowItemList[_m_iTmpi]) {
-                    while (_m_lTotalItemList[_m_iTmpi2].itemIdx != -1) {
+                    while (_m_iTmpi2 < _m_lTotalItemList.Count && _m_lTotalItemList[_m_iTmpi2].itemIdx != -1) {
                         _m_iTmpi2++;
+                    }
+                    if (_m_iTmpi2 >= _m_lTotalItemList.Count) {
+                        break;
                     }
                     _m_wTmpItem = _m_lTotalItemList[_m_iTmpi2];
                     _m_iTmpi2++;
