@@ -77,7 +77,7 @@ namespace GarvaFen {
         /// The container mono is released last, after its items are detached and released.
         /// Afterwards wnd is null.
         /// </summary>
-        public void discard() {
+        public override void discard() {
             this.hideWnd();
             this.clearAll();
             this._onDiscard();

@@ -34,7 +34,7 @@ namespace GarvaFen {
             _onReset();
         }
 
-        public void discard() {
+        public override void discard() {
             hideWnd();
             clearAll();
             _onDiscard();
