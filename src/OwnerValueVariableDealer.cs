@@ -14,6 +14,6 @@ public class OwnerValueVariableDealer : VariableDealer
         {
             return 0;
         }
-        return WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(ownerActor, ownerActor.Owner, variableObj.variableInfo, _variableInfo, _timeline);
+        return WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(ownerActor.Owner, ownerActor, variableObj.variableInfo, _variableInfo, _timeline);
     }
 }
