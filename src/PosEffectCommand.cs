@@ -235,9 +235,9 @@ public class PosEffectCommand : _ABasicCommand
 
     public override byte[] toByteBuff()
     {
-        // Size is 16 for sid plus source x and z, 2 plus 8 per id, 4 for target, then the variable
-        // info or a 2-byte empty marker; three ids with no variables give 16+26+4+2=48 bytes.
-        ALProtocolBuf aBuff = ALBasicProtocolPack.ALProtocolBuf.allocate(16 + (2 + _m_lPosEffectList.Count * 8) + 4 + ((_m_viVariableInfo == null) ? 2 : _m_viVariableInfo.getSize()));
+        // Size is 16 for sid plus source x and z, 2 plus 8 per id, 8 for target, then the variable
+        // info or a 2-byte empty marker; three ids with no variables give 16+26+8+2=52 bytes.
+        ALProtocolBuf aBuff = ALBasicProtocolPack.ALProtocolBuf.allocate(16 + (2 + _m_lPosEffectList.Count * 8) + 8 + ((_m_viVariableInfo == null) ? 2 : _m_viVariableInfo.getSize()));
         aBuff.putLong(_m_sActor.Sid);
         aBuff.putInt(_m_vPos.x);
         aBuff.putInt(_m_vPos.z);
