@@ -41,8 +41,12 @@ public class PutHeroBuildingCommand : _ABasicCommand
 	public override void Do(WCGBattleMgr _mgr, Int64 _timeLineMS)
 	{
 		WCGBattleTeam _tmpTeam = _mgr.GetTeam(_m_iGroupId);
-		// The hero info is read before the unlock check and is used without a null check.
+		// The hero info is read before the unlock check.
 		WCGActorHeroMgr.WCGActorHeroInfo _tmpInfo = _tmpTeam.heroMgr.getActorHeroInfo(_m_lHeroId);
+		if ( _tmpInfo == null )
+		{
+			return;
+		}
 		if ( !_tmpTeam.CanUnlockHero() )
 		{
 			return;

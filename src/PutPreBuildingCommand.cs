@@ -39,6 +39,10 @@ public class PutPreBuildingCommand : _ABasicCommand
 	{
 		WCGBattleTeam _tmpTeam = _mgr.GetTeam(_m_iGroupId);
 		WCGActorCardMgr.CardProduce _tmpP = _tmpTeam.CardMgr.GetProduce(_m_lActorId);
+        if (_tmpP == null)
+        {
+            return;
+        }
         // If the card already has a condition actor, the prerequisite building exists, so nothing
         // is built.
         if(_tmpP.ConditionActor != null)
