@@ -629,7 +629,7 @@ public class SingleValueRangeSeniorDealer : SingleCondtionDealer
         float value = _actor.GetValue(condition.ValueType);
         // Both bounds are evaluated at run time with the actor as both source and target.
         float min = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, condition.variableMin, _variableInfo, _timeline);
-        float max = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, condition.variableMin, _variableInfo, _timeline);
+        float max = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, _actor, condition.variableMax, _variableInfo, _timeline);
         // The result follows WCGFloatRange.inRange on the computed min and max.
         return WCGFloatRange.inRange(value, min, max);
     }
