@@ -34,6 +34,10 @@ public class SingleMoveDealer : EffectDealer
         }
 
         WCGActorLogic centerTarget = WCGBattleCommon.GetTarget(_caster, _target, effectInfo.centerTargetType);
+        if (centerTarget == null)
+        {
+            return;
+        }
 
         // Pooled list; the finally block returns it even on the early exits.
         List<WCGPointInfo> actorCachePathList = _battleMgr.popNewPointList();
