@@ -39,11 +39,14 @@ public class WCGABActionChangeProduceActorLvl : _AWCGBasicABAction {
 		}
 
 		if (_m_num > 0) {
-			// Only the first card in the list is checked: it allows the add when its produceCount
+			// Only the card with the given actor data is checked: it allows the add when its produceCount
 			// is at most 1, otherwise the result is FAIL. An empty card list falls through to
 			// success.
 			for (int i = 0; i < _team.CardMgr.Count; i++) {
 				var _card = _team.CardMgr[i];
+				if (_card.ActorData != _refObj) {
+					continue;
+				}
 				if (_card.produceCount <= 1) {
 					WCGSingleton<WCGBattleInteract>.instance.AddProduceActor(_refObj, _actorLevel, _team, _m_num);
 					return EWCGABActionRes.DONE_SUC;
