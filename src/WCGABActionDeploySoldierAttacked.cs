@@ -65,8 +65,8 @@ public class WCGABActionDeploySoldierAttacked : _AWCGBasicABAction
                 return EWCGABActionRes.FAIL;
             }
         }
-        // Even when every soldier and hero is placed, the result is FAIL.
-        return EWCGABActionRes.FAIL;
+        // When every soldier and hero is placed, the result is DONE_SUC.
+        return EWCGABActionRes.DONE_SUC;
     }
 
      /// <summary>
