@@ -91,8 +91,9 @@ public class WCGABActionExecOperationRnd : _AWCGBasicABAction
     }
 
     /// <summary>
-    /// Parses "recommend:type"; both the actor type and the operation type are parsed from the
-    /// second field.
+    /// Parses "recommend:actorType:operationType"; the actor type and the operation type are parsed
+    /// from the second and third fields. Without a third field ("recommend:type") both come from the
+    /// second.
     /// </summary>
     public static WCGABActionExecOperationRnd read(string _infoStr)
     {
@@ -102,7 +103,7 @@ public class WCGABActionExecOperationRnd : _AWCGBasicABAction
             string[] infos = _infoStr.Split(':');
             op._m_recomendCondition = int.Parse(infos[0]);
             op._m_actorType = (EWCGActorType) Enum.Parse(typeof (EWCGActorType), infos[1]);
-            op._m_operationType = (EWCGOperationType) Enum.Parse(typeof (EWCGOperationType), infos[1]);
+            op._m_operationType = (EWCGOperationType) Enum.Parse(typeof (EWCGOperationType), infos[infos.Length > 2 ? 2 : 1]);
         }
         catch (Exception)
         {
