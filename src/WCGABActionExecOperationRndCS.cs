@@ -58,7 +58,7 @@ public class WCGABActionExecOperationRndCS : _AWCGBasicABAction
         {
             int indexOp = _infoStr.LastIndexOf(':');
 
-            string paramStr = _infoStr.PadLeft(indexOp);
+            string paramStr = _infoStr.PadLeft(Math.Max(indexOp, 0));
 
             string[] paramEnds = paramStr.Split('@');
 
