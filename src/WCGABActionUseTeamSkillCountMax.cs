@@ -143,6 +143,9 @@ public class WCGABActionUseTeamSkillCountMax : _AWCGBasicABAction
             }
         }
 
+          if (cityActor == null){
+            return true;
+          }
           bool valid = WCGBattleCommon.IsInSqrRange(_actor.CenterPos, cityActor.CenterPos, _distanceCity, _distanceCity * _distanceCity);
           //在范围内不使用主动技能
           if(!valid){
