@@ -165,7 +165,7 @@ public class WCGAINodeRef {
             } else if (_name.Equals("tar_a", StringComparison.OrdinalIgnoreCase)) {
                 _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, false, true, false);
             } else if (_name.Equals("tar_b", StringComparison.OrdinalIgnoreCase)) {
-                _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, true, true, false);
+                _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, true, false, false);
             } else if (_name.Equals("tar_a_b", StringComparison.OrdinalIgnoreCase)) {
                 _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, false, false, false);
             } else if(_name.Equals("tar_o", StringComparison.OrdinalIgnoreCase)) {
@@ -173,7 +173,7 @@ public class WCGAINodeRef {
             } else if (_name.Equals("tar_a_o", StringComparison.OrdinalIgnoreCase)) {
                 _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, false, true, true);
             } else if (_name.Equals("tar_b_o", StringComparison.OrdinalIgnoreCase)) {
-                _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, true, true, true);
+                _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, true, false, true);
             } else if (_name.Equals("tar_a_b_o", StringComparison.OrdinalIgnoreCase)) {
                 _obj._m_atTarInfo = _AWCGBasicAITar.readAITar(_value, false, false, true);
             } else if(_name.Equals("action", StringComparison.OrdinalIgnoreCase)) {
