@@ -16,12 +16,11 @@ public class WCGAITriggerCampLose : _AWCGBasicAITrigger
     }
 
     /// <summary>
-    /// Reports CAMP_WIN, the same type as WCGAITriggerCampWin. Callers that switch on triggerType
-    /// cannot tell the two apart.
+    /// Reports CAMP_LOSE, so callers that switch on triggerType can tell it apart from WCGAITriggerCampWin.
     /// </summary>
     public override EWCGAITriggerType triggerType{
         get{
-            return EWCGAITriggerType.CAMP_WIN;
+            return EWCGAITriggerType.CAMP_LOSE;
         }
     }
 
