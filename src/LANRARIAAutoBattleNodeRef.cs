@@ -184,7 +184,11 @@ public class LANRARIAAutoBattleNodeRef
                     _obj._m_lActionPreTriggerList = new List<WCGABTriggerObj>();
                 }
 
-                _obj._m_lActionPreTriggerList.AddRange(WCGABTriggerObj.readTriggerList(_value));
+                List<WCGABTriggerObj> triggerList = WCGABTriggerObj.readTriggerList(_value);
+                if (triggerList != null)
+                {
+                    _obj._m_lActionPreTriggerList.AddRange(triggerList);
+                }
                 
             }
 			else if (_name.Equals ("done_trigger", System.StringComparison.OrdinalIgnoreCase))
@@ -194,7 +198,11 @@ public class LANRARIAAutoBattleNodeRef
 					_obj._m_lActionDoneTriggerList = new List<WCGABTriggerObj>();
 				}
 
-				_obj._m_lActionDoneTriggerList.AddRange(WCGABTriggerObj.readTriggerList(_value));
+				List<WCGABTriggerObj> triggerList = WCGABTriggerObj.readTriggerList(_value);
+				if (triggerList != null)
+				{
+					_obj._m_lActionDoneTriggerList.AddRange(triggerList);
+				}
 
 			}
 		}

@@ -48,7 +48,11 @@ public class WCGABTimerNodeRef
                 {
                     _obj._m_lTimerTriggerList = new List<WCGABTriggerObj>();
                 }
-                _obj._m_lTimerTriggerList.AddRange(WCGABTriggerObj.readTriggerList(_value));
+                List<WCGABTriggerObj> triggerList = WCGABTriggerObj.readTriggerList(_value);
+                if (triggerList != null)
+                {
+                    _obj._m_lTimerTriggerList.AddRange(triggerList);
+                }
             }
         }
         );

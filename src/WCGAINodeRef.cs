@@ -182,12 +182,18 @@ public class WCGAINodeRef {
                 if(null == _obj._m_lActionPreTriggerList) {
                     _obj._m_lActionPreTriggerList = new List<WCGAITriggerObj>();
                 }
-                _obj._m_lActionPreTriggerList.AddRange(WCGAITriggerObj.readTriggerList(_value));
+                var _readList = WCGAITriggerObj.readTriggerList(_value);
+                if (null != _readList) {
+                    _obj._m_lActionPreTriggerList.AddRange(_readList);
+                }
             } else if(_name.Equals("done_trigger", StringComparison.OrdinalIgnoreCase)) {
                 if (null == _obj._m_lActionDoneTriggerList) {
                     _obj._m_lActionDoneTriggerList = new List<WCGAITriggerObj>();
                 }
-                _obj._m_lActionDoneTriggerList.AddRange(WCGAITriggerObj.readTriggerList(_value));
+                var _readList = WCGAITriggerObj.readTriggerList(_value);
+                if (null != _readList) {
+                    _obj._m_lActionDoneTriggerList.AddRange(_readList);
+                }
             }
         });
 

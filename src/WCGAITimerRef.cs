@@ -99,7 +99,10 @@ public class WCGAITimerNodeRef {
                 if(null == _obj._m_lTimerTriggerList) {
                     _obj._m_lTimerTriggerList = new List<WCGAITriggerObj>();
                 }
-                _obj._m_lTimerTriggerList.AddRange(WCGAITriggerObj.readTriggerList(_value));
+                var _readList = WCGAITriggerObj.readTriggerList(_value);
+                if (null != _readList) {
+                    _obj._m_lTimerTriggerList.AddRange(_readList);
+                }
             }
         });
         return _info;

@@ -62,7 +62,10 @@ public class WCGAITriggerInfo {
                 if(null == _obj._m_lTriggerList) {
                     _obj._m_lTriggerList = new List<WCGAITriggerObj>();
                 }
-                _obj._m_lTriggerList.AddRange(WCGAITriggerObj.readTriggerList(_value));
+                var _readList = WCGAITriggerObj.readTriggerList(_value);
+                if (null != _readList) {
+                    _obj._m_lTriggerList.AddRange(_readList);
+                }
             }
         });
 
