@@ -59,6 +59,7 @@ public class WCGActorBuffMgr
         this.immunityChaosCount = 0;
         this.hideBloodBar = 0;
         this.cannotSelectedCount = 0;
+        this.ignoreCollideCount = 0;
         this.cannotCrit = 0;
 
         this._m_sActor.SetTaunt(null);
