@@ -56,7 +56,8 @@ public class WCGActorCommandMgr
                         });
                     _m_sBattleMgr.Pause();
 
-                    break;
+                    commandList.RemoveRange(0, i);
+                    return;
                 }
 
                 command.Do(_m_sBattleMgr, _timeLineMS);
@@ -82,8 +83,8 @@ public class WCGActorCommandMgr
 
         }
 
-        // Reached when every entry was run or null. A break from the desync branch also lands here
-        // and clears the paused commands along with the rest.
+        // Reached when every entry was run or null. The desync branch returns before this point
+        // and keeps the paused commands.
         commandList.Clear();
     }
 
