@@ -551,7 +551,7 @@ public class WCGActorHeroMgr
 			{
 				_m_alActorLvl = _m_arActorRef.GetLevelInfo(_m_iLevel);
 
-				_m_hsHeroSkill = _m_alActorLvl.heroSkill;
+				_m_hsHeroSkill = _m_alActorLvl != null ? _m_alActorLvl.heroSkill : null;
 
 				if(_m_hsHeroSkill != null)
 				{
@@ -566,19 +566,24 @@ public class WCGActorHeroMgr
 			_m_eHeroState = EWCGHeroState.CAN_DISPATCH;
 			_m_lCurStateStartTime = 0;
 
-			// Runs even when actorRef is null; then actorLevel is null and this line throws, so
-			// unresolved heroes never reach the list.
-			_m_arConditionBuildingRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorLevel.condition_actor.Id);
-			if(_m_arConditionBuildingRef != null)
+			// Skipped when actorLevel is null, so unresolved heroes are left for the filter in
+			// initHeroList.
+			if(actorLevel != null)
 			{
-				_m_arConditionBuildingLevel = _m_arConditionBuildingRef.GetLevelInfo(actorLevel.condition_actor.level);
+				_m_arConditionBuildingRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorLevel.condition_actor.Id);
+				if(_m_arConditionBuildingRef != null)
+				{
+					_m_arConditionBuildingLevel = _m_arConditionBuildingRef.GetLevelInfo(actorLevel.condition_actor.level);
+				}
 			}
-			// Assumes the condition building level resolved; if it did not,
-			// _m_arConditionBuildingLevel is null here.
-			_m_arConditionPrimeBuildingRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_arConditionBuildingLevel.premise_building.Id);
-			if(_m_arConditionPrimeBuildingRef != null)
+			// Only looked up when the condition building level resolved.
+			if(_m_arConditionBuildingLevel != null)
 			{
-				_m_arConditionPrimeBuildingLevel = _m_arConditionPrimeBuildingRef.GetLevelInfo(_m_arConditionBuildingLevel.premise_building.level);
+				_m_arConditionPrimeBuildingRef = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_arConditionBuildingLevel.premise_building.Id);
+				if(_m_arConditionPrimeBuildingRef != null)
+				{
+					_m_arConditionPrimeBuildingLevel = _m_arConditionPrimeBuildingRef.GetLevelInfo(_m_arConditionBuildingLevel.premise_building.level);
+				}
 			}
 		}
 
@@ -1153,7 +1158,7 @@ public class WCGActorHeroMgr
 
 			// Flips the state directly without _setState, so the state start time is kept from the
 			// previous state.
-			if(_m_eHeroState == EWCGHeroState.CAN_DISPATCH)
+			if(_m_eHeroState == EWCGHeroState.CAN_DISPATCH && _m_alActor != null)
 			{
 				_m_alActor.AI.setOpState(EWCGActorOpState.BATTLE, _timeline);
 				_m_eHeroState = EWCGHeroState.DISPATCHED;
@@ -1199,8 +1204,8 @@ public class WCGActorHeroMgr
 			// found is used.
 			_m_alActor = _m_sHeroMgr._m_btBattleTeam.ActorMgr.getHeroActor(_m_arActorRef.id);
 
-			_m_alPremise = _m_sHeroMgr._m_btBattleTeam.ActorMgr.getFirstActor(_m_arConditionPrimeBuildingRef.id);
-			_m_alCondition = _m_sHeroMgr._m_btBattleTeam.ActorMgr.getFirstActor(_m_arConditionBuildingRef.id);
+			_m_alPremise = _m_arConditionPrimeBuildingRef != null ? _m_sHeroMgr._m_btBattleTeam.ActorMgr.getFirstActor(_m_arConditionPrimeBuildingRef.id) : null;
+			_m_alCondition = _m_arConditionBuildingRef != null ? _m_sHeroMgr._m_btBattleTeam.ActorMgr.getFirstActor(_m_arConditionBuildingRef.id) : null;
 
 			_m_TempOperation = null;
 		}
