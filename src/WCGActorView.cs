@@ -305,7 +305,7 @@ public class WCGActorView {
 
         // Attack and move flags are cleared only on an active animator, so a cached model does not
         // resume its last action.
-        if (_m_a3DAnim.isActiveAndEnabled)
+        if (_m_a3DAnim != null && _m_a3DAnim.isActiveAndEnabled)
         {
             _m_a3DAnim.SetBool("attack", false);
             _m_a3DAnim.SetBool("move", false);
