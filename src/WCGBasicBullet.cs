@@ -416,7 +416,8 @@ public abstract class WCGBasicBullet
             }
             else
             {
-                _m_sCaster.BelongTeam.BattleMgr.SfxMgr.tryLoadCacheGo(sSfxRef,
+                WCGSfxRefObj sLoadSfxRef = sSfxRef;
+                _m_sCaster.BelongTeam.BattleMgr.SfxMgr.tryLoadCacheGo(sLoadSfxRef,
                     (WCGSfxMono _go) =>
                     {
                         if (null == _go)
@@ -427,11 +428,11 @@ public abstract class WCGBasicBullet
                         // to the cache.
                         if (null == _m_gBulletRootObj)
                         {
-                            _AWCGGStageBattle.instance.BattleMgr.SfxMgr.AddToCache(sSfxRef.sfx_index, _go);
+                            _AWCGGStageBattle.instance.BattleMgr.SfxMgr.AddToCache(sLoadSfxRef.sfx_index, _go);
                             
                             return;
                         }
-                        addSfx(sSfxRef, _go);
+                        addSfx(sLoadSfxRef, _go);
                     }
                     );
             }
