@@ -146,6 +146,7 @@ public class WCGBattleCameraControl : WCGSingleton<WCGBattleCameraControl>, Garv
 			{
 				WCGSingleton<WCGBattleCameraControl>.instance.setViewWorld(_m_vCenterPos +  (this._m_vTargetVector - this._m_vCenterPos)* this._m_fProcessTime);
 				GarvaFen.ALMonoTaskMgr.instance.addNextFrameTask(this);
+				return;
 			}
 
 			// 镜头参考目标移动交互机制完成
