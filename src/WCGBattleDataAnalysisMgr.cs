@@ -723,6 +723,10 @@ public class WCGBattleDataAnalysisMgr
             return null;
         }
         List<ActorBattleData> _dataList = _getCorrectList( _logic.ActorRef.actor_type );
+        if( _dataList == null )
+        {
+            return null;
+        }
 
        
         for( int i = 0; i < _dataList.Count; i++ )
