@@ -40,7 +40,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 			for (int j = 0; j < _m_iHeight; ++j)
 			{
 				WCGPointInfo _point = new WCGPointInfo(i, j, _mapData[i, j]);
-				_m_arrPathPoint[i * _m_iWidth + j] = _point;
+				_m_arrPathPoint[i * _m_iHeight + j] = _point;
 				WCGArea _area = null;
 				// A cell is added to every area that contains it, so areas may overlap and a
 				// cell's belongAreaList may hold several entries or none.
@@ -140,7 +140,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return null;
 		}
-		return _m_arrPathPoint[_x * _m_iWidth + _y];
+		return _m_arrPathPoint[_x * _m_iHeight + _y];
 	}
 
 	public bool CreateAble(DLMapPos _centerPos, int _groupId, WCGActorRefObj _actor, int _searchDis, out DLMapPos _pos)
@@ -316,7 +316,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			for (int j = _yStart; j < _yEnd; ++j)
 			{
-				_m_arrPathPoint[i * _m_iWidth + j].occupy(_actor);
+				_m_arrPathPoint[i * _m_iHeight + j].occupy(_actor);
 			}
 		}
 		// Only units whose view is shared with the local team refresh the fog after moving.
@@ -375,7 +375,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			for (int j = _yStart; j < _yEnd; ++j)
 			{
-				_m_arrPathPoint[i * _m_iWidth + j].leave(_actor);
+				_m_arrPathPoint[i * _m_iHeight + j].leave(_actor);
 			}
 		}
 		if (!WCGBattleCommon.IsShareView(_actor.BelongTeam.BattleMgr.SelfTeam, _actor.BelongTeam))
@@ -458,7 +458,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return false;
 		}
-		return _m_arrPathPoint[_x * _m_iWidth + _y].walkable(_srcHeight, _weight, _moveType, _ignoreCollide);
+		return _m_arrPathPoint[_x * _m_iHeight + _y].walkable(_srcHeight, _weight, _moveType, _ignoreCollide);
 	}
 
 	public bool Buildable(short _srcHeight, DLMapPos _point, EWCGMoveType _moveType, bool _is_ground_building)
@@ -467,7 +467,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return false;
 		}
-		return _m_arrPathPoint[_point.x * _m_iWidth + _point.z].buildAble(_srcHeight, _moveType, _is_ground_building);
+		return _m_arrPathPoint[_point.x * _m_iHeight + _point.z].buildAble(_srcHeight, _moveType, _is_ground_building);
 	}
 
 	public bool Buildable(short _srcHeight, int _x, int _z, EWCGMoveType _moveType, bool _is_ground_building)
@@ -476,7 +476,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return false;
 		}
-		return _m_arrPathPoint[_x * _m_iWidth + _z].buildAble(_srcHeight, _moveType, _is_ground_building);
+		return _m_arrPathPoint[_x * _m_iHeight + _z].buildAble(_srcHeight, _moveType, _is_ground_building);
 	}
 
 	public bool Buildable(DLMapPos _point, WCGActorRefObj _actor)
@@ -511,7 +511,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 					return false;
 				}
 				// Every cell is compared against the height of the centre cell.
-				if (!_m_arrPathPoint[i * _m_iWidth + j].buildAble(_height, _actor.move_type, _actor.is_ground_building))
+				if (!_m_arrPathPoint[i * _m_iHeight + j].buildAble(_height, _actor.move_type, _actor.is_ground_building))
 				{
 					return false;
 				}
@@ -551,7 +551,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 				{
 					return false;
 				}
-				_point = _m_arrPathPoint[i * _m_iWidth + j];
+				_point = _m_arrPathPoint[i * _m_iHeight + j];
 				if (!_point.buildAble(_height, _actor.move_type, _actor.is_ground_building))
 				{
 					return false;
@@ -824,7 +824,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return -2000;
 		}
-		return _m_arrPathPoint[_x * _m_iWidth + _y].height;
+		return _m_arrPathPoint[_x * _m_iHeight + _y].height;
 	}
 
 	/// <summary>
@@ -842,7 +842,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		int _nearX = _endX;
 		int _nearZ = _endZ;
 		float _endHeight;
-		float _height = _m_arrPathPoint[_endX * _m_iWidth + _endZ].height;
+		float _height = _m_arrPathPoint[_endX * _m_iHeight + _endZ].height;
 		if (System.Math.Abs(_x - _nearX) < 0.2f)
 		{
 			if (_z > _nearZ)
@@ -854,7 +854,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 				_nearZ--;
 			}
 
-			_endHeight = _m_arrPathPoint[_nearX * _m_iWidth + _nearZ].height;
+			_endHeight = _m_arrPathPoint[_nearX * _m_iHeight + _nearZ].height;
 			return (_height - (_height - _endHeight) * System.Math.Abs(_endZ - _z)) * 0.01f;
 		}
 		else if (System.Math.Abs(_z - _nearZ) < 0.2f)
@@ -868,7 +868,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 				_nearX--;
 			}
 			
-			_endHeight = _m_arrPathPoint[_nearX * _m_iWidth + _nearZ].height;
+			_endHeight = _m_arrPathPoint[_nearX * _m_iHeight + _nearZ].height;
 			return (_height - (_height - _endHeight) * System.Math.Abs(_endX - _x)) * 0.01f;
 		}
 		
@@ -889,7 +889,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 			_nearZ--;
 		}
 		
-		_endHeight = _m_arrPathPoint[_nearX * _m_iWidth + _nearZ].height;
+		_endHeight = _m_arrPathPoint[_nearX * _m_iHeight + _nearZ].height;
 		return (_height - (_height - _endHeight) * (System.Math.Abs(_endX - _x) + System.Math.Abs(_endZ - _z)) * 0.5f) * 0.01f;
 	}
 	public bool pointEnable(int _x, int _y, int _weight, EWCGMoveType _moveType, bool _ignoreCollide)
@@ -898,7 +898,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return false;
 		}
-		return _m_arrPathPoint[_x * _m_iWidth + _y].pointEnable(_weight, _moveType, _ignoreCollide);
+		return _m_arrPathPoint[_x * _m_iHeight + _y].pointEnable(_weight, _moveType, _ignoreCollide);
 	}
 	public bool walkable(int _x, int _y, short _srcHeight, int _weight, EWCGMoveType _moveType, bool _ignoreCollide)
 	{
@@ -906,7 +906,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return false;
 		}
-		return _m_arrPathPoint[_x * _m_iWidth + _y].walkable(_srcHeight, _weight, _moveType, _ignoreCollide);
+		return _m_arrPathPoint[_x * _m_iHeight + _y].walkable(_srcHeight, _weight, _moveType, _ignoreCollide);
 	}
 	public bool viewable(int _x, int _y, short _srcHeight, EWCGMoveType _moveType)
 	{
@@ -914,7 +914,7 @@ public class WCGBattleMapMgr : _IDLBasicMapData
 		{
 			return false;
 		}
-		return _m_arrPathPoint[_x * _m_iWidth + _y].viewable(_srcHeight, _moveType);
+		return _m_arrPathPoint[_x * _m_iHeight + _y].viewable(_srcHeight, _moveType);
 	}
 	#endregion
 
