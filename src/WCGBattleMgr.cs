@@ -460,6 +460,9 @@ public class WCGBattleMgr: _IWCGRndMaker
         // mismatched serial. It also wakes a waiting logic thread.
         end();
 
+        _m_mLogicMutex.WaitOne();
+        try {
+
         commandMgr.Clear();
         serverCommandMgr.Clear();
 
@@ -565,6 +568,9 @@ public class WCGBattleMgr: _IWCGRndMaker
         ALMonoTaskMgr.instance.addNextFrameTask(new WCGBattleAudioTickTask(this, _m_iBattleSerialize));
 
         onBattleStart(_m_lLogicTimeMS);
+        } finally {
+            _m_mLogicMutex.ReleaseMutex();
+        }
     }
 
     protected List<_AWCGBasicTickMonoTask> _m_lTickTaskList = new List<_AWCGBasicTickMonoTask>();
