@@ -19,7 +19,7 @@ public class WCGBattleSegmentGuideMgr
     }
 
     /// <summary>
-    /// After discard, refresh and continuousDisplay do nothing. The instance is never rebuilt
+    /// After discard, refresh and continuousDisplay do nothing until a mono is registered again. The instance is never rebuilt
     /// because _g_instance stays non-null.
     /// </summary>
     public void discard() {
@@ -77,6 +77,9 @@ public class WCGBattleSegmentGuideMgr
 			return;
 		}
 		
+		if(null == _m_lSegmentGuideObjList) {
+			_m_lSegmentGuideObjList = new List<WCGBattleSegmentGuideMono>();
+		}
 	    _m_lSegmentGuideObjList.Add(_segmentGuideMono);
 	}
 
