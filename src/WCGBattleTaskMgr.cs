@@ -309,12 +309,36 @@ public class WCGBattleTaskMgr
 				{
 					continue;
 				}
-				WCGBattleTaskInfo finalInfo = new WCGBattleTaskInfo(refInfo, this);
+				WCGBattleTaskInfo finalInfo = _findRestoredDealingTask(taskInfo.getTaskId());
+				if (finalInfo != null)
+				{
+					_m_lCurAllTaskList.Add(finalInfo);
+					continue;
+				}
+				finalInfo = new WCGBattleTaskInfo(refInfo, this);
 				_m_lCurAllTaskList.Add(finalInfo);
 				finalInfo.formTaskInfo(taskInfo.getDealTargetList());
 			}
 
 		}
+	}
+
+	private WCGBattleTaskInfo _findRestoredDealingTask(long _taskID)
+	{
+		if (_m_lDealingTaskList == null)
+		{
+			return null;
+		}
+		for (int i = 0; i < _m_lDealingTaskList.Count; i++) {
+			WCGBattleTaskInfo task = _m_lDealingTaskList[i];
+			if (task != null
+				&& task.TaskID == _taskID
+				&& !_m_lCurAllTaskList.Contains(task))
+			{
+				return task;
+			}
+		}
+		return null;
 	}
 
 	/// <summary>
