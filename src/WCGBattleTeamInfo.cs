@@ -276,11 +276,20 @@ public class WCGBattleTeamInfo
     }
 
     /// <summary>
-    /// Uses the lists' reference hashes, so two teams that are Equals can still hash differently.
+    /// Hashes the ids as sets, matching Equals: order and duplicates do not change the hash.
     /// </summary>
     public override int GetHashCode()
     {
-        return raceId.GetHashCode() ^ actorIds.GetHashCode() ^ heroIds.GetHashCode();
+        int tHash = raceId.GetHashCode();
+        foreach (long id in actorIds.Distinct())
+        {
+            tHash ^= id.GetHashCode();
+        }
+        foreach (long id in heroIds.Distinct())
+        {
+            tHash ^= id.GetHashCode() * 31;
+        }
+        return tHash;
     }
 
     #endregion
