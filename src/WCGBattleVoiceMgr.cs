@@ -94,6 +94,7 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
         {
             WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false, false));
             _m_bIsInitYouMeSDK = false;
+            _m_lTeamId = string.Empty;
         }
         else
         {
