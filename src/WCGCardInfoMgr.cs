@@ -736,11 +736,11 @@ public class WCGRaceCardInfo {
 			return;
 		}
 		// A card is added only when it moves from not combinable to combinable while still locked.
-		// It is removed only when its chips drop below the threshold while still locked.
+		// It is removed when it becomes unlocked or its chips drop below the threshold.
 		if( _origCard.isCanCombine == false && _data.getIsUnLocked() == false && _data.getChipNum() >= _origCard.chipCombineNum ) {
 			_m_lCanCombineCardList.Add( _origCard );
 		}
-		if( _origCard.isCanCombine && _data.getIsUnLocked() == false && _data.getChipNum() < _origCard.chipCombineNum ) {
+		if( _origCard.isCanCombine && ( _data.getIsUnLocked() || _data.getChipNum() < _origCard.chipCombineNum ) ) {
 			_m_lCanCombineCardList.Remove( _origCard );
 		}
 	}
