@@ -36,14 +36,14 @@ public class WCGConditionBelong : _AWCGBasicBothCondition
 
     /// <summary>
     /// Three fields are parsed: compare type, compare target type and a bool enable flag. The
-    /// length check still asks for at least 5 fields, so shorter strings are rejected before
+    /// length check asks for at least 3 fields, so shorter strings are rejected before
     /// parsing.
     /// </summary>
     public static WCGConditionBelong read(string _str)
     {
         WCGConditionBelong ret = new WCGConditionBelong();
         string[] infoArray = _str.Split(':');
-        if (infoArray.Length < 5)
+        if (infoArray.Length < 3)
         {
             Debug.LogError("条件配置错误 - buf_ins_t_stk example: enum:buf_actor_type:ins_type:buffid:min:max... Error Str: " + _str);
             return null;
