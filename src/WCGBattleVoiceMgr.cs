@@ -198,15 +198,18 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
     }
 
     /// <summary>
-    /// Before the SDK has joined, a toggle only shows the permission tip and retries the join,
-    /// without sending the setting.
+    /// Before the SDK has joined, a toggle only shows the permission tip and, while battle voice is
+    /// on, retries the join, without sending the setting.
     /// </summary>
     public void setMicroOn(bool isOn)
     {
         if (!_m_bIsInitYouMeSDK)
         {
             WCGSingleton<WCGYouMeSDKMgr>.instance.setShowPermessionTip();
-            _initVoice();
+            if (_m_bJoinVoice)
+            {
+                _initVoice();
+            }
             return;
         }
 
@@ -224,7 +227,10 @@ public class WCGBattleVoiceMgr : WCGSingleton<WCGBattleVoiceMgr>
         if (!_m_bIsInitYouMeSDK)
         {
             WCGSingleton<WCGYouMeSDKMgr>.instance.setShowPermessionTip();
-            _initVoice();
+            if (_m_bJoinVoice)
+            {
+                _initVoice();
+            }
             return;
         }
 

@@ -253,12 +253,13 @@ public class WCGCustomBattleVoiceMgr : WCGSingleton<WCGCustomBattleVoiceMgr>
 
     public void setMicroOn(bool isOn)
     {
-        // When no channel join has succeeded, the permission tip is shown and a rejoin is tried
-        // instead of sending settings.
+        // When no channel join has succeeded, the permission tip is shown and, while in a custom
+        // battle, a rejoin is tried instead of sending settings.
         if (!_m_bIsInitYouMeSDK)
         {
             WCGYouMeSDKMgr.instance.setShowPermessionTip();
-            _onCustomRoomInfoChg();
+            if (_m_bIsJoinCustombattle)
+                _onCustomRoomInfoChg();
             return;
         }
         // Mic cannot be turned on while the speaker is off; the reverse check is in setSpeakerOn.
@@ -275,7 +276,8 @@ public class WCGCustomBattleVoiceMgr : WCGSingleton<WCGCustomBattleVoiceMgr>
         if (!_m_bIsInitYouMeSDK)
         {
             WCGYouMeSDKMgr.instance.setShowPermessionTip();
-            _onCustomRoomInfoChg();
+            if (_m_bIsJoinCustombattle)
+                _onCustomRoomInfoChg();
             return;
         }
         if(!isOn && WCGPlayerMgr.instance.playerInfo.IsMicroOn)
