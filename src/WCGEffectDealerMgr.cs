@@ -449,8 +449,8 @@ public class AddResourcesDealer : EffectDealer
 
             if (!_statistics) { tempTeam.DataAnalysisMgr.addGetCreepsResNum(info.ResourceType, resNum); }
 
-            // The event is raised with the receiver's team, not tempTeam.
-            _AWCGGStageBattle.instance.onAddResources(effectTarget.BelongTeam, info.ResourceType, resNum, WCGResourceSourcesType.ADD_RES);
+            // The event is raised with the sharing team that received the resources.
+            _AWCGGStageBattle.instance.onAddResources(tempTeam, info.ResourceType, resNum, WCGResourceSourcesType.ADD_RES);
 
             if (effectTarget.ActorView != null) effectTarget.ActorView.showResourceInfo(tempTeam, EWCGResourceTipType.ADD, info.ResourceType, (int)resNum, _timeline);
         }
@@ -559,7 +559,7 @@ public class CollectResourcesShareDealer : EffectDealer
 
             if (effectTarget.ActorView != null) effectTarget.ActorView.showResourceInfo(tempTeam, EWCGResourceTipType.ADD, info.ResourceType, (int)realAddToBaseRes, _timeline);
 
-            _AWCGGStageBattle.instance.onAddResources(effectTarget.BelongTeam, info.ResourceType, resNum, WCGResourceSourcesType.COLLECT_SHARE);
+            _AWCGGStageBattle.instance.onAddResources(tempTeam, info.ResourceType, resNum, WCGResourceSourcesType.COLLECT_SHARE);
         }
 
         
