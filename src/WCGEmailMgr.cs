@@ -438,9 +438,15 @@ public class WCGEmailMgr : WCGSingleton<WCGEmailMgr>
         {
             return;
         }
-        // Every id in the list is subtracted from the unread count, whether or not that mail was
-        // unread or is still present locally.
-        _m_iNotReadEmailNum -= _mailRewardIdList.Count;
+        // Only mails that are present locally and still unread are subtracted from the unread count.
+        foreach (long id in _mailRewardIdList.Distinct())
+        {
+            WCGEmailInfo ei = _getEmailInfo(id);
+            if (ei != null && ei.EmailState == WCGEmailState.UNREAD)
+            {
+                _m_iNotReadEmailNum--;
+            }
+        }
         removeEmailWithList(_mailRewardIdList);
         if (_m_aUnReadMailRemindAction != null)
         {
