@@ -395,6 +395,10 @@ public class WCGEquitableArenaMgr : WCGSingleton<WCGEquitableArenaMgr>
 			{
 				_m_dCurEquitableArenaInfo = eaInfo;
 			}
+			else if( eaInfo == _m_dCurEquitableArenaInfo )
+			{
+				_m_dCurEquitableArenaInfo = null;
+			}
 		}
 	}
 
