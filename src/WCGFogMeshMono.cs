@@ -105,9 +105,11 @@ public class WCGFogMeshMgr {
 			return;
 		}
 		
-		// Destroyed meshes still in the set would fail in GetComponent, so destroy or unregister
-		// meshes before the reset.
+		// Destroyed meshes still in the set are skipped, and the set is cleared afterwards.
 		foreach(WCGFogMeshMono tmp in _m_lFogMeshList) {
+			if(null == tmp) {
+				continue;
+			}
 
 			
 	       MeshRenderer mr = tmp.GetComponent<MeshRenderer>();
