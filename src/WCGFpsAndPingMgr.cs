@@ -31,6 +31,8 @@ public class WCGFpsAndPingMgr
     private float _m_fServer2ClientTime;
     private long _m_lServerTimeTag;
     private EWCGPingState _m_ePingType;
+    // 最近一次发送且尚未收到回执的心跳包时间戳，0 表示没有等待中的心跳包
+    private long _m_lHeartSendTag;
     private System.Action<float> _m_dFpsChgDelegate;
     private System.Action<EWCGPingState, long, long> _m_dPingChgDelegate;
 
@@ -264,7 +266,11 @@ public class WCGFpsAndPingMgr
         }
 
         // 继续队列
-        ALMonoTaskMgr.instance.addMonoTask(new WCGMonoTaskSendHeartPack(), 5f);
+        if (_clientTimeTag == _m_lHeartSendTag)
+        {
+            _m_lHeartSendTag = 0;
+            ALMonoTaskMgr.instance.addMonoTask(new WCGMonoTaskSendHeartPack(), 5f);
+        }
     }
 
     /** 启动 房间的心跳包 */
@@ -336,6 +342,9 @@ public class WCGFpsAndPingMgr
     /** 发送心跳包 */
     protected class WCGMonoTaskSendHeartPack : _IALBaseMonoTask
     {
+        // 等待回执的心跳包时间戳，0 表示本次为正常发送
+        private long _m_lWaitTag;
+
         /** 初始化 */
         public WCGMonoTaskSendHeartPack()
         {
@@ -344,9 +353,25 @@ public class WCGFpsAndPingMgr
         /** 任务处理 */
         public void deal()
         {
+            if (_m_lWaitTag != 0)
+            {
+                long waitTag = _m_lWaitTag;
+                _m_lWaitTag = 0;
+                // 已收到回执或已有更新的发送，则不再重发
+                if (WCGFpsAndPingMgr.instance._m_lHeartSendTag != waitTag)
+                {
+                    return;
+                }
+            }
+
             if (WCGGSClientListener.instance != null && !WCGGSClientListener.instance.isExit)
             {
-                WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_001_BasicOp.make_002_HeartPack(ALCommon.getNowTimeMill(), WCGFpsAndPingMgr.instance.serverTimeTag));
+                long sendTag = ALCommon.getNowTimeMill();
+                WCGFpsAndPingMgr.instance._m_lHeartSendTag = sendTag;
+                WCGGSClientListener.instance.sendMesByLog(WCGGSWriter_001_BasicOp.make_002_HeartPack(sendTag, WCGFpsAndPingMgr.instance.serverTimeTag));
+                // 未收到回执时重新发送
+                _m_lWaitTag = sendTag;
+                ALMonoTaskMgr.instance.addMonoTask(this, 5f);
             }
             else // 没有心跳包就设置延时
             {
