@@ -55,12 +55,14 @@ public class WCGGActivityWndLoadInfo : GarvaFen._AALBasicLoadObj
         if(null == templateItemObj)
         {
             UnityEngine.Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
+            _setLoadDone();
             return;
         }
 
 		UnityEngine.GameObject itemWnd = UnityEngine.GameObject.Instantiate(templateItemObj) as UnityEngine.GameObject;
 		if (null == itemWnd)
         {
+			_setLoadDone();
 			return;
 		}
 
@@ -71,6 +73,7 @@ public class WCGGActivityWndLoadInfo : GarvaFen._AALBasicLoadObj
 			WCGGGUIMonoActivityItemWnd monoWnd = itemWnd.GetComponent<WCGGGUIMonoActivityItemWnd>();
 			if(null == monoWnd)
             {
+				_setLoadDone();
 				return;
 			}
 
@@ -87,6 +90,7 @@ public class WCGGActivityWndLoadInfo : GarvaFen._AALBasicLoadObj
             WCGGGUIMonoActivityItemDetailWnd monoWnd = itemWnd.GetComponent<WCGGGUIMonoActivityItemDetailWnd>();
             if (null == monoWnd)
             {
+                _setLoadDone();
                 return;
             }
 
