@@ -45,8 +45,8 @@ public class WCGGBattleAddFaceLoadInfo : _AALBasicLoadObj
 		if (null == tmpObj)
 		{
 			Debug.LogError ("load res: " + _m_niFaceAssetInfo.wndObjName + " error!");
-			// If the object is missing, the load is never marked done, so waiters are never
-			// called.
+			// A missing object is still marked done, so waiters continue with goFace null.
+			_setLoadDone ();
 			return;
 		}
 

@@ -216,6 +216,11 @@ public class WCGGGUIWndBattleFace : _ATALBasicUIWnd<WCGGGUIMonoBattleFace>
     /// <param name="_faceLoadInfo"></param>
     public void addNewFace(int _groupId, long _faceId, WCGGBattleAddFaceLoadInfo _faceLoadInfo)
     {
+        // A face whose asset failed to load is done with no object to copy.
+        if (null == _faceLoadInfo.goFace)
+        {
+            return;
+        }
         WCGGGUIWndBattleFaceItem tmpGroupWnd = _getGroupFaceWnd(_groupId);
         if (null == tmpGroupWnd)
         {
