@@ -59,18 +59,21 @@ public class WCGGChapterLoadInfo : _AALBasicLoadObj
         if (tempGo == null)
         {
             Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
-            // These early returns never call _setLoadDone, so the load never reports completion in
-            // these cases.
+            // These early returns still call _setLoadDone, so the load reports completion with wnd
+            // left null.
+            _setLoadDone();
             return;
         }
         GameObject tempPrefab = Object.Instantiate(tempGo) as GameObject;
         if (tempPrefab == null)
         {
+            _setLoadDone();
             return;
         }
         WCGGGUIMonoCommonPrefabShow tempMono = tempPrefab.GetComponent<WCGGGUIMonoCommonPrefabShow>();
         if (tempMono == null)
         {
+            _setLoadDone();
             return;
         }
         _m_wnd = new WCGGGUIWndCommonPrefabShow(tempMono);
