@@ -84,15 +84,20 @@ public class WCGGGUIAddSceneLive : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneLiv
     public void showScene(EWCGWonderfulTab _viewType )
     {
         _m_lShowSerializeId++;
-        if (!isEntered)
+        if (!isInited)
         {
             enterScene();
 
+            long showId = _m_lShowSerializeId;
             regInitDelegate(delegate()
                 {
-                    // The id is read when the delegate runs, not when it is registered. A hide or
-                    // show in between means a newer id is used.
-                    WCGGGUIWndWonderful.instance.showWnd(_viewType, _m_lShowSerializeId);
+                    // The id is taken when the delegate is registered. A hide or show in between
+                    // changes the current id, and this show is then skipped.
+                    if (showId != _m_lShowSerializeId)
+                    {
+                        return;
+                    }
+                    WCGGGUIWndWonderful.instance.showWnd(_viewType, showId);
                 }
             );
         }

@@ -99,11 +99,17 @@ public class WCGGGUIAddSceneSettings : _ATWCGBasicAdditionUIScene<WCGGGUIAddScen
     {
         _m_lShowSerializeId++;
 
-        if (!isEntered)
+        if (!isInited)
         {
             enterScene();
+            // A hide or show before the scene is inited changes the id, and this show is skipped.
+            long showId = _m_lShowSerializeId;
             regInitDelegate(() =>
                 {
+                    if (showId != _m_lShowSerializeId)
+                    {
+                        return;
+                    }
                     _initShow(EWCGSettingsType.BASIC);
                 });
         }

@@ -104,11 +104,17 @@ public class WCGGGUIAddSceneShop : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneSho
         // Bumped before entering, so the serial handed to the shop window in _showShop is this
         // call's value.
         _m_lShowSerializeId++;
-        if (!isEntered)
+        if (!isInited)
         {
             enterScene();
+            // A hide or show before the scene is inited changes the id, and this show is skipped.
+            long showId = _m_lShowSerializeId;
             regInitDelegate(() =>
                 {
+                    if (showId != _m_lShowSerializeId)
+                    {
+                        return;
+                    }
                     _showShop(_shopType);
                 });
         }
