@@ -25,6 +25,7 @@ public class WCGGGUIAddSceneLoadingMist : _ATWCGBasicAdditionUIScene<WCGGGUIAddS
     #region scene
     protected override void _onEnterScene()
     {
+        _m_bIsExpandDone = false;
         WCGGGUIWndLoadingMist.instance.load(_onLoadingInited);
     }
     protected override void _onQuitScene()
