@@ -46,7 +46,12 @@ public class WCGGGUIAddSceneOutCombatTutorial : _ATWCGBasicAdditionUIScene<WCGGG
         if (null == _info)
             return;
         enterScene();
-        if (null != _m_tCurTutorialInfo && _m_tCurTutorialInfo.tutorialResInfo != _info)
+        if (null != _m_tCurTutorialInfo && _m_tCurTutorialInfo.tutorialResInfo == _info)
+        {
+            _m_tCurTutorialInfo.load(_m_tCurTutorialInfo.show);
+            return;
+        }
+        if (null != _m_tCurTutorialInfo)
             _m_tCurTutorialInfo.discard();
         WCGGAddTutorialInfo tInfo = new WCGGAddTutorialInfo(_info);
         // The window is shown once it loads. _onWndLoaded hides it first, so the show comes after
