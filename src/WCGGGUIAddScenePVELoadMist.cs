@@ -134,7 +134,7 @@ public class WCGGGUIAddScenePVELoadMist : _ATWCGBasicAdditionUIScene<WCGGGUIAddS
 
     /// <summary>
     /// Drives preview rotation. The first run shows a prefab at once, and later runs change it once
-    /// fade time has passed since that first run.
+    /// fade time has passed since the last change.
     /// </summary>
     protected class WCGMonoTaskShowPVELoadPrefab : _IALBaseMonoTask
     {
@@ -175,6 +175,7 @@ public class WCGGGUIAddScenePVELoadMist : _ATWCGBasicAdditionUIScene<WCGGGUIAddS
             {
                 if (Time.realtimeSinceStartup - _m_fStartTime >= _m_fFadeTime)
                 {
+                    _m_fStartTime = Time.realtimeSinceStartup;
                     _ATWCGBasicAdditionUIScene<WCGGGUIAddScenePVELoadMist>.instance.chgPrefabShow();
                 }
             }
