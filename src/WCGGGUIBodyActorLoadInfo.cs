@@ -79,12 +79,14 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
         if (null == preFab)
         {
             Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
+            _setLoadDone();
             return;
         }                                                             
 
         var goinst = (GameObject)GameObject.Instantiate(preFab);    
         if (null == goinst)                                           
         {
+            _setLoadDone();
             return;
         }
 
@@ -92,6 +94,7 @@ public class WCGGGUIBodyActorLoadInfo : _AALBasicLoadObj
 
         if (null == monoWnd)
         {          
+            _setLoadDone();
             return;
         }
         _m_wnd = new WCGGGUIWndBodyActorItem(monoWnd);
