@@ -749,8 +749,7 @@ public class WCGGGUIWndNoticeTabGrid : _ATALUGUISubWndBasicContainer
         // different notice after setTabList.
         if (null == _m_wSelectTab && _m_lTabItemList.Count > 0)
         {
-            _m_wSelectTab = _m_lTabItemList[0];
-            _m_wSelectTab.clickSelectButton();
+            _m_lTabItemList[0].clickSelectButton();
         }
         else if (_m_wSelectTab != null)
         {
