@@ -116,13 +116,12 @@ public class WCGGGUIWndAchievementContentGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUI
     {
         if (a.CurStepInfo == null)
         {
-            // Items without a current step move toward the end; returning 0 when only b lacks one
-            // makes them equal in that direction.
-            return 1;
+            // Items without a current step move toward the end; two such items compare equal.
+            return b.CurStepInfo == null ? 0 : 1;
         }
         if (b.CurStepInfo == null)
         {
-            return 0;
+            return -1;
         }
         int result = (b.CurStepInfo.GetState() == EWCGActivityState.REACH).CompareTo(a.CurStepInfo.GetState() == EWCGActivityState.REACH);
         if (result == 0)
