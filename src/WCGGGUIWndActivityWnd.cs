@@ -75,6 +75,7 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
 
     protected override void _onReset()
     {
+        _m_wSelectTab = null;
         if (null != _m_lActivityItemList)
         {
             WCGGGUIWndActivityItemWnd obj = null;
@@ -394,6 +395,7 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
         private EWCGGGUIActivityWndType             _m_eActivityWndType;
         private Transform                           _m_loadWndPos;
         private WCGGActivityWndLoadInfo             _m_wActivityLoadInfo;
+        private bool                                _m_bIsSelected;
 
         // public
         public System.Action<WCGGGUIWndActivityTab> clickSelectDelegate;
@@ -450,6 +452,7 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
         public override void setSelected(bool _isSelect)
         {
             base.setSelected(_isSelect);
+            _m_bIsSelected = _isSelect;
 
             if (_isSelect)
             {
@@ -529,6 +532,11 @@ public class WCGGGUIWndActivityWnd : _AWCGGGUIBasicWnd<WCGGGUIMonoActivityWnd>
                 if (!_m_wActivityLoadInfo.isLoadSuccess())
                 {
                     Debug.LogError("WCGGActivityWndLoadInfo load fail!");
+                    return;
+                }
+                if (!_m_bIsSelected)
+                {
+                    _m_wActivityLoadInfo.hideWnd();
                     return;
                 }
                 _m_wActivityLoadInfo.showWnd();
