@@ -163,8 +163,8 @@ public class WCGGGUIWndActorToolTip : _ATALBasicUIWnd<WCGGGUIMonoActorToolTip> {
                 _m_wTalentSubWnd.setItemsList( _actorRef, tmpActorLevel, _condition );
             }
 		} else {
-			ALUGUICommon.setGameObjEnable( wnd.unlockTipNode, false );
-            ALUGUICommon.setGameObjEnable( wnd.propNode, true );
+			ALUGUICommon.setGameObjEnable( wnd.unlockTipNode, true );
+            ALUGUICommon.setGameObjEnable( wnd.propNode, false );
             ALUGUICommon.setLabelTxt( wnd.txtDesc,  WCGSingleton<WCGTextTranslate>.instance.getLanguage( _actorRef.introduce ) );
 		}
     } 
