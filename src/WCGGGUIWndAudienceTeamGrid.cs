@@ -103,9 +103,9 @@ public class WCGGGUIWndAudienceTeamGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIM
             if (_battleTeam == null) {
                 continue;
             }
-            // Compares against the loop index, so a team that gets skipped leaves its slot
-            // unfilled while later teams still take later slots.
-            if (i >= _m_lItemList.Count) {
+            // Compares against the number of rows used, so a team that gets skipped takes no
+            // slot and later teams fill the next free slot.
+            if (_curUseSum >= _m_lItemList.Count) {
                 _item = addItemWnd();
                 if (_item == null) {
                     continue;
@@ -113,15 +113,14 @@ public class WCGGGUIWndAudienceTeamGrid : _AWCGGGUIBasicSubWndContainer<WCGGGUIM
                 _m_lItemList.Add(_item);
             }
             else {
-                _item = _m_lItemList[i];
+                _item = _m_lItemList[_curUseSum];
             }
             _item.showWnd();
             _item.setReplayTeam(_battleTeam);
             _curUseSum++;
         }
 
-        // Starts from the number used. If teams were skipped, this can hide rows that were just
-        // filled.
+        // Starts from the number used, so only rows left over from an earlier fill are hidden.
         for (i = _curUseSum; i < _m_lItemList.Count; ++i) {
             _m_lItemList[i].hideWnd();
         }
