@@ -79,10 +79,14 @@ public class WCGGGUIWndBagGridItem : _AWCGGGUIBasicGridItemWnd<WCGGGUIMonoBagGri
     {
         if (_count > wnd.limitCount)
         {
-            // Only counts above limitCount are written, so the ternary always takes the "+"
+            // This branch only sees counts above limitCount, so the ternary always takes the "+"
             // branch; e.g. limit 99 and count 150 shows "99+".
             string countTxt = _count > wnd.limitCount ? (wnd.limitCount.ToString() + "+") : _count.ToString();
             ALUGUICommon.setLabelTxt(wnd.itemCount, countTxt);
+        }
+        else
+        {
+            ALUGUICommon.setLabelTxt(wnd.itemCount, _count.ToString());
         }
     }
 
