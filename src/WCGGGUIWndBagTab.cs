@@ -85,7 +85,7 @@ public class WCGGGUIWndBagTab : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoBagTab>
 
     public void refreshRedTip()
     {
-        if (null == wnd)
+        if (null == wnd || null == this._m_wRedTip)
         {
             return;
         }
