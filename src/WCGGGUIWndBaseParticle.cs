@@ -211,6 +211,7 @@ public abstract class WCGGGUIWndBaseParticle : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
                         // Only the final fly leg returns the particle to the cache. A particle
                         // that was hidden mid-flight stops being rescheduled.
                         _m_wWnd.pushBackParticle(_m_oParticleGo);
+                        _m_wWnd._m_lParticleList.Remove(_m_oParticleGo);
                     }
                 }
             }
