@@ -77,8 +77,9 @@ public class WCGGGUIWndBattleAnimTips : _ATALBasicUIWnd<WCGGGUIMonoBattleAnimTip
 
         tmpItem.showTowerAnim( _killer, _beKiller );
         // The item goes back to the pool after the tower delay. If the window is discarded first,
-        // the pool field is null when this runs.
+        // the pool field is null when this runs, and the item, discarded with the pool, stays out.
         ALMonoTaskMgr.instance.addMonoTask( new ALCommonActionMonoTask( () => {
+            if ( null != _m_ucBuildDestoryAnimCacheTip )
                 _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem( tmpItem );
         } ), wnd.tipObj.scoreAnimDisableTime );
     }
@@ -95,7 +96,8 @@ public class WCGGGUIWndBattleAnimTips : _ATALBasicUIWnd<WCGGGUIMonoBattleAnimTip
 
         tmpItem.showBaseAnim( _killer, _beKiller );
         ALMonoTaskMgr.instance.addMonoTask( new ALCommonActionMonoTask( () => {
-            _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem( tmpItem );
+            if ( null != _m_ucBuildDestoryAnimCacheTip )
+                _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem( tmpItem );
         } ), wnd.tipObj.baseAnimDisableTime );
     }
 
@@ -117,7 +119,8 @@ public class WCGGGUIWndBattleAnimTips : _ATALBasicUIWnd<WCGGGUIMonoBattleAnimTip
         // Uses baseAnimDisableTime as well, so the normal notice returns to the pool on the same
         // schedule as the base notice.
         ALMonoTaskMgr.instance.addMonoTask( new ALCommonActionMonoTask( () => {
-            _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem( tmpItem );
+            if ( null != _m_ucBuildDestoryAnimCacheTip )
+                _m_ucBuildDestoryAnimCacheTip.pushBackCacheItem( tmpItem );
         } ), wnd.tipObj.baseAnimDisableTime );
     }
 }
