@@ -562,6 +562,7 @@ public class WCGGGUIWndBattleBar : _ATALBasicUIWnd<WCGGGUIMonoBattleBar>
                 }
             }
         }
+        this._m_eViewType = _viewType;
     }
 
     /// <summary>
