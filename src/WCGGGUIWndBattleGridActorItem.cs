@@ -150,9 +150,9 @@ public class WCGGGUIWndBattleGridActorItem : _ATWCGGGUIWndBattleGridItem<WCGGGUI
 			// e.g. "3.5S".
 			if (_m_alPremise != null)//前置建筑存在
 			{
-				GarvaFen.ALUGUICommon.setSliderScale(wnd.sldBuildingBar, _m_alPremise.OperationInfo.curOperationDealedRate);
 				if(_m_alPremise.OperationInfo != null)
 				{
+					GarvaFen.ALUGUICommon.setSliderScale(wnd.sldBuildingBar, _m_alPremise.OperationInfo.curOperationDealedRate);
 					GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtTime, string.Format("{0:F1}S",_m_alPremise.OperationInfo.curOperationTimeLeft));
 				}
 
@@ -295,7 +295,7 @@ public class WCGGGUIWndBattleGridActorItem : _ATWCGGGUIWndBattleGridItem<WCGGGUI
 		}
 
 		//如果生产数量达到最大了，就不能再添加了
-		if (WCGSingleton<WCGRefCoreMgr>.instance.general.max_pending_produce_count > 0 && _m_cpCardProduce.ViewProduceCount > WCGSingleton<WCGRefCoreMgr>.instance.general.max_pending_produce_count)
+		if (WCGSingleton<WCGRefCoreMgr>.instance.general.max_pending_produce_count > 0 && _m_cpCardProduce.ViewProduceCount >= WCGSingleton<WCGRefCoreMgr>.instance.general.max_pending_produce_count)
 		{
 			_AWCGGStageBattle.instance.noticeTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*pending_produce_count_max"));
 			return;
