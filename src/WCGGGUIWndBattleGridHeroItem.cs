@@ -95,10 +95,6 @@ public class WCGGGUIWndBattleGridHeroItem : _ATALBasicUISubWnd<WCGGGUIMonoBattle
 		{
 			_m_wtTexBuild.discardTexture();
 		}
-		if (_m_wHumanCostSubWnd != null)
-		{
-			_m_wHumanCostSubWnd.discard();
-		}
 		_m_bFixedView = false;
 	}
 
