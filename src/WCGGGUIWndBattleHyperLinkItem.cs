@@ -186,8 +186,9 @@ public class WCGGGUIWndBattleHyperLinkItem : _ATALBasicUISubWnd<WCGGGUIMonoBattl
 
     private Vector3 GetPos(Vector2 _screenPos)
     {
-        // _m_pPlane is never assigned, so it keeps its default value. If the ray misses the plane,
+        // _m_pPlane is the horizontal plane through the event position. If the ray misses the plane,
         // Raycast gives 0 and the camera position itself is used.
+        _m_pPlane = new Plane(Vector3.up, _m_vGoVector);
         Ray _ray = WCGCameraController.instance.controlCamera.ScreenPointToRay(_screenPos);
         float _fraycast = 0f;
         _m_pPlane.Raycast(_ray, out _fraycast);
