@@ -389,12 +389,20 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
         Vector2 _pos = GetMiniMapPos(_worldPos, 0, 0);
         notice.setUIPositon(_pos);
         notice.animationPlay(true);
-        notice.PushTipItemDelegate = _pushMiniMapNoticeBack;
+        bool _noticePushed = false;
+        notice.PushTipItemDelegate = delegate(WCGGGUIWndBattleMiniMapNotice _item)
+                                                {
+                                                    if (_noticePushed) return;
+                                                    _noticePushed = true;
+                                                    _pushMiniMapNoticeBack(_item);
+                                                };
         ALUGUICommon.setUIObjScale(notice.wnd, 1.0f);
         // The item is handed back after autoCloseDelayTime. If it was already handed back through
-        // PushTipItemDelegate, this task still runs and pushes it back a second time.
+        // PushTipItemDelegate, this task does nothing.
         ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(delegate()
                                                 {
+                                                    if (_noticePushed) return;
+                                                    _noticePushed = true;
                                                     _pushMiniMapNoticeBack(notice);
                                                 }), notice.wnd.autoCloseDelayTime);
 
@@ -489,9 +497,8 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
     public void RotationMiniMapWnd()
     {
         float _eulerAngle = WCGCameraController.instance.cameraRotation.eulerAngles.y;
-        // A yaw of exactly 0 returns before anything is stored, so turning the camera back to 0
-        // leaves the last rotation and scale on the window.
-        if (_eulerAngle == 0)
+        // A yaw of exactly 0 returns only while nothing has been turned yet.
+        if (_eulerAngle == 0 && _m_fMainCameraRotationSize == 0)
         {
             return;
         }
@@ -511,18 +518,21 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
         wnd.transform.eulerAngles = new Vector3(wnd.transform.eulerAngles.x, wnd.transform.eulerAngles.y, _m_fMainCameraRotationSize);
         if (null != _m_rVisualSpriteRectTransform)
         {
-            // Rotate is relative to the current rotation, so each new yaw adds a further -yaw turn
-            // to the view box on top of the one it already has, instead of setting it to the new
-            // angle.
-            _m_rVisualSpriteRectTransform.Rotate(new Vector3(0, 0, -_m_fMainCameraRotationSize));
+            // The view box is set to the opposite of the current yaw, replacing its previous angle.
+            _m_rVisualSpriteRectTransform.localEulerAngles = new Vector3(_m_rVisualSpriteRectTransform.localEulerAngles.x, _m_rVisualSpriteRectTransform.localEulerAngles.y, -_m_fMainCameraRotationSize);
         }
 
-        // Whole right-angle turns (0, 90, 180, 270 degrees) return here before the scale is
-        // recomputed, so the window keeps the ratio of 1 set above and never gets the height/width
-        // ratio branch below; the _rightAngle == 0 test that follows can therefore never be true.
+        // Whole right-angle turns (0, 90, 180, 270 degrees) get their scale here and return:
+        // 1 for 0 and 180, height/width for 90 and 270; the _rightAngle == 0 test that follows
+        // can therefore never be true.
         float _rightAngle = _m_fMainCameraRotationSize%90;
         if (_rightAngle == 0)
         {
+            if (_m_fMainCameraRotationSize % 180 != 0)
+            {
+                _m_fMiniMapWndRatio = _m_fMiniMapWndHeight / _m_fMiniMapWndWidth;
+            }
+            wnd.transform.localScale = new Vector3(_m_fMiniMapWndRatio, _m_fMiniMapWndRatio, 0);
             return;
         }
 
@@ -894,12 +904,20 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
         _tip.animationPlay(true);
 
         setMapItemWndEulerAngles(_tip.go.transform);
-        _tip.PushTipItemDelegate = pushBackBattleTrggerTip;
+        bool _tipPushed = false;
+        _tip.PushTipItemDelegate = delegate(WCGGGUIWndBattleTriggerTip _item)
+                                                {
+                                                    if (_tipPushed) return;
+                                                    _tipPushed = true;
+                                                    pushBackBattleTrggerTip(_item);
+                                                };
         ALUGUICommon.setUIObjScale(_tip.wnd, 1.0f);
         // The tip returns after the disable time from the template in the window, not a value on
         // each tip.
         ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(delegate()
                                                 {
+                                                    if (_tipPushed) return;
+                                                    _tipPushed = true;
                                                     pushBackBattleTrggerTip(_tip);
                                                 }), wnd.battleTriggerTip.disableTime);
 
