@@ -217,11 +217,13 @@ public class WCGGGUIBattleReplayOpMgr : WCGSingleton< WCGGGUIBattleReplayOpMgr >
 	}
 
 	/// <summary>
-	/// The first two camps become left and right; camps that are null or have no group list are
-	/// skipped, but the index still counts.
+	/// The first two camps with a group list become left and right; camps that are null or have
+	/// no group list are skipped and take no side.
 	/// </summary>
 	public void classifyCampGroup()
 	{
+        _m_lLeftCamp = null;
+        _m_lRightCamp = null;
         for (int i = 0; i < _AWCGGStageBattle.instance.BattleMgr.CamObjCount; i++)
         {
             WCGCampObj camp = _AWCGGStageBattle.instance.BattleMgr.getCamObj(i);
@@ -229,17 +231,14 @@ public class WCGGGUIBattleReplayOpMgr : WCGSingleton< WCGGGUIBattleReplayOpMgr >
             {
                 continue;
             }
-            if (i == 0)
+            if (_m_lLeftCamp == null)
             {
                 _m_lLeftCamp = camp;
             }
-            else if (i == 1)
-            {
-                _m_lRightCamp = camp;
-            }
             else
             {
-                // Stops at the third camp.
+                // Stops at the second camp taken.
+                _m_lRightCamp = camp;
                 break;
             }
         }

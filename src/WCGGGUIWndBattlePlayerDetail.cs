@@ -164,8 +164,10 @@ public class WCGGGUIWndBattlePlayerDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleP
 
     public void classifyCampGroup()
     {
-        // Only the first two camps with a group list are taken: index 0 goes left, index 1 right,
-        // and the loop stops at index 2.
+        // Only the first two camps with a group list are taken: the first goes left, the second
+        // right, and the loop then stops.
+        _m_lLeftCamp = null;
+        _m_lRightCamp = null;
         for(int indexI = 0; indexI < _AWCGGStageBattle.instance.BattleMgr.CamObjCount; ++indexI)
         {
             WCGCampObj cObj = _AWCGGStageBattle.instance.BattleMgr.getCamObj(indexI);
@@ -174,16 +176,13 @@ public class WCGGGUIWndBattlePlayerDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoBattleP
                 continue;
             }
 
-            if (indexI == 0)
+            if (_m_lLeftCamp == null)
             {
                 _m_lLeftCamp = cObj;
             }
-            else if (indexI == 1)
-            {
-                _m_lRightCamp = cObj;
-            }
             else
             {
+                _m_lRightCamp = cObj;
                 break;
             }
         }
