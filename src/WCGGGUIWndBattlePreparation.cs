@@ -61,15 +61,17 @@ public class WCGGGUIWndBattlePreparation : _ATALBasicUIWnd<WCGGGUIMonoBattlePrep
     }
 
     /// <summary>
-    /// Reset discards the grids but keeps their references. After a reset the window works with
-    /// discarded grids until init runs again.
+    /// Reset discards the grids and clears their references. After a reset the window has no
+    /// grids until init runs again.
     /// </summary>
     protected override void _onReset() {
         if (_m_wLeftSubWnd != null)
             _m_wLeftSubWnd.discard();
+        _m_wLeftSubWnd = null;
 
         if (_m_wRightSubWnd != null)
             _m_wRightSubWnd.discard();
+        _m_wRightSubWnd = null;
     }
 
     protected override void _onDiscard() {
