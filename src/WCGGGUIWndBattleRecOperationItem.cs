@@ -345,8 +345,8 @@ public class WCGGGUIWndBattleRecOperationItem : _ATALBasicUISubWnd<WCGGGUIMonoBa
         {
             if (!_m_btTeam.ResourceMgr.OperationEnough(_m_dItemInfo.Operation.cost_condition_list))
             {
-                _m_aActorLogicTemp = _m_btTeam.ActorMgr.getFirstActor(_m_dItemInfo.ActorLevel);
-                // The actor is looked up by ActorLevel here, not ActorRefID; when it is already
+                _m_aActorLogicTemp = _m_btTeam.ActorMgr.getFirstActor(_m_dItemInfo.ActorRefID);
+                // The actor is looked up by ActorRefID here; when it is already
                 // running this operation temporarily, the item is kept even though resources fall
                 // short.
                 if(_m_aActorLogicTemp!=null&&_m_aActorLogicTemp.OperationInfo.isTempOpIng&&_m_aActorLogicTemp.OperationInfo.TempOperation.operationId==_m_dItemInfo.Operation.operationId){
