@@ -91,8 +91,11 @@ public class WCGGGUIWndBattleSettlementRewardSummonGroup : _AWCCGGGUIBasicSubWnd
             return;
         }
 
-        // Used without a null check, so a prefab lacking imgIcon fails here.
-        _m_wIcon.hideWnd();
+        // A prefab lacking imgIcon has no icon wrapper to hide.
+        if (_m_wIcon != null)
+        {
+            _m_wIcon.hideWnd();
+        }
 
         _m_lCurScore = _m_resultInfo.lstSummonScore;
         _m_lRemainAddScore = _m_resultInfo.realAddSummonScore;
