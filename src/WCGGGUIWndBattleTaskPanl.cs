@@ -149,7 +149,7 @@ public class WCGGGUIWndBattleTaskPanl : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
         _m_lBattleTaskItemList.Add(_m_wTempTaskitem);
     }
     /// <summary>
-    /// Adds a row for every shown task without clearing existing ones, so each show appends again.
+    /// Adds a row for every shown task that does not have a row yet.
     /// </summary>
     public void onRefreshAllItem()
     {
@@ -163,7 +163,7 @@ public class WCGGGUIWndBattleTaskPanl : _AWCGGGUIBasicSubWndContainer<WCGGGUIMon
             for (int i = 0; i < _infos.Count; i++)
             {
                 WCGBattleTaskInfo _temp = _infos[i];
-                if (_temp == null || !_temp.NeedShow)
+                if (_temp == null || !_temp.NeedShow || _getTask(_temp.TaskID) != null)
                 {
                     continue;
                 }
