@@ -350,6 +350,9 @@ public class WCGGGUIWndBattleTechnologyGrid : _ATALUGUISubWndBasicContainer<
                     var tempIndex = _SubItemlist[b].wnd.transform.GetSiblingIndex();
                     _SubItemlist[b].wnd.transform.SetSiblingIndex(_SubItemlist[b + 1].wnd.transform.GetSiblingIndex());
                     _SubItemlist[b + 1].wnd.transform.SetSiblingIndex(tempIndex);
+                    var tempSubItem = _SubItemlist[b];
+                    _SubItemlist[b] = _SubItemlist[b + 1];
+                    _SubItemlist[b + 1] = tempSubItem;
                 }
             }
 
@@ -362,6 +365,9 @@ public class WCGGGUIWndBattleTechnologyGrid : _ATALUGUISubWndBasicContainer<
                     var tempIndex = _SubItemlist[k].wnd.transform.GetSiblingIndex();
                     _SubItemlist[k].wnd.transform.SetSiblingIndex(_SubItemlist[k - 1].wnd.transform.GetSiblingIndex());
                     _SubItemlist[k - 1].wnd.transform.SetSiblingIndex(tempIndex);
+                    var tempSubItem = _SubItemlist[k];
+                    _SubItemlist[k] = _SubItemlist[k - 1];
+                    _SubItemlist[k - 1] = tempSubItem;
                 }
             }
         }
