@@ -141,6 +141,8 @@ public class WCGGGUIWndBuildingDetail
 
                 // 属性与养成表的属性加到一起
         actorLvlRef = serverActorRef.GetLevelInfo(actorLvlRef.condition_actor.level);
+        if( actorLvlRef == null )
+            return;
 
         // actorLvlRef now points at the condition actor's level, at condition_actor.level. Totals
         // add that actor's base property, then its level addition, then _actorRef's card-up
