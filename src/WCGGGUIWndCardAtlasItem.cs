@@ -67,12 +67,18 @@ public class WCGGGUIWndCardAtlasItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoCard
     {
         // 注册事件
         WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_STATE_CHANGE, _onCardStateChg);
+        if (_m_eCurItemState == EWCGCradItemState.WHOLE_CARD_ON_CARD_UP && !isStopTime)
+        {
+            WinMsg.UnregisterMsg(WinMsgType.UPDATE, _update);
+            WinMsg.RegisterMsg(WinMsgType.UPDATE, _update);
+        }
     }
 
     protected override void _onHideWnd()
     {
         // 注销事件
         WinMsg.UnregisterMsg(WinMsgType.CARD_ATLAS_STATE_CHANGE, _onCardStateChg);
+        WinMsg.UnregisterMsg(WinMsgType.UPDATE, _update);
     }
 
     protected override void _onReset()
@@ -82,6 +88,7 @@ public class WCGGGUIWndCardAtlasItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoCard
 
     protected override void _onDiscard()
     {
+        WinMsg.UnregisterMsg(WinMsgType.UPDATE, _update);
         if (_m_wActorWnd != null) _m_wActorWnd.discard();
         _m_wActorWnd = null;
         _m_dClickDelegate = null;
@@ -309,8 +316,8 @@ public class WCGGGUIWndCardAtlasItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoCard
             return;
 
         _refreshCountdownTime();
-        // Each call registers again; removal happens only when the countdown ends or the state
-        // changes.
+        // Each call registers again; removal happens when the countdown ends, the state changes,
+        // or the item is hidden or discarded (a show registers it again).
         WinMsg.RegisterMsg(WinMsgType.UPDATE, _update);
     }
 
