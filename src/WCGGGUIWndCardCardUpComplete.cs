@@ -181,8 +181,8 @@ public class WCGGGUIWndCardCardUpComplete
     }
 
     /// <summary>
-    /// Only cards whose state is WHOLE_CARD_CARD_UP_COMPLETE are queued. Each accepted card calls
-    /// initShow, which opens the window if it is hidden.
+    /// Only cards whose state is WHOLE_CARD_CARD_UP_COMPLETE are queued. An accepted card is shown
+    /// through initShow only when the window is hidden; otherwise it waits in the queue.
     /// </summary>
     private void _onCardStateChg(params object[] objs)
     {
@@ -194,7 +194,10 @@ public class WCGGGUIWndCardCardUpComplete
 
         _m_lCardInfoList.Add(aCardInfo);
 
-        initShow();
+        if ( !isShow )
+        {
+            initShow();
+        }
     }
     #endregion
 }
