@@ -69,8 +69,11 @@ public class WCGGGUIWndCardDetailResItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCard
             return;
         ALUGUICommon.setLabelTxt(wnd.ResNumText, _m_aCostCondition.num);
 
-        // subId is read as a currency id for the first color check, whatever the cost type.
-        _checkResNum(WCGSingleton<WCGPlayerResourceMgr>.instance.getValue((EWCGCurrency)_m_aCostCondition.subId));
+        // subId is read as a currency id for the first color check only when the cost is a currency.
+        if(_m_aCostCondition.type == EWCGItemType.CURRENCY)
+            _checkResNum(WCGSingleton<WCGPlayerResourceMgr>.instance.getValue((EWCGCurrency)_m_aCostCondition.subId));
+        else
+            refreshTextColor(false);
         this.showWnd();
   
     }
