@@ -433,11 +433,7 @@ public class ActorPanelProperty
             // the total; a stored 5000 becomes 15000 and displays as 150.0% when the property is a
             // percentage.
             _curValue += 10000f;
-            // A zero next-level gain stays zero so it is not shown as a 100% gain.
-            if (_curNextPlusValue != 0)
-            {
-                _curNextPlusValue += 10000f;
-            }
+            // The next-level gain is a difference between two levels, so it takes no offset.
         }
         valueString = _getValueString(_propertyRef,_curValue);
         // Zero and negative gains both take the minus-prefixed text; only a strictly positive gain
@@ -773,9 +769,14 @@ public class WCGGGUIWndCardPropertyGrid :   _ATALUGUISubWndBasicContainer<WCGGGU
 		    if (_cardInfo.isUnlocked)
 		    {
 			    _nextActorLevel = _cardInfo.actorRef.GetLevelInfo(_cardInfo.cardLevel + 1);
-			    // The next-level container's raw value is compared with the current value after
-			    // the percentage bonus, so the gain is measured against the scaled figure.
-			    _nextGradePlus = _nextActorLevel == null ? 0 : _nextPropertyConainer.PropertyValueList[_i] - _curValue;
+			    // The next-level value gets the same flat and percentage bonuses as the current
+			    // value before the two are compared.
+			    float _nextValue = _nextPropertyConainer.PropertyValueList[_i];
+			    if (_actorPanelPropertyType == EWCGActorPanelPropertyType.MOVE_SPEED)
+			    {
+				    _nextValue += _nextPropertyConainer.getValue(EWCGPropertyType.ADD_MOVE_SPEED);
+			    }
+			    _nextGradePlus = _nextActorLevel == null ? 0 : _getPanelPropertyValue(_actorPanelPropertyType, _nextValue, _nextPropertyConainer) - _curValue;
 		    }
 
 
