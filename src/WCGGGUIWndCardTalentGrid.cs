@@ -139,10 +139,9 @@ public class WCGGGUIWndCardTalentGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
             showItemCount++;
         }
 
-        // Windows beyond the number actually shown are removed; removing from the list while the
-        // index advances skips every other one, so shrinking by more than one can leave some
-        // behind.
-        for(iItemIndex = showItemCount;iItemIndex < _m_lItemList.Count;iItemIndex++)
+        // Windows beyond the number actually shown are removed, walking from the end so that
+        // removing from the list does not skip any.
+        for(iItemIndex = _m_lItemList.Count - 1;iItemIndex >= showItemCount;iItemIndex--)
         {
             skillItemWnd = _m_lItemList[iItemIndex];
             removeItemWnd(skillItemWnd);
@@ -199,7 +198,7 @@ public class WCGGGUIWndCardTalentGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
             showItemCount++;
         }
 
-        for(iItemIndex = showItemCount;iItemIndex < _m_lItemList.Count;iItemIndex++)
+        for(iItemIndex = _m_lItemList.Count - 1;iItemIndex >= showItemCount;iItemIndex--)
         {
             skillItemWnd = _m_lItemList[iItemIndex];
             removeItemWnd(skillItemWnd);
