@@ -47,8 +47,9 @@ public class WCGGGUIWndChangeGuildIcon : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoChange
             });
         }
 
-        // Re-enables confirm in case a previous request left it disabled while awaiting a reply.
+        // Re-enables confirm and change in case a previous request left them disabled while awaiting a reply.
         ALUGUICommon.setButtonEnable(wnd.btnComfirm, true);
+        ALUGUICommon.setButtonEnable(wnd.btnChanged, true);
 
         _showRes();
     }
@@ -158,8 +159,8 @@ public class WCGGGUIWndChangeGuildIcon : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoChange
             return;
 
         WCGSingleton<WCGGuildMgr>.instance.reqChangeGuildIcon(_m_wIconListWnd.selectIcon.id);
-        // Disables confirm until the server replies. A failure reply enables it again.
-        ALUGUICommon.setButtonEnable(wnd.btnComfirm, false);
+        // Disables change until the server replies. A failure reply enables it again.
+        ALUGUICommon.setButtonEnable(wnd.btnChanged, false);
     }
 
 
@@ -174,7 +175,7 @@ public class WCGGGUIWndChangeGuildIcon : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoChange
         if (isSuccess)
             WCGSingleton<WCGGUIQueueMgr>.instance.DoUIRollBackByEsc();
         else
-            ALUGUICommon.setButtonEnable(wnd.btnComfirm, true);
+            ALUGUICommon.setButtonEnable(wnd.btnChanged, true);
     }
 
     private void _onGuildIconSelect(params object[] _objs)
