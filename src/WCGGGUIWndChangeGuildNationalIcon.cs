@@ -40,6 +40,7 @@ public class WCGGGUIWndChangeGuildNationalIcon : _AWCCGGGUIBasicSubWnd<WCGGGUIMo
         }
 
         ALUGUICommon.setButtonEnable(this.wnd.btnComfirm, true);
+        ALUGUICommon.setButtonEnable(this.wnd.btnChanged, true);
         _showRes();
     }
 
@@ -139,9 +140,8 @@ public class WCGGGUIWndChangeGuildNationalIcon : _AWCCGGGUIBasicSubWnd<WCGGGUIMo
         }
 
         WCGSingleton<WCGGuildMgr>.instance.reqChangeGuildNationalIcon(this._m_wNationalIconGrid.selectIcon.id);
-        // Disables confirm rather than changed, so changed stays tappable while a request is
-        // pending.
-        GarvaFen.ALUGUICommon.setButtonEnable(this.wnd.btnComfirm, false);
+        // Disables changed so it cannot be tapped again while a request is pending.
+        GarvaFen.ALUGUICommon.setButtonEnable(this.wnd.btnChanged, false);
     }
 
     private void _onGuildNationalIconChange(params object[] _objs)
@@ -153,7 +153,7 @@ public class WCGGGUIWndChangeGuildNationalIcon : _AWCCGGGUIBasicSubWnd<WCGGGUIMo
         }
         else
         {
-            ALUGUICommon.setButtonEnable(this.wnd.btnComfirm, true);
+            ALUGUICommon.setButtonEnable(this.wnd.btnChanged, true);
         }
     }
     private void _onGuildNationalIconSelect(params object[] _objs)
