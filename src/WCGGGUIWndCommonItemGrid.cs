@@ -136,14 +136,14 @@ public class WCGGGUIWndCommonItemGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
 				continue;
 			}
 
-			if(i >= _m_lItemGroupList.Count){
+			if(_maxItemNum >= _m_lItemGroupList.Count){
 				_curItemWnd = addItemWnd();
 				if(null == _curItemWnd){
 					continue;
 				}
 				_m_lItemGroupList.Add(_curItemWnd);
 			}else{
-				_curItemWnd = _m_lItemGroupList[i];
+				_curItemWnd = _m_lItemGroupList[_maxItemNum];
 			}
 			_curItemWnd.setItem(_curItem, _prefix);
 			_maxItemNum ++;
