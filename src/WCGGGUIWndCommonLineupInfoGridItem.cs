@@ -103,7 +103,7 @@ public class WCGGGUIWndCommonLineupInfoGridItem : GarvaFen._ATALBasicUISubWnd<WC
         GarvaFen.ALUGUICommon.setGameObjEnable(wnd.goEditing, _itemInfo.IsEditorLineupInfo);
 
         List<WCGGTextureIndex> listIcon = new List<WCGGTextureIndex>();
-        if (_itemInfo.LineUpInfo.ActorList != null)
+        if (_itemInfo.LineUpInfo != null && _itemInfo.LineUpInfo.ActorList != null)
         {
             WCGTeamMemberLineUpActorInfo _teamActorInfo = null;
 
@@ -123,7 +123,7 @@ public class WCGGGUIWndCommonLineupInfoGridItem : GarvaFen._ATALBasicUISubWnd<WC
         _m_wArmsGrid.setTeamLineupData(listIcon);
 
         List<WCGGTextureIndex> listIcon2 = new List<WCGGTextureIndex>();
-        if (_itemInfo.LineUpInfo.HeroList != null)
+        if (_itemInfo.LineUpInfo != null && _itemInfo.LineUpInfo.HeroList != null)
         {
             WCGTeamMemberLineUpActorInfo _teamActorInfo2 = null;
 
