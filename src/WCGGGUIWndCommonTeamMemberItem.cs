@@ -88,11 +88,14 @@ public class WCGGGUIWndCommonTeamMemberItem : GarvaFen._ATALBasicUISubWnd<WCGGGU
 
         GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtName, _slotInfo.TeamMemberInfo.Name);
 
-        // When PlayerIcon is null the earlier icon stays, because _setTeamMemberIcon is not
-        // called.
+        // When PlayerIcon is null _setTeamMemberIcon hides the earlier icon.
         if (_slotInfo.TeamMemberInfo.PlayerIcon != null)
         {
             _setTeamMemberIcon(_slotInfo.TeamMemberInfo.PlayerIcon);
+        }
+        else
+        {
+            _setTeamMemberIcon(null);
         }
 
     }
