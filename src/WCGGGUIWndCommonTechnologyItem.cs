@@ -355,6 +355,10 @@ public class WCGGGUIWndCommonTechnologyItem : _ATALBasicUISubWnd<WCGGGUIMonoComm
         {
             show_building_or_role = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_lActorRefID).GetLevelInfo(1).premise_building.Id;
         }
+        else if (_m_eItemInitType == EWCGTechnologyItemInitType.ACTOR)
+        {
+            show_building_or_role = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_lActorRefID).GetLevelInfo(1).condition_actor.Id;
+        }
         else
         {
             show_building_or_role = _m_lActorRefID;
