@@ -107,9 +107,11 @@ public class WCGGGUIWndCountdownTime : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoCount
             // Stop before invoking so the callback runs once; it fires even while the time is
             // never displayed.
             _m_bIsStop = true;
-            if(null != _m_dQuitCallBack)
+            System.Action quitCallBack = _m_dQuitCallBack;
+            _m_dQuitCallBack = null;
+            if(null != quitCallBack)
             {
-                _m_dQuitCallBack();
+                quitCallBack();
             }
            
             return;
