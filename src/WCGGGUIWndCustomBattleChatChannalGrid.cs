@@ -88,9 +88,7 @@ public class WCGGGUIWndCustomBattleChatChannalGrid : GarvaFen._ATALUGUISubWndBas
             }
             _itemWnd.refreshChatChannalInfo(_info);
         }
-        // Removing shortens _m_lItemList while i increases, so only every other surplus item is
-        // removed in one pass.
-        for (int i = _list.Count; i < _m_lItemList.Count; i++)
+        for (int i = _m_lItemList.Count - 1; i >= _list.Count; i--)
         {
             _itemWnd = _m_lItemList[i];
             removeItemWnd(_itemWnd);

@@ -233,7 +233,7 @@ public class WCGGGUIWndCustomBattleChatGrid : GarvaFen._ATALUGUISubWndBasicConta
             }
             _itemWnd.refreshChatInfo(EWCGChatType.ROOM, _info);
         }
-        for (int i = _list.Count; i < _m_lItemList.Count; i++)
+        for (int i = _m_lItemList.Count - 1; i >= _list.Count; i--)
         {
             _itemWnd = _m_lItemList[i];
             removeItemWnd(_itemWnd);
