@@ -107,7 +107,7 @@ public class WCGGGUIWndCustomBattleOutAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGG
         {
 	        _m_wIconSubWnd.setTexture(_m_dAudienceSlotInfo.TeamMemberInfo.PlayerIcon);
         }
-        else
+        else if (_m_wIconSubWnd != null)
         {
 	        _m_wIconSubWnd.discardTexture();
         }
@@ -183,7 +183,7 @@ public class WCGGGUIWndCustomBattleOutAudienceItem : _AWCCGGGUIBasicSubWnd<WCGGG
     /// </summary>
     public void refreshCustomBattlePKBarByReadyState(WCGTeamMemberInfo _info)
     {
-        if (wnd == null || _info == null || !_m_dAudienceSlotInfo.IsHasPlayer || _m_dAudienceSlotInfo.TeamMemberInfo == null || _info.UID != _m_dAudienceSlotInfo.TeamMemberInfo.UID)
+        if (wnd == null || _info == null || _m_dAudienceSlotInfo == null || !_m_dAudienceSlotInfo.IsHasPlayer || _m_dAudienceSlotInfo.TeamMemberInfo == null || _info.UID != _m_dAudienceSlotInfo.TeamMemberInfo.UID)
         {
             return;
         }
