@@ -449,9 +449,8 @@ public class WCGGGUIWndCustomBattleRoomChange : _AWCGGGUIBasicWnd<WCGGGUIMonoCus
 	
 	private void _setJoinGrade(WCGGradesRefObj _newGrade)
 	{
-		// A null next or previous grade that equals the current one is ignored. Otherwise a null
-		// grade hides the icon.
-		if(this.nowJoinGrade == _newGrade)
+		// A null next or previous grade, or one equal to the current one, is ignored.
+		if(null == _newGrade || this.nowJoinGrade == _newGrade)
         {
             return;
         }
