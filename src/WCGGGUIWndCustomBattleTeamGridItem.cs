@@ -109,7 +109,14 @@ public class WCGGGUIWndCustomBattleTeamGridItem : _ATALBasicUISubWnd<WCGGGUIMono
             return;
         }
         WCGPMesMgr.instance.showTwoBtnMes(string.Format(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*teamKicktip"), _info.Name), WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*cancel"),null, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*agree"), 
-            delegate () { WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendKickMsg(_m_wSlotInfo.SlotId); });
+            delegate ()
+            {
+                if (null == _m_wSlotInfo || null == _m_wSlotInfo.TeamMemberInfo || _m_wSlotInfo.TeamMemberInfo.Name != _info.Name)
+                {
+                    return;
+                }
+                WCGSingleton<WCGCustomBattleProtocolMgr>.instance.sendKickMsg(_m_wSlotInfo.SlotId);
+            });
     }
     /// <summary>
     /// 点击交换位置
