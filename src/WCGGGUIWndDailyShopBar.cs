@@ -101,7 +101,10 @@ public class WCGGGUIWndDailyShopBar : _ATALBasicUIWnd<WCGGGUIMonoDailyShopBar>
             WCGSingleton<WCGShopProtocolMgr>.instance.sendReqShopGoodsListInfo(EWCGShopType.DAILY);
         }
         else
+        {
+            _refreshCountdownTime();
             _refreshDailyShopGoodsListData();
+        }
     }
 
     protected override void _onWndInitDone()

@@ -17,7 +17,8 @@ public class WCGGGUIWndGuildShop : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildShop>
     private long lastTime;
     /// <summary>
     /// The countdown starts stopped. It runs only after _refreshCountdownTime is called by a
-    /// shop-info change, so _update does nothing before the first shop info arrives.
+    /// shop-info change or a show over the cached list, so _update does nothing before the first
+    /// shop info arrives.
     /// </summary>
     private bool isStopTime = true;
 
@@ -113,6 +114,7 @@ public class WCGGGUIWndGuildShop : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildShop>
         }
         else
         {
+            _refreshCountdownTime();
             _refreshDailyShopGoodsListData();
         }
 
