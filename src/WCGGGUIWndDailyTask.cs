@@ -400,11 +400,11 @@ public class WCGGGUIWndDailyTask : _AWCGGGUIBasicWnd<WCGGGUIMonoDailyTask>
 	#region _onClickGetNewTask
 	private void _onClickGetNewTask(GameObject _go)
 	{
-		// At the task limit a tip is shown, but the refresh is still requested and the button
-		// still disabled.
+		// At the task limit a tip is shown and no refresh is requested.
 		if(WCGSingleton<WCGTaskMgr>.instance.taskCount >= WCGSingleton<WCGRefCoreMgr>.instance.general.daily_task_max_num)
 		{
 			WCGGGUIWndCenterTips.instance.showTextInfo(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*daily_task_num_reach_max"));
+			return;
 		}
 		// The button stays disabled until a task-list reply or the end of the daily countdown
 		// turns it on again.
