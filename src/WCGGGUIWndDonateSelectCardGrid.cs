@@ -218,6 +218,7 @@ public class WCGGGUIWndDonateSelectCardGrid : _AWCGGGUIBasicSubWndContainer<WCGG
             this.tmpCardItem.setActorRef(this.tempActorInfo.actorRef, this.tempActorInfo.actorLvl);
             this.tmpCardItem.setSelected(this.tempActorInfo.actorRef.id == _selectedCardId);
         }
+        this._m_wLastSelectCardId = _selectedCardId;
 
         // Surplus item windows from an earlier, longer list are hidden, not destroyed. Example: 8
         // items and 5 infos hide items 5 to 7.
