@@ -343,10 +343,19 @@ public class WCGGGUIWndDungeonDetail : _AWCGGGUIBasicWnd<WCGGGUIMonoDungeonDetai
 			ALUGUICommon.setGameObjEnable(itemTab.go, true);
         }
 
-        // Selects the first tab even when it was hidden above for having no skills.
-        if(_m_wSelectTabView == null && _m_lTeamSkillClassTabList.Count > 0)
+        // Selects the first tab that has skills in this dungeon.
+        if(_m_wSelectTabView == null)
         {
-            _m_lTeamSkillClassTabList[0].clickSelectButton();
+            for (int index = 0; index < _m_lTeamSkillClassTabList.Count; ++index)
+            {
+                itemTab = _m_lTeamSkillClassTabList[index];
+                List<WCGTeamSkillRefObj> teamSkillList = null;
+                if(teamSkillMap.TryGetValue(itemTab.tabType, out teamSkillList) && teamSkillList.Count > 0)
+                {
+                    itemTab.clickSelectButton();
+                    break;
+                }
+            }
         }
     }
 
