@@ -350,9 +350,9 @@ public class WCGGGUIWndEditQuickMessage : _AWCGGGUIBasicWnd<
     	for( int i = 0; i < _m_wSelectedGrid._m_lItemGroupList.Count; i++)
     	{
     		_wndItem = _m_wSelectedGrid._m_lItemGroupList[i];
-    		// The check happens before the add, so up to quick_message_max_count + 1 ids can be
-    		// collected. With a maximum of 4 and 6 slots, 5 ids are sent.
-    		if( _newIndex.Count >  WCGSingleton<WCGRefCoreMgr>.instance.general.quick_message_max_count)
+    		// The check happens before the add, so at most quick_message_max_count ids are
+    		// collected. With a maximum of 4 and 6 slots, 4 ids are sent.
+    		if( _newIndex.Count >=  WCGSingleton<WCGRefCoreMgr>.instance.general.quick_message_max_count)
 			{
 				break;
 			}
