@@ -111,6 +111,7 @@ public class WCGGGUIWndEquitableArenaConfirmFight : _AWCCGGGUIBasicSubWnd<WCGGGU
         // Pairs with the registration in _onWndInitDone; that one is made once per sub-window, not
         // per show.
         WinMsg.UnregisterMsg(WinMsgType.EQUITABLE_INFO_REFRESH, _onRefreshEquitableInfo);
+        WinMsg.UnregisterMsg(WinMsgType.UPDATE, _update);
     }
 
     protected override void _onWndInitDone()
@@ -352,8 +353,8 @@ public class WCGGGUIWndEquitableArenaConfirmFight : _AWCCGGGUIBasicSubWnd<WCGGGU
 
         _refreshCountdownTime();
 
-        // Registered again on each init while a countdown runs, and removed only when it reaches
-        // zero.
+        // Registered once while a countdown runs, and removed when it reaches zero or the window
+        // is discarded.
         WinMsg.RegisterMsg(WinMsgType.UPDATE, _update);
     }
     // 倒计时状态修改
