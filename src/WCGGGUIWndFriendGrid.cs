@@ -135,14 +135,15 @@ public class WCGGGUIWndFriendGrid : GarvaFen._ATALUGUISubWndBasicContainer<WCGGG
         {
             return;
         }
+        var tUId = _wndItem.friendData.getUID();
         // The delete request is sent only from the confirm button. Cancel passes a null callback
         // and does nothing.
         WCGPMesMgr.instance.showTwoBtnMes(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*is_confirm_delect_friend", _wndItem.friendData.getName())
         , WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*cancel"), null, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*confirm"), () =>
         {
-            // The friend data is read again when confirm is pressed, not when the dialog opens. It
-            // reads whatever the item holds at that moment.
-            WCGSingleton<WCGFriendMgr>.instance.reqDeleteFriend(_wndItem.friendData.getUID());
+            // The friend UID is taken when the dialog opens, so it matches the name shown in the
+            // dialog.
+            WCGSingleton<WCGFriendMgr>.instance.reqDeleteFriend(tUId);
         });
     }
     
