@@ -147,12 +147,17 @@ public class WCGGGUIWndFriendInviteListGrid : _ATALUGUISubWndBasicContainer<
             return;
         }
 
-        // With no friends, the header texts are hidden and the early return leaves existing items
-        // in place.
+        // With no friends, the header texts are hidden and existing items are removed before the
+        // early return.
         if (WCGSingleton<WCGFriendMgr>.instance.friendList.Count == 0 && null != wnd)
         {
             ALUGUICommon.setGameObjEnable(wnd.txtFriendOnlineInfo, false);
             ALUGUICommon.setGameObjEnable(wnd.txtFriendTitle, false);
+            for (int i = _m_lFriendItemList.Count - 1; i >= 0; --i)
+            {
+                removeItemWnd(_m_lFriendItemList[i]);
+            }
+            _m_lFriendItemList.Clear();
             return;
         }
         else if (null != wnd)
