@@ -64,8 +64,8 @@ public class WCGGGUIWndGrade : _ATALBasicUISubWnd<WCGGGUIMonoGrade>
 		{
 			_m_twGradeIconWnd.discardTexture();
 		}
-		// Resetting to 0 can make the number equal to the value an older pending task captured.
-		_m_lOpSerialize = 0;
+		// Moving the number on keeps it from matching the value an older pending task captured.
+		_m_lOpSerialize++;
 	}
 
 	protected override void _onDiscard()
@@ -196,7 +196,7 @@ public class WCGGGUIWndGrade : _ATALBasicUISubWnd<WCGGGUIMonoGrade>
 
 			ALUGUICommon.setLabelTxt( wnd.txtScore, _scoreFrom );
 
-			// With equal scores no task is scheduled, so _doneDelegate is never called on this
+			// With equal scores no task is scheduled, so _doneDelegate is called at once on this
 			// path.
 			if( _scoreFrom != _scoreTo )
 			{
@@ -210,6 +210,10 @@ public class WCGGGUIWndGrade : _ATALBasicUISubWnd<WCGGGUIMonoGrade>
 					return _m_lOpSerialize;
 				}, _doneDelegate )
 				);
+			}
+			else if( null != _doneDelegate )
+			{
+				_doneDelegate();
 			}
 		}
 	}
