@@ -222,9 +222,10 @@ public class WCGGGUIWndGradeBackGroud : _ATALBasicUIWnd<WCGGGUIMonoGradeBackGrou
 
     protected void _switchGradeShow()
     {
-        // If the next grade failed to load, the chain stops here without hiding the window.
+        // If the next grade failed to load, the chain stops here and the window is hidden.
         if (_m_liNextLoadInfo == null || _m_liNextLoadInfo.wnd == null)
         {
+            hideWnd();
             return;
         }
         _m_liNextLoadInfo.wnd.playShow(_m_eState, 0, _showNextStar);
