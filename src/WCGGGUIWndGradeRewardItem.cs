@@ -92,7 +92,10 @@ public class WCGGGUIWndGradeRewardItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoGr
         //------------------
         // @ 相同grade,忽略本次刷新
         if (_gradeId == _m_lGradeId)
+        {
+            ALUGUICommon.setGameObjEnable(wnd.goMyGradeFlag, _isMyGrade);
             return;
+        }
         _m_lGradeId = _gradeId;
 
         //------------------

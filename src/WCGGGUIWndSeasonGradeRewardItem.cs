@@ -90,7 +90,10 @@ public class WCGGGUIWndSeasonGradeRewardItem : _ATALUGUIBasicGridItemWnd<WCGGGUI
         //------------------
         // @ 相同grade,忽略本次刷新
         if (_gradeId == _m_lGradeId)
+        {
+            ALUGUICommon.setGameObjEnable(wnd.goMyGradeFlag, _isMyGrade);
             return;
+        }
         _m_lGradeId = _gradeId;
 
         //------------------
