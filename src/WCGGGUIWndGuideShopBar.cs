@@ -91,6 +91,7 @@ public class WCGGGUIWndGuideShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShopBar>
         }
         else
         {
+            _refreshCountdownTime();
             _refreshDailyShopGoodsListData(WCGGuideShopMgr.instance.shopGoodsList);
         }
     }
