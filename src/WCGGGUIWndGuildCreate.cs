@@ -91,10 +91,12 @@ public class WCGGGUIWndGuildCreate : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildCreate> {
 		if( _m_wGuildIconWnd != null ) {
 			_m_wGuildIconWnd.discardTexture();
 		}
+		_m_lGuildIcon = null;
 
 		if( _m_wNationalIconWnd != null ) {
 			_m_wNationalIconWnd.discardTexture();
 		}
+		_m_lNationalIcon = null;
 
 		if( _m_wGuildIconList != null ) {
 			_m_wGuildIconList.resetWnd();
@@ -116,11 +118,13 @@ public class WCGGGUIWndGuildCreate : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildCreate> {
 			_m_wGuildIconWnd.discard();
 		}
 		_m_wGuildIconWnd = null;
+		_m_lGuildIcon = null;
 
 		if( _m_wNationalIconWnd != null ) {
 			_m_wNationalIconWnd.discard();
 		}
 		_m_wNationalIconWnd = null;
+		_m_lNationalIcon = null;
 
 		if( _m_wGuildIconList != null ) {
 			_m_wGuildIconList.discard();
