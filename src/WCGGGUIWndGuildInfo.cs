@@ -180,6 +180,8 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
             }
             _m_lTabList.Clear();
         };
+        _m_wDonateRedTip = null;
+        _m_wShopTipWnd = null;
         if (_m_wGuildIconWnd != null)
         {
             _m_wGuildIconWnd.discardTexture();
