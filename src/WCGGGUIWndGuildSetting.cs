@@ -387,7 +387,7 @@ public class WCGGGUIWndGuildSetting : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildSetting>
 
     /// <summary>
     /// The button is disabled as soon as the request is sent, so repeated clicks do not send more
-    /// requests. It stays disabled until refreshWidnow runs again.
+    /// requests. It stays disabled until the limit change arrives or refreshWidnow runs again.
     /// </summary>
     private void _onClickLastLimitButton(GameObject _go)
     {
@@ -398,8 +398,8 @@ public class WCGGGUIWndGuildSetting : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildSetting>
     }
     
     /// <summary>
-    /// The same as the previous-limit button: disabled after one request until the next full
-    /// refresh.
+    /// The same as the previous-limit button: disabled after one request until the limit change
+    /// arrives or the next full refresh.
     /// </summary>
     private void _onClickNextLimitButton(GameObject _go)
     {
@@ -476,6 +476,8 @@ public class WCGGGUIWndGuildSetting : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildSetting>
         if (guildInfo == null)
             return;
         ALUGUICommon.setLabelTxt(wnd.txtJoinLimit, guildInfo.joinLimitDesc);
+        ALUGUICommon.setButtonEnable(wnd.btnLastLimit, true);
+        ALUGUICommon.setButtonEnable(wnd.btnNextLimit, true);
     }
     
     private void _onGuildJoinConditionChange(params object[] _objs)
