@@ -81,6 +81,11 @@ public class WCGGGUIWndLiveList : _ATALBasicUISubWnd<WCGGGUIMonoLiveList>
         {
             return;
         }
+        if (null == _m_lTempList)
+        {
+            _setNullDataShow(null != _liveInfoList);
+            return;
+        }
         // No data hides every card and turns the list's own display objects off.
         if (null == _liveInfoList)
         {
