@@ -110,14 +110,16 @@ public class WCGGGUIWndMatchToBeConfirmed : _ATALBasicUIWnd<WCGGGUIMonoMatchToBe
 		_m_iOpSerialize++;
 		if (_m_wLeftSubWnd != null)
 		{
-			// Sub windows are discarded on reset yet kept in their fields, so later calls still
-			// reach the discarded objects.
+			// Sub windows are discarded on reset and their fields cleared, so later calls skip
+			// them.
 			_m_wLeftSubWnd.discard();
 		}
+		_m_wLeftSubWnd = null;
 		if (_m_wRightSubWnd != null)
 		{
 			_m_wRightSubWnd.discard();
 		}
+		_m_wRightSubWnd = null;
 	}
 
 	protected override void _onDiscard()
