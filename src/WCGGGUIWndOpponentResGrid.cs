@@ -72,9 +72,9 @@ public class WCGGGUIWndOpponentResGrid : GarvaFen._ATALUGUISubWndBasicContainer<
                 continue;
             }
 
-            // Reusing the row at index i assumes no earlier team was skipped; after a skip, i can
-            // exceed the count of filled rows.
-            if (i >= _m_lItemList.Count)
+            // The next row to reuse is at the count of filled rows, so a skipped team leaves no
+            // gap.
+            if (shouldAddCount >= _m_lItemList.Count)
             {
                 wnd = addItemWnd();
                 if (null == wnd)
@@ -85,7 +85,7 @@ public class WCGGGUIWndOpponentResGrid : GarvaFen._ATALUGUISubWndBasicContainer<
             }
             else
             {
-                wnd = _m_lItemList[i];
+                wnd = _m_lItemList[shouldAddCount];
             }
             wnd.setOpponentRes(team);
 
