@@ -27,6 +27,7 @@ public class WCGGGUIWndPVEFightLevelDetail : _ATALBasicUISubWnd<WCGGGUIMonoPVEFi
     { }
     protected override void _onReset()
     {
+        _m_lCurFightLevel = 0;
         if (_m_wDetailTextureWnd != null)
         {
             _m_wDetailTextureWnd.discardTexture();
