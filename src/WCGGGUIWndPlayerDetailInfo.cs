@@ -145,9 +145,11 @@ public class WCGGGUIWndPlayerDetailInfo
                 _tabItem.discard();
             }
         }
-        // The list is used without a null check here, so this relies on _onWndInitDone having
-        // created it.
-        _m_lPlayerRaceTabItemList.Clear();
+        // The list exists only once _onWndInitDone has created it.
+        if (_m_lPlayerRaceTabItemList != null)
+        {
+            _m_lPlayerRaceTabItemList.Clear();
+        }
         _m_lPlayerRaceTabItemList = null;
 
         if (_m_wtIconWnd != null)
@@ -394,7 +396,7 @@ public class WCGGGUIWndPlayerDetailInfo
 		}
 
 		//激活指定RaceTab
-		if(wnd.defaulRaceID != 0 && _m_lPlayerRaceTabItemList != null)
+		if(wnd != null && wnd.defaulRaceID != 0 && _m_lPlayerRaceTabItemList != null)
         {
 			WCGGGUIWndCommonPlayerRaceTabItem _tabItem = null;
 			for (int i = 0; i < _m_lPlayerRaceTabItemList.Count; i++)
