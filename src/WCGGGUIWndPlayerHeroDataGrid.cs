@@ -58,8 +58,8 @@ public class WCGGGUIWndPlayerHeroDataGrid : _AWCGGGUIBasicSubWndContainer<WCGGGU
     }
 
     /// <summary>
-    /// Each call adds the handlers again without removing those on a previously set team, so
-    /// calling it twice subscribes twice.
+    /// Each call removes the handlers from a previously set team before adding them to the new
+    /// one, so the grid stays subscribed once.
     /// </summary>
     public void setHeroList(WCGBattleTeam _team)
     {
@@ -74,6 +74,12 @@ public class WCGGGUIWndPlayerHeroDataGrid : _AWCGGGUIBasicSubWndContainer<WCGGGU
         // two stay in step.
         _m_lItemList.Clear();
         clearAll();
+        if (_m_tTeam != null)
+        {
+            _m_tTeam._m_dActorListChg -= _onRefreshBattleUnit;
+            _m_tTeam.propertyChgDelegate -= _onTeamPropertyChg;
+            _m_tTeam.heroMgr.onHeroStateChg -= _onHeroStateChange;
+        }
         _m_tTeam = _team;
         for (int i = 0; i < _m_tTeam.heroMgr.Count; i++)
         {
