@@ -110,9 +110,10 @@ public class WCGGGUIWndRechargeShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMono
         }
         else if (_m_wGoodsStateSubPrefab.goodsState != _goodsState)
         {
-            // After discard the old reference stays set if the new load returns early for NONE or
-            // a missing path.
+            // After discard the old reference is cleared, so it stays null if the new load returns
+            // early for NONE or a missing path.
             _m_wGoodsStateSubPrefab.discard();
+            _m_wGoodsStateSubPrefab = null;
             _loadGoodsStateSubPrefab(_goodsState);
         }
         else
