@@ -83,11 +83,11 @@ public class WCGGGUIWndReplayActorItem : GarvaFen._ATALBasicUISubWnd<WCGGGUIMono
 
     public void refreshArmsCount()
     {
-        if (null == _m_cpCardProduce)
+        if (null == _m_cpCardProduce || null == _m_cpCardProduce.ActorData)
         {
             return;
         }
-        // Assumes setActorRef gave a team and that ActorData is non-null.
+        // Assumes setActorRef gave a team.
         GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtArmsNum, _m_btTeam.ActorMgr.GetActorCount(_m_cpCardProduce.ActorData.GetLevelInfo(1)));
     }
 
