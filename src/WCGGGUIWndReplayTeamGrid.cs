@@ -68,10 +68,9 @@ public class WCGGGUIWndReplayTeamGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
                 continue;
             }
 
-            // The check uses _index, the group position, but slots fill by _curCount. After a
-            // skipped team these differ, so an existing slot can be overwritten or a new one
-            // appended out of step.
-            if (_index >= _m_lItemList.Count)
+            // Slots fill by _curCount, not by the group position, so a skipped team leaves no
+            // gap in the item list.
+            if (_curCount >= _m_lItemList.Count)
             {
                 _teamItem = addItemWnd();
                 if (_teamItem == null)
@@ -83,7 +82,7 @@ public class WCGGGUIWndReplayTeamGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
             }
             else
             {
-                _teamItem = _m_lItemList[_index];
+                _teamItem = _m_lItemList[_curCount];
             }
             
             _teamItem.setReplayTeam(_btTeam);
