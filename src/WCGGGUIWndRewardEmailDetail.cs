@@ -90,9 +90,9 @@ public class WCGGGUIWndRewardEmailDetail : _ATALBasicUISubWnd<WCGGGUIMonoRewardE
             return;
         }
         _m_lEmailID = _emailInfo.EmailID;
-        // The argument is negated here but not in changeState, so the claimed and unclaimed object
-        // groups are shown opposite to how changeState sets them.
-        _changeGoListShow(!_emailInfo.EmailRewardGet);
+        // The argument is passed as in changeState, so the claimed and unclaimed object groups
+        // are shown the same way changeState sets them.
+        _changeGoListShow(_emailInfo.EmailRewardGet);
         wnd.titleText.setLabelTxt(WCGSingleton<WCGCharacterDetermineMgr>.instance.needTranslation(_emailInfo.EmailTitle) ? WCGSingleton<WCGTextTranslate>.instance.getLanguage(_emailInfo.EmailTitle) : WCGSingleton<WCGCharacterDetermineMgr>.instance.chgJson(_emailInfo.EmailTitle)); 
         wnd.emailInfoText.setLabelTxt(WCGSingleton<WCGCharacterDetermineMgr>.instance.needTranslation(_emailInfo.EmailInfoKey) ? WCGSingleton<WCGTextTranslate>.instance.getLanguage(_emailInfo.EmailInfoKey, _emailInfo.KeyFormatInfo) : WCGSingleton<WCGCharacterDetermineMgr>.instance.chgJson(_emailInfo.EmailInfoKey));
         if(null != _m_wEmailRewardGrid)
