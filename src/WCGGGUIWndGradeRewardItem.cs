@@ -52,6 +52,7 @@ public class WCGGGUIWndGradeRewardItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoGr
     {
         if (_m_wItemGridWnd != null)
             _m_wItemGridWnd.resetWnd();
+        _m_lGradeId = -1;
     }
 
     protected override void _onDiscard()

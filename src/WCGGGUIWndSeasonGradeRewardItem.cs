@@ -52,6 +52,7 @@ public class WCGGGUIWndSeasonGradeRewardItem : _ATALUGUIBasicGridItemWnd<WCGGGUI
     {
         if (null != _m_wItemGridWnd)
             _m_wItemGridWnd.resetWnd();
+        _m_lGradeId = -1;
     }
 
     protected override void _onDiscard()
