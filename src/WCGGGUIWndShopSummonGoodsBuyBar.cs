@@ -288,6 +288,7 @@ public class WCGGGUIWndShopSummonGoodsBuyBar : _AWCGGGUIBasicWnd<WCGGGUIMonoShop
         if (_m_wGoodsStateSubPrefab.goodsState != _goodsState)
         {
             _m_wGoodsStateSubPrefab.discard();
+            _m_wGoodsStateSubPrefab = null;
             _loadGoodsStateSubPrefab(_goodsState);
             return;
         }
