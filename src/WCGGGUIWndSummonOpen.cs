@@ -298,9 +298,9 @@ public class WCGGGUIWndSummonOpen : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoSummonOp
         if (null == wnd || _m_wCards == null)
         { return; }
 
-        // Aliases the wait list to the card list itself. Each turn then removes from _m_wCards,
-        // and later AddWaitTurnCard calls add into it.
-        _m_wWaitTurnCards = _m_wCards;
+        // Copies the card list into the wait list. Each turn then removes only from the copy,
+        // and _m_wCards keeps every card.
+        _m_wWaitTurnCards = new List<WCGGGUIWndSummonOpenCard>(_m_wCards);
         turnAllWaitCard();
     }
 
