@@ -139,6 +139,7 @@ public class WCGGGUIWndBoxShop : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoBoxShop>
         }
         else
         {
+            _refreshCountdownTime();
             _refreshShopGoodsListData();
         }
     }

@@ -107,6 +107,7 @@ public class WCGGGUIWndSummonShopBar : _AWCGGGUIBasicWnd<WCGGGUIMonoSummonShopBa
         }
         else
         {
+            _refreshCountdownTime();
             _refreshShopGoodsListData();
         }
     }
