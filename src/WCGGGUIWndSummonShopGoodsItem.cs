@@ -247,6 +247,7 @@ public class WCGGGUIWndSummonShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoSu
         else if (_m_wGoodsStateSubPrefab.goodsState != _goodsState)
         {
             _m_wGoodsStateSubPrefab.discard();
+            _m_wGoodsStateSubPrefab = null;
             _loadGoodsStateSubPrefab(_goodsState);
         }
         else
@@ -307,6 +308,11 @@ public class WCGGGUIWndSummonShopGoodsItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoSu
         }
 
         _m_wResPriceWnd.showWnd();
+
+        if (_m_wGoodsPriceInfo == null)
+        {
+            return;
+        }
 
         int _needCount = _m_wGoodsPriceInfo.num;
 
