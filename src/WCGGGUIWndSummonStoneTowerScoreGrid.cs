@@ -123,7 +123,7 @@ public class WCGGGUIWndSummonStoneTowerScoreGrid : _ATALUGUISubWndBasicContainer
 
     public RectTransform GetTargetScoreRT(int _pos)
     {
-        if (_m_wItems==null||_m_wItems.Count<=_pos || _m_wItems[_pos]==null)
+        if (_m_wItems==null||_pos<0||_m_wItems.Count<=_pos || _m_wItems[_pos]==null)
         {
             return null;
         }
@@ -135,7 +135,7 @@ public class WCGGGUIWndSummonStoneTowerScoreGrid : _ATALUGUISubWndBasicContainer
     /// </summary>
     public void BeginAddScore(int _pos, Action _addScoreDone)
     {
-        if (_m_wItems == null || _m_wItems.Count <= _pos || _m_wItems[_pos] == null)
+        if (_m_wItems == null || _pos < 0 || _m_wItems.Count <= _pos || _m_wItems[_pos] == null)
         {
             return;
         }
