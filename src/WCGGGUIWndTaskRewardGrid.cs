@@ -101,7 +101,7 @@ public class WCGGGUIWndTaskRewardGrid : _AWCGGGUIBasicSubWndContainer<
             }
 
             //  构建格子
-            if (i >= _m_lItemGroupList.Count)
+            if (len >= _m_lItemGroupList.Count)
             {
                 curWnd = addItemWnd();
                 if (curWnd == null)
@@ -114,7 +114,7 @@ public class WCGGGUIWndTaskRewardGrid : _AWCGGGUIBasicSubWndContainer<
             }
             else
             {
-                curWnd = _m_lItemGroupList[i];
+                curWnd = _m_lItemGroupList[len];
             }
 
             curWnd.showWnd();
