@@ -186,7 +186,7 @@ public class WCGGGUIWndTeamMember : _ATALBasicUIWnd<WCGGGUIMonoTeamMember> {
         }
         // Slot 0 is reserved for the leader; with no slots there is nowhere to draw, so nothing is
         // refreshed.
-        if ( _m_lTeamMemberList.Count < 1 || null == _m_lTeamMemberList[0] ) {
+        if ( null == _m_lTeamMemberList || _m_lTeamMemberList.Count < 1 || null == _m_lTeamMemberList[0] ) {
             return;
         }
         WCGGGUIWndTeamMemberItem leaderItem = _m_lTeamMemberList[0];
@@ -198,23 +198,25 @@ public class WCGGGUIWndTeamMember : _ATALBasicUIWnd<WCGGGUIMonoTeamMember> {
         }
         InitTeamMemberInfo( teamLeaderInfo, leaderItem, isSelfLeader );
         WCGTeamMemberInfo teamMemberInfo = null;
+        int slot = 1;
         for ( int i=0; i<WCGSingleton<WCGTeamMemberMgr>.instance.TeamMemberList.Count; i++ ) {
             teamMemberInfo = WCGSingleton<WCGTeamMemberMgr>.instance.TeamMemberList[i];
-            // The leader was already drawn into slot 0 and is skipped here. Other members use
-            // their own list index as slot index, so the leader's index slot keeps no member
-            // unless that index is 0.
+            // The leader was already drawn into slot 0 and is skipped here. Other members fill
+            // the following slots in list order.
             if ( teamMemberInfo.IsTeamLeader ) {
                 continue;
             }
             // Returning here also skips the ready-button update and the start-match check below
             // whenever the manager reports more members than slots.
-            if ( i >= _m_lTeamMemberList.Count ) {
+            if ( slot >= _m_lTeamMemberList.Count ) {
                 return;
             }
-            if ( null == _m_lTeamMemberList[i] ) {
+            WCGGGUIWndTeamMemberItem memberItem = _m_lTeamMemberList[slot];
+            slot++;
+            if ( null == memberItem ) {
                 continue;
             }
-            InitTeamMemberInfo(teamMemberInfo, _m_lTeamMemberList[i], isSelfLeader);
+            InitTeamMemberInfo(teamMemberInfo, memberItem, isSelfLeader);
         }
         // Slots past the member count are cleared with null info, which shows them empty for the
         // leader's invite use.
