@@ -87,7 +87,7 @@ public class WCGGGUIWndTeamMemberGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
             toInitCount++;
         }
         // Windows past the number actually filled are removed from the container and the list.
-        for (i = toInitCount; i < _m_lItemList.Count; i++)
+        for (i = _m_lItemList.Count - 1; i >= toInitCount; i--)
         {
             _itemWnd = _m_lItemList[i];
             removeItemWnd(_itemWnd);
