@@ -86,13 +86,14 @@ GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoTeamMemberItem>
     }
 	
 	/// <summary>
-	/// Only the two view flags are reset; m_wTeamMemberInfo keeps its last value, so an empty-slot
-	/// call still shows the previous member's info to later handlers.
+	/// The two view flags are reset and m_wTeamMemberInfo is unbound, so an empty-slot call shows
+	/// no previous member's info to later handlers.
 	/// </summary>
 	private void clearAll()
 	{
 		m_bIsTeamMember = false;
 		m_bIsSelf = false;
+		m_wTeamMemberInfo = null;
 	}
 	
 	/// <summary>
@@ -385,8 +386,8 @@ GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoTeamMemberItem>
 	                             , int _maxPlayerNum
 			                     , bool _isAddRobotBtn )
 	{
-		// Without data or a loaded mono the slot is drawn as a vacancy using the caller's leader,
-		// switch and add-robot rules.
+		// Without data the slot is drawn as a vacancy using the caller's leader, switch and
+		// add-robot rules; without a loaded mono nothing is drawn.
 		if( null == _info || null == wnd )
 		{
 			clearAll();
@@ -487,8 +488,8 @@ GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoTeamMemberItem>
 			GarvaFen.ALUGUICommon.setLabelTxt( wnd.txtRobotRaceId
 			                                  , _info.AIRaceName );
 			
-			// The difficulty label is a translation key made from the level, for example level 2
-			// gives "#*2".
+			// The difficulty label is a translation key made from the level's name, for example
+			// NORMAL gives "#*NORMAL".
 			GarvaFen.ALUGUICommon.setLabelTxt( wnd.txtRobotPattern
 			                                  , WCGSingleton<WCGTextTranslate>.instance.getLanguage( "#*" + _info.AILevel.ToString() ) );
 			
@@ -584,6 +585,11 @@ GarvaFen._ATALBasicUISubWnd<WCGGGUIMonoTeamMemberItem>
 		if (null != m_wDifficultySelectWnd)
 		{
 			m_wDifficultySelectWnd.setEnable(_isSelfTeamLeader);
+		}
+		
+		if( null == wnd )
+		{
+			return;
 		}
 		
 		// The member view also needs bound info; without it the vacancy branch runs even when the
