@@ -39,9 +39,9 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
         if (battleTeam != null)
         {
             battleTeam.ResourceMgr.onResourceCountChg -= _onResourceCountChange;
+            battleTeam.SkillMgr.AddTeamSkill -= _addTeamSkill;
+            battleTeam.SkillMgr.RemoveTeamSkill -= _removeTeamSkill;
         }
-        battleTeam.SkillMgr.AddTeamSkill -= _addTeamSkill;
-        battleTeam.SkillMgr.RemoveTeamSkill -= _removeTeamSkill;
         battleTeam = null;
     }
 
@@ -80,8 +80,8 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
         // Shows zero until the first show or resource event supplies the real count.
         setSoulRes(0.0f);
         _m_lItemList = new List<WCGGGUIWndTeamSkillGridItem>();
-        // Skill add and remove events stay subscribed across show and hide; only discard removes
-        // them.
+        // Skill add and remove events stay subscribed across show and hide; only discard or a
+        // self-group change removes them.
         battleTeam.SkillMgr.AddTeamSkill += _addTeamSkill;
         battleTeam.SkillMgr.RemoveTeamSkill += _removeTeamSkill;
     }
@@ -91,6 +91,8 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
         if (battleTeam != null)
         {
             battleTeam.ResourceMgr.onResourceCountChg -= _onResourceCountChange;
+            battleTeam.SkillMgr.AddTeamSkill -= _addTeamSkill;
+            battleTeam.SkillMgr.RemoveTeamSkill -= _removeTeamSkill;
         }
         // Moves the resource listener from the old self team to the new one so only the current
         // team's soul count is shown.
@@ -98,6 +100,9 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
         if (battleTeam != null)
         {
             battleTeam.ResourceMgr.onResourceCountChg += _onResourceCountChange;
+            battleTeam.SkillMgr.AddTeamSkill += _addTeamSkill;
+            battleTeam.SkillMgr.RemoveTeamSkill += _removeTeamSkill;
+            initData();
         }
         _refreshWnd();
     }
@@ -185,9 +190,10 @@ public class WCGGGUIWndTeamSkillGrid : _ATWCGGGUIWndBattleSelectGrid<WCGGGUIMono
 
     public void initData()
     {
-        // Removes the grid items; _m_lItemList is not cleared here, so entries from earlier calls
+        // Removes the grid items and clears _m_lItemList so entries from earlier calls do not
         // remain in it.
         clearAll();
+        if (_m_lItemList != null) _m_lItemList.Clear();
 
         for (int i = 0; i < battleTeam.SkillMgr.Count; i++)
         {
