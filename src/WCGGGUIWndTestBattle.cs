@@ -160,6 +160,7 @@ public class WCGGGUIWndTestBattle : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTestBatt
             _groupItem = battleGroupList[_i];
             _groupItem.showWnd();
             _groupItem.setGroupItem(_opData);
+            _groupItem.setArmsInfo(_opData);
         }
     }
 
