@@ -78,6 +78,7 @@ public class WCGGGUIWndTestBattleLog : _ATALBasicUIWnd<WCGGGUIMonoTestBattleLog>
     {
         if(null != _m_wTestBattleTextGrid)
         {
+            WCGSingleton<WCGTestBattleOpMgr>.instance.onUpdateTestBattleLogCount -= _m_wTestBattleTextGrid.setItemCount;
             _m_wTestBattleTextGrid.discard();
         }
         _m_wTestBattleTextGrid = null;
@@ -96,7 +97,7 @@ public class WCGGGUIWndTestBattleLog : _ATALBasicUIWnd<WCGGGUIMonoTestBattleLog>
             _m_wTestBattleTextGrid = new WCGGGUIWndTestBattleTextGridListCache(wnd.testBattleLogGrid);
             _m_wTestBattleTextGrid.SetTextFunc(WCGSingleton<WCGTestBattleOpMgr>.instance.getBattleLog);
             // The grid follows count changes through this subscription. It is added at init and
-            // never removed, even when the grid is discarded.
+            // removed when the grid is discarded.
             WCGSingleton<WCGTestBattleOpMgr>.instance.onUpdateTestBattleLogCount += _m_wTestBattleTextGrid.setItemCount;
         }
 
