@@ -106,9 +106,9 @@ public class WCGGGUIWndWonderful : _AWCGGGUIBasicWnd<WCGGGUIMonoWonderful>
             }
         }
 
-        // Runs outside the null check above, so it throws if the list was never built by
-        // _onWndInitDone.
-        _m_lTabList.Clear();
+        // The list is only built by _onWndInitDone, so it may still be null here.
+        if (_m_lTabList != null)
+            _m_lTabList.Clear();
         _m_lTabList = null;
     }
 
