@@ -30,16 +30,19 @@ public class WCGGPVELoadPrefabInfo : GarvaFen._AALBasicLoadObj {
         UnityEngine.GameObject tObj = _assetObj.load(_m_AssetInfo.wndObjName) as UnityEngine.GameObject;
         if(null == tObj) {
             UnityEngine.Debug.LogError("load res: " + _m_AssetInfo.wndObjName + " error!");
+            _setLoadDone();
             return;
         }
 
         UnityEngine.GameObject tNewObj = UnityEngine.Object.Instantiate(tObj);
         if(null == tNewObj) {
+            _setLoadDone();
             return;
         }
 
         WCGGGUIMonoCommonPrefabShow tMono = tNewObj.GetComponent<WCGGGUIMonoCommonPrefabShow>();
         if(null == tMono) {
+            _setLoadDone();
             return;
         }
 
