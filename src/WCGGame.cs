@@ -54,12 +54,11 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
         QualitySettings.shadowDistance = 30f;
         QualitySettings.blendWeights = BlendWeights.TwoBones;
         QualitySettings.vSyncCount = 0;
-        QualitySettings.maximumLODLevel = 400;
+        QualitySettings.maximumLODLevel = 0;
     }
 
     /// <summary>
-    /// The same as the other profiles except for no anti-aliasing and a maximum LOD level of 200
-    /// instead of 400.
+    /// The same as the other profiles except for no anti-aliasing.
     /// </summary>
     public void setAndroidQuality() {
         QualitySettings.antiAliasing = 0;
@@ -71,7 +70,7 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
         QualitySettings.shadowDistance = 30f;
         QualitySettings.blendWeights = BlendWeights.TwoBones;
         QualitySettings.vSyncCount = 0;
-        QualitySettings.maximumLODLevel = 200;
+        QualitySettings.maximumLODLevel = 0;
     }
 
     public void setIosQuality() {
@@ -84,7 +83,7 @@ public partial class WCGGame : WCGSingleton<WCGGame> {
         QualitySettings.shadowDistance = 30f;
         QualitySettings.blendWeights = BlendWeights.TwoBones;
         QualitySettings.vSyncCount = 0;
-        QualitySettings.maximumLODLevel = 400;
+        QualitySettings.maximumLODLevel = 0;
     }
 
     /// <summary>
