@@ -70,6 +70,7 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 
 	private bool Raycast(Vector3 inPos)
 	{
+		hoveredObject = null;
 		if (WCGCameraController.instance.controlCamera == null)
 		{
 			return false;
@@ -119,7 +120,6 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 			Raycast(currentTouch.pos);
 			currentTouch.last = currentTouch.current;
 			currentTouch.current = hoveredObject;
-			currentTouch.clickTime = Time.unscaledTime;
 			ProcessTouch(flag2, flag3);
 			if (flag3)
 			{
