@@ -389,9 +389,9 @@ public class WCGVector
 	
 		float ct = k * _crossPoint.x - _crossPoint.z + b;
 
-		// This branch keeps the sign of ct, which is positive when the point lies below the line.
+		// This branch drops the sign of ct, which is positive when the point lies below the line.
 		// The axis-aligned branches return Abs values.
-		return ct / Mathf.Sqrt (k * k + 1);
+		return Mathf.Abs (ct) / Mathf.Sqrt (k * k + 1);
 	}
 
 	public override string ToString ()
