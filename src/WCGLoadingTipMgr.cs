@@ -45,6 +45,7 @@ public class WCGLoadingTipMgr : WCGSingleton<WCGLoadingTipMgr> {
 		int index = UnityEngine.Random.Range(0,totalWeight) + 1;
 		for(int i = 0; i <WCGSingleton<WCGRefCoreMgr>.instance.loadingTipRefList.Count; ++i)
 		{
+			if (WCGSingleton<WCGRefCoreMgr>.instance.loadingTipRefList[i] == null) continue;
 			int weith = WCGSingleton<WCGRefCoreMgr>.instance.loadingTipRefList[i].weight;
 			if(index <= weith)
 			{
