@@ -6,9 +6,6 @@ public class WCGMainCameraFogMono : UnityEngine.MonoBehaviour
 
 	private void OnRenderImage(UnityEngine.RenderTexture source, UnityEngine.RenderTexture destination)
 	{
-		if (null == destination) {
-			return;
-		}
 		if (_AWCGGStageBattle.instance != null && _AWCGGStageBattle.instance.BattleMgr.isBattleStart && null != fogMat) {
 			UnityEngine.Graphics.Blit(source, destination, fogMat);
 		}
