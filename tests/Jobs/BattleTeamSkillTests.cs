@@ -84,6 +84,36 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void TeamSkillHeldOnItsDragShowsNoTooltip()
+        {
+            BattleTests._startBattle("team_skill_hold_tester", _dungeonId: 3, _players: 4);
+            WCGGGUIMonoTeamSkillGridItem item = Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoSkillGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoTeamSkillGridItem>());
+            Vector2 from = new Vector2(1100, 80), to = new Vector2(800, 450);
+            UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+            pointer.position = from;
+            pointer.pressPosition = from;
+
+            // The player presses the skill's item, drags it onto the field and holds it there a second: its tooltip does not show over the drag
+            Input.mousePosition = from;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(item.btnSkill, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+            GameStart.frames(1);
+            Input.mousePosition = to;
+            GameStart.frames(30);
+            Assert.False(WCGGGUIWndTeamSkillToolTip.instance.isShow);
+            pointer.position = to;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(item.btnSkill, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+
+            // Pressed and held still, the item shows it; the release hides it
+            Input.mousePosition = from;
+            pointer.position = from;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(item.btnSkill, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeamSkillToolTip.instance.isShow, 60));
+            UnityEngine.EventSystems.ExecuteEvents.Execute(item.btnSkill, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+            Input.mousePosition = Vector3.zero;
+            Assert.False(WCGGGUIWndTeamSkillToolTip.instance.isShow);
+        }
+
+        [Fact]
         public void MatesSurrenderVoteShowsItsBarWhoseAcceptAndDeclineGoOut()
         {
             foreach (bool accept in new[] { false, true })
