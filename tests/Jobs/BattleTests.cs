@@ -17,7 +17,7 @@ namespace Tests.Jobs
     /// level bar, its other items show as tiles) and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
     /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
-    /// press its unit's stats.
+    /// press its unit's stats; a resync from the server's snapshot goes on with the lineups' heroes.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
@@ -407,6 +407,31 @@ namespace Tests.Jobs
                 }
                 return ids.ToArray();
             }
+        }
+
+        [Fact]
+        public void ResyncFromTheServersSnapshotKeepsTheLineupsHeroes()
+        {
+            // Each lineup holds hero 105, whose condition is its side's city (a city needs no building before it)
+            WCGBattleMgr battle = _startBattle("battle_resync_tester", _heroId: 105);
+            Assert.Equal(100, battle.SelfTeam.heroMgr.getActorHeroInfo(105).condition.ActorRef.id);
+
+            // The server answers a resync with the battle as it stands, its snapshot packed LZMA alone: the battle goes on from it, the hero beside its city again
+            byte[] plain = battle.toBattleInfo().makePackage();
+            MemoryStream coded = new MemoryStream();
+            byte[] properties;
+            using (SharpCompress.Compressors.LZMA.LzmaStream encoder = new SharpCompress.Compressors.LZMA.LzmaStream(new SharpCompress.Compressors.LZMA.LzmaEncoderProperties(), false, coded))
+            {
+                encoder.Write(plain, 0, plain.Length);
+                properties = encoder.Properties;
+            }
+            ZALSALIO_010_002_RetCurBattleInfo resync = new ZALSALIO_010_002_RetCurBattleInfo();
+            resync.setZippedBattleInfo(properties.Concat(BitConverter.GetBytes((long)plain.Length)).Concat(coded.ToArray()).ToArray());
+            Assert.True(GameStart.receive(resync));
+            long at = battle._logicTimeMS;
+            Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > at, 100));
+            WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr.getActorHeroInfo(105);
+            Assert.True(null != hero.actorLogic && 100 == hero.condition.ActorRef.id);
         }
 
         [Fact]
