@@ -146,5 +146,45 @@ namespace Tests.Jobs
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
+
+        [Fact]
+        public void ClaimAllTakesOnlyTheUnreadMailsItClaimedOffTheUnreadCount()
+        {
+            GameStart.login("mail_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            int unread = WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum;
+            // Two reward mails, one unread and one read but not claimed
+            string[] titles = { "Prize", "Bonus" };
+            for (int i = 0; i < titles.Length; i++)
+            {
+                ZALSALIO_MailBrief brief = new ZALSALIO_MailBrief();
+                brief.setSId(603 + i);
+                brief.setTitle(titles[i]);
+                brief.setReadTime(i);
+                brief.setIsReward(true);
+                ZALSALIO_006_020_OnAddMail add = new ZALSALIO_006_020_OnAddMail();
+                add.setMailInfo(brief);
+                Assert.True(GameStart.receive(add));
+            }
+            Assert.Equal(unread + 1, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+
+            // The box's claim-all asks the server; its answer claims both, and only the unread one leaves the unread count
+            GameStart.click(WCGGGUIWndMain.instance.wnd.emailMonoInfo.mailSystemBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndEmail.instance.isShow));
+            GameStart.click(WCGGGUIWndEmail.instance.wnd.quickAccessBtn);
+            MatchTests.lastSent<OBLANOR.p006_MailOp.OBLANOR_006_004_ReqQuickPickUpMail>();
+            ZALSALIO_006_004_RetQuickPickUpMail claimed = new ZALSALIO_006_004_RetQuickPickUpMail();
+            claimed.addMailIds(603);
+            claimed.addMailIds(604);
+            Assert.True(GameStart.receive(claimed));
+            Assert.DoesNotContain(WCGSingleton<WCGEmailMgr>.instance.EmailInfo, _mail => _mail.EmailID == 603 || _mail.EmailID == 604);
+            Assert.Equal(unread, WCGSingleton<WCGEmailMgr>.instance.NotReadEmailNum);
+            Assert.Equal(unread.ToString(), WCGGGUIWndMainTopBar.instance.wnd.emailMonoInfo.unReadNumText.text);
+
+            GameStart.click(WCGGGUIWndEmail.instance.wnd.closeBtn);
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
     }
 }
