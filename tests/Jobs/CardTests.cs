@@ -411,5 +411,41 @@ namespace Tests.Jobs
                 Assert.True(GameStart.runUntil(() => WCGPlayer.isLoginShown));
             }
         }
+
+        [Fact]
+        public void ACardUnlockedWithItsChipsLeavesTheCombineBadges()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("card_badge_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            WCGCardInfoMgr cards = WCGSingleton<WCGCardInfoMgr>.instance;
+            // With the chips to combine, the atlas's race tab and, back from it, the main window count the card
+            Assert.True(GameStart.receive(_update(false, 10)));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
+            WCGGGUIMonoCommonRedTip tabTip = WCGGGUIWndCardAtlas.instance.wnd.monoRaceCard.monoRaceTabList[0].monoRedTip;
+            Assert.Equal((true, "1"), (tabTip.gameObject.activeSelf, tabTip.textRedTipNum.text));
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndCardAtlas.instance.isShow));
+            Assert.True(WCGGGUIWndMain.instance.wnd.monoAtlasRedTip.gameObject.activeSelf);
+
+            // The server's update of the combine unlocks it with its chips spent: neither the race tab nor the main window counts it any more
+            Assert.True(GameStart.receive(_update(true, 0)));
+            Assert.Equal(0, cards.getAllCanCombineCardNum());
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow));
+            Assert.False(tabTip.gameObject.activeSelf);
+            GameStart.click(WCGGGUIWndCardAtlas.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && !WCGGGUIWndCardAtlas.instance.isShow));
+            Assert.False(WCGGGUIWndMain.instance.wnd.monoAtlasRedTip.gameObject.activeSelf);
+
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
     }
 }
