@@ -1,3 +1,4 @@
+using System.Linq;
 using GarvaFen;
 using Xunit;
 
@@ -6,8 +7,9 @@ namespace Tests.Jobs
     /// <summary>
     /// Tutorials (job 26): a new account's first tutorial is not done, so its login enters the
     /// prologue level instead of the main stage; the prologue battle shows the tutorial's in-battle
-    /// step, and back on the main screen its out-of-combat step, whose end records the tutorial done
-    /// in the client data that the game saves on the server.
+    /// step, and back on the main screen its out-of-combat step (in one window, also after another
+    /// screen was opened over it), whose end records the tutorial done in the client data that the
+    /// game saves on the server and leaves no tutorial window.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class TutorialTests
@@ -51,11 +53,20 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             WCGGGUIAddSceneOutCombatTutorial tutorial = _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneOutCombatTutorial>.instance;
             Assert.True(GameStart.runUntil(() => ALGameStageCore.instance.curGameStage is WCGGStageMain && null != tutorial.currentTutorialWnd && tutorial.currentTutorialWnd.isShow, 100));
+            // The friend list, opened over the step and closed, brings the step back in its own window, not in a second one
+            int _tutorialWindowsShown() => UnityEngine.Object.FindObjectsOfType<WCGGGUIMonoTutorialWnd>().Count(_w => _w.gameObject.activeInHierarchy);
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnFriend);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndFriend.instance.isShow));
+            GameStart.click(WCGGGUIWndFriend.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow && tutorial.currentTutorialWnd.isShow));
+            GameStart.frames(5);
+            Assert.Equal(1, _tutorialWindowsShown());
 
-            // Its step's end records the first tutorial done and saves it
+            // Its step's end records the first tutorial done and saves it, and leaves no tutorial window shown
             GameStart.click(tutorial.currentTutorialWnd.wnd.stepList[0].nextStepBtn.gameObject);
             Assert.True(WCGSingleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(firstTutorial));
             Assert.False(tutorial.isEntered);
+            Assert.Equal(0, _tutorialWindowsShown());
             OBLANOR.p011_ClientDataOp.OBLANOR_011_002_ReqSaveClientData save = MatchTests.lastSent<OBLANOR.p011_ClientDataOp.OBLANOR_011_002_ReqSaveClientData>();
             Common.OutCombatTutorialData saved = new Common.OutCombatTutorialData();
             saved.readPackage(save.getData());
