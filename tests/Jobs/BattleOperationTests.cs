@@ -13,8 +13,9 @@ namespace Tests.Jobs
     /// their conditions and prices; a confirm with too little gold only tells so, one with enough goes
     /// out and, once the server's answer is handed in, runs on the city and completes with its effect
     /// (the research's income, the city's level); the grid over the idle city offers the same
-    /// operations, the progress bar over the busy city cancels one, the recommended and pre-operation
-    /// bars show them, and no template stands shown. Each camp has its own public team, so the player's
+    /// operations, the progress bar over the busy city cancels one (a research so cancelled goes out
+    /// again from the science actor's row, which the tree showed in progress), the recommended and
+    /// pre-operation bars show them, and no template stands shown. Each camp has its own public team, so the player's
     /// team is no camp's public team and its operations go out as its own.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -116,6 +117,37 @@ namespace Tests.Jobs
             Assert.True(chat.monoFaceWnd.monoFaceGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>().Length > 0 && !_templateShown(chat));
             GameStart.click(chat.monoTabList[1].monoTab.btnSelect);
             Assert.True(chat.monoQuickMessageGrid.gameObject.activeInHierarchy && !_templateShown(chat));
+        }
+
+        [Fact]
+        public void ResearchCancelledOnTheCityGoesOutAgainFromTheScienceActorsRow()
+        {
+            WCGBattleMgr battle = BattleTests._startBattle("battle_ops_cancel_tester", _heroId: 130);
+            WCGActorLogic city = battle.SelfTeam.ActorMgr.getFirstActor(100);
+            GameStart.click(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
+            WCGGGUIMonoBattleTechnologyTrees trees = WCGGGUIWndBattleTechnologyTrees.instance.wnd;
+            WCGGGUIMonoCommonTechnologyItem _research() => trees.technologyGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleTechnologyGridSubItem>()[1].GetComponentInChildren<WCGGGUIMonoCommonTechnologyItem>();
+
+            // The science actor's research runs on the city, and the tree opened meanwhile shows it in progress
+            GameStart.click(_research().selectBtn);
+            GameStart.click(trees.operatorObjInfo.btn_confirm);
+            _answer(battle, MatchTests.lastSent<OBLANOR_010_013_DoActorOperation>().getClientOpSerialize(), city.Sid, 1202);
+            Assert.True(GameStart.runUntil(() => city.OperationInfo.isOpIng, 100));
+            GameStart.click(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
+            GameStart.frames(5);
+            GameStart.click(trees.clostBtn);
+
+            // Cancelled by the progress bar over the city, it goes out again from the science actor's row
+            WCGGGUIMonoOperationProgress progress = null;
+            Assert.True(GameStart.runUntil(() => null != (progress = WCGGGUIWndBlood.instance.wnd.GetComponentsInChildren<WCGGGUIMonoOperationProgress>().FirstOrDefault()), 100));
+            GameStart.click(progress.cancel);
+            _answer(battle, MatchTests.lastSent<OBLANOR_010_014_CancelActorOperation>().getClientOpSerialize(), city.Sid, 1202, true);
+            Assert.True(GameStart.runUntil(() => !city.OperationInfo.isOpIng, 100));
+            GameStart.click(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
+            GameStart.click(_research().selectBtn);
+            GameStart.click(trees.operatorObjInfo.btn_confirm);
+            OBLANOR_010_013_DoActorOperation again = MatchTests.lastSent<OBLANOR_010_013_DoActorOperation>();
+            Assert.Equal((city.Sid, 1202), (again.getActorSerialize(), again.getOperationId()));
         }
 
         /// <summary>Hands in the server's answer to the operation the game sent: its accept and, to every client, the operation (or its cancel).</summary>
