@@ -7,7 +7,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Qualifying (ranked) match (job 6): the ranked window from the main screen (whose return leads
-    /// back to the main screen), its 1v1 button and 2v2 panel, the arena's team-with-a-friend button,
+    /// back to the main screen), its 1v1 button and 2v2 panel, the arena's team-with-a-friend button, a friend's team (its leader in the first slot),
     /// the server's answers to the match request, the match found and the players' confirms, and the matched battle lost with a grade drop
     /// (the result's grade step shows the new grade's badge).
     /// </summary>
@@ -305,6 +305,36 @@ namespace Tests.Jobs
             GameStart.receive(new ZALSALIO_002_015_OnLeaveMatchTeam());
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             Assert.False(WCGGGUIWndTeamMember.instance.isShow || WCGGGUIWndFriendInviteListBar.instance.isShow);
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
+        public void TeamLedByAFriendShowsTheLeaderFirstAndThePlayerNext()
+        {
+            long uid = _loginIdle();
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMain.instance.isShow));
+            // The friend's team, which the player has joined: the server lists the player before its leader
+            ZALSALIO_002_014_OnMatchTeamInfoUpdate team = new ZALSALIO_002_014_OnMatchTeamInfoUpdate();
+            team.setTeamId(uid + 1);
+            team.setDungeonId(3);
+            team.setMaxPlayerNum(2);
+            foreach ((long member, string name) in new[] { (uid, "match_tester"), (uid + 1, "pal") })
+            {
+                ZALSALIO_MatchTeamMember info = new ZALSALIO_MatchTeamMember();
+                info.setUid(member);
+                info.setCname(name);
+                team.addMembers(info);
+            }
+            GameStart.receive(team);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndTeamMember.instance.isShow));
+            // The leader takes the first slot and the player the next, with its lineup change
+            List<WCGGGUIMonoTeamMemberItem> slots = WCGGGUIWndTeamMember.instance.wnd.teamMemberList;
+            Assert.Equal(("pal", "match_tester"), (slots[0].txtTeamMemberName.text, slots[1].txtTeamMemberName.text));
+            Assert.True(slots[0].goTeamLeaderTag.activeSelf && slots[1].btnChange.activeSelf);
+
+            GameStart.receive(new ZALSALIO_002_015_OnLeaveMatchTeam());
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
         }
