@@ -7,7 +7,7 @@ namespace Tests.Jobs
 {
     /// <summary>
     /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
-    /// ready screen, and another player joining a slot, then a robot in it, whose race picker steps through the races (the battle would start after); the room
+    /// ready screen, and another player joining a slot (a kick agreed after it left and another came kicks no one), then a robot in it, whose race picker steps through the races (the battle would start after); the room
     /// screen's join of a locked room and its create tab, with passwords and join grades, its maps' details, its 2v2 mode's rooms and a 2v2 room created, and the created room's
     /// ready screen left back to the main screen.
     /// </summary>
@@ -88,9 +88,18 @@ namespace Tests.Jobs
             WCGGGUIMonoCustomBattlePKBar pk = WCGGGUIWndCustomBattlePKBar.instance.wnd;
             Assert.Equal((1, "p" + (uid + 1)), (pk.team1.itemContainer.transform.childCount, pk.team2.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>().txtEnemyMemberName.text));
             Assert.False(GameStart.templateShown(pk, "raceSelect", "difficultySelect"));
-            // The player leaves and a robot takes slot 1: its row shows its pickers and no grade
+            // The host's kick on the player's row asks first; meanwhile the player leaves and another
+            // takes slot 1, and the agree then kicks no one
+            GameStart.click(pk.team2.itemContainer.GetComponentInChildren<WCGGGUIMonoTeamMemberItem>().btnKick);
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.isShow));
             ZALSALIO_008_031_OnCustomTeamMemberLeaved left = new ZALSALIO_008_031_OnCustomTeamMemberLeaved();
             left.setSlotId(1);
+            GameStart.receive(left);
+            added.setSlot(_slot(1, uid + 3, false));
+            GameStart.receive(added);
+            GameStart.click(WCGSingleton<WCGPGUIWndMes_TwoBtn>.instance.wnd.rightBtn);
+            Assert.DoesNotContain(WCGGSMsgDealer.instance.getNeedSendBackMsg(WCGGSMsgDealer.instance.getListFirstSendedMsgSerialize()), _msg => _msg is OBLANOR.p008_CustomGameOpt.OBLANOR_008_011_ReqKickCustomTeamMember);
+            // The player leaves and a robot takes slot 1: its row shows its pickers and no grade
             GameStart.receive(left);
             added.setSlot(_slot(1, uid + 2, false));
             added.getSlot().getPlayer().setIsAI(true);
