@@ -360,6 +360,40 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void CardsWhoseUpgradesEndTogetherAreShownAndConfirmedInTurn()
+        {
+            if (!WCGPStageLogin.instance.isEntered)
+            {
+                WCGSingleton<WCGGame>.instance.relogin();
+            }
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            GameStart.login("card_up_done_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.btnCardAtlas);
+            WCGGGUIWndCardCardUpComplete done = WCGGGUIWndCardCardUpComplete.instance;
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndCardAtlas.instance.isShow && done.isLoaded));
+            // The Footman's and the Knight's upgrades end at once (no seconds left): the Footman is shown, the Knight waits
+            foreach (long cardId in new[] { 101L, 108L })
+            {
+                ZALSALIO_004_002_OnCardInfoUpdate ended = _update(true, 5, 0);
+                ended.getCard().setCardId(cardId);
+                Assert.True(GameStart.receive(ended));
+            }
+            Assert.True(done.isShow);
+            Assert.Equal("Footman", done.wnd.nameText.text);
+            // Each confirm goes out for the card it showed
+            GameStart.click(done.wnd.comfirmBtn);
+            Assert.Equal(101, MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_009_ReqCheckCardsCanUpgrade>().getCardid());
+            Assert.Equal("Knight", done.wnd.nameText.text);
+            GameStart.click(done.wnd.comfirmBtn);
+            Assert.Equal(108, MatchTests.lastSent<OBLANOR.p004_AtlasOp.OBLANOR_004_009_ReqCheckCardsCanUpgrade>().getCardid());
+            Assert.False(done.isShow);
+
+            WCGSingleton<WCGGame>.instance.relogin();
+            Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+        }
+
+        [Fact]
         public void ChipsCostMoreThanTheCardCoinsHeldAreNotBought()
         {
             if (!WCGPStageLogin.instance.isEntered)
