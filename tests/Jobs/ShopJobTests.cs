@@ -118,6 +118,34 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void DailyShopOpenedOverTheGoodsItKeepsCountsDownToTheirRefresh()
+        {
+            GameStart.login("shop_kept_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            // The daily shop's goods, refreshed in two hours, arrive before the shop opens
+            ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+            goods.setSId(71);
+            goods.setGoodsId(5001);
+            goods.setShopType((int)EWCGShopType.DAILY);
+            ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
+            info.setShopType((int)EWCGShopType.DAILY);
+            info.setRemainsec(7200);
+            info.addGoodsList(goods);
+            Assert.True(GameStart.receive(info));
+            GameStart.click(WCGGGUIWndMain.instance.wnd.shopBtn);
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
+                // The kept goods are drawn and their countdown runs from the kept two hours
+                Assert.True(GameStart.runUntil(() => System.Text.RegularExpressions.Regex.IsMatch(WCGGGUIWndDailyShopBar.instance.wnd.countdownTxt.text, "^(02:00:00|01:59:5[0-9])$")));
+            }
+            finally
+            {
+                GameStart.click(WCGGGUIWndShop.instance.wnd.backBtn);
+            }
+        }
+
+        [Fact]
         public void RefusedBuyShowsTheFailureAndNoGotGoods()
         {
             GameStart.login("shop_refused_tester", "secret");
