@@ -98,6 +98,33 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void BagCellShowsTheCountAgainWhenItFallsToTheCellsLimit()
+        {
+            GameStart.login("bag_count_tester", "secret");
+            ZALSALIO_019_001_RetBagItemList list = new ZALSALIO_019_001_RetBagItemList();
+            list.addBagItemInfoList(_item(2001, 1200));
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID));
+            Assert.True(GameStart.receive(list));
+            WCGGGUIAddSceneBag.instance.showScene();
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndBag.instance.isShow));
+                WCGGGUIMonoBagGridItem shown = Assert.Single(WCGGGUIWndBag.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBagGridItem>(),
+                    _cell => "Potion" == _cell.item.txtName.text);
+                Assert.Equal("999+", shown.itemCount.text);
+                // 1195 used elsewhere: the cell shows the 5 left
+                ZALSALIO_019_004_RetUpdateBagItem update = new ZALSALIO_019_004_RetUpdateBagItem();
+                update.setBagItemInfo(_item(2001, 5));
+                Assert.True(GameStart.receive(update));
+                Assert.Equal("5", shown.itemCount.text);
+            }
+            finally
+            {
+                WCGGGUIAddSceneBag.instance.quitScene();
+            }
+        }
+
+        [Fact]
         public void UsingAnItemAsksTheServerOnlyWhenItsCostIsPaid()
         {
             GameStart.login("bag_use_tester", "secret");
