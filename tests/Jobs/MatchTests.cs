@@ -139,19 +139,7 @@ namespace Tests.Jobs
             // badge then shows, its one star drained to the result's none, before the reward; nothing
             // is logged as an error. The reward and the camps lead back to the main screen.
             BattleTests._startBattle(null);
-            ZALSALIO.p010_BattleOp.ZALSALIO_010_017_BattleEnd end = new ZALSALIO.p010_BattleOp.ZALSALIO_010_017_BattleEnd();
-            end.addWinGroupIds(2);
-            for (int c = 1; c <= 2; c++)
-            {
-                ZALSALIO.p010_BattleOp.ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO.p010_BattleOp.ZALSALIO_010_017_Inter_Camp();
-                camp.setCampID(c);
-                end.addCampList(camp);
-            }
-            Assert.True(GameStart.receive(end));
-            ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult result = new ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult();
-            result.setGrades(0);
-            Assert.True(GameStart.receive(result));
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleResult.instance.isShow, 100));
+            _endWithGrade(2, 0);
             List<string> errors = new List<string>();
             Application.LogCallback keep = (_text, _stack, _type) => { if (LogType.Error == _type) errors.Add(_text); };
             Application.logMessageReceived += keep;
@@ -169,6 +157,43 @@ namespace Tests.Jobs
             WCGGGUIAddSceneMatch.instance.quitScene();
             WCGGGUIAddSceneQualifying.instance.quitScene();
             GameStart.runUntil(() => false, 3);
+        }
+
+        [Fact]
+        public void BattleThatRaisesThePlayerToTheLegendGradeGoesOnToTheReward()
+        {
+            BattleTests._startBattle("legend_tester");
+            // The player at the grade below the legend grade (4, the grades table's last), then won up to it
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate below = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate();
+            below.setGrades(3);
+            below.setStarhoner(4);
+            Assert.True(GameStart.receive(below));
+            _endWithGrade(1, 4);
+            // The grade step (the legend badge comes in, its score unchanged at none) ends and the reward follows
+            GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+            Assert.True(WCGGGUIWndGradeBackGroud.instance.isShow);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
+            GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
+            GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
+        }
+
+        /// <summary>The battle's end, _winGroupId winning of two camps, and its result at grade _grades, up to the result window.</summary>
+        private static void _endWithGrade(int _winGroupId, int _grades)
+        {
+            ZALSALIO.p010_BattleOp.ZALSALIO_010_017_BattleEnd end = new ZALSALIO.p010_BattleOp.ZALSALIO_010_017_BattleEnd();
+            end.addWinGroupIds(_winGroupId);
+            for (int c = 1; c <= 2; c++)
+            {
+                ZALSALIO.p010_BattleOp.ZALSALIO_010_017_Inter_Camp camp = new ZALSALIO.p010_BattleOp.ZALSALIO_010_017_Inter_Camp();
+                camp.setCampID(c);
+                end.addCampList(camp);
+            }
+            Assert.True(GameStart.receive(end));
+            ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult result = new ZALSALIO.p010_BattleOp.ZALSALIO_010_036_OnBattleResult();
+            result.setGrades(_grades);
+            Assert.True(GameStart.receive(result));
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleResult.instance.isShow, 100));
         }
 
         [Fact]
