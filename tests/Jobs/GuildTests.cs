@@ -136,18 +136,31 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(update) && GameStart.receive(new ZALSALIO_014_022_RetChangeGuildJoinGrades()));
                 Assert.Equal(shown, setting.txtJoinCondition.text);
             }
-            // The emblem picker and the flag picker show no blank template; the second of each, picked, shows the change button, which sends it (the server's answer after each)
+            // The limit arrow asks for the next join limit; once the server has answered, it asks again
+            GameStart.click(setting.btnNextLimit);
+            OBLANOR.p014_GuildOp.OBLANOR_014_023_ReqChangeGuildJoinLimit limit = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_023_ReqChangeGuildJoinLimit>();
+            Assert.True(GameStart.receive(new ZALSALIO_014_023_RetChangeGuildJoinLimit()));
+            GameStart.click(setting.btnNextLimit);
+            Assert.NotSame(limit, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_023_ReqChangeGuildJoinLimit>());
+            // The emblem picker and the flag picker show no blank template; the second of each, picked, shows the change button, which sends it once however often
+            // it is tapped before the server's answer (the answer after each)
             GameStart.click(setting.btnChangeIcon);
             Assert.True(setting.monoChangeIcon.gameObject.activeSelf && !GameStart.templateShown(setting));
             GameStart.click(setting.monoChangeIcon.monoIconGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>()[1].btnSelect);
             GameStart.click(setting.monoChangeIcon.btnChanged);
-            Assert.Equal(2, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_020_ReqChangeGuildIcon>().getIcon());
+            OBLANOR.p014_GuildOp.OBLANOR_014_020_ReqChangeGuildIcon icon = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_020_ReqChangeGuildIcon>();
+            Assert.Equal(2, icon.getIcon());
+            GameStart.click(setting.monoChangeIcon.btnChanged);
+            Assert.Same(icon, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_020_ReqChangeGuildIcon>());
             Assert.True(GameStart.receive(new ZALSALIO_014_020_RetChangeGuildIcon()));
             GameStart.click(setting.btnChangeNationalIcon);
             Assert.True(setting.monoChangeNational.gameObject.activeSelf && !GameStart.templateShown(setting));
             GameStart.click(setting.monoChangeNational.monoIconGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoCommonSelectButton>()[1].btnSelect);
             GameStart.click(setting.monoChangeNational.btnChanged);
-            Assert.Equal(2, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_021_ReqChangeGuildNational>().getNational());
+            OBLANOR.p014_GuildOp.OBLANOR_014_021_ReqChangeGuildNational national = MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_021_ReqChangeGuildNational>();
+            Assert.Equal(2, national.getNational());
+            GameStart.click(setting.monoChangeNational.btnChanged);
+            Assert.Same(national, MatchTests.lastSent<OBLANOR.p014_GuildOp.OBLANOR_014_021_ReqChangeGuildNational>());
             Assert.True(GameStart.receive(new ZALSALIO_014_021_RetChangeGuildNational()));
             GameStart.click(setting.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndGuildSetting.instance.isShow && WCGGGUIWndGuildInfo.instance.isShow));
