@@ -329,6 +329,26 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void CreatePageShowsTheDefaultEmblemAndFlagAgainAfterARelogin()
+        {
+            for (int i = 0; i < 2; ++i)
+            {
+                GameStart.login("guild_tester", "secret");
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+                WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+                GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow));
+                GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow));
+                // It shows the first emblem and flag, the second time too, when the relogin has discarded the page and it is loaded again
+                WCGGGUIMonoGuildCreate create = WCGGGUIWndGuildCreate.instance.wnd;
+                Assert.True(GameStart.runUntil(() => null != create.icon.texture && null != create.nationalIcon.sprite, 100));
+                WCGSingleton<WCGGame>.instance.relogin();
+                Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+            }
+        }
+
+        [Fact]
         public void GuildShopShowsTheServersGoods()
         {
             GameStart.login("guild_shop_tester", "secret");
