@@ -82,7 +82,11 @@ public class WCGABTriggerInfo
 					_obj._m_lTriggerList = new List<WCGABTriggerObj>();
 				}
 				// Repeated trigger attributes append rather than replace.
-				_obj._m_lTriggerList.AddRange (WCGABTriggerObj.readTriggerList (_value));
+				List<WCGABTriggerObj> triggerList = WCGABTriggerObj.readTriggerList (_value);
+				if (triggerList != null)
+				{
+					_obj._m_lTriggerList.AddRange (triggerList);
+				}
 
 			}
 		}
