@@ -69,7 +69,6 @@ public class WCGGGUIWndCardAtlasItem : _ATALUGUIBasicGridItemWnd<WCGGGUIMonoCard
         WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_STATE_CHANGE, _onCardStateChg);
         if (_m_eCurItemState == EWCGCradItemState.WHOLE_CARD_ON_CARD_UP && !isStopTime)
         {
-            WinMsg.UnregisterMsg(WinMsgType.UPDATE, _update);
             WinMsg.RegisterMsg(WinMsgType.UPDATE, _update);
         }
     }
