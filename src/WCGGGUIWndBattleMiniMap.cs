@@ -390,21 +390,17 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
         notice.setUIPositon(_pos);
         notice.animationPlay(true);
         bool _noticePushed = false;
-        notice.PushTipItemDelegate = delegate(WCGGGUIWndBattleMiniMapNotice _item)
+        System.Action<WCGGGUIWndBattleMiniMapNotice> _pushNoticeOnce = delegate(WCGGGUIWndBattleMiniMapNotice _item)
                                                 {
                                                     if (_noticePushed) return;
                                                     _noticePushed = true;
                                                     _pushMiniMapNoticeBack(_item);
                                                 };
+        notice.PushTipItemDelegate = _pushNoticeOnce;
         ALUGUICommon.setUIObjScale(notice.wnd, 1.0f);
         // The item is handed back after autoCloseDelayTime. If it was already handed back through
         // PushTipItemDelegate, this task does nothing.
-        ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(delegate()
-                                                {
-                                                    if (_noticePushed) return;
-                                                    _noticePushed = true;
-                                                    _pushMiniMapNoticeBack(notice);
-                                                }), notice.wnd.autoCloseDelayTime);
+        ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(delegate() { _pushNoticeOnce(notice); }), notice.wnd.autoCloseDelayTime);
 
     }
 
@@ -905,21 +901,17 @@ public class WCGGGUIWndBattleMiniMap : _ATALBasicUISubWnd<WCGGGUIMonoBattleMiniM
 
         setMapItemWndEulerAngles(_tip.go.transform);
         bool _tipPushed = false;
-        _tip.PushTipItemDelegate = delegate(WCGGGUIWndBattleTriggerTip _item)
+        System.Action<WCGGGUIWndBattleTriggerTip> _pushTipOnce = delegate(WCGGGUIWndBattleTriggerTip _item)
                                                 {
                                                     if (_tipPushed) return;
                                                     _tipPushed = true;
                                                     pushBackBattleTrggerTip(_item);
                                                 };
+        _tip.PushTipItemDelegate = _pushTipOnce;
         ALUGUICommon.setUIObjScale(_tip.wnd, 1.0f);
         // The tip returns after the disable time from the template in the window, not a value on
         // each tip.
-        ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(delegate()
-                                                {
-                                                    if (_tipPushed) return;
-                                                    _tipPushed = true;
-                                                    pushBackBattleTrggerTip(_tip);
-                                                }), wnd.battleTriggerTip.disableTime);
+        ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(delegate() { _pushTipOnce(_tip); }), wnd.battleTriggerTip.disableTime);
 
     }
 
