@@ -67,6 +67,7 @@ public class WCGMatchVoiceMgr : WCGSingleton<WCGMatchVoiceMgr> {
       // On join failure, asks the server to turn both microphone and speaker off.
       WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false, false));
       _m_bIsInitYouMeSDK = false;
+      _m_lTeamId = string.Empty;
     } else {
       _m_bIsInitYouMeSDK = true;
       WCGSingleton<WCGYouMeMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
