@@ -96,7 +96,16 @@ public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
   {
     // Reset before parsing, so a failed parse still opens a fresh try budget for a later request.
     _m_iTryDownloadIndex                = 0;
-    if (analysisPHPUrlForLoginConfig(_phpUrlForLoginConfig))
+    bool lIsParsed                      = false;
+    try
+    {
+      lIsParsed                         = analysisPHPUrlForLoginConfig(_phpUrlForLoginConfig);
+    }
+    catch (Exception e)
+    {
+      Debug.LogError(e);
+    }
+    if (lIsParsed)
     {
       _m_bIsDownloadSuc                 = true;
       if (_m_dDownloadPHPUrlForLoginSuc != null)
@@ -454,9 +463,15 @@ public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
     string[] l_appLoginPushList        = l_aosP.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
     for (int i = 0; i < l_appLoginPushList.Length; i++)
     {
-      // Names match the enum case-insensitively; an unknown name makes Enum.Parse throw and aborts
-      // the whole parse.
-      l_appLoginType                   = (EWCGAppLoginPlatformType)Enum.Parse(typeof(EWCGAppLoginPlatformType), l_appLoginPushList[i], true);
+      // Names match the enum case-insensitively; an unknown name is skipped.
+      try
+      {
+        l_appLoginType                 = (EWCGAppLoginPlatformType)Enum.Parse(typeof(EWCGAppLoginPlatformType), l_appLoginPushList[i], true);
+      }
+      catch (ArgumentException)
+      {
+        continue;
+      }
       if (l_appLoginType != EWCGAppLoginPlatformType.NONE)
       {
         _m_wPHPUrlForLoginConfig.loginPlatTypeList.Add(l_appLoginType);
