@@ -106,6 +106,7 @@ public class WCGPVEInfoMgr : WCGSingleton<WCGPVEInfoMgr>
         // up its chapter ID.
         _preinitChaperInfo();
         _preinitChaperLevelInfo();
+        _preSortAlllevel();
     }
 
     /// <summary>
