@@ -165,6 +165,7 @@ public class WCGPlayerInfo : PlayerBaseInfo
 
         _m_dPlayerParam[(int)EWCGPlayerParam.GRADES] = _gradesId;
         _m_dPlayerParam[(int)EWCGPlayerParam.STARHONER] = _starHoner;
+        _m_dPlayerParam[(int)EWCGPlayerParam.LEGENDSCORE] = _legendScore;
 
         return true;
     }
