@@ -228,7 +228,7 @@ public class OtherPlayerInfo : PlayerBaseInfo
 		}
 
 		// 保证数组中的赛季ID从小到大排列（由于服务器下发的数据是按照从大到小重赛季ID来下发的，所以这里先将以小到大重新排序）
-		int index = 0;
+		int index = _m_lPlayerSeasonRankDataList.Count;
 		for (int i = 0; i < _m_lPlayerSeasonRankDataList.Count; i++)
 		{
 			if (_rankData.seasonId < _m_lPlayerSeasonRankDataList[i].seasonId)
@@ -245,7 +245,7 @@ public class OtherPlayerInfo : PlayerBaseInfo
 		_m_lPlayerSeasonRankDataList.Insert(index, _rankData);
 
 		// Trims from index 0, which after ascending insertion holds the smallest season ID; e.g.
-		// seasons 5,6,7,8 plus 9 leave 6,7,8,9 only if 9 sorts last.
+		// seasons 5,6,7,8 plus 9 leave 6,7,8,9.
 		while (_m_lPlayerSeasonRankDataList.Count > 4)
 		{
 			_m_lPlayerSeasonRankDataList.RemoveAt(0);

@@ -192,8 +192,9 @@ public class WCGPlayerRecordMgr : WCGSingleton<WCGPlayerRecordMgr>
             return;
         }
 
-        int idx = 0;
-        // If no existing id is larger, idx stays 0 and the entry goes to the front.
+        int idx = _m_lPlayerSeasonRankDataList.Count;
+        // Kept ascending, as OtherPlayerInfo keeps it: if no existing id is larger, idx stays at
+        // the end and the entry is appended.
         for (int i = 0; i < _m_lPlayerSeasonRankDataList.Count; ++i)
         {   //  降序添加
             if (_rankData.seasonId < _m_lPlayerSeasonRankDataList[i].seasonId)
