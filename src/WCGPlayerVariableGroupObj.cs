@@ -50,10 +50,10 @@ public class WCGPlayerVariableGroupObj
     }
 
     /// <summary>
-    /// Separators: parentheses open and close a nested group, and '*' and '|' mark the operator of
-    /// the next operand.
+    /// Separators: parentheses open and close a nested group, and '+', '-', '*' and '|' mark the
+    /// operator of the next operand.
     /// </summary>
-    private static char[] _g_arrTotalSplitArr = { '(', ')', '*', '|' };
+    private static char[] _g_arrTotalSplitArr = { '(', ')', '+', '-', '*', '|' };
     /// <summary>
     /// Only parentheses matter while looking for the close that matches a group.
     /// </summary>
