@@ -497,7 +497,17 @@ public class WCGPreLoadMgr {
 
         ALResourcePatchInfo resDes = WCGGameResCore.instance._patchInfo;
 
-        StreamReader read = new StreamReader(resDes.patchLocalFullPath + "/ab_battle/ab_" + _abRefIdx);
+        string abFile = resDes.patchLocalFullPath + "/ab_battle/ab_" + _abRefIdx;
+        // A missing file is logged but still completes the step, so the counter is not stalled.
+        if (!File.Exists(abFile))
+        {
+            if (_loadedCall != null)
+                _loadedCall();
+            Debug.LogError("ab_battle file not exist" + _abRefIdx + " Error!");
+            return;
+        }
+
+        StreamReader read = new StreamReader(abFile);
         if (read == null)
         {
             if (_loadedCall != null)
