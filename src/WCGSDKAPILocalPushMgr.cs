@@ -119,7 +119,9 @@ public class WCGSDKAPILocalPushMgr : WCGSingleton<WCGSDKAPILocalPushMgr> {
         //加入推送列表
         _addLocalPushMsg(_obj);
         //处理推送列表信息
-        _processLocalPushMsg(_obj);
+        if (_m_bLocalPushEnable) {
+            _processLocalPushMsg(_obj);
+        }
     }
 
     /// <summary>
