@@ -53,7 +53,9 @@ public class WCGSDKCallbackMgr {
             return null;
         }
 
-        // The entry is looked up but not removed, so the dictionary keeps it after the reply.
-        return _m_dicCallbackDic[_callbackSerialize];
+        // The entry is taken out, so the dictionary drops it after the reply.
+        _IWCGSDKCallbackDealer _dealer = _m_dicCallbackDic[_callbackSerialize];
+        _m_dicCallbackDic.Remove(_callbackSerialize);
+        return _dealer;
     }
 }
