@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class WCGSDKMainId004ProtocalMgr: WCGSingleton<WCGSDKMainId004ProtocalMgr> {
 
+    private long m_lastMatchTotal = -1;
+
     /// <summary>
     /// Both handlers are registered when the singleton is built, and each unregisters itself once
     /// its milestone has passed.
@@ -167,6 +169,10 @@ public class WCGSDKMainId004ProtocalMgr: WCGSingleton<WCGSDKMainId004ProtocalMgr
         // Total matches are wins plus draws plus losses, e.g. 2 + 1 + 1 = 4 sends the fourth-match
         // event.
         long total = win + draw + lose;
+        if (total == m_lastMatchTotal) {
+            return;
+        }
+        m_lastMatchTotal = total;
 
         if (total == 1) {
             reqADFristMatch();
