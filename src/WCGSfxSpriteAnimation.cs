@@ -47,5 +47,6 @@ public class WCGSfxSpriteAnimation : MonoBehaviour
             animSprite.sprite = null;
         else
             animSprite.sprite = spriteList[index];
+        animSprite.enabled = index < count;
     }
 }
