@@ -157,6 +157,7 @@ public class WCGTeamMemberMgr : WCGSingleton<WCGTeamMemberMgr>
         if (_memberInfo == null) { return; }
         //如若队伍已经存在该玩家，移除该玩家队伍信息
         _m_lTeamMemberList.RemoveAll((WCGTeamMemberInfo member) => { return member.UID == _memberInfo.getUid(); });
+        _m_lReadyTeamMemberUIDList.RemoveAll((long uid) => { return uid == _memberInfo.getUid(); });
 
         // Leader status is recomputed against the current team id.
         WCGTeamMemberInfo _temInfo = new WCGTeamMemberInfo(_memberInfo, (_m_lTeamID == _memberInfo.getUid()));
