@@ -79,6 +79,7 @@ public class WCGTeamMemberVoiceMgr : WCGSingleton<WCGTeamMemberVoiceMgr> {
 			// After a failed join, the server is told that both mic and speaker are off.
 			WCGGSClientListener.sendMsgByLog(WCGGSWriter_003_PlayerOp.make_019_ReqSetVoiceSetting(false, false));
 			_m_bIsInitYouMeSDK = false;
+			_m_lTeamId = -1;
 		}else{
 			_m_bIsInitYouMeSDK = true;
 			WCGSingleton<WCGYouMeMgr>.instance.setSpeakerMute(WCGSingleton<WCGPlayerMgr>.instance.playerInfo.IsSpeakerOn);
