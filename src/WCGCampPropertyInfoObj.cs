@@ -31,7 +31,7 @@ public class WCGCampPropertyInfoObj {
         }
 
         Obj.type = (EWCGCampPropertyType)System.Enum.Parse(typeof(EWCGCampPropertyType), strList[0], true);
-        Obj.value = float.Parse(strList[1]);
+        Obj.value = float.Parse(strList[1], System.Globalization.CultureInfo.InvariantCulture);
 
         return Obj;
     }

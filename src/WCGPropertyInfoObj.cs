@@ -36,7 +36,7 @@ public class WCGPropertyInfoObj
             pioObj.type = (EWCGPropertyType)Enum.Parse(typeof(EWCGPropertyType), infoStr[0], true);
 
             //value
-            pioObj.value = float.Parse(infoStr[1]);
+            pioObj.value = float.Parse(infoStr[1], System.Globalization.CultureInfo.InvariantCulture);
         }
         catch (Exception)
         {

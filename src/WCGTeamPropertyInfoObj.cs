@@ -31,7 +31,7 @@ public class WCGTeamPropertyInfoObj {
         }
 
         Obj.type = (EWCGTeamPropertyType)System.Enum.Parse(typeof(EWCGTeamPropertyType), strList[0], true);
-        Obj.value = float.Parse(strList[1]);
+        Obj.value = float.Parse(strList[1], System.Globalization.CultureInfo.InvariantCulture);
 
         return Obj;
     }
