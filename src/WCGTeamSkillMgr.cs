@@ -36,11 +36,10 @@ public class WCGTeamSkillMgr
         for(int i = 0; i < tHeroSkillList.Count; i ++)
         {
             WCGTeamSkillRefObj tRef = getTeamSkillRef(tHeroSkillList[i]);
-            // A missing config ends the whole loop, so later default skills are skipped and the
-            // cap and delegates are left unset.
+            // A missing config skips only that skill; the remaining default skills are still built.
             if(tRef == null)
             {
-                return;
+                continue;
             }
 
             if(!tRef.default_use)
