@@ -516,7 +516,7 @@ public class WCGTeamVariableCampValue : _AWCGBasicTeamVariableObj
 }
 
 /// <summary>
-/// Constant number operand. The text is parsed with float.Parse, which follows the current
+/// Constant number operand. The text is parsed with float.Parse, which follows the invariant
 /// culture's number format and throws on bad text, as this method does not catch it.
 /// </summary>
 public class WCGTeamVariableNum : _AWCGBasicTeamVariableObj
@@ -536,7 +536,7 @@ public class WCGTeamVariableNum : _AWCGBasicTeamVariableObj
     //////////////////////////////////////////////////////////////////////////
     public static WCGTeamVariableNum readVariable(string _str)
     {
-        return new WCGTeamVariableNum() { _m_value = float.Parse(_str) };
+        return new WCGTeamVariableNum() { _m_value = float.Parse(_str, System.Globalization.CultureInfo.InvariantCulture) };
     }
 }
 
