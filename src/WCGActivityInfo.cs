@@ -36,9 +36,9 @@ public class WCGActivityInfo
 
         if (!_m_bIs_ignore_time_cfg)
         {
-            // Epoch expressed in local time, so the configured date strings, which are parsed as
-            // local times, turn into epoch milliseconds.
-            DateTime startDate = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            // The configured date strings are parsed as local times and turned to UTC, each with its
+            // own date's offset, before the epoch is taken off.
+            DateTime startDate = new DateTime(1970, 1, 1);
             // The player parameter is in seconds, and every time tag here is in milliseconds.
             long createTime = WCGSingleton<WCGPlayerMgr>.instance.playerInfo[EWCGPlayerParam.CREATE_TIME] * 1000;
             //展示开始时间:
@@ -50,8 +50,8 @@ public class WCGActivityInfo
             }
             else
             {
-                _m_lStartShowTimeTag = (long)Convert.ToDateTime(_activityRef.show_time_start).Subtract(startDate).TotalMilliseconds;
-                _m_lEndShowTimeTag = (long)Convert.ToDateTime(_activityRef.show_time_end).Subtract(startDate).TotalMilliseconds;
+                _m_lStartShowTimeTag = (long)Convert.ToDateTime(_activityRef.show_time_start).ToUniversalTime().Subtract(startDate).TotalMilliseconds;
+                _m_lEndShowTimeTag = (long)Convert.ToDateTime(_activityRef.show_time_end).ToUniversalTime().Subtract(startDate).TotalMilliseconds;
             }
 
             if (_activityRef.join_time_start.Equals("-1"))
@@ -66,8 +66,8 @@ public class WCGActivityInfo
                 _m_dtStartJoin = Convert.ToDateTime(_activityRef.join_time_start);
                 _m_dtEndJoin = Convert.ToDateTime(_activityRef.join_time_end);
 
-                _m_lStartJoinTimeTag = (long)_m_dtStartJoin.Subtract(startDate).TotalMilliseconds;
-                _m_lEndJoinTimeTag = (long)_m_dtEndJoin.Subtract(startDate).TotalMilliseconds;
+                _m_lStartJoinTimeTag = (long)_m_dtStartJoin.ToUniversalTime().Subtract(startDate).TotalMilliseconds;
+                _m_lEndJoinTimeTag = (long)_m_dtEndJoin.ToUniversalTime().Subtract(startDate).TotalMilliseconds;
             }
         }
 

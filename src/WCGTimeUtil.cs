@@ -5,13 +5,13 @@ using System.Text;
 public static class WCGTimeUtil
 {
     /// <summary>
-    /// Takes milliseconds since 1970-01-01 and returns local time. The local offset is applied to
-    /// the epoch before the milliseconds are added.
+    /// Takes milliseconds since 1970-01-01 and returns local time. The local offset is applied after
+    /// the milliseconds are added to the epoch.
     /// </summary>
     public static DateTime FromUTC(long _milliseconds)
     {
         var _startTime = DateTime.MinValue;
-        _startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)).AddMilliseconds(_milliseconds);
+        _startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1).AddMilliseconds(_milliseconds));
         return _startTime;
     }
     #region 时间格式化
@@ -36,8 +36,6 @@ public static class WCGTimeUtil
         _m = _m % 60;
         _day = _h / 24;
         _h = _h % 24;
-        // Days wrap every 30, so 31 days shows as 1 day.
-        _day = _day % 30;
         if (_secondsCount < 60)//小于1分钟
         {
             return WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*Time_Less_one_Min",_s);
@@ -113,7 +111,7 @@ public static class WCGTimeUtil
             _secondsCount = 0f;
         }
         // Parts are inserted at the front, so the order is day, hour, minute. Zero parts are
-        // omitted, so under a minute gives an empty string. Days wrap at 30.
+        // omitted, so under a minute gives an empty string.
         List<string> _timeList = new List<string>();
         int _h = 0;
         int _m = 0;
@@ -131,7 +129,6 @@ public static class WCGTimeUtil
         {
             _timeList.Insert(0, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeHour", _h));
         }
-        _d = _d % 30;
         if (_d > 0)
         {
             _timeList.Insert(0, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*TimeDay", _d));
