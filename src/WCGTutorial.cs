@@ -54,7 +54,7 @@ public class WCGTutorialEffectMoveFocus : _AWCGTutorialEffectInfo
 /////////////////////////////////////////////////////////////////////////////
 public class WCGTutorialEffectMoveFocusImmediately : _AWCGTutorialEffectInfo
 {
-    override public EWCGTutorialEffectType effectType { get { return EWCGTutorialEffectType.PLAY_MUSIC; } }
+    override public EWCGTutorialEffectType effectType { get { return EWCGTutorialEffectType.SWITCH_FOCUS_IMMEDIATELY; } }
     public Vector3 TargetVector { get { return _m_vTargetVector; } }
 
     //////////////////////////////////////////////////////////////////////////
@@ -192,7 +192,7 @@ public class WCGTutorialEffectDragFailure : _AWCGTutorialEffectInfo
 /////////////////////////////////////////////////////////////////////////////
 public class WCGTutorialEffectDragSuccess : _AWCGTutorialEffectInfo
 {
-    override public EWCGTutorialEffectType effectType { get { return EWCGTutorialEffectType.DRAG_FAILURE; } }
+    override public EWCGTutorialEffectType effectType { get { return EWCGTutorialEffectType.DRAG_SUCCESS; } }
     public EWCGTutorialEffectDragWndType EffectDragType { get { return _m_eEffectDragType; } }
     public int TargetID { get { return _m_iTargetId; } }
 

@@ -13,7 +13,7 @@ public class WCGTutorialEffectEnterDungeon : _AWCGTutorialEffectInfo
 
     public override EWCGTutorialEffectType effectType
     {
-        get { return EWCGTutorialEffectType.BATTLE_DONE_ENTER; }
+        get { return EWCGTutorialEffectType.ENTER_DUNGEON; }
     }
 
     /// <summary>
