@@ -203,7 +203,7 @@ namespace WCGTutorial
 			{
 				if (_m_nodeList[i] != null)
 				{
-					_m_nodeList[i].SetState(1, true);
+					_m_nodeList[i].SetState(_m_nodeList[i].RefObj.counter_target_num, true);
 				}
 			}
 		}
