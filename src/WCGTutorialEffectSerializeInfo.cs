@@ -49,7 +49,7 @@ public class WCGTutorialEffectSerializeInfo
         }
 
         List<WCGTutorialEffectSerializeInfo> teiList = new List<WCGTutorialEffectSerializeInfo>();
-        string[] strs = _str.Split(';');
+        string[] strs = _str.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
         foreach (string str in strs)
         {
             // A limit of 2 keeps any later ':' inside the info string.
