@@ -46,7 +46,7 @@ public class WCGTutorialEffectMoveFocus : _AWCGTutorialEffectInfo
         {
             return Vector3.zero;
         }
-        return new Vector3(float.Parse(arrParams[0]), float.Parse(arrParams[1]), float.Parse(arrParams[2]));
+        return new Vector3(float.Parse(arrParams[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrParams[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrParams[2], System.Globalization.CultureInfo.InvariantCulture));
     }
 }
 
@@ -89,7 +89,7 @@ public class WCGTutorialEffectMoveFocusImmediately : _AWCGTutorialEffectInfo
         {
             return Vector3.zero;
         }
-        return new Vector3(float.Parse(arrParams[0]), float.Parse(arrParams[1]), float.Parse(arrParams[2]));
+        return new Vector3(float.Parse(arrParams[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrParams[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrParams[2], System.Globalization.CultureInfo.InvariantCulture));
     }
 }
 

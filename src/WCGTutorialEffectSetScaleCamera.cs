@@ -18,13 +18,13 @@ public class WCGTutorialEffectSetScaleCamera : _AWCGTutorialEffectInfo
     }
 
     /// <summary>
-    /// Parses the scale with the current culture's float format. Nothing is caught, so bad text
+    /// Parses the scale with the invariant culture's float format. Nothing is caught, so bad text
     /// throws out to the caller.
     /// </summary>
     public static WCGTutorialEffectSetScaleCamera readVariable(string _str)
     {
         WCGTutorialEffectSetScaleCamera result = new WCGTutorialEffectSetScaleCamera();
-        result._m_fScale = float.Parse(_str);
+        result._m_fScale = float.Parse(_str, System.Globalization.CultureInfo.InvariantCulture);
         return result;
     }
 }
