@@ -477,6 +477,7 @@ public abstract class _ATWCGGGUIWndTutoriallBase<T> : _ATALBasicUIWnd<T> where T
 		{
 			_AWCGGStageBattle.instance.SetOperationState( new NormalStageOp());
 		}
+		_clearTutorialTrigger();
 		_resetData();
 		hideWnd();
 	}
