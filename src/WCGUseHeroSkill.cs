@@ -86,6 +86,7 @@ public class WCGUseHeroSkill : WCGSingleton<WCGUseHeroSkill>
         _m_hiHeroInfo = _heroInfo;
         _m_hsHeroSkill = _heroInfo.heroSkill;
         _m_asActorSkill = _heroInfo.actorSkill;
+        _m_vTrackingWorldPos = _heroInfo.actorLogic.ViewPos;
 
         if (null == _m_hsHeroSkill || null == _m_asActorSkill) return;
 
@@ -268,6 +269,7 @@ public class WCGUseHeroSkill : WCGSingleton<WCGUseHeroSkill>
     private WCGRangeTagCache getSkillIndicatorCache(EWCGEffectRangeType _rangType)
     {
         WCGRangeTagCache cache = null;
+        if (null == _m_cSkillIndicatorCacheMap) return null;
         _m_cSkillIndicatorCacheMap.TryGetValue(_rangType, out cache);
         return cache;
     }
