@@ -164,11 +164,6 @@ public class WCGUseSkill : WCGSingleton<WCGUseSkill>
             }
         }
 
-        if (!_m_sSkillObj.CanFreeUse() && _m_sSkillObj.SkillMgr.Team.ResourceMgr.OperationEnough(_m_sSkillObj.costType, _m_sSkillObj.reset_cost))
-        {
-            WCGSingleton<WCGBattleInteract>.instance.UseTeamSkill(_m_sSkillObj.SkillMgr.Team, _m_sSkillObj, _m_vCreatePoint);
-        }
-
         WCGSingleton<WCGBattleInteract>.instance.UseTeamSkill(_m_sSkillObj.SkillMgr.Team, _m_sSkillObj, _m_vCreatePoint);
 
         return true;
