@@ -528,7 +528,7 @@ public class WCGVariableNum : _AWCGBasicVariableObj
     {
         WCGVariableNum rObj = new WCGVariableNum();
 
-        rObj._m_value = float.Parse(_str);
+        rObj._m_value = float.Parse(_str, System.Globalization.CultureInfo.InvariantCulture);
 
         return rObj;
     }
