@@ -46,10 +46,10 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
             return;
         }
 
+        _m_dJoinRoomCallBack = null;
         if(_joinRoomCallBack!=null)
         {
-            // Callbacks accumulate with += and are never removed, so every earlier join callback
-            // fires again on each later join result.
+            // Only the latest caller's callback is kept; earlier ones are dropped above.
             _m_dJoinRoomCallBack += _joinRoomCallBack;
         }
 
@@ -84,6 +84,7 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
         {
             return;
         }
+        _m_dQuitRoomCallBack = null;
         if(_quitRoomCallBack!=null)
         {
             _m_dQuitRoomCallBack += _quitRoomCallBack;
