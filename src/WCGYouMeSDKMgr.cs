@@ -344,6 +344,7 @@ public class WCGYouMeSDKMgr : WCGSingleton<WCGYouMeSDKMgr>
     public void retOthersVoiceOff(string _param)
     {
         long _lUId = 0;
+        long.TryParse(_param, out _lUId);
         if (_m_dOtherVoiceOff != null)
         {
             _m_dOtherVoiceOff(_lUId);
