@@ -44,7 +44,7 @@ public class WCGuildBaseInfo {
 
         _m_lJoinConditionList = new List<WCGGradesRefObj>();
         // Join grades offered in the editor come from the general config; an id missing from the
-        // grade table adds a null entry, which the grade-cycling lambdas would then dereference.
+        // grade table adds a null entry, which the grade-cycling lambdas skip.
         List<long> _list = WCGSingleton<WCGRefCoreMgr>.instance.general.guild_join_condition_list;
         for (int _i = 0; _i < _list.Count; ++_i)
         {
@@ -259,15 +259,14 @@ public class WCGuildBaseInfo {
     }
 
     /// <summary>
-    /// Wraps like the join limit: a grade not found gives -1 and throws, while the first grade
-    /// wraps to the last.
+    /// Wraps like the join limit: a grade not found, like the first grade, wraps to the last.
     /// </summary>
     public WCGGradesRefObj getLastJoinCondition()
     {
         int _index = _m_lJoinConditionList.FindIndex((_gradeRef)=> {
-                return _gradeRef.id == _m_lJoinGradeId;
+                return _gradeRef != null && _gradeRef.id == _m_lJoinGradeId;
         });
-        if (_index == 0)
+        if (_index <= 0)
         {
             _index = _m_lJoinConditionList.Count - 1;
         }
@@ -284,7 +283,7 @@ public class WCGuildBaseInfo {
     public WCGGradesRefObj getNextJoinCondition()
     {
         int _index = _m_lJoinConditionList.FindIndex((_gradeRef) => {
-            return _gradeRef.id == _m_lJoinGradeId;
+            return _gradeRef != null && _gradeRef.id == _m_lJoinGradeId;
         });
         if (_index == _m_lJoinConditionList.Count - 1)
         {
