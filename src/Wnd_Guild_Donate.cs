@@ -385,9 +385,9 @@ public class WCGGGUIWndGuildDonateLogGrid : _AWCGGGUIBasicGridSubWnd<WCGGGUIMono
         if (null == _logList) {
             return;
         }
-        // The grid keeps a reference to the caller's list, not a copy, so changes the guild data
-        // makes to it later appear on the next refresh.
-        _m_lDonateLogList = _logList;
+        // The grid keeps its own copy of the caller's list, so later changes the guild data makes
+        // to it appear only after the next call to this method.
+        _m_lDonateLogList = new List<WCGGuildDonateLog>(_logList);
         _refreshAllItem();
     }
 
