@@ -43,8 +43,8 @@ public abstract class _ATWCGGGUIWndBattleSelectGrid<T, M, I> : _ATALUGUISubWndBa
         _m_iSelect = _item;
         _m_soCurOperation = _onSelectItem(_m_iSelect);
         if(_m_soCurOperation != null) {
-            // The closure reads _m_iSelect when the operation exits, not the item selected now.
-            _m_soCurOperation.exitDelegate += () => { _onOperationExit(_m_iSelect); };
+            // The closure keeps the item selected now, so a later exit can be told apart.
+            _m_soCurOperation.exitDelegate += () => { _onOperationExit(_item); };
             return true;
         }
         return false;
