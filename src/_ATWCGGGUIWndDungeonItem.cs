@@ -103,8 +103,8 @@ public class _ATWCGGGUIWndDungeonItem<T> : _ATALBasicUISubWnd<T> where T:WCGGGUI
     /// </summary>
     protected void _onPVPFight()
     {
-        if ((_m_drDungeonRef.select_hero == null && _m_drDungeonRef.select_actor == null) ||
-            (_m_drDungeonRef.select_hero.Count <= 0 && _m_drDungeonRef.select_actor.Count <= 0))
+        if ((_m_drDungeonRef.select_hero == null || _m_drDungeonRef.select_hero.Count <= 0) &&
+            (_m_drDungeonRef.select_actor == null || _m_drDungeonRef.select_actor.Count <= 0))
         { 
             // 打开队伍选择界面    
             if (_m_mapRef.player_group_list.Count / 2 > 1)
