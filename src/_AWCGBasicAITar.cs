@@ -67,6 +67,7 @@ public abstract class _AWCGBasicAITar
         {
             tmptarInfo._m_bInheritA = _inheritBefore;
             tmptarInfo._m_bInheritB = _inherit;
+            tmptarInfo._m_bIsOwnerTar = _ownerTar;
         }
         return tmptarInfo;
     }
