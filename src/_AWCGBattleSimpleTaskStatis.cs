@@ -106,11 +106,11 @@ public abstract class _AWCGBattleSimpleTaskStatis : _ISimpleTaskStatis
         foreach (String term in terms)
         {
             condition = term.Split(new char[] { ':' }, 2);
-            if (condition.Length < 1)
+            if (condition.Length < 1 || condition[0] == String.Empty)
             {
                 continue;
             }
-            // Enum.Parse throws on an unknown or empty name, so a trailing ';' or a bad type
+            // Enum.Parse throws on an unknown name, so a bad type
             // aborts the whole list.
             _AWCGBattleSimpleTaskStatis taskStatis = getSimpleTask((EWCGBattleTaskType)Enum.Parse(typeof(EWCGBattleTaskType), condition[0], true), condition.Length >= 2 ? condition[1] : null, _taskMgr);
             resultList.Add(taskStatis);
