@@ -69,7 +69,7 @@ public abstract class _AWCGGuiWndBasicSprite
     public void setTexture(int _iMainID, int _iSubID)
     {
         _m_iOpSerialize++;
-        if (_m_iMainId == _iMainID && _m_iSubId == _iSubID) { return; }
+        if (_m_iMainId == _iMainID && _m_iSubId == _iSubID) { _m_iTargetMainId = 0; _m_iTargetSubId = 0; return; }
 
         _m_iTargetMainId = _iMainID;
         _m_iTargetSubId = _iSubID;

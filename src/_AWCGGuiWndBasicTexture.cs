@@ -66,9 +66,9 @@ public abstract class _AWCGGuiWndBasicTexture
 
         // The serial rises even when the pair is already shown.
         _m_iOpSerialize++;
-        // If the pair is already shown, nothing new loads. A pending load for other ids stays
-        // targeted and will still replace it.
-        if(_m_iMainId == _textureIndex.mainId && _m_iSubId == _textureIndex.subId) { return; }
+        // If the pair is already shown, nothing new loads. A pending load for other ids is
+        // untargeted, so it is discarded on arrival.
+        if(_m_iMainId == _textureIndex.mainId && _m_iSubId == _textureIndex.subId) { _m_iTargetMainId = 0; _m_iTargetSubId = 0; return; }
 
         _m_iTargetMainId = _textureIndex.mainId;
         _m_iTargetSubId = _textureIndex.subId;
@@ -77,7 +77,7 @@ public abstract class _AWCGGuiWndBasicTexture
     public void setTexture(int _iMainID, int _iSubID)
 	{
         _m_iOpSerialize++;
-        if (_m_iMainId == _iMainID && _m_iSubId == _iSubID) { return; }
+        if (_m_iMainId == _iMainID && _m_iSubId == _iSubID) { _m_iTargetMainId = 0; _m_iTargetSubId = 0; return; }
 
         _m_iTargetMainId = _iMainID;
         _m_iTargetSubId = _iSubID;
