@@ -299,6 +299,10 @@ public class WCGABVariableGroupObj
                             {
                                 _idxNow   = (1 + _lsSplitIdx);
                                 _lsSplitIdx = _str.IndexOfAny(_g_arrTotalSplitArr, _idxNow);
+                                if (-1 == _lsSplitIdx)
+                                    _readStr2.Append(_str.Substring(_idxNow));
+                                else
+                                    _readStr2.Append(_str.Substring(_idxNow, _lsSplitIdx - _idxNow));
                             }
                             break;
                         case ')':
@@ -482,14 +486,14 @@ public class WCGABVariableNum : _AWCGBasicABVariableObj
     }
 
     /// <summary>
-    /// Parsed as float with the current culture, so fractions are accepted. Bad text throws instead
+    /// Parsed as float with the invariant culture, so fractions are accepted. Bad text throws instead
     /// of returning null.
     /// </summary>
     static public WCGABVariableNum readVariable(string _str)
     {
         return new WCGABVariableNum()
                {
-                   _m_value = float.Parse(_str)
+                   _m_value = float.Parse(_str, System.Globalization.CultureInfo.InvariantCulture)
                };
     }
 }
