@@ -20,6 +20,7 @@ public class WCGGGUIAddSceneGuildAddition : _ATWCGBasicAdditionUIScene<WCGGGUIAd
     protected override void _onQuitScene()
     {
         WCGGGUIGuildAdditionWndMgr.instance.discardAllObj();
+        _m_eCurView = EWCGGuildInfoAddWnd.NONE;
     }
 
     protected override void _onSceneInited()
@@ -46,7 +47,7 @@ public class WCGGGUIAddSceneGuildAddition : _ATWCGBasicAdditionUIScene<WCGGGUIAd
     private void _refreshView()
     {
         // Asking for the view that is already current does nothing. After a quit, the current view
-        // is not reset, so asking for the same view again shows nothing.
+        // is reset to NONE, so the requested view is loaded and shown again.
         if (_m_eTarView == _m_eCurView)
         {
             return;
