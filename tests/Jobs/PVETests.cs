@@ -108,6 +108,10 @@ namespace Tests.Jobs
 
             // The chapter's next level is open: its detail's fight button enters its battle
             _fightLevel(1, 1002, "The enemy is back: defeat its unit once more to clear the chapter.");
+            // An opponent's auto-battle script that the patch lacks still completes its preload step
+            int abDone = 0;
+            _AWCGGStageBattle.instance.BattleMgr.PreloadMgr.PreloadAutoBattleRef(1, () => abDone++);
+            Assert.Equal(1, abDone);
             _AWCGGStageBattle.instance.QuitBattle();
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && ALGameStageCore.instance.curGameStage is WCGGStageMain, 50));
 
