@@ -87,6 +87,11 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(firstWin));
                 Assert.Equal(new[] { state }, rightBar.dailiyFirstVictoryStateInfoList.FindAll(_info => _info.goShow.activeInHierarchy && _info.goShow.transform.parent == rightBar.btnDailyFirstVictory.transform).ConvertAll(_info => _info.state));
             }
+            // The season's countdown shows all its days, past 30 too
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_007_RetSeasonInfo season = new ZALSALIO.p003_NormalOp.ZALSALIO_003_007_RetSeasonInfo();
+            season.setRemainSec(31 * 86400 + 2 * 3600 + 600);
+            Assert.True(GameStart.receive(season));
+            Assert.True(GameStart.runUntil(() => "31 d 2 h" == WCGGGUIWndMain.instance.wnd.txtTime.text, 10));
 
             // The left bar's shop, then each scene of the main window's buttons, and back
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.shopBtn);
