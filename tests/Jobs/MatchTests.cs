@@ -295,13 +295,17 @@ namespace Tests.Jobs
             Assert.False(bar.goNoFriend.activeInHierarchy);
             GameStart.click(bar.btnOpenFriendList);
             Assert.True(bar.goNoFriend.activeInHierarchy);
-            // With both ready the leader's game starts the match
-            foreach (long member in new[] { uid, uid + 1 })
+            // With both ready the leader's game starts the match; the ready friend's join told again counts it once, so not before
+            foreach (long member in new[] { uid + 1, uid })
             {
                 ZALSALIO_002_028_OnTeamMemberSetReady ready = new ZALSALIO_002_028_OnTeamMemberSetReady();
                 ready.setUid(member);
                 ready.setIsReady(true);
                 GameStart.receive(ready);
+                if (member == uid) continue;
+                joined.getMember().setIsReady(true);
+                GameStart.receive(joined);
+                Assert.Equal(uid + 1, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_008_ReqInvitePlayer>().getInvitedUid());
             }
             Assert.Equal(uid, lastSent<OBLANOR.p002_MatchOp.OBLANOR_002_018_ReqTeamStartMatch>().getTeamId());
             GameStart.click(slots[1].btnKick);
