@@ -117,6 +117,15 @@ namespace Tests.Jobs
             WCGBattleMgr battle = BattleTests._startBattle("hero_relive_tester", _heroId: 105);
             WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr.getActorHeroInfo(105);
 
+            // The hero's skill button tapped (not dragged) sends the skill at the hero's own spot, where the aim shows
+            Vector3 at = hero.actorLogic.ViewPos;
+            PointerEventData pointer = new PointerEventData(EventSystem.current);
+            pointer.position = new Vector2(400, 100);
+            ExecuteEvents.Execute(_heroItem().btnUseSkill, pointer, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.Execute(_heroItem().btnUseSkill, pointer, ExecuteEvents.pointerUpHandler);
+            OBLANOR.p010_BattleOp.OBLANOR_010_030_UseHeroSkillToPos use = MatchTests.lastSent<OBLANOR.p010_BattleOp.OBLANOR_010_030_UseHeroSkillToPos>();
+            Assert.True(System.Math.Abs(use.getX() - at.x) <= 1 && System.Math.Abs(use.getY() - at.z) <= 1);
+
             // The enemy's hero casts its skill on the player's hero, which falls in the fight
             ZALSALIO_010_030_UseHeroSkillToPos enemySkill = new ZALSALIO_010_030_UseHeroSkillToPos();
             enemySkill.setGroupId(2);
