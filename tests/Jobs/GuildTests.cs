@@ -480,6 +480,20 @@ namespace Tests.Jobs
             Assert.DoesNotContain(MainScreenTests._shownWindows(), _name => _name.StartsWith("win_guild"));
             GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuild.instance.isShow && !WCGGGUIWndGuildInfo.instance.isShow));
+            // In a guild again, a relogin while its settings show: after the next login they show again
+            for (int i = 0; i < 2; ++i)
+            {
+                Assert.True(GameStart.receive(info));
+                WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+                GameStart.click(WCGGGUIWndMainLeftBar.instance.wnd.btnGuild);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildInfo.instance.isShow));
+                GameStart.click(WCGGGUIWndGuildInfo.instance.wnd.btnSetting);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSetting.instance.isShow));
+                WCGSingleton<WCGGame>.instance.relogin();
+                Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
+                GameStart.login("guild_tester", "secret");
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndMainLeftBar.instance.isShow));
+            }
 
             WCGSingleton<WCGGame>.instance.relogin();
             Assert.True(GameStart.runUntil(() => _ATWCGBasicUIScene<WCGPUISceneLogin>.instance.isInited));
