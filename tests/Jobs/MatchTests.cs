@@ -176,6 +176,16 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
             GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
+            // The server's legend score (120): the ranked screen's legend badge shows it
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate scored = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate();
+            scored.setGrades(4);
+            scored.setLegendscore(120);
+            Assert.True(GameStart.receive(scored));
+            GameStart.click(mainBtn(EWCGUIViewType.QUALIFYING));
+            Transform gradePos = WCGGGUIWndQualifying.instance.wnd.gradePos;
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow && 1 == gradePos.childCount && "120" == gradePos.GetChild(0).GetComponent<WCGGGUIMonoGrade>().txtScore.text, 100));
+            GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnReturn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
         }
 
         /// <summary>The battle's end, _winGroupId winning of two camps, and its result at grade _grades, up to the result window.</summary>
