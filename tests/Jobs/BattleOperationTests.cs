@@ -145,6 +145,8 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => !city.OperationInfo.isOpIng, 100));
             GameStart.click(WCGGGUIWndBattleRecOperationBar.instance.wnd.technologyTreesBtn);
             GameStart.click(_research().selectBtn);
+            // The row shows the research no longer in progress once the battle's frame tick has handed it the cancel, which may be the frame after the logic's tick cancelled it
+            Assert.True(GameStart.runUntil(() => EWCGTechnologyItemState.INPROGRESS != WCGGGUIWndBattleTechnologyTrees.instance.CurSelectWndItem.CurItemState, 100));
             GameStart.click(trees.operatorObjInfo.btn_confirm);
             OBLANOR_010_013_DoActorOperation again = MatchTests.lastSent<OBLANOR_010_013_DoActorOperation>();
             Assert.Equal((city.Sid, 1202), (again.getActorSerialize(), again.getOperationId()));
