@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Framework
 {
     /// <summary>
-    /// Resource patching (job 30): a resource core reading the download server's version list.
+    /// Resource patching: a resource core reading the download server's version list.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ResourceCoreTests

@@ -6,7 +6,7 @@ using ZALSALIO.p016_ActivityOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Activities (job 21): the activities built from their config at the login take the server's
+    /// Activities: the activities built from their config at the login take the server's
     /// state; a step the server marks done asks for its reward (a red tip) until the server counts
     /// it taken; the activity window's tab shows the activity's page, whose button asks for the reward.
     /// </summary>

@@ -6,7 +6,7 @@ using ZALSALIO.p019_BagItemOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Bag (job 20): the items the server sends are kept by the bag manager and shown in the bag
+    /// Bag: the items the server sends are kept by the bag manager and shown in the bag
     /// scene's grid; a potion's use asks how many; an update from the server changes the kept and shown count.
     /// </summary>
     [Collection("ALMonoTaskMgr")]

@@ -7,7 +7,7 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Network battle (job 9), the heroes: a hero with no building yet is unlocked through its item
+    /// Network battle, the heroes: a hero with no building yet is unlocked through its item
     /// once the city gives the team its hero number, its building placed and sent; a hero's skill is
     /// aimed from its item and sent, and hits once the server hands it back, then cools down; a dead
     /// hero's relive is sent, runs its time and can be cancelled.

@@ -8,7 +8,7 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// A battle's operations (job 9): the tech window lists the city's operations (its upgrade and a
+    /// A battle's operations: the tech window lists the city's operations (its upgrade and a
     /// research) and the science actor's (the research at its condition building, the city), with
     /// their conditions and prices; a confirm with too little gold only tells so, one with enough goes
     /// out and, once the server's answer is handed in, runs on the city and completes with its effect

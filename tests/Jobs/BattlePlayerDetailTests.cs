@@ -6,7 +6,7 @@ using ZALSALIO.p002_MatchOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Network battle (job 9), the player detail: the top bar's player detail button opens a row for
+    /// Network battle, the player detail: the top bar's player detail button opens a row for
     /// each camp's player, the own camp's on the left and the enemy's on the right, each with its
     /// player's name in its group's header, its hero and its resources; the close hides it. In a 2v2
     /// the mate's row has the friend header, and a player's voice switches told while it shows show

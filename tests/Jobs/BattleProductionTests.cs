@@ -8,7 +8,7 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// A battle's production and buildings (network battle, job 9): a lineup card's condition building
+    /// A battle's production and buildings (network battle): a lineup card's condition building
     /// comes in and the card's + and - queue and unqueue its units there, which come in when produced;
     /// the battle bar's building grid offers the building that a card still needs, and a drag puts it;
     /// a building's card is replaced by another of the race.

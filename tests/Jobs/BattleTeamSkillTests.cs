@@ -6,7 +6,7 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// A network battle's team skill and surrender vote (job 9): the battle bar's team skill grid shows the
+    /// A network battle's team skill and surrender vote: the battle bar's team skill grid shows the
     /// race's skill of the dungeon, whose use goes out and, handed back, calls its unit; a mate's surrender
     /// vote shows its bar, whose accept and decline go out.
     /// </summary>

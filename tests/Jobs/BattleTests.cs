@@ -9,7 +9,7 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Network battle (job 9): the matched room enters the battle stage, the server's battle init
+    /// Network battle: the matched room enters the battle stage, the server's battle init
     /// info puts the map's units and its start begins the battle, an emote picked in the quick chat goes
     /// out and one handed in shows over its sender's side, a card that the player puts goes
     /// out as the game's message and the server's put answer deploys the card's unit; the server's

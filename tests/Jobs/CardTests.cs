@@ -6,7 +6,7 @@ using ZALSALIO.p004_AtlasOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Card atlas and cards (job 4): the atlas of the main scene, a card's info, chips bought and combined into an unlocked card; the atlas's return leads back to the main screen.</summary>
+    /// <summary>Card atlas and cards: the atlas of the main scene, a card's info, chips bought and combined into an unlocked card; the atlas's return leads back to the main screen.</summary>
     [Collection("ALMonoTaskMgr")]
     public class CardTests
     {

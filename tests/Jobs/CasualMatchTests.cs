@@ -6,7 +6,7 @@ using ZALSALIO.p002_MatchOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Casual match (job 7): the arena's casual button's click, the search, and a 2v2 match found,
+    /// Casual match: the arena's casual button's click, the search, and a 2v2 match found,
     /// which the players confirm on the match confirmed screen, and the casual draft's choices and quick chat; a
     /// team's casual draft's map screen, its dungeon's details and, once the player is ready, its tip.
     /// </summary>

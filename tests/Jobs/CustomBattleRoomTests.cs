@@ -6,7 +6,7 @@ using ZALSALIO.p008_CustomGameOpt;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Custom battle rooms (job 8): creating a room, the room's info that puts the player in the
+    /// Custom battle rooms: creating a room, the room's info that puts the player in the
     /// ready screen, and another player joining a slot (a kick agreed after it left and another came kicks no one), then a robot in it, whose race picker steps through the races (the battle would start after); the room
     /// screen's join of a locked room and its create tab, with passwords and join grades, its maps' details, its 2v2 mode's rooms and a 2v2 room created, and the created room's
     /// ready screen left back to the main screen.

@@ -6,7 +6,7 @@ using ZALSALIO.p015_EquitableArenaOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Equitable arena (job 22): the main window asks for the arenas' state, the arena screen shows
+    /// Equitable arena: the main window asks for the arenas' state, the arena screen shows
     /// it and its rule button the rule, an arena's confirm tells of missing gems or a run already
     /// started, and a challenge joins the arena's match queue (the battle would start after).
     /// </summary>

@@ -4,7 +4,7 @@ using ZALSALIO.p007_FriendOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Friends (job 17): an application shown on the friend screen, agreed by a player with two friends, and the new friend listed; the screen's return leads back to the main screen, and the screen opened again lists the friends.</summary>
+    /// <summary>Friends: an application shown on the friend screen, agreed by a player with two friends, and the new friend listed; the screen's return leads back to the main screen, and the screen opened again lists the friends.</summary>
     [Collection("ALMonoTaskMgr")]
     public class FriendTests
     {

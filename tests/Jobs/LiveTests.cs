@@ -7,7 +7,7 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Live (job 13): the live screen asks for the elite records of its type, shows the server's
+    /// Live: the live screen asks for the elite records of its type, shows the server's
     /// page on its cards, and a card's play button plays the record through the replay dispatcher,
     /// after which the wonderful window opens and closes back to the main screen.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Local battles with no server (job 10), from the test dungeon panel's items: the test battle
+    /// Local battles with no server, from the test dungeon panel's items: the test battle
     /// enters the test stage with its two players, begins paused on the test battle scene, and ticks
     /// once its start button is pressed, its units and the map's cities show their health bars and each
     /// group's toggles switch its modes; the single battle starts with the dungeon's chosen cards.

@@ -5,7 +5,7 @@ using ZALSALIO.p006_MailOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Mail (job 16): new mails counted on the main screen and listed in the mail box that its mail button opens, read and deleted; the box closes back to the main screen.</summary>
+    /// <summary>Mail: new mails counted on the main screen and listed in the mail box that its mail button opens, read and deleted; the box closes back to the main screen.</summary>
     [Collection("ALMonoTaskMgr")]
     public class MailTests
     {

@@ -8,10 +8,10 @@ using ZALSALIO.p012_TaskOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// The main screen (job 2) and what it opens: main buttons with a view type, the windows left
+    /// The main screen and what it opens: main buttons with a view type, the windows left
     /// after a scene's back button, another account after signing out, and slips seen there
     /// (settings' quality, a task claim, a searched password room); the email binding's refusal
-    /// and wait (job 28).
+    /// and wait.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MainScreenTests

@@ -6,7 +6,7 @@ using ZALSALIO.p002_MatchOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Qualifying (ranked) match (job 6): the ranked window from the main screen (whose return leads
+    /// Qualifying (ranked) match: the ranked window from the main screen (whose return leads
     /// back to the main screen), its 1v1 button and 2v2 panel, the arena's team-with-a-friend button, a friend's team (its leader in the first slot),
     /// the server's answers to the match request, the match found and the players' confirms, and the matched battle lost with a grade drop
     /// (the result's grade step shows the new grade's badge).

@@ -7,7 +7,7 @@ using ZALSALIO.p009_LevelOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// PVE levels and dungeons (job 11): the chapter's level clicked from the main screen sends the
+    /// PVE levels and dungeons: the chapter's level clicked from the main screen sends the
     /// level's enter request, and the server's enter answer starts the level's dungeon as a PVE
     /// battle with the dungeon's chosen cards, whose card the player drags from the bar onto the map;
     /// its win is committed and settled, the server passes the won level, which the level list then

@@ -5,7 +5,7 @@ using ZALSALIO.p022_BuffOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Player buffs (job 23): the buffs the server sends, adds, updates and removes are kept by the
+    /// Player buffs: the buffs the server sends, adds, updates and removes are kept by the
     /// player buff manager with their time left, which the tutorials' buff conditions read.
     /// </summary>
     [Collection("ALMonoTaskMgr")]

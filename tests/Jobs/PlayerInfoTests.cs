@@ -4,7 +4,7 @@ using ZALSALIO.p003_NormalOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Player info (job 24): the own player's details and their rule (in English and 简体中文), a change of name through them (a random one in 简体中文), and another player's details, with only the buttons for whom they show, his lineups by race and his race win rates.</summary>
+    /// <summary>Player info: the own player's details and their rule (in English and 简体中文), a change of name through them (a random one in 简体中文), and another player's details, with only the buttons for whom they show, his lineups by race and his race win rates.</summary>
     [Collection("ALMonoTaskMgr")]
     public class PlayerInfoTests
     {

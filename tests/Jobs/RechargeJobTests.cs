@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Recharge (job 14): with the web back end's login config address set, the login stage takes
+    /// Recharge: with the web back end's login config address set, the login stage takes
     /// the login server's address, the notices and the recharge goods from the back end; the shop's
     /// recharge tab lists those goods (with no lock mark), and buying one asks the SDK for a game
     /// order id and then pays through the SDK, which answers unpaid.

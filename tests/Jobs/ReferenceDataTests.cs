@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// The reference rows that the jobs read (grades, ranking, player icons, languages, the main
+    /// The reference rows that the game reads (grades, ranking, player icons, languages, the main
     /// scene), used through the screens that read them.
     /// </summary>
     [Collection("ALMonoTaskMgr")]

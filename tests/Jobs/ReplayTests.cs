@@ -9,7 +9,7 @@ using ZALSALIO.p010_BattleOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Replays and battle records (job 12): the main screen's record button opens the record
+    /// Replays and battle records: the main screen's record button opens the record
     /// window, empty while the server holds no record; the record list from the server fills the record
     /// manager and its window; the record's detail is unpacked and played by the replay dispatcher;
     /// a battle's settlement opens the data analysis of its players.

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests.Jobs
 {
-    /// <summary>Settings (job 25): the main window's options and their quality toggles, the settings window from the main screen's top bar, its quick messages tab (the reset to the defaults, kept by the game server and offered in a 2v2 battle's quick chat) and its sign out.</summary>
+    /// <summary>Settings: the main window's options and their quality toggles, the settings window from the main screen's top bar, its quick messages tab (the reset to the defaults, kept by the game server and offered in a 2v2 battle's quick chat) and its sign out.</summary>
     [Collection("ALMonoTaskMgr")]
     public class SettingsTests
     {

@@ -5,7 +5,7 @@ using ZALSALIO.p005_ShopOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Shop (job 14): the shop scene's daily shop (what the main scene's shop button opens) asks
+    /// Shop: the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items, with no lock; a buy's answer shows the got goods, and a single goods update from the
     /// server reaches the shown item. The shop's tabs show the gem shop, its goods with no lock, and
@@ -195,7 +195,7 @@ namespace Tests.Jobs
                 Assert.True(GameStart.receive(info));
                 Assert.False(Assert.Single(WCGGGUIWndGemShopBar.instance.wnd.gemShopGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoShopGoodsItem>()).goLock.activeInHierarchy);
                 Assert.False(GameStart.templateShown(WCGGGUIWndGemShopBar.instance.wnd));
-                // The box shop: the summon shop's boxes (the recharge tab is the recharge job's)
+                // The box shop: the summon shop's boxes (the recharge tab is RechargeJobTests')
                 GameStart.click(tab(EWCGShopType.SUMMON));
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndSummonShopBar.instance.isShow && !WCGGGUIWndGemShopBar.instance.isShow));
 

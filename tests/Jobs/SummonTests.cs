@@ -5,7 +5,7 @@ using ZALSALIO.p018_SummonOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Summon (job 15): the summon stones the server sends fill the slots of the summon stone
+    /// Summon: the summon stones the server sends fill the slots of the summon stone
     /// manager, whose state and one-key open cost the summon screens show; a stone's new info from
     /// the server starts its unlocking. A summon goods' box shows its fixed item's count, in the
     /// shop and in its buy popup. A summon bought in the shop's summon tab shows its gained

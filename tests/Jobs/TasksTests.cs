@@ -7,7 +7,7 @@ using ZALSALIO.p020_GrowthOp;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Daily tasks (job 19): the daily task scene (what the main scene's task view shows) opens the
+    /// Daily tasks: the daily task scene (what the main scene's task view shows) opens the
     /// daily task window; the server's task list is kept by the task manager and shown as task items. A task's and a growth node's go button open the qualifying screen.
     /// </summary>
     [Collection("ALMonoTaskMgr")]

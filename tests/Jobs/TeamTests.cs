@@ -6,7 +6,7 @@ using ZALSALIO.p004_AtlasOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Team and lineups (job 5): the server's lineups kept by race, and the team window of a ranked fight that shows and picks their cards and tells its rule.</summary>
+    /// <summary>Team and lineups: the server's lineups kept by race, and the team window of a ranked fight that shows and picks their cards and tells its rule.</summary>
     [Collection("ALMonoTaskMgr")]
     public class TeamTests
     {

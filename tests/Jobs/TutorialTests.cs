@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Jobs
 {
     /// <summary>
-    /// Tutorials (job 26): a new account's first tutorial is not done, so its login enters the
+    /// Tutorials: a new account's first tutorial is not done, so its login enters the
     /// prologue level instead of the main stage; the prologue battle shows the tutorial's in-battle
     /// step, and back on the main screen its out-of-combat step (in one window, also after another
     /// screen was opened over it), whose end records the tutorial done in the client data that the

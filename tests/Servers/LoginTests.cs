@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.Servers
 {
     /// <summary>
-    /// Account login to the main scene (job 2) and reconnect and heartbeat (job 3): the game started as the player
+    /// Account login to the main scene and reconnect and heartbeat: the game started as the player
     /// starts it, logging in on its login screen's path against the server stand-ins.
     /// </summary>
     [Collection("ALMonoTaskMgr")]

@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Servers
 {
     /// <summary>
-    /// Reconnect (job 3): what the game sends while its game server connection is down is kept,
+    /// Reconnect: what the game sends while its game server connection is down is kept,
     /// sent after the relogin, and dropped from the kept messages as the server counts it received.
     /// </summary>
     [Collection("ALMonoTaskMgr")]

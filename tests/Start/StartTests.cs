@@ -4,7 +4,7 @@ using Xunit;
 namespace Tests.Start
 {
     /// <summary>
-    /// Start and loading (job 1): from the main camera's WCGMainCameraMono, as the player builds the
+    /// Start and loading: from the main camera's WCGMainCameraMono, as the player builds the
     /// start scene, through the SDK permissions, the resource cores, the language database, the
     /// reference data and the auto expand, to the login stage and its scene.
     /// </summary>
