@@ -3,7 +3,7 @@ using Xunit;
 using ZALSALIO.p006_MailOp;
 using ZALSALIO.p007_FriendOp;
 
-namespace Tests.Shop
+namespace Tests.Protocol
 {
     [Collection("ALMonoTaskMgr")]
     public class ServerNoticeTests

@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using Common;
 using Xunit;
 
-namespace Tests.Shop
+namespace Tests.Core
 {
     [Collection("ALMonoTaskMgr")]
-    public class PlayerInfoTests
+    public class PlayerBaseInfoTests
     {
         private static ZALSALIO_PlayerParam _param(EWCGPlayerParam _type, long _value)
         {
