@@ -1,4 +1,3 @@
-using GarvaFen;
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,3 @@
-using System.Linq;
 using Common;
 using Xunit;
 using ZALSALIO.p002_MatchOp;

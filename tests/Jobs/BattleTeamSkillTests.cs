@@ -1,4 +1,3 @@
-using GarvaFen;
 using UnityEngine;
 using Xunit;
 using ZALSALIO.p010_BattleOp;

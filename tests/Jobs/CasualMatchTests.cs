@@ -1,5 +1,4 @@
 using Common;
-using UnityEngine;
 using Xunit;
 using ZALSALIO.p002_MatchOp;
 

@@ -1,5 +1,4 @@
 using LitJson;
-using UnityEngine;
 using Xunit;
 
 namespace Tests.Jobs

@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 using ZALSALIO.p003_NormalOp;
 

@@ -1,4 +1,3 @@
-using System.Linq;
 using GarvaFen;
 using Xunit;
 

@@ -1,4 +1,3 @@
-using com.unity3d.player;
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,3 @@
-using System.IO;
 using SharpCompress.Compressors.LZMA;
 using Xunit;
 

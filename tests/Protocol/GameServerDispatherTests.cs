@@ -1,4 +1,3 @@
-using ALBasicProtocolPack;
 using GarvaFen;
 using Xunit;
 using ZALSALIO.p001_BasicOp;

@@ -1,5 +1,3 @@
-using GarvaFen;
-using UnityEngine;
 using Xunit;
 
 namespace Tests.Screens

@@ -1,5 +1,4 @@
 using GarvaFen;
-using Servers;
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 namespace Tests.Shop
