@@ -111,7 +111,7 @@ namespace UnityEngine
                 if (type == typeof(GameObject) || typeof(Transform).IsAssignableFrom(type))
                 {
                     Node(child, v, null);
-                    return type == typeof(GameObject) ? (object)child : child.transform;
+                    return type == typeof(GameObject) ? child : child.transform;
                 }
                 return Build(child, Placeholder.Resolve(child, type) ?? type, v);
             }
