@@ -173,7 +173,7 @@ namespace Servers
                     playerInfo.setPlayerName(player.name);
                     // A new player: each profile param (0 to 14, the head among them) at its start value,
                     // the level at the exp table's first
-                    for (int i = 0; i <= 14; ++i)
+                    for (int i = 0; i <= (int)EWCGPlayerParam.WEEK_GUILD_EXP; ++i)
                     {
                         Common.ZALSALIO_PlayerParam param = new Common.ZALSALIO_PlayerParam();
                         param.setParamIndex(i);
