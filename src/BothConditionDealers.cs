@@ -20,7 +20,7 @@ public class ActorConditionDealer : BothConditionDealer
     WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, condition.TargetType);
     if (target == null)
       return false;
-    return WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(condition.ConditionList, target, (WCGEffectVariableInfo) null, _timeline);
+    return WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(condition.ConditionList, target, null, _timeline);
   }
 }
 
@@ -77,8 +77,8 @@ public class TeamResCompareDealer : BothConditionDealer
   public override bool IsEnable(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicBothCondition _condition, long _timeline)
   {
     var condition = _condition as WCGConditionResCompare;
-    float property = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareDealer, (WCGEffectVariableInfo) null, _timeline);
-    float property2 = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareTargetDealer, (WCGEffectVariableInfo) null, _timeline);
+    float property = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareDealer, null, _timeline);
+    float property2 = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareTargetDealer, null, _timeline);
     if (condition.CompareResult == EWCGCompareResult.BIG)
       return property > property2;
     if (condition.CompareResult == EWCGCompareResult.BIG_E)
@@ -261,8 +261,8 @@ public class ValueRangeSeniorDealer : BothConditionDealer
     float value = target.GetValue(condition.ValueType);
     // The bounds are recomputed on every call, so they can depend on the current caster, target
     // and timeline.
-    float paramMin = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.variableMin, (WCGEffectVariableInfo) null, _timeline);
-    float paramMax = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.variableMax, (WCGEffectVariableInfo) null, _timeline);
+    float paramMin = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.variableMin, null, _timeline);
+    float paramMax = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.variableMax, null, _timeline);
     return WCGFloatRange.inRange(value, paramMin, paramMax);
   }
 }

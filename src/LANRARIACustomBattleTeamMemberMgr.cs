@@ -282,7 +282,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
             }
 
             // The cast selects the overload that empties the slot.
-            slotInfo.refreshTeamMemberInfo((ZALSALIO_CustomRoomSlot)null);
+            slotInfo.refreshTeamMemberInfo(null);
             if (onMemberLeaveRoom != null)
             {
                 onMemberLeaveRoom();

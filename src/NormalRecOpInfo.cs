@@ -26,7 +26,7 @@ public class NormalRecOpInfo : Actor3DRecOpInfo
         }
         // Both the actor's show conditions and the team's shared show conditions must pass before
         // the operation is confirmed.
-        if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_sOperation.actor_condition_list_show, _currentActor, (WCGEffectVariableInfo)null, 0L))
+        if (!WCGSingleton<WCGSingleConditionDealerMgr>.instance.IsEnable(_m_sOperation.actor_condition_list_show, _currentActor, null, 0L))
             return;
         if (!WCGSingleton<WCGTeamConditionDealerMgr>.instance.IsEnable(_m_sOperation.share_team_show_condition,
                 _AWCGGStageBattle.instance.BattleMgr.SelfTeam, 0L))

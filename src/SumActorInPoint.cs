@@ -28,23 +28,23 @@ public class SumActorInPoint : AITriggerDealer
     // An unknown point id only logs an error. It does not throw, and no unit spawns.
     if (pointObj == null)
     {
-      UnityEngine.Debug.LogError((object) ("Can not find point for Id: " + trigger.PointId));
+      UnityEngine.Debug.LogError("Can not find point for Id: " + trigger.PointId);
     }
     else
     {
       // The point's cell plus the truncated offsets. For example, a point at (5, 8) with offsets
       // 1.9 and -1 gives (6, 7).
-      DLMapPos mapPos = new DLMapPos(pointObj.pos.x + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, (WCGActorLogic) null, trigger.PosX, (WCGEffectVariableInfo) null, _timeline)), pointObj.pos.z + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, (WCGActorLogic) null, trigger.PosZ, (WCGEffectVariableInfo) null, _timeline)));
+      DLMapPos mapPos = new DLMapPos(pointObj.pos.x + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, null, trigger.PosX, null, _timeline)), pointObj.pos.z + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, null, trigger.PosZ, null, _timeline)));
       int level = trigger.Level;
       WCGActorRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorID);
       if (refObj == null)
       {
-        UnityEngine.Debug.LogError((object) ("配置角色不存在 id: " + actorID));
+        UnityEngine.Debug.LogError("配置角色不存在 id: " + actorID);
       }
       else if (refObj.actor_type == EWCGActorType.BUILDING || refObj.ignore_collide)
       {
         // Buildings and non-colliding units are placed on the exact cell, even if it is occupied.
-        owner.BattleMgr.CreateActor(mapPos, owner, refObj, level, (WCGMobObj) null, (WCGActorLogic) null, trigger.initState, _timeline);
+        owner.BattleMgr.CreateActor(mapPos, owner, refObj, level, null, null, trigger.initState, _timeline);
       }
       else
       {
@@ -53,11 +53,11 @@ public class SumActorInPoint : AITriggerDealer
         DLMapPos mapPos2 = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(owner.BattleMgr.Map, mapPos.x, mapPos.z, refObj.move_type, -1, -1);
         if (object.ReferenceEquals((object) null, (object) mapPos2))
         {
-          UnityEngine.Debug.LogError((object) ("Get Empty Point Err! pos: " + mapPos.ToString()));
+          UnityEngine.Debug.LogError("Get Empty Point Err! pos: " + mapPos.ToString());
         }
         else
         {
-          owner.BattleMgr.CreateActor(mapPos2, owner, refObj, level, (WCGMobObj) null, (WCGActorLogic) null, trigger.initState, _timeline);
+          owner.BattleMgr.CreateActor(mapPos2, owner, refObj, level, null, null, trigger.initState, _timeline);
         }
       }
     }

@@ -28,17 +28,17 @@ public class SumActorInPos : AITriggerDealer
     }
     // Offsets are evaluated for the acting unit and truncated to int. For example, PosX 10 with
     // PosXV giving 2.7 yields x = 12.
-    DLMapPos mapPos = new DLMapPos(trigger.PosX + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, (WCGActorLogic) null, trigger.PosXV, (WCGEffectVariableInfo) null, _timeline)), trigger.PosZ + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, (WCGActorLogic) null, trigger.PosZV, (WCGEffectVariableInfo) null, _timeline)));
+    DLMapPos mapPos = new DLMapPos(trigger.PosX + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, null, trigger.PosXV, null, _timeline)), trigger.PosZ + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_actor, null, trigger.PosZV, null, _timeline)));
     int level = trigger.Level;
     WCGActorRefObj refObj = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorID);
     if (refObj == null)
     {
-      UnityEngine.Debug.LogError((object) ("配置角色不存在 id: " + actorID));
+      UnityEngine.Debug.LogError("配置角色不存在 id: " + actorID);
     }
     else if (refObj.actor_type == EWCGActorType.BUILDING || refObj.ignore_collide)
     {
       // Buildings and non-colliding units go on the exact cell with no search for free space.
-      owner.BattleMgr.CreateActor(mapPos, owner, refObj, level, (WCGMobObj) null, (WCGActorLogic) null, trigger.initState, _timeline);
+      owner.BattleMgr.CreateActor(mapPos, owner, refObj, level, null, null, trigger.initState, _timeline);
     }
     else
     {
@@ -47,11 +47,11 @@ public class SumActorInPos : AITriggerDealer
       DLMapPos mapPos2 = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(owner.BattleMgr.Map, mapPos.x, mapPos.z, refObj.move_type, -1, -1);
       if (object.ReferenceEquals((object) null, (object) mapPos2))
       {
-        UnityEngine.Debug.LogError((object) ("Get Empty Point Err! pos: " + mapPos.ToString()));
+        UnityEngine.Debug.LogError("Get Empty Point Err! pos: " + mapPos.ToString());
       }
       else
       {
-        owner.BattleMgr.CreateActor(mapPos2, owner, refObj, level, (WCGMobObj) null, (WCGActorLogic) null, trigger.initState, _timeline);
+        owner.BattleMgr.CreateActor(mapPos2, owner, refObj, level, null, null, trigger.initState, _timeline);
       }
     }
   }

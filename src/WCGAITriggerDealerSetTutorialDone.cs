@@ -25,7 +25,7 @@ public class WCGAITriggerDealerSetTutorialDone : AITriggerDealer
       return;
     // The message is queued as a mono task, so the tutorial is marked done later on the task loop,
     // not inside this battle step.
-    ALMonoTaskMgr.instance.addMonoTask((_IALBaseMonoTask) new ALCommonActionMonoTask(new Action(() =>
+    ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(new Action(() =>
     {
       WinMsg.SendMsg(WinMsgType.SET_TUTORIAL_DONE, new object[1]
       {

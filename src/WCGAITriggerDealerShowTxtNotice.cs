@@ -32,7 +32,7 @@ public class WCGAITriggerDealerShowTxtNotice : AITriggerDealer
         {
             // Translation and display run later as a queued mono task, so the notice appears after
             // this battle step rather than during it.
-            ALMonoTaskMgr.instance.addMonoTask((_IALBaseMonoTask) new ALCommonActionMonoTask(new Action(() =>
+            ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(new Action(() =>
             {
                 // arg2 is checked first. When arg2 is present, arg1 is also translated and passed,
                 // even if arg1 is empty. Both are inserted into the translated template.
@@ -59,7 +59,7 @@ public class WCGAITriggerDealerShowTxtNotice : AITriggerDealer
         // This is the same argument handling as the ally branch, but using firendTxt.
         if(trigger.firendTxt != null && trigger.firendTxt.Length > 0)
         {
-            ALMonoTaskMgr.instance.addMonoTask((_IALBaseMonoTask) new ALCommonActionMonoTask(new Action(() =>
+            ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(new Action(() =>
             {
                 if(trigger.arg2 != null && trigger.arg2.Length > 0)
                 {
@@ -84,7 +84,7 @@ public class WCGAITriggerDealerShowTxtNotice : AITriggerDealer
         // Any relation other than ally or friend falls through here and uses enemyTxt.
         if(trigger.enemyTxt != null && trigger.enemyTxt.Length > 0)
         {
-            ALMonoTaskMgr.instance.addMonoTask((_IALBaseMonoTask) new ALCommonActionMonoTask(new Action(() =>
+            ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(new Action(() =>
             {
                 if(trigger.arg2 != null && trigger.arg2.Length > 0)
                 {

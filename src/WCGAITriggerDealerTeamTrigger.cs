@@ -22,6 +22,6 @@ public class WCGAITriggerDealerTeamTrigger : AITriggerDealer
     // Triggers of another concrete type are ignored.
     if (triggerTeamTrigger == null)
       return;
-    WCGSingleton<WCGTeamTriggerDealMgr>.instance.dealTrigger(triggerTeamTrigger.teamTrigger, _actor.BelongTeam, (_AWCGAIBasicTarInfo)new WCGAITarInfoInstance(_actor), _timeline);
+    WCGSingleton<WCGTeamTriggerDealMgr>.instance.dealTrigger(triggerTeamTrigger.teamTrigger, _actor.BelongTeam, new WCGAITarInfoInstance(_actor), _timeline);
   }
 }

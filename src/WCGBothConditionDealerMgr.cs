@@ -17,16 +17,16 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
     // The table is indexed by enum value and sized by enum count, so condition type values must
     // run from 0 to count-1.
     this.dealerList = new BothConditionDealer[Enum.GetValues(typeof (EWCGBothConditionType)).Length];
-    this.RegDealer((BothConditionDealer) new ActorConditionDealer());
-    this.RegDealer((BothConditionDealer) new CondProCompareDealer());
-    this.RegDealer((BothConditionDealer) new CondValueCompareDealer());
-    this.RegDealer((BothConditionDealer) new BufInsStkCompareDealer());
-    this.RegDealer((BothConditionDealer) new BufInsTypeStkCompareDealer());
-    this.RegDealer((BothConditionDealer) new BelongDealer());
-    this.RegDealer((BothConditionDealer) new RelationDealer());
-    this.RegDealer((BothConditionDealer) new ValueRangeSeniorDealer());
-    this.RegDealer((BothConditionDealer) new TeamResCompareDealer());
-    this.RegDealer((BothConditionDealer) new SRngCompareDealer());
+    this.RegDealer(new ActorConditionDealer());
+    this.RegDealer(new CondProCompareDealer());
+    this.RegDealer(new CondValueCompareDealer());
+    this.RegDealer(new BufInsStkCompareDealer());
+    this.RegDealer(new BufInsTypeStkCompareDealer());
+    this.RegDealer(new BelongDealer());
+    this.RegDealer(new RelationDealer());
+    this.RegDealer(new ValueRangeSeniorDealer());
+    this.RegDealer(new TeamResCompareDealer());
+    this.RegDealer(new SRngCompareDealer());
   }
 
   private void RegDealer(BothConditionDealer _dealer)
@@ -56,7 +56,7 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
     // A null or empty child list always passes, whatever the judge type.
     if (_conditionList == null || _conditionList.Count <= 0)
       return true;
-    WCGBothConditionGroupObj conditionGroupObj = (WCGBothConditionGroupObj) null;
+    WCGBothConditionGroupObj conditionGroupObj = null;
     for (int index = 0; index < _conditionList.Count; ++index)
     {
       conditionGroupObj = _conditionList[index];

@@ -225,8 +225,8 @@ public class WCGCustomBattleRoomMgr : WCGSingleton<WCGCustomBattleRoomMgr>
 	public void onRetCustomRoomList(ZALSALIO_008_018_RetCustomRoomList _msg)
 	{
 		_m_eMatchType = (EWCGCustomMatchType)_msg.getType();
-		_m_iCurPage = (int)_msg.getCurPage();
-		_m_iTotalPage = (int)_msg.getTotalPage();
+		_m_iCurPage = _msg.getCurPage();
+		_m_iTotalPage = _msg.getTotalPage();
 		_m_lRoomList.Clear();
 		Common.Common_CustomRoomListItem cRoomInfo = null;
 		for (int iTmpIndex = 0; iTmpIndex < _msg.getRooms().Count; ++iTmpIndex)

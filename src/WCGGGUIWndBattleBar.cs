@@ -531,7 +531,7 @@ public class WCGGGUIWndBattleBar : _ATALBasicUIWnd<WCGGGUIMonoBattleBar>
 
         // Picks the grid to show after the switch; a null grid gives a null action, so only the
         // outgoing grid's disappear animation runs and nothing is shown afterwards.
-        Action showDataAction = _viewType == EWCGGGUIWndBattleBarViewType.BUILDING ? (this._m_wBuildingSubWnd == null ? (Action)null : this._m_wBuildingSubWnd.checkAndShowData) : (this._m_wArmsSubWnd == null ? (Action)null : this._m_wArmsSubWnd.checkAndShowData);
+        Action showDataAction = _viewType == EWCGGGUIWndBattleBarViewType.BUILDING ? (this._m_wBuildingSubWnd == null ? null : this._m_wBuildingSubWnd.checkAndShowData) : (this._m_wArmsSubWnd == null ? null : this._m_wArmsSubWnd.checkAndShowData);
         // The grid currently on screen plays its disappear animation first and runs showDataAction
         // when it finishes, so the incoming grid appears only after the old items are gone.
         if (this._m_eViewType == EWCGGGUIWndBattleBarViewType.ARM)

@@ -103,7 +103,7 @@ public class WCGGGUIWndCardTalentGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMon
 		// Each city skill is cast to the base skill type so this overload can pass items with no
 		// unlock state.
 		List<WCGActorSkill> skillList = _actorLevel.main_city_skill_list_show.ConvertAll<WCGActorSkill>(delegate(WCGCityActorSkill _info) {
-			return ( WCGActorSkill )_info;
+			return _info;
 		});
 
         WCGGGUIWndCardTalentItem skillItemWnd = null;

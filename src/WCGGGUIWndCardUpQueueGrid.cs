@@ -103,7 +103,7 @@ public class WCGGGUIWndCardUpQueueGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMo
             for (int j = 0; j < m_lSetCradUpNum; j++)
             {
                 // 已解锁
-                initItemWnd((WCGCardInfo)null);
+                initItemWnd(null);
             }
             // Only one locked slot is shown however many remain to buy; addNewQueue appends the
             // next one after a purchase.
@@ -125,7 +125,7 @@ public class WCGGGUIWndCardUpQueueGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMo
             {
                 for (int j = 0; j < m_lAddNum; j++)
                 {
-                    initItemWnd((WCGCardInfo)null);
+                    initItemWnd(null);
                 }
             }
             else
@@ -168,7 +168,7 @@ public class WCGGGUIWndCardUpQueueGrid : _ATALUGUISubWndBasicContainer<WCGGGUIMo
                     // and is cleared for any other state.
                     if (_m_dTempCradInfo.CardState != EWCGCradItemState.WHOLE_CARD_ON_CARD_UP && _m_dTempCradInfo.CardState != EWCGCradItemState.WHOLE_CARD_CARD_UP_COMPLETE)
                     { // 没有卡牌了，初始化item状态
-                        _m_wTempCardUpQueue.initItemInfo((WCGCardInfo)null);
+                        _m_wTempCardUpQueue.initItemInfo(null);
                     }
                     break;
                 }
@@ -424,7 +424,7 @@ public class WCGGGUIWndCardUpQueueItem : _ATALBasicUISubWnd<WCGGGUIMonoCardUpQue
         if (curTime <= 0)
         {
             isStopTime = true;
-            initItemInfo((WCGCardInfo)null);
+            initItemInfo(null);
             WinMsg.UnregisterMsg(WinMsgType.UPDATE, _update);
             return;
         }
@@ -599,7 +599,7 @@ public class WCGGGUIWndCardUpQueueItem : _ATALBasicUISubWnd<WCGGGUIMonoCardUpQue
     /// </summary>
     public void unlock()
     {
-        initItemInfo((WCGCardInfo)null);
+        initItemInfo(null);
     }
 
     /// <summary>

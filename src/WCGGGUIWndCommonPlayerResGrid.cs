@@ -97,7 +97,7 @@ public class WCGGGUIWndCommonPlayerResGrid : _AWCGGGUIBasicSubWndContainer<WCGGG
         WCGShopGoodsPriceInfo _costInfo = null;
         for (int i = 0; i < _costList.Count; i++)
         {
-            _costInfo = _costList[(int) i];
+            _costInfo = _costList[i];
             // Null entries produce no row, so there can be fewer rows than list entries.
             if(null == _costInfo)
                 continue;
@@ -137,7 +137,7 @@ public class WCGGGUIWndCommonPlayerResGrid : _AWCGGGUIBasicSubWndContainer<WCGGG
         ItemData _itemData = null;
         for (int i = 0; i < _resCostList.Count; i++)
         {
-            _costInfo = _resCostList[(int) i];
+            _costInfo = _resCostList[i];
             if(null == _costInfo)
                 continue;
             _resItemWnd = addItemWnd();

@@ -155,7 +155,7 @@ public class WCGGGUIWndGuildDonateReqContent : _AWCGGGUIBasicGridItemWnd<WCGGGUI
     public void refreshCardDonatePorgress(WCGGuildDonateReqInfo _donateReqInfo, WCGCardInfo _cardInfo) {
         // At full level only the owned fragment count is shown; otherwise owned and needed are
         // shown together.
-        if (EWCGCradItemState.FULL_LEVEL == (EWCGCradItemState)_cardInfo.CardState) {
+        if (EWCGCradItemState.FULL_LEVEL == _cardInfo.CardState) {
             ALUGUICommon.setLabelTxt(wnd.txtHasCount, _cardInfo.chipNum);
         }
         else {

@@ -181,7 +181,7 @@ public class WCGGGUIPlayerDetailsRankRecordItem {
         float _winRate = 0;
         if (_data != null) {
             // The sum is cast to int before the rate is computed.
-            _totalCount = (int)(_data.loseCount + _data.drawCount + _data.winCount);
+            _totalCount = _data.loseCount + _data.drawCount + _data.winCount;
             _winRate = (_totalCount > 0 ? _data.winCount * 1f / _totalCount : 0f) * 100f;
         }
         // _m_iItemMono is used without a null check here, even though rankType allows it to be

@@ -147,7 +147,7 @@ public class WCGGGUIWndRaceArmsGrid : GarvaFen._AALUGUIBasicGridSubWnd<WCGGGUIMo
     public void setCacheTeam(WCGBattleTeamInfo _raceTeamInfo) {
         // A cached team for a different race is ignored, because its cards would not match any
         // entry in this grid.
-        if (_raceTeamInfo == (Common.TeamInfoSettingRaceInfo)null || _raceTeamInfo.RaceId != _m_lSelectRaceId) {
+        if (_raceTeamInfo == null || _raceTeamInfo.RaceId != _m_lSelectRaceId) {
             return;
         }
         tempActorInfoList = LANRARIABattleTeamSetting.getCacheTeam(_raceTeamInfo, _m_lActorInfoList);

@@ -342,7 +342,7 @@ public class WCGGGUIWndReplayOperationItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoRe
         _chgView(false);
         _setText(WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_alActor.OperationInfo.CurOperation.operation_introduce),
             WCGSingleton<WCGTextTranslate>.instance.getLanguage(_m_alActor.OperationInfo.CurOperation.operation_desc,
-                (object[])_m_alActor.OperationInfo.CurOperation.desc_args.ToArray()));
+                _m_alActor.OperationInfo.CurOperation.desc_args.ToArray()));
 
         _refreshResCost(_m_btTeam, _m_alActor.OperationInfo.CurOperation.cost_condition_list);
     }

@@ -84,7 +84,7 @@ public class WCGGGUIWndTeamSkillDetail : _AWCCGGGUIBasicSubWnd<
 		
 		// desc_args is expanded into the format arguments of the translated description, so it
 		// must not be null.
-		ALUGUICommon.setLabelTxt( wnd.txtDesc, WCGSingleton<WCGTextTranslate>.instance.getLanguage( _detail.desc, (object[])_detail.desc_args.ToArray() ) );
+		ALUGUICommon.setLabelTxt( wnd.txtDesc, WCGSingleton<WCGTextTranslate>.instance.getLanguage( _detail.desc, _detail.desc_args.ToArray() ) );
 	}
     #endregion
 

@@ -26,6 +26,6 @@ public class WCGGSSubDealer_010_039_OnBattleQuickMessage : WCGSubDealer<ZALSALIO
             return;
         }
         // Assumes a battle stage exists; the instance is not null checked here.
-        _AWCGGStageBattle.instance.showQuickMessageNotice((int)_msg.getGroupId(), _msg.getUid(), refObj);
+        _AWCGGStageBattle.instance.showQuickMessageNotice(_msg.getGroupId(), _msg.getUid(), refObj);
     }
 }

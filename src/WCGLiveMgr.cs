@@ -54,7 +54,7 @@ public class WCGLiveCampInfo
 			// Null items are skipped, so CampPlayerInfo can be shorter than the server list.
 			if ( item == null )
 				continue;
-			_m_lCampPlayerInfo.Add( new WCGLivePlayerInfo(item.getUid() , item.getPlayerName() , item.getIcon() , item.getGrade() , item.getStarHonor() , item.getLegendScore() ,(Common.Common_Lineup)item.getLineup()) );
+			_m_lCampPlayerInfo.Add( new WCGLivePlayerInfo(item.getUid() , item.getPlayerName() , item.getIcon() , item.getGrade() , item.getStarHonor() , item.getLegendScore() ,item.getLineup()) );
 		}	
 	}
 }

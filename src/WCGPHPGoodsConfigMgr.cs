@@ -389,7 +389,7 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
             {
                 Debug.Log("解析后台商品数据 icon字段");
                 gameChargeGoodsInfo.icon = new WCGGTextureIndex();
-                ((WCGGTextureIndex)gameChargeGoodsInfo.icon).readIndex(_gameGoodsInfoJsonData["icon"].ToString(), string.Empty);
+                gameChargeGoodsInfo.icon.readIndex(_gameGoodsInfoJsonData["icon"].ToString(), string.Empty);
             }
             else
             { Debug.LogError("解析PHP后台配置的游戏商品信息错误,，没有找到该字段 icon"); }

@@ -323,7 +323,7 @@ public class WCGTutorialConditionCanBuyGift : _AWCGBasicTutorialCondition
 		try {
 			// Parsed as int then widened to long, so an id beyond the int range fails here even
 			// though the field holds a long.
-			_obj._m_lGiftId	= (int)int.Parse(_str);
+			_obj._m_lGiftId	= int.Parse(_str);
 			return _obj;		
 		} catch (Exception) {
 			Debug.LogError("条件配置错误 - GIFT_CAN_BUY" +
@@ -378,7 +378,7 @@ public class WCGTutorialConditionCanGetActRew : _AWCGBasicTutorialCondition
 		try {
 			// Parsed through int, so ids outside the int range are rejected despite the long
 			// field.
-			_obj._m_lActiviteId	= (int)int.Parse(_str);
+			_obj._m_lActiviteId	= int.Parse(_str);
 			return _obj;		
 		} catch (Exception) {
 			Debug.LogError("条件配置错误 - DONE_TUTORIAL_ID" +
@@ -428,7 +428,7 @@ public class WCGTutorialConditionCanUseRomoteEff : _AWCGBasicTutorialCondition
 		
 		try {
 			// As with the other ids here, parsing goes through int, capping the accepted range.
-			_obj._m_lRemoteEffectId	= (int)int.Parse(_str);
+			_obj._m_lRemoteEffectId	= int.Parse(_str);
 			return _obj;		
 		} catch (Exception) {
 			Debug.LogError("条件配置错误 - CAN_USE_R_EFF" +
@@ -641,7 +641,7 @@ public class WCGTutorialConditionCollectCardCount : _AWCGBasicTutorialCondition
 			_obj._m_iRangeValue 	= new WCGIntRange(arrInfo[3], arrInfo[4]);
 			//可能没有
 			if(arrInfo.Length > 5)
-				_obj._m_lRaceId = (int)int.Parse(arrInfo[5]);
+				_obj._m_lRaceId = int.Parse(arrInfo[5]);
 			else
 				_obj._m_lRaceId = 0;
 			//可能没有

@@ -101,8 +101,8 @@ public class WCGUnlockFuncMgr : WCGSingleton<WCGUnlockFuncMgr>
 		// Seeds the level from the player info here; later changes arrive only through
 		// ON_LEVEL_UP.
 		_m_iPlayerLevel = (int)(WCGSingleton<WCGPlayerMgr>.instance.playerInfo [EWCGPlayerParam.LEVEL]);
-		WinMsg.RegisterMsg((WinMsgType) WinMsgType.ON_LEVEL_UP, new BroadcastCallBack(_onPlayerInfoChg));
-        WinMsg.RegisterMsg((WinMsgType)WinMsgType.CARD_ATLAS_STATE_CHANGE, new BroadcastCallBack(_onCardInfoChg));
+		WinMsg.RegisterMsg(WinMsgType.ON_LEVEL_UP, new BroadcastCallBack(_onPlayerInfoChg));
+        WinMsg.RegisterMsg(WinMsgType.CARD_ATLAS_STATE_CHANGE, new BroadcastCallBack(_onCardInfoChg));
 	}
 
 	// 外部获取数据
@@ -341,8 +341,8 @@ public class WCGUnlockFuncMgr : WCGSingleton<WCGUnlockFuncMgr>
 		_m_dTempUnLockFuncRef = null;
 		_m_bIsInit = false;
 		_m_iPlayerLevel = 0;
-		WinMsg.UnregisterMsg((WinMsgType) WinMsgType.ON_LEVEL_UP, new BroadcastCallBack(_onPlayerInfoChg));
-		WinMsg.UnregisterMsg((WinMsgType) WinMsgType.CARD_ATLAS_STATE_CHANGE, new BroadcastCallBack(_onCardInfoChg));
+		WinMsg.UnregisterMsg(WinMsgType.ON_LEVEL_UP, new BroadcastCallBack(_onPlayerInfoChg));
+		WinMsg.UnregisterMsg(WinMsgType.CARD_ATLAS_STATE_CHANGE, new BroadcastCallBack(_onCardInfoChg));
 
 	}
 }

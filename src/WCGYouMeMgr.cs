@@ -236,7 +236,7 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
         if (_isSuc)
         {
             WCGSingleton<WCGYouMeSDKMgr>.instance.reqJoinChannelMultiMode(
-                WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), ((object)_m_lTempRoomId).ToString(),_joinRoomForJoinChannelMultiMode);
+                WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), _m_lTempRoomId.ToString(),_joinRoomForJoinChannelMultiMode);
         }
         else
         {

@@ -141,7 +141,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _ATALBasicUISubWnd<WCGGGUIM
         if( null != _m_gridWnd ) {
             // The grid gets elseSelectItemCount extra cells twice over around the real items. For
             // example, 5 items with elseSelectItemCount 2 gives 9 cells.
-            _m_gridWnd.setItemCount( _count + (int)wnd.elseSelectItemCount + (int)wnd.elseSelectItemCount );
+            _m_gridWnd.setItemCount( _count + wnd.elseSelectItemCount + wnd.elseSelectItemCount );
         }
 
     }
@@ -159,7 +159,7 @@ public abstract class _AWCGGGUIWndCommonSelectItem : _ATALBasicUISubWnd<WCGGGUIM
 
         // The index is shifted past the leading extra cells, and the rate is the item's position
         // over the full content size.
-        Vector2 itemPos = _m_gridWnd.getItemPos( _itemIdx + (int)wnd.elseSelectItemCount );
+        Vector2 itemPos = _m_gridWnd.getItemPos( _itemIdx + wnd.elseSelectItemCount );
         if( EUIGridWndLayoutStyle.LEFT_TO_RIGHT == _m_gridWnd.wnd.layoutStyle ) {
             _m_gridWnd.moveToHorizontalRate( itemPos.x / _m_gridWnd.allWidth );
         }

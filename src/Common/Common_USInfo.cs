@@ -99,8 +99,8 @@ namespace Common
             int fullPackSize = GetBufSize() + 2;
             ALBasicProtocolPack.ALProtocolBuf recBuf = ALBasicProtocolPack.ALProtocolBuf.allocate(fullPackSize);
             // The two header bytes come before the body; both orders are always 0 here.
-            recBuf.put(((byte)this.getMainOrder()));
-            recBuf.put(((byte)this.getSubOrder()));
+            recBuf.put(this.getMainOrder());
+            recBuf.put(this.getSubOrder());
             //调用打包包体操作
             PutUnzipBuf(recBuf);
             return recBuf.getBuf();
@@ -115,9 +115,9 @@ namespace Common
                 return;
             }
             //填入主序号
-            _recBuf.put(((byte)this.getMainOrder()));
+            _recBuf.put(this.getMainOrder());
             //填入下级序号
-            _recBuf.put(((byte)this.getSubOrder()));
+            _recBuf.put(this.getSubOrder());
             //调用打包包体操作
             PutUnzipBuf(_recBuf);
         }

@@ -103,9 +103,9 @@ namespace Common{
 		{
 
 			// Fields are read in the same order PutUnzipBuf writes them, type then value.
-			type = (int)_buf.getInt();
+			type = _buf.getInt();
 
-			value = (long)_buf.getLong();
+			value = _buf.getLong();
 
 		}
 

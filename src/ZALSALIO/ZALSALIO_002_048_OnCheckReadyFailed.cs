@@ -84,8 +84,8 @@ namespace ZALSALIO
 			{
 				int packageLen = GetBufSize() + 2; // 算来的包长度(不计算解包长度这2个字节) + 包头长度2字节 
 				ALBasicProtocolPack.ALProtocolBuf recBuf = ALBasicProtocolPack.ALProtocolBuf.allocate(packageLen);
-				recBuf.put((byte)getMainOrder());
-				recBuf.put((byte)getSubOrder());
+				recBuf.put(getMainOrder());
+				recBuf.put(getSubOrder());
 				PutUnzipBuf(recBuf);
 				return recBuf.getBuf();
 			}
@@ -99,8 +99,8 @@ namespace ZALSALIO
 					return;
 				}
 
-				_recBuf.put((byte)getMainOrder());
-				_recBuf.put((byte)getSubOrder());
+				_recBuf.put(getMainOrder());
+				_recBuf.put(getSubOrder());
 				PutUnzipBuf(_recBuf);
 			}
 

@@ -33,9 +33,9 @@ namespace ZALSALIO
             public ZALSALIO_010_002_Iner_ActorTeamCardInfo()
             {
                 actorId = (long)(0);
-                actorLevel = (int)(0);
-                haveCount = (int)(0);
-                produceCount = (int)(0);
+                actorLevel = 0;
+                haveCount = 0;
+                produceCount = 0;
                 recycleTimeList = new List<long>();
                 produceTime = (long)(0);
                 inProduce = false;
@@ -60,47 +60,47 @@ namespace ZALSALIO
             /** 获取ActorId[战斗英雄卡的ID] */
             public long getActorId()
             {
-                return (long)(actorId);
+                return actorId;
             }
             /** 设置ActorId[战斗英雄卡的ID] */
             public void setActorId(long _actorId)
             {
-                actorId = (long)(_actorId);
+                actorId = _actorId;
             }
             /** 获取ActorLevel[战斗英雄卡的当前等级] */
             public int getActorLevel()
             {
-                return (int)(actorLevel);
+                return actorLevel;
             }
             /** 设置ActorLevel[战斗英雄卡的当前等级] */
             public void setActorLevel(int _actorLevel)
             {
-                actorLevel = (int)(_actorLevel);
+                actorLevel = _actorLevel;
             }
             /** 获取HaveCount[已拥有卡数] */
             public int getHaveCount()
             {
-                return (int)(haveCount);
+                return haveCount;
             }
             /** 设置HaveCount[已拥有卡数] */
             public void setHaveCount(int _haveCount)
             {
-                haveCount = (int)(_haveCount);
+                haveCount = _haveCount;
             }
             /** 获取ProduceCount[生产中卡数] */
             public int getProduceCount()
             {
-                return (int)(produceCount);
+                return produceCount;
             }
             /** 设置ProduceCount[生产中卡数] */
             public void setProduceCount(int _produceCount)
             {
-                produceCount = (int)(_produceCount);
+                produceCount = _produceCount;
             }
             /** 获取RecycleTimeList[回收过程时间列表] */
             public List<long> getRecycleTimeList()
             {
-                return (List<long>)(recycleTimeList);
+                return recycleTimeList;
             }
             /** 添加RecycleTimeList[回收过程时间列表] */
             public void addRecycleTimeList(long _recycleTimeList)
@@ -110,42 +110,42 @@ namespace ZALSALIO
             /** 获取ProduceTime[下一张战斗英雄牌可产出时间] */
             public long getProduceTime()
             {
-                return (long)(produceTime);
+                return produceTime;
             }
             /** 设置ProduceTime[下一张战斗英雄牌可产出时间] */
             public void setProduceTime(long _produceTime)
             {
-                produceTime = (long)(_produceTime);
+                produceTime = _produceTime;
             }
             /** 获取InProduce[是否在生产中(战斗卡)] */
             public bool getInProduce()
             {
-                return (bool)(inProduce);
+                return inProduce;
             }
             /** 设置InProduce[是否在生产中(战斗卡)] */
             public void setInProduce(bool _inProduce)
             {
-                inProduce = (bool)(_inProduce);
+                inProduce = _inProduce;
             }
             /** 获取RecycleTime[回收卡开始时间(战斗卡)] */
             public long getRecycleTime()
             {
-                return (long)(recycleTime);
+                return recycleTime;
             }
             /** 设置RecycleTime[回收卡开始时间(战斗卡)] */
             public void setRecycleTime(long _recycleTime)
             {
-                recycleTime = (long)(_recycleTime);
+                recycleTime = _recycleTime;
             }
             /** 获取在回收中(战斗卡)[在回收中] */
             public bool getInRecycle()
             {
-                return (bool)(inRecycle);
+                return inRecycle;
             }
             /** 设置在回收中(战斗卡)[在回收中] */
             public void setInRecycle(bool _inRecycle)
             {
-                inRecycle = (bool)(_inRecycle);
+                inRecycle = _inRecycle;
             }
             /// <summary>
             /// The fixed 38 bytes are three ints (12), three longs (24) and two flag bytes (2). The
@@ -171,35 +171,35 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                actorId = (long)(_buf.getLong());
-                actorLevel = (int)(_buf.getInt());
-                haveCount = (int)(_buf.getInt());
-                produceCount = (int)(_buf.getInt());
+                actorId = _buf.getLong();
+                actorLevel = _buf.getInt();
+                haveCount = _buf.getInt();
+                produceCount = _buf.getInt();
 
                 // The count is a signed short, so a negative value read from the buffer reads no
                 // entries.
                 short RecycleTimeListCount = 0;
-                RecycleTimeListCount = (short)(_buf.getShort());
+                RecycleTimeListCount = _buf.getShort();
                 for (int i = 0; i < RecycleTimeListCount; ++i)
                 {
                     // Entries are appended to whatever the list already holds, so reading into a
                     // used instance keeps the old entries in front of the new ones.
                     long recycleTimeList = 0;
-                    recycleTimeList = (long)(_buf.getLong());
+                    recycleTimeList = _buf.getLong();
                     this.recycleTimeList.Add(recycleTimeList);
                 }
-                produceTime = (long)(_buf.getLong());
+                produceTime = _buf.getLong();
                 // Any nonzero byte reads as true; PutUnzipBuf writes only 1 or 0.
                 inProduce = !(_buf.get() == 0);
-                recycleTime = (long)(_buf.getLong());
+                recycleTime = _buf.getLong();
                 inRecycle = !(_buf.get() == 0);
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putLong((long)(actorId));
-                _buf.putInt((int)(actorLevel));
-                _buf.putInt((int)(haveCount));
-                _buf.putInt((int)(produceCount));
+                _buf.putLong(actorId);
+                _buf.putInt(actorLevel);
+                _buf.putInt(haveCount);
+                _buf.putInt(produceCount);
                 // The count is written as a short before the entries, matching the getShort read
                 // in ReadUnzipBuf.
                 _buf.putShort((short)(recycleTimeList.Count));
@@ -207,9 +207,9 @@ namespace ZALSALIO
                 {
                     _buf.putLong(recycleTimeList[i]);
                 }
-                _buf.putLong((long)(produceTime));
+                _buf.putLong(produceTime);
                 _buf.put(inProduce ? (byte)1 : (byte)0);
-                _buf.putLong((long)(recycleTime));
+                _buf.putLong(recycleTime);
                 _buf.put(inRecycle ? (byte)1 : (byte)0);
             }
             public byte[] makeFullPackage()
@@ -217,8 +217,8 @@ namespace ZALSALIO
                 // The extra 2 bytes hold the main and sub order bytes written before the body.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -227,8 +227,8 @@ namespace ZALSALIO
                 // A null target buffer is ignored silently and nothing is written.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             /// <summary>

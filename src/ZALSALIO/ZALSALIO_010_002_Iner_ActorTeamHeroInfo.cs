@@ -26,8 +26,8 @@ namespace ZALSALIO
             public ZALSALIO_010_002_Iner_ActorTeamHeroInfo()
             {
                 actorId = (long)(0);
-                actorLevel = (int)(0);
-                heroState = (int)(0);
+                actorLevel = 0;
+                heroState = 0;
                 curStateStartTime = (long)(0);
                 spValue = (float)(0);
                 recycleProcessTime = (long)(0);
@@ -49,62 +49,62 @@ namespace ZALSALIO
             /** 获取ActorId[英雄卡的ID] */
             public long getActorId()
             {
-                return (long)(actorId);
+                return actorId;
             }
             /** 设置ActorId[英雄卡的ID] */
             public void setActorId(long _actorId)
             {
-                actorId = (long)(_actorId);
+                actorId = _actorId;
             }
             /** 获取ActorLevel[英雄卡的等级] */
             public int getActorLevel()
             {
-                return (int)(actorLevel);
+                return actorLevel;
             }
             /** 设置ActorLevel[英雄卡的等级] */
             public void setActorLevel(int _actorLevel)
             {
-                actorLevel = (int)(_actorLevel);
+                actorLevel = _actorLevel;
             }
             /** 获取HeroState[英雄状态(战斗卡)] */
             public int getHeroState()
             {
-                return (int)(heroState);
+                return heroState;
             }
             /** 设置HeroState[英雄状态(战斗卡)] */
             public void setHeroState(int _heroState)
             {
-                heroState = (int)(_heroState);
+                heroState = _heroState;
             }
             /** 获取CurStateStartTime[英雄状态开始时间(战斗卡)] */
             public long getCurStateStartTime()
             {
-                return (long)(curStateStartTime);
+                return curStateStartTime;
             }
             /** 设置CurStateStartTime[英雄状态开始时间(战斗卡)] */
             public void setCurStateStartTime(long _curStateStartTime)
             {
-                curStateStartTime = (long)(_curStateStartTime);
+                curStateStartTime = _curStateStartTime;
             }
             /** 获取SpValue[战斗英雄卡产生的sp(战斗卡)] */
             public float getSpValue()
             {
-                return (float)(spValue);
+                return spValue;
             }
             /** 设置SpValue[战斗英雄卡产生的sp(战斗卡)] */
             public void setSpValue(float _spValue)
             {
-                spValue = (float)(_spValue);
+                spValue = _spValue;
             }
             /** 获取RecycleProcessTime[回收卡进度耗费的时间(战斗卡)] */
             public long getRecycleProcessTime()
             {
-                return (long)(recycleProcessTime);
+                return recycleProcessTime;
             }
             /** 设置RecycleProcessTime[回收卡进度耗费的时间(战斗卡)] */
             public void setRecycleProcessTime(long _recycleProcessTime)
             {
-                recycleProcessTime = (long)(_recycleProcessTime);
+                recycleProcessTime = _recycleProcessTime;
             }
             /// <summary>
             /// 36 bytes are three longs (24), two ints (8) and one float (4).
@@ -126,31 +126,31 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                actorId = (long)(_buf.getLong());
-                actorLevel = (int)(_buf.getInt());
-                heroState = (int)(_buf.getInt());
-                curStateStartTime = (long)(_buf.getLong());
+                actorId = _buf.getLong();
+                actorLevel = _buf.getInt();
+                heroState = _buf.getInt();
+                curStateStartTime = _buf.getLong();
                 // The float is read between the two longs and must stay there to match
                 // PutUnzipBuf.
-                spValue = (float)(_buf.getFloat());
-                recycleProcessTime = (long)(_buf.getLong());
+                spValue = _buf.getFloat();
+                recycleProcessTime = _buf.getLong();
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putLong((long)(actorId));
-                _buf.putInt((int)(actorLevel));
-                _buf.putInt((int)(heroState));
-                _buf.putLong((long)(curStateStartTime));
-                _buf.putFloat((float)(spValue));
-                _buf.putLong((long)(recycleProcessTime));
+                _buf.putLong(actorId);
+                _buf.putInt(actorLevel);
+                _buf.putInt(heroState);
+                _buf.putLong(curStateStartTime);
+                _buf.putFloat(spValue);
+                _buf.putLong(recycleProcessTime);
             }
             public byte[] makeFullPackage()
             {
                 // The 2 extra bytes make room for the main and sub order header.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -159,8 +159,8 @@ namespace ZALSALIO
                 // A null buffer returns without writing anything.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

@@ -24,11 +24,11 @@ namespace ZALSALIO
             public ZALSALIO_010_002_Iner_ActorTeamSkillInfo()
             {
                 skillId = (long)(0);
-                cdIndex = (int)(0);
-                freeUsedTime = (int)(0);
+                cdIndex = 0;
+                freeUsedTime = 0;
                 cdTime = (float)(0);
                 minCdTime = (float)(0);
-                useMaxNum = (int)(0);
+                useMaxNum = 0;
                 isExtSkill = false;
             }
 
@@ -48,72 +48,72 @@ namespace ZALSALIO
             /** 获取SkillId[技能ID] */
             public long getSkillId()
             {
-                return (long)(skillId);
+                return skillId;
             }
             /** 设置SkillId[技能ID] */
             public void setSkillId(long _skillId)
             {
-                skillId = (long)(_skillId);
+                skillId = _skillId;
             }
             /** 获取CdIndex[CD时间索引] */
             public int getCdIndex()
             {
-                return (int)(cdIndex);
+                return cdIndex;
             }
             /** 设置CdIndex[CD时间索引] */
             public void setCdIndex(int _cdIndex)
             {
-                cdIndex = (int)(_cdIndex);
+                cdIndex = _cdIndex;
             }
             /** 获取FreeUsedTime[免费释放次数] */
             public int getFreeUsedTime()
             {
-                return (int)(freeUsedTime);
+                return freeUsedTime;
             }
             /** 设置FreeUsedTime[免费释放次数] */
             public void setFreeUsedTime(int _freeUsedTime)
             {
-                freeUsedTime = (int)(_freeUsedTime);
+                freeUsedTime = _freeUsedTime;
             }
             /** 获取CdTime[技能CD时间[当前技能]] */
             public float getCdTime()
             {
-                return (float)(cdTime);
+                return cdTime;
             }
             /** 设置CdTime[技能CD时间[当前技能]] */
             public void setCdTime(float _cdTime)
             {
-                cdTime = (float)(_cdTime);
+                cdTime = _cdTime;
             }
             /** 获取MinCdTime[技能最小CD时间[当前技能]] */
             public float getMinCdTime()
             {
-                return (float)(minCdTime);
+                return minCdTime;
             }
             /** 设置MinCdTime[技能最小CD时间[当前技能]] */
             public void setMinCdTime(float _minCdTime)
             {
-                minCdTime = (float)(_minCdTime);
+                minCdTime = _minCdTime;
             }
             /** 获取UseMaxNum[技能最大使用次数] */
             public int getUseMaxNum()
             {
-                return (int)(useMaxNum);
+                return useMaxNum;
             }
             /** 设置UseMaxNum[技能最大使用次数] */
             public void setUseMaxNum(int _useMaxNum)
             {
-                useMaxNum = (int)(_useMaxNum);
+                useMaxNum = _useMaxNum;
             }
             /** 获取IsExtSkill[是否为外部技能:2016-10-20 19:16(客户端生成字段,服务器端无此字段)] */
             public bool getIsExtSkill()
             {
-                return (bool)(isExtSkill);
+                return isExtSkill;
             }
             /** 设置IsExtSkill[是否为外部技能:2016-10-20 19:16(客户端生成字段,服务器端无此字段)] */
             public void setIsExtSkill(bool _isExtSkill)
             {
-                isExtSkill = (bool)(_isExtSkill);
+                isExtSkill = _isExtSkill;
             }
             /// <summary>
             /// 29 bytes are one long (8), three ints (12), two floats (8) and one flag byte (1).
@@ -139,23 +139,23 @@ namespace ZALSALIO
             /// </summary>
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                skillId = (long)(_buf.getLong());
-                cdIndex = (int)(_buf.getInt());
-                freeUsedTime = (int)(_buf.getInt());
-                cdTime = (float)(_buf.getFloat());
-                minCdTime = (float)(_buf.getFloat());
-                useMaxNum = (int)(_buf.getInt());
+                skillId = _buf.getLong();
+                cdIndex = _buf.getInt();
+                freeUsedTime = _buf.getInt();
+                cdTime = _buf.getFloat();
+                minCdTime = _buf.getFloat();
+                useMaxNum = _buf.getInt();
                 // Any nonzero byte reads as true.
                 isExtSkill = !(_buf.get() == 0);
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putLong((long)(skillId));
-                _buf.putInt((int)(cdIndex));
-                _buf.putInt((int)(freeUsedTime));
-                _buf.putFloat((float)(cdTime));
-                _buf.putFloat((float)(minCdTime));
-                _buf.putInt((int)(useMaxNum));
+                _buf.putLong(skillId);
+                _buf.putInt(cdIndex);
+                _buf.putInt(freeUsedTime);
+                _buf.putFloat(cdTime);
+                _buf.putFloat(minCdTime);
+                _buf.putInt(useMaxNum);
                 // The flag is written as a single byte, either 1 or 0.
                 _buf.put(isExtSkill ? (byte)1 : (byte)0);
             }
@@ -164,8 +164,8 @@ namespace ZALSALIO
                 // Adds 2 bytes for the main and sub order header ahead of the body.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -174,8 +174,8 @@ namespace ZALSALIO
                 // A null buffer is skipped without writing.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

@@ -17,8 +17,8 @@ namespace ZALSALIO
 
             public ZALSALIO_010_002_Iner_Area()
             {
-                areaId = (int)(0);
-                belongGroup = (int)(0);
+                areaId = 0;
+                belongGroup = 0;
             }
 
             /// <summary>
@@ -37,22 +37,22 @@ namespace ZALSALIO
             /** 获取AreaId[区域ID] */
             public int getAreaId()
             {
-                return (int)(areaId);
+                return areaId;
             }
             /** 设置AreaId[区域ID] */
             public void setAreaId(int _areaId)
             {
-                areaId = (int)(_areaId);
+                areaId = _areaId;
             }
             /** 获取BelongGroup[区域所属的阵营] */
             public int getBelongGroup()
             {
-                return (int)(belongGroup);
+                return belongGroup;
             }
             /** 设置BelongGroup[区域所属的阵营] */
             public void setBelongGroup(int _belongGroup)
             {
-                belongGroup = (int)(_belongGroup);
+                belongGroup = _belongGroup;
             }
             /// <summary>
             /// 8 bytes for two 4-byte ints; the size is fixed.
@@ -74,21 +74,21 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                areaId = (int)(_buf.getInt());
-                belongGroup = (int)(_buf.getInt());
+                areaId = _buf.getInt();
+                belongGroup = _buf.getInt();
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putInt((int)(areaId));
-                _buf.putInt((int)(belongGroup));
+                _buf.putInt(areaId);
+                _buf.putInt(belongGroup);
             }
             public byte[] makeFullPackage()
             {
                 // The 2 extra bytes hold the order header.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -97,8 +97,8 @@ namespace ZALSALIO
                 // A null buffer returns without writing.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

@@ -19,7 +19,7 @@ namespace ZALSALIO
             public ZALSALIO_010_002_Iner_BattleCommandInfo()
             {
                 startTimeMS = (long)(0);
-                commandType = (int)(0);
+                commandType = 0;
                 // The buffer starts null; the size methods count a null buffer as 0 data bytes.
                 commandInfoBuffer = null;
             }
@@ -37,32 +37,32 @@ namespace ZALSALIO
             /** 获取StartTimeMS[开始时刻-毫秒] */
             public long getStartTimeMS()
             {
-                return (long)(startTimeMS);
+                return startTimeMS;
             }
             /** 设置StartTimeMS[开始时刻-毫秒] */
             public void setStartTimeMS(long _startTimeMS)
             {
-                startTimeMS = (long)(_startTimeMS);
+                startTimeMS = _startTimeMS;
             }
             /** 获取CommandType[命令类型] */
             public int getCommandType()
             {
-                return (int)(commandType);
+                return commandType;
             }
             /** 设置CommandType[命令类型] */
             public void setCommandType(int _commandType)
             {
-                commandType = (int)(_commandType);
+                commandType = _commandType;
             }
             /** 获取CommandInfoBuffer[命令详细信息Buffer] */
             public byte[] getCommandInfoBuffer()
             {
-                return (byte[])(commandInfoBuffer);
+                return commandInfoBuffer;
             }
             /** 设置CommandInfoBuffer[命令详细信息Buffer] */
             public void setCommandInfoBuffer(byte[] _commandInfoBuffer)
             {
-                commandInfoBuffer = (byte[])(_commandInfoBuffer);
+                commandInfoBuffer = _commandInfoBuffer;
             }
             /// <summary>
             /// 12 fixed bytes are a long plus an int. The byte buffer adds a 4-byte length prefix
@@ -87,24 +87,24 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                startTimeMS = (long)(_buf.getLong());
-                commandType = (int)(_buf.getInt());
+                startTimeMS = _buf.getLong();
+                commandType = _buf.getInt();
                 // The read replaces the field with whatever array getByteBuffer returns.
-                commandInfoBuffer = (byte[])(_buf.getByteBuffer());
+                commandInfoBuffer = _buf.getByteBuffer();
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putLong((long)(startTimeMS));
-                _buf.putInt((int)(commandType));
-                _buf.putByteBuffer((byte[])(commandInfoBuffer));
+                _buf.putLong(startTimeMS);
+                _buf.putInt(commandType);
+                _buf.putByteBuffer(commandInfoBuffer);
             }
             public byte[] makeFullPackage()
             {
                 // Adds 2 bytes for the order header.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -113,8 +113,8 @@ namespace ZALSALIO
                 // A null buffer is skipped.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

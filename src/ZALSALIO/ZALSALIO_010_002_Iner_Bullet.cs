@@ -44,62 +44,62 @@ namespace ZALSALIO
             /** 获取BulletId[子弹ID] */
             public long getBulletId()
             {
-                return (long)(bulletId);
+                return bulletId;
             }
             /** 设置BulletId[子弹ID] */
             public void setBulletId(long _bulletId)
             {
-                bulletId = (long)(_bulletId);
+                bulletId = _bulletId;
             }
             /** 获取CasterSid[发射者的ID] */
             public long getCasterSid()
             {
-                return (long)(casterSid);
+                return casterSid;
             }
             /** 设置CasterSid[发射者的ID] */
             public void setCasterSid(long _casterSid)
             {
-                casterSid = (long)(_casterSid);
+                casterSid = _casterSid;
             }
             /** 获取TargetInfo[子弹目标信息] */
             public ZALSALIO_010_002_Iner_TarInfo getTargetInfo()
             {
-                return (ZALSALIO_010_002_Iner_TarInfo)(targetInfo);
+                return targetInfo;
             }
             /** 设置TargetInfo[子弹目标信息] */
             public void setTargetInfo(ZALSALIO_010_002_Iner_TarInfo _targetInfo)
             {
-                targetInfo = (ZALSALIO_010_002_Iner_TarInfo)(_targetInfo);
+                targetInfo = _targetInfo;
             }
             /** 获取BeginPos[开始位置] */
             public Common.Common_MapPos getBeginPos()
             {
-                return (Common.Common_MapPos)(beginPos);
+                return beginPos;
             }
             /** 设置BeginPos[开始位置] */
             public void setBeginPos(Common.Common_MapPos _beginPos)
             {
-                beginPos = (Common.Common_MapPos)(_beginPos);
+                beginPos = _beginPos;
             }
             /** 获取BeginTime[开始时间] */
             public long getBeginTime()
             {
-                return (long)(beginTime);
+                return beginTime;
             }
             /** 设置BeginTime[开始时间] */
             public void setBeginTime(long _beginTime)
             {
-                beginTime = (long)(_beginTime);
+                beginTime = _beginTime;
             }
             /** 获取子弹Buff信息[参见AOC_BULLET_BUFF结构体] */
             public byte[] getBulletBuff()
             {
-                return (byte[])(bulletBuff);
+                return bulletBuff;
             }
             /** 设置子弹Buff信息[参见AOC_BULLET_BUFF结构体] */
             public void setBulletBuff(byte[] _bulletBuff)
             {
-                bulletBuff = (byte[])(_bulletBuff);
+                bulletBuff = _bulletBuff;
             }
             /// <summary>
             /// 32 fixed bytes are three longs (24) plus a fixed 8 for beginPos. targetInfo adds its
@@ -126,32 +126,32 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                bulletId = (long)(_buf.getLong());
-                casterSid = (long)(_buf.getLong());
+                bulletId = _buf.getLong();
+                casterSid = _buf.getLong();
                 // Nested structures read into the existing instances, so they must not be null.
                 targetInfo.ReadUnzipBuf(_buf);
                 beginPos.ReadUnzipBuf(_buf);
-                beginTime = (long)(_buf.getLong());
-                bulletBuff = (byte[])(_buf.getByteBuffer());
+                beginTime = _buf.getLong();
+                bulletBuff = _buf.getByteBuffer();
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putLong((long)(bulletId));
-                _buf.putLong((long)(casterSid));
+                _buf.putLong(bulletId);
+                _buf.putLong(casterSid);
                 // PutUnzipBuf is used instead of makeFullPackage so that no nested order bytes
                 // enter the stream.
                 targetInfo.PutUnzipBuf(_buf);
                 beginPos.PutUnzipBuf(_buf);
-                _buf.putLong((long)(beginTime));
-                _buf.putByteBuffer((byte[])(bulletBuff));
+                _buf.putLong(beginTime);
+                _buf.putByteBuffer(bulletBuff);
             }
             public byte[] makeFullPackage()
             {
                 // The 2 extra bytes hold the order header.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -160,8 +160,8 @@ namespace ZALSALIO
                 // A null buffer returns without writing.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

@@ -28,7 +28,7 @@ namespace ZALSALIO
             /// </summary>
             public ZALSALIO_010_002_Iner_Camp()
             {
-                campId = (int)(0);
+                campId = 0;
                 startSurrenderTime = (long)(0);
                 surrenderDisableTime = (long)(0);
                 surrenderCDTime = (long)(0);
@@ -49,47 +49,47 @@ namespace ZALSALIO
             /** 获取CampId[阵营ID] */
             public int getCampId()
             {
-                return (int)(campId);
+                return campId;
             }
             /** 设置CampId[阵营ID] */
             public void setCampId(int _campId)
             {
-                campId = (int)(_campId);
+                campId = _campId;
             }
             /** 获取StartSurrenderTime[阵营开始时间] */
             public long getStartSurrenderTime()
             {
-                return (long)(startSurrenderTime);
+                return startSurrenderTime;
             }
             /** 设置StartSurrenderTime[阵营开始时间] */
             public void setStartSurrenderTime(long _startSurrenderTime)
             {
-                startSurrenderTime = (long)(_startSurrenderTime);
+                startSurrenderTime = _startSurrenderTime;
             }
             /** 获取SurrenderDisableTime[阵营投降禁止投降的时间差] */
             public long getSurrenderDisableTime()
             {
-                return (long)(surrenderDisableTime);
+                return surrenderDisableTime;
             }
             /** 设置SurrenderDisableTime[阵营投降禁止投降的时间差] */
             public void setSurrenderDisableTime(long _surrenderDisableTime)
             {
-                surrenderDisableTime = (long)(_surrenderDisableTime);
+                surrenderDisableTime = _surrenderDisableTime;
             }
             /** 获取SurrenderCDTime[阵营投降CD时间] */
             public long getSurrenderCDTime()
             {
-                return (long)(surrenderCDTime);
+                return surrenderCDTime;
             }
             /** 设置SurrenderCDTime[阵营投降CD时间] */
             public void setSurrenderCDTime(long _surrenderCDTime)
             {
-                surrenderCDTime = (long)(_surrenderCDTime);
+                surrenderCDTime = _surrenderCDTime;
             }
             /** 获取SurrenderTeamList[同意投降队伍列表] */
             public List<int> getSurrenderTeamList()
             {
-                return (List<int>)(surrenderTeamList);
+                return surrenderTeamList;
             }
             /** 添加SurrenderTeamList[同意投降队伍列表] */
             public void addSurrenderTeamList(int _surrenderTeamList)
@@ -99,7 +99,7 @@ namespace ZALSALIO
             /** 获取DissurrenderTeamList[拒绝投降队伍列表] */
             public List<int> getDissurrenderTeamList()
             {
-                return (List<int>)(dissurrenderTeamList);
+                return dissurrenderTeamList;
             }
             /** 添加DissurrenderTeamList[拒绝投降队伍列表] */
             public void addDissurrenderTeamList(int _dissurrenderTeamList)
@@ -131,38 +131,38 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                campId = (int)(_buf.getInt());
-                startSurrenderTime = (long)(_buf.getLong());
-                surrenderDisableTime = (long)(_buf.getLong());
-                surrenderCDTime = (long)(_buf.getLong());
+                campId = _buf.getInt();
+                startSurrenderTime = _buf.getLong();
+                surrenderDisableTime = _buf.getLong();
+                surrenderCDTime = _buf.getLong();
 
                 // The first list must be fully consumed before the second count is read, because
                 // the counts are not at fixed offsets.
                 short SurrenderTeamListCount = 0;
-                SurrenderTeamListCount = (short)(_buf.getShort());
+                SurrenderTeamListCount = _buf.getShort();
                 for (int i = 0; i < SurrenderTeamListCount; ++i)
                 {
                     // Entries are appended to the existing list contents.
                     int surrenderTeamList = 0;
-                    surrenderTeamList = (int)(_buf.getInt());
+                    surrenderTeamList = _buf.getInt();
                     this.surrenderTeamList.Add(surrenderTeamList);
                 }
 
                 short DissurrenderTeamListCount = 0;
-                DissurrenderTeamListCount = (short)(_buf.getShort());
+                DissurrenderTeamListCount = _buf.getShort();
                 for (int i = 0; i < DissurrenderTeamListCount; ++i)
                 {
                     int dissurrenderTeamList = 0;
-                    dissurrenderTeamList = (int)(_buf.getInt());
+                    dissurrenderTeamList = _buf.getInt();
                     this.dissurrenderTeamList.Add(dissurrenderTeamList);
                 }
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putInt((int)(campId));
-                _buf.putLong((long)(startSurrenderTime));
-                _buf.putLong((long)(surrenderDisableTime));
-                _buf.putLong((long)(surrenderCDTime));
+                _buf.putInt(campId);
+                _buf.putLong(startSurrenderTime);
+                _buf.putLong(surrenderDisableTime);
+                _buf.putLong(surrenderCDTime);
                 // The count is written as a short immediately before its entries.
                 _buf.putShort((short)(surrenderTeamList.Count));
                 for (int i = 0; i < surrenderTeamList.Count; ++i)
@@ -180,8 +180,8 @@ namespace ZALSALIO
                 // Adds 2 bytes for the order header.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -190,8 +190,8 @@ namespace ZALSALIO
                 // A null buffer is skipped.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

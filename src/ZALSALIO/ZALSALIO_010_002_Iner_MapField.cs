@@ -21,8 +21,8 @@ namespace ZALSALIO
 
             public ZALSALIO_010_002_Iner_MapField()
             {
-                x = (int)(0);
-                z = (int)(0);
+                x = 0;
+                z = 0;
                 actorIdList = new List<int>();
             }
 
@@ -39,27 +39,27 @@ namespace ZALSALIO
             /** 获取X[X坐标] */
             public int getX()
             {
-                return (int)(x);
+                return x;
             }
             /** 设置X[X坐标] */
             public void setX(int _x)
             {
-                x = (int)(_x);
+                x = _x;
             }
             /** 获取Z[Z坐标] */
             public int getZ()
             {
-                return (int)(z);
+                return z;
             }
             /** 设置Z[Z坐标] */
             public void setZ(int _z)
             {
-                z = (int)(_z);
+                z = _z;
             }
             /** 获取ActorIdList[卡牌ID列表] */
             public List<int> getActorIdList()
             {
-                return (List<int>)(actorIdList);
+                return actorIdList;
             }
             /** 添加ActorIdList[卡牌ID列表] */
             public void addActorIdList(int _actorIdList)
@@ -89,24 +89,24 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                x = (int)(_buf.getInt());
-                z = (int)(_buf.getInt());
+                x = _buf.getInt();
+                z = _buf.getInt();
 
                 // A negative count read from the buffer reads no ids.
                 short ActorIdListCount = 0;
-                ActorIdListCount = (short)(_buf.getShort());
+                ActorIdListCount = _buf.getShort();
                 for (int i = 0; i < ActorIdListCount; ++i)
                 {
                     // Ids are appended to any ids already held.
                     int actorIdList = 0;
-                    actorIdList = (int)(_buf.getInt());
+                    actorIdList = _buf.getInt();
                     this.actorIdList.Add(actorIdList);
                 }
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putInt((int)(x));
-                _buf.putInt((int)(z));
+                _buf.putInt(x);
+                _buf.putInt(z);
                 _buf.putShort((short)(actorIdList.Count));
                 for (int i = 0; i < actorIdList.Count; ++i)
                 {
@@ -118,8 +118,8 @@ namespace ZALSALIO
                 // The 2 extra bytes hold the order header.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -128,8 +128,8 @@ namespace ZALSALIO
                 // A null buffer returns without writing.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

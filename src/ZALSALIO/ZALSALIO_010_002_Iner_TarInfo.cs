@@ -17,7 +17,7 @@ namespace ZALSALIO
 
             public ZALSALIO_010_002_Iner_TarInfo()
             {
-                type = (int)(0);
+                type = 0;
                 // The buffer starts null and is sized as 0 data bytes.
                 infoBuffer = null;
             }
@@ -35,22 +35,22 @@ namespace ZALSALIO
             /** 获取Type[目标类型] */
             public int getType()
             {
-                return (int)(type);
+                return type;
             }
             /** 设置Type[目标类型] */
             public void setType(int _type)
             {
-                type = (int)(_type);
+                type = _type;
             }
             /** 获取InfoBuffer[目标信息(int值或其他类型序列化信息，参见目标信息定义)] */
             public byte[] getInfoBuffer()
             {
-                return (byte[])(infoBuffer);
+                return infoBuffer;
             }
             /** 设置InfoBuffer[目标信息(int值或其他类型序列化信息，参见目标信息定义)] */
             public void setInfoBuffer(byte[] _infoBuffer)
             {
-                infoBuffer = (byte[])(_infoBuffer);
+                infoBuffer = _infoBuffer;
             }
             /// <summary>
             /// 4 bytes for type plus a 4-byte length prefix and the data; an 8-byte buffer gives 4
@@ -75,22 +75,22 @@ namespace ZALSALIO
             }
             public void ReadUnzipBuf(ALProtocolBuf _buf)
             {
-                type = (int)(_buf.getInt());
+                type = _buf.getInt();
                 // The field is replaced by the array getByteBuffer returns.
-                infoBuffer = (byte[])(_buf.getByteBuffer());
+                infoBuffer = _buf.getByteBuffer();
             }
             public void PutUnzipBuf(ALProtocolBuf _buf)
             {
-                _buf.putInt((int)(type));
-                _buf.putByteBuffer((byte[])(infoBuffer));
+                _buf.putInt(type);
+                _buf.putByteBuffer(infoBuffer);
             }
             public byte[] makeFullPackage()
             {
                 // Adds 2 bytes for the order header.
                 int bufferSize = GetBufSize() + 2;
                 ALProtocolBuf sendBuf = ALProtocolBuf.allocate(bufferSize);
-                sendBuf.put((byte)(getMainOrder()));
-                sendBuf.put((byte)(getSubOrder()));
+                sendBuf.put(getMainOrder());
+                sendBuf.put(getSubOrder());
                 PutUnzipBuf(sendBuf);
                 return sendBuf.getBuf();
             }
@@ -99,8 +99,8 @@ namespace ZALSALIO
                 // A null buffer is skipped.
                 if (_recBuf == null)
                     return;
-                _recBuf.put((byte)(getMainOrder()));
-                _recBuf.put((byte)(getSubOrder()));
+                _recBuf.put(getMainOrder());
+                _recBuf.put(getSubOrder());
                 PutUnzipBuf(_recBuf);
             }
             public byte[] makePackage()

@@ -16,7 +16,7 @@ namespace OBLANOR.p001_BasicOp
 
 		public OBLANOR_001_006_ReqLookUpOtherPlayerInfo()
 		{
-			tUid = (long)0L;
+			tUid = 0L;
 		}
 
 		public byte getMainOrder()

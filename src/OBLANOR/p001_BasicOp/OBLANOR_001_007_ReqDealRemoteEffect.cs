@@ -18,8 +18,8 @@ namespace OBLANOR.p001_BasicOp
 
 		public OBLANOR_001_007_ReqDealRemoteEffect()
 		{
-			clientSerialize = (long)0L;
-			effectId = (long)0L;
+			clientSerialize = 0L;
+			effectId = 0L;
 		}
 
 		public byte getMainOrder()

@@ -17,7 +17,7 @@ namespace OBLANOR.p001_BasicOp
 
 		public OBLANOR_001_020_ReconnectInfo()
 		{
-			curRecMesCount = (int)0;
+			curRecMesCount = 0;
 		}
 
 		public byte getMainOrder()

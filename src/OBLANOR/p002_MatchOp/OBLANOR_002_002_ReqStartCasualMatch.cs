@@ -17,7 +17,7 @@ namespace OBLANOR.p002_MatchOp
 		public OBLANOR_002_002_ReqStartCasualMatch()
 		{
 			// Stays 0 until setCasualMatch is called, so a packet built before that sends 0.
-			casualMatch = (long)0L;
+			casualMatch = 0L;
 		}
 
 		public byte getMainOrder()

@@ -16,7 +16,7 @@ namespace OBLANOR.p002_MatchOp
 
 		public OBLANOR_002_005_ReqSetupCasualMatchTeam()
 		{
-			casualMatchingId = (long)0L;
+			casualMatchingId = 0L;
 		}
 
 		public byte getMainOrder()

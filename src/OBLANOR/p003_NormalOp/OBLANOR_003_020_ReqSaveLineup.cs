@@ -18,7 +18,7 @@ namespace OBLANOR.p003_NormalOp
 
 		public OBLANOR_003_020_ReqSaveLineup()
 		{
-			teamConfigID = (long)0L;
+			teamConfigID = 0L;
 			lineup = new Common.Common_Lineup();
 		}
 

@@ -62,7 +62,7 @@ namespace OBLANOR.p014_GuildOp
 			int returnSize = 0;
 			// One long (guildId) takes 8 bytes. This must stay in step with PutUnzipBuf, or
 			// allocate will size the buffer wrongly.
-			returnSize += (int)8;
+			returnSize += 8;
 		
 			return returnSize;
 		}
@@ -75,7 +75,7 @@ namespace OBLANOR.p014_GuildOp
 			int returnSize = 0;
 			// 10 is the 8-byte guildId plus the 2 order bytes. It equals GetBufSize() + 2, the
 			// size makeFullPackage allocates.
-			returnSize += (int)10;
+			returnSize += 10;
 		
 			return returnSize;
 		}
@@ -239,7 +239,7 @@ namespace OBLANOR.p014_GuildOp
 		{
 			int returnSize = 0;
 			// Two longs (guildId, cardId) are 8 + 8 = 16 bytes of payload.
-			returnSize += (int)8 + (int)8;
+			returnSize += 8 + 8;
 		
 			return returnSize;
 		}
@@ -252,7 +252,7 @@ namespace OBLANOR.p014_GuildOp
 			int returnSize = 0;
 			// 10 covers guildId plus the 2 order bytes, and 8 covers cardId. For example, 10 + 8 =
 			// 18 = 16 + 2.
-			returnSize += (int)10 + (int)8;
+			returnSize += 10 + 8;
 		
 			return returnSize;
 		}
@@ -422,9 +422,9 @@ namespace OBLANOR.p014_GuildOp
 		{
 			int returnSize = 0;
 			// Three longs give 8 + 8 + 8 = 24 bytes of payload.
-			returnSize += (int)8 + 
-				(int)8 + 
-				(int)8;
+			returnSize += 8 + 
+				8 + 
+				8;
 		
 			return returnSize;
 		}
@@ -436,9 +436,9 @@ namespace OBLANOR.p014_GuildOp
 		{ 
 			int returnSize = 0;
 			// 10 is the first long plus the 2 order bytes. For example, 10 + 8 + 8 = 26 = 24 + 2.
-			returnSize += (int)10 + 
-				(int)8 + 
-				(int)8;
+			returnSize += 10 + 
+				8 + 
+				8;
 		
 			return returnSize;
 		}
@@ -557,7 +557,7 @@ namespace OBLANOR.p014_GuildOp
 		public OBLANOR_014_037_ReqRefreshDonateTotalTimeTag ()
 		{
 			guildId = (long)0;
-			timeTag = (int)0;
+			timeTag = 0;
 		}
 
 		public byte getMainOrder ()
@@ -595,8 +595,8 @@ namespace OBLANOR.p014_GuildOp
 		{
 			int returnSize = 0;
 			// 8 for guildId plus 4 for timeTag gives 12 bytes.
-			returnSize += (int)8 + 
-				(int)4;
+			returnSize += 8 + 
+				4;
 		
 			return returnSize;
 		}
@@ -609,8 +609,8 @@ namespace OBLANOR.p014_GuildOp
 			int returnSize = 0;
 			// 10 is guildId plus the 2 order bytes, and 4 is timeTag. For example, 10 + 4 = 14 =
 			// 12 + 2.
-			returnSize += (int)10 + 
-				(int)4;
+			returnSize += 10 + 
+				4;
 		
 			return returnSize;
 		}

@@ -52,7 +52,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// Only the 2 order bytes, because there is no payload.
-			returnSize += (int)2;
+			returnSize += 2;
 		
 			return returnSize;
 		}
@@ -166,7 +166,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 
 		public OBLANOR_015_002_ReqPickUpEquitableArenaPhasePrize ()
 		{
-			phase = (int)0;
+			phase = 0;
 		}
 
 		public byte getMainOrder ()
@@ -195,7 +195,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{
 			int returnSize = 0;
 			// One int gives 4 bytes.
-			returnSize += (int)4;
+			returnSize += 4;
 		
 			return returnSize;
 		}
@@ -207,7 +207,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// 4 for phase plus 2 order bytes gives 6.
-			returnSize += (int)6;
+			returnSize += 6;
 		
 			return returnSize;
 		}
@@ -323,7 +323,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 
 		public OBLANOR_015_003_ReqPickUpEquitableArenaBalanceBox ()
 		{
-			arenaType = (int)0;
+			arenaType = 0;
 		}
 
 		public byte getMainOrder ()
@@ -352,7 +352,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{
 			int returnSize = 0;
 			// One int gives 4 bytes.
-			returnSize += (int)4;
+			returnSize += 4;
 		
 			return returnSize;
 		}
@@ -364,7 +364,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// 4 for arenaType plus 2 order bytes gives 6.
-			returnSize += (int)6;
+			returnSize += 6;
 		
 			return returnSize;
 		}
@@ -477,7 +477,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 
 		public OBLANOR_015_004_ReqOpenNewEquitableArena ()
 		{
-			arenaType = (int)0;
+			arenaType = 0;
 		}
 
 		public byte getMainOrder ()
@@ -506,7 +506,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{
 			int returnSize = 0;
 			// One int gives 4 bytes.
-			returnSize += (int)4;
+			returnSize += 4;
 		
 			return returnSize;
 		}
@@ -518,7 +518,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// 4 for arenaType plus 2 order bytes gives 6.
-			returnSize += (int)6;
+			returnSize += 6;
 		
 			return returnSize;
 		}
@@ -631,7 +631,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 
 		public OBLANOR_015_005_ReqJoinEquitableArenaMatch ()
 		{
-			arenaType = (int)0;
+			arenaType = 0;
 		}
 
 		public byte getMainOrder ()
@@ -660,7 +660,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{
 			int returnSize = 0;
 			// One int gives 4 bytes.
-			returnSize += (int)4;
+			returnSize += 4;
 		
 			return returnSize;
 		}
@@ -672,7 +672,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// 4 for arenaType plus 2 order bytes gives 6.
-			returnSize += (int)6;
+			returnSize += 6;
 		
 			return returnSize;
 		}
@@ -826,10 +826,10 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{
 			int returnSize = 0;
 			// 8 bytes for teamConfigID.
-			returnSize += (int)8;
+			returnSize += 8;
 			// 4 bytes for the length prefix plus the nested size. For example, a 20-byte lineup
 			// gives 8 + 4 + 20 = 32.
-			returnSize +=(int)4 + lineupInfo.GetBufSize ();
+			returnSize +=4 + lineupInfo.GetBufSize ();
 		
 			return returnSize;
 		}
@@ -842,8 +842,8 @@ namespace OBLANOR.p015_EquitableArenaOp
 			int returnSize = 0;
 			// 10 is teamConfigID plus the 2 order bytes. For example, a 20-byte lineup gives 10 +
 			// 4 + 20 = 34, which is GetBufSize() + 2.
-			returnSize += (int)10;
-			returnSize +=(int)4 + lineupInfo.GetBufSize ();
+			returnSize += 10;
+			returnSize +=4 + lineupInfo.GetBufSize ();
 		
 			return returnSize;
 		}
@@ -1001,7 +1001,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// Only the 2 order bytes.
-			returnSize += (int)2;
+			returnSize += 2;
 		
 			return returnSize;
 		}
@@ -1144,7 +1144,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// Only the 2 order bytes.
-			returnSize += (int)2;
+			returnSize += 2;
 		
 			return returnSize;
 		}
@@ -1287,7 +1287,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// Only the 2 order bytes.
-			returnSize += (int)2;
+			returnSize += 2;
 		
 			return returnSize;
 		}
@@ -1399,7 +1399,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 
 		public OBLANOR_015_010_ReqQueryEquitableArenaInfoOfType ()
 		{
-			arenaType = (int)0;
+			arenaType = 0;
 		}
 
 		public byte getMainOrder ()
@@ -1428,7 +1428,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{
 			int returnSize = 0;
 			// One int gives 4 bytes.
-			returnSize += (int)4;
+			returnSize += 4;
 		
 			return returnSize;
 		}
@@ -1440,7 +1440,7 @@ namespace OBLANOR.p015_EquitableArenaOp
 		{ 
 			int returnSize = 0;
 			// 4 for arenaType plus 2 order bytes gives 6.
-			returnSize += (int)6;
+			returnSize += 6;
 		
 			return returnSize;
 		}

@@ -75,7 +75,7 @@ namespace ZALSALIO.p010_BattleOp
 		public int GetBufSize()
 		{
 			int bufSize = 0;
-			bufSize += 2 + (int)(this.winGroupIds.Count * 4);
+			bufSize += 2 + this.winGroupIds.Count * 4;
 			bufSize += 2;
 			for (int i = 0; i < this.teamStastics.Count; i++)
 			{
@@ -86,7 +86,7 @@ namespace ZALSALIO.p010_BattleOp
 			{
 				bufSize += this.campList[i].GetBufSize();
 			}
-			bufSize += 2 + (int)(this.surrenderGroupIds.Count * 4);
+			bufSize += 2 + this.surrenderGroupIds.Count * 4;
 			return bufSize;
 		}
 		/// <summary>
@@ -95,7 +95,7 @@ namespace ZALSALIO.p010_BattleOp
 		public int GetFullPackBufSize()
 		{
 			int bufSize = 2;
-			bufSize += 2 + (int)(this.winGroupIds.Count * 4);
+			bufSize += 2 + this.winGroupIds.Count * 4;
 			bufSize += 2;
 			for (int i = 0; i < this.teamStastics.Count; i++)
 			{
@@ -106,7 +106,7 @@ namespace ZALSALIO.p010_BattleOp
 			{
 				bufSize += this.campList[i].GetBufSize();
 			}
-			bufSize += 2 + (int)(this.surrenderGroupIds.Count * 4);
+			bufSize += 2 + this.surrenderGroupIds.Count * 4;
 			return bufSize;
 		}
 		/// <summary>

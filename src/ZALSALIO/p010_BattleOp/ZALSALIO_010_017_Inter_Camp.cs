@@ -60,13 +60,13 @@ namespace ZALSALIO.p010_BattleOp
 		public int GetBufSize()
 		{
 			int bufSize = 8;
-			bufSize += 2 + (int)(this.groups.Count * 44);
+			bufSize += 2 + this.groups.Count * 44;
 			return bufSize;
 		}
 		public int GetFullPackBufSize()
 		{
 			int bufSize = 10;
-			bufSize += 2 + (int)(this.groups.Count * 44);
+			bufSize += 2 + this.groups.Count * 44;
 			return bufSize;
 		}
 		/// <summary>

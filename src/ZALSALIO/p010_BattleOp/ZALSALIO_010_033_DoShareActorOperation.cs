@@ -125,8 +125,8 @@ namespace ZALSALIO.p010_BattleOp
 			
 			ALBasicProtocolPack.ALProtocolBuf buf = ALBasicProtocolPack.ALProtocolBuf.allocate(bufSize);
 			// The header must come before the payload: main order 10, then sub order 33.
-			buf.put((byte)getMainOrder());
-			buf.put((byte)getSubOrder());
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
 			
 			PutUnzipBuf(buf);
 
@@ -141,8 +141,8 @@ namespace ZALSALIO.p010_BattleOp
 				return;
 			}
 			
-			_recBuf.put((byte)getMainOrder());
-			_recBuf.put((byte)getSubOrder());
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
 		
 			PutUnzipBuf(_recBuf);
 		}

@@ -107,8 +107,8 @@ namespace ZALSALIO.p010_BattleOp
 			
 			ALBasicProtocolPack.ALProtocolBuf buf = ALBasicProtocolPack.ALProtocolBuf.allocate(bufSize);
 			// Main order 10 and sub order 35 are written before the payload.
-			buf.put((byte)getMainOrder());
-			buf.put((byte)getSubOrder());
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
 			
 			PutUnzipBuf(buf);
 
@@ -123,8 +123,8 @@ namespace ZALSALIO.p010_BattleOp
 				return;
 			}
 			
-			_recBuf.put((byte)getMainOrder());
-			_recBuf.put((byte)getSubOrder());
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
 		
 			PutUnzipBuf(_recBuf);
 		}

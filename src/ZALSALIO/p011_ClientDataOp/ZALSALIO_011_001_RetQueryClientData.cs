@@ -120,8 +120,8 @@ namespace ZALSALIO.p011_ClientDataOp
 			
 			ALBasicProtocolPack.ALProtocolBuf buf = ALBasicProtocolPack.ALProtocolBuf.allocate(bufSize);
 			// Main order 11 and sub order 1 are written before the payload.
-			buf.put((byte)getMainOrder());
-			buf.put((byte)getSubOrder());
+			buf.put(getMainOrder());
+			buf.put(getSubOrder());
 			
 			PutUnzipBuf(buf);
 
@@ -136,8 +136,8 @@ namespace ZALSALIO.p011_ClientDataOp
 				return;
 			}
 			
-			_recBuf.put((byte)getMainOrder());
-			_recBuf.put((byte)getSubOrder());
+			_recBuf.put(getMainOrder());
+			_recBuf.put(getSubOrder());
 		
 			PutUnzipBuf(_recBuf);
 		}

@@ -84,7 +84,7 @@ namespace ZALSALIO.p016_ActivityOp
 			_buf.putShort((short)  activityInfoList.Count);
 			for(int activityInfoList_loop=0;activityInfoList_loop<activityInfoList.Count;activityInfoList_loop++)
 			{
-				_buf.putInt((int) activityInfoList[activityInfoList_loop].GetBufSize());
+				_buf.putInt(activityInfoList[activityInfoList_loop].GetBufSize());
 				activityInfoList[activityInfoList_loop].PutUnzipBuf(_buf);
 			}
 		}

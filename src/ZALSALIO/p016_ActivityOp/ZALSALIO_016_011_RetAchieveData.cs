@@ -80,7 +80,7 @@ namespace ZALSALIO.p016_ActivityOp
 			_buf.putShort((short)  achieveInfoList.Count);
 			for(int achieveInfoList_loop=0;achieveInfoList_loop<achieveInfoList.Count;achieveInfoList_loop++)
 			{
-				_buf.putInt((int) achieveInfoList[achieveInfoList_loop].GetBufSize());
+				_buf.putInt(achieveInfoList[achieveInfoList_loop].GetBufSize());
 				achieveInfoList[achieveInfoList_loop].PutUnzipBuf(_buf);
 			}
 		}

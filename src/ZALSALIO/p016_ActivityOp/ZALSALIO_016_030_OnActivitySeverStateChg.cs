@@ -101,9 +101,9 @@ namespace ZALSALIO.p016_ActivityOp
 
 		public void PutUnzipBuf(ALProtocolBuf _buf)
 		{
-			_buf.putLong((Int64)  activityId);
-			_buf.putInt((int)  step);
-			_buf.putInt((int)  stepDoneTime);
+			_buf.putLong(activityId);
+			_buf.putInt(step);
+			_buf.putInt(stepDoneTime);
 			_buf.put((byte)  (serverDoneState?1:0));
 		}
 

@@ -99,12 +99,12 @@ namespace ZALSALIO.p016_ActivityOp
 		{
 			// The length written here comes from GetBufSize, so it must match the number of bytes
 			// that PutUnzipBuf really emits. Otherwise the reader's skip lands in the wrong place.
-			_buf.putInt((int) newActivityInfo.GetBufSize());
+			_buf.putInt(newActivityInfo.GetBufSize());
 			newActivityInfo.PutUnzipBuf(_buf);
 			_buf.putShort((short)  rewardList.Count);
 			for(int rewardList_loop=0;rewardList_loop<rewardList.Count;rewardList_loop++)
 			{
-				_buf.putInt((int) rewardList[rewardList_loop].GetBufSize());
+				_buf.putInt(rewardList[rewardList_loop].GetBufSize());
 				rewardList[rewardList_loop].PutUnzipBuf(_buf);
 			}
 		}

@@ -71,8 +71,8 @@ namespace ZALSALIO.p016_ActivityOp
 
 		public void PutUnzipBuf(ALProtocolBuf _buf)
 		{
-			_buf.putLong((Int64)  activityId);
-			_buf.putLong((Int64)  newCounter);
+			_buf.putLong(activityId);
+			_buf.putLong(newCounter);
 		}
 
 		public byte[] makeFullPackage()

@@ -98,12 +98,12 @@ namespace ZALSALIO.p016_ActivityOp
 		{
 			// The prefix written here is taken from GetBufSize, and it has to agree with the bytes
 			// actually written for the reader's skip to land correctly.
-			_buf.putInt((int) newAchieveInfo.GetBufSize());
+			_buf.putInt(newAchieveInfo.GetBufSize());
 			newAchieveInfo.PutUnzipBuf(_buf);
 			_buf.putShort((short)  rewardList.Count);
 			for(int rewardList_loop=0;rewardList_loop<rewardList.Count;rewardList_loop++)
 			{
-				_buf.putInt((int) rewardList[rewardList_loop].GetBufSize());
+				_buf.putInt(rewardList[rewardList_loop].GetBufSize());
 				rewardList[rewardList_loop].PutUnzipBuf(_buf);
 			}
 		}

@@ -71,8 +71,8 @@ namespace ZALSALIO.p016_ActivityOp
 
 		public void PutUnzipBuf(ALProtocolBuf _buf)
 		{
-			_buf.putLong((Int64)  achieveId);
-			_buf.putLong((Int64)  newCounter);
+			_buf.putLong(achieveId);
+			_buf.putLong(newCounter);
 		}
 
 		public byte[] makeFullPackage()

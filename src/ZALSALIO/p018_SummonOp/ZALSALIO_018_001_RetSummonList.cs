@@ -81,7 +81,7 @@ namespace ZALSALIO.p018_SummonOp
 			_buf.putShort((short)  summonInfoList.Count);
 			for(int summonInfoList_loop=0;summonInfoList_loop<summonInfoList.Count;summonInfoList_loop++)
 			{
-				_buf.putInt((int) summonInfoList[summonInfoList_loop].GetBufSize());
+				_buf.putInt(summonInfoList[summonInfoList_loop].GetBufSize());
 				summonInfoList[summonInfoList_loop].PutUnzipBuf(_buf);
 			}
 		}

@@ -56,7 +56,7 @@ namespace ZALSALIO.p018_SummonOp
 
 		public void PutUnzipBuf(ALProtocolBuf _buf)
 		{
-			_buf.putInt((int)  errCode);
+			_buf.putInt(errCode);
 		}
 
 		public byte[] makeFullPackage()

@@ -15,7 +15,7 @@ namespace ZALSALIO.p021_RechargeOp
 
 		public ZALSALIO_021_002_RetQueryUnRechargedOrder()
 		{
-			errCode = (int)0;
+			errCode = 0;
 		}
 
 		/// <summary>
