@@ -168,7 +168,7 @@ public class BufInsStkCompareDealer : BothConditionDealer
     WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
     if (target2 == null)
     {
-      Debug.LogError((object) ("Buf判断条件目标丢失:" + (object) condition.insType));
+      Debug.LogError("Buf判断条件目标丢失:" + condition.insType);
       return false;
     }
     // The stack count from GetBuffLayer for BuffID must fall within RangeStack.
@@ -193,7 +193,7 @@ public class BufInsTypeStkCompareDealer : BothConditionDealer
     WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
     if (target2 == null)
     {
-      Debug.LogError((object) ("Buf判断条件目标丢失:" + (object) condition.insType));
+      Debug.LogError("Buf判断条件目标丢失:" + condition.insType);
       return false;
     }
     // The same as the single-buff check, but the stacks come from the buff group TypeID.
@@ -219,8 +219,8 @@ public class BelongDealer : BothConditionDealer
     // Passes when target2's Owner is the very same object as target. When Enable is false, the
     // result is inverted.
     if (condition.Enable)
-      return object.ReferenceEquals((object) target2.Owner, (object) target);
-    return !object.ReferenceEquals((object) target2.Owner, (object) target);
+      return object.ReferenceEquals(target2.Owner, target);
+    return !object.ReferenceEquals(target2.Owner, target);
   }
 }
 

@@ -51,7 +51,7 @@ public class SumActorInPoint : AITriggerDealer
         // Other units need a free cell that suits move_type. If the search returns null, the unit
         // does not spawn.
         DLMapPos mapPos2 = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(owner.BattleMgr.Map, mapPos.x, mapPos.z, refObj.move_type, -1, -1);
-        if (object.ReferenceEquals((object) null, (object) mapPos2))
+        if (object.ReferenceEquals(null, mapPos2))
         {
           UnityEngine.Debug.LogError("Get Empty Point Err! pos: " + mapPos.ToString());
         }

@@ -45,7 +45,7 @@ public class SumActorInPos : AITriggerDealer
       // Other units look outward for an empty cell that suits move_type. If none is found, the
       // error is logged and no unit spawns.
       DLMapPos mapPos2 = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(owner.BattleMgr.Map, mapPos.x, mapPos.z, refObj.move_type, -1, -1);
-      if (object.ReferenceEquals((object) null, (object) mapPos2))
+      if (object.ReferenceEquals(null, mapPos2))
       {
         UnityEngine.Debug.LogError("Get Empty Point Err! pos: " + mapPos.ToString());
       }

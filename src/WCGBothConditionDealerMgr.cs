@@ -45,7 +45,7 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
     // An unregistered type logs an error and counts as failed.
     if (bothConditionDealer == null)
     {
-      Debug.LogError((object) ("条件处理器没有注册:" + (object) _condition.conditionType));
+      Debug.LogError("条件处理器没有注册:" + _condition.conditionType);
       return false;
     }
     return bothConditionDealer.IsEnable(_caster, _target, _condition, _timeline);
