@@ -117,16 +117,16 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
     /// </summary>
     protected int _getDoneValueChgAndNotShowTaskCount()
     {
-        int num = 0;
+        int count = 0;
         for (int i = 0; i < this._m_lDoingValueChgTaskList.Count; i++)
         {
             WCGGGUIWndTaskDoneValueChgTask task = this._m_lDoingValueChgTaskList[i];
             if ((task != null) && task.isDone && task.itemSortShow)
             {
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
     }
 
     /// <summary>
@@ -148,22 +148,22 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
 
     protected float _getTotalTaskFloatValue()
     {
-        float num = 0f;
+        float total = 0f;
         for (int i = 0; i < this._m_lDoingValueChgTaskList.Count; i++)
         {
-            num += this._m_lDoingValueChgTaskList[i].curValue;
+            total += this._m_lDoingValueChgTaskList[i].curValue;
         }
-        return num;
+        return total;
     }
 
     protected float _getTotalTaskTargetValue()
     {
-        float num = 0f;
+        float total = 0f;
         for (int i = 0; i < this._m_lDoingValueChgTaskList.Count; i++)
         {
-            num += this._m_lDoingValueChgTaskList[i].targetValue;
+            total += this._m_lDoingValueChgTaskList[i].targetValue;
         }
-        return num;
+        return total;
     }
 
     protected WCGGGUIWndTaskDoneValueChgTask _getTaskSpeedChgTask(long _taskInstanceId)
@@ -211,11 +211,11 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
     protected override void _onShowWnd()
     {
         WinMsg.RegisterMsg(WinMsgType.ON_PLAYER_PARAM_CHANGE, new BroadcastCallBack(this._onPlayerInfoChg));
-        long num = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.ACTIVE_SCORE);
-        long num2 = (WCGSingleton<WCGTaskMgr>.instance.preActiveBox != null) ? WCGSingleton<WCGTaskMgr>.instance.preActiveBox.need_active_score : 0L;
-        this._m_iLastActive = num - num2;
+        long activeScore = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.ACTIVE_SCORE);
+        long preBoxScore = (WCGSingleton<WCGTaskMgr>.instance.preActiveBox != null) ? WCGSingleton<WCGTaskMgr>.instance.preActiveBox.need_active_score : 0L;
+        this._m_iLastActive = activeScore - preBoxScore;
         // Assumes an active chest is always present.
-        this._m_iCurBoxIncrease = WCGSingleton<WCGTaskMgr>.instance.activeBox.boxRef.need_active_score - num2;
+        this._m_iCurBoxIncrease = WCGSingleton<WCGTaskMgr>.instance.activeBox.boxRef.need_active_score - preBoxScore;
     }
 
     protected override void _onWndInitDone()
@@ -266,10 +266,10 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
     public void refreshBox()
     {
         this.onUpdateTaskActiveScore(false);
-        long num = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.ACTIVE_SCORE);
-        long num2 = (WCGSingleton<WCGTaskMgr>.instance.preActiveBox != null) ? WCGSingleton<WCGTaskMgr>.instance.preActiveBox.need_active_score : 0L;
-        this._m_iLastActive = num - num2;
-        this._m_iCurBoxIncrease = WCGSingleton<WCGTaskMgr>.instance.activeBox.boxRef.need_active_score - num2;
+        long activeScore = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue(EWCGCurrency.ACTIVE_SCORE);
+        long preBoxScore = (WCGSingleton<WCGTaskMgr>.instance.preActiveBox != null) ? WCGSingleton<WCGTaskMgr>.instance.preActiveBox.need_active_score : 0L;
+        this._m_iLastActive = activeScore - preBoxScore;
+        this._m_iCurBoxIncrease = WCGSingleton<WCGTaskMgr>.instance.activeBox.boxRef.need_active_score - preBoxScore;
         if (WCGSingleton<WCGTaskMgr>.instance.activeBox.state == EWCGTaskState.REACH)
         {
             GarvaFen.ALUGUICommon.setSliderScale(base.wnd.sldActive, 1f);
@@ -291,8 +291,8 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
     {
         if (this._m_bIsTaskDoing)
         {
-            float num = this._m_iLastActive + this._getTotalTaskFloatValue();
-            GarvaFen.ALUGUICommon.setSliderScale(base.wnd.sldActive, ((float) num) / ((float) this._m_iCurBoxIncrease));
+            float animatedScore = this._m_iLastActive + this._getTotalTaskFloatValue();
+            GarvaFen.ALUGUICommon.setSliderScale(base.wnd.sldActive, ((float) animatedScore) / ((float) this._m_iCurBoxIncrease));
             GarvaFen.ALUGUICommon.setLabelTxt(base.wnd.txtActiveProgerss, string.Format("{0}/{1}", this._m_iLastActive + ((int) this._getTotalTaskFloatValue()), this._m_iCurBoxIncrease));
             this.onUpdateTaskActiveScore(true);
             this._checkAllTaskState();
