@@ -104,10 +104,10 @@ public class WCGGGUIWndTaskActiveBoxItem : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTask
         {
             for (int i = 0; i < _goList.Count; i++)
             {
-                GameObject obj2 = _goList[i];
-                if (obj2 != null)
+                GameObject go = _goList[i];
+                if (go != null)
                 {
-                    GarvaFen.ALUGUICommon.setGameObjEnable(obj2, _show);
+                    GarvaFen.ALUGUICommon.setGameObjEnable(go, _show);
                 }
             }
         }
