@@ -42,9 +42,9 @@ public class WCGGuildDonateLogCollect
 
     public override string ToString()
     {
-        string text = string.Empty;
-        text = text + "playerName: " + this._m_sDonateName;
-        return text + "\t_m_iCount: " + this._m_iCount;
+        string description = string.Empty;
+        description = description + "playerName: " + this._m_sDonateName;
+        return description + "\t_m_iCount: " + this._m_iCount;
     }
 
     private long _m_sDonateUId;

@@ -103,23 +103,23 @@ public class WCGGuildDonateLogNotice
 
     public override string ToString()
     {
-        string text = "新受赠卡通知\n";
-        string text2 = text;
-        text = string.Concat(new object[]
+        string description = "新受赠卡通知\n";
+        string text2 = description;
+        description = string.Concat(new object[]
         {
             text2,
             "carId: ",
             this._m_lCardId
         });
-        text = text + "\t\ttotalcount:  " + this._m_iTotalCount;
-        text += "\n";
-        for (int num = 0; num < this._m_lDonateLogCollectList.Count; num++)
+        description = description + "\t\ttotalcount:  " + this._m_iTotalCount;
+        description += "\n";
+        for (int i = 0; i < this._m_lDonateLogCollectList.Count; i++)
         {
-            text += this._m_lDonateLogCollectList[num].ToString();
-            text += "\n";
+            description += this._m_lDonateLogCollectList[i].ToString();
+            description += "\n";
         }
 
-        return text;
+        return description;
     }
 
     private long _m_lCardId;
