@@ -104,10 +104,9 @@ public class WCGGuildDonateLogNotice
     public override string ToString()
     {
         string description = "新受赠卡通知\n";
-        string text2 = description;
         description = string.Concat(new object[]
         {
-            text2,
+            description,
             "carId: ",
             this._m_lCardId
         });
