@@ -103,25 +103,25 @@ public class WCGGuildInfo : WCGCommonGuildInfo
     /// </summary>
     public global::System.Collections.Generic.List<WCGGuildDonateLogNotice> getNewDonateNoticeList()
     {
-        global::System.Collections.Generic.Dictionary<long, WCGGuildDonateLogNotice> dictionary = new global::System.Collections.Generic.Dictionary<long, WCGGuildDonateLogNotice>();
+        global::System.Collections.Generic.Dictionary<long, WCGGuildDonateLogNotice> noticeByCardId = new global::System.Collections.Generic.Dictionary<long, WCGGuildDonateLogNotice>();
         WCGGuildDonateLog wcggulidDonneteLog = null;
         WCGGuildDonateLogNotice wcggulidDonneteLogNotice = null;
         WCGGuildDonateLogCollect wcggulidDonneteLogCollect = null;
-        for (int num = 0; num < this._m_lDonateLogList.Count; num++)
+        for (int i = 0; i < this._m_lDonateLogList.Count; i++)
         {
-            wcggulidDonneteLog = this._m_lDonateLogList[num];
+            wcggulidDonneteLog = this._m_lDonateLogList[i];
             if (wcggulidDonneteLog != null)
             {
                 // Strictly greater, so a log stamped exactly at the last seen time counts as
                 // already seen.
                 if (wcggulidDonneteLog.timeTag > this._m_iLastDonateLogTime)
                 {
-                    if (!dictionary.ContainsKey(wcggulidDonneteLog.cardId))
+                    if (!noticeByCardId.ContainsKey(wcggulidDonneteLog.cardId))
                     {
-                        dictionary.Add(wcggulidDonneteLog.cardId, new WCGGuildDonateLogNotice(wcggulidDonneteLog.cardId));
+                        noticeByCardId.Add(wcggulidDonneteLog.cardId, new WCGGuildDonateLogNotice(wcggulidDonneteLog.cardId));
                     }
 
-                    wcggulidDonneteLogNotice = dictionary[wcggulidDonneteLog.cardId];
+                    wcggulidDonneteLogNotice = noticeByCardId[wcggulidDonneteLog.cardId];
                     wcggulidDonneteLogCollect = wcggulidDonneteLogNotice.getDonateLogCollect(wcggulidDonneteLog.donateUID);
                     if (wcggulidDonneteLogCollect == null)
                     {
@@ -141,7 +141,7 @@ public class WCGGuildInfo : WCGCommonGuildInfo
             }
         }
 
-        return new global::System.Collections.Generic.List<WCGGuildDonateLogNotice>(dictionary.Values);
+        return new global::System.Collections.Generic.List<WCGGuildDonateLogNotice>(noticeByCardId.Values);
     }
 
     /// <summary>
@@ -282,13 +282,13 @@ public class WCGGuildInfo : WCGCommonGuildInfo
         }
 
         this._m_lMemberList.Clear();
-        Common.Common_GuildMemberInfo common = null;
-        for (int num = 0; num < _memberList.Count; num++)
+        Common.Common_GuildMemberInfo memberData = null;
+        for (int i = 0; i < _memberList.Count; i++)
         {
-            common = _memberList[num];
-            if (common != null)
+            memberData = _memberList[i];
+            if (memberData != null)
             {
-                this._m_lMemberList.Add(new WCGGuildMemberInfo(common));
+                this._m_lMemberList.Add(new WCGGuildMemberInfo(memberData));
             }
         }
 
@@ -304,13 +304,13 @@ public class WCGGuildInfo : WCGCommonGuildInfo
         }
 
         this._m_lApplyList.Clear();
-        Common.Common_GuildApplyInfo common = null;
-        for (int num = 0; num < _applyList.Count; num++)
+        Common.Common_GuildApplyInfo applyData = null;
+        for (int i = 0; i < _applyList.Count; i++)
         {
-            common = _applyList[num];
-            if (common != null)
+            applyData = _applyList[i];
+            if (applyData != null)
             {
-                this._m_lApplyList.Add(new WCGGuildApplyInfo(common));
+                this._m_lApplyList.Add(new WCGGuildApplyInfo(applyData));
             }
         }
     }
@@ -323,13 +323,13 @@ public class WCGGuildInfo : WCGCommonGuildInfo
         }
 
         this._m_lChatList.Clear();
-        Common.Common_GuildChatInfo common = null;
-        for (int num = 0; num < _chatList.Count; num++)
+        Common.Common_GuildChatInfo chatData = null;
+        for (int i = 0; i < _chatList.Count; i++)
         {
-            common = _chatList[num];
-            if (common != null)
+            chatData = _chatList[i];
+            if (chatData != null)
             {
-                this._m_lChatList.Add(new WCGGuildChatInfo(common));
+                this._m_lChatList.Add(new WCGGuildChatInfo(chatData));
             }
         }
 
@@ -347,16 +347,16 @@ public class WCGGuildInfo : WCGCommonGuildInfo
         }
 
         WCGGuildMemberInfo wcggulidMember = null;
-        Common.Common_GuildMemberInfo common = null;
-        for (int num = 0; num < _dataList.Count; num++)
+        Common.Common_GuildMemberInfo memberData = null;
+        for (int i = 0; i < _dataList.Count; i++)
         {
-            common = _dataList[num];
-            if (common != null)
+            memberData = _dataList[i];
+            if (memberData != null)
             {
-                wcggulidMember = this.getMemberInfo(common.getUid());
+                wcggulidMember = this.getMemberInfo(memberData.getUid());
                 if (wcggulidMember != null)
                 {
-                    wcggulidMember.setMember(common);
+                    wcggulidMember.setMember(memberData);
                 }
             }
         }
@@ -468,9 +468,9 @@ public class WCGGuildInfo : WCGCommonGuildInfo
         }
 
         this._m_lDonateReqInfoList.Clear();
-        for (int num = 0; num < _donateReqList.Count; num++)
+        for (int i = 0; i < _donateReqList.Count; i++)
         {
-            this._m_lDonateReqInfoList.Add(new WCGGuildDonateReqInfo(_donateReqList[num]));
+            this._m_lDonateReqInfoList.Add(new WCGGuildDonateReqInfo(_donateReqList[i]));
         }
     }
 
@@ -482,9 +482,9 @@ public class WCGGuildInfo : WCGCommonGuildInfo
         }
 
         this._m_lDonateLogList.Clear();
-        for (int num = 0; num < _donateLogList.Count; num++)
+        for (int i = 0; i < _donateLogList.Count; i++)
         {
-            this._m_lDonateLogList.Add(new WCGGuildDonateLog(_donateLogList[num]));
+            this._m_lDonateLogList.Add(new WCGGuildDonateLog(_donateLogList[i]));
         }
     }
 
@@ -576,18 +576,18 @@ public class WCGGuildInfo : WCGCommonGuildInfo
     /// </summary>
     public int getDonateRedTipNum()
     {
-        int num = 0;
+        int count = 0;
         if (this.isCanSendDonateReq())
         {
-            num++;
+            count++;
         }
 
         if (this.isPlayerCanDonateCard())
         {
-            num++;
+            count++;
         }
 
-        return num;
+        return count;
     }
 
     public bool isCanSendDonateReq()
@@ -599,13 +599,13 @@ public class WCGGuildInfo : WCGCommonGuildInfo
     {
         // The card id is read from the third message argument as a boxed long. Any other boxed
         // type throws an InvalidCastException.
-        long num = (long)objs[2];
-        for (int num2 = 0; num2 < this._m_lDonateReqInfoList.Count; num2++)
+        long cardId = (long)objs[2];
+        for (int i = 0; i < this._m_lDonateReqInfoList.Count; i++)
         {
-            WCGGuildDonateReqInfo wcggulidDonneteRequest = this._m_lDonateReqInfoList[num2];
+            WCGGuildDonateReqInfo wcggulidDonneteRequest = this._m_lDonateReqInfoList[i];
             if (wcggulidDonneteRequest != null)
             {
-                if (wcggulidDonneteRequest.reqCardId == num)
+                if (wcggulidDonneteRequest.reqCardId == cardId)
                 {
                     wcggulidDonneteRequest.refreshDonateReqState();
                 }
@@ -619,10 +619,10 @@ public class WCGGuildInfo : WCGCommonGuildInfo
     /// </summary>
     private void _onResourceCountChg(EWCGCurrency _type, long _srcValue, long _nowValue)
     {
-        for (int num = 0; num < this._m_lDonateReqInfoList.Count; num++)
+        for (int i = 0; i < this._m_lDonateReqInfoList.Count; i++)
         {
             // There is no null check here, unlike the other loops; a null entry would throw.
-            this._m_lDonateReqInfoList[num].refreshDonateReqState();
+            this._m_lDonateReqInfoList[i].refreshDonateReqState();
         }
     }
 
