@@ -53,15 +53,15 @@ public class WCGGuildDonateLogNotice
     /// </summary>
     public WCGGuildDonateLogCollect getDonateLogCollect(long _uId)
     {
-        WCGGuildDonateLogCollect wcggulidDonneteLogCollect = null;
+        WCGGuildDonateLogCollect collect = null;
         for (int i = 0; i < this._m_lDonateLogCollectList.Count; i++)
         {
-            wcggulidDonneteLogCollect = this._m_lDonateLogCollectList[i];
-            if (wcggulidDonneteLogCollect != null)
+            collect = this._m_lDonateLogCollectList[i];
+            if (collect != null)
             {
-                if (wcggulidDonneteLogCollect.donateUId == _uId)
+                if (collect.donateUId == _uId)
                 {
-                    return wcggulidDonneteLogCollect;
+                    return collect;
                 }
             }
         }

@@ -104,39 +104,39 @@ public class WCGGuildInfo : WCGCommonGuildInfo
     public global::System.Collections.Generic.List<WCGGuildDonateLogNotice> getNewDonateNoticeList()
     {
         global::System.Collections.Generic.Dictionary<long, WCGGuildDonateLogNotice> noticeByCardId = new global::System.Collections.Generic.Dictionary<long, WCGGuildDonateLogNotice>();
-        WCGGuildDonateLog wcggulidDonneteLog = null;
-        WCGGuildDonateLogNotice wcggulidDonneteLogNotice = null;
-        WCGGuildDonateLogCollect wcggulidDonneteLogCollect = null;
+        WCGGuildDonateLog donateLog = null;
+        WCGGuildDonateLogNotice notice = null;
+        WCGGuildDonateLogCollect collect = null;
         for (int i = 0; i < this._m_lDonateLogList.Count; i++)
         {
-            wcggulidDonneteLog = this._m_lDonateLogList[i];
-            if (wcggulidDonneteLog != null)
+            donateLog = this._m_lDonateLogList[i];
+            if (donateLog != null)
             {
                 // Strictly greater, so a log stamped exactly at the last seen time counts as
                 // already seen.
-                if (wcggulidDonneteLog.timeTag > this._m_iLastDonateLogTime)
+                if (donateLog.timeTag > this._m_iLastDonateLogTime)
                 {
-                    if (!noticeByCardId.ContainsKey(wcggulidDonneteLog.cardId))
+                    if (!noticeByCardId.ContainsKey(donateLog.cardId))
                     {
-                        noticeByCardId.Add(wcggulidDonneteLog.cardId, new WCGGuildDonateLogNotice(wcggulidDonneteLog.cardId));
+                        noticeByCardId.Add(donateLog.cardId, new WCGGuildDonateLogNotice(donateLog.cardId));
                     }
 
-                    wcggulidDonneteLogNotice = noticeByCardId[wcggulidDonneteLog.cardId];
-                    wcggulidDonneteLogCollect = wcggulidDonneteLogNotice.getDonateLogCollect(wcggulidDonneteLog.donateUID);
-                    if (wcggulidDonneteLogCollect == null)
+                    notice = noticeByCardId[donateLog.cardId];
+                    collect = notice.getDonateLogCollect(donateLog.donateUID);
+                    if (collect == null)
                     {
-                        wcggulidDonneteLogCollect = new WCGGuildDonateLogCollect(wcggulidDonneteLog.cardId, wcggulidDonneteLog.donateUID, wcggulidDonneteLog.donateName, wcggulidDonneteLog.count);
-                        wcggulidDonneteLogNotice.addLogCollect(wcggulidDonneteLogCollect);
+                        collect = new WCGGuildDonateLogCollect(donateLog.cardId, donateLog.donateUID, donateLog.donateName, donateLog.count);
+                        notice.addLogCollect(collect);
                     }
                     else
                     {
                         // The collect and the notice total must both grow; addLogCollect only adds
                         // the count when the collect is first created.
-                        wcggulidDonneteLogCollect.count += wcggulidDonneteLog.count;
-                        wcggulidDonneteLogNotice.totalCount += wcggulidDonneteLog.count;
+                        collect.count += donateLog.count;
+                        notice.totalCount += donateLog.count;
                     }
 
-                    wcggulidDonneteLogNotice.recoredTimeLog(wcggulidDonneteLog.timeTag);
+                    notice.recoredTimeLog(donateLog.timeTag);
                 }
             }
         }
@@ -187,15 +187,15 @@ public class WCGGuildInfo : WCGCommonGuildInfo
 
     public WCGGuildDonateReqInfo getDonateReqInfoByReqId(long _reqId)
     {
-        WCGGuildDonateReqInfo wcggulidDonneteRequest = null;
+        WCGGuildDonateReqInfo donateReq = null;
         for (int i = 0; i < this._m_lDonateReqInfoList.Count; i++)
         {
-            wcggulidDonneteRequest = this._m_lDonateReqInfoList[i];
-            if (wcggulidDonneteRequest != null)
+            donateReq = this._m_lDonateReqInfoList[i];
+            if (donateReq != null)
             {
-                if (wcggulidDonneteRequest.reqId == _reqId)
+                if (donateReq.reqId == _reqId)
                 {
-                    return wcggulidDonneteRequest;
+                    return donateReq;
                 }
             }
         }
@@ -205,15 +205,15 @@ public class WCGGuildInfo : WCGCommonGuildInfo
 
     public WCGGuildDonateReqInfo getDonateReqInfoByReqPlayeUId(long _uId)
     {
-        WCGGuildDonateReqInfo wcggulidDonneteRequest = null;
+        WCGGuildDonateReqInfo donateReq = null;
         for (int i = 0; i < this._m_lDonateReqInfoList.Count; i++)
         {
-            wcggulidDonneteRequest = this._m_lDonateReqInfoList[i];
-            if (wcggulidDonneteRequest != null)
+            donateReq = this._m_lDonateReqInfoList[i];
+            if (donateReq != null)
             {
-                if (wcggulidDonneteRequest.reqPlayer.uId == _uId)
+                if (donateReq.reqPlayer.uId == _uId)
                 {
-                    return wcggulidDonneteRequest;
+                    return donateReq;
                 }
             }
         }
@@ -223,15 +223,15 @@ public class WCGGuildInfo : WCGCommonGuildInfo
 
     public WCGGuildDonateLog getDonateLogInfo(long _reqId)
     {
-        WCGGuildDonateLog wcggulidDonneteLog = null;
+        WCGGuildDonateLog donateLog = null;
         for (int i = 0; i < this._m_lDonateLogList.Count; i++)
         {
-            wcggulidDonneteLog = this._m_lDonateLogList[i];
-            if (wcggulidDonneteLog != null)
+            donateLog = this._m_lDonateLogList[i];
+            if (donateLog != null)
             {
-                if (wcggulidDonneteLog.reqId == _reqId)
+                if (donateLog.reqId == _reqId)
                 {
-                    return wcggulidDonneteLog;
+                    return donateLog;
                 }
             }
         }
@@ -250,15 +250,15 @@ public class WCGGuildInfo : WCGCommonGuildInfo
             return false;
         }
 
-        WCGGuildDonateReqInfo wcggulidDonneteRequest = null;
+        WCGGuildDonateReqInfo donateReq = null;
         for (int i = 0; i < this._m_lDonateReqInfoList.Count; i++)
         {
-            wcggulidDonneteRequest = this._m_lDonateReqInfoList[i];
-            if (wcggulidDonneteRequest != null)
+            donateReq = this._m_lDonateReqInfoList[i];
+            if (donateReq != null)
             {
-                if (!WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(wcggulidDonneteRequest.reqPlayer.uId))
+                if (!WCGSingleton<WCGPlayerMgr>.instance.isPlayerSelf(donateReq.reqPlayer.uId))
                 {
-                    if (wcggulidDonneteRequest.isPlayerCanDonate(false))
+                    if (donateReq.isPlayerCanDonate(false))
                     {
                         return true;
                     }
@@ -346,17 +346,17 @@ public class WCGGuildInfo : WCGCommonGuildInfo
             return;
         }
 
-        WCGGuildMemberInfo wcggulidMember = null;
+        WCGGuildMemberInfo member = null;
         Common.Common_GuildMemberInfo memberData = null;
         for (int i = 0; i < _dataList.Count; i++)
         {
             memberData = _dataList[i];
             if (memberData != null)
             {
-                wcggulidMember = this.getMemberInfo(memberData.getUid());
-                if (wcggulidMember != null)
+                member = this.getMemberInfo(memberData.getUid());
+                if (member != null)
                 {
-                    wcggulidMember.setMember(memberData);
+                    member.setMember(memberData);
                 }
             }
         }
@@ -374,15 +374,15 @@ public class WCGGuildInfo : WCGCommonGuildInfo
 
     public void removeMember(long _uid)
     {
-        WCGGuildMemberInfo wcggulidMember = null;
+        WCGGuildMemberInfo member = null;
         for (int i = 0; i < this._m_lMemberList.Count; i++)
         {
-            wcggulidMember = this._m_lMemberList[i];
-            if (wcggulidMember != null)
+            member = this._m_lMemberList[i];
+            if (member != null)
             {
                 // After RemoveAt the loop still increments i, so the element that slides into slot
                 // i is not checked. One removal per call is what this handles reliably.
-                if (wcggulidMember.uId == _uid)
+                if (member.uId == _uid)
                 {
                     this._m_lMemberList.RemoveAt(i);
                 }
@@ -402,14 +402,14 @@ public class WCGGuildInfo : WCGCommonGuildInfo
 
     public void removeApply(long _sId)
     {
-        WCGGuildApplyInfo wcggulidApply = null;
+        WCGGuildApplyInfo apply = null;
         for (int i = 0; i < this._m_lApplyList.Count; i++)
         {
-            wcggulidApply = this._m_lApplyList[i];
-            if (wcggulidApply != null)
+            apply = this._m_lApplyList[i];
+            if (apply != null)
             {
                 // The same index skip after RemoveAt applies here as in removeMember.
-                if (wcggulidApply.sId == _sId)
+                if (apply.sId == _sId)
                 {
                     this._m_lApplyList.RemoveAt(i);
                 }
@@ -430,15 +430,15 @@ public class WCGGuildInfo : WCGCommonGuildInfo
 
     public WCGGuildMemberInfo getMemberInfo(long _uId)
     {
-        WCGGuildMemberInfo wcggulidMember = null;
+        WCGGuildMemberInfo member = null;
         for (int i = 0; i < this._m_lMemberList.Count; i++)
         {
-            wcggulidMember = this._m_lMemberList[i];
-            if (wcggulidMember != null)
+            member = this._m_lMemberList[i];
+            if (member != null)
             {
-                if (wcggulidMember.uId == _uId)
+                if (member.uId == _uId)
                 {
-                    return wcggulidMember;
+                    return member;
                 }
             }
         }
@@ -495,18 +495,18 @@ public class WCGGuildInfo : WCGCommonGuildInfo
             return null;
         }
 
-        WCGGuildDonateReqInfo wcggulidDonneteRequest = this.getDonateReqInfoByReqId(_guildReqDonate.getId());
-        if (wcggulidDonneteRequest == null)
+        WCGGuildDonateReqInfo donateReq = this.getDonateReqInfoByReqId(_guildReqDonate.getId());
+        if (donateReq == null)
         {
-            wcggulidDonneteRequest = new WCGGuildDonateReqInfo(_guildReqDonate);
-            this._m_lDonateReqInfoList.Add(wcggulidDonneteRequest);
+            donateReq = new WCGGuildDonateReqInfo(_guildReqDonate);
+            this._m_lDonateReqInfoList.Add(donateReq);
         }
         else
         {
-            wcggulidDonneteRequest.refreshReqInfo(_guildReqDonate);
+            donateReq.refreshReqInfo(_guildReqDonate);
         }
 
-        return wcggulidDonneteRequest;
+        return donateReq;
     }
 
     public void removeDonateReq(long _reqId)
@@ -535,14 +535,14 @@ public class WCGGuildInfo : WCGCommonGuildInfo
             return;
         }
 
-        WCGGuildDonateReqInfo wcggulidDonneteRequest = this.getDonateReqInfoByReqId(_donateLog.getReqId());
-        if (wcggulidDonneteRequest == null)
+        WCGGuildDonateReqInfo donateReq = this.getDonateReqInfoByReqId(_donateLog.getReqId());
+        if (donateReq == null)
         {
             return;
         }
 
-        wcggulidDonneteRequest.onAddNewDonateLog(_donateLog);
-        if (wcggulidDonneteRequest.isPlayerSelf)
+        donateReq.onAddNewDonateLog(_donateLog);
+        if (donateReq.isPlayerSelf)
         {
             this._m_lDonateLogList.Add(new WCGGuildDonateLog(_donateLog));
         }
@@ -602,12 +602,12 @@ public class WCGGuildInfo : WCGCommonGuildInfo
         long cardId = (long)objs[2];
         for (int i = 0; i < this._m_lDonateReqInfoList.Count; i++)
         {
-            WCGGuildDonateReqInfo wcggulidDonneteRequest = this._m_lDonateReqInfoList[i];
-            if (wcggulidDonneteRequest != null)
+            WCGGuildDonateReqInfo donateReq = this._m_lDonateReqInfoList[i];
+            if (donateReq != null)
             {
-                if (wcggulidDonneteRequest.reqCardId == cardId)
+                if (donateReq.reqCardId == cardId)
                 {
-                    wcggulidDonneteRequest.refreshDonateReqState();
+                    donateReq.refreshDonateReqState();
                 }
             }
         }
