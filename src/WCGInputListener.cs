@@ -51,16 +51,16 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 
 	public MouseOrTouch GetTouch(EALGUIOpButtonType id)
 	{
-		MouseOrTouch value = null;
+		MouseOrTouch touch = null;
 		// A new record starts with touchBegan set. Records are removed on release, so each press
 		// gets a fresh one.
-		if (!mTouches.TryGetValue(id, out value))
+		if (!mTouches.TryGetValue(id, out touch))
 		{
-			value = new MouseOrTouch(id);
-			value.touchBegan = true;
-			mTouches.Add(id, value);
+			touch = new MouseOrTouch(id);
+			touch.touchBegan = true;
+			mTouches.Add(id, touch);
 		}
-		return value;
+		return touch;
 	}
 
 	private void RemoveTouch(EALGUIOpButtonType id)
@@ -75,12 +75,12 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 		{
 			return false;
 		}
-		Vector3 vector = WCGCameraController.instance.controlCamera.ScreenToViewportPoint(inPos);
-		if (float.IsNaN(vector.x) || float.IsNaN(vector.y))
+		Vector3 viewportPos = WCGCameraController.instance.controlCamera.ScreenToViewportPoint(inPos);
+		if (float.IsNaN(viewportPos.x) || float.IsNaN(viewportPos.y))
 		{
 			return false;
 		}
-		if (vector.x < 0f || vector.x > 1f || vector.y < 0f || vector.y > 1f)
+		if (viewportPos.x < 0f || viewportPos.x > 1f || viewportPos.y < 0f || viewportPos.y > 1f)
 		{
 			return false;
 		}
@@ -104,15 +104,14 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 				continue;
 			}
 			currentTouch = GetTouch(typeList[i]);
-			bool flag = ALInputControl.instance.isBtnPress(currentTouch.btnType);
-			// flag2 means the press began this frame and flag3 means it was released this frame.
-			bool flag2 = flag && !currentTouch.pressStarted;
-			bool flag3 = !flag && currentTouch.pressStarted;
+			bool isPressed = ALInputControl.instance.isBtnPress(currentTouch.btnType);
+			bool pressBegan = isPressed && !currentTouch.pressStarted;
+			bool pressEnded = !isPressed && currentTouch.pressStarted;
 			// Delta is zero on the begin and release frames. On release, pos keeps the last held
 			// position.
-			currentTouch.delta = ((!flag2 && !flag3) ? ALInputControl.instance.getBtnFrameMoveUnityVector(currentTouch.btnType) : Vector2.zero);
-			currentTouch.pos = (flag3 ? currentTouch.pos : ALInputControl.instance.getBtnUnityPos(currentTouch.btnType));
-			if (flag2)
+			currentTouch.delta = ((!pressBegan && !pressEnded) ? ALInputControl.instance.getBtnFrameMoveUnityVector(currentTouch.btnType) : Vector2.zero);
+			currentTouch.pos = (pressEnded ? currentTouch.pos : ALInputControl.instance.getBtnUnityPos(currentTouch.btnType));
+			if (pressBegan)
 			{
 				currentTouch.beginPos = currentTouch.pos;
 				currentTouch.opSerialize = ALInputControl.instance.getOpSerialize(currentTouch.btnType);
@@ -120,8 +119,8 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 			Raycast(currentTouch.pos);
 			currentTouch.last = currentTouch.current;
 			currentTouch.current = hoveredObject;
-			ProcessTouch(flag2, flag3);
-			if (flag3)
+			ProcessTouch(pressBegan, pressEnded);
+			if (pressEnded)
 			{
 				// Removing the record makes the next press start from a new one, which is the only
 				// reset for pressTime and continuePressStarted.
@@ -134,10 +133,10 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 
 	private void ProcessTouch(bool pressed, bool unpressed)
 	{
-		float num = dragDistance;
+		float sqrDragDistance = dragDistance;
 		// The threshold is squared so it can be compared with totalDelta.sqrMagnitude without a
 		// square root. For example, 19.2 becomes 368.64.
-		num *= num;
+		sqrDragDistance *= sqrDragDistance;
 		if (pressed)
 		{
 			// On a new press, any object still recorded as pressed gets a release event before the
@@ -159,8 +158,8 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 		else if (currentTouch.pressed != null && (currentTouch.delta.sqrMagnitude != 0f || currentTouch.current != currentTouch.last))
 		{
 			currentTouch.totalDelta += currentTouch.delta;
-			float num2 = currentTouch.totalDelta.sqrMagnitude;
-			bool flag = false;
+			float sqrTotalDelta = currentTouch.totalDelta.sqrMagnitude;
+			bool dragStartedByThreshold = false;
 			// A drag starts either when the pointer moves onto a different object or when
 			// accumulated movement passes the threshold. The first delta sent is the total
 			// movement since the press.
@@ -177,17 +176,16 @@ public class WCGInputListener : WCGSingleton<WCGInputListener>
 					currentInput.OnDragOver(currentTouch.last, currentTouch.dragged);
 				}
 			}
-			else if (!currentTouch.dragStarted && num < num2)
+			else if (!currentTouch.dragStarted && sqrDragDistance < sqrTotalDelta)
 			{
-				// flag marks a threshold-started drag, so its start and over events fire once in
-				// the block below.
-				flag = true;
+				// A drag started by the threshold fires its start and over events once, in the block below.
+				dragStartedByThreshold = true;
 				currentTouch.dragStarted = true;
 				currentTouch.delta = currentTouch.totalDelta;
 			}
 			if (currentTouch.dragStarted)
 			{
-				if (flag)
+				if (dragStartedByThreshold)
 				{
 					if (currentTouch.dragged != null)
 					{
