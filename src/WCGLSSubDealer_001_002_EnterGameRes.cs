@@ -56,14 +56,14 @@ public class WCGLSSubDealer_001_002_EnterGameRes : WCGSubDealer<WCGLS2GC.p001_Ba
 
 	protected void _onDownloadingGameRes(long _loadedSize, long _unzipSize, long _totalSize, bool _isDownloading)
 	{
-		double num = _loadedSize + _unzipSize;
-		num = num / (double)_totalSize / 2.0;
+		double progress = _loadedSize + _unzipSize;
+		progress = progress / (double)_totalSize / 2.0;
 		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 		stringBuilder.Append(WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*gameres_downloading"));
 		WCGCommon.appendFileSize((_loadedSize + _unzipSize) / 2, stringBuilder);
 		stringBuilder.Append("/");
 		WCGCommon.appendFileSize(_totalSize, stringBuilder);
-		_ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.setProcess((float)num, (num * 100.0).ToString("f2") + "%");
+		_ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.setProcess((float)progress, (progress * 100.0).ToString("f2") + "%");
 		_ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.setLoadingTxt(stringBuilder.ToString());
 	}
 
@@ -75,19 +75,19 @@ public class WCGLSSubDealer_001_002_EnterGameRes : WCGSubDealer<WCGLS2GC.p001_Ba
 				UnityEngine.Debug.LogError("Init res: " + _abName + " Error!!!");
 				return;
 			}
-			string text = WCGGameResCore.instance._patchInfo.patchLocalFullPath + "/" + _abName;
-			if (System.IO.Directory.Exists(text)) {
-				System.IO.Directory.Delete(text, true);
+			string resDirPath = WCGGameResCore.instance._patchInfo.patchLocalFullPath + "/" + _abName;
+			if (System.IO.Directory.Exists(resDirPath)) {
+				System.IO.Directory.Delete(resDirPath, true);
 			}
-			System.IO.Directory.CreateDirectory(text);
-			UnityEngine.TextAsset[] array = _assetObj.assetBundle.LoadAllAssets<UnityEngine.TextAsset>();
+			System.IO.Directory.CreateDirectory(resDirPath);
+			UnityEngine.TextAsset[] textAssets = _assetObj.assetBundle.LoadAllAssets<UnityEngine.TextAsset>();
 			UnityEngine.TextAsset textAsset = null;
-			for (int i = 0; i < array.Length; i++) {
-				textAsset = array[i];
+			for (int i = 0; i < textAssets.Length; i++) {
+				textAsset = textAssets[i];
 				if (null == textAsset) {
 					continue;
 				}
-				System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(text + "/" + textAsset.name);
+				System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(resDirPath + "/" + textAsset.name);
 				if (streamWriter == null) {
 					UnityEngine.Debug.LogError("res: " + _abName + " write error!" + textAsset.name);
 				}
