@@ -45,8 +45,7 @@ public class WCGLSSubDealer_001_002_EnterGameRes : WCGSubDealer<WCGLS2GC.p001_Ba
 			stringBuilder.Append(" resources to update. Tap 'Ok' to continue.");
 			WCGPMesMgr.instance.showOneBtnMes(stringBuilder.ToString(), "Confirm", delegate
 			{
-				WCGActionContainer wCGActionContainer = actionContainer;
-				wCGActionContainer.action = (System.Action)System.Delegate.Combine(wCGActionContainer.action, new System.Action(_ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.quitScene));
+				actionContainer.action = (System.Action)System.Delegate.Combine(actionContainer.action, new System.Action(_ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.quitScene));
 				_m_bIsUpdatedRes = true;
 				_ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.enterScene();
 				_ATWCGBasicAdditionUIScene<WCGPUIAddSceneLoading>.instance.regInitDelegate(_dealFunc);
