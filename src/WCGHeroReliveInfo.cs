@@ -19,20 +19,20 @@ public class WCGHeroReliveInfo
             return null;
         }
         List<WCGHeroReliveInfo> list = new List<WCGHeroReliveInfo>();
-        string[] array = _str.Split(new char[]
+        string[] entries = _str.Split(new char[]
         {
             '|'
         });
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < entries.Length; i++)
         {
             // The split stops at four fields, so the fourth keeps its own colons for readCostList.
             // For example, "1:2:30:5:10" gives a fourth field of "5:10".
-            string[] array2 = array[i].Split(new char[]
+            string[] fields = entries[i].Split(new char[]
             {
                 ':'
             }, 4);
             // Entries with fewer than four fields are logged and skipped.
-            if (array2.Length < 4)
+            if (fields.Length < 4)
             {
                 Debug.LogError("英雄复活时间需要配置  buff_id:buff层数:复活时长");
             }
@@ -43,10 +43,10 @@ public class WCGHeroReliveInfo
                 {
                     WCGHeroReliveInfo item = new WCGHeroReliveInfo
                     {
-                        actor_v_idx = int.Parse(array2[0]),
-                        v = int.Parse(array2[1]),
-                        hero_relive_time = int.Parse(array2[2]),
-                        hero_relive_cost = WCGActorCost.readCostList(array2[3])
+                        actor_v_idx = int.Parse(fields[0]),
+                        v = int.Parse(fields[1]),
+                        hero_relive_time = int.Parse(fields[2]),
+                        hero_relive_cost = WCGActorCost.readCostList(fields[3])
                     };
                     list.Add(item);
                 }

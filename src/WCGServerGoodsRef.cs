@@ -18,23 +18,23 @@ public class WCGCommonItemData
         {
             return null;
         }
-        WCGCommonItemData wCGCommonItemData = null;
-        string[] array = _str.Split(new char[]
+        WCGCommonItemData itemData = null;
+        string[] parts = _str.Split(new char[]
         {
             ';'
         });
         List<WCGCommonItemData> list = new List<WCGCommonItemData>();
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < parts.Length; i++)
         {
-            if (string.IsNullOrEmpty(array[i]))
+            if (string.IsNullOrEmpty(parts[i]))
             {
                 continue;
             }
-            wCGCommonItemData = WCGCommonItemData.read(array[i]);
+            itemData = WCGCommonItemData.read(parts[i]);
             // read returns null for malformed parts, and those are left out of the result.
-            if (wCGCommonItemData != null)
+            if (itemData != null)
             {
-                list.Add(wCGCommonItemData);
+                list.Add(itemData);
             }
         }
         return list;
@@ -45,18 +45,18 @@ public class WCGCommonItemData
     /// </summary>
     public static WCGCommonItemData read(string _str)
     {
-        WCGCommonItemData wCGCommonItemData = new WCGCommonItemData();
+        WCGCommonItemData itemData = new WCGCommonItemData();
         if (!string.IsNullOrEmpty(_str))
         {
-            string[] array = _str.Split(new char[]
+            string[] fields = _str.Split(new char[]
             {
                 ':'
             });
-            if (array.Length == 2)
+            if (fields.Length == 2)
             {
-                wCGCommonItemData.uniform_id = long.Parse(array[0]);
-                wCGCommonItemData.num = int.Parse(array[1]);
-                return wCGCommonItemData;
+                itemData.uniform_id = long.Parse(fields[0]);
+                itemData.num = int.Parse(fields[1]);
+                return itemData;
             }
             Debug.LogError("数据解析失败， " + _str);
             return null;

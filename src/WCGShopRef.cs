@@ -18,18 +18,18 @@ public class WCGShopGridUnlockNum
         {
             return list;
         }
-        string[] array = _str.Split(new char[]
+        string[] pairs = _str.Split(new char[]
         {
             ';'
         });
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < pairs.Length; i++)
         {
-            string[] array2 = array[i].Split(new char[]
+            string[] fields = pairs[i].Split(new char[]
             {
                 ':'
             });
             // Pairs with fewer than two fields are skipped.
-            if (array2.Length < 2)
+            if (fields.Length < 2)
             {
                 continue;
             }
@@ -39,8 +39,8 @@ public class WCGShopGridUnlockNum
             {
                 WCGShopGridUnlockNum item = new WCGShopGridUnlockNum
                 {
-                    min_level = int.Parse(array2[0]),
-                    grid_num = int.Parse(array2[1])
+                    min_level = int.Parse(fields[0]),
+                    grid_num = int.Parse(fields[1])
                 };
                 list.Add(item);
             }

@@ -26,33 +26,33 @@ public class WCGAddBuffInfo
         {
             return list;
         }
-        string[] array = _str.Split(new char[]
+        string[] parts = _str.Split(new char[]
         {
             ';'
         });
         WCGAddBuffInfo item = null;
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < parts.Length; i++)
         {
             item = new WCGAddBuffInfo();
-            string[] array2 = array[i].Split(new char[]
+            string[] fields = parts[i].Split(new char[]
             {
                 ':'
             });
             // Nothing catches here. An empty part, such as after a trailing ';', makes long.Parse
             // throw to the caller.
-            item.buf_id = long.Parse(array2[0]);
-            if (array2.Length > 1)
+            item.buf_id = long.Parse(fields[0]);
+            if (fields.Length > 1)
             {
-                item.time_ms = int.Parse(array2[1]);
+                item.time_ms = int.Parse(fields[1]);
             }
             else
             {
                 // A missing time is stored as -1.
                 item.time_ms = -1;
             }
-            if (array2.Length > 2)
+            if (fields.Length > 2)
             {
-                item.layer = int.Parse(array2[2]);
+                item.layer = int.Parse(fields[2]);
             }
             else
             {
