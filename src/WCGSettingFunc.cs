@@ -8,16 +8,16 @@ public class WCGSettingFunc
     /// </summary>
     public static string getPlatResUpdateURL()
     {
-        string text = string.Empty;
+        string url = string.Empty;
         if (WCGSingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl() == null || WCGSingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl().Length <= 0)
         {
-            text = "http://127.0.0.1/wcg_plat_asset";
+            url = "http://127.0.0.1/wcg_plat_asset";
         }
         else
         {
-            text = WCGSingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl();
+            url = WCGSingleton<WCGPHPConfigMgr>.instance.getGamePlatResUrl();
         }
-        return text + "/android";
+        return url + "/android";
     }
 
     /// <summary>
@@ -26,15 +26,15 @@ public class WCGSettingFunc
     /// </summary>
     public static string getGameResUpdateURL()
     {
-        string text = string.Empty;
+        string url = string.Empty;
         if (WCGSingleton<WCGPHPConfigMgr>.instance.getGameResUrl() == null || WCGSingleton<WCGPHPConfigMgr>.instance.getGameResUrl().Length <= 0)
         {
-            text = "http://127.0.0.1/wcg_asset";
+            url = "http://127.0.0.1/wcg_asset";
         }
         else
         {
-            text = WCGSingleton<WCGPHPConfigMgr>.instance.getGameResUrl();
+            url = WCGSingleton<WCGPHPConfigMgr>.instance.getGameResUrl();
         }
-        return text + "/android";
+        return url + "/android";
     }
 }
