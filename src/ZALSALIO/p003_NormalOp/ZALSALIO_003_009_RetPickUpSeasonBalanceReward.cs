@@ -93,8 +93,8 @@ namespace ZALSALIO.p003_NormalOp
 			// The count is a signed short, so a zero or negative value adds no items. New items
 			// are appended to the existing lists, so reading into a reused instance accumulates
 			// entries.
-			short count = _buf.getShort();
-			for (int i = 0; i < count; i++)
+			short rankRewardsCount = _buf.getShort();
+			for (int i = 0; i < rankRewardsCount; i++)
 			{
 				Common.ZALSALIO_UniformItem item = new Common.ZALSALIO_UniformItem();
 				// Each item carries a 4-byte length prefix. The position is reset to start +
@@ -106,15 +106,15 @@ namespace ZALSALIO.p003_NormalOp
 				_buf.setPosition(curPos + length);
 				this.rankRewards.Add(item);
 			}
-			short count2 = _buf.getShort();
-			for (int j = 0; j < count2; j++)
+			short gradesRewardsCount = _buf.getShort();
+			for (int j = 0; j < gradesRewardsCount; j++)
 			{
-				Common.ZALSALIO_UniformItem item2 = new Common.ZALSALIO_UniformItem();
+				Common.ZALSALIO_UniformItem item = new Common.ZALSALIO_UniformItem();
 				int length = _buf.getInt();
-				int curPos2 = _buf.getCurPos();
-				item2.ReadUnzipBuf(_buf);
-				_buf.setPosition(curPos2 + length);
-				this.gradesRewards.Add(item2);
+				int curPos = _buf.getCurPos();
+				item.ReadUnzipBuf(_buf);
+				_buf.setPosition(curPos + length);
+				this.gradesRewards.Add(item);
 			}
 		}
 		public void PutUnzipBuf(ALBasicProtocolPack.ALProtocolBuf _buf)
