@@ -292,7 +292,7 @@ public class WCGGGUIWndTaskActive : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoTaskActive>
         if (this._m_bIsTaskDoing)
         {
             float animatedScore = this._m_iLastActive + this._getTotalTaskFloatValue();
-            GarvaFen.ALUGUICommon.setSliderScale(base.wnd.sldActive, ((float) animatedScore) / ((float) this._m_iCurBoxIncrease));
+            GarvaFen.ALUGUICommon.setSliderScale(base.wnd.sldActive, animatedScore / ((float) this._m_iCurBoxIncrease));
             GarvaFen.ALUGUICommon.setLabelTxt(base.wnd.txtActiveProgerss, string.Format("{0}/{1}", this._m_iLastActive + ((int) this._getTotalTaskFloatValue()), this._m_iCurBoxIncrease));
             this.onUpdateTaskActiveScore(true);
             this._checkAllTaskState();
