@@ -42,19 +42,19 @@ public class CondProCompareDealer : BothConditionDealer
   {
     WCGConditionProCompare condition = _condition as WCGConditionProCompare;
     WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareType);
-    WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
+    WCGActorLogic compareTarget = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
     float property = target.GetProperty(condition.PropertyType);
-    float property2 = target2.GetProperty(condition.PropertyType);
+    float targetProperty = compareTarget.GetProperty(condition.PropertyType);
     if (condition.CompareResult == EWCGCompareResult.BIG)
-      return (double) property > (double) property2;
+      return (double) property > (double) targetProperty;
     if (condition.CompareResult == EWCGCompareResult.BIG_E)
-      return (double) property >= (double) property2;
+      return (double) property >= (double) targetProperty;
     if (condition.CompareResult == EWCGCompareResult.EQUAL)
-      return (double) property == (double) property2;
+      return (double) property == (double) targetProperty;
     if (condition.CompareResult == EWCGCompareResult.SMA)
-      return (double) property < (double) property2;
+      return (double) property < (double) targetProperty;
     if (condition.CompareResult == EWCGCompareResult.SMA_E)
-      return (double) property <= (double) property2;
+      return (double) property <= (double) targetProperty;
     // An unknown compare result never passes.
     return false;
   }
@@ -77,18 +77,18 @@ public class TeamResCompareDealer : BothConditionDealer
   public override bool IsEnable(WCGActorLogic _caster, WCGActorLogic _target, _AWCGBasicBothCondition _condition, long _timeline)
   {
     var condition = _condition as WCGConditionResCompare;
-    float property = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareDealer, null, _timeline);
-    float property2 = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareTargetDealer, null, _timeline);
+    float value = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareDealer, null, _timeline);
+    float targetValue = WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, condition.CompareTargetDealer, null, _timeline);
     if (condition.CompareResult == EWCGCompareResult.BIG)
-      return property > property2;
+      return value > targetValue;
     if (condition.CompareResult == EWCGCompareResult.BIG_E)
-      return property >= property2;
+      return value >= targetValue;
     if (condition.CompareResult == EWCGCompareResult.EQUAL)
-      return property == property2;
+      return value == targetValue;
     if (condition.CompareResult == EWCGCompareResult.SMA)
-      return property < property2;
+      return value < targetValue;
     if (condition.CompareResult == EWCGCompareResult.SMA_E)
-      return property <= property2;
+      return value <= targetValue;
     return false;
   }
 }
@@ -113,36 +113,36 @@ public class CondValueCompareDealer : BothConditionDealer
   {
     WCGConditionValueCompare condition = _condition as WCGConditionValueCompare;
     WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareType);
-    WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
+    WCGActorLogic compareTarget = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
     float value = target.GetValue(condition.CompareValueType);
-    float value2 = target2.GetValue(condition.CompareValueType);
+    float targetValue = compareTarget.GetValue(condition.CompareValueType);
     if (condition.CompareResult == EWCGCompareResult.EQUAL)
-      return (double) Mathf.Abs(value - value2) <= 1E-06;
+      return (double) Mathf.Abs(value - targetValue) <= 1E-06;
     if (condition.CompareResult == EWCGCompareResult.BIG)
     {
       // BIG needs a gap larger than the tolerance. For example, 5.0000005 is not BIG against 5.
-      if ((double) value > (double) value2)
-        return (double) Mathf.Abs(value - value2) > 1E-06;
+      if ((double) value > (double) targetValue)
+        return (double) Mathf.Abs(value - targetValue) > 1E-06;
       return false;
     }
     if (condition.CompareResult == EWCGCompareResult.BIG_E)
     {
       // BIG_E passes when value is strictly greater or equal within the tolerance.
-      if ((double) value > (double) value2)
+      if ((double) value > (double) targetValue)
         return true;
-      return (double) Mathf.Abs(value - value2) <= 1E-06;
+      return (double) Mathf.Abs(value - targetValue) <= 1E-06;
     }
     if (condition.CompareResult == EWCGCompareResult.SMA)
     {
-      if ((double) value < (double) value2)
-        return (double) Mathf.Abs(value - value2) > 1E-06;
+      if ((double) value < (double) targetValue)
+        return (double) Mathf.Abs(value - targetValue) > 1E-06;
       return false;
     }
     if (condition.CompareResult == EWCGCompareResult.SMA_E)
     {
-      if ((double) value < (double) value2)
+      if ((double) value < (double) targetValue)
         return true;
-      return (double) Mathf.Abs(value - value2) <= 1E-06;
+      return (double) Mathf.Abs(value - targetValue) <= 1E-06;
     }
     // An unknown compare result never passes.
     return false;
@@ -165,14 +165,14 @@ public class BufInsStkCompareDealer : BothConditionDealer
     WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, condition.bufActorType);
     // The second actor is passed when reading the stack count. If it cannot be resolved, the error
     // is logged and the condition fails.
-    WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
-    if (target2 == null)
+    WCGActorLogic buffCaster = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
+    if (buffCaster == null)
     {
       Debug.LogError("Buf判断条件目标丢失:" + condition.insType);
       return false;
     }
     // The stack count from GetBuffLayer for BuffID must fall within RangeStack.
-    return condition.RangeStack.inRange(target.GetBuffLayer(condition.BuffID, target2));
+    return condition.RangeStack.inRange(target.GetBuffLayer(condition.BuffID, buffCaster));
   }
 }
 
@@ -190,14 +190,14 @@ public class BufInsTypeStkCompareDealer : BothConditionDealer
   {
     WCGConditionBufInsTypeStk condition = _condition as WCGConditionBufInsTypeStk;
     WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, condition.bufActorType);
-    WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
-    if (target2 == null)
+    WCGActorLogic buffCaster = WCGBattleCommon.GetTarget(_caster, _target, condition.insType);
+    if (buffCaster == null)
     {
       Debug.LogError("Buf判断条件目标丢失:" + condition.insType);
       return false;
     }
     // The same as the single-buff check, but the stacks come from the buff group TypeID.
-    return condition.RangeStack.inRange(target.GetBuffGroupStacks(condition.TypeID, target2));
+    return condition.RangeStack.inRange(target.GetBuffGroupStacks(condition.TypeID, buffCaster));
   }
 }
 
@@ -215,12 +215,12 @@ public class BelongDealer : BothConditionDealer
   {
     WCGConditionBelong condition = _condition as WCGConditionBelong;
     WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareType);
-    WCGActorLogic target2 = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
-    // Passes when target2's Owner is the very same object as target. When Enable is false, the
-    // result is inverted.
+    WCGActorLogic compareTarget = WCGBattleCommon.GetTarget(_caster, _target, condition.CompareTargetType);
+    // Passes when compareTarget's Owner is the very same object as target. When Enable is false,
+    // the result is inverted.
     if (condition.Enable)
-      return object.ReferenceEquals(target2.Owner, target);
-    return !object.ReferenceEquals(target2.Owner, target);
+      return object.ReferenceEquals(compareTarget.Owner, target);
+    return !object.ReferenceEquals(compareTarget.Owner, target);
   }
 }
 

@@ -20,29 +20,29 @@ public class ABSeniorCompareDealer : _AWCGBasicABConditionDealer
         // The cast assumes the dealer was picked by condition type; a mismatched object gives null
         // and fails on the next access.
         WCGABConditionSeniorCompare info = _condtion as WCGABConditionSeniorCompare;
-        float value1 = WCGSingleton<WCGABVariableDeal>.instance.CalculateVariableResult(_ab, info.CompareDealer);
-        float value2 = WCGSingleton<WCGABVariableDeal>.instance.CalculateVariableResult(_ab, info.CompareTargetDealer);
+        float value = WCGSingleton<WCGABVariableDeal>.instance.CalculateVariableResult(_ab, info.CompareDealer);
+        float targetValue = WCGSingleton<WCGABVariableDeal>.instance.CalculateVariableResult(_ab, info.CompareTargetDealer);
         if (info.CompareResult == EWCGCompareResult.BIG)
         {
-            return value1 > value2;
+            return value > targetValue;
         }
         else if (info.CompareResult == EWCGCompareResult.BIG_E)
         {
-            return value1 >= value2;
+            return value >= targetValue;
         }
         else if (info.CompareResult == EWCGCompareResult.EQUAL)
         {
             // 0.1f+0.2f and 0.3f can differ in their last bits, and exact equality would then
             // reject them.
-            return Mathf.Approximately(value1, value2);
+            return Mathf.Approximately(value, targetValue);
         }
         else if (info.CompareResult == EWCGCompareResult.SMA)
         {
-            return value1 < value2;
+            return value < targetValue;
         }
         else if (info.CompareResult == EWCGCompareResult.SMA_E)
         {
-            return value1 <= value2;
+            return value <= targetValue;
         }
         return false;
     }
