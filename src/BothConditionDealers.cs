@@ -117,12 +117,12 @@ public class CondValueCompareDealer : BothConditionDealer
     float value = target.GetValue(condition.CompareValueType);
     float targetValue = compareTarget.GetValue(condition.CompareValueType);
     if (condition.CompareResult == EWCGCompareResult.EQUAL)
-      return (double) Mathf.Abs(value - targetValue) <= 1E-06;
+      return (double) Mathf.Abs(value - targetValue) <= esp;
     if (condition.CompareResult == EWCGCompareResult.BIG)
     {
       // BIG needs a gap larger than the tolerance. For example, 5.0000005 is not BIG against 5.
       if ((double) value > (double) targetValue)
-        return (double) Mathf.Abs(value - targetValue) > 1E-06;
+        return (double) Mathf.Abs(value - targetValue) > esp;
       return false;
     }
     if (condition.CompareResult == EWCGCompareResult.BIG_E)
@@ -130,19 +130,19 @@ public class CondValueCompareDealer : BothConditionDealer
       // BIG_E passes when value is strictly greater or equal within the tolerance.
       if ((double) value > (double) targetValue)
         return true;
-      return (double) Mathf.Abs(value - targetValue) <= 1E-06;
+      return (double) Mathf.Abs(value - targetValue) <= esp;
     }
     if (condition.CompareResult == EWCGCompareResult.SMA)
     {
       if ((double) value < (double) targetValue)
-        return (double) Mathf.Abs(value - targetValue) > 1E-06;
+        return (double) Mathf.Abs(value - targetValue) > esp;
       return false;
     }
     if (condition.CompareResult == EWCGCompareResult.SMA_E)
     {
       if ((double) value < (double) targetValue)
         return true;
-      return (double) Mathf.Abs(value - targetValue) <= 1E-06;
+      return (double) Mathf.Abs(value - targetValue) <= esp;
     }
     // An unknown compare result never passes.
     return false;
