@@ -32,7 +32,7 @@ public class CreateShareDealer : EffectDealer
 		}
 		WCGEffectCreateShare wcgeffectCreateShare = _effectInfo as WCGEffectCreateShare;
 		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.PosZ, _variableInfo, _timeline)));
-		int num = wcgeffectCreateShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.LevelVariable, _variableInfo, _timeline);
+		int level = wcgeffectCreateShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.LevelVariable, _variableInfo, _timeline);
 		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(wcgeffectCreateShare.ActorID);
 		if (@ref == null)
 		{
@@ -45,7 +45,7 @@ public class CreateShareDealer : EffectDealer
 			// Buildings and units that ignore collision are all stacked on the same position.
 			if (@ref.actor_type == EWCGActorType.BUILDING || @ref.ignore_collide)
 			{
-				shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+				shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 			}
 			else
 			{
@@ -57,7 +57,7 @@ public class CreateShareDealer : EffectDealer
 					// copies already created stay.
 					break;
 				}
-				shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+				shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 			}
 		}
 	}

@@ -45,7 +45,7 @@ public class SummonPointShareDealer : EffectDealer
 		// The offsets are added to the point's coordinates; for example, a point at (10, 20) with
 		// offsets (2, -1) gives (12, 19).
 		DLMapPos pos = new DLMapPos(point.pos.x + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonPointShare.PosX, _variableInfo, _timeline)), point.pos.z + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonPointShare.PosZ, _variableInfo, _timeline)));
-		int num = wcgeffectSummonPointShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonPointShare.LevelVariable, _variableInfo, _timeline);
+		int level = wcgeffectSummonPointShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonPointShare.LevelVariable, _variableInfo, _timeline);
 		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorID);
 		if (@ref == null)
 		{
@@ -54,7 +54,7 @@ public class SummonPointShareDealer : EffectDealer
 		}
 		if (@ref.actor_type == EWCGActorType.BUILDING || @ref.ignore_collide)
 		{
-			shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+			shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 			return;
 		}
 		DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(shareTeam.BattleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
@@ -63,6 +63,6 @@ public class SummonPointShareDealer : EffectDealer
 			Debug.LogError("Get Empty Point Err! pos: " + pos.ToString());
 			return;
 		}
-		shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+		shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 	}
 }

@@ -42,7 +42,7 @@ public class SummonShareDealer : EffectDealer
 		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonShare.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonShare.PosZ, _variableInfo, _timeline)));
 		// The level is the configured base plus a computed bonus, truncated to int; for example,
 		// base 3 plus a computed 1.8 gives 4.
-		int num = wcgeffectSummonShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonShare.LevelVariable, _variableInfo, _timeline);
+		int level = wcgeffectSummonShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonShare.LevelVariable, _variableInfo, _timeline);
 		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorID);
 		if (@ref == null)
 		{
@@ -53,7 +53,7 @@ public class SummonShareDealer : EffectDealer
 		// units need a free cell near it.
 		if (@ref.actor_type == EWCGActorType.BUILDING || @ref.ignore_collide)
 		{
-			shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+			shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 			return;
 		}
 		// A null result means no empty cell was found, so the summon is dropped with a log entry.
@@ -63,6 +63,6 @@ public class SummonShareDealer : EffectDealer
 			Debug.LogError("Get Empty Point Err! pos: " + pos.ToString());
 			return;
 		}
-		shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, num, null, null, EWCGActorOpState.DEFENCE, _timeline);
+		shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 	}
 }
