@@ -28,12 +28,12 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 			return;
 		}
 		DLMapPos centerPos = _caster.CenterPos;
-		int num = _targetPos.x - centerPos.x;
-		int num2 = _targetPos.z - centerPos.z;
+		int dx = _targetPos.x - centerPos.x;
+		int dz = _targetPos.z - centerPos.z;
 		DLMapPos dlmapPos = new DLMapPos();
 		// When the caster already stands on the target, the destination is the caster's own
 		// centre.
-		if (num == 0 && num2 == 0)
+		if (dx == 0 && dz == 0)
 		{
 			dlmapPos.set(centerPos);
 		}
@@ -41,23 +41,23 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 		{
 			// This uses the same rounding as TeleportDealer: the offset in hundredths, with ±30
 			// added before dividing by 100.
-			int num3 = num * wcgposEffectTeleport.moveDis / (Math.Abs(num) + Math.Abs(num2));
-			if (num3 > 0)
+			int offset = dx * wcgposEffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			if (offset > 0)
 			{
-				dlmapPos.x = _targetPos.x + (num3 + 30) / 100;
+				dlmapPos.x = _targetPos.x + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.x = _targetPos.x + (num3 - 30) / 100;
+				dlmapPos.x = _targetPos.x + (offset - 30) / 100;
 			}
-			num3 = num2 * wcgposEffectTeleport.moveDis / (Math.Abs(num) + Math.Abs(num2));
-			if (num3 > 0)
+			offset = dz * wcgposEffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			if (offset > 0)
 			{
-				dlmapPos.z = _targetPos.z + (num3 + 30) / 100;
+				dlmapPos.z = _targetPos.z + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.z = _targetPos.z + (num3 - 30) / 100;
+				dlmapPos.z = _targetPos.z + (offset - 30) / 100;
 			}
 		}
 		List<WCGPointInfo> list = _battleMgr.popNewPointList();

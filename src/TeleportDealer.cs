@@ -34,14 +34,14 @@ public class TeleportDealer : EffectDealer
 			return;
 		}
 		DLMapPos centerPos = _effectTarget.CenterPos;
-		DLMapPos centerPos2 = target.CenterPos;
+		DLMapPos targetCenterPos = target.CenterPos;
 		// The offsets use the direction from the effect target to the chosen target.
-		int num = centerPos2.x - centerPos.x;
-		int num2 = centerPos2.z - centerPos.z;
+		int dx = targetCenterPos.x - centerPos.x;
+		int dz = targetCenterPos.z - centerPos.z;
 		DLMapPos dlmapPos = new DLMapPos();
 		// When the two centres coincide, the direction is undefined, so the destination is the
 		// effect target's own centre.
-		if (num == 0 && num2 == 0)
+		if (dx == 0 && dz == 0)
 		{
 			dlmapPos.set(centerPos);
 		}
@@ -50,23 +50,23 @@ public class TeleportDealer : EffectDealer
 			// moveDis is split across axes by the share of Manhattan distance, then divided by 100
 			// with ±30 added so the sign sets the rounding direction. For example, dx=3, dz=1,
 			// moveDis=400 gives 300, so x moves by (300+30)/100 = 3.
-			int num3 = num * wcgeffectTeleport.moveDis / (Math.Abs(num) + Math.Abs(num2));
-			if (num3 > 0)
+			int offset = dx * wcgeffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			if (offset > 0)
 			{
-				dlmapPos.x = centerPos2.x + (num3 + 30) / 100;
+				dlmapPos.x = targetCenterPos.x + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.x = centerPos2.x + (num3 - 30) / 100;
+				dlmapPos.x = targetCenterPos.x + (offset - 30) / 100;
 			}
-			num3 = num2 * wcgeffectTeleport.moveDis / (Math.Abs(num) + Math.Abs(num2));
-			if (num3 > 0)
+			offset = dz * wcgeffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			if (offset > 0)
 			{
-				dlmapPos.z = centerPos2.z + (num3 + 30) / 100;
+				dlmapPos.z = targetCenterPos.z + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.z = centerPos2.z + (num3 - 30) / 100;
+				dlmapPos.z = targetCenterPos.z + (offset - 30) / 100;
 			}
 		}
 		// The pooled list is always returned in finally, even if pushing or teleporting throws.
