@@ -22,17 +22,17 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 	public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
 		WCGPosEffectRoundMove wcgposEffectRoundMove = _effectInfo as WCGPosEffectRoundMove;
-		List<WCGPointInfo> list = _battleMgr.popNewPointList();
-		List<WCGActorLogic> list2 = _battleMgr.popNewActorList();
-		List<WCGActorLogic> list3 = _battleMgr.popNewActorList();
+		List<WCGPointInfo> pathList = _battleMgr.popNewPointList();
+		List<WCGActorLogic> rangeActors = _battleMgr.popNewActorList();
+		List<WCGActorLogic> pushActors = _battleMgr.popNewActorList();
 		try
 		{
 			// The range is divided by 100 before the search; for example, 550 searches within 5.
-			_AWCGGStageBattle.instance.BattleMgr.areaMgr.getActorList(_targetPos, wcgposEffectRoundMove.searchTargetRange / 100, list2);
+			_AWCGGStageBattle.instance.BattleMgr.areaMgr.getActorList(_targetPos, wcgposEffectRoundMove.searchTargetRange / 100, rangeActors);
 			WCGActorLogic wcgactorLogic = null;
-			for (int i = 0; i < list2.Count; i++)
+			for (int i = 0; i < rangeActors.Count; i++)
 			{
-				wcgactorLogic = list2[i];
+				wcgactorLogic = rangeActors[i];
 				if (wcgactorLogic != null)
 				{
 					if (!wcgactorLogic.CannotSelect())
@@ -47,7 +47,7 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 								{
 									if (wcgposEffectRoundMove.WCGBothConditionGroupObj == null || WCGSingleton<WCGBothConditionDealerMgr>.instance.IsEnable(_caster, wcgactorLogic, wcgposEffectRoundMove.WCGBothConditionGroupObj, _timeline))
 									{
-										list3.Add(wcgactorLogic);
+										pushActors.Add(wcgactorLogic);
 									}
 								}
 							}
@@ -56,24 +56,24 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 				}
 			}
 			// Farthest units are pushed first, so they clear space for the nearer ones.
-			WCGCommon.sortAscList<WCGActorLogic>(list3, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison(EWCGSortCondition.DIS_FAR, _targetPos), 10);
+			WCGCommon.sortAscList<WCGActorLogic>(pushActors, WCGSingleton<WCGSortConditionDealMgr>.instance.GetComparison(EWCGSortCondition.DIS_FAR, _targetPos), 10);
 			float disFromCenter = 0f;
-			for (int j = 0; j < list3.Count; j++)
+			for (int j = 0; j < pushActors.Count; j++)
 			{
-				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter(_AWCGGStageBattle.instance.BattleMgr.Map, _targetPos, list3[j], wcgposEffectRoundMove.moveWeight, wcgposEffectRoundMove.moveDistance / 100f, wcgposEffectRoundMove.maxMovDis, list, out disFromCenter);
+				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter(_AWCGGStageBattle.instance.BattleMgr.Map, _targetPos, pushActors[j], wcgposEffectRoundMove.moveWeight, wcgposEffectRoundMove.moveDistance / 100f, wcgposEffectRoundMove.maxMovDis, pathList, out disFromCenter);
 				if (!object.ReferenceEquals(null, dlmapPos))
 				{
 					// The knock time is the distance moved times 100000 divided by moveSpeed; for
 					// example, 2.0 at speed 500 gives 400.
-					list3[j].KnockTo(dlmapPos, list, (int)(disFromCenter * 100000f / wcgposEffectRoundMove.moveSpeed), _timeline);
+					pushActors[j].KnockTo(dlmapPos, pathList, (int)(disFromCenter * 100000f / wcgposEffectRoundMove.moveSpeed), _timeline);
 				}
 			}
 		}
 		finally
 		{
-			_battleMgr.pushBackPointList(list);
-			_battleMgr.pushBackActorList(list2);
-			_battleMgr.pushBackActorList(list3);
+			_battleMgr.pushBackPointList(pathList);
+			_battleMgr.pushBackActorList(rangeActors);
+			_battleMgr.pushBackActorList(pushActors);
 		}
 	}
 }
