@@ -183,9 +183,9 @@ public class BuffObj
 		// absorbed stays absorbed. With 120 max and 50 left, raising the max to 160 gives 90.
 		if (this._m_lMaxShield > lMaxShield)
 		{
-			float num = this._m_lMaxShield - lMaxShield;
-			this._m_lShield += num;
-			this._m_sBuffMgr._onShieldChg(this, num);
+			float shieldGain = this._m_lMaxShield - lMaxShield;
+			this._m_lShield += shieldGain;
+			this._m_sBuffMgr._onShieldChg(this, shieldGain);
 		}
 		else
 		{
