@@ -320,9 +320,9 @@ public class BuffObj
 
 	public void Tick(long _timeline)
 	{
-		// Each tick advances both clocks by a fixed 100 time units.
-		this._m_lCurrentTime += 100L;
-		this._m_lIntervalTime += 100L;
+		// Each tick advances both clocks by one battle logic tick (100 ms).
+		this._m_lCurrentTime += WCGBattleMgr.tickIntervalMs;
+		this._m_lIntervalTime += WCGBattleMgr.tickIntervalMs;
 		if (this.BuffRefObj.interval_check_time <= 0)
 		{
 			return;
