@@ -328,13 +328,13 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
             onMemberAddRoom();
         }
 
-        bool iSOtherHasPlayer = false;
+        bool isOtherHasPlayer = false;
         // Lineup listeners are told only when someone else joins the local player's group.
         if (slotInfo !=null && slotInfo.IsHasPlayer && slotInfo.TeamMemberInfo !=null && slotInfo.TeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID && _m_wSelfSlotInfo !=null && slotInfo.GroupId == _m_wSelfSlotInfo.GroupId)
         {
-            iSOtherHasPlayer = true;
+            isOtherHasPlayer = true;
         }
-        if (onTeamMemberLineupInfoChg != null && iSOtherHasPlayer)
+        if (onTeamMemberLineupInfoChg != null && isOtherHasPlayer)
         {
             onTeamMemberLineupInfoChg(getTeamMemberLineupInfoList());
         }
@@ -430,30 +430,30 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
         }
         _m_lHostID = _uid;
 
-        LANRARIACustomBattleSlotInfo LANRARIACustomBattleSlotInfo = getSlotInfoByUID(_uid);
-        if (LANRARIACustomBattleSlotInfo != null && LANRARIACustomBattleSlotInfo.TeamMemberInfo != null)
+        LANRARIACustomBattleSlotInfo slotInfo = getSlotInfoByUID(_uid);
+        if (slotInfo != null && slotInfo.TeamMemberInfo != null)
         {
-            LANRARIACustomBattleSlotInfo.TeamMemberInfo.refreshTeamLeaderState(true);
+            slotInfo.TeamMemberInfo.refreshTeamLeaderState(true);
         }
 
         if (WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == _uid)
         {
-            _m_wSelfSlotInfo = LANRARIACustomBattleSlotInfo;
+            _m_wSelfSlotInfo = slotInfo;
         }
         if (onMemberLeaderStateChg != null)
         {
             onMemberLeaderStateChg();
         }
 
-        bool iSOtherHasPlayer = false;
-        if (LANRARIACustomBattleSlotInfo != null && LANRARIACustomBattleSlotInfo.IsHasPlayer && LANRARIACustomBattleSlotInfo.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo.TeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID
-            && _m_wSelfSlotInfo != null && LANRARIACustomBattleSlotInfo.GroupId == _m_wSelfSlotInfo.GroupId)
+        bool isOtherHasPlayer = false;
+        if (slotInfo != null && slotInfo.IsHasPlayer && slotInfo.TeamMemberInfo != null && slotInfo.TeamMemberInfo.UID != WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID
+            && _m_wSelfSlotInfo != null && slotInfo.GroupId == _m_wSelfSlotInfo.GroupId)
         {
-            iSOtherHasPlayer = true;
+            isOtherHasPlayer = true;
         }
 
         // 自己并队里通知玩家阵容信息是否同步
-        if (onTeamMemberLineupInfoChg != null && iSOtherHasPlayer)
+        if (onTeamMemberLineupInfoChg != null && isOtherHasPlayer)
         {
             onTeamMemberLineupInfoChg(getTeamMemberLineupInfoList());
         }
@@ -477,34 +477,34 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
             _m_lReadySlotIdList.Remove(_slotId2);
             _m_lReadySlotIdList.Add(_slotId1);
         }
-        LANRARIACustomBattleSlotInfo LANRARIACustomBattleSlotInfo1 = getSlotInfoBySlotID(_slotId1);
-        LANRARIACustomBattleSlotInfo LANRARIACustomBattleSlotInfo2 = getSlotInfoBySlotID(_slotId2);
+        LANRARIACustomBattleSlotInfo slotInfo1 = getSlotInfoBySlotID(_slotId1);
+        LANRARIACustomBattleSlotInfo slotInfo2 = getSlotInfoBySlotID(_slotId2);
         // The ready list has already been changed at this point, even if a slot is missing.
-        if (LANRARIACustomBattleSlotInfo1 == null || LANRARIACustomBattleSlotInfo2 == null)
+        if (slotInfo1 == null || slotInfo2 == null)
         {
             return;
         }
 
         bool isGroupExchg = false;
-        if (LANRARIACustomBattleSlotInfo1.GroupId != LANRARIACustomBattleSlotInfo2.GroupId)
+        if (slotInfo1.GroupId != slotInfo2.GroupId)
         {
             isGroupExchg = true;
         }
 
         // Slot 1's values are saved before they are overwritten. Only the occupants are swapped,
         // and slot ids and group ids stay with the slots.
-        bool o_HasPlayer = LANRARIACustomBattleSlotInfo1.IsHasPlayer;
-        WCGTeamMemberInfo o_MemberInfo = LANRARIACustomBattleSlotInfo1.TeamMemberInfo;
-        LANRARIACustomBattleSlotInfo1.refreshTeamMemberInfo(LANRARIACustomBattleSlotInfo2.IsHasPlayer, LANRARIACustomBattleSlotInfo2.TeamMemberInfo);
-        LANRARIACustomBattleSlotInfo2.refreshTeamMemberInfo(o_HasPlayer, o_MemberInfo);
+        bool o_HasPlayer = slotInfo1.IsHasPlayer;
+        WCGTeamMemberInfo o_MemberInfo = slotInfo1.TeamMemberInfo;
+        slotInfo1.refreshTeamMemberInfo(slotInfo2.IsHasPlayer, slotInfo2.TeamMemberInfo);
+        slotInfo2.refreshTeamMemberInfo(o_HasPlayer, o_MemberInfo);
 
-        if (LANRARIACustomBattleSlotInfo1 != null && LANRARIACustomBattleSlotInfo1.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo1.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
+        if (slotInfo1 != null && slotInfo1.TeamMemberInfo != null && slotInfo1.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
         {
-            _m_wSelfSlotInfo = LANRARIACustomBattleSlotInfo1;
+            _m_wSelfSlotInfo = slotInfo1;
         }
-        else if (LANRARIACustomBattleSlotInfo2 != null && LANRARIACustomBattleSlotInfo2.TeamMemberInfo != null && LANRARIACustomBattleSlotInfo2.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
+        else if (slotInfo2 != null && slotInfo2.TeamMemberInfo != null && slotInfo2.TeamMemberInfo.UID == WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID)
         {
-            _m_wSelfSlotInfo = LANRARIACustomBattleSlotInfo2;
+            _m_wSelfSlotInfo = slotInfo2;
         }
 
         if (onExchangeSlot != null)
@@ -525,10 +525,10 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     public void refreshRobotSetting(int _slotId, long _raceId, EWCGDifficulty _type)
     {
         // The callback fires even when no slot matches.
-        LANRARIACustomBattleSlotInfo LANRARIACustomBattleSlotInfo = getSlotInfoBySlotID(_slotId);
-        if (LANRARIACustomBattleSlotInfo != null && LANRARIACustomBattleSlotInfo.TeamMemberInfo != null)
+        LANRARIACustomBattleSlotInfo slotInfo = getSlotInfoBySlotID(_slotId);
+        if (slotInfo != null && slotInfo.TeamMemberInfo != null)
         {
-            LANRARIACustomBattleSlotInfo.TeamMemberInfo.refreshRobotSetting(_raceId, _type);
+            slotInfo.TeamMemberInfo.refreshRobotSetting(_raceId, _type);
         }
 
         if (onChangeRobotSetting != null)
@@ -542,13 +542,13 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     /// </summary>
     public void refreshTeamMemberOnlineState(long _uid, bool _isOnline)
     {
-        LANRARIACustomBattleSlotInfo LANRARIACustomBattleSlotInfo = getSlotInfoByUID(_uid);
+        LANRARIACustomBattleSlotInfo slotInfo = getSlotInfoByUID(_uid);
         // Unknown or empty slots are ignored and no callback fires.
-        if (LANRARIACustomBattleSlotInfo == null || LANRARIACustomBattleSlotInfo.IsHasPlayer == false || LANRARIACustomBattleSlotInfo.TeamMemberInfo == null)
+        if (slotInfo == null || slotInfo.IsHasPlayer == false || slotInfo.TeamMemberInfo == null)
         {
             return;
         }
-        LANRARIACustomBattleSlotInfo.TeamMemberInfo.refreshOnLineState(_isOnline);
+        slotInfo.TeamMemberInfo.refreshOnLineState(_isOnline);
         if (onTeamMembetOnlineStateChg != null)
         {
             onTeamMembetOnlineStateChg();
@@ -610,28 +610,28 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
     {
         LANRARIACustomBattleSlotInfo slotInfo = null;
         LANRARIACustomBattleGroupInfo group = null;
-        List<LANRARIACustomBattleSlotInfo> list = null;
-        LANRARIACustomBattleSlotInfo bi = null;
+        List<LANRARIACustomBattleSlotInfo> slotList = null;
+        LANRARIACustomBattleSlotInfo slot = null;
         // Null slot lists, null slots and empty slots are skipped. The first occupied slot with
         // the UID wins.
         for (int i = 0; i < _m_lGroupList.Count; i++)
         {
             group = _m_lGroupList[i];
-            list = group.SlotList;
-            if (list == null)
+            slotList = group.SlotList;
+            if (slotList == null)
             {
                 continue;
             }
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < slotList.Count; j++)
             {
-                bi = list[j];
-                if (bi == null)
+                slot = slotList[j];
+                if (slot == null)
                 {
                     continue;
                 }
-                if (bi.IsHasPlayer && bi.TeamMemberInfo != null && _uid == bi.TeamMemberInfo.UID)
+                if (slot.IsHasPlayer && slot.TeamMemberInfo != null && _uid == slot.TeamMemberInfo.UID)
                 {
-                    slotInfo = bi;
+                    slotInfo = slot;
                     break;
                 }
             }
@@ -695,15 +695,15 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
 
     public int AudiencerNum()
     {
-        int num = 0;
+        int count = 0;
         for (int i = 0; i < _m_cAudienceGroup.SlotList.Count; i++)
         {
             if (_m_cAudienceGroup.SlotList[i] != null && _m_cAudienceGroup.SlotList[i].IsHasPlayer)
             {
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
     }
 
     public int getAudienceNum()
