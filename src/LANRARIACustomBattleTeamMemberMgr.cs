@@ -281,7 +281,7 @@ public class WCGCustomBattleTeamMemberMgr : WCGSingleton<WCGCustomBattleTeamMemb
                 isOtherHasPlayer = true;
             }
 
-            // The cast selects the overload that empties the slot.
+            // A null slot message empties the slot.
             slotInfo.refreshTeamMemberInfo(null);
             if (onMemberLeaveRoom != null)
             {
