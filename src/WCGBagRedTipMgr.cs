@@ -45,15 +45,15 @@ public class WCGBagRedTipMgr : WCGSingleton<WCGBagRedTipMgr>
         {
             return _m_dNewItems.Count;
         }
-        int num = 0;
+        int count = 0;
         foreach (EWCGBagItemType type in _m_dNewItems.Values)
         {
             if (type == _type)
             {
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
     }
 
     /// <summary>

@@ -114,17 +114,17 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
   /// </summary>
   public void ValidActorList(WCGActorLogic _caster, List<WCGActorLogic> _rangeList, WCGBothConditionGroupObj condition_info, int _maxCount, bool _selectAll, long _timeline)
   {
-    int num = 0;
+    int matchCount = 0;
     this._m_tempResList.Clear();
     for (int index = 0; index < _rangeList.Count; ++index)
     {
       this._m_tempCheckTarget = _rangeList[index];
       if (this._m_tempCheckTarget != null && (_selectAll || !this._m_tempCheckTarget.CannotSelect()) && this.IsEnable(_caster, this._m_tempCheckTarget, condition_info, _timeline))
       {
-        ++num;
+        ++matchCount;
         this._m_tempResList.Add(this._m_tempCheckTarget);
       }
-      if (_maxCount > 0 && num >= _maxCount)
+      if (_maxCount > 0 && matchCount >= _maxCount)
         break;
     }
     // The result is copied back into the caller's list, so the caller's list is replaced by the
