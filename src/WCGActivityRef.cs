@@ -18,18 +18,18 @@ public class WCGResCostInfo
         {
             return list;
         }
-        string[] array = _str.Split(new char[]
+        string[] entries = _str.Split(new char[]
         {
             ';'
         });
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < entries.Length; i++)
         {
-            string[] array2 = array[i].Split(new char[]
+            string[] fields = entries[i].Split(new char[]
             {
                 ':'
             });
             // Entries with fewer than two fields are skipped. Fields after the second are ignored.
-            if (array2.Length < 2)
+            if (fields.Length < 2)
             {
                 continue;
             }
@@ -39,8 +39,8 @@ public class WCGResCostInfo
             {
                 WCGResCostInfo item = new WCGResCostInfo
                 {
-                    uniform_item_id = long.Parse(array2[0]),
-                    num = int.Parse(array2[1])
+                    uniform_item_id = long.Parse(fields[0]),
+                    num = int.Parse(fields[1])
                 };
                 list.Add(item);
             }

@@ -14,18 +14,18 @@ public class WCGDonateQualityNum
     public static List<WCGDonateQualityNum> readList(string _str)
     {
         List<WCGDonateQualityNum> list = new List<WCGDonateQualityNum>();
-        string[] array = _str.Split(new char[]
+        string[] entries = _str.Split(new char[]
         {
             ';'
         });
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < entries.Length; i++)
         {
-            string[] array2 = array[i].Split(new char[]
+            string[] fields = entries[i].Split(new char[]
             {
                 ':'
             });
             // Pairs with fewer than two fields are skipped.
-            if (array2.Length < 2)
+            if (fields.Length < 2)
             {
                 continue;
             }
@@ -35,8 +35,8 @@ public class WCGDonateQualityNum
             {
                 WCGDonateQualityNum item = new WCGDonateQualityNum
                 {
-                    quality = (EWCGQuality)Enum.Parse(typeof(EWCGQuality), array2[0], true),
-                    count = int.Parse(array2[1])
+                    quality = (EWCGQuality)Enum.Parse(typeof(EWCGQuality), fields[0], true),
+                    count = int.Parse(fields[1])
                 };
                 list.Add(item);
             }
