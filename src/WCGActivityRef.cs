@@ -37,12 +37,11 @@ public class WCGResCostInfo
             // that entry is dropped and parsing goes on.
             try
             {
-                WCGResCostInfo item = new WCGResCostInfo
+                list.Add(new WCGResCostInfo
                 {
                     uniform_item_id = long.Parse(fields[0]),
                     num = int.Parse(fields[1])
-                };
-                list.Add(item);
+                });
             }
             catch (Exception)
             {

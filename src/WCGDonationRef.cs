@@ -33,12 +33,11 @@ public class WCGDonateQualityNum
             // swallowed, so only that pair is dropped.
             try
             {
-                WCGDonateQualityNum item = new WCGDonateQualityNum
+                list.Add(new WCGDonateQualityNum
                 {
                     quality = (EWCGQuality)Enum.Parse(typeof(EWCGQuality), fields[0], true),
                     count = int.Parse(fields[1])
-                };
-                list.Add(item);
+                });
             }
             catch (Exception)
             {
