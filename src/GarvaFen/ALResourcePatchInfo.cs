@@ -159,8 +159,8 @@ namespace GarvaFen
         /// </summary>
         public bool loadAsset(string _assetPath, _assetDownloadedDelegate _delegate, _assetDownloadedDelegate _lateDelegate)
         {
-            ALAssetBundleObj obj = null;
-            if (!_m_dLoadedAssetDic.TryGetValue(_assetPath, out obj))
+            ALAssetBundleObj bundleObj = null;
+            if (!_m_dLoadedAssetDic.TryGetValue(_assetPath, out bundleObj))
             {
                 // A bundle that the folder doesn't hold yet is the one that ships with the game, in
                 // the streaming assets' folder of the same name.
@@ -174,16 +174,16 @@ namespace GarvaFen
                 {
                     return false;
                 }
-                obj = new ALAssetBundleObj(_assetPath, bundle);
-                _m_dLoadedAssetDic.Add(_assetPath, obj);
+                bundleObj = new ALAssetBundleObj(_assetPath, bundle);
+                _m_dLoadedAssetDic.Add(_assetPath, bundleObj);
             }
             if (null != _delegate)
             {
-                _delegate(true, obj);
+                _delegate(true, bundleObj);
             }
             if (null != _lateDelegate)
             {
-                _lateDelegate(true, obj);
+                _lateDelegate(true, bundleObj);
             }
             return true;
         }
