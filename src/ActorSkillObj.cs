@@ -212,7 +212,7 @@ public class ActorSkillObj
     /// </summary>
     public void TickSkill(long _timeLine)
     {
-        _m_lIntervalTime += 100L;
+        _m_lIntervalTime += WCGBattleMgr.tickIntervalMs;
         if (_m_lIntervalTime >= _m_sSkillLevel.aura_interval)
         {
             WCGSingleton<WCGAITriggerDealerMgr>.instance.dealTrigger(_m_sSkillLevel.interval_trigger, _m_sSkillMgr.Actor, _timeLine);

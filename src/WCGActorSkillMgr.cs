@@ -166,7 +166,7 @@ public class WCGActorSkillMgr
         for (int i = 0; i < _m_lCDList.Count; i++)
         {
             // Cooldowns advance 100 ms per tick, matching the operation tick.
-            _m_lCDList[i].time += 100;
+            _m_lCDList[i].time += WCGBattleMgr.tickIntervalMs;
         }
     }
     public override string ToString()
