@@ -130,6 +130,6 @@ public class WCGBothConditionDealerMgr : WCGSingleton<WCGBothConditionDealerMgr>
     // The result is copied back into the caller's list, so the caller's list is replaced by the
     // matches.
     _rangeList.Clear();
-    _rangeList.AddRange((IEnumerable<WCGActorLogic>) this._m_tempResList);
+    _rangeList.AddRange(this._m_tempResList);
   }
 }
