@@ -20,11 +20,11 @@ public class PosEffectDoTriggerDealer : WCGPosEffectDealer
 
 	public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGPosEffectDoTrigger wcgposEffectDoTrigger = _effectInfo as WCGPosEffectDoTrigger;
-		if (wcgposEffectDoTrigger == null)
+		WCGPosEffectDoTrigger effectInfo = _effectInfo as WCGPosEffectDoTrigger;
+		if (effectInfo == null)
 		{
 			return;
 		}
-		EffectCommand.directDealEffectList(_caster, new WCGAITarInfoPos(_targetPos), wcgposEffectDoTrigger.trigger_effect_list, _timeline);
+		EffectCommand.directDealEffectList(_caster, new WCGAITarInfoPos(_targetPos), effectInfo.trigger_effect_list, _timeline);
 	}
 }

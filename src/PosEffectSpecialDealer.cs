@@ -21,16 +21,16 @@ public class PosEffectSpecialDealer : WCGPosEffectDealer
 
 	public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGPosEffectSpecial wcgposEffectSpecial = _effectInfo as WCGPosEffectSpecial;
-		if (wcgposEffectSpecial == null)
+		WCGPosEffectSpecial effectInfo = _effectInfo as WCGPosEffectSpecial;
+		if (effectInfo == null)
 		{
 			return;
 		}
-		if (wcgposEffectSpecial.PosEffectSpecialType != EWCGPosEffectSpecialType.TELEPORT)
+		if (effectInfo.PosEffectSpecialType != EWCGPosEffectSpecialType.TELEPORT)
 		{
-			if (wcgposEffectSpecial.PosEffectSpecialType != EWCGPosEffectSpecialType.MOVEMENT)
+			if (effectInfo.PosEffectSpecialType != EWCGPosEffectSpecialType.MOVEMENT)
 			{
-				if (wcgposEffectSpecial.PosEffectSpecialType == EWCGPosEffectSpecialType.RECORD_CACHE_POS && _caster != null && _caster.AI != null)
+				if (effectInfo.PosEffectSpecialType == EWCGPosEffectSpecialType.RECORD_CACHE_POS && _caster != null && _caster.AI != null)
 				{
 					_caster.AI.setCachePos(_targetPos);
 				}

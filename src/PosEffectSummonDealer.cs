@@ -20,33 +20,33 @@ public class PosEffectSummonDealer : WCGPosEffectDealer
 
 	public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGPosEffectSummon wcgposEffectSummon = _effectInfo as WCGPosEffectSummon;
-		if (wcgposEffectSummon == null)
+		WCGPosEffectSummon effectInfo = _effectInfo as WCGPosEffectSummon;
+		if (effectInfo == null)
 		{
 			return;
 		}
-		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(wcgposEffectSummon.ActorID);
+		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(effectInfo.ActorID);
 		if (@ref == null)
 		{
-			Debug.LogError("配置角色不存在 id: " + wcgposEffectSummon.ActorID);
+			Debug.LogError("配置角色不存在 id: " + effectInfo.ActorID);
 			return;
 		}
 		WCGBattleTeam belongTeam = _caster.BelongTeam;
 		if (@ref.actor_type == EWCGActorType.BUILDING || @ref.ignore_collide)
 		{
 			// This branch creates the actor by ID at the target position itself.
-			_battleMgr.CreateActor(_targetPos, belongTeam, wcgposEffectSummon.ActorID, wcgposEffectSummon.Level, null, _caster, EWCGActorOpState.DEFENCE, _timeline);
+			_battleMgr.CreateActor(_targetPos, belongTeam, effectInfo.ActorID, effectInfo.Level, null, _caster, EWCGActorOpState.DEFENCE, _timeline);
 			return;
 		}
 		// For colliding units the position comes only from PosX and PosZ, evaluated with the
 		// caster as both caster and target; _targetPos is not used.
-		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _caster, wcgposEffectSummon.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _caster, wcgposEffectSummon.PosZ, _variableInfo, _timeline)));
+		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _caster, effectInfo.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _caster, effectInfo.PosZ, _variableInfo, _timeline)));
 		DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(_battleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
 		if (object.ReferenceEquals(null, dlmapPos))
 		{
 			Debug.LogError("Get Empty Point Err! pos: " + pos.ToString());
 			return;
 		}
-		_battleMgr.CreateActor(dlmapPos, belongTeam, @ref, wcgposEffectSummon.Level, null, _caster, EWCGActorOpState.DEFENCE, _timeline);
+		_battleMgr.CreateActor(dlmapPos, belongTeam, @ref, effectInfo.Level, null, _caster, EWCGActorOpState.DEFENCE, _timeline);
 	}
 }

@@ -20,7 +20,7 @@ public class ResetCd : EffectDealer
 
 	public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target, WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGEffectResetSkill wcgeffectResetSkill = _effectInfo as WCGEffectResetSkill;
-		effectTarget.SkillMgr.removeCD(wcgeffectResetSkill.CdGroupID);
+		WCGEffectResetSkill effectInfo = _effectInfo as WCGEffectResetSkill;
+		effectTarget.SkillMgr.removeCD(effectInfo.CdGroupID);
 	}
 }

@@ -20,10 +20,10 @@ public class ShowTutorialDealer : EffectDealer
 
 	public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target, WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGEffectShowTutorial wcgeffectShowTutorial = _effectInfo as WCGEffectShowTutorial;
-		_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance.showTutorial(wcgeffectShowTutorial.TutorialInfo);
+		WCGEffectShowTutorial effectInfo = _effectInfo as WCGEffectShowTutorial;
+		_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneTutorial>.instance.showTutorial(effectInfo.TutorialInfo);
 		// The pause comes after the tutorial is shown.
-		if (wcgeffectShowTutorial.isPause)
+		if (effectInfo.isPause)
 		{
 			_battleMgr.Pause();
 		}

@@ -21,11 +21,11 @@ public class TeamAddCardInBattle : EffectDealer
 
 	public override void DealEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, WCGActorLogic _target, WCGActorLogic effectTarget, _AWCGEffectInfo _effectInfo, bool _crit, bool _dodge, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGEffectTeamAddCardInBattle wcgeffectTeamAddCardInBattle = _effectInfo as WCGEffectTeamAddCardInBattle;
-		if (wcgeffectTeamAddCardInBattle == null)
+		WCGEffectTeamAddCardInBattle effectInfo = _effectInfo as WCGEffectTeamAddCardInBattle;
+		if (effectInfo == null)
 		{
 			return;
 		}
-		effectTarget.BelongTeam.addNewCard(wcgeffectTeamAddCardInBattle.cardID, wcgeffectTeamAddCardInBattle.cardLevel);
+		effectTarget.BelongTeam.addNewCard(effectInfo.cardID, effectInfo.cardLevel);
 	}
 }
