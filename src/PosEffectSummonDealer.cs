@@ -41,12 +41,12 @@ public class PosEffectSummonDealer : WCGPosEffectDealer
 		// For colliding units the position comes only from PosX and PosZ, evaluated with the
 		// caster as both caster and target; _targetPos is not used.
 		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _caster, effectInfo.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _caster, effectInfo.PosZ, _variableInfo, _timeline)));
-		DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(_battleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
-		if (object.ReferenceEquals(null, dlmapPos))
+		DLMapPos emptyPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(_battleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
+		if (object.ReferenceEquals(null, emptyPos))
 		{
 			Debug.LogError("Get Empty Point Err! pos: " + pos.ToString());
 			return;
 		}
-		_battleMgr.CreateActor(dlmapPos, belongTeam, @ref, effectInfo.Level, null, _caster, EWCGActorOpState.DEFENCE, _timeline);
+		_battleMgr.CreateActor(emptyPos, belongTeam, @ref, effectInfo.Level, null, _caster, EWCGActorOpState.DEFENCE, _timeline);
 	}
 }
