@@ -16,9 +16,9 @@ public class WCGEffectVariableInfo
 
 	public void addObj(EWCGEffectVariableType _type, float _value)
 	{
-		WCGEffectVariableObj wcgeffectVariableObj = WCGSingleton<WCGEffectVariableObjCache>.instance.popItem();
-		wcgeffectVariableObj.setInfo(_type, _value);
-		this._m_lObjList.Add(wcgeffectVariableObj);
+		WCGEffectVariableObj obj = WCGSingleton<WCGEffectVariableObjCache>.instance.popItem();
+		obj.setInfo(_type, _value);
+		this._m_lObjList.Add(obj);
 	}
 
 	/// <summary>
@@ -26,9 +26,9 @@ public class WCGEffectVariableInfo
 	/// </summary>
 	public void addInfo(WCGEffectVariableObj _obj)
 	{
-		WCGEffectVariableObj wcgeffectVariableObj = WCGSingleton<WCGEffectVariableObjCache>.instance.popItem();
-		wcgeffectVariableObj.setInfo(_obj);
-		this._m_lObjList.Add(wcgeffectVariableObj);
+		WCGEffectVariableObj obj = WCGSingleton<WCGEffectVariableObjCache>.instance.popItem();
+		obj.setInfo(_obj);
+		this._m_lObjList.Add(obj);
 	}
 
 	public void setInfo(WCGEffectVariableInfo _variableInfo)
@@ -100,17 +100,17 @@ public class WCGEffectVariableInfo
 	/// </summary>
 	public static WCGEffectVariableInfo fromBuffer(ALProtocolBuf _buf)
 	{
-		short num = _buf.getShort();
-		if (num <= 0)
+		short count = _buf.getShort();
+		if (count <= 0)
 		{
 			return null;
 		}
-		WCGEffectVariableInfo wcgeffectVariableInfo = WCGSingleton<WCGEffectVariableCache>.instance.popItem();
-		for (int i = 0; i < (int)num; i++)
+		WCGEffectVariableInfo info = WCGSingleton<WCGEffectVariableCache>.instance.popItem();
+		for (int i = 0; i < (int)count; i++)
 		{
-			wcgeffectVariableInfo.addObj((EWCGEffectVariableType)_buf.getShort(), _buf.getFloat());
+			info.addObj((EWCGEffectVariableType)_buf.getShort(), _buf.getFloat());
 		}
-		return wcgeffectVariableInfo;
+		return info;
 	}
 
 	private List<WCGEffectVariableObj> _m_lObjList;
