@@ -39,13 +39,13 @@ public class WCGPosEffectDealerMgr : WCGSingleton<WCGPosEffectDealerMgr>
 		{
 			return;
 		}
-		WCGPosEffectDealer wcgposEffectDealer = this.dealerList[(int)_effectInfo.effect_type];
-		if (wcgposEffectDealer == null)
+		WCGPosEffectDealer dealer = this.dealerList[(int)_effectInfo.effect_type];
+		if (dealer == null)
 		{
 			Debug.LogError("处理器没有注册:" + _effectInfo.effect_type);
 			return;
 		}
-		wcgposEffectDealer.DealPosEffect(_battleMgr, _caster, _targetPos, _effectInfo.effectInfo, _statistics, _variableInfo, _timeline);
+		dealer.DealPosEffect(_battleMgr, _caster, _targetPos, _effectInfo.effectInfo, _statistics, _variableInfo, _timeline);
 		// The log is written only after the dealer has run, and never for an unregistered type.
 		PosEffectLog.AddLog(_timeline, _caster, _targetPos, _effectInfo);
 	}
