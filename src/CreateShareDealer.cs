@@ -30,17 +30,17 @@ public class CreateShareDealer : EffectDealer
 		{
 			return;
 		}
-		WCGEffectCreateShare wcgeffectCreateShare = _effectInfo as WCGEffectCreateShare;
-		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.PosZ, _variableInfo, _timeline)));
-		int level = wcgeffectCreateShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectCreateShare.LevelVariable, _variableInfo, _timeline);
-		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(wcgeffectCreateShare.ActorID);
+		WCGEffectCreateShare effectInfo = _effectInfo as WCGEffectCreateShare;
+		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.PosZ, _variableInfo, _timeline)));
+		int level = effectInfo.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.LevelVariable, _variableInfo, _timeline);
+		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(effectInfo.ActorID);
 		if (@ref == null)
 		{
-			Debug.LogError("配置角色不存在 id: " + wcgeffectCreateShare.ActorID);
+			Debug.LogError("配置角色不存在 id: " + effectInfo.ActorID);
 			return;
 		}
 		// When count is zero or negative, nothing is created.
-		for (int i = 0; i < wcgeffectCreateShare.count; i++)
+		for (int i = 0; i < effectInfo.count; i++)
 		{
 			// Buildings and units that ignore collision are all stacked on the same position.
 			if (@ref.actor_type == EWCGActorType.BUILDING || @ref.ignore_collide)

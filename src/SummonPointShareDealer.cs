@@ -29,23 +29,23 @@ public class SummonPointShareDealer : EffectDealer
 		{
 			return;
 		}
-		WCGEffectSummonPointShare wcgeffectSummonPointShare = _effectInfo as WCGEffectSummonPointShare;
-		long actorID = WCGRaceRefObj.GetActorID(shareTeam.RaceObj, wcgeffectSummonPointShare.UnitType, wcgeffectSummonPointShare.ActorID);
+		WCGEffectSummonPointShare effectInfo = _effectInfo as WCGEffectSummonPointShare;
+		long actorID = WCGRaceRefObj.GetActorID(shareTeam.RaceObj, effectInfo.UnitType, effectInfo.ActorID);
 		if (actorID == 0L)
 		{
 			return;
 		}
 		// The point is looked up on the share team's battle map reference.
-		WCGPointObj point = shareTeam.BattleMgr.MapRef.getPoint(wcgeffectSummonPointShare.PointId);
+		WCGPointObj point = shareTeam.BattleMgr.MapRef.getPoint(effectInfo.PointId);
 		if (point == null)
 		{
-			Debug.LogError("Can not find point for Id: " + wcgeffectSummonPointShare.PointId);
+			Debug.LogError("Can not find point for Id: " + effectInfo.PointId);
 			return;
 		}
 		// The offsets are added to the point's coordinates; for example, a point at (10, 20) with
 		// offsets (2, -1) gives (12, 19).
-		DLMapPos pos = new DLMapPos(point.pos.x + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonPointShare.PosX, _variableInfo, _timeline)), point.pos.z + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonPointShare.PosZ, _variableInfo, _timeline)));
-		int level = wcgeffectSummonPointShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonPointShare.LevelVariable, _variableInfo, _timeline);
+		DLMapPos pos = new DLMapPos(point.pos.x + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.PosX, _variableInfo, _timeline)), point.pos.z + DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.PosZ, _variableInfo, _timeline)));
+		int level = effectInfo.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.LevelVariable, _variableInfo, _timeline);
 		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorID);
 		if (@ref == null)
 		{

@@ -31,18 +31,18 @@ public class SummonShareDealer : EffectDealer
 		{
 			return;
 		}
-		WCGEffectSummonShare wcgeffectSummonShare = _effectInfo as WCGEffectSummonShare;
+		WCGEffectSummonShare effectInfo = _effectInfo as WCGEffectSummonShare;
 		// An actor ID of 0 means nothing is resolved for the share team's race, so nothing is
 		// summoned.
-		long actorID = WCGRaceRefObj.GetActorID(shareTeam.RaceObj, wcgeffectSummonShare.UnitType, wcgeffectSummonShare.ActorID);
+		long actorID = WCGRaceRefObj.GetActorID(shareTeam.RaceObj, effectInfo.UnitType, effectInfo.ActorID);
 		if (actorID == 0L)
 		{
 			return;
 		}
-		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonShare.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonShare.PosZ, _variableInfo, _timeline)));
+		DLMapPos pos = new DLMapPos(DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.PosX, _variableInfo, _timeline)), DLCommon.toInt(WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.PosZ, _variableInfo, _timeline)));
 		// The level is the configured base plus a computed bonus, truncated to int; for example,
 		// base 3 plus a computed 1.8 gives 4.
-		int level = wcgeffectSummonShare.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, wcgeffectSummonShare.LevelVariable, _variableInfo, _timeline);
+		int level = effectInfo.Level + (int)WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(_caster, _target, effectInfo.LevelVariable, _variableInfo, _timeline);
 		WCGActorRefObj @ref = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(actorID);
 		if (@ref == null)
 		{
