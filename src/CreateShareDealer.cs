@@ -49,15 +49,15 @@ public class CreateShareDealer : EffectDealer
 			}
 			else
 			{
-				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(shareTeam.BattleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
-				if (object.ReferenceEquals(null, dlmapPos))
+				DLMapPos emptyPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(shareTeam.BattleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
+				if (object.ReferenceEquals(null, emptyPos))
 				{
 					Debug.LogError("Get Empty Point Err! pos: " + pos.ToString());
 					// The loop stops at the first failure, so any later copies are skipped, while
 					// copies already created stay.
 					break;
 				}
-				shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
+				shareTeam.BattleMgr.CreateActor(emptyPos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 			}
 		}
 	}

@@ -57,12 +57,12 @@ public class SummonPointShareDealer : EffectDealer
 			shareTeam.BattleMgr.CreateActor(pos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 			return;
 		}
-		DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(shareTeam.BattleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
-		if (object.ReferenceEquals(null, dlmapPos))
+		DLMapPos emptyPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(shareTeam.BattleMgr.Map, pos.x, pos.z, @ref.move_type, -1, -1);
+		if (object.ReferenceEquals(null, emptyPos))
 		{
 			Debug.LogError("Get Empty Point Err! pos: " + pos.ToString());
 			return;
 		}
-		shareTeam.BattleMgr.CreateActor(dlmapPos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
+		shareTeam.BattleMgr.CreateActor(emptyPos, shareTeam, @ref, level, null, null, EWCGActorOpState.DEFENCE, _timeline);
 	}
 }
