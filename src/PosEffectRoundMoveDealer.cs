@@ -21,14 +21,14 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 
 	public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGPosEffectRoundMove wcgposEffectRoundMove = _effectInfo as WCGPosEffectRoundMove;
+		WCGPosEffectRoundMove effectInfo = _effectInfo as WCGPosEffectRoundMove;
 		List<WCGPointInfo> pathList = _battleMgr.popNewPointList();
 		List<WCGActorLogic> rangeActors = _battleMgr.popNewActorList();
 		List<WCGActorLogic> pushActors = _battleMgr.popNewActorList();
 		try
 		{
 			// The range is divided by 100 before the search; for example, 550 searches within 5.
-			_AWCGGStageBattle.instance.BattleMgr.areaMgr.getActorList(_targetPos, wcgposEffectRoundMove.searchTargetRange / 100, rangeActors);
+			_AWCGGStageBattle.instance.BattleMgr.areaMgr.getActorList(_targetPos, effectInfo.searchTargetRange / 100, rangeActors);
 			WCGActorLogic wcgactorLogic = null;
 			for (int i = 0; i < rangeActors.Count; i++)
 			{
@@ -41,11 +41,11 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 						{
 							// A weight of 0 or less is never moved, and neither is a weight above
 							// moveWeight.
-							if (wcgactorLogic.weight > 0 && wcgactorLogic.weight <= wcgposEffectRoundMove.moveWeight)
+							if (wcgactorLogic.weight > 0 && wcgactorLogic.weight <= effectInfo.moveWeight)
 							{
-								if (WCGBattleCommon.IsRelationship(_caster, wcgactorLogic, wcgposEffectRoundMove.relationValue))
+								if (WCGBattleCommon.IsRelationship(_caster, wcgactorLogic, effectInfo.relationValue))
 								{
-									if (wcgposEffectRoundMove.WCGBothConditionGroupObj == null || WCGSingleton<WCGBothConditionDealerMgr>.instance.IsEnable(_caster, wcgactorLogic, wcgposEffectRoundMove.WCGBothConditionGroupObj, _timeline))
+									if (effectInfo.WCGBothConditionGroupObj == null || WCGSingleton<WCGBothConditionDealerMgr>.instance.IsEnable(_caster, wcgactorLogic, effectInfo.WCGBothConditionGroupObj, _timeline))
 									{
 										pushActors.Add(wcgactorLogic);
 									}
@@ -60,12 +60,12 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 			float disFromCenter = 0f;
 			for (int j = 0; j < pushActors.Count; j++)
 			{
-				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter(_AWCGGStageBattle.instance.BattleMgr.Map, _targetPos, pushActors[j], wcgposEffectRoundMove.moveWeight, wcgposEffectRoundMove.moveDistance / 100f, wcgposEffectRoundMove.maxMovDis, pathList, out disFromCenter);
+				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter(_AWCGGStageBattle.instance.BattleMgr.Map, _targetPos, pushActors[j], effectInfo.moveWeight, effectInfo.moveDistance / 100f, effectInfo.maxMovDis, pathList, out disFromCenter);
 				if (!object.ReferenceEquals(null, dlmapPos))
 				{
 					// The knock time is the distance moved times 100000 divided by moveSpeed; for
 					// example, 2.0 at speed 500 gives 400.
-					pushActors[j].KnockTo(dlmapPos, pathList, (int)(disFromCenter * 100000f / wcgposEffectRoundMove.moveSpeed), _timeline);
+					pushActors[j].KnockTo(dlmapPos, pathList, (int)(disFromCenter * 100000f / effectInfo.moveSpeed), _timeline);
 				}
 			}
 		}

@@ -22,7 +22,7 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 
 	public override void DealPosEffect(WCGBattleMgr _battleMgr, WCGActorLogic _caster, DLMapPos _targetPos, _AWCGPosEffectInfo _effectInfo, bool _statistics, WCGEffectVariableInfo _variableInfo, long _timeline)
 	{
-		WCGPosEffectTeleport wcgposEffectTeleport = _effectInfo as WCGPosEffectTeleport;
+		WCGPosEffectTeleport effectInfo = _effectInfo as WCGPosEffectTeleport;
 		if (_caster == null)
 		{
 			return;
@@ -41,7 +41,7 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 		{
 			// This uses the same rounding as TeleportDealer: the offset in hundredths, with ±30
 			// added before dividing by 100.
-			int offset = dx * wcgposEffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			int offset = dx * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
 				dlmapPos.x = _targetPos.x + (offset + 30) / 100;
@@ -50,7 +50,7 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 			{
 				dlmapPos.x = _targetPos.x + (offset - 30) / 100;
 			}
-			offset = dz * wcgposEffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			offset = dz * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
 				dlmapPos.z = _targetPos.z + (offset + 30) / 100;
@@ -63,13 +63,13 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 		List<WCGPointInfo> list = _battleMgr.popNewPointList();
 		try
 		{
-			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _caster, wcgposEffectTeleport.moveWeight, dlmapPos, DLMapPos.zero, list))
+			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _caster, effectInfo.moveWeight, dlmapPos, DLMapPos.zero, list))
 			{
 				list.Clear();
 			}
 			else
 			{
-				_caster.TeleportTo(dlmapPos, list, wcgposEffectTeleport.knockMoveTimeMS, _timeline);
+				_caster.TeleportTo(dlmapPos, list, effectInfo.knockMoveTimeMS, _timeline);
 			}
 		}
 		finally

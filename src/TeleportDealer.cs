@@ -27,8 +27,8 @@ public class TeleportDealer : EffectDealer
 		{
 			return;
 		}
-		WCGEffectTeleport wcgeffectTeleport = _effectInfo as WCGEffectTeleport;
-		WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, wcgeffectTeleport.teleportTargetType);
+		WCGEffectTeleport effectInfo = _effectInfo as WCGEffectTeleport;
+		WCGActorLogic target = WCGBattleCommon.GetTarget(_caster, _target, effectInfo.teleportTargetType);
 		if (_effectTarget == null || target == null)
 		{
 			return;
@@ -50,7 +50,7 @@ public class TeleportDealer : EffectDealer
 			// moveDis is split across axes by the share of Manhattan distance, then divided by 100
 			// with ±30 added so the sign sets the rounding direction. For example, dx=3, dz=1,
 			// moveDis=400 gives 300, so x moves by (300+30)/100 = 3.
-			int offset = dx * wcgeffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			int offset = dx * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
 				dlmapPos.x = targetCenterPos.x + (offset + 30) / 100;
@@ -59,7 +59,7 @@ public class TeleportDealer : EffectDealer
 			{
 				dlmapPos.x = targetCenterPos.x + (offset - 30) / 100;
 			}
-			offset = dz * wcgeffectTeleport.moveDis / (Math.Abs(dx) + Math.Abs(dz));
+			offset = dz * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
 				dlmapPos.z = targetCenterPos.z + (offset + 30) / 100;
@@ -73,14 +73,14 @@ public class TeleportDealer : EffectDealer
 		List<WCGPointInfo> list = _battleMgr.popNewPointList();
 		try
 		{
-			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _effectTarget, wcgeffectTeleport.moveWeight, dlmapPos, DLMapPos.zero, list))
+			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _effectTarget, effectInfo.moveWeight, dlmapPos, DLMapPos.zero, list))
 			{
 				// When the push fails, the path is discarded and the target is not moved.
 				list.Clear();
 			}
 			else
 			{
-				_effectTarget.TeleportTo(dlmapPos, list, wcgeffectTeleport.knockMoveTimeMS, _timeline);
+				_effectTarget.TeleportTo(dlmapPos, list, effectInfo.knockMoveTimeMS, _timeline);
 			}
 		}
 		finally
