@@ -30,12 +30,12 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 		DLMapPos centerPos = _caster.CenterPos;
 		int dx = _targetPos.x - centerPos.x;
 		int dz = _targetPos.z - centerPos.z;
-		DLMapPos dlmapPos = new DLMapPos();
+		DLMapPos destPos = new DLMapPos();
 		// When the caster already stands on the target, the destination is the caster's own
 		// centre.
 		if (dx == 0 && dz == 0)
 		{
-			dlmapPos.set(centerPos);
+			destPos.set(centerPos);
 		}
 		else
 		{
@@ -44,32 +44,32 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 			int offset = dx * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
-				dlmapPos.x = _targetPos.x + (offset + 30) / 100;
+				destPos.x = _targetPos.x + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.x = _targetPos.x + (offset - 30) / 100;
+				destPos.x = _targetPos.x + (offset - 30) / 100;
 			}
 			offset = dz * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
-				dlmapPos.z = _targetPos.z + (offset + 30) / 100;
+				destPos.z = _targetPos.z + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.z = _targetPos.z + (offset - 30) / 100;
+				destPos.z = _targetPos.z + (offset - 30) / 100;
 			}
 		}
 		List<WCGPointInfo> list = _battleMgr.popNewPointList();
 		try
 		{
-			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _caster, effectInfo.moveWeight, dlmapPos, DLMapPos.zero, list))
+			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _caster, effectInfo.moveWeight, destPos, DLMapPos.zero, list))
 			{
 				list.Clear();
 			}
 			else
 			{
-				_caster.TeleportTo(dlmapPos, list, effectInfo.knockMoveTimeMS, _timeline);
+				_caster.TeleportTo(destPos, list, effectInfo.knockMoveTimeMS, _timeline);
 			}
 		}
 		finally

@@ -38,12 +38,12 @@ public class TeleportDealer : EffectDealer
 		// The offsets use the direction from the effect target to the chosen target.
 		int dx = targetCenterPos.x - centerPos.x;
 		int dz = targetCenterPos.z - centerPos.z;
-		DLMapPos dlmapPos = new DLMapPos();
+		DLMapPos destPos = new DLMapPos();
 		// When the two centres coincide, the direction is undefined, so the destination is the
 		// effect target's own centre.
 		if (dx == 0 && dz == 0)
 		{
-			dlmapPos.set(centerPos);
+			destPos.set(centerPos);
 		}
 		else
 		{
@@ -53,34 +53,34 @@ public class TeleportDealer : EffectDealer
 			int offset = dx * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
-				dlmapPos.x = targetCenterPos.x + (offset + 30) / 100;
+				destPos.x = targetCenterPos.x + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.x = targetCenterPos.x + (offset - 30) / 100;
+				destPos.x = targetCenterPos.x + (offset - 30) / 100;
 			}
 			offset = dz * effectInfo.moveDis / (Math.Abs(dx) + Math.Abs(dz));
 			if (offset > 0)
 			{
-				dlmapPos.z = targetCenterPos.z + (offset + 30) / 100;
+				destPos.z = targetCenterPos.z + (offset + 30) / 100;
 			}
 			else
 			{
-				dlmapPos.z = targetCenterPos.z + (offset - 30) / 100;
+				destPos.z = targetCenterPos.z + (offset - 30) / 100;
 			}
 		}
 		// The pooled list is always returned in finally, even if pushing or teleporting throws.
 		List<WCGPointInfo> list = _battleMgr.popNewPointList();
 		try
 		{
-			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _effectTarget, effectInfo.moveWeight, dlmapPos, DLMapPos.zero, list))
+			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _effectTarget, effectInfo.moveWeight, destPos, DLMapPos.zero, list))
 			{
 				// When the push fails, the path is discarded and the target is not moved.
 				list.Clear();
 			}
 			else
 			{
-				_effectTarget.TeleportTo(dlmapPos, list, effectInfo.knockMoveTimeMS, _timeline);
+				_effectTarget.TeleportTo(destPos, list, effectInfo.knockMoveTimeMS, _timeline);
 			}
 		}
 		finally
