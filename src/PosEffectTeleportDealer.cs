@@ -60,21 +60,21 @@ public class PosEffectTeleportDealer : WCGPosEffectDealer
 				destPos.z = _targetPos.z + (offset - 30) / 100;
 			}
 		}
-		List<WCGPointInfo> list = _battleMgr.popNewPointList();
+		List<WCGPointInfo> pathList = _battleMgr.popNewPointList();
 		try
 		{
-			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _caster, effectInfo.moveWeight, destPos, DLMapPos.zero, list))
+			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _caster, effectInfo.moveWeight, destPos, DLMapPos.zero, pathList))
 			{
-				list.Clear();
+				pathList.Clear();
 			}
 			else
 			{
-				_caster.TeleportTo(destPos, list, effectInfo.knockMoveTimeMS, _timeline);
+				_caster.TeleportTo(destPos, pathList, effectInfo.knockMoveTimeMS, _timeline);
 			}
 		}
 		finally
 		{
-			_battleMgr.pushBackPointList(list);
+			_battleMgr.pushBackPointList(pathList);
 		}
 	}
 }

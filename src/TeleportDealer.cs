@@ -70,22 +70,22 @@ public class TeleportDealer : EffectDealer
 			}
 		}
 		// The pooled list is always returned in finally, even if pushing or teleporting throws.
-		List<WCGPointInfo> list = _battleMgr.popNewPointList();
+		List<WCGPointInfo> pathList = _battleMgr.popNewPointList();
 		try
 		{
-			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _effectTarget, effectInfo.moveWeight, destPos, DLMapPos.zero, list))
+			if (!WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.PushActor(_battleMgr.Map, _effectTarget, effectInfo.moveWeight, destPos, DLMapPos.zero, pathList))
 			{
 				// When the push fails, the path is discarded and the target is not moved.
-				list.Clear();
+				pathList.Clear();
 			}
 			else
 			{
-				_effectTarget.TeleportTo(destPos, list, effectInfo.knockMoveTimeMS, _timeline);
+				_effectTarget.TeleportTo(destPos, pathList, effectInfo.knockMoveTimeMS, _timeline);
 			}
 		}
 		finally
 		{
-			_battleMgr.pushBackPointList(list);
+			_battleMgr.pushBackPointList(pathList);
 		}
 	}
 }
