@@ -29,25 +29,25 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 		{
 			// The range is divided by 100 before the search; for example, 550 searches within 5.
 			_AWCGGStageBattle.instance.BattleMgr.areaMgr.getActorList(_targetPos, effectInfo.searchTargetRange / 100, rangeActors);
-			WCGActorLogic wcgactorLogic = null;
+			WCGActorLogic actor = null;
 			for (int i = 0; i < rangeActors.Count; i++)
 			{
-				wcgactorLogic = rangeActors[i];
-				if (wcgactorLogic != null)
+				actor = rangeActors[i];
+				if (actor != null)
 				{
-					if (!wcgactorLogic.CannotSelect())
+					if (!actor.CannotSelect())
 					{
-						if (wcgactorLogic.ActorRef.actor_type != EWCGActorType.BUILDING)
+						if (actor.ActorRef.actor_type != EWCGActorType.BUILDING)
 						{
 							// A weight of 0 or less is never moved, and neither is a weight above
 							// moveWeight.
-							if (wcgactorLogic.weight > 0 && wcgactorLogic.weight <= effectInfo.moveWeight)
+							if (actor.weight > 0 && actor.weight <= effectInfo.moveWeight)
 							{
-								if (WCGBattleCommon.IsRelationship(_caster, wcgactorLogic, effectInfo.relationValue))
+								if (WCGBattleCommon.IsRelationship(_caster, actor, effectInfo.relationValue))
 								{
-									if (effectInfo.WCGBothConditionGroupObj == null || WCGSingleton<WCGBothConditionDealerMgr>.instance.IsEnable(_caster, wcgactorLogic, effectInfo.WCGBothConditionGroupObj, _timeline))
+									if (effectInfo.WCGBothConditionGroupObj == null || WCGSingleton<WCGBothConditionDealerMgr>.instance.IsEnable(_caster, actor, effectInfo.WCGBothConditionGroupObj, _timeline))
 									{
-										pushActors.Add(wcgactorLogic);
+										pushActors.Add(actor);
 									}
 								}
 							}
@@ -60,12 +60,12 @@ public class PosEffectRoundMoveDealer : WCGPosEffectDealer
 			float disFromCenter = 0f;
 			for (int j = 0; j < pushActors.Count; j++)
 			{
-				DLMapPos dlmapPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter(_AWCGGStageBattle.instance.BattleMgr.Map, _targetPos, pushActors[j], effectInfo.moveWeight, effectInfo.moveDistance / 100f, effectInfo.maxMovDis, pathList, out disFromCenter);
-				if (!object.ReferenceEquals(null, dlmapPos))
+				DLMapPos centerPushPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.CenterPushActorDisFromCenter(_AWCGGStageBattle.instance.BattleMgr.Map, _targetPos, pushActors[j], effectInfo.moveWeight, effectInfo.moveDistance / 100f, effectInfo.maxMovDis, pathList, out disFromCenter);
+				if (!object.ReferenceEquals(null, centerPushPos))
 				{
 					// The knock time is the distance moved times 100000 divided by moveSpeed; for
 					// example, 2.0 at speed 500 gives 400.
-					pushActors[j].KnockTo(dlmapPos, pathList, (int)(disFromCenter * 100000f / effectInfo.moveSpeed), _timeline);
+					pushActors[j].KnockTo(centerPushPos, pathList, (int)(disFromCenter * 100000f / effectInfo.moveSpeed), _timeline);
 				}
 			}
 		}
