@@ -231,26 +231,26 @@ public class BuffObj
 			return;
 		}
 		WCGBUGGLayerSFXIdObj relationSfx = this.BuffRefObj.sfx_id.getRelationSfx(this._m_sCaster.GroupType, this._m_iLayers);
-		WCGPlaySfxMgr.WCGPlayerSfxObj wCGPlayerSfxObj = null;
+		WCGPlaySfxMgr.WCGPlayerSfxObj sfxObj = null;
 		// Old effects are discarded before new ones play, because the chosen set depends on caster
 		// group and current layers.
 		this.clearAllSfx();
 		if (relationSfx != null && relationSfx.sfxIdList.Count > 0)
 		{
-			WCGSfxRefObj wCGSfxRefObj = null;
+			WCGSfxRefObj sfxRef = null;
 			for (int i = 0; i < relationSfx.sfxIdList.Count; i++)
 			{
 				if (this._m_sSfxObj == null)
 				{
 					this._m_sSfxObj = new List<WCGPlaySfxMgr.WCGPlayerSfxObj>();
 				}
-				wCGSfxRefObj = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(relationSfx.sfxIdList[i]);
-				if (wCGSfxRefObj != null)
+				sfxRef = WCGSingleton<WCGRefCoreMgr>.instance.sfxMap.getRef(relationSfx.sfxIdList[i]);
+				if (sfxRef != null)
 				{
-					wCGPlayerSfxObj = _AWCGGStageBattle.instance.BattleMgr.SfxMgr.PlaySfx(this._m_sCaster, this._m_sBuffMgr.Actor, wCGSfxRefObj);
-					if (wCGPlayerSfxObj != null)
+					sfxObj = _AWCGGStageBattle.instance.BattleMgr.SfxMgr.PlaySfx(this._m_sCaster, this._m_sBuffMgr.Actor, sfxRef);
+					if (sfxObj != null)
 					{
-						this._m_sSfxObj.Add(wCGPlayerSfxObj);
+						this._m_sSfxObj.Add(sfxObj);
 					}
 				}
 			}
