@@ -353,8 +353,8 @@ public class BuffObj
 		}
 		for (int i = 0; i < this.BuffRefObj.addtion_skill_list.Count; i++)
 		{
-			WCGActorSkill wCGActorSkill = this.BuffRefObj.addtion_skill_list[i];
-			this._m_sBuffMgr.Actor.SkillMgr.RemoveSkill(wCGActorSkill.skillId, wCGActorSkill.level);
+			WCGActorSkill skill = this.BuffRefObj.addtion_skill_list[i];
+			this._m_sBuffMgr.Actor.SkillMgr.RemoveSkill(skill.skillId, skill.level);
 		}
 		// The view is cleared through the action queue, while the caster reference below is
 		// released right away.
