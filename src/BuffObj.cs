@@ -388,19 +388,19 @@ public class BuffObj
 
 	public ZALSALIO_010_002_Iner_ActorBufInfo toBuffInfo()
 	{
-		ZALSALIO_010_002_Iner_ActorBufInfo zalsaLio_010_002_Iner_ActorBufInfo = new ZALSALIO_010_002_Iner_ActorBufInfo();
-		zalsaLio_010_002_Iner_ActorBufInfo.setSerialize(this._m_lSerialize);
-		zalsaLio_010_002_Iner_ActorBufInfo.setBufId(this._m_sBuffRef.id);
-		zalsaLio_010_002_Iner_ActorBufInfo.setCasterSid((this._m_sCaster != null) ? this._m_sCaster.Sid : 0L);
-		zalsaLio_010_002_Iner_ActorBufInfo.setCurrentTime(this._m_lCurrentTime);
-		zalsaLio_010_002_Iner_ActorBufInfo.setDurationTime(this._m_lDurationTime);
-		zalsaLio_010_002_Iner_ActorBufInfo.setIntervalTime(this._m_lIntervalTime);
-		zalsaLio_010_002_Iner_ActorBufInfo.setIntervalCount(this._m_iIntervalCount);
-		zalsaLio_010_002_Iner_ActorBufInfo.setTriggerCount(this._m_iTriggerCount);
-		zalsaLio_010_002_Iner_ActorBufInfo.setLayer(this._m_iLayers);
-		zalsaLio_010_002_Iner_ActorBufInfo.setShield(this._m_lShield);
-		zalsaLio_010_002_Iner_ActorBufInfo.setParryCount(this._m_iParryCount);
-		return zalsaLio_010_002_Iner_ActorBufInfo;
+		ZALSALIO_010_002_Iner_ActorBufInfo buffInfo = new ZALSALIO_010_002_Iner_ActorBufInfo();
+		buffInfo.setSerialize(this._m_lSerialize);
+		buffInfo.setBufId(this._m_sBuffRef.id);
+		buffInfo.setCasterSid((this._m_sCaster != null) ? this._m_sCaster.Sid : 0L);
+		buffInfo.setCurrentTime(this._m_lCurrentTime);
+		buffInfo.setDurationTime(this._m_lDurationTime);
+		buffInfo.setIntervalTime(this._m_lIntervalTime);
+		buffInfo.setIntervalCount(this._m_iIntervalCount);
+		buffInfo.setTriggerCount(this._m_iTriggerCount);
+		buffInfo.setLayer(this._m_iLayers);
+		buffInfo.setShield(this._m_lShield);
+		buffInfo.setParryCount(this._m_iParryCount);
+		return buffInfo;
 	}
 
 	public void fromBuffInfo(ZALSALIO_010_002_Iner_ActorBufInfo _info)
