@@ -63,17 +63,17 @@ public class WCGActorFollowSfxMgr
 		{
 			return;
 		}
-		WCGPlaySfxMgr.WCGPlayerSfxObj wCGPlayerSfxObj = null;
+		WCGPlaySfxMgr.WCGPlayerSfxObj sfxObj = null;
 		// The list is swapped out before discarding, so any removeSfx calls made during discard
 		// act on the new empty list and not on the one being walked.
 		List<WCGPlaySfxMgr.WCGPlayerSfxObj> lActorFollowSfxList = this._m_lActorFollowSfxList;
 		this._m_lActorFollowSfxList = new List<WCGPlaySfxMgr.WCGPlayerSfxObj>();
 		for (int i = 0; i < lActorFollowSfxList.Count; i++)
 		{
-			wCGPlayerSfxObj = lActorFollowSfxList[i];
-			if (wCGPlayerSfxObj != null)
+			sfxObj = lActorFollowSfxList[i];
+			if (sfxObj != null)
 			{
-				wCGPlayerSfxObj.forceDiscard();
+				sfxObj.forceDiscard();
 			}
 		}
 		lActorFollowSfxList.Clear();
@@ -107,13 +107,13 @@ public class WCGActorFollowSfxMgr
 		{
 			return;
 		}
-		WCGPlaySfxMgr.WCGPlayerSfxObj wCGPlayerSfxObj = null;
+		WCGPlaySfxMgr.WCGPlayerSfxObj sfxObj = null;
 		for (int i = 0; i < this._m_lActorFollowSfxList.Count; i++)
 		{
-			wCGPlayerSfxObj = this._m_lActorFollowSfxList[i];
-			if (wCGPlayerSfxObj != null)
+			sfxObj = this._m_lActorFollowSfxList[i];
+			if (sfxObj != null)
 			{
-				wCGPlayerSfxObj.setLayer(_layer);
+				sfxObj.setLayer(_layer);
 			}
 		}
 	}
