@@ -123,23 +123,23 @@ public class WCGLSSubDealer_001_002_EnterGameRes : WCGSubDealer<WCGLS2GC.p001_Ba
 	{
 		UnityEngine.Debug.Log("通用资源加载完毕后加载通用assetbundle");
 		UnityEngine.Shader.WarmupAllShaders();
-		GarvaFen.ALStepCounter aLStepCounter = new GarvaFen.ALStepCounter();
-		aLStepCounter.chgTotalStepCount(WCGGameCommonInfo.instance.obj.commonAssetBundlePathList.Count + 2);
-		aLStepCounter.regAllDoneDelegate(WCGGSClientListener.loginStepCounter.addDoneStepCount);
-		aLStepCounter.regAllDoneDelegate(WCGGSClientListener.onLocalResLoadOver);
+		GarvaFen.ALStepCounter stepCounter = new GarvaFen.ALStepCounter();
+		stepCounter.chgTotalStepCount(WCGGameCommonInfo.instance.obj.commonAssetBundlePathList.Count + 2);
+		stepCounter.regAllDoneDelegate(WCGGSClientListener.loginStepCounter.addDoneStepCount);
+		stepCounter.regAllDoneDelegate(WCGGSClientListener.onLocalResLoadOver);
 		for (int i = 0; i < WCGGameCommonInfo.instance.obj.commonAssetBundlePathList.Count; i++) {
 			WCGGameResCore.instance.loadAsset(WCGGameCommonInfo.instance.obj.commonAssetBundlePathList[i], delegate(bool _isSuc, GarvaFen.ALAssetBundleObj _assetObj)
 			{
 				if (!_isSuc || _assetObj == null) {
-					aLStepCounter.addDoneStepCount();
+					stepCounter.addDoneStepCount();
 				}
 				else {
 					_assetObj.staticAssetBundle();
-					aLStepCounter.addDoneStepCount();
+					stepCounter.addDoneStepCount();
 				}
 			}, null);
 		}
-		WCGSingleton<WCGRefCoreMgr>.instance.InitAllRefCore(aLStepCounter.addDoneStepCount);
-		WCGLanguageSqlite.instance.initDB(aLStepCounter.addDoneStepCount);
+		WCGSingleton<WCGRefCoreMgr>.instance.InitAllRefCore(stepCounter.addDoneStepCount);
+		WCGLanguageSqlite.instance.initDB(stepCounter.addDoneStepCount);
 	}
 }
