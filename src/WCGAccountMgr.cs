@@ -129,14 +129,14 @@ public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
 		if (_userName == null) {
 			return null;
 		}
-		WCGAccountInfo wCGAccountInfo = null;
+		WCGAccountInfo accountInfo = null;
 		for (int i = 0; i < _m_lAccountList.Count; i++) {
-			wCGAccountInfo = _m_lAccountList[i];
-			if (wCGAccountInfo == null) {
+			accountInfo = _m_lAccountList[i];
+			if (accountInfo == null) {
 				continue;
 			}
-			if (wCGAccountInfo.userName.Equals(_userName)) {
-				return wCGAccountInfo;
+			if (accountInfo.userName.Equals(_userName)) {
+				return accountInfo;
 			}
 		}
 		return null;
@@ -152,13 +152,13 @@ public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
 
 	protected bool _removeUser(string _username)
 	{
-		WCGAccountInfo wCGAccountInfo = null;
+		WCGAccountInfo accountInfo = null;
 		for (int i = 0; i < _m_lAccountList.Count; i++) {
-			wCGAccountInfo = _m_lAccountList[i];
-			if (wCGAccountInfo == null) {
+			accountInfo = _m_lAccountList[i];
+			if (accountInfo == null) {
 				continue;
 			}
-			if (wCGAccountInfo.userName.Equals(_username)) {
+			if (accountInfo.userName.Equals(_username)) {
 				_m_lAccountList.RemoveAt(i);
 				return true;
 			}
@@ -171,15 +171,15 @@ public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
 		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 		System.Text.StringBuilder stringBuilder2 = new System.Text.StringBuilder();
 		System.Text.StringBuilder stringBuilder3 = new System.Text.StringBuilder();
-		WCGAccountInfo wCGAccountInfo = null;
+		WCGAccountInfo accountInfo = null;
 		for (int i = 0; i < _m_lAccountList.Count; i++) {
-			wCGAccountInfo = _m_lAccountList[i];
-			if (wCGAccountInfo == null) {
+			accountInfo = _m_lAccountList[i];
+			if (accountInfo == null) {
 				continue;
 			}
-			stringBuilder.AppendLine(wCGAccountInfo.userName);
-			stringBuilder2.AppendLine(wCGAccountInfo.password);
-			stringBuilder3.AppendLine(wCGAccountInfo.customMsg);
+			stringBuilder.AppendLine(accountInfo.userName);
+			stringBuilder2.AppendLine(accountInfo.password);
+			stringBuilder3.AppendLine(accountInfo.customMsg);
 		}
 		RecordAccount = stringBuilder.ToString();
 		RecordPsw = stringBuilder2.ToString();
