@@ -77,11 +77,11 @@ public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
 		}
 		_m_bIsInited = true;
 		_m_lAccountList.Clear();
-		System.IO.StringReader stringReader = new System.IO.StringReader(RecordAccount);
-		System.IO.StringReader stringReader2 = new System.IO.StringReader(RecordPsw);
-		System.IO.StringReader stringReader3 = new System.IO.StringReader(RecordCustomMsg);
-		while (stringReader.Peek() > 0 && stringReader2.Peek() > 0) {
-			_addUser(stringReader.ReadLine(), stringReader2.ReadLine(), stringReader3.ReadLine());
+		System.IO.StringReader accountReader = new System.IO.StringReader(RecordAccount);
+		System.IO.StringReader pswReader = new System.IO.StringReader(RecordPsw);
+		System.IO.StringReader customMsgReader = new System.IO.StringReader(RecordCustomMsg);
+		while (accountReader.Peek() > 0 && pswReader.Peek() > 0) {
+			_addUser(accountReader.ReadLine(), pswReader.ReadLine(), customMsgReader.ReadLine());
 		}
 		if (UnityEngine.PlayerPrefs.HasKey("MJUser")) {
 			User = UnityEngine.PlayerPrefs.GetString("MJUser");
@@ -168,21 +168,21 @@ public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
 
 	protected void _saveData()
 	{
-		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-		System.Text.StringBuilder stringBuilder2 = new System.Text.StringBuilder();
-		System.Text.StringBuilder stringBuilder3 = new System.Text.StringBuilder();
+		System.Text.StringBuilder accountBuilder = new System.Text.StringBuilder();
+		System.Text.StringBuilder pswBuilder = new System.Text.StringBuilder();
+		System.Text.StringBuilder customMsgBuilder = new System.Text.StringBuilder();
 		WCGAccountInfo accountInfo = null;
 		for (int i = 0; i < _m_lAccountList.Count; i++) {
 			accountInfo = _m_lAccountList[i];
 			if (accountInfo == null) {
 				continue;
 			}
-			stringBuilder.AppendLine(accountInfo.userName);
-			stringBuilder2.AppendLine(accountInfo.password);
-			stringBuilder3.AppendLine(accountInfo.customMsg);
+			accountBuilder.AppendLine(accountInfo.userName);
+			pswBuilder.AppendLine(accountInfo.password);
+			customMsgBuilder.AppendLine(accountInfo.customMsg);
 		}
-		RecordAccount = stringBuilder.ToString();
-		RecordPsw = stringBuilder2.ToString();
-		RecordCustomMsg = stringBuilder3.ToString();
+		RecordAccount = accountBuilder.ToString();
+		RecordPsw = pswBuilder.ToString();
+		RecordCustomMsg = customMsgBuilder.ToString();
 	}
 }
