@@ -131,8 +131,8 @@ public class WCGGGUIWndGuildInfo : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildInfo>
         // the next show picks the following one.
         if (noticeList.Count > 0)
         {
-            WCGGuildDonateLogNotice wCGGuildDonateLogNotice = noticeList[0];
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueGuildDonateNoticeNode(wCGGuildDonateLogNotice));
+            WCGGuildDonateLogNotice notice = noticeList[0];
+            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIWndQueueGuildDonateNoticeNode(notice));
             noticeList.RemoveAt(0);
         }
     }
