@@ -83,8 +83,8 @@ public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
 		while (accountReader.Peek() > 0 && pswReader.Peek() > 0) {
 			_addUser(accountReader.ReadLine(), pswReader.ReadLine(), customMsgReader.ReadLine());
 		}
-		if (UnityEngine.PlayerPrefs.HasKey("MJUser")) {
-			User = UnityEngine.PlayerPrefs.GetString("MJUser");
+		if (UnityEngine.PlayerPrefs.HasKey(LocalKey_MJUser)) {
+			User = UnityEngine.PlayerPrefs.GetString(LocalKey_MJUser);
 		}
 	}
 
@@ -104,7 +104,7 @@ public class WCGAccountMgr : WCGSingleton<WCGAccountMgr>
 	public void setCurUseUser(string _user)
 	{
 		User = _user;
-		UnityEngine.PlayerPrefs.SetString("MJUser", _user);
+		UnityEngine.PlayerPrefs.SetString(LocalKey_MJUser, _user);
 	}
 
 	public void DeleteUser(string _user)
