@@ -56,7 +56,7 @@ public class WCGGGUIWndCommonSliderInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCommo
         ALUGUICommon.setSliderScale(wnd.sldValue, _m_fCurValue);
         ALUGUICommon.setLabelTxt(wnd.txtValue, _showCurValue + "/" + _showMaxValue);
         ALUGUICommon.setGameObjEnable(wnd.goShowMaxNoTouch, _m_fCurValue < 1);
-        ALUGUICommon.setGameObjEnable(wnd.goShowMaxNoTouch, _m_fCurValue == 1);
+        ALUGUICommon.setGameObjEnable(wnd.goShowMaxTouch, _m_fCurValue == 1);
     }
 
     public void setSlideInfo(long _curValue, long _maxValue)

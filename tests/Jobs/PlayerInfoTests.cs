@@ -162,9 +162,23 @@ namespace Tests.Jobs
             GameStart.login("other_info_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGGUISceneMain.instance.isInited && WCGGGUIWndMainTopBar.instance.isShow));
             // The own details, as the player info window's icon opens them: the rename and head buttons, no guild member's kick or set master
-            WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueuePlayerDetailsNode());
-            Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetails.instance.isShow));
-            WCGGGUIMonoPlayerDetailsTopBar bar = WCGGGUIWndPlayerDetails.instance.wnd.topBar;
+            // (the weekly caps, which the table leaves 0, at 100: exp 0 of 100 shows its bar's not-full mark, silver 100 of 100 its full mark)
+            WCGGeneralRefObj general = WCGSingleton<WCGRefCoreMgr>.instance.general;
+            general.week_exp_upper_limit = general.week_silver_upper_limit = 100;
+            WCGGGUIMonoPlayerDetailsTopBar bar;
+            try
+            {
+                Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.WEEK_SILVER, 100)));
+                WCGSingleton<WCGGUIQueueMgr>.instance.AddNode(new WCGGUIAddQueuePlayerDetailsNode());
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndPlayerDetails.instance.isShow));
+                bar = WCGGGUIWndPlayerDetails.instance.wnd.topBar;
+                Assert.True(bar.weeklyExpMono.goShowMaxNoTouch.activeSelf && !bar.weeklyExpMono.goShowMaxTouch.activeSelf);
+                Assert.True(!bar.weeklySilverMono.goShowMaxNoTouch.activeSelf && bar.weeklySilverMono.goShowMaxTouch.activeSelf);
+            }
+            finally
+            {
+                general.week_exp_upper_limit = general.week_silver_upper_limit = 0;
+            }
             Assert.True(bar.changeNameBtn.activeInHierarchy && bar.playerHeadBtn.activeInHierarchy);
             Assert.False(bar.kickGuildMemberBtn.activeInHierarchy || bar.setAsGuildMaster.activeInHierarchy);
             GameStart.click(WCGGGUIWndPlayerDetails.instance.wnd.closeBtn);
