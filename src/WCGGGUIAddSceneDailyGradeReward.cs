@@ -6,7 +6,7 @@ using UnityEngine;
 public class WCGGGUIAddSceneDailyGradeReward : _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDailyGradeReward>
 {
 	protected override void _onEnterScene()
-	{ WCGGGUIWndGradeReward.instance.load(_onSceneInited); }
+	{ WCGGGUIWndGradeReward.instance.load(setSceneInited); }
 	
 	protected override void _onQuitScene()
 	{ WCGGGUIWndGradeReward.instance.discard(); }

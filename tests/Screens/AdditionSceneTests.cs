@@ -29,5 +29,19 @@ namespace Tests.Screens
             Assert.False(WCGGGUIAddSceneRule.instance.isEntered);
             Assert.Null(WCGGGUIWndRule.instance.wnd);
         }
+
+        [Fact]
+        public void GradeRewardSceneIsInitedOnceItsWindowLoadsAndShowsIt()
+        {
+            bool initRan = false;
+            WCGGGUIAddSceneDailyGradeReward.instance.enterScene();
+            WCGGGUIAddSceneDailyGradeReward.instance.regInitDelegate(() => initRan = true);
+            Assert.True(GameStart.runUntil(() => WCGGGUIAddSceneDailyGradeReward.instance.isInited, 30));
+            Assert.True(initRan);
+            Assert.True(WCGGGUIWndGradeReward.instance.isShow);
+
+            WCGGGUIAddSceneDailyGradeReward.instance.quitScene();
+            Assert.Null(WCGGGUIWndGradeReward.instance.wnd);
+        }
     }
 }
