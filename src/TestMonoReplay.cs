@@ -47,10 +47,12 @@ public class TestMonoReplay : MonoBehaviour {
 			WCGGSClientListener.instance.sendMesByLog( WCGGSWriter_003_PlayerOp.make_002_ReqNormalBattleRecordDetail(long.Parse( battleId )) );
 		}
 		GUILayout.Space (ver_space);
-		// The slider covers 0.5 to 20. The text field can exceed that range, and non-numeric text
-		// throws on every repaint.
+		// The slider covers 0.5 to 20. The text field can exceed that range; text that is not a
+		// number (an emptied field) leaves the speed as it was.
 		battleSpeed = GUILayout.HorizontalSlider (battleSpeed, 0.5f, 20f);
-		battleSpeed = float.Parse( GUILayout.TextField (battleSpeed.ToString(),new GUILayoutOption[]{has_normal_width,has_normal_height}) );
+		float typedSpeed;
+		if( float.TryParse( GUILayout.TextField (battleSpeed.ToString(),new GUILayoutOption[]{has_normal_width,has_normal_height}), out typedSpeed ) )
+			battleSpeed = typedSpeed;
 		GUILayout.Space (ver_space);
 		if( GUILayout.Button ("设置战斗速度",new GUILayoutOption[]{has_normal_width,has_normal_height}) ){
 			_AWCGGStageBattle.instance.BattleMgr.setBattleSpeed( battleSpeed );
