@@ -2,12 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Lock widget that records which function type it guards.
+/// Lock widget that records which function type it guards, in the type field it takes from
+/// WCGGGUIMonoCommonLock.
 /// </summary>
 public class WCGGGUIMonoCommonFunctionLock : WCGGGUIMonoCommonLock
 {
-    /// <summary>
-    /// 关联解锁功能
-    /// </summary>
-    public EWCGFunctionType type;
 }
