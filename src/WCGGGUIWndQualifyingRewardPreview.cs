@@ -54,12 +54,12 @@ public class WCGGGUIWndQualifyingRewardPreview : _AWCGGGUIBasicWnd<WCGGGUIMonoQu
 
     protected override string _monoAssetPath
     {
-        get{ return WCGGGUIMonoGradeReward.assetPath; }
+        get{ return WCGGGUIMonoQualifyingRewardPreview.assetPath; }
     }
 
     protected override string _monoObjName
     {
-        get{ return WCGGGUIMonoGradeReward.objName; }
+        get{ return WCGGGUIMonoQualifyingRewardPreview.objName; }
     }
 
     protected override ALResourceCore _resourceCore

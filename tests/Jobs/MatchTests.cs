@@ -9,7 +9,7 @@ namespace Tests.Jobs
     /// Qualifying (ranked) match: the ranked window from the main screen (whose return leads
     /// back to the main screen), its 1v1 button and 2v2 panel, the arena's team-with-a-friend button, a friend's team (its leader in the first slot),
     /// the server's answers to the match request, the match found and the players' confirms, and the matched battle lost with a grade drop
-    /// (the result's grade step shows the new grade's badge).
+    /// (the result's grade step shows the new grade's badge), and the qualifying reward preview with its two steps.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MatchTests
@@ -186,6 +186,23 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow && 1 == gradePos.childCount && "120" == gradePos.GetChild(0).GetComponent<WCGGGUIMonoGrade>().txtScore.text, 100));
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+        }
+
+        [Fact]
+        public void QualifyingRewardPreviewShowsBothStepsAndClosesByItsButton()
+        {
+            GameStart.start();
+            WCGGGUIWndQualifyingRewardPreview preview = WCGGGUIWndQualifyingRewardPreview.instance;
+            preview.load(preview.showWnd);
+            Assert.True(GameStart.runUntil(() => preview.isShow, 100));
+            WCGQualifyRewardPreviewData data = new WCGQualifyRewardPreviewData();
+            data.nowStepName = "Bronze";
+            data.nextStepName = "Silver";
+            preview.showRewardPreview(data);
+            Assert.Equal(("Bronze", "Silver"), (preview.wnd.nowStepTitle.text, preview.wnd.nextStepTitle.text));
+            GameStart.click(preview.wnd.btnClose);
+            Assert.False(preview.isShow);
+            preview.discard();
         }
 
         /// <summary>The battle's end, _winGroupId winning of two camps, and its result at grade _grades, up to the result window.</summary>
