@@ -93,7 +93,7 @@ public class WCGGGUIWndFriendChatGrid : _AWCGGGUIBasicSubWndContainer<
 				{
 					continue;
 				}
-				WCGGGUIWndFriend.instance.pushWCGGGUIWndFriendChatItem(_wItem);
+				removeItemWnd(_wItem);
 			}
 			_m_lItemGroupList.Clear();
 		}
