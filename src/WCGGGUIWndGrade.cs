@@ -181,9 +181,9 @@ public class WCGGGUIWndGrade : _ATALBasicUISubWnd<WCGGGUIMonoGrade>
 			// Shows the size of the change, and the arrow below gives its direction.
 			ALUGUICommon.setLabelTxt( wnd.txtDeltaScore, (int)Mathf.Abs( _scoreFrom - _scoreTo ) );
 
-			// A rising score enables downArrowMark and hides upArrowMark; an equal score shows
-			// upArrowMark.
-			if( _scoreFrom < _scoreTo )
+			// A falling score enables downArrowMark and hides upArrowMark; a rising or equal score
+			// shows upArrowMark.
+			if( _scoreFrom > _scoreTo )
 			{
 				ALUGUICommon.setGameObjEnable( wnd.upArrowMark, false );
 				ALUGUICommon.setGameObjEnable( wnd.downArrowMark, true );

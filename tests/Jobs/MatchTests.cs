@@ -9,7 +9,7 @@ namespace Tests.Jobs
     /// Qualifying (ranked) match: the ranked window from the main screen (whose return leads
     /// back to the main screen), its 1v1 button and 2v2 panel, the arena's team-with-a-friend button, a friend's team (its leader in the first slot),
     /// the server's answers to the match request, the match found and the players' confirms, and the matched battle lost with a grade drop
-    /// (the result's grade step shows the new grade's badge), and the qualifying reward preview with its two steps.
+    /// (the result's grade step shows the new grade's badge; a drop from the legend grade shows its score's fall under the down arrow), and the qualifying reward preview with its two steps.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MatchTests
@@ -186,6 +186,26 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndQualifying.instance.isShow && 1 == gradePos.childCount && "120" == gradePos.GetChild(0).GetComponent<WCGGGUIMonoGrade>().txtScore.text, 100));
             GameStart.click(WCGGGUIWndQualifying.instance.wnd.btnReturn);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndMain.instance.isShow));
+        }
+
+        [Fact]
+        public void BattleThatDropsThePlayerFromTheLegendGradeShowsItsScoreFallUnderTheDownArrow()
+        {
+            BattleTests._startBattle("legend_loser");
+            // The player at the legend grade with 100 points, then lost down to the grade below it
+            ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate legend = new ZALSALIO.p003_NormalOp.ZALSALIO_003_053_OnGradesInfoUpdate();
+            legend.setGrades(4);
+            legend.setLegendscore(100);
+            Assert.True(GameStart.receive(legend));
+            _endWithGrade(2, 3);
+            // The grade step, then the reward: the legend badge showed its score's fall of 100 under the down arrow alone
+            GameStart.click(WCGGGUIWndBattleResult.instance.wnd.confirmBtn);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleSettlementReward.instance.isShow, 300));
+            WCGGGUIMonoGrade badge = Array.Find(WCGGGUIWndGradeBackGroud.instance.wnd.rectGrade.gameObject.GetComponentsInChildren<WCGGGUIMonoGrade>(true), _g => "Legend" == _g.txtGradeName.text);
+            Assert.Equal(("100", false, true), (badge.txtDeltaScore.text, badge.upArrowMark.activeSelf, badge.downArrowMark.activeSelf));
+            GameStart.click(WCGGGUIWndBattleSettlementReward.instance.wnd.btnClose);
+            GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
+            Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance && WCGGGUIWndMain.instance.isShow, 300));
         }
 
         [Fact]
