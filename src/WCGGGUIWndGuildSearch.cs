@@ -45,16 +45,15 @@ public class WCGGGUIWndGuildSearch : _AWCGGGUIBasicWnd<WCGGGUIMonoGuildSearch>
 		WinMsg.RegisterMsg(WinMsgType.ON_RET_QUERY_GUILD_LIST, _onGetQueryGuildList);
 		WinMsg.RegisterMsg(WinMsgType.ON_RET_REQUEST_JOIN_GUILD_LIST, _onGetRequsetJoinGuildList);
 
+		// Must come before the grid and _showNoSearchResult so the grid opens empty and the
+		// "no result" tip starts hidden.
+		WCGSingleton<WCGGuildMgr>.instance.resetSarchResult();
+
 		if (_m_wGuildGrid != null)
 		{
 			_m_wGuildGrid.showWnd();
-			// Draws the previous results before clearing them. The no-result tip and input are
-			// reset right after.
 			_m_wGuildGrid.showItemList(WCGSingleton<WCGGuildMgr>.instance.searchGuildList);
 		}
-
-		// Must come before _showNoSearchResult so the "no result" tip starts hidden.
-		WCGSingleton<WCGGuildMgr>.instance.resetSarchResult();
 
 		if (wnd.inputText != null)
 		{

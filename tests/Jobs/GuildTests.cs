@@ -5,7 +5,7 @@ using ZALSALIO.p014_GuildOp;
 
 namespace Tests.Jobs
 {
-    /// <summary>Guild: a player with no guild sees the recommended guilds and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes (the emblem and flag pickers' second sent) and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs and otherwise opens the card picker (heroes too), whose pick is sent as the request; a member's request takes the player's donations up to his level's count; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
+    /// <summary>Guild: a player with no guild sees the recommended guilds (the search page, opened again, without its earlier search's guilds) and creates one for its gems (the emblem and flag pickers open by their buttons), whose info then shows and signs; the master's settings show the changes (the emblem and flag pickers' second sent) and dismiss, a member's only the leave, which asks first; the donate tab's request button refuses while its cooldown runs and otherwise opens the card picker (heroes too), whose pick is sent as the request; a member's request takes the player's donations up to his level's count; after a visit to the friend screen, a member's look-up opens the guild member detail, with his lineup by race. The guild shop shows the server's goods and their update.</summary>
     [Collection("ALMonoTaskMgr")]
     public class GuildTests
     {
@@ -69,6 +69,12 @@ namespace Tests.Jobs
             Assert.True(GameStart.receive(found));
             Assert.Equal(1, WCGGGUIWndGuildSearch.instance.wnd.monoGuildGrid.itemContainer.transform.childCount);
             Assert.False(GameStart.templateShown(WCGGGUIWndGuildSearch.instance.wnd));
+            GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow && !WCGGGUIWndGuildSearch.instance.isShow));
+            // The search tab's page opened again starts empty, the earlier search's guild no longer listed
+            GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.SEARCH_GUILD).monoTab.btnSelect);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildSearch.instance.isShow));
+            Assert.Empty(WCGGGUIWndGuildSearch.instance.wnd.monoGuildGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoGuildItem>());
             GameStart.click(WCGGGUIWndGuild.instance.wnd.monoTabList.Find(_t => _t.type == EWCGGuildTabView.CREATE_GUILD).monoTab.btnSelect);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndGuildCreate.instance.isShow && !WCGGGUIWndGuildSearch.instance.isShow));
 
