@@ -119,11 +119,9 @@ public class WCGGGUIWndShopGoods : _ATALBasicUISubWnd<WCGGGUIMonoShopGoods>
         if (null == wnd)
             return;
 
-        int _num = _m_wGoogsPriceInfo.num;
-
-        ALUGUICommon.setLabelTxt(wnd.priceText, _num);
         if (null != _m_wGoogsPriceInfo)
         {
+            ALUGUICommon.setLabelTxt(wnd.priceText, _m_wGoogsPriceInfo.num);
             if (_m_wGoogsPriceInfo.resIcon == null)
             { 
                 _m_wGoodsResIcon.hideWnd();

@@ -167,8 +167,12 @@ public class WCGGGUIWndShopGoodsBuyBar : _ATALBasicUIWnd<WCGGGUIMonoShopGoodsBuy
             // The price comes from the quantity, so the total depends on how many are bought.
             WCGShopGoodsPriceInfo pricInfo = _m_wGoodsInfo.getGoodsPriceInfo(_buyNum);
             // Only currency prices can be checked against the player's balance; any other price
-            // type counts as unaffordable.
-            if(pricInfo.type == EWCGItemType.CURRENCY)
+            // type counts as unaffordable, and no price info at all allows it.
+            if(pricInfo == null)
+            {
+                _m_bIsEnough = true;
+            }
+            else if(pricInfo.type == EWCGItemType.CURRENCY)
             {
                 int neeedNum = pricInfo.num;
                 long haveNum = WCGSingleton<WCGPlayerResourceMgr>.instance.getValue((EWCGCurrency)(int)pricInfo.subId);

@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// Shop: the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items, with no lock; a buy's answer shows the got goods, and a single goods update from the
-    /// server reaches the shown item. The shop's tabs show the gem shop, its goods with no lock, and
+    /// server reaches the shown item; goods whose price cell is empty show and open their buy window. The shop's tabs show the gem shop, its goods with no lock, and
     /// the box shop, which keeps and shows the box goods the server sends. The shop and the overlay's currency bar show the
     /// player's gems, which the server's currency update after a buy changes. The left bar's shop's
     /// back leads to the main screen, which the top bar's mailbox then closes back to.
@@ -113,6 +113,46 @@ namespace Tests.Jobs
             }
             finally
             {
+                GameStart.click(WCGGGUIWndShop.instance.wnd.backBtn);
+            }
+        }
+
+        [Fact]
+        public void DailyShopShowsGoodsWithAnEmptyPriceCellAndOpensTheirBuyWindow()
+        {
+            GameStart.login("shop_no_price_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            WCGSingleton<WCGGUIQueueMgr>.instance.Clear();
+            // The potion's row with its price cell empty
+            WCGShopGoodsRefObj potion = WCGSingleton<WCGRefCoreMgr>.instance.shopGoodsMap.getRef(5001);
+            System.Collections.Generic.List<WCGGoodsPriceInfoObj> prices = potion.price_list;
+            potion.price_list = null;
+            GameStart.click(WCGGGUIWndMain.instance.wnd.shopBtn);
+            try
+            {
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
+                ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+                goods.setSId(72);
+                goods.setGoodsId(5001);
+                goods.setShopType((int)EWCGShopType.DAILY);
+                ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
+                info.setShopType((int)EWCGShopType.DAILY);
+                info.setRemainsec(1800);
+                info.addGoodsList(goods);
+                Assert.True(GameStart.receive(info));
+                GameStart.runUntil(() => false, 3);
+                // The goods show with their text and count, and their buy window opens with them
+                WCGGGUIMonoShopGoods shown = Assert.Single(WCGGGUIWndDailyShopBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoShopGoods>(),
+                    _item => "A potion for your troops." == _item.detailsText.text);
+                Assert.Equal("3", shown.canBuyNumText.text);
+                GameStart.click(shown.goodsBtn);
+                Assert.True(GameStart.runUntil(() => WCGGGUIWndShopGoodsBuyBar.instance.isShow));
+                Assert.Equal("3", WCGGGUIWndShopGoodsBuyBar.instance.wnd.goods.canBuyNumText.text);
+                WCGGGUIAddSceneBuyGoods.instance.quitScene();
+            }
+            finally
+            {
+                potion.price_list = prices;
                 GameStart.click(WCGGGUIWndShop.instance.wnd.backBtn);
             }
         }
