@@ -773,10 +773,11 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
     /// <summary>
     /// The tip names the lowest tier that is still empty. The tier-2 and tier-3 grids are greyed
     /// out until their lower tier has a unit; for example, with no tier-1 unit both are disabled.
-    /// Once all tiers are filled, the tip is hidden.
+    /// Once all tiers are filled, the tip is hidden, and it shows again when a tier empties.
     /// </summary>
     private void _updateSelectTips()
     {
+        GarvaFen.ALUGUICommon.setGameObjEnable(wnd.txtSelectTips, true);
         if (getSelectArmsCount(1) == 0)
         {
             GarvaFen.ALUGUICommon.setLabelTxt(wnd.txtSelectTips, WCGSingleton<WCGTextTranslate>.instance.getLanguage("#*recommendConditionLev1"));
