@@ -162,11 +162,9 @@ public class WCGGGUIWndTeamUnitGrid : GarvaFen._ATALUGUISubWndBasicContainer<WCG
 
 		_InitNewItem(_cardInfo); 
 
-		// Refresh only when a rank-1 or rank-2 count has just reached 1, because that is when the
-		// first unit of that rank can unlock the higher ranks.
-		if(_m_haveArmsLev1Num == 1 || _m_haveArmsLev2Num == 1) {
-			_refreshTeamUnitMaskTip();
-		}
+		// The masks are refreshed on every add, so the new window (and every window rebuilt for
+		// the new order) is greyed out as its rank's lower ranks ask.
+		_refreshTeamUnitMaskTip();
 	}
 
 	public int getSelectCount()
