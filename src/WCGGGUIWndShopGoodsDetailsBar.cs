@@ -90,9 +90,11 @@ public class WCGGGUIWndShopGoodsDetailsBar : _ATALBasicUIWnd<WCGGGUIMonoShopGood
     #region 按钮点击响应事件
     private void _onClickBuyBtn(GameObject _go)
     {
-        // The scene is closed before any check, so the popup closes even when the buy is refused.
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBuyGoods>.instance.quitScene();
-        if(_m_wGoodsInfo == null)
+        // The popup's scene is closed before any check, so the popup closes even when the buy is
+        // refused; the goods are taken first, as closing discards this window.
+        WCGShopGoodsInfo goodsInfo = _m_wGoodsInfo;
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGoodsDetails>.instance.quitScene();
+        if(goodsInfo == null)
             return;
         if(!_m_bIsEnough)
         {
@@ -100,15 +102,15 @@ public class WCGGGUIWndShopGoodsDetailsBar : _ATALBasicUIWnd<WCGGGUIMonoShopGood
             return;
         }
         // The quantity is always 1 here, priced with the goods' current price info.
-        WCGSingleton<WCGShopProtocolMgr>.instance.sendBuyGoods(_m_wGoodsInfo.shopType, _m_wGoodsInfo.sId, 1);
+        WCGSingleton<WCGShopProtocolMgr>.instance.sendBuyGoods(goodsInfo.shopType, goodsInfo.sId, 1);
     }
 
     /// <summary>
-    /// Closes the buy-goods scene, the same scene the buy button closes.
+    /// Closes the goods details scene, the same scene the buy button closes.
     /// </summary>
     private void _onClickBackBtn(GameObject _go)
     {
-        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneBuyGoods>.instance.quitScene();
+        _ATWCGBasicAdditionUIScene<WCGGGUIAddSceneGoodsDetails>.instance.quitScene();
     }
 
     #endregion

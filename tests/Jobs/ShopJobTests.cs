@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// Shop: the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items, with no lock; a buy's answer shows the got goods, and a single goods update from the
-    /// server reaches the shown item; goods whose price cell is empty show and open their buy window. The shop's tabs show the gem shop, its goods with no lock, and
+    /// server reaches the shown item; goods whose price cell is empty show and open their buy window. The goods details pop-up closes on its back and on its buy, which buys one. The shop's tabs show the gem shop, its goods with no lock, and
     /// the box shop, which keeps and shows the box goods the server sends. The shop and the overlay's currency bar show the
     /// player's gems, which the server's currency update after a buy changes. The left bar's shop's
     /// back leads to the main screen, which the top bar's mailbox then closes back to.
@@ -155,6 +155,36 @@ namespace Tests.Jobs
                 potion.price_list = prices;
                 GameStart.click(WCGGGUIWndShop.instance.wnd.backBtn);
             }
+        }
+
+        [Fact]
+        public void GoodsDetailsPopupClosesOnItsBackAndOnItsBuyWhichBuysOne()
+        {
+            GameStart.login("shop_details_tester", "secret");
+            Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
+            Assert.True(GameStart.receive(_gems(500)));
+            ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+            goods.setSId(73);
+            goods.setGoodsId(5001);
+            goods.setShopType((int)EWCGShopType.DAILY);
+            ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
+            info.setShopType((int)EWCGShopType.DAILY);
+            info.setRemainsec(600);
+            info.addGoodsList(goods);
+            Assert.True(GameStart.receive(info));
+            WCGShopGoodsInfo kept = Assert.Single(WCGSingleton<WCGDailyShopMgr>.instance.dailyShopGoodsList);
+            // The popup's back closes it
+            WCGGGUIAddSceneGoodsDetails.instance.EnterScene(kept);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndShopGoodsDetailsBar.instance.isShow));
+            GameStart.click(WCGGGUIWndShopGoodsDetailsBar.instance.wnd.backBtn);
+            Assert.False(WCGGGUIAddSceneGoodsDetails.instance.isEntered);
+            // Its buy closes it and asks the server for one of the goods
+            WCGGGUIAddSceneGoodsDetails.instance.EnterScene(kept);
+            Assert.True(GameStart.runUntil(() => WCGGGUIWndShopGoodsDetailsBar.instance.isShow));
+            GameStart.click(WCGGGUIWndShopGoodsDetailsBar.instance.wnd.buyBtn);
+            Assert.False(WCGGGUIAddSceneGoodsDetails.instance.isEntered);
+            OBLANOR.p005_ShopOp.OBLANOR_005_002_ReqBuyGoods buy = MatchTests.lastSentOf<OBLANOR.p005_ShopOp.OBLANOR_005_002_ReqBuyGoods>();
+            Assert.Equal((73L, 1), (buy.getSId(), buy.getBuyNum()));
         }
 
         [Fact]
