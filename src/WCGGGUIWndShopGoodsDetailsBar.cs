@@ -125,8 +125,9 @@ public class WCGGGUIWndShopGoodsDetailsBar : _ATALBasicUIWnd<WCGGGUIMonoShopGood
         if(null == wnd || _m_wGoods == null || _goodsInfo == null)
             return;
         _m_wGoodsInfo = _goodsInfo;
-        // The have-count label is always set to 0 here and is never filled with a real value.
-        ALUGUICommon.setLabelTxt(wnd.haveNumTxt, 0);
+        // The have-count is the bag's count of the goods' item, 0 when the bag holds none of it.
+        WCGBagItem bagItem = WCGSingleton<WCGBagMgr>.instance.getItemListByType(EWCGBagItemType.NULL).Find(_item => _item.uniformRefObj == _goodsInfo.uniformRefObj);
+        ALUGUICommon.setLabelTxt(wnd.haveNumTxt, null == bagItem ? 0 : bagItem.count);
         _m_wGoods.refreshGoodsInfo(_goodsInfo);
         WCGShopGoodsPriceInfo pricInfo = _goodsInfo.curGoodsPriceInfo;
         if (pricInfo != null)

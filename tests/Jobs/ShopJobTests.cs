@@ -8,7 +8,7 @@ namespace Tests.Jobs
     /// Shop: the shop scene's daily shop (what the main scene's shop button opens) asks
     /// for its goods; the server's goods list is kept by the daily shop manager and shown as goods
     /// items, with no lock; a buy's answer shows the got goods, and a single goods update from the
-    /// server reaches the shown item; goods whose price cell is empty show and open their buy window. The goods details pop-up closes on its back and on its buy, which buys one. The shop's tabs show the gem shop, its goods with no lock, and
+    /// server reaches the shown item; goods whose price cell is empty show and open their buy window. The goods details pop-up shows how many of the goods' item the bag holds, and closes on its back and on its buy, which buys one. The shop's tabs show the gem shop, its goods with no lock, and
     /// the box shop, which keeps and shows the box goods the server sends. The shop and the overlay's currency bar show the
     /// player's gems, which the server's currency update after a buy changes. The left bar's shop's
     /// back leads to the main screen, which the top bar's mailbox then closes back to.
@@ -158,7 +158,7 @@ namespace Tests.Jobs
         }
 
         [Fact]
-        public void GoodsDetailsPopupClosesOnItsBackAndOnItsBuyWhichBuysOne()
+        public void GoodsDetailsPopupShowsTheHeldCountAndClosesOnItsBackAndOnItsBuyWhichBuysOne()
         {
             GameStart.login("shop_details_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
@@ -173,9 +173,16 @@ namespace Tests.Jobs
             info.addGoodsList(goods);
             Assert.True(GameStart.receive(info));
             WCGShopGoodsInfo kept = Assert.Single(WCGSingleton<WCGDailyShopMgr>.instance.dailyShopGoodsList);
-            // The popup's back closes it
+            // The player holds 4 of the goods' potion, which the popup shows; its back closes it
+            ZALSALIO.p019_BagItemOp.ZALSALIO_019_001_RetBagItemList bag = new ZALSALIO.p019_BagItemOp.ZALSALIO_019_001_RetBagItemList();
+            ZALSALIO_BagItemInfo potions = new ZALSALIO_BagItemInfo();
+            potions.setItemId(2001);
+            potions.setItemCount(4);
+            bag.addBagItemInfoList(potions);
+            Assert.True(GameStart.receive(bag));
             WCGGGUIAddSceneGoodsDetails.instance.EnterScene(kept);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndShopGoodsDetailsBar.instance.isShow));
+            Assert.Equal("4", WCGGGUIWndShopGoodsDetailsBar.instance.wnd.haveNumTxt.text);
             GameStart.click(WCGGGUIWndShopGoodsDetailsBar.instance.wnd.backBtn);
             Assert.False(WCGGGUIAddSceneGoodsDetails.instance.isEntered);
             // Its buy closes it and asks the server for one of the goods
