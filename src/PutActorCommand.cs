@@ -44,8 +44,8 @@ public class PutActorCommand : _ABasicCommand
 	{
 		WCGBattleTeam _tmpTeam = _mgr.GetTeam(_m_iGroupId);
         WCGActorCardMgr.CardProduce _tmpCard = _tmpTeam.CardMgr.GetProduce(this._m_lActorId);
-        // RemoveHave takes the units out of the card's stock before a place is found, and the
-        // early returns below do not put them back.
+        // RemoveHave takes the units out of the card's stock before a place is found; when no
+        // place is found below, AddHave puts them back.
         List<WCGActorLogic> _tmpActorList = _tmpTeam.CardMgr.RemoveHave(this._m_lActorId, this._m_iCount);
 
         if (_tmpActorList == null || _tmpActorList.Count <= 0)
@@ -69,6 +69,7 @@ public class PutActorCommand : _ABasicCommand
             DLMapPos tmpPos = WCGSingleton<WCGBattleMapExpandFieldDealer>.instance.tryGetSingleExpandEmptyPoint(_mgr.Map, _m_sPos.x, _m_sPos.z, _tmpCard.ActorData.move_type, _m_iGroupId);
             if (object.ReferenceEquals(null, tmpPos))
             {
+                _tmpCard.AddHave(_tmpActorList);
                 return;
             }
             _tmpActorList[0].DeployTo(tmpPos, _m_sPos, _timeLineMS);
@@ -89,6 +90,7 @@ public class PutActorCommand : _ABasicCommand
                         " pos: " + _m_sPos.x + " - " + _m_sPos.z);
                 }
                 _tmpList.Clear();
+                _tmpCard.AddHave(_tmpActorList);
                 return;
             }
             for (int k = 0; k < _tmpList.Count; ++k)

@@ -303,6 +303,20 @@ public class WCGActorCardMgr
 
 
         /// <summary>
+        /// Gives back units that RemoveHave took: each returns from the battle list to the idle
+        /// list, and the have count rises by their number.
+        /// </summary>
+        public void AddHave(List<WCGActorLogic> _list)
+        {
+            for (int i = 0; i < _list.Count; ++i)
+            {
+                _m_lBattleActorList.Remove(_list[i]);
+                _addDefaultActor(_list[i]);
+            }
+            _AddHave(_list.Count);
+        }
+
+        /// <summary>
         /// Inserts the unit before the first entry with a larger Sid, keeping the list in ascending
         /// Sid order. A unit whose Sid equals an existing one goes after it. Example: Sids [3,7]
         /// plus 5 gives [3,5,7].

@@ -12,7 +12,8 @@ namespace Tests.Jobs
     /// Network battle: the matched room enters the battle stage, the server's battle init
     /// info puts the map's units and its start begins the battle, an emote picked in the quick chat goes
     /// out and one handed in shows over its sender's side, a card that the player puts goes
-    /// out as the game's message and the server's put answer deploys the card's unit; the server's
+    /// out as the game's message and the server's put answer deploys the card's unit (one at a spot
+    /// with no free cell of the player's side leaves it in the card's stock); the server's
     /// end and result open the settlement, whose grade, reward (the result's experience runs the player's
     /// level bar, its other items show as tiles) and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
@@ -345,6 +346,40 @@ namespace Tests.Jobs
             Assert.Contains(marks(), _m => EWCGMapRemark.ATTACK == _m.remarkType && onMiniMap(new Vector3(3, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
             Assert.Contains(marks(), _m => EWCGMapRemark.DEFENSE == _m.remarkType && onMiniMap(new Vector3(6, 0, 3)) == ((RectTransform)_m.transform).anchoredPosition);
             Assert.True(GameStart.runUntil(() => 0 == marks().Count, 200));
+        }
+
+        [Fact]
+        public void PutWithNoFreeSpotOfTheSideKeepsTheUnitInTheCardsStock()
+        {
+            WCGBattleMgr battle = _startBattle("battle_put_nospot_tester");
+            List<WCGActorLogic> actors = new List<WCGActorLogic>();
+            battle.GetActorList(battle.SelfTeam, 101L, actors);
+            WCGGGUIMonoBattleGridActorItem card = Assert.Single(WCGGGUIWndBattleBar.instance.wnd.monoArmsGrid.itemContainer.GetComponentsInChildren<WCGGGUIMonoBattleGridActorItem>());
+
+            // The server's put at a spot with no free cell of the player's side around it (deep in the enemy's half): nothing is placed, and the unit stays in the card's stock
+            long at = _put(battle, 7, 4);
+            Assert.True(GameStart.runUntil(() => battle._logicTimeMS > at, 100));
+            GameStart.frames(2);
+            Assert.Equal(EWCGActorOpState.DEFENCE, Assert.Single(actors).AI.opState);
+            Assert.Equal(1, battle.SelfTeam.CardMgr.GetProduce(101).RealHaveCount);
+            Assert.Equal("x1", card.txtArmsNum.text);
+
+            // So the next put, on the player's side, deploys it
+            _put(battle, 2, 2);
+            Assert.True(GameStart.runUntil(() => actors[0].AI.opState == EWCGActorOpState.BATTLE, 100));
+
+            long _put(WCGBattleMgr _battle, int _x, int _z)
+            {
+                ZALSALIO_010_010_PutActorRes res = new ZALSALIO_010_010_PutActorRes();
+                res.setGroupId(1);
+                res.setOpBattleTickTime(_battle._logicTimeMS + 200);
+                res.setActorId(101);
+                res.setActorCount(1);
+                res.setPutX(_x);
+                res.setPutY(_z);
+                Assert.True(GameStart.receive(res));
+                return res.getOpBattleTickTime();
+            }
         }
 
         [Fact]
