@@ -1,7 +1,7 @@
 /// <summary>
 /// Values are by position and are the command identifiers: ACTIVE_SKILL 1 through
-/// RELIVE_HERO_NOW 30. CLIENT_OP records commands for replay, so inserting a line would
-/// renumber every later command. Add new ones at the end. Each trailing comment lists that
+/// REPLACE_SEAT_ACTOR_DUP_PATH 31. CLIENT_OP records commands for replay, so inserting a line
+/// would renumber every later command. Add new ones at the end. Each trailing comment lists that
 /// command's arguments in order.
 /// </summary>
 public enum EWCGCommandType
@@ -37,4 +37,5 @@ public enum EWCGCommandType
 	POS_EFFECT, // actorGUID skillID skillTarID posx posy 效果
     BATTLE_TEAM_ADD_CARD, // 战斗队伍添加卡牌
     RELIVE_HERO_NOW, // 英雄立即复活
+    REPLACE_SEAT_ACTOR_DUP_PATH, // oldGuid pathGuid
 }

@@ -65,7 +65,7 @@ public class ReplaceSeatActorDupPathCommand : _ABasicCommand
     {
         get
         {
-            return EWCGCommandType.REPLACE_SEAT_ACTOR;
+            return EWCGCommandType.REPLACE_SEAT_ACTOR_DUP_PATH;
         }
     }
 

@@ -265,6 +265,9 @@ public class WCGActorCommandMgr
                 case EWCGCommandType.REPLACE_SEAT_ACTOR:
                     command = new ReplaceSeatActorCommand(_battleMgr, info.getStartTimeMS(), info.getCommandInfoBuffer());
                     break;
+                case EWCGCommandType.REPLACE_SEAT_ACTOR_DUP_PATH:
+                    command = new ReplaceSeatActorDupPathCommand(_battleMgr, info.getStartTimeMS(), info.getCommandInfoBuffer());
+                    break;
                 case EWCGCommandType.USE_HERO_SKILL:
 
                     command = new UseHeroSkillToPosCommand(info.getStartTimeMS(), info.getCommandInfoBuffer());
