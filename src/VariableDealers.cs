@@ -261,9 +261,8 @@ public class BuffTypeLayerVariableDealer : VariableDealer
         {
             return 0;
         }
-        // Uses the same GetBuffLayer lookup as the single-buff dealer, but passes a buff type id
-        // rather than a buff id.
-        return theTarget.GetBuffLayer(pObj.BuffTypeId);
+        // The buff type id is the buff group id, as in the BUF_T_STK condition.
+        return theTarget.GetBuffGroupStacks(pObj.BuffTypeId);
     }
 }
 

@@ -72,6 +72,9 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattlePreOperationBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBattlePreOperationItem>().Length == 1, 10));
             Assert.True(GameStart.runUntil(() => self.ResourceMgr.GetValue(EWCGResouceType.GOLD) >= 100, 3000));
             Assert.Equal(1, city.GetBuffLayer(1201));
+            // A formula's stack count of the buff's type (its group) reads its layer too
+            WCGVariableGroupObj typeStack = WCGVariableGroupObj.readVariableGroup("BUF_TYPE_STACK@INS@" + WCGSingleton<WCGRefCoreMgr>.instance.buffMap.getRef(1201).group_id, "");
+            Assert.Equal(1f, WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(city, city, typeStack, null, battle._logicTimeMS));
 
             // The upgrade, now affordable, is recommended and offered with its price by the grid over the idle city
             Assert.True(GameStart.runUntil(() => WCGGGUIWndBattleRecOperationBar.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBattleRecOperationItem>().Any(_i => _i.nameText.text == "Upgrade the city"), 10));
