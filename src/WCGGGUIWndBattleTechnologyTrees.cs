@@ -203,9 +203,9 @@ public class WCGGGUIWndBattleTechnologyTrees : _ATALBasicUIWnd<WCGGGUIMonoBattle
             _m_sCurrentSelectItem = null;
         }
 
-        // The actor id list is extended in place with the hero ids, so this adds to the player's
-        // own actorIds list rather than to a copy built here.
-        List<WCGLinkActor> playIdList = _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.actorIds;
+        // A copy of the player's actor ids, extended with the hero ids; the player's own list stays
+        // as it is.
+        List<WCGLinkActor> playIdList = new List<WCGLinkActor>(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.actorIds);
         playIdList.AddRange(_AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.heroIds);
         _m_wBattleTechnologyGrid.initGrid(playIdList, _AWCGGStageBattle.instance.BattleMgr.SelfTeam.Player.raceId);
         // The task re-queues itself every frame from deal, so from here on tick runs each frame

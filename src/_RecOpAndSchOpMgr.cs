@@ -31,9 +31,9 @@ public class WCGBattleTeamRecOpMgr
             return;
         }
 
-        // AddRange appends the hero ids to the player's own actorIds list, so both units and
-        // heroes are scanned, and that list is grown in place on every call.
-        List<WCGLinkActor> _actorID = _m_btBattleTeam.Player.actorIds;
+        // AddRange appends the hero ids to a copy of the player's actorIds list, so both units and
+        // heroes are scanned and the player's own list stays as it is.
+        List<WCGLinkActor> _actorID = new List<WCGLinkActor>(_m_btBattleTeam.Player.actorIds);
         _actorID.AddRange(_m_btBattleTeam.Player.heroIds);
 
         for (int _index = 0; _index < _actorID.Count; _index++)

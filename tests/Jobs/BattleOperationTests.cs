@@ -51,6 +51,8 @@ namespace Tests.Jobs
             string[] _names(WCGGGUIMonoBattleTechnologyGridSubItem _row) => _row.GetComponentsInChildren<WCGGGUIMonoCommonTechnologyItem>().Select(_i => _i.NameText.text).ToArray();
             Assert.Equal(new[] { "Upgrade the city", "Research trade" }, _names(rows[0]));
             Assert.Equal(new[] { "Research trade" }, _names(rows[1]));
+            // The player's lineup still holds its unit alone, apart from its hero
+            Assert.Equal(new long[] { 101 }, self.Player.actorIds.ConvertAll(_a => _a.Id));
 
             // The upgrade shows its condition and price; with no gold its confirm only tells so
             GameStart.click(rows[0].GetComponentsInChildren<WCGGGUIMonoCommonTechnologyItem>()[0].selectBtn);
