@@ -67,12 +67,12 @@ public class WCGGGUIWndBattleAnimTipItem : _ATALBasicUISubWnd<WCGGGUIMonoBattleA
         // The window is shown before the trigger fires, so the animator is active when it receives
         // the trigger.
         showWnd();
-        setBaseAnimTrigger( "towerDestroy" );
+        setTowerAnimTrigger( "towerDestroy" );
     }
 
     /// <summary>
-    /// The base notice fires "baseDestroy" on the tower animator, and the tower notice fires
-    /// "towerDestroy" on the base animator. Trigger names must match each animator's controller.
+    /// Each notice fires its trigger on its own animator: "baseDestroy" on the base animator, as
+    /// "towerDestroy" goes to the tower animator.
     /// </summary>
     public void showBaseAnim( WCGGTextureIndex _killer, WCGGTextureIndex _beKiller) {
 
@@ -84,7 +84,7 @@ public class WCGGGUIWndBattleAnimTipItem : _ATALBasicUISubWnd<WCGGGUIMonoBattleA
         ALUGUICommon.setGameObjDisable( wnd.scoreLogoImage );
 
         showWnd();
-        setTowerAnimTrigger( "baseDestroy" );
+        setBaseAnimTrigger( "baseDestroy" );
     }
 
     public void showNormalUnitAnim( WCGGTextureIndex _killer, WCGGTextureIndex _beKiller) {
