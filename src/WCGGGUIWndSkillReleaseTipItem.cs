@@ -113,7 +113,7 @@ public class WCGGGUIWndSkillReleaseTipItem  : _ATALBasicUISubWnd<WCGGGUIMonoSkil
         {
             _m_aAnim = relationNode.anim;
             _chgShowState("start");
-            ALUGUICommon.setUIObjScale(_m_lSlider, 1.0f);
+            ALUGUICommon.setUIObjScale(relationNode.rollingSld, 1.0f);
             _m_wtIconSKill = new WCGGuiWndSprite(relationNode.skillImage);
             _m_wtIconSKill.setTexture(_skillTextureIndex);
             relationNode.chgShowWithRollingType(_rollingTimeType);
