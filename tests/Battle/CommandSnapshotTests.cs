@@ -5,10 +5,8 @@ namespace Tests.Battle
 {
     /// <summary>
     /// A reconnect hands the queued battle commands over as (time, type, bytes) and rebuilds them
-    /// from their type, so a revive-now queued before the reconnect still runs after it, and a
-    /// replace-seat that copies a unit's path comes back as that command, with its bytes.
+    /// from their type, so a revive-now queued before the reconnect still runs after it.
     /// </summary>
-    [Collection("ALMonoTaskMgr")]
     public class CommandSnapshotTests
     {
         [Fact]
@@ -30,25 +28,6 @@ namespace Tests.Battle
             Assert.Equal(1500, again[0].getStartTimeMS());
             Assert.Equal(sent[0].getCommandInfoBuffer(), again[0].getCommandInfoBuffer());
             Assert.Equal((int)EWCGCommandType.RELIVE_HERO, again[1].getCommandType());
-        }
-
-        [Fact]
-        public void QueuedReplaceSeatThatCopiesAPathSurvivesTheSnapshot()
-        {
-            WCGBattleMgr battle = Tests.Jobs.BattleTests._startBattle("command_dup_path_tester");
-            WCGActorLogic unit = battle.SelfTeam.ActorMgr.getFirstActor(101);
-            WCGActorCommandMgr queue = new WCGActorCommandMgr(battle);
-            queue.AddServerCommand(new ReplaceSeatActorDupPathCommand(battle._logicTimeMS + 5000, 1, new DLMapPos(2, 2), null, unit.ActorRef, 1, battle.MapRef.getMobObj(1), unit, EWCGActorOpState.BATTLE), 0);
-            List<ZALSALIO_010_002_Iner_BattleCommandInfo> sent = new List<ZALSALIO_010_002_Iner_BattleCommandInfo>();
-            queue.toCommandInfoList(sent);
-
-            WCGActorCommandMgr restored = new WCGActorCommandMgr(battle);
-            restored.fromCommandInfoList(battle, sent);
-            List<ZALSALIO_010_002_Iner_BattleCommandInfo> again = new List<ZALSALIO_010_002_Iner_BattleCommandInfo>();
-            restored.toCommandInfoList(again);
-
-            Assert.Equal(sent[0].getCommandType(), Assert.Single(again).getCommandType());
-            Assert.Equal(sent[0].getCommandInfoBuffer(), again[0].getCommandInfoBuffer());
         }
     }
 }

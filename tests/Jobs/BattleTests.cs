@@ -18,7 +18,8 @@ namespace Tests.Jobs
     /// level bar, its other items show as tiles) and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
     /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
-    /// press its unit's stats; a resync from the server's snapshot goes on with the lineups' heroes.
+    /// press its unit's stats; a resync from the server's snapshot goes on with the lineups' heroes, and a
+    /// queued replace-seat that copies a unit's path comes back from the reconnect's command snapshot as that command.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class BattleTests
@@ -442,6 +443,25 @@ namespace Tests.Jobs
                 }
                 return ids.ToArray();
             }
+        }
+
+        [Fact]
+        public void QueuedReplaceSeatThatCopiesAPathSurvivesTheSnapshot()
+        {
+            WCGBattleMgr battle = _startBattle("command_dup_path_tester");
+            WCGActorLogic unit = battle.SelfTeam.ActorMgr.getFirstActor(101);
+            WCGActorCommandMgr queue = new WCGActorCommandMgr(battle);
+            queue.AddServerCommand(new ReplaceSeatActorDupPathCommand(battle._logicTimeMS + 5000, 1, new DLMapPos(2, 2), null, unit.ActorRef, 1, battle.MapRef.getMobObj(1), unit, EWCGActorOpState.BATTLE), 0);
+            List<ZALSALIO_010_002_Iner_BattleCommandInfo> sent = new List<ZALSALIO_010_002_Iner_BattleCommandInfo>();
+            queue.toCommandInfoList(sent);
+
+            WCGActorCommandMgr restored = new WCGActorCommandMgr(battle);
+            restored.fromCommandInfoList(battle, sent);
+            List<ZALSALIO_010_002_Iner_BattleCommandInfo> again = new List<ZALSALIO_010_002_Iner_BattleCommandInfo>();
+            restored.toCommandInfoList(again);
+
+            Assert.Equal(sent[0].getCommandType(), Assert.Single(again).getCommandType());
+            Assert.Equal(sent[0].getCommandInfoBuffer(), again[0].getCommandInfoBuffer());
         }
 
         [Fact]
