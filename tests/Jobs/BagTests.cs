@@ -11,7 +11,7 @@ namespace Tests.Jobs
     [Collection("ALMonoTaskMgr")]
     public class BagTests
     {
-        private static ZALSALIO_BagItemInfo _item(long _id, long _count)
+        internal static ZALSALIO_BagItemInfo _item(long _id, long _count)
         {
             ZALSALIO_BagItemInfo item = new ZALSALIO_BagItemInfo();
             item.setItemId(_id);

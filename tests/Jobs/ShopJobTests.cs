@@ -41,6 +41,20 @@ namespace Tests.Jobs
             return update;
         }
 
+        /// <summary>The server's goods of shop _type: the potion (goods 5001) alone, as goods _sId, the shop refreshed in _remainsec seconds.</summary>
+        private static ZALSALIO_005_001_RetShopInfo _shopInfo(EWCGShopType _type, long _sId, int _remainsec)
+        {
+            ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
+            goods.setSId(_sId);
+            goods.setGoodsId(5001);
+            goods.setShopType((int)_type);
+            ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
+            info.setShopType((int)_type);
+            info.setRemainsec(_remainsec);
+            info.addGoodsList(goods);
+            return info;
+        }
+
         [Fact]
         public void DailyShopShowsTheGoodsTheServerSends()
         {
@@ -131,14 +145,7 @@ namespace Tests.Jobs
             try
             {
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndDailyShopBar.instance.isShow));
-                ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
-                goods.setSId(72);
-                goods.setGoodsId(5001);
-                goods.setShopType((int)EWCGShopType.DAILY);
-                ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
-                info.setShopType((int)EWCGShopType.DAILY);
-                info.setRemainsec(1800);
-                info.addGoodsList(goods);
+                ZALSALIO_005_001_RetShopInfo info = _shopInfo(EWCGShopType.DAILY, 72, 1800);
                 Assert.True(GameStart.receive(info));
                 GameStart.runUntil(() => false, 3);
                 // The goods show with their text and count, and their buy window opens with them
@@ -163,22 +170,12 @@ namespace Tests.Jobs
             GameStart.login("shop_details_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
             Assert.True(GameStart.receive(_gems(500)));
-            ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
-            goods.setSId(73);
-            goods.setGoodsId(5001);
-            goods.setShopType((int)EWCGShopType.DAILY);
-            ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
-            info.setShopType((int)EWCGShopType.DAILY);
-            info.setRemainsec(600);
-            info.addGoodsList(goods);
+            ZALSALIO_005_001_RetShopInfo info = _shopInfo(EWCGShopType.DAILY, 73, 600);
             Assert.True(GameStart.receive(info));
             WCGShopGoodsInfo kept = Assert.Single(WCGSingleton<WCGDailyShopMgr>.instance.dailyShopGoodsList);
             // The player holds 4 of the goods' potion, which the popup shows; its back closes it
             ZALSALIO.p019_BagItemOp.ZALSALIO_019_001_RetBagItemList bag = new ZALSALIO.p019_BagItemOp.ZALSALIO_019_001_RetBagItemList();
-            ZALSALIO_BagItemInfo potions = new ZALSALIO_BagItemInfo();
-            potions.setItemId(2001);
-            potions.setItemCount(4);
-            bag.addBagItemInfoList(potions);
+            bag.addBagItemInfoList(BagTests._item(2001, 4));
             Assert.True(GameStart.receive(bag));
             WCGGGUIAddSceneGoodsDetails.instance.EnterScene(kept);
             Assert.True(GameStart.runUntil(() => WCGGGUIWndShopGoodsDetailsBar.instance.isShow));
@@ -200,14 +197,7 @@ namespace Tests.Jobs
             GameStart.login("shop_kept_tester", "secret");
             Assert.True(GameStart.runUntil(() => WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID == WCGGSClientListener.instance.UID && WCGGUISceneMain.instance.isInited));
             // The daily shop's goods, refreshed in two hours, arrive before the shop opens
-            ZALSALIO_PlayerGoodsInfo goods = new ZALSALIO_PlayerGoodsInfo();
-            goods.setSId(71);
-            goods.setGoodsId(5001);
-            goods.setShopType((int)EWCGShopType.DAILY);
-            ZALSALIO_005_001_RetShopInfo info = new ZALSALIO_005_001_RetShopInfo();
-            info.setShopType((int)EWCGShopType.DAILY);
-            info.setRemainsec(7200);
-            info.addGoodsList(goods);
+            ZALSALIO_005_001_RetShopInfo info = _shopInfo(EWCGShopType.DAILY, 71, 7200);
             Assert.True(GameStart.receive(info));
             GameStart.click(WCGGGUIWndMain.instance.wnd.shopBtn);
             try
