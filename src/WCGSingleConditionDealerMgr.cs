@@ -152,8 +152,9 @@ public class WCGSingleConditionDealerMgr : WCGSingleton<WCGSingleConditionDealer
         return true;
     }
     /// <summary>
-    /// A null group, or one with no condition, counts as met. A group of type SG_GRP recurses into
-    /// its children with its own judge type, so nesting depth follows the data.
+    /// A null group, or one with no condition, counts as met. A group whose condition type is NONE
+    /// (an inner node) recurses into its children with its own judge type, so nesting depth follows
+    /// the data.
     /// </summary>
     public bool IsEnable(WCGSingleConditionGroupObj _condition, WCGActorLogic _actor, WCGEffectVariableInfo _variableInfo, long _timeline)
     {
