@@ -937,9 +937,13 @@ public class WCGGGUIWndCardInfo : _ATALBasicUIWnd<WCGGGUIMonoCardInfo>
     #region 卡片碎片数量刷新
     private void _onCardChipNumChg(params object[] _objs)
     {
-        // The changed card replaces the shown one without checking its id, and a non-card argument
-        // leaves _m_ciCardInfo null.
-        _m_ciCardInfo = _objs[1] as WCGCardInfo;
+        WCGCardInfo _card = _objs[1] as WCGCardInfo;
+        // Ignores chip changes for any card other than the one on screen.
+        if (_card == null || _m_ciCardInfo == null || _m_ciCardInfo.cardId != _card.cardId)
+        {
+            return;
+        }
+        _m_ciCardInfo = _card;
         nowChipNum = _m_ciCardInfo != null ? _m_ciCardInfo.chipNum : 0;
         // Locked cards show the chip slider; unlocked ones hide it by scaling to zero.
         ALUGUICommon.setUIObjScale(wnd.sldHideCtrl, _m_ciCardInfo != null && _m_ciCardInfo.isUnlocked ? 0 : 1);

@@ -15,10 +15,10 @@ namespace Tests.Jobs
             GameStart.start();
         }
 
-        internal static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips, int _upRemainSec = -1)
+        internal static ZALSALIO_004_002_OnCardInfoUpdate _update(bool _unlocked, int _chips, int _upRemainSec = -1, long _cardId = 101)
         {
             ZALSALIO_PlayerCardInfo card = new ZALSALIO_PlayerCardInfo();
-            card.setCardId(101);
+            card.setCardId(_cardId);
             card.setIsUnLocked(_unlocked);
             card.setChipNum(_chips);
             card.setLevel(1);
@@ -115,6 +115,10 @@ namespace Tests.Jobs
             GameStart.click(WCGGGUIWndBuildingDetail.instance.wnd.btnClose);
             Assert.True(GameStart.runUntil(() => !WCGGGUIWndBuildingDetail.instance.isShow));
 
+            // The Knight's chips change meanwhile: the info keeps its card and count
+            Assert.True(GameStart.receive(_update(false, 5, -1, 108)));
+            GameStart.frames(30);
+            Assert.Equal("9/10", info.txtChipProgress.text);
             // The add chip button opens the buy dialog of that card; buying one chip for 50 card coins sends the request and closes it
             Assert.True(GameStart.receive(ShopJobTests._currency(EWCGCurrency.CARD_COIN, 60)));
             Assert.Equal("60", _amount(info.monoResDataList, EWCGCurrency.CARD_COIN));
