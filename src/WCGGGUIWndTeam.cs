@@ -360,14 +360,14 @@ public class WCGGGUIWndTeam : GarvaFen._ATALBasicUIWnd<WCGGGUIMonoTeam>
             }
         }
 
-        if (_m_wHouseSubWnd != null)
+        // House and bow tower from the cache are set only when the dungeon allows them, as the
+        // defaults in setSelectRace are.
+        if (_m_wHouseSubWnd != null && _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.dungeonRef.can_use_house)
         {
-            // House and bow tower from the cache are set here without checking can_use_house or
-            // can_use_bow.
             _m_wHouseSubWnd.setCardInfo(new WCGCardInfo(WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_raceCacheTeamInfo.HouseActorId), 1));
         }
 
-        if (_m_wBowTowerSubWnd != null)
+        if (_m_wBowTowerSubWnd != null && _ATWCGBasicUIScene<WCGGUISceneTeam>.instance.dungeonRef.can_use_bow)
         {
             _m_wBowTowerSubWnd.setCardInfo(new WCGCardInfo(WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_m_raceCacheTeamInfo.BowTowerActorId), 1));
         }
