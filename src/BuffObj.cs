@@ -424,6 +424,8 @@ public class BuffObj
 		this._m_iTriggerCount = _info.getTriggerCount();
 		this._m_iLayers = _info.getLayer();
 		this._m_lShield = _info.getShield();
+		// The saved info holds no maximum shield, so it is worked out again as SetBuff does.
+		this._m_lMaxShield = (float)this._m_iLayers * WCGSingleton<WCGVariableDeal>.instance.CalculateVariableResult(this._m_sCaster, this._m_sBuffMgr.Actor, this.BuffRefObj.shield_variable, null, this._m_sBuffMgr.Actor.BelongTeam.BattleMgr._logicTimeMS);
 		this._m_iParryCount = _info.getParryCount();
 	}
 }

@@ -18,7 +18,8 @@ namespace Tests.Jobs
     /// level bar, its other items show as tiles) and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
     /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
-    /// press its unit's stats; a resync from the server's snapshot goes on with the lineups' heroes, and a
+    /// press its unit's stats; a resync from the server's snapshot goes on with the lineups' heroes, a shield
+    /// restored from saved buff info ends when it breaks, and a
     /// queued replace-seat that copies a unit's path comes back from the reconnect's command snapshot as that command.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
@@ -487,6 +488,27 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > at, 100));
             WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr.getActorHeroInfo(105);
             Assert.True(null != hero.actorLogic && 100 == hero.condition.ActorRef.id);
+        }
+
+        [Fact]
+        public void ShieldRestoredFromSavedBuffInfoEndsWhenItBreaks()
+        {
+            WCGBattleMgr battle = _startBattle("battle_shield_tester");
+            WCGActorLogic unit = battle.SelfTeam.ActorMgr.getFirstActor(101);
+            // A one-layer buff of a 50 shield against physical damage, saved with 30 of it left
+            WCGBuffRefObj shieldRef = new WCGBuffRefObj { shield_type = 1 << (int)EWCGDmgType.PHYS, shield_variable = WCGVariableGroupObj.readVariableGroup("NUM@50", "") };
+            ZALSALIO_010_002_Iner_ActorBufInfo saved = new ZALSALIO_010_002_Iner_ActorBufInfo();
+            saved.setCasterSid(unit.Sid);
+            saved.setLayer(1);
+            saved.setShield(30);
+            BuffObj shield = BuffObj.createBuffObj(shieldRef, unit.BuffMgr);
+            shield.fromBuffInfo(saved);
+
+            // Restored, a 40 hit breaks the shield, 10 goes through, and the buff ends
+            float dmg = 40;
+            Assert.True(shield.RecDmg(EWCGDmgType.PHYS, ref dmg));
+            Assert.Equal(10, dmg);
+            Assert.False(shield.IsEnable());
         }
 
         [Fact]
