@@ -329,6 +329,7 @@ public class WCGBattleCampInfo {
 
     public ZALSALIO_010_002_Iner_Camp toProtocol() {
         ZALSALIO_010_002_Iner_Camp _info = new ZALSALIO_010_002_Iner_Camp();
+        _info.setCampId(CampID);
         _info.setStartSurrenderTime(_m_lStartSurrenderTime);
         _info.setSurrenderDisableTime( _m_lSurrenderDisableTime );
         _info.setSurrenderCDTime( _m_lSurrenderCDTime );

@@ -428,6 +428,9 @@ public class WCGBattleMgr: _IWCGRndMaker
         for (int i = 0; i < _m_lTeamList.Count; i++) {
             tMsg.addTeamList(_m_lTeamList[i].toTeamInfo());
         }
+        for (int i = 0; i < _m_lCampList.Count; i++) {
+            tMsg.addCampList(_m_lCampList[i].toProtocol());
+        }
         for (int i = 0; i < _m_lActorList.Count;i++ ) {
             tMsg.addActorList(_m_lActorList[i].toInerActor());
         }

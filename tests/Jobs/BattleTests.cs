@@ -18,7 +18,7 @@ namespace Tests.Jobs
     /// level bar, its other items show as tiles) and camp steps lead back to the main screen.
     /// In the battle the units, the map's cities and the lineups' heroes show their health bars, the
     /// minimap zooms and sends its markers, the tech button shows the tech tree's rows and a card's long
-    /// press its unit's stats; a resync from the server's snapshot goes on with the lineups' heroes, a shield
+    /// press its unit's stats; a resync from the server's snapshot goes on with the lineups' heroes and the camps' surrender votes, a shield
     /// restored from saved buff info ends when it breaks, and a
     /// queued replace-seat that copies a unit's path comes back from the reconnect's command snapshot as that command.
     /// </summary>
@@ -472,8 +472,31 @@ namespace Tests.Jobs
             WCGBattleMgr battle = _startBattle("battle_resync_tester", _heroId: 105);
             Assert.Equal(100, battle.SelfTeam.heroMgr.getActorHeroInfo(105).condition.ActorRef.id);
 
-            // The server answers a resync with the battle as it stands, its snapshot packed LZMA alone: the battle goes on from it, the hero beside its city again
-            byte[] plain = battle.toBattleInfo().makePackage();
+            // The server answers a resync with the battle as it stands: the battle goes on from it, the hero beside its city again
+            _resync(battle, battle.toBattleInfo());
+            WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr.getActorHeroInfo(105);
+            Assert.True(null != hero.actorLogic && 100 == hero.condition.ActorRef.id);
+        }
+
+        [Fact]
+        public void ResyncFromASnapshotTakenBeforeASurrenderVoteClosesTheVote()
+        {
+            // In a 2v2 the player's yes opens his camp's vote, taken after the snapshot
+            WCGBattleMgr battle = _startBattle("battle_resync_vote_tester", _dungeonId: 3, _players: 4);
+            ZALSALIO_010_002_CurBattleInfo snapshot = battle.toBattleInfo();
+            WCGBattleCampInfo camp = battle.SelfTeam.campInfo;
+            Assert.True(camp.startSurrender(battle.SelfTeam, battle._logicTimeMS));
+
+            // The battle goes on from the snapshot, its camp with no vote open
+            _resync(battle, snapshot);
+            Assert.Equal(0, camp.getSurrenderDisableTime());
+            Assert.False(camp.getGroupIsSurrender(battle.SelfTeam.GroupObj.id));
+        }
+
+        /// <summary>Hands the game the server's answer to a resync, _snapshot packed LZMA alone, and runs until the battle goes on from it.</summary>
+        internal static void _resync(WCGBattleMgr _battle, ZALSALIO_010_002_CurBattleInfo _snapshot)
+        {
+            byte[] plain = _snapshot.makePackage();
             MemoryStream coded = new MemoryStream();
             byte[] properties;
             using (SharpCompress.Compressors.LZMA.LzmaStream encoder = new SharpCompress.Compressors.LZMA.LzmaStream(new SharpCompress.Compressors.LZMA.LzmaEncoderProperties(), false, coded))
@@ -484,10 +507,8 @@ namespace Tests.Jobs
             ZALSALIO_010_002_RetCurBattleInfo resync = new ZALSALIO_010_002_RetCurBattleInfo();
             resync.setZippedBattleInfo(properties.Concat(BitConverter.GetBytes((long)plain.Length)).Concat(coded.ToArray()).ToArray());
             Assert.True(GameStart.receive(resync));
-            long at = battle._logicTimeMS;
-            Assert.True(GameStart.runUntil(() => battle.isBattleStart && battle._logicTimeMS > at, 100));
-            WCGActorHeroMgr.WCGActorHeroInfo hero = battle.SelfTeam.heroMgr.getActorHeroInfo(105);
-            Assert.True(null != hero.actorLogic && 100 == hero.condition.ActorRef.id);
+            long at = _battle._logicTimeMS;
+            Assert.True(GameStart.runUntil(() => _battle.isBattleStart && _battle._logicTimeMS > at, 100));
         }
 
         [Fact]
