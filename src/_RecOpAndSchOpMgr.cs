@@ -280,10 +280,11 @@ public class WCGBattleTeamRecOpMgr
 
         long _lConstructBuild = _actorRef.GetLevelInfo(_level).condition_actor.Id;
         _actor = WCGSingleton<WCGRefCoreMgr>.instance.actorMap.getRef(_lConstructBuild);
+        // Cleared first, so a missing condition actor ref adds nothing here, not the premise
+        // building's operations again under _lConstructBuild.
+        _opList = null;
         if (_actor != null)
         {
-            // When the condition actor ref is missing, _opList still holds the premise building's
-            // list, and its recommended operations are added again under _lConstructBuild.
             _opList = _actor.GetLevelInfo(_level).operation_list;
         }
         if (_opList != null && _opList.Count > 0)
