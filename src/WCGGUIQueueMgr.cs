@@ -360,8 +360,8 @@ public class WCGGUIQueueMgr : WCGSingleton<WCGGUIQueueMgr> {
 	}
 
 	/// <summary>
-	/// Quits every node above the highest main view node, leaving that view shown; with no main
-	/// view node the whole stack is quit. Nodes stay in the list.
+	/// Quits the highest main view node and every node above it, as _enterLastNeedEnterNode enters
+	/// them again; with no main view node the whole stack is quit. Nodes stay in the list.
 	/// </summary>
 	protected void _quitLastViewNodes() {
 		if (_m_NodeList.Count <= 0) {
@@ -374,7 +374,7 @@ public class WCGGUIQueueMgr : WCGSingleton<WCGGUIQueueMgr> {
 				continue;
 			}
 			if (a_tempNode.IsMainViewNode) {
-				for (int j = i + 1; j < _m_NodeList.Count; ++j) {
+				for (int j = i; j < _m_NodeList.Count; ++j) {
 					a_tempNode = _m_NodeList[j];
 					a_tempNode.QuitNode();
 				}

@@ -11,7 +11,7 @@ namespace Tests.Jobs
     /// The main screen and what it opens: main buttons with a view type, the windows left
     /// after a scene's back button, another account after signing out, and slips seen there
     /// (settings' quality, a task claim, a searched password room); the email binding's refusal
-    /// and wait.
+    /// and wait; a view opened over another view, and back.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class MainScreenTests
@@ -237,6 +237,38 @@ namespace Tests.Jobs
             Assert.True(GameStart.runUntil(() => rooms.monoCheckPsw.gameObject.activeSelf, 20));
 
             _ATWCGBasicUIScene<WCGGUISceneMain>.instance.enterView(EWCGUIViewType.DEFAULT);
+        }
+
+        /// <summary>A main view node (one whose back enters the node beneath) that counts its entries and quits.</summary>
+        private class ViewNode : WCGUIQueueBaseNode
+        {
+            public int entered, quit;
+            public ViewNode() : base(EWCGUIQueueStageType.MAIN, EWCGUIQueueNodeType.MAIN) { }
+            public override bool IsCanRollBackQuit { get { return true; } }
+            public override bool NeedAutoRemove { get { return false; } }
+            public override bool NeedEnterLastNode { get { return true; } }
+            public override bool isEnable { get { return true; } }
+            public override void EnterNode() { entered++; }
+            public override void QuitNode() { quit++; }
+            public override void onRollBackQuit() { }
+            public override void onCloseQuit() { }
+            public override WCGUIQueueBaseNode makeParentNode() { return WCGGUIWndQueueMainNode.instance; }
+        }
+
+        [Fact]
+        public void AViewOpenedOverAnotherQuitsItAndItsBackEntersItAgain()
+        {
+            WCGGUIQueueMgr queue = WCGSingleton<WCGGUIQueueMgr>.instance;
+            queue.Clear();
+            ViewNode under = new ViewNode();
+            ViewNode over = new ViewNode();
+            queue.AddNode(under);
+            queue.AddNode(over);
+            Assert.Equal((1, 1), (under.entered, under.quit));
+            queue.DoUIRollBackByEsc();
+            Assert.Equal((2, 1), (under.entered, under.quit));
+            Assert.Equal((1, 1), (over.entered, over.quit));
+            queue.Clear();
         }
     }
 }
