@@ -75,11 +75,14 @@ public class WCGGGUIWndCommonOperationAnalysisItem : _AWCCGGGUIBasicSubWnd<WCGGG
         {
             _m_wtHomeLv = new WCGGuiWndSprite(wnd.analysisItemImage);
         }
+
+        GarvaFen.ALUGUICommon.combineBtnClick(wnd.btnShow, _onClickShow);
+        GarvaFen.ALUGUICommon.combineBtnClick(wnd.btnHide, _onClickHide);
     }
 
     /// <summary>
     /// _onClickShow and _onClickHide report to the owner first and then swap which button is
-    /// visible. No code shown here registers them.
+    /// visible.
     /// </summary>
     private void _onClickShow(GameObject _go)
     {

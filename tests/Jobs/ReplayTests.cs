@@ -12,7 +12,8 @@ namespace Tests.Jobs
     /// Replays and battle records: the main screen's record button opens the record
     /// window, empty while the server holds no record; the record list from the server fills the record
     /// manager and its window; the record's detail is unpacked and played by the replay dispatcher;
-    /// a battle's settlement opens the data analysis of its players.
+    /// a battle's settlement opens the data analysis of its players; an operation analysis's sum
+    /// row expands and collapses its details.
     /// </summary>
     [Collection("ALMonoTaskMgr")]
     public class ReplayTests
@@ -267,6 +268,28 @@ namespace Tests.Jobs
             Assert.False(_ATWCGBasicAdditionUIScene<WCGGGUIAddSceneDataAnalysis>.instance.isEntered);
             GameStart.click(WCGGGUIWndBattleSettlementOpponent.instance.wnd.btnComfirm);
             Assert.True(GameStart.runUntil(() => null == _AWCGGStageBattle.instance, 50));
+        }
+
+        [Fact]
+        public void OperationAnalysisSumRowsShowAndHideButtonsTellTheGridAndSwap()
+        {
+            // A team sum row as the grid sets it: the show button shown, the hide button hidden
+            WCGGGUIMonoCommonOperationAnalysisItem mono = new UnityEngine.GameObject("operation row").AddComponent<WCGGGUIMonoCommonOperationAnalysisItem>();
+            mono.btnShow = new UnityEngine.GameObject("btnShow");
+            mono.btnHide = new UnityEngine.GameObject("btnHide");
+            mono.btnHide.SetActive(false);
+            mono.btnShow.transform.SetParent(mono.transform);
+            mono.btnHide.transform.SetParent(mono.transform);
+            WCGGGUIWndCommonOperationAnalysisItem row = new WCGGGUIWndCommonOperationAnalysisItem(mono);
+            List<bool> told = new List<bool>();
+            row.ClickShowHideBtn += (_show, _row) => told.Add(_show);
+
+            GameStart.click(mono.btnShow);
+            Assert.True(mono.btnHide.activeSelf && !mono.btnShow.activeSelf);
+            GameStart.click(mono.btnHide);
+            Assert.True(mono.btnShow.activeSelf && !mono.btnHide.activeSelf);
+            Assert.Equal(new[] { true, false }, told);
+            UnityEngine.Object.Destroy(mono.gameObject);
         }
     }
 }
