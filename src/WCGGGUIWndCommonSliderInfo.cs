@@ -47,14 +47,14 @@ public class WCGGGUIWndCommonSliderInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCommo
             tempCurValue = 0;
         if (tempCurValue > 1)
             tempCurValue = 1;
-        // Skips work when the ratio is unchanged, so the label is not refreshed when both values
-        // scale equally, such as 1/2 then 2/4.
+        ALUGUICommon.setLabelTxt(wnd.txtValue, _showCurValue + "/" + _showMaxValue);
+        // Skips the bar when the ratio is unchanged, such as 1/2 then 2/4; the label above still
+        // shows the new values.
         if (tempCurValue == _m_fCurValue)
             return;
         _m_fCurValue = tempCurValue;
 
         ALUGUICommon.setSliderScale(wnd.sldValue, _m_fCurValue);
-        ALUGUICommon.setLabelTxt(wnd.txtValue, _showCurValue + "/" + _showMaxValue);
         ALUGUICommon.setGameObjEnable(wnd.goShowMaxNoTouch, _m_fCurValue < 1);
         ALUGUICommon.setGameObjEnable(wnd.goShowMaxTouch, _m_fCurValue == 1);
     }
@@ -68,12 +68,12 @@ public class WCGGGUIWndCommonSliderInfo : _AWCCGGGUIBasicSubWnd<WCGGGUIMonoCommo
         // A negative maximum always shows as full. This path does not clamp, so 6 of 4 gives 1.5
         // and shows "6/4" rather than "max".
         float tempCurValue = _maxValue < 0 ? 1 : (float) _curValue / _maxValue;
+        // "max" only when the ratio is exactly 1.
+        string tempStr = tempCurValue == 1 ? "max" : _curValue.ToString() + "/" + _maxValue.ToString();
+        ALUGUICommon.setLabelTxt(wnd.txtValue, tempStr);
         if (tempCurValue == _m_fCurValue)
             return;
         _m_fCurValue = tempCurValue;
         ALUGUICommon.setSliderScale(wnd.sldValue, _m_fCurValue);
-        // "max" only when the ratio is exactly 1.
-        string tempStr = _m_fCurValue == 1 ? "max" : _curValue.ToString() + "/" + _maxValue.ToString();
-        ALUGUICommon.setLabelTxt(wnd.txtValue, tempStr);
     }
 }

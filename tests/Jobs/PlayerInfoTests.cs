@@ -174,6 +174,11 @@ namespace Tests.Jobs
                 bar = WCGGGUIWndPlayerDetails.instance.wnd.topBar;
                 Assert.True(bar.weeklyExpMono.goShowMaxNoTouch.activeSelf && !bar.weeklyExpMono.goShowMaxTouch.activeSelf);
                 Assert.True(!bar.weeklySilverMono.goShowMaxNoTouch.activeSelf && bar.weeklySilverMono.goShowMaxTouch.activeSelf);
+                // Shown again with silver 150 and at level 2, the bars whose ratio stays (full, and no exp) show the new numbers
+                Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.WEEK_SILVER, 150)));
+                Assert.True(GameStart.receive(ShopJobTests._paramUpdate(EWCGPlayerParam.LEVEL, 2)));
+                _ATWCGBasicAdditionUIScene<WCGGGUIAddScenePlayerDetails>.instance.showSelf();
+                Assert.Equal(("150/100", "0/200"), (bar.weeklySilverMono.txtValue.text, bar.playerExpMono.txtValue.text));
             }
             finally
             {
