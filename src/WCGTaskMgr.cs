@@ -350,10 +350,11 @@ public class WCGTaskMgr : WCGSingleton<WCGTaskMgr>
                 delta = WCGSingleton<WCGRefCoreMgr>.instance.activityBoxRefList[count - 1].need_active_score - WCGSingleton<WCGRefCoreMgr>.instance.activityBoxRefList[count - 2].need_active_score;
             }
 
-            // The extrapolated score is written into the last table entry itself, and that same
-            // object is returned.
-            refObj = WCGSingleton<WCGRefCoreMgr>.instance.activityBoxRefList[count - 1];
-            refObj.need_active_score = WCGSingleton<WCGRefCoreMgr>.instance.activityBoxRefList[count - 1].need_active_score + (_index - count) * delta;
+            // The extrapolated score is written into a copy of the last table entry, so the table
+            // keeps its own score.
+            WCGTaskActiveBoxRefObj lastRef = WCGSingleton<WCGRefCoreMgr>.instance.activityBoxRefList[count - 1];
+            refObj = new WCGTaskActiveBoxRefObj() { id = lastRef.id, name = lastRef.name, desc = lastRef.desc, desc_args = lastRef.desc_args, reward_id = lastRef.reward_id, icon = lastRef.icon };
+            refObj.need_active_score = lastRef.need_active_score + (_index - count) * delta;
         }
 
         return refObj;

@@ -95,6 +95,18 @@ namespace Tests.Jobs
                 Assert.Equal("50", activeBox.txtNeedScore.text);
                 Assert.True(activeBox.unReachStateShow[0].activeSelf);
                 Assert.False(activeBox.reachStateShow[0].activeSelf || activeBox.goReceivedMark.activeSelf);
+                // Past the table's two boxes (20, 50) the box goes on by the last step: the third taken, at a score of 60 it needs 80, 30 over the box before, and the table's last box still needs 50
+                score.setDayActive(60);
+                Assert.True(GameStart.receive(score));
+                box.setFetchedNum(3);
+                Assert.True(GameStart.receive(box));
+                Assert.Equal("80", activeBox.txtNeedScore.text);
+                Assert.Equal("10/30", WCGGGUIWndDailyTask.instance.wnd.monoTaskActive.txtActiveProgerss.text);
+                score.setDayActive(20);
+                Assert.True(GameStart.receive(score));
+                box.setFetchedNum(1);
+                Assert.True(GameStart.receive(box));
+                Assert.Equal("50", activeBox.txtNeedScore.text);
                 // Clicked, the unreached box shows its detail: its rewards and no template
                 GameStart.click(activeBox.btnSelect);
                 Assert.True(GameStart.runUntil(() => WCGGGUIWndBoxDetail.instance.isShow));
