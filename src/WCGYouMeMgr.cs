@@ -6,8 +6,6 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
 {
 
     private List<string> _m_lRoomIdList;
-    private string _m_lTempRoomId = string.Empty;
-    private bool _m_bIsSingleRoom = true;
     
     private System.Action<bool> _m_dJoinRoomCallBack;
     private System.Action<bool> _m_dQuitRoomCallBack;
@@ -67,12 +65,9 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
             return;
         }
 
-        // Only one pending room id is held. A second join before the first finishes overwrites it,
-        // and the first room is never recorded.
-        _m_lTempRoomId = _roomId;
-        _m_bIsSingleRoom = _isSingleRoom;
-
-        WCGSingleton<WCGYouMeSDKMgr>.instance.reqInitSDK(_joinRoomForInitSDK);
+        // Each join carries its own room id and single-room flag to the SDK's answers, so a second
+        // join before the first finishes does not take the first room's place.
+        WCGSingleton<WCGYouMeSDKMgr>.instance.reqInitSDK(_isSuc => _joinRoomForInitSDK(_isSuc, _roomId, _isSingleRoom));
     }
 
     /// <summary>
@@ -230,13 +225,13 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
     /// 加入房间
     /// </summary>
     /// <param name="_isSuc">If set to <c>true</c> 加入房间成功</param>
-    private void _joinRoomForInitSDK(bool _isSuc)
+    private void _joinRoomForInitSDK(bool _isSuc, string _roomId, bool _isSingleRoom)
     {
 
         if (_isSuc)
         {
             WCGSingleton<WCGYouMeSDKMgr>.instance.reqJoinChannelMultiMode(
-                WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), _m_lTempRoomId.ToString(),_joinRoomForJoinChannelMultiMode);
+                WCGSingleton<WCGPlayerMgr>.instance.playerInfo.UID.ToString(), _roomId, _isJoinSuc => _joinRoomForJoinChannelMultiMode(_isJoinSuc, _roomId, _isSingleRoom));
         }
         else
         {
@@ -252,7 +247,7 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
     /// 加入房间回调
     /// </summary>
     /// <param name="_isSuc"></param>
-    private void _joinRoomForJoinChannelMultiMode(bool _isSuc)
+    private void _joinRoomForJoinChannelMultiMode(bool _isSuc, string _roomId, bool _isSingleRoom)
     {
         if(_isSuc)
         {
@@ -260,14 +255,14 @@ public class WCGYouMeMgr : WCGSingleton<WCGYouMeMgr>
 
             // The room is recorded only after the SDK confirms the join, so SpeakToChannel's
             // membership check passes on the next line.
-            if (!_m_lRoomIdList.Contains(_m_lTempRoomId))
+            if (!_m_lRoomIdList.Contains(_roomId))
             {
-                _m_lRoomIdList.Add(_m_lTempRoomId);
+                _m_lRoomIdList.Add(_roomId);
             }
 
-            if(_m_bIsSingleRoom)
+            if(_isSingleRoom)
             {
-                this.SpeakToChannel(_m_lTempRoomId);
+                this.SpeakToChannel(_roomId);
             }
 
             if(_m_dJoinRoomCallBack!=null)
