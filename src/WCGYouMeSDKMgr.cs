@@ -104,14 +104,18 @@ public class WCGYouMeSDKMgr : WCGSingleton<WCGYouMeSDKMgr>
             return;
         }
 
+        // A caller arriving while an earlier request waits for its answer is told by that answer,
+        // so permission and Init are asked for once instead of Init failing as already started.
+        bool isPending = _m_dInitSDKCallBack != null;
         if (_initCallBack != null)
         {
             _m_dInitSDKCallBack += _initCallBack;
         }
 
-        // This runs on every call made before init succeeds, even if an earlier request is still
-        // pending.
-        reqCheckPermession();
+        if (!isPending)
+        {
+            reqCheckPermession();
+        }
     }
 
     /// <summary>

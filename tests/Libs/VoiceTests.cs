@@ -57,6 +57,13 @@ namespace Tests.Libs
             rooms.joinRoom("room-9", _isSuc => answer = _isSuc);
             Assert.True(answer);
             Assert.True(_runUntilAnswered(cb => rooms.quitRoom(cb)));
+            // Left, the SDK is let go: the two rooms asked for again start it once, and both are joined
+            rooms.joinRoom("room-8", null);
+            Assert.True(_runUntilAnswered(cb => rooms.joinRoom("room-9", cb)));
+            answer = null;
+            rooms.joinRoom("room-8", _isSuc => answer = _isSuc);
+            Assert.True(answer);
+            Assert.True(_runUntilAnswered(cb => rooms.quitRoom(cb)));
         }
     }
 }
